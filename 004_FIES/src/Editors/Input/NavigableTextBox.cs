@@ -1,0 +1,115 @@
+using System.Windows.Forms;
+
+namespace Editors.Input
+{
+
+	/// <summary>
+	/// Text box that reports to its form section which edge keys it wants.
+	/// </summary>
+	public class NavigableTextBox
+	:
+		__n5d91e2da4d12462381fdb6bc.bc085f7fbb0649799ad14ff776325a41,
+		__nf31ec0ce27cb797671433e43.d8adb44fc06c4d6c82ddac1b8002c952
+	{
+
+		#region Fields
+
+		private bool allowEdgeNavigation;
+
+		#endregion
+
+		#region Interface VCSectionAbleControl 
+
+		#region Public
+
+		public bool AllowEdgeNavigation {
+			get {
+
+				return allowEdgeNavigation;
+			}
+			set {
+
+				allowEdgeNavigation = value;
+			}
+		}
+
+		#endregion
+
+		#endregion
+
+		#region Interface VCSectionable 
+
+		#region Public
+
+		/// <summary>
+		/// PreferredHeight plus 4, e.g. 20 gives 24. CalculateMinHeight returns the same value.
+		/// </summary>
+		public int CalculateHeight()
+		{
+
+			return
+				base.PreferredHeight +
+				4;
+		}
+
+		public int CalculateMinHeight()
+		{
+
+			return
+				base.PreferredHeight +
+				4;
+		}
+
+		/// <summary>
+		/// Returns true only while focused with edge navigation on, and only for End, Home, Left or
+		/// Right. Every other case returns false.
+		/// </summary>
+		public bool __n4b305532e401abbc0997bcae(
+			KeyEventArgs e)
+		{
+
+			if (this.Focused) {
+
+				switch (e.KeyCode) {
+
+					case Keys.End: {
+
+						return allowEdgeNavigation;
+					}
+					case Keys.Home: {
+
+						return allowEdgeNavigation;
+					}
+					case Keys.Left: {
+
+						if (allowEdgeNavigation) {
+
+							return true;
+						}
+
+						break;
+					}
+					case Keys.Right: {
+
+						if (allowEdgeNavigation) {
+
+							return true;
+						}
+
+						break;
+					}
+				}
+			}
+
+			return false;
+		}
+
+		public void Reset()
+		{
+		}
+
+		#endregion
+
+		#endregion
+	}
+}

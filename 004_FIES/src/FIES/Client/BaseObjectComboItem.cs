@@ -1,0 +1,14 @@
+using IxbeVel.Entities;
+
+namespace FIES.Client
+{
+	/// <summary>
+	/// Combo box entry pairing a base object with display text and its type information.
+	/// </summary>
+	public class BaseObjectComboItem
+	{
+		private IxbeVel.BaseObject _object;
+		private string _text;
+		private ObjectTypeInfo _typeInfo;
+	}
+}

@@ -1,0 +1,24 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using PriteTra.UI;
+using VCLib.Client;
+using IxbeVel.Client;
+using IxbeVel.Entities;
+using Financial_Resources;
+
+namespace FIES.Client
+{
+  /// <summary>
+  /// Data form for a country: name, code and OKATO, all edited as text.
+  /// </summary>
+  public class CountryForm : FIESDataForm
+  {
+    private System.ComponentModel.IContainer components = null;
+    private Label label1;
+    private DbcTextBox NameTextBox;
+    private DbcTextBox CodeTextBox;
+    private Label label2;
+    private DbcTextBox OkatoTextBox;
+    private Label label3;
+  }
+}

@@ -1,0 +1,16 @@
+using VCLib.Client;
+using FIES.Entities;
+using PriteTra.Expression;
+
+namespace FIES.Client.CustomClasses
+{
+    public class BaseObjectItemProxy : PlanProxy
+    {
+        /// <summary>
+        /// Internal, so any class in this assembly can read or replace the wrapped object.
+        /// </summary>
+        internal BaseObject _DataObject;
+
+        public event ChangeBaseObjectEventHandler ChangeBaseObject;
+    }
+}

@@ -1,0 +1,24 @@
+using FIES.Entities;
+using PriteTra.Expression;
+using VCLib.Reflection;
+using VCLib.Expressions;
+using FIES.Client.Managers;
+using FIES.Client.WorkFlow.Financial;
+
+namespace FIES.Client.CustomClasses
+{
+    /// <summary>
+    /// Month-level proxy for a plan item, built on PlanItemProxy.
+    /// </summary>
+    public class PlanItemMonthProxy : PlanItemProxy
+    {
+        #region Поля
+        private Path _monthStep;
+        private string _month;
+        /// <summary>
+        /// Integer priority of this month proxy.
+        /// </summary>
+        private int _priority;
+        #endregion
+    }
+}

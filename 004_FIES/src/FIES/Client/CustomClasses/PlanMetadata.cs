@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using FIES.Entities;
+using VCLib.Expressions;
+using PriteTra.Expression;
+using FIES.Client.Managers;
+using VCLib.Reflection;
+
+namespace FIES.Client.CustomClasses
+{
+    /// <summary>
+    /// Метаданные плана
+    /// </summary>
+    public class PlanMetadata : IPlanMetadata
+    {
+        #region Поля
+        /// <summary>
+        /// Readonly, so the list reference is fixed, though its contents can still change.
+        /// </summary>
+        readonly List<PlanSection> _sections;
+        internal List<PlanParametr> _parameters;
+        /// <summary>
+        /// Holds parameters and limit types together in one list of AnyParametr.
+        /// </summary>
+        internal List<AnyParametr> _parametrsAndLimitTypes;
+        /// <summary>
+        /// Grid column metadata keyed by name, so each name maps to at most one column.
+        /// </summary>
+        internal Dictionary<string, GridColumnMetadata> _columns;
+
+        // индекс объекта в предмете расчета
+        internal int _entityIndex;
+        PlanMonthMetadata monthmetadata;
+        #endregion
+    }
+}

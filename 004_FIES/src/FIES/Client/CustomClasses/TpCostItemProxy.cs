@@ -1,0 +1,27 @@
+using FIES.Entities;
+using VCLib.Reflection;
+using PriteTra.Expression;
+using FIES.Client.DataForms;
+using FIES.Client.PlanForms;
+using FIES.Client.Managers;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors;
+using System.Windows.Forms;
+using FIES.Client.WorkFlow.Financial;
+using FIES.Client.DataForms.Financial_Forms.WPF.ViewModel;
+using FIES.Client.DataForms.Financial_Forms.WPF;
+
+namespace FIES.Client.CustomClasses
+{
+    /// <summary>
+    /// Wraps one TpCostItem; unlike its neighbours it does not derive from PlanProxy.
+    /// </summary>
+    public class TpCostItemProxy
+    {
+        #region Поля
+
+        private TpCostItem item;
+
+        #endregion
+    }
+}

@@ -1,0 +1,46 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using VCLib.Client;
+using FIES.Entities;
+using PriteTra.Expression;
+using PriteTra.UI.Report;
+using FIES.Client.PlanForms;
+using FIES.Client.Handlers;
+using VCLib.CrossReference;
+using FIES.Client.Managers;
+using VCLib.Entities;
+using VCLib.Reflection;
+using VCLib.Interfaces;
+using VCLib.Expressions;
+using PriteTra.Core;
+using PriteTra.Expression;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraEditors;
+using PriteTra.UI;
+using PriteTraE = PriteTra.Expression;
+using DevExpress.XtraTab.ViewInfo;
+using FIES.Client.CustomClasses;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors.Design;
+using DevExpress.XtraTab;
+using DevExpress.XtraBars.Ribbon;
+using FIES.Client.CustomForms;
+using DevExpress.XtraEditors.Controls;
+
+namespace FIES.Client.DataForms
+{
+    /// <summary>
+    /// Base dialog with OK and Cancel buttons; content goes into main_panel.
+    /// </summary>
+    public class DialogForm : Form
+    {
+        private IContainer components;
+        private Panel bottom_panel;
+        private Button cancelbutton;
+        private Button okbutton;
+        /// <summary>
+        /// Public, so callers can place their own controls inside the dialog.
+        /// </summary>
+        public Panel main_panel;
+    }
+}

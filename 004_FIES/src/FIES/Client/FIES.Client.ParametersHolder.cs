@@ -1,0 +1,26 @@
+using FIES.Entities;
+using PriteTra.UIControls;
+using VCLib.Client;
+using VCLib.Entities;
+using VCLib.Expressions;
+using IxbeVel.Entities;
+
+
+namespace FIES.Client
+{
+    /// <summary>
+    /// Query parameters registered once, when the type is first used; the string names must match
+    /// those the server expects.
+    /// </summary>
+    public class ParametersHolder : ClientEntitiesService
+    {
+        /// <summary>
+        /// дата и время сервера
+        /// </summary>
+        public static readonly QueryParameter StepCurrentDatetime = QueryManager.RegistryParameter(SERVER_TYPE, "STEP_CURRENTDATETIME", TChangeType.NotChanged, 0, LanguageManager.GetTranslation("Текущая дата"));
+        /// <summary>
+        /// текущая оганизация (для оператора)
+        /// </summary>
+        public static readonly QueryParameter StepCurrentMo = QueryManager.RegistryParameter(SERVER_TYPE, "STEP_CURRENTMO", TChangeType.NotChanged, 0, LanguageManager.GetTranslation("Текущая организация"));
+    }
+}

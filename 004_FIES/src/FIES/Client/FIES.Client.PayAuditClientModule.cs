@@ -1,0 +1,36 @@
+using System.Windows.Forms;
+
+using VCLib.Client;
+using VCLib.Entities;
+using FIES.Entities;
+
+using VCLib;
+using PriteTra.UIControls.GridListControl;
+using VCLib.Expressions;
+using VCLib.Common;
+using VCLib.Service;
+
+using VCLib.Patterns.Client;
+using VCLib.Patterns.Client.DataGridForm;
+using VCLib.Patterns.Client.DataListForm;
+using VCLib.Patterns.Client.DataEntryForm;
+
+using System.Linq.Expressions;
+using PriteTra.UIControls;
+using PriteTra.UIControls.Forms;
+
+
+namespace FIES.Client
+{
+    internal partial class PayAuditClientModule : ClientModuleBase, IClientModule
+    {
+        #region Constants
+
+        /// <summary>
+        /// Клиентская процедура обновления информации о банках
+        /// </summary>
+        private const string UPDATE_BANK_INFO_CLIENT = "UPDATE_BANK_INFO_CLIENT";
+
+        #endregion
+    }
+}

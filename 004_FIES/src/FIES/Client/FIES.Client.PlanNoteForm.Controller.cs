@@ -1,0 +1,23 @@
+using VCLib.Patterns.Client;
+using VCLib.Patterns.Client.DataEntryForm;
+using VCLib.Entities;
+using PriteTra.UIControls;
+using PriteTra.UIControls.GridListControl;
+using PriteTra.UIControls.Forms;
+using FIES.Entities;
+
+namespace FIES.Client
+{
+    public partial class PlanNoteForm : FIESDataForm
+    {
+        /// <summary>
+        /// Designer-owned container; components added to it are disposed together with the form.
+        /// </summary>
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.Label label1;
+        /// <summary>
+        /// Note text, bound to the edited entity.
+        /// </summary>
+        private PriteTra.UI.DbcTextBox noteTextBox;
+    }
+}

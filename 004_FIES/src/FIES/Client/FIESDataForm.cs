@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Forms;
+using Resources;
+using VCLib.Client;
+using VCLib.Lang;
+
+namespace FIES.Client
+{
+	/// <summary>
+	/// Base data form that the other forms in this module derive from.
+	/// </summary>
+	public class FIESDataForm : VCLibDataForm
+	{
+    /// <summary>
+    /// Temporary date value held by the form.
+    /// </summary>
+    private DateTime tmpDt;
+	}
+}

@@ -1,0 +1,48 @@
+using System.Windows.Forms;
+using System.ComponentModel;
+using DevExpress.XtraLayout;
+using PriteTra.UI;
+using VCLib.Client;
+using PriteTra.Client;
+using VCLib.Classes.Expressions;
+using VCLib.Expressions;
+using VCLib.Entities;
+using FIES.Entities;
+using PriteTra.Entities;
+using PriteTra.UI.FIESForms;
+
+namespace FIES.Client
+{
+    /// <summary>
+    /// Edit form for a district record: name, code and OKATO code, plus a link to the region it
+    /// belongs to.
+    /// </summary>
+    public class RajonForm : FIESDataForm
+    {
+        
+        /// <summary>
+        /// Designer container for the components this form owns; disposing the form should dispose
+        /// it too.
+        /// </summary>
+        private IContainer components;
+
+       
+        private Label label1;
+
+        private PriteTra.UI.DbcTextBox NameTextBox;
+        private DbcTextBox CodeTextBox;
+
+        private Label label2;
+
+        private DbcTextBox OKATOTextBox;
+
+        private Label label3;
+
+        private Label label5;
+
+        /// <summary>
+        /// Link to the parent region; the district is tied to a region through this box.
+        /// </summary>
+        private FIESLinkBox RegionLinkBox;
+    }
+}

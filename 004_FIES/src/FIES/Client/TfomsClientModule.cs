@@ -1,0 +1,27 @@
+using VCLib.Client;
+using VCLib.DataObjects;
+using PriteTra.Client;
+using VCLib.Classes.Expressions;
+using DevExpress.XtraEditors;
+using VCLib.Entities;
+using System.Diagnostics;
+using VCLib.Expressions;
+using System.Windows.Forms;
+
+namespace FIES.Client
+{
+	/// <summary>
+	/// MDI client module for the fund's own data.
+	/// </summary>
+	internal class TfomsClientModule: VCLib.Controls.MDI.VCMDIBasedClientModule
+	{
+		/// <summary>
+		/// Both flags are hidden from the debugger's variable views.
+		/// </summary>
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private bool firstFlag;
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private bool secondFlag;
+	}
+}

@@ -1,0 +1,46 @@
+using System.Windows.Forms;
+using System.ComponentModel;
+using DevExpress.XtraLayout;
+using PriteTra.UI;
+using VCLib.Client;
+using PriteTra.Client;
+using VCLib.Classes.Expressions;
+using VCLib.Expressions;
+using VCLib.Entities;
+using FIES.Entities;
+using PriteTra.Entities;
+using PriteTra.UI.FIESForms;
+
+namespace FIES.Client
+{
+    /// <summary>
+    /// Form for a statistics web path: icon, names in English and Russian, route and the roles that
+    /// may use it.
+    /// </summary>
+    public class WebStatisticsPathForm : FIESDataForm
+    {
+        private IContainer components;
+
+       
+        private PriteTra.UI.DbcTextBox IconDbcTextBox;
+
+        private PriteTra.UI.DbcTextBox NameEnDbcTextBox;
+        private PriteTra.UI.DbcTextBox NameRuDbcTextBox;
+        /// <summary>
+        /// Protected so that derived forms can reach the role list.
+        /// </summary>
+        protected PersiveMembershipControl rolesList;
+        /// <summary>
+        /// Route of the page.
+        /// </summary>
+        private DbcTextBox RouteDbcTextBox;
+
+        private Label IconLabel;
+
+        private Label NameEnLabel;
+
+        private Label NameRuLabel;
+
+        private Label RouteLabel;
+    }
+}

@@ -1,0 +1,55 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using PriteTra.UI;
+using VCLib.Client;
+using PriteTra.Client;
+using VCLib.Classes.Expressions;
+using VCLib.Expressions;
+using VCLib.Entities;
+using FIES.Entities;
+using PriteTra.Entities;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraGrid.Views.Layout.ViewInfo;
+using DevExpress.XtraEditors;
+using VCLib.Entities.Documents;
+
+namespace FIES.Client
+{
+    /// <summary>
+    /// Edit form for an employee's leave: worker, start and end dates, type and a grid of
+    /// transfers.
+    /// </summary>
+    public class WorkerHolidayForm : FIESDataForm
+    {
+        /// <summary>
+        /// Set while the form changes its own controls, so that change handlers can skip events
+        /// that the form raised itself.
+        /// </summary>
+        private bool internalUpdate = false;
+
+        private IContainer components;
+
+        
+        /// <summary>
+        /// Start of the leave; it goes with the end date below.
+        /// </summary>
+        private VCLibDateBox BeginDateFIESDateBox3;
+
+        private VCLibDateBox EndDateFIESDateBox3;
+        private Label BeginDateLabel;
+        private Label EndDateLabel;
+        private VCLibLinkBox WorkerFIESLinkBox;
+        private Label WorkerLabel;
+        private Label label2;
+        /// <summary>
+        /// Type of leave.
+        /// </summary>
+        private ComboBox TypeComboBox;
+        private GroupBox TransfersGroupBox;
+        /// <summary>
+        /// Grid of the transfers for this leave.
+        /// </summary>
+        private DbcDataGridView TransfersDataGrid;
+    }
+}

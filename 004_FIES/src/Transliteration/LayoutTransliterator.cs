@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+using Protect_System;
+using __ndb63d799961d6ea8152fd235;
+using __ne80fbfc7f84a1709a2810663;
+
+namespace Transliteration
+{
+    public class LayoutTransliterator : MonthEditor, __na9ed49e400af5591913cd5c5.fa5102e5a2e04546a77e2f40697c8d93
+    {
+        /// <summary>
+        /// Карта подстановок для перевода из RU на EN в случае проблем с клавиатурой.
+        /// </summary>
+        private static Dictionary<char, char> LayoutMap = new Dictionary<char, char>()
+        {
+
+            {'Й', 'Q'},  {'Ц', 'W'},  {'У', 'E'},  {'К', 'R'},  {'Е', 'T'},
+            {'Н', 'Y'},  {'Г', 'U'},  {'Ш', 'I'},  {'Щ', 'O'},  {'З', 'P'},
+            {'Ф', 'A'},  {'Ы', 'S'},  {'В', 'D'},  {'А', 'F'},  {'П', 'G'},
+            {'Р', 'H'},  {'О', 'J'},  {'Л', 'K'},  {'Д', 'L'},  {'Я', 'Z'},
+            {'Ч', 'X'},  {'С', 'C'},  {'М', 'V'},  {'И', 'B'},  {'Т', 'N'},
+            {'Ь', 'M'},  {'Б', ','},  {'Ю', '.'},
+        };
+
+        public LayoutTransliterator()
+        {
+        }
+
+        /// <summary>
+        /// Reading this has side effects: the editor text is rewritten and the view refreshed on
+        /// every read.
+        /// </summary>
+        public object GetConvertedText
+        {
+            get
+            {
+                return SearchResult();
+            }
+        }
+
+        /// <summary>
+        /// The converted text replaces the editor's text before the refresh, so the user sees the
+        /// result. A second run changes nothing, because every mapped output is Latin or
+        /// punctuation and no output is a key.
+        /// </summary>
+        private object SearchResult()
+        {
+            ((Control)((IHostEditor)this).__na806f84a7fc2f2a967e85265).Text = PrepareFrindlyText(((Control)((IHostEditor)this).__na806f84a7fc2f2a967e85265).Text);
+            OnRefresh();
+            return e76ae1b3a4fc4df59cdcd0a5161f5db0();
+        }
+
+        protected override void OnRefresh()
+        {
+            base.OnRefresh();
+        }
+
+        /// <summary>
+        /// При необходимости производим подготовку строки.
+        /// </summary>
+        private static string PrepareFrindlyText(string e)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(e.Length);
+            e = e.ToUpper();
+            foreach (char c in e)
+            {
+                if (LayoutMap.ContainsKey(c))
+                {
+                    sb.Append(LayoutMap[c]);
+                }
+                else
+                {
+                    sb.Append(c);
+                }
+            }
+            return sb.ToString();
+        }
+
+        private void InitializeComponent()
+        {
+            ((IHostEditor)this).__n4bcd179041c0f200678fc9c5.SuspendLayout();
+            ((IHostEditor)this).a4ff46488b6f4559a04f36952673dcae.SuspendLayout();
+            SuspendLayout();
+            Name = StringTable.ars(194);
+            ((IHostEditor)this).__n4bcd179041c0f200678fc9c5.ResumeLayout(false);
+            ((IHostEditor)this).a4ff46488b6f4559a04f36952673dcae.ResumeLayout(false);
+            ResumeLayout(false);
+        }
+    }
+}

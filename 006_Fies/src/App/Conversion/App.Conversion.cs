@@ -1,0 +1,21 @@
+using System;
+using VCLib.Entities;
+
+namespace App.Conversion
+{
+    /// <summary>
+    /// Методы расширения для преобразования записей
+    /// </summary>
+    public static class ConversionExtensions
+    {
+        /// <summary>
+        /// Преобразует запись к нужному существующему типу
+        /// </summary>
+        public static T ConvertTo<T>(this T record) where T : EntityFactories.EntityRecord
+        {
+            // The cast to T succeeds only when GetActual returns an object of type T or one that
+            // converts to it; otherwise ChangeType throws.
+            return (T)Convert.ChangeType(record.GetActual(null), typeof(T));
+        }
+    }
+}

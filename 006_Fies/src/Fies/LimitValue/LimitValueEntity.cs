@@ -1,0 +1,105 @@
+namespace Fies.LimitValue {
+    /// <summary>
+    /// Limit value record bound to "FIES.LIMIT_VALUE". It holds an amount and references to a plan
+    /// item limit, a limit type and a parameter group.
+    /// </summary>
+    [System.Serializable]
+    public class LimitValueEntity : App.Records.PersistentRecord {
+        
+        public LimitValueEntity() : 
+                base("FIES.LIMIT_VALUE") {
+        }
+        
+        protected LimitValueEntity(string DataName) : 
+                base(DataName) {
+        }
+        
+        protected LimitValueEntity(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) : 
+                base(od, apartment, pkValue) {
+        }
+        
+        protected LimitValueEntity(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+                base(info, context) {
+        }
+        
+        protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) {
+            return new LimitValueEntity(od, apartment, pkValue);
+        }
+        
+        protected override EntityFactories.EntityRecord CloneEntity() {
+            return new LimitValueEntity(this.GetDataName());
+        }
+        
+        public KeyFields.IdField LimitValueId
+        {
+            get {
+                return ((KeyFields.IdField)(this.GetFields()["LimitValueID"]));
+            }
+        }
+        
+        public NumericFields.Amount LimitValue
+        {
+            get {
+                return ((NumericFields.Amount)(this.GetFields()["LimitValue"]));
+            }
+        }
+        
+        /// <summary>
+        /// Reference properties cast the field's stored Value to the entity type. Writes go through
+        /// SetReference instead of setting Value directly.
+        /// </summary>
+        public FiesPlanItemLimits.PlanItemLimitsEntity PlanItemLimits
+        {
+            get {
+                return ((FiesPlanItemLimits.PlanItemLimitsEntity)(this.GetFields()["PlanItemLimits"].Value));
+            }
+            set {
+                this.GetFields()["PlanItemLimits"].SetReference(value);
+            }
+        }
+        
+        public Fies.PlanLimits.ExpressionRow PlanLimitType
+        {
+            get {
+                return ((Fies.PlanLimits.ExpressionRow)(this.GetFields()["PlanLimitType"].Value));
+            }
+            set {
+                this.GetFields()["PlanLimitType"].SetReference(value);
+            }
+        }
+        
+        public ParameterGroups.ParameterGroupEntity ParameterGroup
+        {
+            get {
+                return ((ParameterGroups.ParameterGroupEntity)(this.GetFields()["ParameterGroup"].Value));
+            }
+            set {
+                this.GetFields()["ParameterGroup"].SetReference(value);
+            }
+        }
+        
+        /// <summary>
+        /// Base defaults run first, so the zero set here is applied after them and is not
+        /// overwritten by them.
+        /// </summary>
+        protected override void SetDefaults() {
+            base.SetDefaults();
+            // New records get a default amount of decimal zero.
+            this.LimitValue.SetDefaultValue(decimal.Zero);
+        }
+        
+        /// <summary>
+        /// These descriptors name the same columns the accessors above look up, so rename both
+        /// strings together.
+        /// </summary>
+        public static readonly Schema.FieldDescriptor LimitValueIdColumn = new Schema.FieldDescriptor("LimitValueID");
+        
+        public static readonly Schema.FieldDescriptor LimitValueColumn = new Schema.FieldDescriptor("LimitValue");
+        
+        public static readonly Schema.FieldDescriptor PlanItemLimitsColumn = new Schema.FieldDescriptor("PlanItemLimits");
+        
+        public static readonly Schema.FieldDescriptor PlanLimitTypeColumn = new Schema.FieldDescriptor("PlanLimitType");
+        
+        public static readonly Schema.FieldDescriptor ParameterGroupColumn = new Schema.FieldDescriptor("ParameterGroup");
+    }
+}

@@ -1,0 +1,122 @@
+using System;
+using System.Runtime.Serialization;
+using PersistentRecord= App.Records.PersistentRecord;
+using ObjectDefinition= DataObjects.ObjectDefinition;
+using DataContext= DataAccess.DataContext;
+using EntityRecord= EntityFactories.EntityRecord;
+using IdField= KeyFields.IdField;
+using PlanValue= PlanValues.PlanValue;
+using PlanItemMonthValues= MonthValueSmos.PlanItemMonthValues;
+using FieldDescriptor= Schema.FieldDescriptor;
+namespace PlanValueSmos
+{
+    /// <summary>
+    /// Persistent record for one insurer's share of a plan value, stored in FIES.PLAN_VALUE_SMO.
+    /// </summary>
+    [Serializable]
+    public class PlanValueSmo : PersistentRecord
+    {
+        public bool IsSynced;
+        public bool IsDeleted;
+        /// <summary>
+        /// Starts at -1, so a new split holds a negative amount until code sets it.
+        /// </summary>
+        public decimal SmoAmount = -1;
+        
+        /// <summary>
+        /// Parameterless form binds the record to the FIES.PLAN_VALUE_SMO table.
+        /// </summary>
+        public PlanValueSmo() : base("FIES.PLAN_VALUE_SMO")
+        {}
+        protected PlanValueSmo( string DataName )
+            : base(DataName)
+        {}
+
+        protected PlanValueSmo(ObjectDefinition od, DataContext apartment, object pkValue)
+            : base(od, apartment, pkValue)
+        {}
+
+        /// <summary>
+        /// Needed to deserialize this [Serializable] record through the base.
+        /// </summary>
+        protected PlanValueSmo(SerializationInfo info, StreamingContext context) : base(info, context){}
+        /// <summary>
+        /// Lets the base build loaded rows as PlanValueSmo.
+        /// </summary>
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
+        {
+            return new PlanValueSmo(od, apartment, pkValue);
+        }
+        protected override EntityRecord CreateNew()
+        {
+            // Blank records are built through the protected data-name constructor.
+            return new PlanValueSmo(ff3d184641114420ab88fced95f9fe821());
+        }
+        public IdField GetPlanValueSmoId()
+        {
+            return (IdField)f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanValueSmoID"];
+        }
+
+        public Amount GetValue()
+        {
+            return (Amount)f98ac98e1a62b4d22b3aacaf1792a30d9()["Value"];
+        }
+
+        public InsuranceOrgRef GetSmo()
+        {
+            return (InsuranceOrgRef)f98ac98e1a62b4d22b3aacaf1792a30d9()["Smo"].Value;
+        }
+
+        public void SetSmo(InsuranceOrgRef value)
+        {
+            f98ac98e1a62b4d22b3aacaf1792a30d9()["Smo"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+        }
+
+        public PlanValue GetPlanValue()
+        {
+            // Link back to the owning plan value; setting it through the field keeps the reference
+            // stored in the PlanValue column.
+            return (PlanValue)f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanValue"].Value;
+        }
+
+        public void SetPlanValue(PlanValue value)
+        {
+            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanValue"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+        }
+
+        public PlanItemSmoEntity GetPlanItemSmo()
+        {
+            return (PlanItemSmoEntity)f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemSmo"].Value;
+        }
+
+        public void SetPlanItemSmo(PlanItemSmoEntity value)
+        {
+            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemSmo"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+        }
+
+        /// <summary>
+        /// This month-value type comes from MonthValueSmos, not the MonthValues type used on
+        /// PlanValue, despite the shared short name.
+        /// </summary>
+        public PlanItemMonthValues GetPlanItemMonthValuesSmo()
+        {
+            return (PlanItemMonthValues)f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemMonthValuesSmo"].Value;
+        }
+
+        public void SetPlanItemMonthValuesSmo(PlanItemMonthValues value)
+        {
+            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemMonthValuesSmo"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+        }
+
+
+        /// <summary>
+        /// These names must match the keys used by the accessors above.
+        /// </summary>
+        public static readonly FieldDescriptor PlanValueSmoIdColumn = new FieldDescriptor("PlanValueSmoID");
+        public static readonly FieldDescriptor ValueColumn = new FieldDescriptor("Value");
+        public static readonly FieldDescriptor SmoColumn = new FieldDescriptor("Smo");
+        public static readonly FieldDescriptor PlanValueColumn = new FieldDescriptor("PlanValue");
+        public static readonly FieldDescriptor PlanItemSmoColumn = new FieldDescriptor("PlanItemSmo");
+        public static readonly FieldDescriptor PlanItemMonthValuesSmoColumn = new FieldDescriptor("PlanItemMonthValuesSmo");
+    }
+}

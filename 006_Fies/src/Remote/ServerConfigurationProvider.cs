@@ -1,0 +1,21 @@
+using VCLib.Common;
+using VCLib.Entities.SQLExpression;
+
+namespace Remote
+{
+    public static class ServerConfigurationProvider
+    {
+        /// <summary>
+        /// Reads one server configuration value named by configurationMember; the caller must cast
+        /// the returned object.
+        /// </summary>
+        public static object GetServerConfiguration(string configurationMember)
+        {
+            Process process = new Process(
+                "ServerConfigurationProcess",
+                configurationMember);
+
+            return process.Run()[process];
+        }
+    }
+}

@@ -1,0 +1,146 @@
+#pragma warning disable 1591
+namespace Staffing.Workers
+{
+	using System;
+	using VlcExpress=VCLib.Expressions;
+	using System.Runtime.Serialization;
+	
+	/// <summary>
+	/// Persistent record for an employee, stored under the data name "CALDANIX.WORKER". Each field
+	/// property below reads the entry with the same string key.
+	/// </summary>
+	[Serializable]
+	public class WorkerEntity : App.Records.PersistentRecord
+	{
+		
+		public WorkerEntity() : 
+				base("CALDANIX.WORKER")
+		{
+		}
+		
+		/// <summary>
+		/// Lets a derived type pass its own data name instead of the fixed one.
+		/// </summary>
+		protected WorkerEntity(string DataName) : 
+				base(DataName)
+		{
+		}
+		
+		protected WorkerEntity(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) : 
+				base(od, apartment, pkValue)
+		{
+		}
+		
+		/// <summary>
+		/// Rebuilds the record during deserialization by handing info and context to the base.
+		/// </summary>
+		protected WorkerEntity(SerializationInfo info, StreamingContext context) : 
+				base(info, context)
+		{
+		}
+
+		protected override EntityFactories.EntityRecord CreateFromRecord(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
+		{
+			return new global::Staffing.Workers.WorkerEntity(od, apartment, pkValue);
+		}
+
+		protected override EntityFactories.EntityRecord CreateCopy()
+		{
+			// The copy goes through the one-argument constructor, so it is a new instance of this
+			// same type.
+			return new global::Staffing.Workers.WorkerEntity(ff3d184641114420ab88fced95f9fe821());
+		}
+		/// <summary>
+		/// Поле WorkerID
+		/// </summary>
+		public KeyFields.IdField WorkerId
+		{
+			get
+			{
+				return ((KeyFields.IdField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerID"]));
+			}
+		}
+		
+		public TextFields.FolderRef FirstName
+		{
+			get
+			{
+				return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["FirstName"]));
+			}
+		}
+		
+		public TextFields.FolderRef LastName
+		{
+			get
+			{
+				return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["LastName"]));
+			}
+		}
+		
+		public TextFields.FolderRef FatherName
+		{
+			get
+			{
+				return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["FatherName"]));
+			}
+		}
+		
+		/// <summary>
+		/// Read by the key "FIO", not "Fio"; the key must match FioKey exactly.
+		/// </summary>
+		public TextFields.FolderRef Fio
+		{
+			get
+			{
+				return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["FIO"]));
+			}
+		}
+		
+		public fd3b9e0cddaeb467299a4c670e47dc649.PlanValueSmoSet WorkerHolidays
+		{
+			get
+			{
+				return ((fd3b9e0cddaeb467299a4c670e47dc649.PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerHolidays"]));
+			}
+		}
+
+		/// <summary>
+		/// Инициализация нового объекта (new)
+		/// </summary>
+		protected override void Initialize()
+		{
+
+			base.Initialize();
+		}
+		
+		/// <summary>
+		/// Adds no rules of its own; the result is whatever the base reports.
+		/// </summary>
+		protected override ffbe22c7dc830414a83d25209ca254ea9.RuleSet Validate(f2a0a21637a814523b0400b1690bae655.RoleContext context)
+		{
+			return base.Validate(context);
+		}
+
+		public override ffbefdd74783c4278ab85a0ceac3ba11c.AttributeSet GetRequiredAttributes(f40943b21383f4f47a413b5ddf7a79ce8.AttributeContext context)
+		{
+			return base.GetRequiredAttributes(context);
+		}
+
+		/// <summary>
+		/// These descriptors carry the same string keys the properties use. Renaming a key in one
+		/// place and not the other breaks the lookup.
+		/// </summary>
+		public static readonly Schema.FieldDescriptor WorkerIdKey = new Schema.FieldDescriptor("WorkerID");
+		
+		public static readonly Schema.FieldDescriptor FirstNameKey = new Schema.FieldDescriptor("FirstName");
+		
+		public static readonly Schema.FieldDescriptor LastNameKey = new Schema.FieldDescriptor("LastName");
+		
+		public static readonly Schema.FieldDescriptor FatherNameKey = new Schema.FieldDescriptor("FatherName");
+		
+		public static readonly Schema.FieldDescriptor FioKey = new Schema.FieldDescriptor("FIO");
+		
+		public static readonly Schema.FieldDescriptor WorkerHolidaysKey = new Schema.FieldDescriptor("WorkerHolidays");
+	}
+}
+#pragma warning restore 1591

@@ -1,0 +1,25 @@
+namespace Codes
+{
+	/// <summary>
+	/// Members take the values 0 through 15 in declaration order.
+	/// </summary>
+	public enum CodeKind
+	{
+		Code0,
+		Code1,
+		Code2,
+		Code3,
+		Code4,
+		Code5,
+		Code6,
+		Code7,
+		Code8,
+		Code9,
+		Code10,
+		Code11,
+		Code12,
+		Code13,
+		Code14,
+		Code15,
+	}
+}

@@ -1,0 +1,9 @@
+namespace PriteTra.Update.Client
+{
+    public enum XmlUpdateAction
+    {
+        UpdateAttribute,
+        InsertElement,
+        DeleteNode
+    }
+}

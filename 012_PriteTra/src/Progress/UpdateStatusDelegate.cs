@@ -1,0 +1,6 @@
+namespace Progress
+{
+    using System;
+
+    public delegate void ProgressCallback( int value );
+}
