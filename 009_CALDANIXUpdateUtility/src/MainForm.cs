@@ -7,7 +7,7 @@ namespace CALDANIX.UpdateUtility
 	/// <summary>
 	/// Provide an entry point for the Update utility.
 	/// </summary>
-	public class MainForm : VCLib.Update.Client.MainForm
+	public class MainForm : UpdaterUI.UpdaterForm
 	{
 		/// <summary>
 		/// Initialise the <see cref="MainForm"/> class.

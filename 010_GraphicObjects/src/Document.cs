@@ -170,6 +170,8 @@ namespace GraphicObjects
             f.Text = "Предпросмотр";
             f.StartPosition = FormStartPosition.CenterScreen;
             ToolStrip ts = (ToolStrip)(ppdPreview.Controls["toolStrip1"]);
+            // Mono's PrintPreviewDialog has a ToolBar and no "toolStrip1": one is added on top and the preview moved below it.
+            if (ts == null) { ts = new ToolStrip() { Name = "toolStrip1" }; ppdPreview.Controls.Add(ts); ppdPreview.PrintPreviewControl.Top += ts.Height; ppdPreview.PrintPreviewControl.Height -= ts.Height; }
             int insertIndex = 0;
             ts.Items.Insert(insertIndex, new ToolStripSeparator());
             // Both items are inserted at index 0, so the button ends up first and the separator

@@ -1,4 +1,4 @@
-using DBStructure.Objects;
+using Metadata.Xml;
 using System.Xml;
 
 namespace Schemas
@@ -14,10 +14,10 @@ namespace Schemas
             // Returns null instead of throwing when the node is missing or is not a Schema
             // element, so callers must check the result.
             if (node == null || node.Name != "Schema") return null;
-            return new SchemaNode(GetAttributeValue(node, "Name"));
+            return new SchemaNode(GetAttribute(node, "Name"));
         }
 
-        public override string ElementName()
+        public override string TagName()
         {
             return "Schema";
         }
@@ -25,10 +25,10 @@ namespace Schemas
         public override XmlNode ToXml(XmlDocument ownerDocument)
         {
             XmlElement node = ownerDocument.CreateElement("Schema");
-            SetAttributeValue(node, "Name", base.GetName());
+            AppendAttribute(node, "Name", base.GetName());
             return node;
         }
-        public override bool IsSameAs(NamedElement obj)
+        public override bool IsEquivalentTo(NamedElement obj)
         {
             // The cast throws InvalidCastException if obj is another NamedElement kind; only
             // compare schemas with schemas.

@@ -1,4 +1,4 @@
-using DBStructure.Objects;
+using Metadata.Xml;
 using System.Xml;
 
 namespace StoredProcedures
@@ -10,14 +10,14 @@ namespace StoredProcedures
         {
             if (node == null || node.Name != "StoredProcedure") return null;
             var db = new StoredProcedureNode();
-            db.SetName(GetAttributeValue(node, "Name"));
+            db.SetName(GetAttribute(node, "Name"));
             // Reads the inner text of the first child only, which ToXml writes as the Text
             // element; a node with no children throws.
             db.Text = node.ChildNodes[0].InnerText;
             return db;
         }
 
-        public override string ElementName()
+        public override string TagName()
         {
             return "StoredProcedure";
         }
@@ -25,11 +25,11 @@ namespace StoredProcedures
         public override XmlNode ToXml(XmlDocument ownerDocument)
         {
             XmlElement node = ownerDocument.CreateElement("StoredProcedure");
-            SetAttributeValue(node, "Name", base.GetName());
-            AppendTextElement(node, "Text", Text);
+            AppendAttribute(node, "Name", base.GetName());
+            AppendCData(node, "Text", Text);
             return node;
         }
-        public override bool IsSameAs(NamedElement obj)
+        public override bool IsEquivalentTo(NamedElement obj)
         {
             // Throws InvalidCastException for any other NamedElement kind; equality needs both
             // name and source text to match exactly.

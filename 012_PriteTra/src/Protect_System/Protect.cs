@@ -18,6 +18,8 @@ namespace Protect_System
     {
         private static string[] strings;
 
+        static StringTable() { LoadStrings(); }
+
         internal static void LoadStrings()
         {
             Assembly executingAssembly = Assembly.GetExecutingAssembly();

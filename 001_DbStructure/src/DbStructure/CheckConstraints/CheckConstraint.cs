@@ -1,5 +1,5 @@
 using System.Xml;
-using DbStructure.Common;
+using Metadata.Xml;
 
 namespace DbStructure.CheckConstraints
 {
@@ -27,7 +27,7 @@ namespace DbStructure.CheckConstraints
             return lcCheckConstraint;
         }
 
-        public override string ElementName()
+        public override string TagName()
         {
             return "CheckConstraint";
         }
@@ -37,7 +37,7 @@ namespace DbStructure.CheckConstraints
             XmlElement lcNode = paDocument.CreateElement("CheckConstraint");
             NodeSetAttribute(lcNode, "Name", this.GetName());
             NodeSetAttribute(lcNode, "Column", this.ColumnName);
-            NodeSetAttributeCDataSection(lcNode, "Value", CheckValue);
+            AppendCData(lcNode, "Value", CheckValue);
             return lcNode;
         }
 
@@ -46,7 +46,7 @@ namespace DbStructure.CheckConstraints
         /// counts as the same. The argument must be a CheckConstraint, otherwise the cast throws
         /// InvalidCastException.
         /// </summary>
-        public override bool IsSameAs(NamedElement paBaseItem)
+        public override bool IsEquivalentTo(NamedElement paBaseItem)
         {
             CheckConstraint lcCheckConstraint = (CheckConstraint)(paBaseItem);
             return (this.GetName() == lcCheckConstraint.GetName() && this.CheckValue == lcCheckConstraint.CheckValue);

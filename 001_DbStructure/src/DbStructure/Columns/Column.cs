@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using DbStructure.Common;
+using Metadata.Xml;
 using DbStructure.Defaults;
 using DbStructure.Utils;
+using DatabaseXmlMerge;
 
 namespace DbStructure.Columns
 {
@@ -184,7 +185,7 @@ namespace DbStructure.Columns
             return lcColumn;
         }
 
-        public override string ElementName()
+        public override string TagName()
         {
             return "Column";
         }
@@ -230,14 +231,14 @@ namespace DbStructure.Columns
 
         public bool MatchesName(string tVal)
         {
-           return  ListComparer.IsLike(GetName(), tVal);
+           return  ListComparer.IsEqualIgnoreCase(GetName(), tVal);
         }
 
         /// <summary>
         /// Length, precision, scale, comment and default value are not compared. The argument must
         /// be a Column, otherwise the cast throws.
         /// </summary>
-        public override bool IsSameAs(NamedElement paBaseItem)
+        public override bool IsEquivalentTo(NamedElement paBaseItem)
         {
             Column lcColumn = (Column)paBaseItem;
             return (this.GetName() == lcColumn.GetName() && this.GetColumnType() == lcColumn.GetColumnType() && this.GetIsNullable() == lcColumn.GetIsNullable() && this.GetIsIdentity() == lcColumn.GetIsIdentity());

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using Metadata.Xml;
 
 namespace DbStructure.Defaults
 {
@@ -35,7 +36,7 @@ namespace DbStructure.Defaults
             return result;
         }
 
-        public override string GetElementName() { return "DefaultConstraint"; }
+        public override string TagName() { return "DefaultConstraint"; }
 
         public override XmlNode ToXml(XmlDocument doc)
         {
@@ -43,7 +44,7 @@ namespace DbStructure.Defaults
             WriteString(node, "Name", GetName());
             // The value is written as element text rather than an attribute, which is the child
             // node that FromXml reads back.
-            WriteStringAsXmlText(node, "Value", DefaultValue);
+            AppendCData(node, "Value", DefaultValue);
 
             return node;
         }
@@ -51,7 +52,7 @@ namespace DbStructure.Defaults
         /// <summary>
         /// The argument must be a DefaultConstraint, or the cast throws.
         /// </summary>
-        public override bool IsSameAs(NamedElement constraint)
+        public override bool IsEquivalentTo(NamedElement constraint)
         {
             var defConstraintInfo = (DefaultConstraint)constraint;
             return

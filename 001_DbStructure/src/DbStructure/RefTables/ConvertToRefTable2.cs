@@ -1,5 +1,5 @@
 using System.Xml;
-using DbStructure.Common;
+using Metadata.Xml;
 using DbStructure.Columns;
 
 namespace DbStructure.RefTables
@@ -40,7 +40,7 @@ namespace DbStructure.RefTables
             return lcConvertToRefTable;
         }
 
-        public override string ElementName()
+        public override string TagName()
         {
             return "ConvertToRefTable";
         }
@@ -58,12 +58,12 @@ namespace DbStructure.RefTables
 
         /// <summary>
         /// Both objects need a ColumnDefinition, and the argument must be a ConvertToRefTable2. The
-        /// column comparison follows Column.IsSameAs.
+        /// column comparison follows Column.IsEquivalentTo.
         /// </summary>
-        public override bool IsSameAs(NamedElement paBaseItem)
+        public override bool IsEquivalentTo(NamedElement paBaseItem)
         {
             ConvertToRefTable2 lcConvertToRefTable = (ConvertToRefTable2)(paBaseItem);
-            if (this.GetName() == lcConvertToRefTable.GetName() && this.ColumnDefinition.IsSameAs(lcConvertToRefTable.ColumnDefinition))
+            if (this.GetName() == lcConvertToRefTable.GetName() && this.ColumnDefinition.IsEquivalentTo(lcConvertToRefTable.ColumnDefinition))
             {
                 return true;
             }

@@ -29,8 +29,8 @@ namespace Metadata.Catalog
             ArrayList names = new ArrayList();
             foreach(Metadata.Model.ScriptNode database in Databases)
                 foreach(Schema.Functions.Function item in database.Functions)
-                    if(item.get_Name() != null && item.get_Name().Length > 0)
-                        names.Add(item.get_Name());
+                    if(item.Name != null && item.Name.Length > 0)
+                        names.Add(item.Name);
             if(names.Count == 0)
                 return null;
             return names;
@@ -45,8 +45,8 @@ namespace Metadata.Catalog
             ArrayList names = new ArrayList();
             foreach(Metadata.Model.ScriptNode database in Databases)
                 foreach(StoredProcedures.StoredProcedureNode item in database.StoredProcedures)
-                    if(item.get_Name() != null && item.get_Name().Length > 0)
-                        names.Add(item.get_Name());
+                    if(item.Name != null && item.Name.Length > 0)
+                        names.Add(item.Name);
             if(names.Count == 0)
                 return null;
             return names;
@@ -96,8 +96,8 @@ namespace Metadata.Catalog
             ArrayList names = new ArrayList();
             foreach(Metadata.Model.ScriptNode database in Databases)
                 foreach(Schema.DataTypes.DataType item in database.Types)
-                    if(item.get_Name() != null && item.get_Name().Length > 0)
-                        names.Add(item.get_Name());
+                    if(item.Name != null && item.Name.Length > 0)
+                        names.Add(item.Name);
             if(names.Count == 0)
                 return null;
             return names;
@@ -112,8 +112,8 @@ namespace Metadata.Catalog
             ArrayList names = new ArrayList();
             foreach(Metadata.Model.ScriptNode database in Databases)
                 foreach(Migrations.Views.ViewDefinition item in database.Views)
-                    if(item.get_Name() != null && item.get_Name().Length > 0)
-                        names.Add(item.get_Name());
+                    if(item.Name != null && item.Name.Length > 0)
+                        names.Add(item.Name);
             if(names.Count == 0)
                 return null;
             return names;

@@ -64,7 +64,7 @@ namespace Metadata.Model
         }
         public ScriptNode(string dbName) : this()
         {
-            set_Name(dbName);
+            Name = dbName;
         }
         public ScriptNode(string dbName, string dbServer) : this(dbName)
         {
@@ -86,7 +86,7 @@ namespace Metadata.Model
             ScriptNode database = new ScriptNode();
             // A missing attribute leaves the field null, and ToXml then omits it, so absence
             // survives a load and save.
-            database.set_Name(GetAttribute(node, "Name"));
+            database.Name = GetAttribute(node, "Name");
             database.Server = GetAttribute(node, "Server");
             database.DatabaseType = GetAttribute(node, "Type");
             // Each section is read by its own path, so the order of sections in the file does not
@@ -125,7 +125,7 @@ namespace Metadata.Model
             {
                 IndexStorage table = IndexStorage.FromXml(child);
                 if(table != null)
-                    database.Tables.Add(table.get_Name(), table);
+                    database.Tables.Add(table.Name, table);
             }
             or_expr = "Schemas/Schema";
             foreach(XmlNode child in node.SelectNodes(or_expr))
@@ -173,7 +173,7 @@ namespace Metadata.Model
         {
             IndexStorage table;
             // Looks up by key.Name, but a new table is built from key.ShortName and key.Dbo and
-            // filed under its own get_Name(). A null key.Name throws here.
+            // filed under its own Name. A null key.Name throws here.
             if(Tables.TryGetValue(key.Name, out table))
             {
                 return table;
@@ -186,7 +186,7 @@ namespace Metadata.Model
         {
             // Throws if a table with this name is already present; GetOrAddTable checks before
             // calling.
-            Tables.Add(table.get_Name(), table);
+            Tables.Add(table.Name, table);
         }
         public override string TagName()
         {
@@ -195,7 +195,7 @@ namespace Metadata.Model
         public override XmlNode ToXml(XmlDocument document)
         {
             XmlNode root = document.CreateElement("Database");
-            AppendAttribute(root, "Name", get_Name());
+            AppendAttribute(root, "Name", Name);
             AppendAttribute(root, "Server", Server);
             AppendAttribute(root, "Type", DatabaseType);
             // Empty collections write no container element; ParseXml reads a missing container as
@@ -241,17 +241,17 @@ namespace Metadata.Model
         public bool IsSameDatabase(ScriptNode other)
         {
             // Throws if other is null.
-            return MatchesServerAndName(other.get_Name(), other.Server);
+            return MatchesServerAndName(other.Name, other.Server);
         }
         public bool NameEquals(string name)
         {
-            return ListComparer.IsEqualIgnoreCase(get_Name(), name);
+            return ListComparer.IsEqualIgnoreCase(Name, name);
         }
         public bool MatchesServerAndName(string name, string server)
         {
             // Both arrays give the server first and the name second; keep that order the same in
             // both.
-            return ListComparer.AllEqualIgnoreCase(new string[] { Server, get_Name() }, new string[] { server, name });
+            return ListComparer.AllEqualIgnoreCase(new string[] { Server, Name }, new string[] { server, name });
         }
     }
 }

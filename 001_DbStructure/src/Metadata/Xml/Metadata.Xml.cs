@@ -23,14 +23,17 @@ namespace Metadata.Xml
         /// </summary>
         public abstract string TagName();
         public abstract XmlNode ToXml(XmlDocument document);
-        public virtual string get_Name()
+        public virtual string Name
         {
-            return name;
+            get { return name; }
+            set { name = value; }
         }
-        public virtual void set_Name(string value)
-        {
-            name = value;
-        }
+        public string GetName() { return Name; }
+        public void SetName(string value) { Name = value; }
+        internal static string ReadString(XmlNode node, string attributeName) { return GetAttribute(node, attributeName); }
+        internal static string GetNodeAttibute(XmlNode node, string attributeName) { return GetAttribute(node, attributeName); }
+        internal static void WriteString(XmlNode node, string attributeName, object value) { AppendAttribute(node, attributeName, value); }
+        internal static void NodeSetAttribute(XmlNode node, string attributeName, object value) { AppendAttribute(node, attributeName, value); }
 
         /// <summary>
         /// A null value writes nothing, so on reading back GetAttribute returns null, just as for a
@@ -67,7 +70,7 @@ namespace Metadata.Xml
             if(!String.IsNullOrEmpty(itemName))
             foreach(NamedElement item in items)
             {
-                if(item.get_Name() == itemName)
+                if(item.Name == itemName)
                     return item;
             }
             return null;

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using Metadata.Xml;
 
 namespace Schema.DataTypes
 {
@@ -35,7 +36,7 @@ namespace Schema.DataTypes
             return result;
         }
 
-        public override string GetElementName() { return "Type"; }
+        public override string TagName() { return "Type"; }
 
         public override XmlNode ToXml(XmlDocument doc)
         {
@@ -49,7 +50,7 @@ namespace Schema.DataTypes
         /// <summary>
         /// The argument must be a DataType, or the cast throws InvalidCastException.
         /// </summary>
-        public override bool IsSameAs(NamedElement type)
+        public override bool IsEquivalentTo(NamedElement type)
         {
             var typeInfo = (DataType)type;
             return

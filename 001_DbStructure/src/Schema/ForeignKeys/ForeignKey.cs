@@ -1,5 +1,8 @@
 using System;
 using System.Xml;
+using Metadata.Xml;
+using DatabaseXmlMerge;
+using DbStructure.Utils;
 
 namespace Schema.ForeignKeys
 {
@@ -12,6 +15,7 @@ namespace Schema.ForeignKeys
         public int CascadeUpdate;
 
         private bool mIsForDrop;
+        private string shortName;
         public string Column;
 
         public string Table;
@@ -80,7 +84,7 @@ namespace Schema.ForeignKeys
             return result;
         }
 
-        public override string GetElementName() { return "ForeignKey"; }
+        public override string TagName() { return "ForeignKey"; }
 
         public override XmlNode ToXml(XmlDocument doc)
         {
@@ -115,14 +119,14 @@ namespace Schema.ForeignKeys
         {
             string[] strArrayIndex = { Table, TableColumn, Column };
             string[] strArrayVal = { table, tableColumn, column };
-            return ListComparer.Is1RowContainingStringVal(strArrayIndex, strArrayVal);
+            return ListComparer.AllEqualIgnoreCase(strArrayIndex, strArrayVal);
         }
 
         /// <summary>
         /// TableSchema is not part of the comparison, so keys that differ only in schema count as
         /// the same.
         /// </summary>
-        public override bool IsSameAs(NamedElement fk)
+        public override bool IsEquivalentTo(NamedElement fk)
         {
             var fkInfo = (ForeignKey)fk;
             return

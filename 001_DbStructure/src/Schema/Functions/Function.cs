@@ -1,4 +1,5 @@
 using System.Xml;
+using Metadata.Xml;
 
 namespace Schema.Functions
 {
@@ -24,13 +25,13 @@ namespace Schema.Functions
             return result;
         }
 
-        public override string GetElementName() { return "Function"; }
+        public override string TagName() { return "Function"; }
 
         public override XmlNode ToXml(XmlDocument doc)
         {
             var node = doc.CreateElement("Function");
             WriteString(node, "Name", GetName());
-            WriteStringAsXmlText(node, "Text", Text);
+            AppendCData(node, "Text", Text);
 
             return node;
         }
@@ -38,7 +39,7 @@ namespace Schema.Functions
         /// <summary>
         /// The argument must be a Function, or the cast throws.
         /// </summary>
-        public override bool IsSameAs(NamedElement constraint)
+        public override bool IsEquivalentTo(NamedElement constraint)
         {
             var defConstraintInfo = (Function)constraint;
             return

@@ -1,7 +1,9 @@
 using System.Collections;
 using System;
 using System.Xml;
+using Metadata.Xml;
 using Schema.IndexColumns;
+using Migrations.Tables;
 
 namespace Schema.IndexColumns
 {
@@ -24,13 +26,13 @@ namespace Schema.IndexColumns
             var strSorting = ReadString(columnListEntry, "Sorting");
 
             // A missing Sorting attribute leaves SortOrder as whatever ReadString returns, and it
-            // is compared as is in IsSameAs.
+            // is compared as is in IsEquivalentTo.
             result.SortOrder = strSorting;
 
             return result;
         }
 
-        public override string GetElementName() { return "Column"; }
+        public override string TagName() { return "Column"; }
 
         public override XmlNode ToXml(XmlDocument doc)
         {
@@ -41,7 +43,7 @@ namespace Schema.IndexColumns
             return node;
         }
 
-        public override bool IsSameAs(NamedElement column)
+        public override bool IsEquivalentTo(NamedElement column)
         {
             var indexColumnInfo = (IndexColumn)column;
             return
@@ -132,6 +134,19 @@ namespace Schema.Indexes
             return result;
         }
 
-        public override string GetElementName() { return "Index"; }
+        public override string TagName() { return "Index"; }
+
+        public override XmlNode ToXml(XmlDocument doc)
+        {
+            XmlNode node = doc.CreateElement("Index");
+            WriteString(node, "Name", GetName());
+            WriteString(node, "Clustered", Clustered);
+            WriteString(node, "Unique", Unique);
+            foreach (IndexColumn column in Columns)
+            {
+                node.AppendChild(column.ToXml(doc));
+            }
+            return node;
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Xml;
+using Metadata.Xml;
 using Schema.IndexColumns;
 
 namespace Schema.PrimaryKeys
@@ -47,7 +48,7 @@ namespace Schema.PrimaryKeys
             return result;
         }
 
-        public override string GetElementName() { return "PrimaryKey"; }
+        public override string TagName() { return "PrimaryKey"; }
 
         public override XmlNode ToXml(XmlDocument doc)
         {
@@ -67,7 +68,7 @@ namespace Schema.PrimaryKeys
         /// <summary>
         /// The argument must be a PrimaryKey, or the cast throws.
         /// </summary>
-        public override bool IsSameAs(NamedElement index)
+        public override bool IsEquivalentTo(NamedElement index)
         {
             var indexInfo = (PrimaryKey)index;
             // Equal counts plus finding every column by name in the other key means the sets
@@ -83,7 +84,7 @@ namespace Schema.PrimaryKeys
 
                     // A column that is missing or has a different sort order makes the keys
                     // differ.
-                    if (columnInfo == null || !AreSame(column, columnInfo))
+                    if (columnInfo == null || !AreEquivalent(column, columnInfo))
                     {
                         return false;
                     }

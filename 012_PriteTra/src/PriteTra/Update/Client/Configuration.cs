@@ -56,7 +56,7 @@ namespace PriteTra.Update.Client
 			// Hashtable.Add throws on a duplicate key, so each param name may appear only once.
 			Hashtable config = new Hashtable(xnlst.Count);
 			foreach(XmlElement xe in xnlst)
-				config.Add(xe.Name, xe.GetAttribute("value"));
+				config.Add(xe.GetAttribute("name"), xe.GetAttribute("value"));
 
 			string baseDir = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
 			
