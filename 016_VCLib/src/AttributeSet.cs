@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PriteTra.Expression;
+
+/// <summary>
+/// The attributes (columns and paths) a form, a query or a rule needs of a record: the columns
+/// a list shows, the fields that must be filled in, the paths to read ahead.
+/// </summary>
+[Serializable]
+public class AttributeSet
+{
+    private readonly List<Path> paths = new List<Path>();
+    private readonly List<Path> required = new List<Path>();
+    private readonly Path prefix;
+    private readonly AttributeSet root;
+
+    public AttributeSet()
+    {
+        root = this;
+        prefix = new Path();
+    }
+
+    public AttributeSet(ConfigOption attribute) : this()
+    {
+        Add(attribute);
+    }
+
+    public AttributeSet(IEnumerable<Path> paths) : this()
+    {
+        AddPaths(paths);
+    }
+
+    private AttributeSet(AttributeSet root, Path prefix)
+    {
+        this.root = root;
+        this.prefix = prefix;
+    }
+
+    /// <summary>Every path of the set (for a subset: of the whole set).</summary>
+    public IEnumerable<Path> Paths
+    {
+        get { return root.paths; }
+    }
+
+    public void Add(ConfigOption attribute)
+    {
+        AddPath(attribute as Path ?? new Path(attribute));
+    }
+
+    public void AddPath(Path path)
+    {
+        var full = new Path(prefix, path);
+        if (!root.paths.Contains(full))
+            root.paths.Add(full);
+    }
+
+    /// <summary>Adds the attribute and marks it as one that must be filled in.</summary>
+    public void AddRequired(ConfigOption attribute)
+    {
+        Add(attribute);
+        var full = new Path(prefix, attribute as Path ?? new Path(attribute));
+        if (!root.required.Contains(full))
+            root.required.Add(full);
+    }
+
+    /// <summary>The attributes that must be filled in.</summary>
+    public IEnumerable<Path> Required
+    {
+        get { return root.required; }
+    }
+
+    public void AddPaths(IEnumerable<Path> paths)
+    {
+        foreach (Path path in paths)
+            AddPath(path);
+    }
+
+    /// <summary>The attributes under the path; what is added to the subset lands under it.</summary>
+    public AttributeSet GetSubset(Path path)
+    {
+        return new AttributeSet(root, new Path(prefix, path));
+    }
+
+    public bool Contains(ConfigOption attribute)
+    {
+        return root.paths.Contains(new Path(prefix, attribute as Path ?? new Path(attribute)));
+    }
+}

@@ -1,0 +1,12 @@
+namespace Contexts
+{
+    /// <summary>
+    /// Where the commands of a record are shown.
+    /// </summary>
+    public enum CommandContext
+    {
+        Default,
+        FormToolbar,
+        GridPopup
+    }
+}

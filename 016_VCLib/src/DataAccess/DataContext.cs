@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using DataObjects;
+using DataSources;
+using EntityFactories;
+using Fields;
+
+namespace DataAccess
+{
+    /// <summary>
+    /// The place records are created, loaded, queried, saved and deleted in. On the server it
+    /// reads the database through SqlDataProvider; DataContext.Current is the one the process
+    /// uses when a record or a static helper names no other.
+    /// </summary>
+    public class DataContext
+    {
+        private static DataContext current;
+
+        public DataContext(IDataProvider provider)
+        {
+            Provider = provider;
+        }
+
+        public IDataProvider Provider { get; private set; }
+
+        public static DataContext Current
+        {
+            get
+            {
+                if (current == null)
+                    throw new InvalidOperationException("No data context is set up in this process.");
+                return current;
+            }
+            set { current = value; }
+        }
+
+        /// <summary>A new record of the data object; with initialize set its defaults hook runs.</summary>
+        public EntityRecord Create(string dataName, bool initialize)
+        {
+            ObjectDefinition definition = DataSourceProvider.GetInstance().GetDefinition(dataName);
+            EntityRecord record = AppContext.GetInstance().CreatePrototype(definition.Name).CallCreateInstance(definition, this, null);
+            if (definition.KeyType == typeof(Guid))
+                record.GetFields()[definition.KeyName].RawValue = Guid.NewGuid();
+            record.Attach(this, false);
+            if (initialize)
+                record.CallInitializeDefaults();
+            return record;
+        }
+
+        /// <summary>The stored record with this key, or null when there is none.</summary>
+        public EntityRecord Find(string dataName, object primaryKey)
+        {
+            if (primaryKey == null)
+                return null;
+            ObjectDefinition definition = DataSourceProvider.GetInstance().GetDefinition(dataName);
+            Dictionary<string, object> values = Provider.Load(definition, primaryKey);
+            return values == null ? null : Materialize(definition, values);
+        }
+
+        /// <summary>The stored records whose column equals the value.</summary>
+        public List<EntityRecord> SelectBy(string dataName, string column, object value)
+        {
+            var query = new DataQuery(dataName, new BinaryExpression(new Schema.FieldDescriptor(column), new ArrayValue(value)));
+            query.Context = this;
+            return query.Execute();
+        }
+
+        public List<EntityRecord> Select(DataQuery query)
+        {
+            var records = new List<EntityRecord>();
+            ObjectDefinition definition = DataSourceProvider.GetInstance().GetDefinition(query.EntityName);
+            foreach (Dictionary<string, object> values in Provider.Select(query))
+                records.Add(Materialize(definition, values));
+            return records;
+        }
+
+        /// <summary>Validates the record and writes it (with its changed child sets).</summary>
+        public void Save(EntityRecord record)
+        {
+            RuleSet rules = record.CheckRules(new RoleContext());
+            if (!rules.IsValid)
+                throw new ValidationFailedException(rules);
+            Provider.Save(record);
+            MarkSaved(record);
+        }
+
+        public void Delete(EntityRecord record)
+        {
+            if (!record.IsNew)
+                Provider.Delete(record);
+        }
+
+        internal EntityRecord Materialize(ObjectDefinition definition, Dictionary<string, object> values)
+        {
+            EntityRecord record = AppContext.GetInstance().CreatePrototype(definition.Name).CallCreateInstance(definition, this, values[definition.KeyName]);
+            foreach (FieldDefinition field in definition.GetColumns())
+            {
+                object value;
+                if (values.TryGetValue(field.Name, out value))
+                    record.GetFields()[field.Name].RawValue = value;
+            }
+            record.Attach(this, true);
+            return record;
+        }
+
+        private void MarkSaved(EntityRecord record)
+        {
+            record.Attach(this, true);
+            foreach (DataField field in record.GetFields())
+            {
+                var set = field as PlanValueSmoSet;
+                if (set != null && set.IsLoaded)
+                {
+                    set.Removed.Clear();
+                    foreach (EntityRecord child in set)
+                        MarkSaved(child);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using DataObjects;
+using EntityFactories;
+using Fields;
+using Npgsql;
+
+namespace DataAccess
+{
+    /// <summary>
+    /// Reads and writes records in PostgreSQL: a data object "SCHEMA.TABLE" is the table
+    /// "SCHEMA"."TABLE", a column keeps its name; every value goes in as a parameter.
+    /// </summary>
+    public class SqlDataProvider : IDataProvider
+    {
+        public SqlDataProvider(string connectionString)
+        {
+            ConnectionString = connectionString;
+        }
+
+        public string ConnectionString { get; private set; }
+
+        public static string TableName(ObjectDefinition definition)
+        {
+            return Quote(definition.Schema) + "." + Quote(definition.Table);
+        }
+
+        public static string Quote(string name)
+        {
+            return "\"" + name.Replace("\"", "\"\"") + "\"";
+        }
+
+        public NpgsqlConnection Open()
+        {
+            var connection = new NpgsqlConnection(ConnectionString);
+            connection.Open();
+            return connection;
+        }
+
+        public Dictionary<string, object> Load(ObjectDefinition definition, object key)
+        {
+            string sql = string.Format("SELECT {0} FROM {1} WHERE {2} = @key", ColumnList(definition), TableName(definition), Quote(definition.KeyName));
+            using (NpgsqlConnection connection = Open())
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                command.Parameters.AddWithValue("key", key);
+                return ReadRows(command).FirstOrDefault();
+            }
+        }
+
+        public List<Dictionary<string, object>> Select(DataQuery query)
+        {
+            using (NpgsqlConnection connection = Open())
+            using (NpgsqlTransaction transaction = connection.BeginTransaction(query.IsolationLevel))
+            using (NpgsqlCommand command = new SqlQueryBuilder(connection).BuildSelect(query))
+            {
+                command.Transaction = transaction;
+                List<Dictionary<string, object>> rows = ReadRows(command);
+                transaction.Commit();
+                return rows;
+            }
+        }
+
+        public List<object[]> Execute(DataRequest request)
+        {
+            using (NpgsqlConnection connection = Open())
+            using (NpgsqlTransaction transaction = connection.BeginTransaction(request.IsolationLevel))
+            using (NpgsqlCommand command = new SqlQueryBuilder(connection).BuildRequest(request))
+            {
+                command.Transaction = transaction;
+                var rows = new List<object[]>();
+                using (NpgsqlDataReader reader = command.ExecuteReader())
+                    while (reader.Read())
+                    {
+                        var row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        for (int i = 0; i < row.Length; i++)
+                            if (row[i] is DBNull)
+                                row[i] = null;
+                        rows.Add(row);
+                    }
+                transaction.Commit();
+                return rows;
+            }
+        }
+
+        public void Save(EntityRecord record)
+        {
+            using (NpgsqlConnection connection = Open())
+            using (NpgsqlTransaction transaction = connection.BeginTransaction())
+            {
+                SaveRecord(connection, transaction, record);
+                transaction.Commit();
+            }
+        }
+
+        public void Delete(EntityRecord record)
+        {
+            using (NpgsqlConnection connection = Open())
+            using (NpgsqlTransaction transaction = connection.BeginTransaction())
+            {
+                DeleteRecord(connection, transaction, record);
+                transaction.Commit();
+            }
+        }
+
+        private static void SaveRecord(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord record)
+        {
+            ObjectDefinition definition = record.Description;
+            var values = new List<DataField>();
+            foreach (DataField field in record.GetFields())
+                if (field.Definition.IsStored && (record.IsNew || field.IsChanged) && !(record.IsNew && field.IsNull() && field.Definition.Kind == FieldKind.Id))
+                    values.Add(field);
+            using (var command = new NpgsqlCommand { Connection = connection, Transaction = transaction })
+            {
+                for (int i = 0; i < values.Count; i++)
+                    command.Parameters.AddWithValue("p" + i, values[i].RawValue ?? DBNull.Value);
+                if (record.IsNew)
+                {
+                    command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2}) RETURNING {3}", TableName(definition),
+                        string.Join(", ", values.Select(v => Quote(v.Name))), string.Join(", ", values.Select((v, i) => "@p" + i)), Quote(definition.KeyName));
+                    if (values.Count == 0)
+                        command.CommandText = string.Format("INSERT INTO {0} DEFAULT VALUES RETURNING {1}", TableName(definition), Quote(definition.KeyName));
+                    record.GetFields()[definition.KeyName].RawValue = command.ExecuteScalar();
+                }
+                else if (values.Count > 0)
+                {
+                    command.Parameters.AddWithValue("key", record.PrimaryKey);
+                    command.CommandText = string.Format("UPDATE {0} SET {1} WHERE {2} = @key", TableName(definition),
+                        string.Join(", ", values.Select((v, i) => Quote(v.Name) + " = @p" + i)), Quote(definition.KeyName));
+                    command.ExecuteNonQuery();
+                }
+            }
+            foreach (DataField field in record.GetFields())
+            {
+                var set = field as PlanValueSmoSet;
+                if (set == null || !set.IsLoaded)
+                    continue;
+                foreach (EntityRecord removed in set.Removed)
+                    DeleteRecord(connection, transaction, removed);
+                foreach (EntityRecord child in set)
+                {
+                    child.GetFields()[set.Definition.LinkField].RawValue = record.PrimaryKey;
+                    SaveRecord(connection, transaction, child);
+                }
+            }
+        }
+
+        private static void DeleteRecord(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord record)
+        {
+            ObjectDefinition definition = record.Description;
+            using (var command = new NpgsqlCommand(string.Format("DELETE FROM {0} WHERE {1} = @key", TableName(definition), Quote(definition.KeyName)), connection, transaction))
+            {
+                command.Parameters.AddWithValue("key", record.PrimaryKey);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        internal static string ColumnList(ObjectDefinition definition)
+        {
+            return string.Join(", ", definition.GetColumns().Select(c => Quote(c.Name)));
+        }
+
+        internal static List<Dictionary<string, object>> ReadRows(NpgsqlCommand command)
+        {
+            var rows = new List<Dictionary<string, object>>();
+            using (NpgsqlDataReader reader = command.ExecuteReader())
+                while (reader.Read())
+                {
+                    var row = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+                    for (int i = 0; i < reader.FieldCount; i++)
+                        row[reader.GetName(i)] = reader.IsDBNull(i) ? null : reader.GetValue(i);
+                    rows.Add(row);
+                }
+            return rows;
+        }
+    }
+}

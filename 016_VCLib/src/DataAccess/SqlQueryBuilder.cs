@@ -1,0 +1,256 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using DataObjects;
+using DataSources;
+using Npgsql;
+using PriteTra.Expression;
+
+namespace DataAccess
+{
+    /// <summary>
+    /// Turns queries and their conditions into parameterised PostgreSQL: a path through links
+    /// becomes LEFT JOINs, a path through a child set an EXISTS, a QueryCommand a correlated
+    /// EXISTS, a DataRequest in a condition a sub-select.
+    /// </summary>
+    public class SqlQueryBuilder
+    {
+        private class Scope
+        {
+            public ObjectDefinition Definition;
+            public string Alias;
+            public Scope Outer;
+            public readonly List<string> Joins = new List<string>();
+            public readonly Dictionary<string, Tuple<string, ObjectDefinition>> JoinAliases = new Dictionary<string, Tuple<string, ObjectDefinition>>();
+        }
+
+        private readonly NpgsqlCommand command;
+        private int aliasCount;
+
+        public SqlQueryBuilder(NpgsqlConnection connection)
+        {
+            command = new NpgsqlCommand { Connection = connection };
+        }
+
+        public NpgsqlCommand BuildSelect(DataQuery query)
+        {
+            Scope scope = NewScope(query.EntityName, null);
+            string columns = string.Join(", ", scope.Definition.GetColumns().Select(c => scope.Alias + "." + SqlDataProvider.Quote(c.Name)));
+            command.CommandText = Select(scope, (query.IsDistinct ? "DISTINCT " : "") + columns, query);
+            return command;
+        }
+
+        public NpgsqlCommand BuildRequest(DataRequest request)
+        {
+            Scope scope = NewScope(request.EntityName, null);
+            string columns = string.Join(", ", request.Fields.Select(f => Value(f, scope)));
+            command.CommandText = Select(scope, (request.IsDistinct ? "DISTINCT " : "") + columns, request);
+            return command;
+        }
+
+        private string Select(Scope scope, string columns, ExpressionHolder query)
+        {
+            string where = query.Condition == null ? null : Condition(query.Condition, scope);
+            string order = string.Join(", ", query.Ordering.Select(o => Value(o.Key, scope) + (o.Value ? " DESC" : "")));
+            var sql = new StringBuilder("SELECT ").Append(columns).Append(" FROM ").Append(SqlDataProvider.TableName(scope.Definition)).Append(' ').Append(scope.Alias);
+            foreach (string join in scope.Joins)
+                sql.Append(' ').Append(join);
+            if (!string.IsNullOrEmpty(where))
+                sql.Append(" WHERE ").Append(where);
+            if (order.Length > 0)
+                sql.Append(" ORDER BY ").Append(order);
+            if (query.Top > 0)
+                sql.Append(" LIMIT ").Append(query.Top);
+            return sql.ToString();
+        }
+
+        private Scope NewScope(string entityName, Scope outer)
+        {
+            return new Scope { Definition = DataSourceProvider.GetInstance().GetDefinition(entityName), Alias = "t" + aliasCount++, Outer = outer };
+        }
+
+        private string Parameter(object value)
+        {
+            string name = "p" + command.Parameters.Count;
+            command.Parameters.AddWithValue(name, Lexem.AsValue(value) ?? DBNull.Value);
+            return "@" + name;
+        }
+
+        private string Condition(ConfigOption condition, Scope scope)
+        {
+            var group = condition as DependencyBuilder;
+            if (group != null)
+            {
+                List<string> parts = group.Items.Select(i => Condition(i, scope)).Where(p => !string.IsNullOrEmpty(p)).ToList();
+                if (parts.Count == 0)
+                    return null;
+                return "(" + string.Join(group.Operator == QueryOperator.Or ? " OR " : " AND ", parts) + ")";
+            }
+            var exists = condition as QueryCommand;
+            if (exists != null)
+            {
+                Scope inner = NewScope(exists.EntityName, scope);
+                string where = exists.Condition == null ? null : Condition(exists.Condition, inner);
+                var sql = new StringBuilder("EXISTS (SELECT 1 FROM ").Append(SqlDataProvider.TableName(inner.Definition)).Append(' ').Append(inner.Alias);
+                foreach (string join in inner.Joins)
+                    sql.Append(' ').Append(join);
+                if (!string.IsNullOrEmpty(where))
+                    sql.Append(" WHERE ").Append(where);
+                return sql.Append(")").ToString();
+            }
+            var comparison = condition as BinaryExpression;
+            if (comparison != null)
+                return Comparison(comparison, scope);
+            throw new NotSupportedException("Not a condition: " + condition);
+        }
+
+        private string Comparison(BinaryExpression comparison, Scope scope)
+        {
+            Path left = comparison.Left as Path ?? (comparison.Left is ExpressionType ? new Path(comparison.Left) : null);
+            if (left != null)
+            {
+                int set = SetIndex(left, scope);
+                if (set >= 0)
+                    return SetComparison(left, set, comparison, scope);
+            }
+            string leftSql = Value(comparison.Left, scope);
+            string result;
+            object constant = comparison.Right is ArrayValue ? ((ArrayValue)comparison.Right).Value : comparison.Right is ItemReference ? ((ItemReference)comparison.Right).Key : comparison.Right;
+            if (comparison.Kind == OperatorKind.In)
+            {
+                if (comparison.Right is DataRequest)
+                    result = leftSql + " IN (" + SubRequest((DataRequest)comparison.Right, scope) + ")";
+                else
+                    result = leftSql + " = ANY(" + ArrayParameter(constant) + ")";
+            }
+            else if (constant == null)
+                result = leftSql + (comparison.Kind == OperatorKind.NotEqual ? " IS NOT NULL" : " IS NULL");
+            else
+                result = leftSql + " " + Operator(comparison.Kind) + " " + Value(comparison.Right, scope);
+            return comparison.Negate ? "NOT (" + result + ")" : result;
+        }
+
+        private string ArrayParameter(object values)
+        {
+            var list = ((IEnumerable)values).Cast<object>().Select(v => Lexem.AsValue(v)).ToList();
+            Type type = list.Count > 0 ? list[0].GetType() : typeof(Guid);
+            Array array = Array.CreateInstance(type, list.Count);
+            for (int i = 0; i < list.Count; i++)
+                array.SetValue(list[i], i);
+            return Parameter(array);
+        }
+
+        private string SubRequest(DataRequest request, Scope scope)
+        {
+            Scope inner = NewScope(request.EntityName, scope);
+            string columns = Value(request.Fields[0], inner);
+            return Select(inner, columns, request);
+        }
+
+        /// <summary>Where the path first passes a child set, or -1.</summary>
+        private static int SetIndex(Path path, Scope scope)
+        {
+            ObjectDefinition definition = ScopeOf(path, scope).Definition;
+            List<string> names = path.GetNames(definition);
+            for (int i = 0; i < names.Count; i++)
+            {
+                FieldDefinition field = definition.GetField(names[i]);
+                if (field.Kind == FieldKind.Set)
+                    return i;
+                if (field.Kind == FieldKind.Link)
+                    definition = DataSourceProvider.GetInstance().GetDefinition(field.Target);
+            }
+            return -1;
+        }
+
+        private string SetComparison(Path left, int setIndex, BinaryExpression comparison, Scope scope)
+        {
+            Scope owner = ScopeOf(left, scope);
+            List<ConfigOption> columns = left.Columns;
+            string ownerKey = Column(new Path(columns.Take(setIndex).Concat(new ConfigOption[] { ExpressionType.IdField }).ToArray()), owner, true);
+            ObjectDefinition setOwner = owner.Definition;
+            foreach (string name in new Path(columns.Take(setIndex).ToArray()).GetNames(owner.Definition))
+                setOwner = DataSourceProvider.GetInstance().GetDefinition(setOwner.GetField(name).Target);
+            FieldDefinition set = setOwner.GetField(new Path(columns[setIndex]).GetNames(setOwner)[0]);
+            Scope inner = NewScope(set.Target, scope);
+            var rest = new BinaryExpression(new Path(columns.Skip(setIndex + 1).ToArray()), comparison.Right, comparison.Kind);
+            string restSql = columns.Count > setIndex + 1 ? Comparison(rest, inner) : "TRUE";
+            var sql = new StringBuilder("EXISTS (SELECT 1 FROM ").Append(SqlDataProvider.TableName(inner.Definition)).Append(' ').Append(inner.Alias);
+            foreach (string join in inner.Joins)
+                sql.Append(' ').Append(join);
+            sql.Append(" WHERE ").Append(inner.Alias).Append('.').Append(SqlDataProvider.Quote(set.LinkField)).Append(" = ").Append(ownerKey);
+            sql.Append(" AND ").Append(restSql).Append(')');
+            return comparison.Negate ? "NOT " + sql : sql.ToString();
+        }
+
+        private static Scope ScopeOf(Path path, Scope scope)
+        {
+            for (int level = path.OwnerQueryLevel; level > 0 && scope.Outer != null; level--)
+                scope = scope.Outer;
+            return scope;
+        }
+
+        private string Value(ConfigOption value, Scope scope)
+        {
+            var path = value as Path;
+            if (path != null)
+                return Column(path, ScopeOf(path, scope), false);
+            if (value is ExpressionType)
+                return Column(new Path(value), scope, false);
+            var constant = value as ArrayValue;
+            if (constant != null)
+                return Parameter(constant.Value);
+            var reference = value as ItemReference;
+            if (reference != null)
+                return Parameter(reference.Key);
+            var function = value as ListValue;
+            if (function != null)
+                return "CAST(EXTRACT(" + function.FunctionName.ToUpperInvariant() + " FROM " + Value(function.Items[1], scope) + ") AS integer)";
+            var request = value as DataRequest;
+            if (request != null)
+                return "(" + SubRequest(request, scope) + ")";
+            throw new NotSupportedException("Not a value: " + value);
+        }
+
+        /// <summary>The SQL of the column at the end of the path, joining the links on the way.</summary>
+        private static string Column(Path path, Scope scope, bool keyOfLast)
+        {
+            List<string> names = path.GetNames(scope.Definition);
+            string alias = scope.Alias;
+            ObjectDefinition definition = scope.Definition;
+            string prefix = "";
+            for (int i = 0; i < names.Count - 1; i++)
+            {
+                FieldDefinition link = definition.GetField(names[i]);
+                ObjectDefinition target = DataSourceProvider.GetInstance().GetDefinition(link.Target);
+                prefix += "/" + names[i];
+                Tuple<string, ObjectDefinition> joined;
+                if (!scope.JoinAliases.TryGetValue(prefix, out joined))
+                {
+                    joined = Tuple.Create(scope.Alias + "_" + scope.JoinAliases.Count, target);
+                    scope.JoinAliases[prefix] = joined;
+                    scope.Joins.Add(string.Format("LEFT JOIN {0} {1} ON {1}.{2} = {3}.{4}", SqlDataProvider.TableName(target), joined.Item1,
+                        SqlDataProvider.Quote(target.KeyName), alias, SqlDataProvider.Quote(link.Name)));
+                }
+                alias = joined.Item1;
+                definition = target;
+            }
+            return alias + "." + SqlDataProvider.Quote(names.Count == 0 ? definition.KeyName : names[names.Count - 1]);
+        }
+
+        private static string Operator(OperatorKind kind)
+        {
+            switch (kind)
+            {
+                case OperatorKind.NotEqual: return "<>";
+                case OperatorKind.Less: return "<";
+                case OperatorKind.LessOrEqual: return "<=";
+                case OperatorKind.Greater: return ">";
+                case OperatorKind.GreaterOrEqual: return ">=";
+                default: return "=";
+            }
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace DataObjects
+{
+    /// <summary>
+    /// The definition of a data object ("SCHEMA.TABLE"): its key, columns, references and child
+    /// sets. Definitions come from the metadata that DataSources.DataSourceProvider loads.
+    /// </summary>
+    [Serializable]
+    public class ObjectDefinition
+    {
+        private readonly Dictionary<string, FieldDefinition> byName = new Dictionary<string, FieldDefinition>(StringComparer.OrdinalIgnoreCase);
+
+        public ObjectDefinition(string name, int id)
+        {
+            Name = name;
+            Id = id;
+            int dot = name.IndexOf('.');
+            Schema = dot < 0 ? "public" : name.Substring(0, dot);
+            Table = dot < 0 ? name : name.Substring(dot + 1);
+        }
+
+        /// <summary>The data name, "SCHEMA.TABLE".</summary>
+        public string Name { get; private set; }
+        public string Schema { get; private set; }
+        public string Table { get; private set; }
+        /// <summary>A number of the object, unique within the metadata.</summary>
+        public int Id { get; private set; }
+        public string KeyName { get; set; }
+        public Type KeyType = typeof(Guid);
+        public readonly List<FieldDefinition> Fields = new List<FieldDefinition>();
+
+        public void AddField(FieldDefinition field)
+        {
+            field.Owner = this;
+            Fields.Add(field);
+            byName[field.Name] = field;
+        }
+
+        public FieldDefinition FindField(string name)
+        {
+            FieldDefinition field;
+            return name != null && byName.TryGetValue(name, out field) ? field : null;
+        }
+
+        public FieldDefinition GetField(string name)
+        {
+            FieldDefinition field = FindField(name);
+            if (field == null)
+                throw new KeyNotFoundException(string.Format("{0} has no field {1}", Name, name));
+            return field;
+        }
+
+        public FieldDefinition GetPrimaryKey()
+        {
+            return GetField(KeyName);
+        }
+
+        public IEnumerable<FieldDefinition> GetColumns()
+        {
+            return Fields.Where(f => f.IsStored);
+        }
+
+        public int GetId()
+        {
+            return Id;
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using EntityFactories;
+using PriteTra.Expression;
+
+/// <summary>
+/// A query for records of one data object.
+/// </summary>
+[Serializable]
+public class DataQuery : ExpressionHolder
+{
+    public DataQuery(string entityName) : base(entityName, null)
+    {
+    }
+
+    public DataQuery(string entityName, Lexem condition) : base(entityName, condition)
+    {
+    }
+
+    public List<EntityRecord> Execute()
+    {
+        return Context.Select(this);
+    }
+
+    /// <summary>As a value: the keys of the records the query selects.</summary>
+    public override object Evaluate(object target, Hashtable parameters)
+    {
+        return Execute().Select(r => r.PrimaryKey).ToList();
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Xml;
+using DataObjects;
+
+namespace DataSources
+{
+    /// <summary>
+    /// The metadata of every data object. It is read from the "*.metadata.xml" resources of the
+    /// loaded assemblies (the records' assembly ships one) or from files given to Load.
+    /// </summary>
+    public class DataSourceProvider
+    {
+        private static readonly DataSourceProvider instance = new DataSourceProvider();
+        private readonly Dictionary<string, ObjectDefinition> byName = new Dictionary<string, ObjectDefinition>(StringComparer.OrdinalIgnoreCase);
+        private readonly List<ObjectDefinition> byId = new List<ObjectDefinition>();
+        private readonly HashSet<string> loadedAssemblies = new HashSet<string>();
+
+        public static DataSourceProvider GetInstance()
+        {
+            lock (instance)
+            {
+                instance.LoadResources();
+            }
+            return instance;
+        }
+
+        /// <summary>
+        /// The one place where data names are made canonical: the "CALDANIX." prefix that some
+        /// records carry names the same tables as "FIES.".
+        /// </summary>
+        public static string NormalizeName(string dataName)
+        {
+            if (dataName != null && dataName.StartsWith("CALDANIX.", StringComparison.OrdinalIgnoreCase))
+                return "FIES." + dataName.Substring("CALDANIX.".Length);
+            return dataName;
+        }
+
+        public IEnumerable<ObjectDefinition> GetDefinitions()
+        {
+            return byId;
+        }
+
+        public ObjectDefinition FindDefinition(string dataName)
+        {
+            ObjectDefinition definition;
+            return dataName != null && byName.TryGetValue(NormalizeName(dataName), out definition) ? definition : null;
+        }
+
+        public ObjectDefinition GetDefinition(string dataName)
+        {
+            ObjectDefinition definition = FindDefinition(dataName);
+            if (definition == null)
+                throw new KeyNotFoundException("No metadata for the data object " + dataName);
+            return definition;
+        }
+
+        public ObjectDefinition GetDefinition(int id)
+        {
+            if (id < 1 || id > byId.Count)
+                throw new KeyNotFoundException("No metadata for the data object number " + id);
+            return byId[id - 1];
+        }
+
+        public void Load(string path)
+        {
+            using (XmlReader reader = XmlReader.Create(path))
+                Load(reader);
+        }
+
+        public void Load(XmlReader reader)
+        {
+            var document = new XmlDocument();
+            document.Load(reader);
+            foreach (XmlElement node in document.DocumentElement.SelectNodes("Object"))
+            {
+                string name = NormalizeName(node.GetAttribute("Name"));
+                if (byName.ContainsKey(name))
+                    continue;
+                var definition = new ObjectDefinition(name, byId.Count + 1);
+                definition.KeyName = node.GetAttribute("Key");
+                if (node.GetAttribute("KeyType") == "Int")
+                    definition.KeyType = typeof(int);
+                else if (node.GetAttribute("KeyType") == "String")
+                    definition.KeyType = typeof(string);
+                foreach (XmlElement fieldNode in node.SelectNodes("Field"))
+                {
+                    var field = new FieldDefinition();
+                    field.Name = fieldNode.GetAttribute("Name");
+                    field.Kind = (FieldKind)Enum.Parse(typeof(FieldKind), fieldNode.GetAttribute("Kind"));
+                    field.Target = fieldNode.HasAttribute("Target") ? NormalizeName(fieldNode.GetAttribute("Target")) : null;
+                    field.LinkField = fieldNode.HasAttribute("Link") ? fieldNode.GetAttribute("Link") : null;
+                    field.Required = fieldNode.GetAttribute("Required") == "1";
+                    if (fieldNode.HasAttribute("Length"))
+                        field.Length = int.Parse(fieldNode.GetAttribute("Length"));
+                    definition.AddField(field);
+                }
+                byName[name] = definition;
+                byId.Add(definition);
+            }
+        }
+
+        private void LoadResources()
+        {
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if (assembly.IsDynamic || !loadedAssemblies.Add(assembly.FullName))
+                    continue;
+                string[] names;
+                try { names = assembly.GetManifestResourceNames(); }
+                catch (NotSupportedException) { continue; }
+                foreach (string resource in names)
+                {
+                    if (!resource.EndsWith(".metadata.xml", StringComparison.OrdinalIgnoreCase))
+                        continue;
+                    using (Stream stream = assembly.GetManifestResourceStream(resource))
+                    using (XmlReader reader = XmlReader.Create(stream))
+                        Load(reader);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,256 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.Serialization;
+using DataAccess;
+using DataObjects;
+using DataSources;
+using Fields;
+
+namespace EntityFactories
+{
+    /// <summary>
+    /// A record of a data object: its field bag, key and data context, and the hooks a record
+    /// class overrides (loader, empty copy, defaults, validation, required attributes, commands,
+    /// display colour). Records are serializable and travel by value over remoting.
+    /// </summary>
+    [Serializable]
+    public class EntityRecord : ISerializable
+    {
+        private readonly string dataName;
+        [NonSerialized]
+        private ObjectDefinition definition;
+        [NonSerialized]
+        private DataContext context;
+        private FieldCollection fields;
+        private bool isNew = true;
+
+        protected EntityRecord(string dataName)
+        {
+            this.dataName = DataSourceProvider.NormalizeName(dataName);
+        }
+
+        protected EntityRecord(ObjectDefinition od, DataContext apartment, object pkValue)
+        {
+            definition = od;
+            dataName = od.Name;
+            context = apartment;
+            if (pkValue != null)
+            {
+                GetFields()[od.KeyName].RawValue = pkValue;
+                isNew = false;
+            }
+        }
+
+        protected EntityRecord(SerializationInfo info, StreamingContext context)
+        {
+            dataName = info.GetString("DataName");
+            isNew = info.GetBoolean("IsNew");
+            var values = (Dictionary<string, object>)info.GetValue("Values", typeof(Dictionary<string, object>));
+            var changed = (List<string>)info.GetValue("Changed", typeof(List<string>));
+            foreach (DataField field in GetFields())
+            {
+                object value;
+                if (values.TryGetValue(field.Name, out value))
+                    field.RawValue = value;
+                field.IsChanged = changed.Contains(field.Name);
+            }
+        }
+
+        public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            var values = new Dictionary<string, object>();
+            var changed = new List<string>();
+            foreach (DataField field in GetFields())
+            {
+                if (field is PlanValueSmoSet && !((PlanValueSmoSet)field).IsLoaded)
+                    continue;
+                values[field.Name] = field.RawValue;
+                if (field.IsChanged)
+                    changed.Add(field.Name);
+            }
+            info.AddValue("DataName", dataName);
+            info.AddValue("IsNew", isNew);
+            info.AddValue("Values", values);
+            info.AddValue("Changed", changed);
+        }
+
+        #region Data name, definition, fields, key, context
+
+        /// <summary>The data name of the record ("SCHEMA.TABLE").</summary>
+        public string GetDataName()
+        {
+            return dataName;
+        }
+
+        /// <summary>The metadata of the record's data object.</summary>
+        public ObjectDefinition Description
+        {
+            get { return definition ?? (definition = DataSourceProvider.GetInstance().GetDefinition(dataName)); }
+        }
+
+        public int GetObjectIndex()
+        {
+            return Description.GetId();
+        }
+
+        /// <summary>The field bag: one field object per column and child set.</summary>
+        public FieldCollection GetFields()
+        {
+            return fields ?? (fields = new FieldCollection(this, Description));
+        }
+
+        public object PrimaryKey
+        {
+            get { return GetFields()[Description.KeyName].RawValue; }
+        }
+
+        public bool IsNew
+        {
+            get { return isNew; }
+        }
+
+        /// <summary>The data context the record was loaded or created in, else the current one.</summary>
+        public DataContext GetContext()
+        {
+            return context ?? DataContext.Current;
+        }
+
+        internal void Attach(DataContext dataContext, bool stored)
+        {
+            context = dataContext;
+            isNew = !stored;
+            foreach (DataField field in GetFields())
+                field.IsChanged = false;
+        }
+
+        /// <summary>The value of a column or of a path from this record (a link gives the referenced record).</summary>
+        public object GetFieldValue(ConfigOption column)
+        {
+            return PriteTra.Expression.Lexem.EvaluateOption(column, this, null);
+        }
+
+        /// <summary>Sets the value of a column or of the column at the end of a path.</summary>
+        public void SetFieldValue(ConfigOption column, object value)
+        {
+            (column as PriteTra.Expression.Path ?? new PriteTra.Expression.Path(column)).Assign(this, value);
+        }
+
+        #endregion
+
+        #region Hooks
+
+        /// <summary>
+        /// Loader hook: a record of this class bound to a definition, a context and a key.
+        /// </summary>
+        protected virtual EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
+        {
+            return (EntityRecord)Activator.CreateInstance(GetType(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { od, apartment, pkValue }, null);
+        }
+
+        /// <summary>Empty-copy hook: a new, unbound record of the same class and data name.</summary>
+        protected virtual EntityRecord CreateEmpty()
+        {
+            return (EntityRecord)Activator.CreateInstance(GetType(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { dataName }, null);
+        }
+
+        /// <summary>Defaults hook: runs once when a new record is created.</summary>
+        protected virtual void InitializeDefaults()
+        {
+        }
+
+        /// <summary>Validation hook: the broken rules of the record in the given role context.</summary>
+        protected virtual RuleSet Validate(RoleContext context)
+        {
+            var rules = new RuleSet();
+            foreach (DataField field in GetFields())
+                if (field.Definition.Required && field.Definition.IsStored && field.IsEmpty())
+                    rules.AddError(this, new Schema.FieldDescriptor(field.Name), "Не заполнено обязательное поле " + field.Name);
+            return rules;
+        }
+
+        /// <summary>The attributes a form or query needs for this record in the given context.</summary>
+        public virtual AttributeSet GetRequiredAttributes(AttributeContext context)
+        {
+            return new AttributeSet();
+        }
+
+        /// <summary>The commands offered for the record: by default new, edit and delete.</summary>
+        public virtual void DefineCommands(Commands.CommandBuilder commands, EntityRecord record, string kind, Contexts.CommandContext context)
+        {
+            commands.Add(NewCommand);
+            commands.Add(EditCommand);
+            commands.Add(DeleteCommand);
+        }
+
+        /// <summary>The colour a list shows for the record ("COLOR_TYPE" and similar); null for none.</summary>
+        public virtual string GetDisplayColor(string fieldName, string format)
+        {
+            return null;
+        }
+
+        internal EntityRecord CallCreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
+        {
+            return CreateInstance(od, apartment, pkValue);
+        }
+
+        internal void CallInitializeDefaults()
+        {
+            InitializeDefaults();
+        }
+
+        /// <summary>Computed-column hook: sets the value of a column the record computes.</summary>
+        protected virtual void CalculateParameter(FieldValueContext context, Schema.FieldDescriptor field)
+        {
+        }
+
+        /// <summary>Runs the validation hook.</summary>
+        public RuleSet CheckRules(RoleContext context)
+        {
+            return Validate(context ?? new RoleContext());
+        }
+
+        /// <summary>A new, unbound record of the same class (the empty-copy hook).</summary>
+        public EntityRecord SimpleClone()
+        {
+            return CreateEmpty();
+        }
+
+        #endregion
+
+        #region Creating and loading
+
+        public static readonly CommandItem NewCommand = new CommandItem("New");
+        public static readonly CommandItem EditCommand = new CommandItem("Edit");
+        public static readonly CommandItem DeleteCommand = new CommandItem("Delete");
+
+        /// <summary>A new record of the data object in the current context, with its defaults when initialize is set.</summary>
+        public static EntityRecord Create(string dataName, bool initialize)
+        {
+            return DataContext.Current.Create(dataName, initialize);
+        }
+
+        /// <summary>The stored record with this key in the current context, or null.</summary>
+        public static EntityRecord Find(string dataName, object primaryKey)
+        {
+            return DataContext.Current.Find(dataName, primaryKey);
+        }
+
+        public static ObjectDefinition GetSectionByName(string dataName)
+        {
+            return DataSourceProvider.GetInstance().GetDefinition(dataName);
+        }
+
+        public static ObjectDefinition GetDefinition(int id)
+        {
+            return DataSourceProvider.GetInstance().GetDefinition(id);
+        }
+
+        #endregion
+
+        public override string ToString()
+        {
+            return dataName + "(" + PrimaryKey + ")";
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using DataObjects;
+using EntityFactories;
+
+/// <summary>
+/// The child records of a record (a one-to-many set): the records of the target data object
+/// whose link column points at the owner. Loaded on first use; saved with the owner.
+/// </summary>
+[Serializable]
+public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
+{
+    private List<EntityRecord> items;
+    private readonly List<EntityRecord> removed = new List<EntityRecord>();
+
+    public PlanValueSmoSet(EntityRecord owner, FieldDefinition definition) : base(owner, definition) { }
+
+    public override object Value
+    {
+        get { return this; }
+        set { throw new InvalidOperationException("A child set is changed through AddNew and Remove."); }
+    }
+
+    internal override object RawValue
+    {
+        get { return items; }
+        set { items = (List<EntityRecord>)value; }
+    }
+
+    internal List<EntityRecord> Items
+    {
+        get
+        {
+            if (items == null)
+                items = Owner.IsNew ? new List<EntityRecord>() : Owner.GetContext().SelectBy(Definition.Target, Definition.LinkField, Owner.PrimaryKey);
+            return items;
+        }
+    }
+
+    internal bool IsLoaded { get { return items != null; } }
+    internal List<EntityRecord> Removed { get { return removed; } }
+
+    public int Count { get { return Items.Count; } }
+
+    public EntityRecord this[int index] { get { return Items[index]; } }
+
+    /// <summary>Creates a new child record linked to the owner and adds it to the set.</summary>
+    public EntityRecord AddNew()
+    {
+        EntityRecord child = Owner.GetContext().Create(Definition.Target, true);
+        Add(child);
+        return child;
+    }
+
+    public void Add(EntityRecord child)
+    {
+        child.GetFields()[Definition.LinkField].SetValue(Owner);
+        Items.Add(child);
+        IsChanged = true;
+    }
+
+    public bool Remove(EntityRecord child)
+    {
+        if (!Items.Remove(child))
+            return false;
+        if (!child.IsNew)
+            removed.Add(child);
+        IsChanged = true;
+        return true;
+    }
+
+    public EntityRecord FindByKey(object key)
+    {
+        foreach (EntityRecord child in Items)
+            if (Equals(child.PrimaryKey, key))
+                return child;
+        return null;
+    }
+
+    public IEnumerator<EntityRecord> GetEnumerator()
+    {
+        return Items.GetEnumerator();
+    }
+
+    IEnumerator IEnumerable.GetEnumerator()
+    {
+        return GetEnumerator();
+    }
+}

@@ -1,0 +1,122 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using EntityFactories;
+using Fields;
+
+namespace PriteTra.Expression
+{
+    /// <summary>
+    /// A column reached from a record through its links: [link, link, …, column]. It may start
+    /// with the EntityName of the record it stands on. OwnerQueryLevel 1 makes it refer to the
+    /// record of the enclosing query (in a QueryCommand).
+    /// </summary>
+    [Serializable]
+    public class Path : Lexem
+    {
+        private readonly List<ConfigOption> segments;
+
+        public Path(params ConfigOption[] segments)
+        {
+            this.segments = new List<ConfigOption>();
+            foreach (ConfigOption segment in segments)
+            {
+                var path = segment as Path;
+                if (path != null)
+                    this.segments.AddRange(path.segments);
+                else
+                    this.segments.Add(segment);
+            }
+        }
+
+        public int OwnerQueryLevel { get; set; }
+
+        public ConfigOption this[int index]
+        {
+            get { return Columns[index]; }
+        }
+
+        /// <summary>The column segments (an EntityName at the start is left out).</summary>
+        public List<ConfigOption> Columns
+        {
+            get { return segments.Where(s => !(s is EntityName)).ToList(); }
+        }
+
+        public EntityName Root
+        {
+            get { return segments.FirstOrDefault() as EntityName; }
+        }
+
+        /// <summary>The column name of each segment.</summary>
+        public List<string> GetNames(DataObjects.ObjectDefinition definition)
+        {
+            var names = new List<string>();
+            foreach (ConfigOption segment in Columns)
+            {
+                var column = segment as ExpressionType;
+                if (column != null)
+                {
+                    names.Add(column.GetColumnName(definition));
+                    DataObjects.FieldDefinition field = definition.FindField(names[names.Count - 1]);
+                    if (field != null && (field.Kind == DataObjects.FieldKind.Link || field.Kind == DataObjects.FieldKind.Set))
+                        definition = DataSources.DataSourceProvider.GetInstance().GetDefinition(field.Target);
+                }
+                else
+                    names.Add(((PathSegment)segment).Name);
+            }
+            return names;
+        }
+
+        /// <summary>
+        /// The value at the end of the path: a column value, or the record a final link points at.
+        /// A child set on the way gives the list of values of its records.
+        /// </summary>
+        public override object Evaluate(object target, Hashtable parameters)
+        {
+            return Walk(target as EntityRecord, Columns, 0);
+        }
+
+        private static object Walk(EntityRecord record, List<ConfigOption> columns, int index)
+        {
+            if (record == null)
+                return null;
+            if (index == columns.Count)
+                return record;
+            var column = columns[index] as ExpressionType;
+            string name = column != null ? column.GetColumnName(record.Description) : ((PathSegment)columns[index]).Name;
+            DataField field = record.GetFields()[name];
+            if (field is PlanValueSmoSet)
+                return ((PlanValueSmoSet)field).Select(child => Walk(child, columns, index + 1)).ToList();
+            if (field is LinkField)
+                return Walk((EntityRecord)field.Value, columns, index + 1);
+            return index == columns.Count - 1 ? field.Value : null;
+        }
+
+        /// <summary>Sets the value at the end of the path (links on the way must be set).</summary>
+        public void Assign(EntityRecord record, object value)
+        {
+            List<ConfigOption> columns = Columns;
+            for (int i = 0; i < columns.Count - 1 && record != null; i++)
+                record = (EntityRecord)record.GetFields()[((ExpressionType)columns[i]).GetColumnName(record.Description)].Value;
+            if (record != null)
+                record.GetFields()[((ExpressionType)columns[columns.Count - 1]).GetColumnName(record.Description)].SetValue(value);
+        }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as Path;
+            return other != null && other.OwnerQueryLevel == OwnerQueryLevel && other.Columns.SequenceEqual(Columns);
+        }
+
+        public override int GetHashCode()
+        {
+            return Columns.Aggregate(17, (h, s) => h * 31 + s.GetHashCode());
+        }
+
+        public override string ToString()
+        {
+            return string.Join(".", segments.Select(s => s.ToString()));
+        }
+    }
+}

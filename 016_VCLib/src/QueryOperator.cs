@@ -1,0 +1,8 @@
+/// <summary>
+/// How the conditions of a DependencyBuilder combine.
+/// </summary>
+public enum QueryOperator
+{
+    And,
+    Or
+}

@@ -1,0 +1,26 @@
+using System;
+
+namespace Schema
+{
+    /// <summary>
+    /// A named column of a data object; records declare one static descriptor per column and use
+    /// it in paths, queries, rules and to reach the field (record.GetFields()[descriptor]).
+    /// </summary>
+    [Serializable]
+    public class FieldDescriptor : ExpressionType, Contracts.IMonthValue
+    {
+        public FieldDescriptor(string name) : base(name)
+        {
+        }
+
+        public new string Name
+        {
+            get { return GetColumnName(); }
+        }
+
+        string Contracts.IMonthValue.GetColumnName()
+        {
+            return GetColumnName();
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using DataObjects;
+using EntityFactories;
+
+namespace TextFields
+{
+    /// <summary>
+    /// A text column.
+    /// </summary>
+    [Serializable]
+    public class FolderRef : Fields.DataField
+    {
+        public FolderRef(EntityRecord owner, FieldDefinition definition) : base(owner, definition) { }
+
+        public new string Value
+        {
+            get { return (string)base.Value; }
+            set { base.Value = value; }
+        }
+
+        /// <summary>The text, or an empty string when the column is null.</summary>
+        public string GetText()
+        {
+            return Value ?? string.Empty;
+        }
+
+        public override bool IsEmpty()
+        {
+            return string.IsNullOrEmpty(Value);
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using DataObjects;
+using EntityFactories;
+
+namespace TimeFields
+{
+    /// <summary>
+    /// A date and time column.
+    /// </summary>
+    [Serializable]
+    public class DateTimeField : Fields.DataField
+    {
+        public DateTimeField(EntityRecord owner, FieldDefinition definition) : base(owner, definition) { }
+
+        public new DateTime? Value
+        {
+            get { return (DateTime?)base.Value; }
+            set { base.Value = value; }
+        }
+    }
+}

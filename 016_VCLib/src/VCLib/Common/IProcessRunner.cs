@@ -1,0 +1,10 @@
+namespace VCLib.Common
+{
+    /// <summary>
+    /// Runs processes: the server's handlers, or the server reached over remoting.
+    /// </summary>
+    public interface IProcessRunner
+    {
+        ProcessOutput Run(Process process);
+    }
+}
