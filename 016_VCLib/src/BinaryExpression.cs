@@ -26,7 +26,7 @@ public class BinaryExpression : Lexem
     public ConfigOption Left { get; private set; }
     public ConfigOption Right { get; private set; }
     public OperatorKind Kind { get; private set; }
-    public bool Negate { get; private set; }
+    public bool Negate { get; set; }
 
     public override object Evaluate(object target, Hashtable parameters)
     {

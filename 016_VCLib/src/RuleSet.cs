@@ -32,6 +32,13 @@ public class RuleSet : List<RuleSet.Violation>
         Add(new Violation { Record = record, Field = field == null ? null : field.ToString(), Message = message });
     }
 
+    /// <summary>Adds a violation when the record's field is empty.</summary>
+    public void AddField(EntityRecord record, string fieldName)
+    {
+        if (record.GetFields()[fieldName].IsEmpty())
+            Add(new Violation { Record = record, Field = fieldName, Message = "Не заполнено обязательное поле " + fieldName });
+    }
+
     public bool IsValid
     {
         get { return Count == 0; }

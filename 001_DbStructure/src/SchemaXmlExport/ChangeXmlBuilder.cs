@@ -9,6 +9,11 @@ using Schema.ForeignKeys;
 using Schema.IndexColumns;
 using Schema.Indexes;
 using Schema.PrimaryKeys;
+using Metadata.Catalog;
+using Metadata.Model;
+using Migrations.Tables;
+using Migrations.Constraints;
+using fb7c07d7c8ea94e69b5b1e7a010c9f475;
 
 namespace SchemaXmlExport
 {
@@ -20,7 +25,7 @@ namespace SchemaXmlExport
             XmlDocumentWriter xd = new XmlDocumentWriter();
             ScriptNode db = new ScriptNode();
 
-            xd.Nodes.Add(db);
+            xd.Databases.Add(db);
             // The lookup by class name is passed straight through, so an unknown name fails inside
             // AddTableChanges rather than here.
             AddTableChanges(db, ServiceLocator.GetInstance().GetTable(className));
@@ -41,7 +46,7 @@ namespace SchemaXmlExport
                 {
                     ColumnInfo keyColumn = tableInfo.GetKeyColumn();
 
-                    IndexStorage cls = script.GetOrCreateTable(tableInfo.GetTableMap().GetEntity());
+                    IndexStorage cls = script.GetOrAddTable(tableInfo.GetTableMap().GetEntity());
                     // Skipped when the key column is already in the table node, so calling this
                     // twice for the same table adds nothing twice.
                     if (cls.FindColumn(((AttributeInfo)keyColumn).GetMapping().GetColumnName()) == null)
@@ -79,7 +84,7 @@ namespace SchemaXmlExport
                 if ((ServiceLocator.GetInstance().GetMethodRegistry().GetDerivedTypeMethods(tableInfo).GetCount() > 0) &&
                     (((AttributeInfo)tableInfo.GetKeyColumn()).GetMapping().GetTableKey().Name == tableInfo.GetTableMap().GetEntity().Name))
                 {
-                    IndexStorage cls = script.GetOrCreateTable(tableInfo.GetTableMap().GetEntity());
+                    IndexStorage cls = script.GetOrAddTable(tableInfo.GetTableMap().GetEntity());
                     // Guarded by name, so a type_ column already present in the node is kept as
                     // is.
                     if (cls.FindColumn("type_") == null)
@@ -102,7 +107,7 @@ namespace SchemaXmlExport
         {
             XmlDocumentWriter xd = new XmlDocumentWriter();
             ScriptNode db = new ScriptNode(string.Empty);
-            xd.Nodes.Add(db);
+            xd.Databases.Add(db);
 
             // The attribute is found by name in the table's attribute collection, so an unknown
             // name depends on how that indexer behaves.
@@ -119,7 +124,7 @@ namespace SchemaXmlExport
         {
             XmlDocumentWriter xd = new XmlDocumentWriter();
             ScriptNode db = new ScriptNode(string.Empty);
-            xd.Nodes.Add(db);
+            xd.Databases.Add(db);
             // A unique index covers all of the named attributes together. Any other change type is
             // applied to each attribute separately.
             if (updType == AttributeUpdType.CreateUniqueIndex)
@@ -151,7 +156,7 @@ namespace SchemaXmlExport
                 // foreign-attribute branch and does nothing there.
                 if (attribute.IsMaterialized() && !attribute.IsInherited() && !(attribute.IsMultiValued()) && (!attribute.GetMapping().IsComputed() && ((!attribute.GetMapping().GetTableKey().IsView)) && (updType != AttributeUpdType.CreateUniqueIndex)))
                 {
-                    IndexStorage ce = script.GetOrCreateTable(attribute.GetMapping().GetTableKey());
+                    IndexStorage ce = script.GetOrAddTable(attribute.GetMapping().GetTableKey());
                     // An existing column of the same name in the table node blocks a second plain
                     // or reference column. Foreign key columns still get their key checks even
                     // when the column is already present.
@@ -176,7 +181,7 @@ namespace SchemaXmlExport
                                 // definition and one primary key.
                                 if (ie == null)
                                 {
-                                    ie = script.GetOrCreateTable(attribute.GetMapping().GetRefTable());
+                                    ie = script.GetOrAddTable(attribute.GetMapping().GetRefTable());
                                     Column fs = new Column("Id",
                                         "int", false, null, true);
                                     ie.Columns.Add(fs);
@@ -195,19 +200,19 @@ namespace SchemaXmlExport
                                     ce.Columns.Add(fie);
                                 else
                                     if (updType == AttributeUpdType.AddAttribute)
-                                        ce.AddedColumns.Add(fie);
+                                        ce.AddColumns.Add(fie);
                                     else
                                         if (updType == AttributeUpdType.ConvertToRefTable)
                                         {
                                             ConvertToRefTable2 cstr = new ConvertToRefTable2();
-                                            cstr.SetName(ie.GetTableName());
+                                            cstr.SetName(ie.Name2);
                                             cstr.ColumnDefinition = fie;
                                             ce.RefTableConversions.Add(cstr);
                                         }
 
 
-                                ce.ForeignKeys.Add(new ForeignKey(ForeignKey.BuildForeignKeyName(ie.GetTableName(), ce.GetTableName(), fie.GetName()),
-                                    ie.GetTableName(), ie.GetSchemaName(), "Id", fie.GetName(), false));
+                                ce.ForeignKeys.Add(new ForeignKey(ForeignKey.BuildForeignKeyName(ie.Name2, ce.Name2, fie.GetName()),
+                                    ie.Name2, ie.Schema, "Id", fie.GetName(), false));
                             }
 
 
@@ -230,7 +235,7 @@ namespace SchemaXmlExport
                             // The constraint name is derived from the table and column names. The
                             // value is written as its ToString form.
                             if (cnd.GetDefaultValue() !=null)
-                                fs.DefaultConstraint = new DefaultConstraint(DefaultConstraint.BuildDefaultConstraintName(ce.GetTableName(), fs.GetName()), cnd.GetDefaultValue().ToString());
+                                fs.DefaultConstraint = new DefaultConstraint(DefaultConstraint.BuildDefaultConstraintName(ce.Name2, fs.GetName()), cnd.GetDefaultValue().ToString());
 
                             if (updType == AttributeUpdType.CreateTable)
                             {
@@ -240,19 +245,19 @@ namespace SchemaXmlExport
 
                             if (updType == AttributeUpdType.AddAttribute)
                             {
-                                ce.AddedColumns.Add(fs);
+                                ce.AddColumns.Add(fs);
                                 return;
                             }
 
                             if (updType == AttributeUpdType.AlterAttribute)
                             {
-                                ce.AlteredColumns.Add(fs);
+                                ce.AlterColumns.Add(fs);
                                 return;
                             }
 
                             if (updType == AttributeUpdType.DropAttribute)
                             {
-                                ce.DroppedColumns.Add(fs);
+                                ce.DropColumns.Add(fs);
                                 return;
                             }
                         }
@@ -280,10 +285,10 @@ namespace SchemaXmlExport
                                         ce.Columns.Add(fs);
                                     else
                                         if (updType == AttributeUpdType.AddAttribute)
-                                            ce.AddedColumns.Add(fs);
+                                            ce.AddColumns.Add(fs);
                                         else
                                             if (updType == AttributeUpdType.DropAttribute)
-                                                ce.DroppedColumns.Add(fs);
+                                                ce.DropColumns.Add(fs);
                                 }
 
                                 // A dropped foreign key is recorded only once per referenced
@@ -294,7 +299,7 @@ namespace SchemaXmlExport
                                     if (!schema.IsView && ce.FindDroppedForeignKey(schema.ShortName,
                                                                                    ((AttributeInfo)t).GetMapping().GetColumnName(),
                                                                                    ((AttributeInfo)cnd).GetMapping().GetColumnName()) == null)
-                                        ce.DroppedForeignKeys.Add(
+                                        ce.DropForeignKeys.Add(
                                             new ForeignKey(ForeignKey.BuildForeignKeyName(schema.ShortName, ((AttributeInfo)cnd).GetMapping().GetTableKey().ShortName,
                                                 ((AttributeInfo)cnd).GetMapping().GetColumnName()), schema.ShortName, schema.Dbo, ((AttributeInfo)t).GetMapping().GetColumnName(), ((AttributeInfo)cnd).GetMapping().GetColumnName(), true));
                                 }
@@ -342,13 +347,13 @@ namespace SchemaXmlExport
 
                                 if (updType == AttributeUpdType.AddAttribute)
                                 {
-                                    ce.AddedColumns.Add(fs);
+                                    ce.AddColumns.Add(fs);
                                     return;
                                 }
 
                                 if (updType == AttributeUpdType.DropAttribute)
                                 {
-                                    ce.DroppedColumns.Add(fs);
+                                    ce.DropColumns.Add(fs);
                                     return;
                                 }
                             }
@@ -360,7 +365,7 @@ namespace SchemaXmlExport
                     ForeignAttribute fdesc =
                         attribute as ForeignAttribute;
                     if (fdesc != null)
-                        AddForeignKeyInfo(script.GetOrCreateTable(fdesc.GetSource().GetMapping().GetTableKey()), 
+                        AddForeignKeyInfo(script.GetOrAddTable(fdesc.GetSource().GetMapping().GetTableKey()), 
                             fdesc.GetSource().GetMapping().GetColumnName(), 
                             ((AttributeInfo)fdesc.GetSource().GetReferencedTable().GetKeyColumn()).GetMapping().GetColumnName(),
                             !((AttributeBase)fdesc.GetSource()).IsRequired()
@@ -383,7 +388,7 @@ namespace SchemaXmlExport
 
             // The first attribute decides the table. An empty list fails here on the index before
             // any check runs.
-            IndexStorage ent = script.GetOrCreateTable(attributes[0].GetMapping().GetTableKey());
+            IndexStorage ent = script.GetOrAddTable(attributes[0].GetMapping().GetTableKey());
             Index uc = new Index() { Unique = 1 };
             foreach (AttributeInfo attr in attributes)
             {
@@ -429,22 +434,22 @@ namespace SchemaXmlExport
         {
             // A key created here is marked clustered. A key that already exists keeps its own
             // Clustered setting.
-            if (table.PrimaryKey == null)
+            if (table.PrimaryKeyDefinition == null)
             {
-                table.PrimaryKey = new PrimaryKey();
-                table.PrimaryKey.Clustered = 1;
+                table.PrimaryKeyDefinition = new PrimaryKey();
+                table.PrimaryKeyDefinition.Clustered = 1;
             }
             // Rebuilds the key only when it is not already exactly this one column, so a repeat
             // call for the same column keeps the existing key unchanged, while any other column
             // replaces the whole column list with a single entry. The key is therefore never
             // composite.
-            if (table.PrimaryKey.Columns.Count != 1 || ((IndexColumn)table.PrimaryKey.Columns[0]).GetName() != column.GetName())
+            if (table.PrimaryKeyDefinition.Columns.Count != 1 || ((IndexColumn)table.PrimaryKeyDefinition.Columns[0]).GetName() != column.GetName())
             {
-                table.PrimaryKey.SetName(PrimaryKey.BuildPrimaryKeyName(table.GetTableName()));
-                table.PrimaryKey.Columns = new System.Collections.ArrayList(1);
+                table.PrimaryKeyDefinition.SetName(PrimaryKey.BuildPrimaryKeyName(table.Name2));
+                table.PrimaryKeyDefinition.Columns = new System.Collections.ArrayList(1);
                 IndexColumn keyColumn = new IndexColumn();
                 keyColumn.SetName(column.GetName());
-                table.PrimaryKey.Columns.Add(keyColumn);
+                table.PrimaryKeyDefinition.Columns.Add(keyColumn);
             }
         }
 
@@ -457,13 +462,13 @@ namespace SchemaXmlExport
             IndexColumn column = new IndexColumn();
             column.SetName(columnName);
             info.Columns.Add(column);
-            info.SetName(ForeignKeyInfo.BuildName(table.GetTableName(), columnName));
-            info.ReferencedColumn = referencedColumn;
-            info.IsNullable = isNullable;
+            info.SetName(ForeignKeyInfo.BuildConstraintName(table.Name2, columnName));
+            info.KeyColumn = referencedColumn;
+            info.IsColumnNullable = isNullable;
             // Entries are compared through FindForeignKeyInfo, so adding the same column and table
             // pair twice keeps only the first entry.
-            if (table.FindForeignKeyInfo(info) == null)
-                table.ForeignKeyInfos.Add(info);
+            if (table.FindUniqueConstraint(info) == null)
+                table.UniqueConstraints.Add(info);
         }
 
         #endregion

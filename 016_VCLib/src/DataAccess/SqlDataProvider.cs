@@ -6,6 +6,9 @@ using DataObjects;
 using EntityFactories;
 using Fields;
 using Npgsql;
+using Metadata.Catalog;
+using Metadata.Model;
+using SchemaXmlExport;
 
 namespace DataAccess
 {
@@ -37,6 +40,47 @@ namespace DataAccess
             var connection = new NpgsqlConnection(ConnectionString);
             connection.Open();
             return connection;
+        }
+
+        /// <summary>
+        /// Creates the tables of the metadata that the database lacks: the metadata becomes a
+        /// Databases XML through 001 ChangeXmlBuilder, and 002's PostgreSQL dialect turns it into
+        /// SQL. Returns the data names whose tables were created.
+        /// </summary>
+        public List<string> CreateMissingTables()
+        {
+            var created = new List<string>();
+            var script = new ScriptNode(string.Empty);
+            using (NpgsqlConnection connection = Open())
+            {
+                foreach (ObjectDefinition definition in DataSources.DataSourceProvider.GetInstance().GetDefinitions())
+                {
+                    using (var command = new NpgsqlCommand("SELECT count(*) FROM information_schema.tables WHERE table_schema = @schema AND table_name = @table", connection))
+                    {
+                        command.Parameters.AddWithValue("schema", definition.Schema);
+                        command.Parameters.AddWithValue("table", definition.Table);
+                        if (Convert.ToInt32(command.ExecuteScalar()) > 0)
+                            continue;
+                    }
+                    ChangeXmlBuilder.AddTableChanges(script, definition);
+                    if (!script.Schemas.Cast<Schemas.SchemaNode>().Any(n => n.GetName() == definition.Schema))
+                        script.Schemas.Add(new Schemas.SchemaNode(definition.Schema));
+                    created.Add(definition.Name);
+                }
+                if (created.Count > 0)
+                {
+                    var structure = new XmlDocumentWriter();
+                    structure.Databases.Add(script);
+                    string sql = SqlDialects.SqlDialect.CreateDialect("POSTGRE").TransformXml(structure.ToXmlDocument());
+                    using (NpgsqlTransaction transaction = connection.BeginTransaction())
+                    using (var command = new NpgsqlCommand(sql, connection, transaction))
+                    {
+                        command.ExecuteNonQuery();
+                        transaction.Commit();
+                    }
+                }
+            }
+            return created;
         }
 
         public Dictionary<string, object> Load(ObjectDefinition definition, object key)

@@ -211,6 +211,9 @@ namespace DataAccess
             var request = value as DataRequest;
             if (request != null)
                 return "(" + SubRequest(request, scope) + ")";
+            var arithmetic = value as ArithmeticExpression;
+            if (arithmetic != null)
+                return "(" + Value(arithmetic.Left, scope) + " " + arithmetic.Operation + " " + Value(arithmetic.Right, scope) + ")";
             throw new NotSupportedException("Not a value: " + value);
         }
 

@@ -1,4 +1,6 @@
 using System;
+using SchemaXmlExport;
+using fb7c07d7c8ea94e69b5b1e7a010c9f475;
 
 namespace DataObjects
 {
@@ -6,7 +8,7 @@ namespace DataObjects
     /// One column (or child set) of a data object, as the metadata describes it.
     /// </summary>
     [Serializable]
-    public class FieldDefinition : Contracts.IMonthValue
+    public class FieldDefinition : Contracts.IMonthValue, AttributeInfo, AttributeMapping, ColumnInfo, AttributeBase, ForeignKeyColumn
     {
         public string Name { get; set; }
         public FieldKind Kind;
@@ -54,5 +56,56 @@ namespace DataObjects
         {
             return Owner.Name + "." + Name;
         }
+    
+        #region The metadata contracts of 001 ChangeXmlBuilder
+
+        private ObjectDefinition TargetDefinition
+        {
+            get { return DataSources.DataSourceProvider.GetInstance().GetDefinition(Target); }
+        }
+
+        AttributeMapping AttributeInfo.GetMapping() { return this; }
+        bool AttributeInfo.IsExcluded() { return false; }
+        bool AttributeInfo.IsMaterialized() { return true; }
+        bool AttributeInfo.IsInherited() { return false; }
+        bool AttributeInfo.IsMultiValued() { return Kind == FieldKind.Set; }
+        bool AttributeInfo.IsColumn() { return Kind != FieldKind.Link && Kind != FieldKind.Set; }
+        bool AttributeInfo.IsPrimaryKey() { return Kind == FieldKind.Id; }
+        bool AttributeInfo.IsForeignKeyColumn() { return Kind == FieldKind.Link; }
+        bool AttributeInfo.IsReference() { return false; }
+        bool AttributeInfo.IsForeign() { return false; }
+        TableInfo AttributeInfo.GetReferencedTable() { return Target == null ? null : TargetDefinition; }
+        TableInfo ReferenceInfo.GetTable() { return TargetDefinition; }
+        TableKey AttributeMapping.GetTableKey() { return ((TableMap)Owner).GetEntity(); }
+        bool AttributeMapping.IsComputed() { return false; }
+        TableKey AttributeMapping.GetRefTable() { return null; }
+        string AttributeBase.GetAttributeName() { return Name; }
+        bool AttributeBase.IsRequired() { return Required || Kind == FieldKind.Id; }
+        int ColumnInfo.GetLength() { return Length; }
+        int ColumnInfo.GetPrecision() { return -1; }
+        int ColumnInfo.GetScale() { return -1; }
+        bool ColumnInfo.IsIdentity() { return Kind == FieldKind.Id && Owner.KeyType == typeof(int); }
+        object ColumnInfo.GetDefaultValue() { return null; }
+
+        /// <summary>The column type in the Databases XML (001) that the SQL dialects map.</summary>
+        string ColumnInfo.GetDbType()
+        {
+            Type type = Kind == FieldKind.Id || Kind == FieldKind.Link ? ValueType : null;
+            if (type == typeof(Guid)) return "guid";
+            if (type == typeof(int)) return "int";
+            if (type == typeof(string)) return Length > 0 ? "varchar" : "text";
+            switch (Kind)
+            {
+                case FieldKind.Text: return Length > 0 ? "varchar" : "text";
+                case FieldKind.Integer:
+                case FieldKind.Status: return "int";
+                case FieldKind.DateTime: return "datetime";
+                case FieldKind.Flag: return "bool";
+                case FieldKind.Amount: return "decimal";
+                default: return "text";
+            }
+        }
+
+        #endregion
     }
 }

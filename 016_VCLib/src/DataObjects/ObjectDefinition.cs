@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SchemaXmlExport;
+using fb7c07d7c8ea94e69b5b1e7a010c9f475;
 
 namespace DataObjects
 {
@@ -9,7 +11,7 @@ namespace DataObjects
     /// sets. Definitions come from the metadata that DataSources.DataSourceProvider loads.
     /// </summary>
     [Serializable]
-    public class ObjectDefinition
+    public class ObjectDefinition : TableInfo, TableMap
     {
         private readonly Dictionary<string, FieldDefinition> byName = new Dictionary<string, FieldDefinition>(StringComparer.OrdinalIgnoreCase);
 
@@ -72,5 +74,27 @@ namespace DataObjects
         {
             return Name;
         }
+    
+        #region The metadata contracts of 001 ChangeXmlBuilder
+
+        bool TableInfo.IsDbTable() { return true; }
+        TableInfo TableInfo.GetBaseTable() { return null; }
+        TableMap TableInfo.GetTableMap() { return this; }
+        ColumnInfo TableInfo.GetKeyColumn() { return GetPrimaryKey(); }
+
+        AttributeCollection TableInfo.GetAttributes()
+        {
+            var attributes = new AttributeCollection();
+            foreach (FieldDefinition field in Fields)
+                attributes.Add(field.Name, field);
+            return attributes;
+        }
+
+        TableKey TableMap.GetEntity()
+        {
+            return new TableKey(Schema, Table);
+        }
+
+        #endregion
     }
 }

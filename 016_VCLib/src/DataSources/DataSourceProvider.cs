@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Xml;
 using DataObjects;
+using SchemaXmlExport;
 
 namespace DataSources
 {
@@ -11,7 +12,7 @@ namespace DataSources
     /// The metadata of every data object. It is read from the "*.metadata.xml" resources of the
     /// loaded assemblies (the records' assembly ships one) or from files given to Load.
     /// </summary>
-    public class DataSourceProvider
+    public class DataSourceProvider : ServiceLocator, MethodRegistry, MethodList
     {
         private static readonly DataSourceProvider instance = new DataSourceProvider();
         private readonly Dictionary<string, ObjectDefinition> byName = new Dictionary<string, ObjectDefinition>(StringComparer.OrdinalIgnoreCase);
@@ -24,6 +25,8 @@ namespace DataSources
             {
                 instance.LoadResources();
             }
+            if (ServiceLocator.GetInstance() != instance)
+                ServiceLocator.SetInstance(instance);
             return instance;
         }
 
@@ -100,6 +103,27 @@ namespace DataSources
                 byName[name] = definition;
                 byId.Add(definition);
             }
+        }
+
+        public override TableInfo GetTable(string className)
+        {
+            return GetDefinition(className);
+        }
+
+        public override MethodRegistry GetMethodRegistry()
+        {
+            return this;
+        }
+
+        /// <summary>No data object here picks its subclass from a column value.</summary>
+        MethodList MethodRegistry.GetDerivedTypeMethods(TableInfo table)
+        {
+            return this;
+        }
+
+        int MethodList.GetCount()
+        {
+            return 0;
         }
 
         private void LoadResources()

@@ -15,7 +15,7 @@ namespace EntityFactories
     /// display colour). Records are serializable and travel by value over remoting.
     /// </summary>
     [Serializable]
-    public class EntityRecord : ISerializable
+    public class EntityRecord : ISerializable, IDeserializationCallback
     {
         private readonly string dataName;
         [NonSerialized]
@@ -46,33 +46,53 @@ namespace EntityFactories
         {
             dataName = info.GetString("DataName");
             isNew = info.GetBoolean("IsNew");
-            var values = (Dictionary<string, object>)info.GetValue("Values", typeof(Dictionary<string, object>));
-            var changed = (List<string>)info.GetValue("Changed", typeof(List<string>));
-            foreach (DataField field in GetFields())
+            serializedNames = (string[])info.GetValue("Names", typeof(string[]));
+            serializedValues = (object[])info.GetValue("Values", typeof(object[]));
+            serializedChanged = (bool[])info.GetValue("Changed", typeof(bool[]));
+        }
+
+        [NonSerialized]
+        private string[] serializedNames;
+        [NonSerialized]
+        private object[] serializedValues;
+        [NonSerialized]
+        private bool[] serializedChanged;
+
+        /// <summary>The values are set once the whole graph is read (nested records are complete then).</summary>
+        void IDeserializationCallback.OnDeserialization(object sender)
+        {
+            if (serializedNames == null)
+                return;
+            FieldCollection bag = GetFields();
+            for (int i = 0; i < serializedNames.Length; i++)
             {
-                object value;
-                if (values.TryGetValue(field.Name, out value))
-                    field.RawValue = value;
-                field.IsChanged = changed.Contains(field.Name);
+                DataField field = bag[serializedNames[i]];
+                field.RawValue = serializedValues[i];
+                field.IsChanged = serializedChanged[i];
             }
+            serializedNames = null;
+            serializedValues = null;
+            serializedChanged = null;
         }
 
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            var values = new Dictionary<string, object>();
-            var changed = new List<string>();
+            var names = new List<string>();
+            var values = new List<object>();
+            var changed = new List<bool>();
             foreach (DataField field in GetFields())
             {
                 if (field is PlanValueSmoSet && !((PlanValueSmoSet)field).IsLoaded)
                     continue;
-                values[field.Name] = field.RawValue;
-                if (field.IsChanged)
-                    changed.Add(field.Name);
+                names.Add(field.Name);
+                values.Add(field.RawValue);
+                changed.Add(field.IsChanged);
             }
             info.AddValue("DataName", dataName);
             info.AddValue("IsNew", isNew);
-            info.AddValue("Values", values);
-            info.AddValue("Changed", changed);
+            info.AddValue("Names", names.ToArray());
+            info.AddValue("Values", values.ToArray());
+            info.AddValue("Changed", changed.ToArray());
         }
 
         #region Data name, definition, fields, key, context
@@ -208,6 +228,19 @@ namespace EntityFactories
         public RuleSet CheckRules(RoleContext context)
         {
             return Validate(context ?? new RoleContext());
+        }
+
+        /// <summary>Adds the broken rules of every record of a child set to the rules.</summary>
+        protected void ValidateChildren(RoleContext context, ExpressionType childSet, RuleSet rules)
+        {
+            foreach (EntityRecord child in (PlanValueSmoSet)GetFields()[childSet.GetColumnName(Description)])
+                rules.AddRange(child.CheckRules(context));
+        }
+
+        /// <summary>The stored state of the record: reloaded by key (from the given context, else its own); a new record is itself.</summary>
+        public EntityRecord GetActual(DataContext dataContext)
+        {
+            return IsNew ? this : (dataContext ?? GetContext()).Find(dataName, PrimaryKey);
         }
 
         /// <summary>A new, unbound record of the same class (the empty-copy hook).</summary>

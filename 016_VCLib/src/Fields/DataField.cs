@@ -10,7 +10,7 @@ namespace Fields
     /// record's field bag hands them out by column name.
     /// </summary>
     [Serializable]
-    public class DataField
+    public class DataField : ItemFlags
     {
         private object value;
 

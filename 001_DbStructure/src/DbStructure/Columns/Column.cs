@@ -46,7 +46,7 @@ namespace DbStructure.Columns
 
         /// <summary>
         /// With DropAttribute only the name is kept, and ToXml then writes just the name plus the
-        /// extra attributes. AlterAttribute sets the properties but assigns no default value.
+        /// extra attributes. AlterAttribute and CreateTable set the properties but assign no default value.
         /// </summary>
         public Column(string columnName, string columnType, bool isNullable, string comment, DBStructure.AttributeUpdType updType, Boolean isIdentity = false)
         {
@@ -60,7 +60,7 @@ namespace DbStructure.Columns
                 return;
             }
 
-            if (updType == DBStructure.AttributeUpdType.AlterAttribute)
+            if (updType == DBStructure.AttributeUpdType.AlterAttribute || updType == DBStructure.AttributeUpdType.CreateTable)
             {
                 this.SetColumnType(columnType);
                 this.SetIsNullable(isNullable);
