@@ -11,7 +11,39 @@ using EntityFactories;
 public class AppContext
 {
     private static readonly AppContext current = new AppContext();
+
     private readonly Dictionary<string, Type> types = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
+    private readonly Dictionary<LookupKey, ObjectFactory> objects = new Dictionary<LookupKey, ObjectFactory>();
+
+    public AppContext()
+    {
+        RegisterType("VCLib.ENTITIES", typeof(ExtraField));
+    }
+
+    /// <summary>True when the application runs its tests: no server is asked.</summary>
+    public bool IsTestMode { get; set; }
+
+    /// <summary>The data context the application's holders read from.</summary>
+    public DataAccess.DataContext GetDefaultDefinition()
+    {
+        return DataAccess.DataContext.Current;
+    }
+
+    /// <summary>Registers an application object (a holder, a handler) under its key.</summary>
+    public void RegisterObject(LookupKey key, Type type)
+    {
+        lock (objects)
+            objects[key] = new ObjectFactory(key, type);
+    }
+
+    public ObjectFactory FindObject(LookupKey key)
+    {
+        ObjectFactory factory;
+        lock (objects)
+            if (objects.TryGetValue(key, out factory))
+                return factory;
+        throw new KeyNotFoundException("No application object is registered as " + key);
+    }
 
     public static AppContext Current
     {

@@ -37,6 +37,14 @@ public class AttributeSet
         this.prefix = prefix;
     }
 
+    /// <summary>The kind of the set (ExpressionType.Default: the default columns of a list).</summary>
+    public ExpressionType ExpressionType { get; private set; }
+
+    public void SetExpressionType(ExpressionType kind)
+    {
+        ExpressionType = kind;
+    }
+
     /// <summary>Every path of the set (for a subset: of the whole set).</summary>
     public IEnumerable<Path> Paths
     {

@@ -22,6 +22,8 @@ public class ExpressionType : ConfigOption
     /// <summary>Every stored column of the object.</summary>
     public static readonly ExpressionType All = new ExpressionType("@All");
     public static readonly ExpressionType AllColumns = All;
+    /// <summary>The columns a list shows by default.</summary>
+    public static readonly ExpressionType Default = new ExpressionType("@Default");
 
     public bool IsKey
     {

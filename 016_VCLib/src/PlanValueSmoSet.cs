@@ -43,6 +43,12 @@ public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
 
     public int Count { get { return Items.Count; } }
 
+    /// <summary>The set's own list (a computed set is filled through it; the records keep their links).</summary>
+    public List<EntityRecord> GetSmoList()
+    {
+        return Items;
+    }
+
     public EntityRecord this[int index] { get { return Items[index]; } }
 
     /// <summary>Creates a new child record linked to the owner and adds it to the set.</summary>

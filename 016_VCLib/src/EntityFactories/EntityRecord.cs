@@ -256,6 +256,14 @@ namespace EntityFactories
         public static readonly CommandItem NewCommand = new CommandItem("New");
         public static readonly CommandItem EditCommand = new CommandItem("Edit");
         public static readonly CommandItem DeleteCommand = new CommandItem("Delete");
+        /// <summary>Sends a record (a plan request) on to the next point of its route.</summary>
+        public static readonly CommandItem NextRoutePointCommand = new CommandItem("NextRoutePoint");
+
+        /// <summary>The required attributes of the class registered for the data name.</summary>
+        public static AttributeSet GetRequiredAttributesFor(string dataName, AttributeContext context)
+        {
+            return AppContext.GetInstance().CreatePrototype(dataName).GetRequiredAttributes(context);
+        }
 
         /// <summary>A new record of the data object in the current context, with its defaults when initialize is set.</summary>
         public static EntityRecord Create(string dataName, bool initialize)
@@ -280,6 +288,14 @@ namespace EntityFactories
         }
 
         #endregion
+
+        /// <summary>The text a list shows for the record: its Name column, else its key.</summary>
+        public string GetDisplayText()
+        {
+            if (GetFields().Contains("Name") && !GetFields()["Name"].IsNull())
+                return GetFields()["Name"].ToString();
+            return Convert.ToString(PrimaryKey);
+        }
 
         public override string ToString()
         {
