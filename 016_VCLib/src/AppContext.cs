@@ -18,6 +18,8 @@ public class AppContext
     public AppContext()
     {
         RegisterType("VCLib.ENTITIES", typeof(ExtraField));
+        RegisterType("VCLib.BASE_USERS", typeof(User));
+        RegisterType("VCLib.BASE_USERS_GROUPS", typeof(UserGroups.UsersGroupRef));
     }
 
     /// <summary>True when the application runs its tests: no server is asked.</summary>

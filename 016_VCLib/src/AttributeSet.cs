@@ -31,6 +31,23 @@ public class AttributeSet
         AddPaths(paths);
     }
 
+    /// <summary>A copy of the set (paths, required marks, ordering); changing it leaves the source as it is.</summary>
+    public AttributeSet(AttributeSet source) : this()
+    {
+        paths.AddRange(source.root.paths);
+        required.AddRange(source.root.required);
+        ordering.AddRange(source.root.ordering);
+        ExpressionType = source.ExpressionType;
+    }
+
+    private readonly List<KeyValuePair<ConfigOption, bool>> ordering = new List<KeyValuePair<ConfigOption, bool>>();
+
+    /// <summary>The sort keys that belong to the set (true: descending).</summary>
+    public List<KeyValuePair<ConfigOption, bool>> GetOrdering()
+    {
+        return root.ordering;
+    }
+
     private AttributeSet(AttributeSet root, Path prefix)
     {
         this.root = root;

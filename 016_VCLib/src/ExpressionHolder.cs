@@ -26,9 +26,58 @@ public abstract class ExpressionHolder : Lexem
     public string EntityName { get; protected set; }
     public Lexem Condition { get; set; }
     /// <summary>The sort keys, each with true for descending.</summary>
-    public List<KeyValuePair<ConfigOption, bool>> Ordering { get; private set; }
+    public List<KeyValuePair<ConfigOption, bool>> Ordering { get; set; }
     public int Top { get; set; }
     public bool IsDistinct { get; set; }
+    /// <summary>The records are only read, not kept for saving.</summary>
+    public bool ReadOnly { get; set; }
+
+    /// <summary>Set: only the active records (IsActive true, or DateBegin/DateEnd around today).</summary>
+    public bool IsActive
+    {
+        get { return activeOnly; }
+        set { activeOnly = value; }
+    }
+
+    private bool activeOnly;
+
+    /// <summary>Restricts the query by the filter; ExpressionType.Active in it keeps the active records only.</summary>
+    public void AddFilter(AttributeSet filter)
+    {
+        foreach (Path path in filter.Paths)
+            if (path.Columns.Count == 1 && ExpressionType.Active.Equals(path.Columns[0]))
+                activeOnly = true;
+    }
+
+    /// <summary>The condition with the active-records restriction (IsActive / DateBegin, DateEnd) when asked for.</summary>
+    public Lexem GetEffectiveCondition(DataObjects.ObjectDefinition definition)
+    {
+        if (!activeOnly)
+            return Condition;
+        var result = new DependencyBuilder();
+        result.Add(Condition);
+        if (definition.FindField("IsActive") != null)
+            result.Add(new BinaryExpression(new Schema.FieldDescriptor("IsActive"), new ArrayValue(true)));
+        else
+        {
+            DateTime today = DateTime.Today;
+            if (definition.FindField("DateBegin") != null)
+            {
+                var begin = new DependencyBuilder(QueryOperator.Or);
+                begin.Add(new BinaryExpression(new Schema.FieldDescriptor("DateBegin"), new ArrayValue((object)null)));
+                begin.Add(new BinaryExpression(new Schema.FieldDescriptor("DateBegin"), new ArrayValue(today), OperatorKind.LessOrEqual));
+                result.Add(begin);
+            }
+            if (definition.FindField("DateEnd") != null)
+            {
+                var end = new DependencyBuilder(QueryOperator.Or);
+                end.Add(new BinaryExpression(new Schema.FieldDescriptor("DateEnd"), new ArrayValue((object)null)));
+                end.Add(new BinaryExpression(new Schema.FieldDescriptor("DateEnd"), new ArrayValue(today), OperatorKind.GreaterOrEqual));
+                result.Add(end);
+            }
+        }
+        return result;
+    }
     public IsolationLevel IsolationLevel { get; set; }
 
     /// <summary>The data context the query runs in (the current one unless set).</summary>

@@ -24,6 +24,8 @@ public class ExpressionType : ConfigOption
     public static readonly ExpressionType AllColumns = All;
     /// <summary>The columns a list shows by default.</summary>
     public static readonly ExpressionType Default = new ExpressionType("@Default");
+    /// <summary>The active records of an object (as a filter).</summary>
+    public static readonly ExpressionType Active = new ExpressionType("@Active");
 
     public bool IsKey
     {

@@ -29,6 +29,12 @@ public class ExtraField : RecordBase
     {
     }
 
+    /// <summary>The data name of the object the row stands for.</summary>
+    public string GetName()
+    {
+        return (string)GetFields()[NameField].Value;
+    }
+
     /// <summary>The data object the row stands for.</summary>
     public ObjectDefinition GetDefinition()
     {

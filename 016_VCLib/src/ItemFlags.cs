@@ -5,4 +5,5 @@ public interface ItemFlags
 {
     bool IsNull();
     bool IsEmpty();
+    void SetLocked(bool locked);
 }

@@ -84,6 +84,22 @@ public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
         return null;
     }
 
+    /// <summary>The first child whose value at the path equals the value (a record compares by its key).</summary>
+    public EntityRecord FindByKey(object value, PriteTra.Expression.Path path)
+    {
+        object key = PriteTra.Expression.Lexem.AsValue(value);
+        foreach (EntityRecord child in Items)
+            if (Equals(PriteTra.Expression.Lexem.AsValue(child.GetFieldValue(path)), key))
+                return child;
+        return null;
+    }
+
+    /// <summary>Sorts the children ascending by the keys.</summary>
+    public void Sort(ExpressionList keys)
+    {
+        Items.Sort(keys);
+    }
+
     public IEnumerator<EntityRecord> GetEnumerator()
     {
         return Items.GetEnumerator();

@@ -52,7 +52,8 @@ namespace DataAccess
 
         private string Select(Scope scope, string columns, ExpressionHolder query)
         {
-            string where = query.Condition == null ? null : Condition(query.Condition, scope);
+            Lexem condition = query.GetEffectiveCondition(scope.Definition);
+            string where = condition == null ? null : Condition(condition, scope);
             string order = string.Join(", ", query.Ordering.Select(o => Value(o.Key, scope) + (o.Value ? " DESC" : "")));
             var sql = new StringBuilder("SELECT ").Append(columns).Append(" FROM ").Append(SqlDataProvider.TableName(scope.Definition)).Append(' ').Append(scope.Alias);
             foreach (string join in scope.Joins)

@@ -34,6 +34,12 @@ namespace DataObjects
         public Type KeyType = typeof(Guid);
         public readonly List<FieldDefinition> Fields = new List<FieldDefinition>();
 
+        /// <summary>The data object this one derives from; null (no object of the metadata derives from another).</summary>
+        public ObjectDefinition LinkParent
+        {
+            get { return null; }
+        }
+
         public void AddField(FieldDefinition field)
         {
             field.Owner = this;

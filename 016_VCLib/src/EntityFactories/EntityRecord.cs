@@ -243,10 +243,16 @@ namespace EntityFactories
             return IsNew ? this : (dataContext ?? GetContext()).Find(dataName, PrimaryKey);
         }
 
-        /// <summary>A new, unbound record of the same class (the empty-copy hook).</summary>
+        /// <summary>A copy of the record: same class, key, values and context (child sets are not copied).</summary>
         public EntityRecord SimpleClone()
         {
-            return CreateEmpty();
+            EntityRecord clone = CreateEmpty();
+            foreach (DataField field in GetFields())
+                if (field.Definition.IsStored)
+                    clone.GetFields()[field.Name].RawValue = field.RawValue;
+            clone.context = context;
+            clone.isNew = isNew;
+            return clone;
         }
 
         #endregion
@@ -288,6 +294,27 @@ namespace EntityFactories
         }
 
         #endregion
+
+        /// <summary>The record's code (its Code column), or null when it has none.</summary>
+        public string GetCode()
+        {
+            return GetFields().Contains("Code") ? (string)GetFields()["Code"].Value : null;
+        }
+
+        /// <summary>Reads the paths of the set ahead (references and child sets on the way are loaded).</summary>
+        public void SetAttributes(AttributeSet attributes)
+        {
+            foreach (PriteTra.Expression.Path path in attributes.Paths)
+                path.Evaluate(this, null);
+        }
+
+        /// <summary>Access checks when reading the record's attributes (the platform keeps no per-field rights).</summary>
+        public bool SecurityCheck { get; private set; }
+
+        public void SetSecurityCheck(bool enabled)
+        {
+            SecurityCheck = enabled;
+        }
 
         /// <summary>The text a list shows for the record: its Name column, else its key.</summary>
         public string GetDisplayText()

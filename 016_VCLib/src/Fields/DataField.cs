@@ -44,6 +44,14 @@ namespace Fields
             set { this.value = value is DBNull ? null : value; }
         }
 
+        /// <summary>A locked field is shown read-only by the client's editors.</summary>
+        public bool IsLocked { get; private set; }
+
+        public void SetLocked(bool locked)
+        {
+            IsLocked = locked;
+        }
+
         public void SetValue(object newValue)
         {
             Value = newValue;
