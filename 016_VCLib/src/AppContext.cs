@@ -22,6 +22,15 @@ public class AppContext
         RegisterType("VCLib.BASE_USERS_GROUPS", typeof(UserGroups.UsersGroupRef));
     }
 
+    /// <summary>True in the server process (set by the server host).</summary>
+    public bool IsServer { get; set; }
+
+    /// <summary>True when the local clock is the reference clock (the server, or a test run): no time is asked of the server.</summary>
+    public bool IsTimeUtc()
+    {
+        return IsServer || IsTestMode;
+    }
+
     /// <summary>True when the application runs its tests: no server is asked.</summary>
     public bool IsTestMode { get; set; }
 

@@ -8,5 +8,11 @@ namespace Contracts
         string Name { get; }
 
         string GetColumnName();
+
+        /// <summary>The caption shown to the user (a month's name).</summary>
+        string GetDisplayName();
+
+        /// <summary>True when the column is left out of the list it belongs to.</summary>
+        bool IsExcluded();
     }
 }

@@ -17,6 +17,10 @@ namespace DataObjects
         /// <summary>For a Set: the Link column of the child that points back to the owner.</summary>
         public string LinkField;
         public bool Required;
+        /// <summary>The caption shown to the user; the name when none is given.</summary>
+        public string Caption;
+        /// <summary>A hidden column is not shown in lists.</summary>
+        public bool Hidden;
         public int Length = -1;
         public ObjectDefinition Owner;
 
@@ -50,6 +54,37 @@ namespace DataObjects
         public string GetColumnName()
         {
             return Name;
+        }
+
+        public string GetDisplayName()
+        {
+            return Caption ?? Name;
+        }
+
+        public bool IsExcluded()
+        {
+            return false;
+        }
+
+        public bool IsKey()
+        {
+            return Kind == FieldKind.Id;
+        }
+
+        public bool IsHidden()
+        {
+            return Hidden;
+        }
+
+        public bool IsComputed()
+        {
+            return false;
+        }
+
+        /// <summary>The position of the column in its data object.</summary>
+        public int GetOrder()
+        {
+            return Owner.Fields.IndexOf(this);
         }
 
         public override string ToString()

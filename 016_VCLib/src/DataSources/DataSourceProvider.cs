@@ -96,6 +96,8 @@ namespace DataSources
                     field.Target = fieldNode.HasAttribute("Target") ? NormalizeName(fieldNode.GetAttribute("Target")) : null;
                     field.LinkField = fieldNode.HasAttribute("Link") ? fieldNode.GetAttribute("Link") : null;
                     field.Required = fieldNode.GetAttribute("Required") == "1";
+                    field.Hidden = fieldNode.GetAttribute("Hidden") == "1";
+                    field.Caption = fieldNode.HasAttribute("Caption") ? fieldNode.GetAttribute("Caption") : null;
                     if (fieldNode.HasAttribute("Length"))
                         field.Length = int.Parse(fieldNode.GetAttribute("Length"));
                     definition.AddField(field);

@@ -22,5 +22,15 @@ namespace Schema
         {
             return GetColumnName();
         }
+
+        string Contracts.IMonthValue.GetDisplayName()
+        {
+            return GetColumnName();
+        }
+
+        bool Contracts.IMonthValue.IsExcluded()
+        {
+            return false;
+        }
     }
 }
