@@ -17,6 +17,14 @@ public class QueryCommand : ExpressionHolder
     {
     }
 
+    /// <summary>A disabled sub-query restricts nothing.</summary>
+    public bool Enabled { get; private set; } = true;
+
+    public void SetEnabled(bool enabled)
+    {
+        Enabled = enabled;
+    }
+
     public void SetSource(string entityName)
     {
         EntityName = DataSources.DataSourceProvider.NormalizeName(entityName);

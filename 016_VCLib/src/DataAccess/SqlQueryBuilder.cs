@@ -90,6 +90,8 @@ namespace DataAccess
                 return "(" + string.Join(group.Operator == QueryOperator.Or ? " OR " : " AND ", parts) + ")";
             }
             var exists = condition as QueryCommand;
+            if (exists != null && !exists.Enabled)
+                return null;
             if (exists != null)
             {
                 Scope inner = NewScope(exists.EntityName, scope);

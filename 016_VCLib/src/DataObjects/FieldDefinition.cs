@@ -56,6 +56,22 @@ namespace DataObjects
             return Name;
         }
 
+        /// <summary>The captions of the codes of a Status column (metadata "Values": "code=caption;…").</summary>
+        public string Values;
+
+        /// <summary>The caption of a code of the column; the code itself when it has none.</summary>
+        public string GetValueCaption(int code)
+        {
+            if (Values != null)
+                foreach (string pair in Values.Split(';'))
+                {
+                    int equals = pair.IndexOf('=');
+                    if (equals > 0 && pair.Substring(0, equals).Trim() == code.ToString())
+                        return pair.Substring(equals + 1).Trim();
+                }
+            return code.ToString();
+        }
+
         public string GetDisplayName()
         {
             return Caption ?? Name;

@@ -224,6 +224,33 @@ namespace EntityFactories
         {
         }
 
+        private readonly ItemPathList loadPaths = new ItemPathList();
+
+        /// <summary>Paths of related records to read with the record before its rules use them.</summary>
+        public ItemPathList LoadPaths()
+        {
+            return loadPaths;
+        }
+
+        /// <summary>Throws when a required column is empty (with includeChildren, also in the loaded child sets).</summary>
+        protected void CheckRequiredFields(bool includeChildren)
+        {
+            var rules = new RuleSet();
+            foreach (DataField field in GetFields())
+            {
+                if (field.Definition.Required && field.Definition.IsStored && field.IsEmpty())
+                    rules.AddField(this, field.Name);
+                var set = field as PlanValueSmoSet;
+                if (includeChildren && set != null && set.IsLoaded)
+                    foreach (EntityRecord child in set)
+                        foreach (DataField childField in child.GetFields())
+                            if (childField.Definition.Required && childField.Definition.IsStored && childField.IsEmpty())
+                                rules.AddField(child, childField.Name);
+            }
+            if (!rules.IsValid)
+                throw new DataAccess.ValidationFailedException(rules);
+        }
+
         /// <summary>Runs the validation hook.</summary>
         public RuleSet CheckRules(RoleContext context)
         {
@@ -264,6 +291,24 @@ namespace EntityFactories
         public static readonly CommandItem DeleteCommand = new CommandItem("Delete");
         /// <summary>Sends a record (a plan request) on to the next point of its route.</summary>
         public static readonly CommandItem NextRoutePointCommand = new CommandItem("NextRoutePoint");
+
+        /// <summary>Adds the commands every record offers (new, edit, delete).</summary>
+        public static void DefineDefaultCommands(Commands.CommandBuilder commands, EntityRecord record, string kind, Contexts.CommandContext context)
+        {
+            commands.Add(NewCommand);
+            commands.Add(EditCommand);
+            commands.Add(DeleteCommand);
+        }
+
+        /// <summary>The metadata of the column at the end of the path from the data object.</summary>
+        public static FieldDefinition CreateByPath(string dataName, PriteTra.Expression.Path path)
+        {
+            ObjectDefinition definition = DataSourceProvider.GetInstance().GetDefinition(dataName);
+            List<string> names = path.GetNames(definition);
+            for (int i = 0; i < names.Count - 1; i++)
+                definition = DataSourceProvider.GetInstance().GetDefinition(definition.GetField(names[i]).Target);
+            return definition.GetField(names[names.Count - 1]);
+        }
 
         /// <summary>The required attributes of the class registered for the data name.</summary>
         public static AttributeSet GetRequiredAttributesFor(string dataName, AttributeContext context)

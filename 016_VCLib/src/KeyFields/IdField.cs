@@ -11,5 +11,11 @@ namespace KeyFields
     public class IdField : Fields.DataField
     {
         public IdField(EntityRecord owner, FieldDefinition definition) : base(owner, definition) { }
+
+        /// <summary>The key as a Guid (Guid.Empty when null).</summary>
+        public Guid GuidValue()
+        {
+            return Value == null ? Guid.Empty : (Guid)Value;
+        }
     }
 }
