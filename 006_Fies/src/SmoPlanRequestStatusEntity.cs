@@ -43,7 +43,7 @@ using InsurerRegistry;
             StreamingContext context) : 
 				base(info, context) { }
 
-        protected override EntityRecord CreateEntity(
+        protected override EntityRecord CreateInstance(
                 ObjectDefinition a, 
                 DataContext b, 
                 object c)
@@ -51,7 +51,7 @@ using InsurerRegistry;
             return new SmoPlanRequestStatusEntity(a, b, c);
         }
 		
-        protected override EntityRecord CloneEntity()
+        protected override EntityRecord CreateEmpty()
         {
             return new SmoPlanRequestStatusEntity(base.DataName);
         }
@@ -172,13 +172,13 @@ using InsurerRegistry;
 
 		#region Переопределённые методы
 
-        protected override void SetDefaults()
+        protected override void InitializeDefaults()
         {
             // This runs before the status assignment, so the zero below wins over any base
             // default.
-            base.SetDefaults();
+            base.InitializeDefaults();
             // Every new status record starts with Status 0.
-            Status.Assign(0);
+            Status.SetValue(0);
         }
 
         public override AttributeSet GetRequiredAttributes(AttributeContext a)

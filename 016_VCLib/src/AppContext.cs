@@ -19,6 +19,10 @@ public class AppContext
     {
         RegisterType("VCLib.ENTITIES", typeof(ExtraField));
         RegisterType("VCLib.BASE_USERS", typeof(User));
+        RegisterType("VCLib.ENTITY_COLUMNS", typeof(ItemColumn));
+        RegisterType("VCLib.CHANGESET", typeof(ChangesetFields.ChangesetField));
+        RegisterType("VCLib.CHANGE_TYPE", typeof(ChangeTypeFields.ChangeTypeField));
+        RegisterType("VCLib.VALIDATION_CONDITION", typeof(ParameterValue));
         RegisterType("VCLib.BASE_USERS_GROUPS", typeof(UserGroups.UsersGroupRef));
     }
 

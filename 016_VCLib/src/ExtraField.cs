@@ -29,6 +29,12 @@ public class ExtraField : RecordBase
     {
     }
 
+    /// <summary>The number of the data object (its id in the metadata).</summary>
+    public Fields.IntegerField Key
+    {
+        get { return (Fields.IntegerField)GetFields()[KeyField]; }
+    }
+
     /// <summary>The data name of the object the row stands for.</summary>
     public string GetName()
     {

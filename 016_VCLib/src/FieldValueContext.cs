@@ -22,6 +22,7 @@ public class FieldValueContext
         get { return Record.GetFields()[Descriptor]; }
     }
 
+    /// <summary>The field's current value (while the hook runs, the value it has set so far).</summary>
     public object Value
     {
         get { return Field.Value; }

@@ -12,8 +12,18 @@ public class FlagValue : Fields.DataField
 
     public new bool? Value
     {
-        get { return (bool?)base.Value; }
+        get { return (bool?)base.Value ?? (nullable ? (bool?)null : false); }
         set { base.Value = value; }
+    }
+
+    private bool nullable = true;
+
+    /// <summary>A field that is not nullable reads (and is stored) as false while it has no value.</summary>
+    public void SetNullable(bool isNullable)
+    {
+        nullable = isNullable;
+        if (!isNullable && IsNull())
+            base.Value = false;
     }
 
     /// <summary>True only when the column holds true.</summary>

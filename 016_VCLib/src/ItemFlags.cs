@@ -6,4 +6,8 @@ public interface ItemFlags
     bool IsNull();
     bool IsEmpty();
     void SetLocked(bool locked);
+    /// <summary>True when the field is locked against editing.</summary>
+    bool IsDisabled();
+    /// <summary>True when the column is hidden from lists.</summary>
+    bool IsHidden();
 }

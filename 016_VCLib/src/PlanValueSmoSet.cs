@@ -33,7 +33,12 @@ public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
         get
         {
             if (items == null)
-                items = Owner.IsNew ? new List<EntityRecord>() : Owner.GetContext().SelectBy(Definition.Target, Definition.LinkField, Owner.PrimaryKey);
+                items = Owner.IsNew || Definition.Computed ? new List<EntityRecord>() : Owner.GetContext().SelectBy(Definition.Target, Definition.LinkField, Owner.PrimaryKey);
+            if (Definition.Computed && !Computing)
+            {
+                items.Clear();
+                Compute();
+            }
             return items;
         }
     }

@@ -4,7 +4,6 @@ using System.Runtime.Serialization;
 using System.Text;
 using Address.Streets;
 using App.Records;
-using ChangeTracking;
 using CityModel;
 using DataAccess;
 using DataObjects;
@@ -12,7 +11,7 @@ using EntityFactories;
 using KeyFields;
 using Schema;
 using TextFields;
-using Values;
+using Contracts;
 
 namespace AddressModel
 {
@@ -69,13 +68,13 @@ namespace AddressModel
 		{
 		}
 
-		protected override EntityRecord CloneEntity()
+		protected override EntityRecord CreateEmpty()
 		{
 			// The clone keeps this record's data name, so subclasses bound to another data name
 			// clone correctly.
 			return new AddressEntity(base.GetDataName());
 		}
-		protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, object rawValue)
+		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object rawValue)
 		{
 			return new AddressEntity(od, apartment, rawValue);
 		}
@@ -164,59 +163,59 @@ namespace AddressModel
 		/// "N", street type "ул", street "S", house "5", flat "12" gives "101000, г.N, ул.S, д.5,
 		/// кв.12".
 		/// </summary>
-		protected override void ComposeFullAddress(FieldValueContext e, FieldDescriptor descriptor)
+		protected override void CalculateParameter(FieldValueContext e, FieldDescriptor descriptor)
 		{
 			// при изменении поля Address формируем строку адреса из его составляющих
-			if (((IMonthValue)e.Field).Name=="Address"){
+			if (((IMonthValue)e.Descriptor).Name=="Address"){
 				StringBuilder sb=new StringBuilder();
 	
 				// Postcode precedence: the address's own, then the street's, then the city's. At
 				// most one is written.
-				if(!String.IsNullOrEmpty(ZipCode.Text)){
-					sb.Append(ZipCode.Text).Append(", ");
-				}else if(Street!=null && !String.IsNullOrEmpty(Street.StreetZipCode.Text)){
-					sb.Append(Street.StreetZipCode.Text).Append(", ");
-				}else if(City!=null && !String.IsNullOrEmpty(City.ZipCode.Text)){
-					sb.Append(City.ZipCode.Text).Append(", ");
+				if(!String.IsNullOrEmpty(ZipCode.GetText())){
+					sb.Append(ZipCode.GetText()).Append(", ");
+				}else if(Street!=null && !String.IsNullOrEmpty(Street.StreetZipCode().GetText())){
+					sb.Append(Street.StreetZipCode().GetText()).Append(", ");
+				}else if(City!=null && !String.IsNullOrEmpty(City.ZipCode.GetText())){
+					sb.Append(City.ZipCode.GetText()).Append(", ");
 				}
 				
 				// When a city is set its name is always written. Country and type are written only
 				// when they have text.
 				if(City!=null){
-					if(City.Country!=null && !String.IsNullOrEmpty(City.Country.Name.Text)){
-					    sb.Append(City.Country.Name.Text).Append(", ");
+					if(City.Country!=null && !String.IsNullOrEmpty(City.Country.Name.GetText())){
+					    sb.Append(City.Country.Name.GetText()).Append(", ");
 					}
-					if(!String.IsNullOrEmpty(City.CityType.Text)){
-						sb.Append(City.CityType.Text).Append(".");
+					if(!String.IsNullOrEmpty(City.CityType.GetText())){
+						sb.Append(City.CityType.GetText()).Append(".");
 					}
-					sb.Append(City.Name.Text).Append(", ");				
+					sb.Append(City.Name.GetText()).Append(", ");				
 				}
 				
 				// An empty street name drops the whole street part, including its type.
-				if(Street!=null && !String.IsNullOrEmpty(Street.StreetName.Text)){
-					if(!String.IsNullOrEmpty(Street.StreetType.Text)){
-						sb.Append(Street.StreetType.Text).Append(".");
+				if(Street!=null && !String.IsNullOrEmpty(Street.StreetName().GetText())){
+					if(!String.IsNullOrEmpty(Street.StreetType().GetText())){
+						sb.Append(Street.StreetType().GetText()).Append(".");
 					}
-					sb.Append(Street.StreetName.Text).Append(", ");
+					sb.Append(Street.StreetName().GetText()).Append(", ");
 				}
 				
-				if(!String.IsNullOrEmpty(House.Text)){
-					sb.Append("д.").Append(House.Text).Append(", ");
+				if(!String.IsNullOrEmpty(House.GetText())){
+					sb.Append("д.").Append(House.GetText()).Append(", ");
 				}
 				
-				if(!String.IsNullOrEmpty(Block.Text)){
-					sb.Append("корп.").Append(Block.Text).Append(", ");
+				if(!String.IsNullOrEmpty(Block.GetText())){
+					sb.Append("корп.").Append(Block.GetText()).Append(", ");
 				}
 				
 				// Flat is written with no trailing separator. When it is empty the string keeps
 				// the ", " after the last part written.
-				if(!String.IsNullOrEmpty(Flat.Text)){
-					sb.Append("кв.").Append(Flat.Text);
+				if(!String.IsNullOrEmpty(Flat.GetText())){
+					sb.Append("кв.").Append(Flat.GetText());
 				}
 				
 				e.SetValue(sb.ToString());
 			}
-			base.ComposeFullAddress(e, descriptor);
+			base.CalculateParameter(e, descriptor);
 		}
 		#endregion
 	}

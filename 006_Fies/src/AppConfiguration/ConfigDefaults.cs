@@ -2,6 +2,10 @@ using System;
 using App.Users;
 using PriteTra.Expression;
 using Remote;
+using InsurerRegistry;
+using CityModel;
+using Address.Regions;
+using Address.Streets;
 
 namespace AppConfiguration
 {
@@ -34,15 +38,15 @@ namespace AppConfiguration
             get { return (Users2)SessionProvider.Instance.CurrentUser; }
         }
 
-        public static MoFields.AccountInfo CurrentUserAccount
+        public static Fies.Organizations.AccountInfo CurrentUserAccount
         {
             get
             {
                 // These return null when no user is signed in, as well as when the user has no
                 // organisation of that kind.
                 var tUser = (Users2)SessionProvider.Instance.CurrentUser;
-                if (tUser != null && tUser.MedicalOrganization != null)
-                    return tUser.MedicalOrganization;
+                if (tUser != null && tUser.MedicalOrganization() != null)
+                    return tUser.MedicalOrganization();
                 return null;
             }
         }
@@ -52,8 +56,8 @@ namespace AppConfiguration
             get
             {
                 var tUser = (Users2)SessionProvider.Instance.CurrentUser;
-                if (tUser != null && tUser.InsuranceOrganization != null)
-                    return tUser.InsuranceOrganization;
+                if (tUser != null && tUser.InsuranceOrganization() != null)
+                    return tUser.InsuranceOrganization();
                 return null;
             }
         }
@@ -73,16 +77,16 @@ namespace AppConfiguration
                     var cityName = System.Configuration.ConfigurationManager.AppSettings["DefaultCityName"];
                     if (!string.IsNullOrEmpty(cityName))
                     {
-                        var cityFilter = new DataQuery("CALDANIX.CITY", new BinaryExpression(CityEntity.Name,
+                        var cityFilter = new DataQuery("CALDANIX.CITY", new BinaryExpression(CityEntity.NameKey,
                             new ArrayValue(cityName)));
-                        cityFilter.SetSelection(new AttributeSet(ExpressionType.Id));
-                        // This ordering runs by classifier, region name, region parent and
-                        // district name. It has no effect on which record is kept, because only a
+                        cityFilter.SetAttributes(new AttributeSet(ExpressionType.Id));
+                        // This ordering runs by country name, region name, region country and
+                        // rajon name. It has no effect on which record is kept, because only a
                         // single-row result is used.
-                        cityFilter.OrderingInfo.Add(new Path(new ConfigOption[] { CityEntity.Classifier, EntityFactories.EntityRecord.Name }));
-                        cityFilter.OrderingInfo.Add(new Path(new ConfigOption[] { CityEntity.Region, EntityFactories.EntityRecord.Name }));
-                        cityFilter.OrderingInfo.Add(new Path(new ConfigOption[] { CityEntity.Region, Region.Parent }));
-                        cityFilter.OrderingInfo.Add(new Path(new ConfigOption[] { CityEntity.District, EntityFactories.EntityRecord.Name }));
+                        cityFilter.SortBy(new Path(new ConfigOption[] { CityEntity.CountryKey, ExpressionType.Name }));
+                        cityFilter.SortBy(new Path(new ConfigOption[] { CityEntity.RegionKey, ExpressionType.Name }));
+                        cityFilter.SortBy(new Path(new ConfigOption[] { CityEntity.RegionKey, Region.RegionCountryKey }));
+                        cityFilter.SortBy(new Path(new ConfigOption[] { CityEntity.RajonKey, ExpressionType.Name }));
                         var result = cityFilter.Execute();
                         // Only exactly one match is accepted. Zero matches or several matches
                         // leave the default as null.
@@ -110,9 +114,9 @@ namespace AppConfiguration
                     var regionName = System.Configuration.ConfigurationManager.AppSettings["DefaultRegionName"];
                     if (!string.IsNullOrEmpty(regionName))
                     {
-                        var regionFilter = new DataQuery("CALDANIX.REGION", new BinaryExpression(Region.Name, new ArrayValue(regionName)));
-                        regionFilter.SetSelection(new AttributeSet(ExpressionType.Id));
-                        regionFilter.OrderingInfo.Add(new Path(new ConfigOption[] { Region.Parent, EntityFactories.EntityRecord.Name }));
+                        var regionFilter = new DataQuery("CALDANIX.REGION", new BinaryExpression(Region.RegionNameKey, new ArrayValue(regionName)));
+                        regionFilter.SetAttributes(new AttributeSet(ExpressionType.Id));
+                        regionFilter.SortBy(new Path(new ConfigOption[] { Region.RegionCountryKey, ExpressionType.Name }));
                         var result = regionFilter.Execute();
                         if (result.Count == 1)
                             _local_Region = result[0];
@@ -136,8 +140,8 @@ namespace AppConfiguration
                     var streetName = System.Configuration.ConfigurationManager.AppSettings["DefaultStreetName"];
                     if (!string.IsNullOrEmpty(streetName))
                     {
-                        var streetFilter = new DataQuery("CALDANIX.STREET", new BinaryExpression(Street.Name, new ArrayValue(streetName)));
-                        streetFilter.SetSelection(new AttributeSet(ExpressionType.Id));
+                        var streetFilter = new DataQuery("CALDANIX.STREET", new BinaryExpression(Street.StreetNameKey, new ArrayValue(streetName)));
+                        streetFilter.SetAttributes(new AttributeSet(ExpressionType.Id));
                         var result = streetFilter.Execute();
                         if (result.Count == 1)
                             _local_Street = result[0];

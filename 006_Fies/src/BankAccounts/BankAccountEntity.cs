@@ -6,7 +6,7 @@ using DataAccess;
 using DataObjects;
 using EntityFactories;
 using EnumFields;
-using Fies.Bank;
+using Caldanix.Bank;
 using Fies.Organizations;
 using KeyFields;
 using Schema;
@@ -42,9 +42,9 @@ namespace BankAccounts
         /// The copy is built from the current object domain, not from the fixed data name the
         /// public constructor uses.
         /// </summary>
-        protected override EntityRecord CreateCopy()
+        protected override EntityRecord CreateEmpty()
         {
-            return new BankAccountEntity(base.GetObjectDomain());
+            return new BankAccountEntity(base.GetDataName());
         }
 
 
@@ -94,7 +94,7 @@ namespace BankAccounts
         protected override void InitializeDefaults()
         {
             base.InitializeDefaults();
-            SetMoney(ConfigDefaults.CurrentUserAccount());
+            SetMoney(ConfigDefaults.CurrentUserAccount);
         }
     }
 }

@@ -10,7 +10,6 @@ using Fies.Country;
 using Fies.Rajon;
 using KeyFields;
 using Schema;
-using Sets;
 using TextFields;
 
 namespace CityModel
@@ -77,11 +76,11 @@ namespace CityModel
 		{
 		}
 
-		protected override EntityRecord CloneEntity()
+		protected override EntityRecord CreateEmpty()
 		{
 			return new CityEntity(base.GetDataName());
 		}
-		protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, object rawValue)
+		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object rawValue)
 		{
 			return new CityEntity(od, apartment, rawValue);
 		}

@@ -33,7 +33,7 @@ namespace CoefficientModels
 		/// </summary>
 		protected override global::EntityFactories.EntityRecord CreateInstance(global::DataObjects.ObjectDefinition a, global::DataAccess.DataContext b, object c) { return new CoefficientEntity(a, b, c); }
 		
-        protected override global::EntityFactories.EntityRecord CreateDuplicate() { return new CoefficientEntity(base.GetObjectDefinition()); }
+        protected override global::EntityFactories.EntityRecord CreateEmpty() { return new CoefficientEntity(base.GetDataName()); }
         
 		#endregion
 		#region Свойства
@@ -276,11 +276,11 @@ namespace CoefficientModels
 		#endregion
 		#endregion
 		#region Методы
-        protected override void SetDefaults()
+        protected override void InitializeDefaults()
 		{
 			// Base defaults run first, so the values below replace any base default for the same
 			// fields.
-			base.SetDefaults();
+			base.InitializeDefaults();
 		
 			this.CoefficientType().SetValue(0);
 			this.IsCalc().SetValue(false);
@@ -297,20 +297,20 @@ namespace CoefficientModels
 			// PercentValue is required only when CalcType has any value set (its value itself is
 			// not checked) and CoefficientType equals 1. SetDefaults sets both, so a new record
 			// hits this check if CoefficientType becomes 1.
-			if(!((global::ItemFlags)this.CalcType()).IsNull() && this.CoefficientType().GetValue() == 1 && ((global::ItemFlags)this.PercentValue()).IsNull())
+			if(!((global::ItemFlags)this.CalcType()).IsNull() && this.CoefficientType().AsInt() == 1 && ((global::ItemFlags)this.PercentValue()).IsNull())
 			{
-				error.Insert((global::EntityFactories.EntityRecord)this, (global::ExpressionType)PercentValueKey, "Обязательное поле");
+				error.AddError((global::EntityFactories.EntityRecord)this, (global::ExpressionType)PercentValueKey, "Обязательное поле");
 			}
-			if(!((global::ItemFlags)this.IsCalc()).IsNull() && this.IsCalc().GetValue() && this.CalcValue().IsEmpty())
+			if(!((global::ItemFlags)this.IsCalc()).IsNull() && this.IsCalc().IsTrue() && this.CalcValue().IsEmpty())
 			{
-				error.Insert((global::EntityFactories.EntityRecord)this, (global::ExpressionType)CalcValueKey, "Обязательное поле");
+				error.AddError((global::EntityFactories.EntityRecord)this, (global::ExpressionType)CalcValueKey, "Обязательное поле");
 			}
 			// IsCalc chooses which field is required: set, it needs CalcValue text; clear, it
 			// needs CoefficientValue. With IsCalc null neither check applies. SetDefaults clears
 			// IsCalc, so a fresh record needs CoefficientValue until IsCalc is switched on.
-			if(!((global::ItemFlags)this.IsCalc()).IsNull() && !this.IsCalc().GetValue() && ((global::ItemFlags)this.CoefficientValue()).IsNull())
+			if(!((global::ItemFlags)this.IsCalc()).IsNull() && !this.IsCalc().IsTrue() && ((global::ItemFlags)this.CoefficientValue()).IsNull())
 			{
-				error.Insert((global::EntityFactories.EntityRecord)this, (global::ExpressionType)CoefficientValueKey, "Обязательное поле");
+				error.AddError((global::EntityFactories.EntityRecord)this, (global::ExpressionType)CoefficientValueKey, "Обязательное поле");
 			}
 			return error;
 		}

@@ -31,7 +31,7 @@ namespace Coefficients
 		
 		protected override global::EntityFactories.EntityRecord CreateInstance(global::DataObjects.ObjectDefinition a, global::DataAccess.DataContext b, object c) { return new CoefficientStatInfoEntity(a, b, c); }
 		
-        protected override global::EntityFactories.EntityRecord CreateDuplicate() { return new CoefficientStatInfoEntity(base.GetObjectDefinition()); }
+        protected override global::EntityFactories.EntityRecord CreateEmpty() { return new CoefficientStatInfoEntity(base.GetDataName()); }
         
 		#endregion
 		#region Свойства

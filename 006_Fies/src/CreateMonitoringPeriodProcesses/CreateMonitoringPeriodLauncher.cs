@@ -1,13 +1,11 @@
 using System.Data.Common;
 using VCLib.Common;
-using VCLib.Entities;
-using VCLib.Expressions;
 
 namespace CreateMonitoringPeriodProcesses
 {
 	public static class CreateMonitoringPeriodLauncher
 	{
-		public static void LaunchCreateMonitoringPeriod( VC.FIES.Documents.FinancialMonitoringReportingPeriodsEntity @Parameter )
+		public static void LaunchCreateMonitoringPeriod( FinancialMonitoringReporting.FinancialMonitoringReportingPeriodsEntity @Parameter )
 		{
 			CreateCreateMonitoringPeriodProcess( @Parameter ).Run();
 		}
@@ -15,7 +13,7 @@ namespace CreateMonitoringPeriodProcesses
 		/// <summary>
 		/// Returns the process without running it, so the caller can set parameters first.
 		/// </summary>
-		public static Process CreateCreateMonitoringPeriodProcess( VC.FIES.Documents.FinancialMonitoringReportingPeriodsEntity @Parameter )
+		public static Process CreateCreateMonitoringPeriodProcess( FinancialMonitoringReporting.FinancialMonitoringReportingPeriodsEntity @Parameter )
 		{
 			return new Process( @"CreateFinancialMonitoringPeriodProcessName", @Parameter );
 		}

@@ -30,12 +30,12 @@ namespace DashboardGraphReports
         {
         }
         
-        protected override EntityFactories.EntityRecord Instantiate(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
         {
             return new DashboardGraphReportEntity(od, apartment, pkValue);
         }
         
-        protected override EntityFactories.EntityRecord CreateInstance()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             // Passes on the current data name, so a report created under another name through the
             // protected constructor keeps that name.
@@ -92,9 +92,9 @@ namespace DashboardGraphReports
             return ((PlanValueSmoSet)(this.GetMembers()["DashboardGraphReportLinks"]));
         }
         
-        protected override void CreateMembers()
+        protected override void InitializeDefaults()
         {
-            base.CreateMembers();
+            base.InitializeDefaults();
             // A new report starts with GraphType 0, ShowInList false and Index 0. Because 0 is not
             // 100, a freshly created report does not validate until both GraphDataName and
             // ValueLexem are filled.
@@ -103,22 +103,22 @@ namespace DashboardGraphReports
             this.Index().SetDefaultValue(0);
         }
         
-        protected override RuleSet ValidateAttribute(RoleContext collection)
+        protected override RuleSet Validate(RoleContext collection)
         {
-            RuleSet result = base.ValidateAttribute(collection);
+            RuleSet result = base.Validate(collection);
             // Only GraphType 100 skips both checks. Every other value, including the default 0,
             // requires both fields.
-            if ((this.GraphType().GetValue() != 100))
+            if ((this.GraphType().AsInt() != 100))
             {
                 // IsNullOrEmpty accepts whitespace-only text. The two checks are independent, so a
                 // report with both fields empty gets two violations in one pass.
                 if (string.IsNullOrEmpty(this.GraphDataName().GetText()))
                 {
-                    result.AddRuleViolation(this, DashboardGraphReportEntity.GraphDataNameKey, "Не указано наименование данных");
+                    result.AddError(this, DashboardGraphReportEntity.GraphDataNameKey, "Не указано наименование данных");
                 }
                 if (string.IsNullOrEmpty(this.ValueLexem().GetText()))
                 {
-                    result.AddRuleViolation(this, DashboardGraphReportEntity.ValueLexemKey, "Не указана лексема данных");
+                    result.AddError(this, DashboardGraphReportEntity.ValueLexemKey, "Не указана лексема данных");
                 }
             }
             return result;

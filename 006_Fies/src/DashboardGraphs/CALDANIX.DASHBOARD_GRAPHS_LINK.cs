@@ -29,13 +29,13 @@ namespace DashboardGraphs
         {
         }
         
-        protected override EntityFactories.EntityRecord Instantiate(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
         {
             // Overridden so the factory builds this subclass rather than the base record.
             return new DashboardGraphsLinkEntity(od, apartment, pkValue);
         }
         
-        protected override EntityFactories.EntityRecord CreateInstance()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             // Keeps the current data name instead of falling back to
             // CALDANIX.DASHBOARD_GRAPHS_LINK.
@@ -65,7 +65,7 @@ namespace DashboardGraphs
         
         public void SetParentDashboardGraphReport(DashboardGraphReports.DashboardGraphReportEntity value)
         {
-            this.GetMembers()["ParentDashboardGraphReport"].ForceSet(value);
+            this.GetMembers()["ParentDashboardGraphReport"].SetValue(value);
         }
         
         public DashboardGraphReports.DashboardGraphReportEntity ChildDashboardGraphReport()
@@ -75,7 +75,7 @@ namespace DashboardGraphs
         
         public void SetChildDashboardGraphReport(DashboardGraphReports.DashboardGraphReportEntity value)
         {
-            this.GetMembers()["ChildDashboardGraphReport"].ForceSet(value);
+            this.GetMembers()["ChildDashboardGraphReport"].SetValue(value);
         }
         
         public static readonly Schema.FieldDescriptor DashboardGraphsLinkIdKey = new Schema.FieldDescriptor("DashboardGraphsLinkID");

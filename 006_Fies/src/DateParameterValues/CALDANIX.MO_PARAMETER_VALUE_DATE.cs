@@ -35,7 +35,7 @@ namespace DateParameterValues
             return new MoParameterValueDateEntity(definition , context, primaryKey);
         }
 
-        protected override EntityFactories.EntityRecord CreateNew()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new MoParameterValueDateEntity( this.GetDataName());
         }

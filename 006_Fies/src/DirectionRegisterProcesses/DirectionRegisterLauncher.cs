@@ -1,7 +1,5 @@
 using System.Data.Common;
 using VCLib.Common;
-using VCLib.Entities;
-using VCLib.Expressions;
 
 namespace DirectionRegisterProcesses
 {

@@ -1,13 +1,11 @@
 using System.Data.Common;
 using VCLib.Common;
-using VCLib.Entities;
-using VCLib.Expressions;
 
 namespace EditMonitoringPeriodProcesses
 {
 	public static class EditMonitoringPeriodLauncher
 	{
-		public static void LaunchEditMonitoringPeriod( VC.FIES.Documents.FinancialMonitoringReportingPeriodsEntity @Parameter )
+		public static void LaunchEditMonitoringPeriod( FinancialMonitoringReporting.FinancialMonitoringReportingPeriodsEntity @Parameter )
 		{
 			CreateEditMonitoringPeriodProcess( @Parameter ).Run();
 		}
@@ -15,7 +13,7 @@ namespace EditMonitoringPeriodProcesses
 		/// <summary>
 		/// Returns the process without running it, so the caller can set parameters first.
 		/// </summary>
-		public static Process CreateEditMonitoringPeriodProcess( VC.FIES.Documents.FinancialMonitoringReportingPeriodsEntity @Parameter )
+		public static Process CreateEditMonitoringPeriodProcess( FinancialMonitoringReporting.FinancialMonitoringReportingPeriodsEntity @Parameter )
 		{
 			return new Process( @"EditFinancialMonitoringPeriodProcessName", @Parameter );
 		}

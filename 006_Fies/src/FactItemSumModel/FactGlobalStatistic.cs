@@ -1,7 +1,5 @@
 using System;
-using VCLib.Entities;
 using VCLib;
-using VCLib.Expressions;
 using VCLib.Common;
 
 namespace FactItemSumModel
@@ -41,7 +39,7 @@ namespace FactItemSumModel
        protected  FactItemSumEntity(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context):base(info,context) {}
        /** <summary>Создать пустой объект данных.
        */
-       protected override EntityFactories.EntityRecord CreateNewObject(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment,  object pkValue)
+       protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment,  object pkValue)
        {
            // The override must return this class and not the base record type. Otherwise a record
            // built through it would not be a FactItemSumEntity, and casting it to reach GetSmo,
@@ -51,7 +49,7 @@ namespace FactItemSumModel
        }
        /** <summary>Создать новый, но не записывать в БД пустой объект данных.
        */
-       protected override EntityFactories.EntityRecord CloneObject()
+       protected override EntityFactories.EntityRecord CreateEmpty()
        {
            // The copy is built from the table name returned by GetDataName rather than through the
            // public constructor. This keeps it bound to the same table as the source, including a
@@ -76,7 +74,7 @@ namespace FactItemSumModel
        /** <summary>
 		 Значение параметра глобальной статистике планирования</summary>
         */
-       public Types.Amount GetValue() {return (Types.Amount)GetAttributes()["Value"];}
+       public Amount GetValue() {return (Amount)GetAttributes()["Value"];}
        /**
 		<summary> Год факта</summary>
 		*/
@@ -128,11 +126,11 @@ namespace FactItemSumModel
        /** <summary>
 		 Секция периодов</summary>
         */
-       public Fies.Periods.ConfigEntry GetPeriodSection() {return (Fies.Periods.ConfigEntry)GetAttributes()["PeriodSection"].Value;}
+       public Caldanix.Periods.ConfigEntry GetPeriodSection() {return (Caldanix.Periods.ConfigEntry)GetAttributes()["PeriodSection"].Value;}
        /** <summary>
 		 Секция периодов</summary>
         */
-       public void SetPeriodSection(Fies.Periods.ConfigEntry value) {GetAttributes()["PeriodSection"].SetValue(value);}
+       public void SetPeriodSection(Caldanix.Periods.ConfigEntry value) {GetAttributes()["PeriodSection"].SetValue(value);}
    }
 }
 
@@ -173,7 +171,7 @@ namespace PlanFactStatisticsModel
        protected  PlanFactStatisticsEntity(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context):base(info,context) {}
        /** <summary>Создать пустой объект данных.
        */
-       protected override EntityFactories.EntityRecord CreateNewObject(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment,  object pkValue)
+       protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment,  object pkValue)
        {
            // The override must return this class so that a record built through it can be cast to
            // PlanFactStatisticsEntity and its typed accessors used. The object definition,
@@ -182,7 +180,7 @@ namespace PlanFactStatisticsModel
        }
        /** <summary>Создать новый, но не записывать в БД пустой объект данных.
        */
-       protected override EntityFactories.EntityRecord CloneObject()
+       protected override EntityFactories.EntityRecord CreateEmpty()
        {
            // The copy is built from the table name returned by GetDataName rather than through the
            // public constructor, so it stays on the same table as the source and not on
@@ -206,7 +204,7 @@ namespace PlanFactStatisticsModel
        /** <summary>
 		 Плановое значение</summary>
         */
-       public Types.Amount GetPlanValue() {return (Types.Amount)GetAttributes()["PlanValue"];}
+       public Amount GetPlanValue() {return (Amount)GetAttributes()["PlanValue"];}
        /**
 		<summary> Фактическое значение</summary>
 		*/
@@ -214,7 +212,7 @@ namespace PlanFactStatisticsModel
        /** <summary>
 		 Фактическое значение</summary>
         */
-       public Types.Amount GetFactValue() {return (Types.Amount)GetAttributes()["FactValue"];}
+       public Amount GetFactValue() {return (Amount)GetAttributes()["FactValue"];}
        /**
 		<summary> Плановое значение мес-но</summary>
 		*/
@@ -222,7 +220,7 @@ namespace PlanFactStatisticsModel
        /** <summary>
 		 Плановое значение мес-но</summary>
         */
-       public Types.Amount GetPlanSum() {return (Types.Amount)GetAttributes()["PlanSum"];}
+       public Amount GetPlanSum() {return (Amount)GetAttributes()["PlanSum"];}
        /**
 		<summary> Фактическое значение мес-но</summary>
 		*/
@@ -230,7 +228,7 @@ namespace PlanFactStatisticsModel
        /** <summary>
 		 Фактическое значение мес-но</summary>
         */
-       public Types.Amount GetFactSum() {return (Types.Amount)GetAttributes()["FactSum"];}
+       public Amount GetFactSum() {return (Amount)GetAttributes()["FactSum"];}
        /**
 		<summary> Кол-во календарных периодов месяцев</summary>
 		*/

@@ -5,9 +5,8 @@ using DataObjects;
 using EntityFactories;
 using Fies.Organizations;
 using Fies.PlanPeriods;
-using Fies.Subprogramms;
+using Caldanix.Subprogramms;
 using KeyFields;
-using PlanValueSets;
 using Schema;
 
 namespace FiesPlanItemLimits
@@ -44,14 +43,14 @@ namespace FiesPlanItemLimits
         /// <summary>
         /// The base record creates instances through this, so it must return this exact type.
         /// </summary>
-        protected override EntityRecord CreateObject(ObjectDefinition a, DataContext b, object c)
+        protected override EntityRecord CreateInstance(ObjectDefinition a, DataContext b, object c)
         {
             return new PlanItemLimitsEntity(a, b, c);
         }
 
-        protected override EntityRecord CreateClone()
+        protected override EntityRecord CreateEmpty()
         {
-            return new PlanItemLimitsEntity(base.CopyStructure());
+            return new PlanItemLimitsEntity(base.GetDataName());
         }
 
         #region Поля

@@ -1,25 +1,19 @@
 using System;
 using System.Linq;
 using App.Records;
-using Calculation;
 using Contracts;
 using DataAccess;
 using DataObjects;
 using EntityFactories;
 using EnumFields;
 using Fies.MonthValues;
-using Fies.Planning2;
-using Fies.Subprogramms;
-using FlagFields;
+using Caldanix.Planning2;
+using Caldanix.Subprogramms;
 using KeyFields;
 using PlanNoteModel;
 using PlanValues;
-using PlanValueSets;
 using PlanValueSmos;
-using Rules;
 using Schema;
-using Security;
-using SmoLists;
 using TextFields;
 
 namespace FiesPlanItems
@@ -28,7 +22,7 @@ namespace FiesPlanItems
     /// Plain public fields, held on the instance and never stored in Data.
     /// </summary>
     [Serializable]
-    public class PathSegments : PersistentRecord
+    public partial class PathSegments : PersistentRecord
     {
         public ConfigRow CurrentSubprogramm;
         public bool IsSelected;
@@ -67,14 +61,14 @@ namespace FiesPlanItems
         /// <summary>
         /// The base record creates instances through this, so it must return this exact type.
         /// </summary>
-        protected override EntityRecord CreateObject(ObjectDefinition a, DataContext b, object c)
+        protected override EntityRecord CreateInstance(ObjectDefinition a, DataContext b, object c)
         {
             return new PathSegments(a, b, c);
         }
 
-        protected override EntityRecord CreateClone()
+        protected override EntityRecord CreateEmpty()
         {
-            return new PathSegments(base.CopyStructure());
+            return new PathSegments(base.GetDataName());
         }
 
         #region Поля
@@ -150,15 +144,15 @@ namespace FiesPlanItems
         /// <summary>
         /// Сбрасывает метод в значения "не одобрен", "отсутствует", "не назначен".
         /// </summary>
-        protected override void SetDefaults()
+        protected override void InitializeDefaults()
         {
             // Base defaults run first so the values set below are not overwritten.
-            base.SetDefaults();
-            Status.SetIntValue(0);
+            base.InitializeDefaults();
+            Status.SetValue(0);
             // This flag lives only in the instance field, outside Data, so it is reset here
             // separately.
             EpfoApproved = false;
-            Approved.AcceptObject(false);
+            Approved.SetValue(false);
         }
 
         #endregion
@@ -183,21 +177,21 @@ namespace FiesPlanItems
         {
             // The current path segment of the column picks the branch; unknown segments fall
             // through to the base calculation.
-            var path = ((IMonthValue)op.GetColumn()).CurrentSegment();
+            var path = ((IMonthValue)op.GetDescriptor()).GetColumnName();
             switch (path)
             {
                 case "MonthValues":
                     // The collection is created on first use so the totals below always have a
                     // target to write into.
-                    if (!op.IsAssigned()) op.SetValue((MonthValueCollection)EntityRecord.NewItem("FIES.MONTH_VALUES", true));
-                    var planValues = (PlanValueSmoSet)GetRelated(PlanValuesColumn);
+                    if (!op.IsAssigned()) op.SetValue((MonthValueCollection)EntityRecord.Create("FIES.MONTH_VALUES", true));
+                    var planValues = (PlanValueSmoSet)Data[PlanValuesColumn];
 
-                    var monthValueItems = MonthValueCollection.OrderedMonthValues().ToList(); 
+                    var monthValueItems = MonthValueCollection.OrderedMonthValues.ToList(); 
 
                     // One slot per month, in the order from OrderedMonthValues; the same index is
                     // used for reading and writing. With no plan values, every month is written as
                     // 0.
-                    int[] monthValuesAgregator = new int[monthValueItems.Count];
+                    decimal[] monthValuesAgregator = new decimal[monthValueItems.Count];
 
                     foreach (PlanValue planValue in planValues)
                     {
@@ -206,12 +200,12 @@ namespace FiesPlanItems
                         {
                             planValue.GetPlanItemMonthValues();
                             for (int i = 0; i < monthValueItems.Count; i++)
-                                monthValuesAgregator[i] += (Int32)Data[monthValueItems[i]].Value;
+                                monthValuesAgregator[i] += ((decimal?)planValue.GetPlanItemMonthValues().GetFields()[monthValueItems[i]].Value).GetValueOrDefault();
                         }
                     }
 
                     for (int i = 0; i < monthValueItems.Count; i++)
-                        ((MonthValueCollection)op.Value).Data[monthValueItems[i]].SetValue(monthValuesAgregator[i]);
+                        ((MonthValueCollection)op.Value).GetFields()[monthValueItems[i]].SetValue(monthValuesAgregator[i]);
 
                     break;
                 case "PlanValueSmos":
@@ -230,19 +224,19 @@ namespace FiesPlanItems
             }
         }
 
-        protected override RuleSet DoGetDataStructure(RoleContext root)
+        protected override RuleSet Validate(RoleContext root)
         {
-            RuleSet bo = base.DoGetDataStructure(root);
+            RuleSet bo = base.Validate(root);
             // Adds the PlanValues column so the nested plan values become part of this record's
             // structure.
-            FillDataStructure(root, PlanValuesColumn, bo);
+            ValidateChildren(root, PlanValuesColumn, bo);
 
             return bo;
         }
 
         public PlanValueSmoSet PlanValueSmos
         {
-            get { return (PlanValueSmoSet)GetRelated(PlanValueSmosColumn); }
+            get { return (PlanValueSmoSet)Data[PlanValueSmosColumn]; }
         }
 
         /// <summary>
@@ -256,7 +250,7 @@ namespace FiesPlanItems
                 int status = 1;
                 foreach (PlanValue mvi in PlanValues)
                 {
-                    status = mvi.GetTfomsStatus().ToInt32();
+                    status = mvi.GetTfomsStatus().AsInt();
                     if (status == 3)
                         return status;
                 }

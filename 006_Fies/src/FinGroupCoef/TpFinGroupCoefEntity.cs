@@ -39,7 +39,7 @@ namespace FinGroupCoef
         /// Returns this type so records built through this override can be cast to
         /// TpFinGroupCoefEntity.
         /// </summary>
-        protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, object pkValue)
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
         {
             return new TpFinGroupCoefEntity(od, apartment, pkValue);
         }
@@ -94,9 +94,9 @@ namespace FinGroupCoef
             // A null context falls back to the static EntityRecord factory.
             if (context == null)
             {
-                return (TpFinGroupCoefEntity)EntityRecord.CreateRecord("FIES.TP_FIN_GROUP_COEF", initialize);
+                return (TpFinGroupCoefEntity)EntityRecord.Create("FIES.TP_FIN_GROUP_COEF", initialize);
             }
-            return (TpFinGroupCoefEntity)context.CreateRecord("FIES.TP_FIN_GROUP_COEF", initialize);
+            return (TpFinGroupCoefEntity)context.Create("FIES.TP_FIN_GROUP_COEF", initialize);
         }
 
         /// <summary>
@@ -107,9 +107,9 @@ namespace FinGroupCoef
         {
             if (context == null)
             {
-                return (TpFinGroupCoefEntity)EntityRecord.FindRecord("FIES.TP_FIN_GROUP_COEF", key);
+                return (TpFinGroupCoefEntity)EntityRecord.Find("FIES.TP_FIN_GROUP_COEF", key);
             }
-            return (TpFinGroupCoefEntity)context.FindRecord("FIES.TP_FIN_GROUP_COEF", key);
+            return (TpFinGroupCoefEntity)context.Find("FIES.TP_FIN_GROUP_COEF", key);
         }
 
         public static readonly FieldDescriptor TpFinGroupCoefIDDescriptor = new FieldDescriptor("TpFinGroupCoefID");

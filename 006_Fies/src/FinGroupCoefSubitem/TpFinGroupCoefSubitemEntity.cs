@@ -39,7 +39,7 @@ namespace FinGroupCoefSubitem
         {
         }
 
-        protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, object pkValue)
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
         {
             return new TpFinGroupCoefSubitemEntity(od, apartment, pkValue);
         }

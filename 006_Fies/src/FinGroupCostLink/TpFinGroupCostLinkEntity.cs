@@ -34,7 +34,7 @@ namespace FinGroupCostLink
         {
         }
 
-        protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, object pkValue)
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
         {
             return new TpFinGroupCostLinkEntity(od, apartment, pkValue);
         }

@@ -33,7 +33,7 @@ namespace FinGroupLink
         {
         }
 
-        protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, object pkValue)
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
         {
             return new TpFinGroupLinkEntity(od, apartment, pkValue);
         }

@@ -5,7 +5,7 @@ namespace FinancialMonitoring
     /// إقفال فترات التقارير
     /// </summary>
     [Serializable]
-    public class FinancialMonitoringReportingPeriodsHistory : DataEntities.DataEntity
+    public class FinancialMonitoringReportingPeriodsHistory : App.Records.PersistentRecord
     {
         /// <summary>
         /// Parameterless construction binds the record to the fixed data name used by Load and
@@ -107,11 +107,11 @@ namespace FinancialMonitoring
         /// Same value-cast rule as the changeset and change type accessors: the stored value must
         /// be an AccountInfo.
         /// </summary>
-        public MoFields.AccountInfo GetMo()
+        public Fies.Organizations.AccountInfo GetMo()
         {
-            return ((MoFields.AccountInfo)(this.GetFields()["Mo"].Value));
+            return ((Fies.Organizations.AccountInfo)(this.GetFields()["Mo"].Value));
         }
-        public void SetMo(MoFields.AccountInfo value)
+        public void SetMo(Fies.Organizations.AccountInfo value)
         {
             this.GetFields()["Mo"].SetValue(value);
         }
@@ -126,11 +126,11 @@ namespace FinancialMonitoring
             // that context instead.
             if ((context == null))
             {
-                return ((FinancialMonitoringReportingPeriodsHistory)(EntityFactories.EntityRecord.LoadEntity("CALDANIX.FINANCIAL_MONITORING_REPORTING_PERIODS_HISTORY", loadData)));
+                return ((FinancialMonitoringReportingPeriodsHistory)(EntityFactories.EntityRecord.Create("CALDANIX.FINANCIAL_MONITORING_REPORTING_PERIODS_HISTORY", loadData)));
             }
             else
             {
-                return ((FinancialMonitoringReportingPeriodsHistory)(context.LoadEntity("CALDANIX.FINANCIAL_MONITORING_REPORTING_PERIODS_HISTORY", loadData)));
+                return ((FinancialMonitoringReportingPeriodsHistory)(context.Create("CALDANIX.FINANCIAL_MONITORING_REPORTING_PERIODS_HISTORY", loadData)));
             }
         }
         /// <summary>
@@ -144,11 +144,11 @@ namespace FinancialMonitoring
             // is chosen.
             if ((context == null))
             {
-                return ((FinancialMonitoringReportingPeriodsHistory)(EntityFactories.EntityRecord.LoadEntityByKey("CALDANIX.FINANCIAL_MONITORING_REPORTING_PERIODS_HISTORY", key)));
+                return ((FinancialMonitoringReportingPeriodsHistory)(EntityFactories.EntityRecord.Find("CALDANIX.FINANCIAL_MONITORING_REPORTING_PERIODS_HISTORY", key)));
             }
             else
             {
-                return ((FinancialMonitoringReportingPeriodsHistory)(context.LoadEntityByKey("CALDANIX.FINANCIAL_MONITORING_REPORTING_PERIODS_HISTORY", key)));
+                return ((FinancialMonitoringReportingPeriodsHistory)(context.Find("CALDANIX.FINANCIAL_MONITORING_REPORTING_PERIODS_HISTORY", key)));
             }
         }
         public override void DefineCommands(Commands.CommandBuilder builder, EntityFactories.EntityRecord record, string name, Contexts.CommandContext context)
@@ -156,8 +156,8 @@ namespace FinancialMonitoring
             // Base commands are defined first, then only insert and select are added here, so
             // history rows can be written and read through these commands.
             base.DefineCommands(builder, record, name, context);
-            builder.AddCommand(EntityFactories.EntityRecord.InsertCommand);
-            builder.AddCommand(EntityFactories.EntityRecord.SelectCommand);
+            builder.Add(EntityFactories.EntityRecord.InsertCommand);
+            builder.Add(EntityFactories.EntityRecord.SelectCommand);
         }
 
         public static readonly Schema.FieldDescriptor HistoryIdColumn =

@@ -21,14 +21,14 @@ namespace FinancialMonitoringReporting {
         protected FinancialMonitoringReportingPeriodsEntity(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) :
                 base(info, context) {
         }
-        protected override EntityFactories.EntityRecord CreateFromData(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key) {
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key) {
             return new FinancialMonitoringReportingPeriodsEntity(definition, context, key);
         }
         /// <summary>
         /// Uses GetDataName so a record built through the protected name constructor keeps its own
         /// data name.
         /// </summary>
-        protected override EntityFactories.EntityRecord CreateBlank() {
+        protected override EntityFactories.EntityRecord CreateEmpty() {
             return new FinancialMonitoringReportingPeriodsEntity(GetDataName());
         }
         public static readonly Schema.FieldDescriptor PeriodIdField = new Schema.FieldDescriptor("FinancialMonitoringReportingPeriodsID");
@@ -79,7 +79,7 @@ namespace FinancialMonitoringReporting {
                 return ((FinancialMonitoringReportingPeriodsEntity)(EntityFactories.EntityRecord.Create("FIES.FINANCIAL_MONITORING_REPORTING_PERIODS", a)));
             }
             else {
-                return ((FinancialMonitoringReportingPeriodsEntity)(b.CreateEntity("FIES.FINANCIAL_MONITORING_REPORTING_PERIODS", a)));
+                return ((FinancialMonitoringReportingPeriodsEntity)(b.Create("FIES.FINANCIAL_MONITORING_REPORTING_PERIODS", a)));
             }
         }
         /// <summary>
@@ -90,23 +90,23 @@ namespace FinancialMonitoringReporting {
                 return ((FinancialMonitoringReportingPeriodsEntity)(EntityFactories.EntityRecord.Find("FIES.FINANCIAL_MONITORING_REPORTING_PERIODS", a)));
             }
             else {
-                return ((FinancialMonitoringReportingPeriodsEntity)(b.FindEntity("FIES.FINANCIAL_MONITORING_REPORTING_PERIODS", a)));
+                return ((FinancialMonitoringReportingPeriodsEntity)(b.Find("FIES.FINANCIAL_MONITORING_REPORTING_PERIODS", a)));
             }
         }
-        protected override void LoadFieldValue(FieldValueContext a, Schema.FieldDescriptor b) {
+        protected override void CalculateParameter(FieldValueContext a, Schema.FieldDescriptor b) {
             // PaymentSourceString is not read from storage. It is built from the PaymentSource
             // field each time it is loaded.
-            if ((((IMonthValue)(a.GetDescriptor())).GetName() == "PaymentSourceString")) {
-                PayListItemRecord c = ((PayListItemRecord)(EntityFactories.EntityRecord.CreateByPath("FIES.PAY_LIST_ITEM", new PriteTra.Expression.Path(((ExpressionType)(Fies.Payments.PayListItemEntity.PaymentSourceColumn))))));
+            if ((((Contracts.IMonthValue)(a.GetDescriptor())).Name == "PaymentSourceString")) {
+                DataObjects.FieldDefinition c = ((DataObjects.FieldDefinition)(EntityFactories.EntityRecord.CreateByPath("FIES.PAY_LIST_ITEM", new PriteTra.Expression.Path(((ExpressionType)(Fies.Payments.PayListItemEntity.PaymentSourceColumn))))));
                 // Cleared first so an empty PaymentSource yields null rather than a leftover
                 // value.
                 a.SetValue(((object)(null)));
                 if (!(((ItemFlags)(this.GetPaymentSource())).IsEmpty())) {
-                    a.SetValue(((object)(c.GetPaymentSourceText(this.GetPaymentSource().GetValue()))));
+                    a.SetValue(((object)(c.GetValueCaption(this.GetPaymentSource().AsInt()))));
                 }
             }
             else {
-                base.LoadFieldValue(a, b);
+                base.CalculateParameter(a, b);
             }
         }
         /// <summary>
@@ -125,8 +125,8 @@ namespace FinancialMonitoringReporting {
         /// local clock.
         /// </summary>
         protected override void InitializeDefaults() {
-            this.GetStatus().SetInitialValue(0);
-            this.GetCreatedAt().SetInitialValue(AppConfiguration.ConfigDefaults.GetSyncedTime());
+            this.GetStatus().SetDefaultValue(0);
+            this.GetCreatedAt().SetDefaultValue(AppConfiguration.ConfigDefaults.GetSyncedTime());
             base.InitializeDefaults();
         }
         public override void DefineCommands(Commands.CommandBuilder a, EntityFactories.EntityRecord b, string c, Contexts.CommandContext d) {
@@ -140,7 +140,7 @@ namespace FinancialMonitoringReporting {
             }
             // The command set depends only on whether a current user account exists. Each branch
             // below offers commands for one side, never both.
-            bool e = (AppConfiguration.ConfigDefaults.CurrentUserAccount() != null);
+            bool e = (AppConfiguration.ConfigDefaults.CurrentUserAccount != null);
             System.Collections.Generic.List<CommandItem> f = new System.Collections.Generic.List<CommandItem>();
             Contexts.CommandContext g = d;
             // Contexts other than FormToolbar and GridPopup add no status commands.
@@ -166,24 +166,24 @@ namespace FinancialMonitoringReporting {
                 // (to 0) or confirm (to 2), and status 2 offers reopen to an account-less user
                 // only. Any other status value gets no popup command.
                 case Contexts.CommandContext.GridPopup:
-                    if ((e && (this.GetStatus().GetValue() == 0))) {
+                    if ((e && (this.GetStatus().AsInt() == 0))) {
                         f.Add(CommandFactory.CreateCommand("Отправить период на рассмотрение", MonitoringPeriodStatusProcesses.MonitoringPeriodStatusProcessFactory.CreateStatusChangeProcess(1)));
                     }
                     else {
-                        if ((e && (this.GetStatus().GetValue() == 1))) {
+                        if ((e && (this.GetStatus().AsInt() == 1))) {
                             f.Add(CommandFactory.CreateCommand("Вернуть период в открытые", MonitoringPeriodStatusProcesses.MonitoringPeriodStatusProcessFactory.CreateStatusChangeProcess(0)));
                         }
                         else {
-                            if (((e == false) && (this.GetStatus().GetValue() == 0))) {
+                            if (((e == false) && (this.GetStatus().AsInt() == 0))) {
                                 f.Add(CommandFactory.CreateCommand("Закрыть отчётный период", MonitoringPeriodStatusProcesses.MonitoringPeriodStatusProcessFactory.CreateStatusChangeProcess(2)));
                             }
                             else {
-                                if (((e == false) && (this.GetStatus().GetValue() == 1))) {
+                                if (((e == false) && (this.GetStatus().AsInt() == 1))) {
                                     f.Add(CommandFactory.CreateCommand("Подтвердить закрытие периода", MonitoringPeriodStatusProcesses.MonitoringPeriodStatusProcessFactory.CreateStatusChangeProcess(2)));
                                     f.Add(CommandFactory.CreateCommand("Отклонить закрытие периода", MonitoringPeriodStatusProcesses.MonitoringPeriodStatusProcessFactory.CreateStatusChangeProcess(0)));
                                 }
                                 else {
-                                    if (((e == false) && (this.GetStatus().GetValue() == 2))) {
+                                    if (((e == false) && (this.GetStatus().AsInt() == 2))) {
                                         f.Add(CommandFactory.CreateCommand("Открыть отчётный период", MonitoringPeriodStatusProcesses.MonitoringPeriodStatusProcessFactory.CreateStatusChangeProcess(0)));
                                     }
                                 }
@@ -194,10 +194,10 @@ namespace FinancialMonitoringReporting {
             }
             foreach (var i in f) {
                 if ((c == "ModuleForm")) {
-                    a.AddModuleCommand(i, null, null);
+                    a.Add(i);
                 }
                 else {
-                    a.AddCommand(i);
+                    a.Add(i);
                 }
             }
         }

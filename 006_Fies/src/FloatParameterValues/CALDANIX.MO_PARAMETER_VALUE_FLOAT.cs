@@ -35,7 +35,7 @@ namespace FloatParameterValues
             return new MoParameterValueFloatEntity(definition , context, primaryKey);
         }
 
-        protected override EntityFactories.EntityRecord CreateNew()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new MoParameterValueFloatEntity( this.GetDataName());
         }

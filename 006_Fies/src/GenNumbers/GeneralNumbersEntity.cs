@@ -2,7 +2,6 @@ namespace GenNumbers
 {
     using System;
     using VCLib.Common;
-    using VCLib.Entities;
     using System.Runtime.Serialization;
 
     [Serializable]
@@ -28,7 +27,7 @@ namespace GenNumbers
         {
         }
 
-        protected override EntityFactories.EntityRecord Create(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
         {
             return new GeneralNumbersEntity(od, apartment, pkValue);
         }
@@ -37,7 +36,7 @@ namespace GenNumbers
         {
         }
 
-        protected override EntityFactories.EntityRecord Clone()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new GeneralNumbersEntity(base.GetDataName());
         }
@@ -60,9 +59,9 @@ namespace GenNumbers
                     "NumberName"];
         }
 
-        public NumberFields.NextNumberValue NextNumber()
+        public Fields.IntegerField NextNumber()
         {
-            return (NumberFields.NextNumberValue) base.GetFields()[
+            return (Fields.IntegerField) base.GetFields()[
                     "NextNumber"];
         }
 

@@ -7,7 +7,6 @@ using TextFields;
 using TimeFields;
 using Fields;
 using EnumFields;
-using FlagFields;
 using Schema;
 using Okopf;
 
@@ -42,7 +41,7 @@ namespace InsurerRegistry
 		/// context come back as InsuranceOrgRef, so the typed accessors work on them. Arguments are
 		/// passed on in the same order.
 		/// </summary>
-		protected override EntityRecord CreateEntity(ObjectDefinition a, DataContext b, object c) {
+		protected override EntityRecord CreateInstance(ObjectDefinition a, DataContext b, object c) {
             return new InsuranceOrgRef(a, b, c);
         }
 
@@ -50,8 +49,8 @@ namespace InsurerRegistry
 		/// The result of InnerCopy() is wrapped in a new instance of this type, so blank copies
 		/// keep the typed accessors.
 		/// </summary>
-		protected override EntityRecord CreateBlank(){
-            return new InsuranceOrgRef(InnerCopy());
+		protected override EntityRecord CreateEmpty(){
+            return new InsuranceOrgRef(GetDataName());
         }
 
         #region "Typed fields & properties"

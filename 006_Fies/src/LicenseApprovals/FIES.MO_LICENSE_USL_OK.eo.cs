@@ -6,7 +6,6 @@ using DataAccess;
 using EntityFactories;
 using KeyFields;
 using TimeFields;
-using RecordSets;
 using Schema;
 using Fies.MedicalType;
 using MedicalLicensing;
@@ -42,7 +41,7 @@ namespace LicenseApprovals
 		/// <summary>
 		/// The base builds loaded records of this type through this factory.
 		/// </summary>
-		protected override EntityRecord Create(ObjectDefinition od, DataContext apartment, object pkValue)
+		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
 		{	return new MoLicenseUslOkEntity(od, apartment, pkValue); }
 
 

@@ -41,7 +41,7 @@ namespace LicenseProfiles
 		/// The base builds loaded records through this factory. A subclass must override it to get
 		/// its own type.
 		/// </summary>
-		protected override EntityRecord Create(ObjectDefinition od, DataContext apartment, object pkValue)
+		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
 		{	return new MoLicenseProfileEntity(od, apartment, pkValue); }
 
 

@@ -79,7 +79,7 @@ namespace ListsEntities
             return new ListsEntityEntity(od, apartment, pkValue);
         }
 
-        protected override EntityFactories.EntityRecord CreateDefaultInstance()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             // Passes the current DataName instead of the default table name, so the default
             // instance points at the same table as this one.
@@ -117,9 +117,9 @@ namespace ListsEntities
         }
 
         /// <summary>Данные</summary>
-        public BoolFields.FlagValue MultiSelect
+        public FlagValue MultiSelect
         {
-            get { return (BoolFields.FlagValue)Values["MultiSelect"]; }
+            get { return (FlagValue)Values["MultiSelect"]; }
         }
 
         /// <summary>Данные</summary>
@@ -129,19 +129,19 @@ namespace ListsEntities
         }
 
         /// <summary>Данные</summary>
-        public Extras.ExtraField Entities
+        public ExtraField Entities
         {
             // Unlike the plain fields, this returns the referenced object itself, and assignment
             // goes through SetValue instead of replacing the field. Any other type stored under
             // "Entities" makes the cast throw InvalidCastException.
-            get { return (Extras.ExtraField)Values["Entities"].Value; }
+            get { return (ExtraField)Values["Entities"].Value; }
             set { Values["Entities"].SetValue(value); }
         }
 
         /// <summary>Данные</summary>
-        public LinkSets.PlanValueSmoSet ListsEntityUsersGroups
+        public PlanValueSmoSet ListsEntityUsersGroups
         {
-            get { return (LinkSets.PlanValueSmoSet)Values["ListsEntityUsersGroups"]; }
+            get { return (PlanValueSmoSet)Values["ListsEntityUsersGroups"]; }
         }
     }
 }

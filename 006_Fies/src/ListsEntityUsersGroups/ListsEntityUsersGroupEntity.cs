@@ -53,7 +53,7 @@ namespace ListsEntityUsersGroups
             return new ListsEntityUsersGroupEntity(od, apartment, pkValue);
         }
 
-        protected override EntityFactories.EntityRecord CreateDefaultInstance()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new ListsEntityUsersGroupEntity(DataName);
         }

@@ -7,8 +7,6 @@ using EntityFactories;
 using KeyFields;
 using TextFields;
 using TimeFields;
-using LogicFields;
-using RecordSets;
 using Schema;
 using Fies.Organizations;
 
@@ -48,7 +46,7 @@ namespace MedicalLicensing
 		/// The base builds loaded records through this factory. A subclass that doesn't override it
 		/// gets plain MoLicenseEntity instances.
 		/// </summary>
-		protected override EntityRecord Create(ObjectDefinition od, DataContext apartment, object pkValue)
+		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
 		{	return new MoLicenseEntity(od, apartment, pkValue); }
 
 
@@ -203,9 +201,9 @@ namespace MedicalLicensing
 			// Without a context the record is loaded through EntityRecord. With one, it is loaded
 			// within that context.
 			if (inApartment == null)
-				return (MoLicenseEntity) EntityRecord.LoadByPkOid("FIES.MO_LICENSE", reload);
+				return (MoLicenseEntity) EntityRecord.Create("FIES.MO_LICENSE", reload);
 			
-			return (MoLicenseEntity) inApartment.LoadByPkOid("FIES.MO_LICENSE", reload);
+			return (MoLicenseEntity) inApartment.Create("FIES.MO_LICENSE", reload);
 		}
 
 
@@ -217,9 +215,9 @@ namespace MedicalLicensing
 		public static MoLicenseEntity LoadByKey(object pkValue, DataContext inApartment = null) 
 		{
 			if (inApartment == null)
-				return (MoLicenseEntity) EntityRecord.LoadByPkValue("FIES.MO_LICENSE", pkValue);
+				return (MoLicenseEntity) EntityRecord.Find("FIES.MO_LICENSE", pkValue);
 			
-			return (MoLicenseEntity) inApartment.LoadByPkValue("FIES.MO_LICENSE", pkValue);
+			return (MoLicenseEntity) inApartment.Find("FIES.MO_LICENSE", pkValue);
 		}
 
 
@@ -227,9 +225,9 @@ namespace MedicalLicensing
 		/// New records start with IsLoaded set to false, and the base setup runs first. IsLoaded is
 		/// the only default this type sets.
 		/// </summary>
-		protected override void Initialize()
+		protected override void InitializeDefaults()
 		{
-			base.Initialize();
+			base.InitializeDefaults();
 			IsLoaded.SetDefaultValue(false);
 		}
 	}

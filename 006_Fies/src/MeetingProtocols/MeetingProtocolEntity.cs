@@ -9,7 +9,7 @@ using DataObjects;
 using EntityFactories;
 using EnumFields;
 using Fields;
-using Caldanix.PlanPeriods;
+using Fies.PlanPeriods;
 using KeyFields;
 using NumberGeneration;
 using Schema;
@@ -73,9 +73,9 @@ namespace MeetingProtocols
         public static readonly FieldDescriptor MeetingExcludeRulesField = new FieldDescriptor("MeetingExcludeRules");
         public PlanValueSmoSet MeetingExcludeRules { get { return (PlanValueSmoSet)GetFields()["MeetingExcludeRules"]; } }
 
-        protected override void SetDefaults()
+        protected override void InitializeDefaults()
         {
-            base.SetDefaults();
+            base.InitializeDefaults();
             // The generator key is fixed here, so both derived kinds draw from the same number
             // sequence as the base kind.
             Number.Value = NumberGenerator.GenerateNumberByName("CALDANIX.MEETING_PROTOCOL", "Number");
@@ -87,7 +87,7 @@ namespace MeetingProtocols
             MeetingDate.Value = ConfigDefaults.GetSyncedTime().Date;
             // New minutes always start unapproved.
             IsApply.Value = false;
-            ProtocolValueSource.Value = ProgramSettingsHolder.Instance.CurrentSettings.PlanSettings.ValueSourcePlanFact;
+            ProtocolValueSource.Value = ProgramSettingsHolder.Instance.CurrentSettings.ProtocolValueSource().Value;
         }
 
         public override AttributeSet GetRequiredAttributes(AttributeContext a)

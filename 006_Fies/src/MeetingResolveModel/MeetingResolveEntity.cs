@@ -52,7 +52,7 @@ namespace MeetingResolveModel
         /// Only the data name is passed to the new instance here; no field values are given to it
         /// in this method.
         /// </summary>
-        protected override EntityFactories.EntityRecord CreateCopy()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new MeetingResolveEntity(this.GetDataName());
         }
@@ -81,25 +81,25 @@ namespace MeetingResolveModel
             return (KeyFields.IdField)this.GetFields()["MeetingResolveID"];
         }
 
-        public ValueTypes.Amount Value()
+        public Amount Value()
         {
-            return (ValueTypes.Amount)this.GetFields()["Value"];
+            return (Amount)this.GetFields()["Value"];
         }
 
-        public ValueTypes.Amount OldValue()
+        public Amount OldValue()
         {
-            return (ValueTypes.Amount)this.GetFields()["OldValue"];
+            return (Amount)this.GetFields()["OldValue"];
         }
 
         /// <summary>
         /// Reference getters cast the field's Value, so an unset reference comes back as null.
         /// </summary>
-        public RequestInProtocolModel.RequestInProtocolEntity RequestInProtocol()
+        public Fies.RequestsInProtocol.RequestInProtocolEntity RequestInProtocol()
         {
-            return (RequestInProtocolModel.RequestInProtocolEntity)this.GetFields()["RequestInProtocol"].Value;
+            return (Fies.RequestsInProtocol.RequestInProtocolEntity)this.GetFields()["RequestInProtocol"].Value;
         }
 
-        public void SetRequestInProtocol(RequestInProtocolModel.RequestInProtocolEntity value)
+        public void SetRequestInProtocol(Fies.RequestsInProtocol.RequestInProtocolEntity value)
         {
             this.GetFields()["RequestInProtocol"].SetValue(value);
         }
@@ -114,12 +114,12 @@ namespace MeetingResolveModel
             this.GetFields()["PlanParameter"].SetValue(value);
         }
 
-        public Fies.Subprogramms.ConfigRow Subprogramm()
+        public Caldanix.Subprogramms.ConfigRow Subprogramm()
         {
-            return (Fies.Subprogramms.ConfigRow)this.GetFields()["Subprogramm"].Value;
+            return (Caldanix.Subprogramms.ConfigRow)this.GetFields()["Subprogramm"].Value;
         }
 
-        public void SetSubprogramm(Fies.Subprogramms.ConfigRow value)
+        public void SetSubprogramm(Caldanix.Subprogramms.ConfigRow value)
         {
             this.GetFields()["Subprogramm"].SetValue(value);
         }
@@ -144,12 +144,12 @@ namespace MeetingResolveModel
             this.GetFields()["ParameterGroup"].SetValue(value);
         }
 
-        public Fies.Periods.ConfigEntry PeriodSection()
+        public Caldanix.Periods.ConfigEntry PeriodSection()
         {
-            return (Fies.Periods.ConfigEntry)this.GetFields()["PeriodSection"].Value;
+            return (Caldanix.Periods.ConfigEntry)this.GetFields()["PeriodSection"].Value;
         }
 
-        public void SetPeriodSection(Fies.Periods.ConfigEntry value)
+        public void SetPeriodSection(Caldanix.Periods.ConfigEntry value)
         {
             this.GetFields()["PeriodSection"].SetValue(value);
         }
@@ -190,16 +190,16 @@ namespace MeetingResolveModel
 
                     // Only source type id 1 adds the Smo slot, so key length depends on the
                     // protocol. An unset Smo adds null, not a skipped slot.
-                    if(this.MoInProtocol().MeetingProtocolOnMo().ProtocolValueSource().GetTypeId() == 1)
+                    if(this.MoInProtocol().MeetingProtocolOnMo().ProtocolValueSource.AsInt() == 1)
                     {
                         keys.Add((this.Smo() as EntityRecord)?.PrimaryKey);
                     }
                 }
                 else if(this.RequestInProtocol() != null)
                 {
-                    keys.Add((this.RequestInProtocol().PlanRequest().Mo() as EntityRecord).PrimaryKey);
+                    keys.Add((this.RequestInProtocol().PlanRequest.GetMo() as EntityRecord).PrimaryKey);
 
-                    if (this.RequestInProtocol().MeetingProtocolOnRequest().ProtocolValueSource().GetTypeId() == 1)
+                    if (this.RequestInProtocol().MeetingProtocolOnRequest.ProtocolValueSource.AsInt() == 1)
                     {
                         keys.Add((this.Smo() as EntityRecord)?.PrimaryKey);
                     }
@@ -213,7 +213,7 @@ namespace MeetingResolveModel
 
                 foreach (KeyValuePair<Guid, Expessing.Path> pair in paths)
                 {
-                    object value = this.GetValueByPath(pair.Value);
+                    object value = this.GetFieldValue(pair.Value);
                     // Entity values are reduced to their primary key, so two keys compare by
                     // identifiers and not by record instances.
                     if (value is EntityRecord)
@@ -232,7 +232,7 @@ namespace MeetingResolveModel
                 keys.Add(this.ParameterGroup() != null ? (this.ParameterGroup() as EntityRecord).PrimaryKey : null);
 
                 CompositeKeys.Lenient.LenientCompositeKey key = new CompositeKeys.Lenient.LenientCompositeKey();
-                key.SetValues(keys);
+                key.SetKeys(keys);
                 this.keyCollection = key;
             }
 

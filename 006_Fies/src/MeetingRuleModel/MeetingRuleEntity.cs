@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using Expressing = PriteTra.Expression;
 
-using LexemParsing;
 using EntityFactories;
 
 namespace MeetingRuleModel
@@ -43,7 +42,7 @@ namespace MeetingRuleModel
             return new MeetingRuleEntity(definition, context, primaryKey);
         }
 
-        protected override EntityFactories.EntityRecord CreateCopy()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new MeetingRuleEntity(this.GetDataName());
         }
@@ -92,7 +91,7 @@ namespace MeetingRuleModel
 
             // The parser result is cast explicitly, so anything that is not a Lexem throws instead
             // of being stored.
-            this.parsedCondition = (Expressing.Lexem)LexemParsing.LexemFactory.Parse(this.Condition().GetValue());
+            this.parsedCondition = (Expressing.Lexem)LexemFactory.Parse(this.Condition().GetText());
 
             return this.parsedCondition;
         }

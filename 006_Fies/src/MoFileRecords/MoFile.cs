@@ -8,7 +8,7 @@ namespace MoFileRecords
     /// 實體類別MO_FILE。
     /// </summary>
     [Serializable]
-    public class MoFile : DataObjectBase
+    public class MoFile : App.Records.PersistentRecord
     {
         #region CONSTRUCTOR.
 
@@ -32,7 +32,7 @@ namespace MoFileRecords
         {
         }
 
-        protected override EntityFactories.EntityRecord CreateObject(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
         {
             return new MoFile(od, apartment, pkValue);
         }
@@ -41,25 +41,25 @@ namespace MoFileRecords
         /// The copy is built from this record's EntityDataDefinition, so it shares this record's
         /// data name rather than taking the default one.
         /// </summary>
-        protected override EntityFactories.EntityRecord CreateClone()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
-            return new MoFile(this.EntityDataDefinition);
+            return new MoFile(this.GetDataName());
         }
         #endregion
 
         #region PROPERTY.
 
-        public MoFields.AccountInfo MoData
+        public Fies.Organizations.AccountInfo MoData
         {
             get
             {
                 // The cast throws if the "Mo" link holds a value of another type; the link key
                 // must match MoKey.
-                return (MoFields.AccountInfo)this.Links["Mo"].Value;
+                return (Fies.Organizations.AccountInfo)this.GetFields()["Mo"].Value;
             }
             set
             {
-                this.Links["Mo"].Value = value;
+                this.GetFields()["Mo"].Value = value;
             }
         }
 
@@ -67,11 +67,11 @@ namespace MoFileRecords
         {
             get
             {
-                return (App.Users.Users2)this.Links["Users"].Value;
+                return (App.Users.Users2)this.GetFields()["Users"].Value;
             }
             set
             {
-                this.Links["Users"].Value = value;
+                this.GetFields()["Users"].Value = value;
             }
         }
 

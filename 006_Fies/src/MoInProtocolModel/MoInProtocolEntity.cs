@@ -37,7 +37,7 @@ namespace MoInProtocolModel
             return new MoInProtocolEntity(definition, context, primaryKey);
         }
 
-        protected override EntityFactories.EntityRecord CreateCopy()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new MoInProtocolEntity(this.GetDataName());
         }
@@ -86,9 +86,9 @@ namespace MoInProtocolModel
         /// <summary>
         /// Unlike the reference getters, this returns the field object itself, not its Value.
         /// </summary>
-        public PlanValues.PlanValueSmoSet MeetingResolves()
+        public PlanValueSmoSet MeetingResolves()
         {
-            return (PlanValues.PlanValueSmoSet)this.GetFields()["MeetingResolves"];
+            return (PlanValueSmoSet)this.GetFields()["MeetingResolves"];
         }
         #endregion
     }

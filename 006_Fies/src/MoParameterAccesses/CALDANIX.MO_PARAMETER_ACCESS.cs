@@ -40,7 +40,7 @@ namespace MoParameterAccesses {
         /// <para>Метод создания экземпляра объекта с помощью пула.</para>
         /// <para>Доступ записи параметра к разделам справочника МО</para>
         /// </summary>
-        protected override EntityFactories.EntityRecord CreateNew(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c) {
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c) {
             // Returns this concrete type, so a subclass has to override CreateNew to get instances
             // of its own type.
             return new MoParameterAccessEntity(a, b, c);
@@ -65,7 +65,7 @@ namespace MoParameterAccesses {
         public KeyFields.IdField MoParameterAccessId() {
             // This is the access record's own key, separate from the MoParameterID foreign key
             // that ties it to its parameter.
-            return ((KeyFields.IdField)(this.Fields()["MoParameterAccessID"]));
+            return ((KeyFields.IdField)(this.Fields["MoParameterAccessID"]));
         }
         #endregion
         #region Внешние ключи
@@ -80,7 +80,7 @@ namespace MoParameterAccesses {
         public MoParameters.MoParameterEntity MoParameter() {
             // Returns the referenced parameter record through the field's Value. The cast throws
             // InvalidCastException if that Value holds another type, and passes null through.
-            return ((MoParameters.MoParameterEntity)(this.Fields()["MoParameter"].Value));
+            return ((MoParameters.MoParameterEntity)(this.Fields["MoParameter"].Value));
         }
         
         /// <summary>
@@ -93,7 +93,7 @@ namespace MoParameterAccesses {
         public void SetMoParameter(MoParameters.MoParameterEntity value) {
             // Writes the 'MoParameter' field, the same key declared in MoParameterProperty and
             // read by MoParameter.
-            this.Fields()["MoParameter"].SetValue(value);
+            this.Fields["MoParameter"].SetValue(value);
         }
         
         /// <summary>
@@ -103,10 +103,10 @@ namespace MoParameterAccesses {
         /// <para>Справочник "Медицинские организации"</para>
         /// <para>Таблица 'CALDANIX.MO_PARAMETER_ACCESS'. Столбец 'RecordID'. Не обязательный.</para>
         /// </summary>
-        public Caldanix.Organizations.AccountInfo MoLink() {
+        public Fies.Organizations.AccountInfo MoLink() {
             // Reads the field keyed 'Mo', not 'MoLink', and that key must match MoLinkProperty.
             // The column is marked optional, and a null Value comes back as null from the cast.
-            return ((Caldanix.Organizations.AccountInfo)(this.Fields()["Mo"].Value));
+            return ((Fies.Organizations.AccountInfo)(this.Fields["Mo"].Value));
         }
         
         /// <summary>
@@ -116,10 +116,10 @@ namespace MoParameterAccesses {
         /// <para>Справочник "Медицинские организации"</para>
         /// <para>Таблица 'CALDANIX.MO_PARAMETER_ACCESS'. Столбец 'RecordID'. Не обязательный.</para>
         /// </summary>
-        public void SetMoLink(Caldanix.Organizations.AccountInfo value) {
+        public void SetMoLink(Fies.Organizations.AccountInfo value) {
             // Writes the same 'Mo' field that MoLink reads. The column is marked optional, so the
             // organization link may be left unset.
-            this.Fields()["Mo"].SetValue(value);
+            this.Fields["Mo"].SetValue(value);
         }
         #endregion
         /// <summary>

@@ -40,7 +40,7 @@ namespace MoParameterItems {
         /// <para>Метод создания экземпляра объекта с помощью пула.</para>
         /// <para>Значения для параметров проведения процедур</para>
         /// </summary>
-        protected override EntityFactories.EntityRecord CreateNew(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c) {
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c) {
             // Returns this concrete type, so a subclass has to override CreateNew to get instances
             // of its own type.
             return new MoParameterItemEntity(a, b, c);
@@ -65,7 +65,7 @@ namespace MoParameterItems {
         public KeyFields.IdField MoParameterItemId() {
             // This is the key of the value item itself. The parameter it belongs to comes through
             // the MoParameterID foreign key.
-            return ((KeyFields.IdField)(this.Fields()["MoParameterItemID"]));
+            return ((KeyFields.IdField)(this.Fields["MoParameterItemID"]));
         }
         
         /// <summary>
@@ -74,7 +74,7 @@ namespace MoParameterItems {
         /// </summary>
         public TimeFields.DateTimeField BeginDate() {
             // DateBegin gets no value in SetDefaults, although the column is marked required.
-            return ((TimeFields.DateTimeField)(this.Fields()["DateBegin"]));
+            return ((TimeFields.DateTimeField)(this.Fields["DateBegin"]));
         }
         
         /// <summary>
@@ -84,7 +84,7 @@ namespace MoParameterItems {
         public TimeFields.DateTimeField EndDate() {
             // DateEnd gets no value in SetDefaults either, and this column is also marked
             // required.
-            return ((TimeFields.DateTimeField)(this.Fields()["DateEnd"]));
+            return ((TimeFields.DateTimeField)(this.Fields["DateEnd"]));
         }
         
         /// <summary>
@@ -94,7 +94,7 @@ namespace MoParameterItems {
         public TimeFields.DateTimeField EditDate() {
             // SetDefaults fills this with the date part of the synced time, not with the local
             // clock.
-            return ((TimeFields.DateTimeField)(this.Fields()["EditDate"]));
+            return ((TimeFields.DateTimeField)(this.Fields["EditDate"]));
         }
         #endregion
         #region Внешние ключи
@@ -106,10 +106,10 @@ namespace MoParameterItems {
         /// <para>Справочник "Медицинские организации"</para>
         /// <para>Таблица 'CALDANIX.MO_PARAMETER_ITEM'. Столбец 'RecordID'. Обязательный.</para>
         /// </summary>
-        public Caldanix.Organizations.AccountInfo MoLink() {
+        public Fies.Organizations.AccountInfo MoLink() {
             // Reads the field keyed 'Mo'. Here the column is marked required, unlike the same link
             // in MO_PARAMETER_ACCESS.
-            return ((Caldanix.Organizations.AccountInfo)(this.Fields()["Mo"].Value));
+            return ((Fies.Organizations.AccountInfo)(this.Fields["Mo"].Value));
         }
         
         /// <summary>
@@ -119,8 +119,8 @@ namespace MoParameterItems {
         /// <para>Справочник "Медицинские организации"</para>
         /// <para>Таблица 'CALDANIX.MO_PARAMETER_ITEM'. Столбец 'RecordID'. Обязательный.</para>
         /// </summary>
-        public void SetMoLink(Caldanix.Organizations.AccountInfo value) {
-            this.Fields()["Mo"].SetValue(value);
+        public void SetMoLink(Fies.Organizations.AccountInfo value) {
+            this.Fields["Mo"].SetValue(value);
         }
         
         /// <summary>
@@ -133,7 +133,7 @@ namespace MoParameterItems {
         public MoParameters.MoParameterEntity MoParameter() {
             // Returns the parent parameter through the field's Value. The cast passes null through
             // and throws InvalidCastException for any other type.
-            return ((MoParameters.MoParameterEntity)(this.Fields()["MoParameter"].Value));
+            return ((MoParameters.MoParameterEntity)(this.Fields["MoParameter"].Value));
         }
         
         /// <summary>
@@ -145,7 +145,7 @@ namespace MoParameterItems {
         /// </summary>
         public void SetMoParameter(MoParameters.MoParameterEntity value) {
             // Writes the 'MoParameter' field, the key declared in MoParameterProperty.
-            this.Fields()["MoParameter"].SetValue(value);
+            this.Fields["MoParameter"].SetValue(value);
         }
         
         /// <summary>
@@ -154,14 +154,14 @@ namespace MoParameterItems {
         public PlanValueSmoSet MoParameterValues() {
             // Holds the child rows of MO_PARAMETER_VALUE under the key 'MoParameterValues', the
             // same key as in MoParameterValuesProperty.
-            return ((PlanValueSmoSet)(this.Fields()["MoParameterValues"]));
+            return ((PlanValueSmoSet)(this.Fields["MoParameterValues"]));
         }
         #endregion
         /// <summary>
         /// <para>Метод, вызывается после присваивания значений по умолчанию.</para>
         /// </summary>
-        protected override void SetDefaults() {
-            base.SetDefaults();
+        protected override void InitializeDefaults() {
+            base.InitializeDefaults();
             // Runs after base.SetDefaults, so this value wins. The .Date call drops the time of
             // day, so a synced time of 14:35 is stored as 00:00 of the same day.
             this.EditDate().SetValue(AppConfiguration.ConfigDefaults.GetSyncedTime().Date); /* $PO_SET_DEFAULT_VALUE|EditDate|DATETIME$ */

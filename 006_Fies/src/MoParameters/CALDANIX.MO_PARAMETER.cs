@@ -42,7 +42,7 @@ namespace MoParameters {
         /// <para>Метод создания экземпляра объекта с помощью пула.</para>
         /// <para>Параметры группы 'Engg' (Параметры проведения группы процедур)</para>
         /// </summary>
-        protected override EntityFactories.EntityRecord CreateNew(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c) {
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c) {
             // Returns this concrete type, so a subclass that does not override CreateNew gets
             // MoParameterEntity instances from the pool, not instances of its own type.
             return new MoParameterEntity(a, b, c);
@@ -66,7 +66,7 @@ namespace MoParameters {
         /// <para>Таблица 'CALDANIX.MO_PARAMETER'. Столбец 'MoParameterID'. Обязательный.</para>
         /// </summary>
         public KeyFields.IdField MoParameterId() {
-            return ((KeyFields.IdField)(this.Fields()["MoParameterID"]));
+            return ((KeyFields.IdField)(this.Fields["MoParameterID"]));
         }
         
         /// <summary>
@@ -74,7 +74,7 @@ namespace MoParameters {
         /// <para>Таблица 'CALDANIX.MO_PARAMETER'. Столбец 'Name'. Обязательный.</para>
         /// </summary>
         public TextFields.FolderRef Name() {
-            return ((TextFields.FolderRef)(this.Fields()["Name"]));
+            return ((TextFields.FolderRef)(this.Fields["Name"]));
         }
         
         /// <summary>
@@ -84,7 +84,7 @@ namespace MoParameters {
         public TextFields.FolderRef IsParamEditable() {
             // The field key is 'IsParamEditableLexem', not the method name, and it must stay equal
             // to the key in IsParamEditableProperty.
-            return ((TextFields.FolderRef)(this.Fields()["IsParamEditableLexem"]));
+            return ((TextFields.FolderRef)(this.Fields["IsParamEditableLexem"]));
         }
         
         /// <summary>
@@ -92,7 +92,7 @@ namespace MoParameters {
         /// <para>Таблица 'CALDANIX.MO_PARAMETER'. Столбец 'AccessType'. Обязательный.</para>
         /// </summary>
         public EnumFields.StatusField AccessType() {
-            return ((EnumFields.StatusField)(this.Fields()["AccessType"]));
+            return ((EnumFields.StatusField)(this.Fields["AccessType"]));
         }
         #endregion
         #region Дочерние таблицы
@@ -101,14 +101,14 @@ namespace MoParameters {
         /// <para>Дочерняя коллекция строк таблицы CALDANIX.MO_PARAMETER.MO_PARAMETER_SECTION</para>
         /// </summary>
         public PlanValueSmoSet MoParameterSections() {
-            return ((PlanValueSmoSet)(this.Fields()["MoParameterSections"]));
+            return ((PlanValueSmoSet)(this.Fields["MoParameterSections"]));
         }
         
         /// <summary>
         /// <para>Дочерняя коллекция строк таблицы CALDANIX.MO_PARAMETER.MO_PARAMETER_ITEM</para>
         /// </summary>
         public PlanValueSmoSet MoParameterItems() {
-            return ((PlanValueSmoSet)(this.Fields()["MoParameterItems"]));
+            return ((PlanValueSmoSet)(this.Fields["MoParameterItems"]));
         }
         
         /// <summary>
@@ -117,21 +117,21 @@ namespace MoParameters {
         public PlanValueSmoSet MoParameterValueTypes() {
             // The key 'MoParameterMoParameterValueTypes' differs from the method name and must
             // match MoParameterValueTypesProperty.
-            return ((PlanValueSmoSet)(this.Fields()["MoParameterMoParameterValueTypes"]));
+            return ((PlanValueSmoSet)(this.Fields["MoParameterMoParameterValueTypes"]));
         }
         
         /// <summary>
         /// <para>Дочерняя коллекция строк таблицы CALDANIX.MO_PARAMETER.MO_PARAMETER_ACCESS</para>
         /// </summary>
         public PlanValueSmoSet MoParameterAccess() {
-            return ((PlanValueSmoSet)(this.Fields()["MoParameterAccess"]));
+            return ((PlanValueSmoSet)(this.Fields["MoParameterAccess"]));
         }
         #endregion
         /// <summary>
         /// <para>Метод, вызывается после присваивания значений по умолчанию.</para>
         /// </summary>
-        protected override void SetDefaults() {
-            base.SetDefaults();
+        protected override void InitializeDefaults() {
+            base.InitializeDefaults();
             // Runs after base.SetDefaults, so AccessType is 0 on every new record whatever the
             // base assigns.
             this.AccessType().SetValue(0); /* $PO_SET_DEFAULT_VALUE|AccessType|0$ $VC$PROP$INT$PO_SET_DEFAULT_VALUE$VC$|*/
@@ -190,7 +190,7 @@ namespace MoParameters {
             // GetSectionItemValues reads PlanSection() of each row.
             this.LoadPaths().Add(new PriteTra.Expression.Path(new ConfigOption[] {
                             MoParameterEntity.MoParameterSectionsProperty,
-                            ExpressionType.PlanSectionProperty}));
+                            ParameterSections.MoParameterSectionEntity.PlanSectionKey}));
             this.CheckRequiredFields(false);
             // Groups section rows by section id. Each list entry is a chosen value, or null when
             // the row has no object id and so covers the whole section.
@@ -243,17 +243,17 @@ namespace MoParameters {
             Dictionary<Guid, List<Guid?>> sectionItemValues = new Dictionary<Guid, List<Guid?>>();
             foreach (ParameterSections.MoParameterSectionEntity section in this.MoParameterSections()) {
                 List<Guid?> itemValues;
-                if (!sectionItemValues.TryGetValue(section.PlanSection().SectionId().GuidValue(), out itemValues)) {
+                if (!sectionItemValues.TryGetValue(section.PlanSection().PlanSectionId().GuidValue(), out itemValues)) {
                     itemValues = new List<Guid?>();
-                    sectionItemValues.Add(section.PlanSection().SectionId().GuidValue(), itemValues);
+                    sectionItemValues.Add(section.PlanSection().PlanSectionId().GuidValue(), itemValues);
                 }
                 // Null and empty object ids both become null, the whole-section marker that
                 // Validate counts.
                 Guid? value = null;
-                if (!string.IsNullOrEmpty(section.PlanSectionObjectId().StringValue())) {
+                if (!string.IsNullOrEmpty(section.PlanSectionObjectId().GetText())) {
                     // A non-empty object id must parse as a GUID, otherwise the Guid constructor
                     // throws FormatException out of Validate.
-                    value = new Guid(section.PlanSectionObjectId().StringValue());
+                    value = new Guid(section.PlanSectionObjectId().GetText());
                 }
                 itemValues.Add(value);
             }

@@ -10,6 +10,7 @@ using TextFields;
 using Schema;
 using App.Records;
 using App.Tfoms.MedicalTerms;
+using CALDANIX.Entities;
 
 namespace MonitoringPeriodClose
 {
@@ -27,12 +28,12 @@ namespace MonitoringPeriodClose
 		/// Records loaded through the base class come back as this type, which the casts in
 		/// FindSettingByValue rely on.
 		/// </summary>
-		protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, object pkValue) { return new MonitoringPeriodCloseSettingEntity(od, apartment, pkValue); }
+		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue) { return new MonitoringPeriodCloseSettingEntity(od, apartment, pkValue); }
 		/// <summary>
 		/// The empty copy is built from this instance's data name, not from the fixed name in the
 		/// default constructor.
 		/// </summary>
-		protected override EntityRecord CreateEmpty() { return new MonitoringPeriodCloseSettingEntity(this.pvObjectData); }
+		protected override EntityRecord CreateEmpty() { return new MonitoringPeriodCloseSettingEntity(this.GetDataName()); }
 
 		public static readonly FieldDescriptor MonitoringPeriodSettingKey = new FieldDescriptor("MonitoringPeriodSettingID");
 		public IdField MonitoringPeriodSetting() { return (IdField)base.FieldValues["MonitoringPeriodSettingID"]; }
@@ -79,8 +80,8 @@ namespace MonitoringPeriodClose
 		/// </summary>
 		public static MonitoringPeriodCloseSettingEntity FindSetting(bool IsTransaction = true, DataContext CP = null)
 		{
-			if (CP == null) return (MonitoringPeriodCloseSettingEntity)EntityRecord.GetNewObject("FIES.MONITORING_PERIOD_CLOSE_SETTING", IsTransaction);
-			else return (MonitoringPeriodCloseSettingEntity)CP.GetNewCProcObject("FIES.MONITORING_PERIOD_CLOSE_SETTING", IsTransaction);
+			if (CP == null) return (MonitoringPeriodCloseSettingEntity)EntityRecord.Create("FIES.MONITORING_PERIOD_CLOSE_SETTING", IsTransaction);
+			else return (MonitoringPeriodCloseSettingEntity)CP.Create("FIES.MONITORING_PERIOD_CLOSE_SETTING", IsTransaction);
 		}
 
 		/// <summary>
@@ -88,8 +89,8 @@ namespace MonitoringPeriodClose
 		/// </summary>
 		public static MonitoringPeriodCloseSettingEntity FindSettingByValue(object pkValue, DataContext CP = null)
 		{
-			if (CP == null) return (MonitoringPeriodCloseSettingEntity)EntityRecord.GetObject("FIES.MONITORING_PERIOD_CLOSE_SETTING", pkValue);
-			else return (MonitoringPeriodCloseSettingEntity)CP.OpenObject("FIES.MONITORING_PERIOD_CLOSE_SETTING", pkValue);
+			if (CP == null) return (MonitoringPeriodCloseSettingEntity)EntityRecord.Find("FIES.MONITORING_PERIOD_CLOSE_SETTING", pkValue);
+			else return (MonitoringPeriodCloseSettingEntity)CP.Find("FIES.MONITORING_PERIOD_CLOSE_SETTING", pkValue);
 		}
 
 		protected override void InitializeDefaults()

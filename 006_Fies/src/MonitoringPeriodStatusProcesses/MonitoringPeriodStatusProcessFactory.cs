@@ -1,7 +1,5 @@
 using System.Data.Common;
 using VCLib.Common;
-using VCLib.Entities;
-using VCLib.Expressions;
 
 namespace MonitoringPeriodStatusProcesses
 {
@@ -11,7 +9,7 @@ namespace MonitoringPeriodStatusProcesses
 		/// The status is stored as a process parameter, so the caller must run the returned
 		/// process. The document may be null.
 		/// </summary>
-		public static Process CreateStatusChangeProcess( int @MonitoringStatusParameter, VC.FIES.Documents.FinancialMonitoringReportingPeriodsEntity @DocumentParameter = null )
+		public static Process CreateStatusChangeProcess( int @MonitoringStatusParameter, FinancialMonitoringReporting.FinancialMonitoringReportingPeriodsEntity @DocumentParameter = null )
 		{
 			Process pClosePeriodProcess;
 			pClosePeriodProcess = new Process( @"ChangeMonitoringPeriodStatusesProcessName", @DocumentParameter );

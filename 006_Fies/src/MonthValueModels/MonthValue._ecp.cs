@@ -1,6 +1,5 @@
 namespace MonthValueModels {
     using System;
-    using VCLib.Entities;
     
     
     [System.Serializable()]
@@ -37,12 +36,12 @@ namespace MonthValueModels {
         /// Factory hook that lets the base type build loaded instances of this subclass instead of
         /// the base record.
         /// </summary>
-        protected override EntityFactories.EntityRecord CreateObject(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c) {
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c) {
             return new MonthValue(a, b, c);
         }
         
         protected override EntityFactories.EntityRecord CreateEmpty() {
-            return new MonthValue(Definition());
+            return new MonthValue(GetDataName());
         }
     }
 }

@@ -1,4 +1,6 @@
 namespace MonthValueModels {
+    using Caldanix.Periods;
+    using Fies.MonthValues;
     /// <summary>
     ///Name of this class in Data Dictionary is: CALDANIX.MONTH_VALUE</summary>
     public partial class MonthValue : App.Records.PersistentRecord {
@@ -8,13 +10,13 @@ namespace MonthValueModels {
         public TextFields.FolderRef MonthValueId() {
             // Returns the attribute object itself rather than its stored value; the cast throws
             // InvalidCastException if the attribute is another type.
-            return ((TextFields.FolderRef)(this.Attributes()["MonthValueID"]));
+            return ((TextFields.FolderRef)(this.Attributes["MonthValueID"]));
         }
 
         /// <summary>
         ///Name of attribute in Data Dictionary: MONTH_VALUE.Value</summary>
         public Amount Value() {
-            return ((Amount)(this.Attributes()["Value"]));
+            return ((Amount)(this.Attributes["Value"]));
         }
         
         /// <summary>
@@ -22,7 +24,7 @@ namespace MonthValueModels {
         public MonthValueCollection MonthValues() {
             // Unlike the id and amount getters, this unwraps .Value, so callers get the stored
             // collection rather than the attribute holder.
-            return ((MonthValueCollection)(this.Attributes()["MonthValues"].Value));
+            return ((MonthValueCollection)(this.Attributes["MonthValues"].Value));
         }
         
         /// <summary>
@@ -30,19 +32,19 @@ namespace MonthValueModels {
         public void SetMonthValues(MonthValueCollection value) {
             // Writes through the attribute's SetValue rather than replacing the attribute entry
             // under "MonthValues".
-            this.Attributes()["MonthValues"].SetValue(value);
+            this.Attributes["MonthValues"].SetValue(value);
         }
         
         /// <summary>
         ///Name of attribute in Data Dictionary: MONTH_VALUE.PeriodSection</summary>
         public ConfigEntry PeriodSection() {
-            return ((ConfigEntry)(this.Attributes()["PeriodSection"].Value));
+            return ((ConfigEntry)(this.Attributes["PeriodSection"].Value));
         }
         
         /// <summary>
         ///Name of attribute in Data Dictionary: MONTH_VALUE.PeriodSection</summary>
         public void SetPeriodSection(ConfigEntry value) {
-            this.Attributes()["PeriodSection"].SetValue(value);
+            this.Attributes["PeriodSection"].SetValue(value);
         }
         
         /// <summary>

@@ -5,8 +5,7 @@ using System.Runtime.Serialization;
 using DataAccess;
 using DataObjects;
 using EntityFactories;
-using Expressions;
-using MonthValues;
+using Fies.MonthValues;
 using PlanValueSmos;
 using Schema;
 
@@ -33,7 +32,7 @@ namespace MonthValueSmos
             {
                 decimal totalPlanValue = 0;
 
-                foreach (FieldDescriptor item in MonthsFieldsNames)
+                foreach (FieldDescriptor item in OrderedMonthValues)
                 {
                     // Each month field is unboxed as decimal, so a null or non-decimal value
                     // throws here. With no month fields the total is 0.
@@ -63,14 +62,14 @@ namespace MonthValueSmos
            : base(info, context)
         { }
 
-        protected override EntityRecord Create(ObjectDefinition od, DataContext apartment, object pkValue)
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
         {
             // Overridden so records loaded through the base come back as this type, not as the
             // base collection.
             return new PlanItemMonthValues(od, apartment, pkValue);
         }
 
-        protected override EntityRecord CreateCopy()
+        protected override EntityRecord CreateEmpty()
         {
             // The copy gets only the data name, a new record under the same name.
             return new PlanItemMonthValues(base.DataName);

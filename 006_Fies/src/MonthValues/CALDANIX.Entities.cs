@@ -5,7 +5,7 @@ namespace MonthValues {
     /// Representerer en tabel i databasen: CALDANIX.PLAN_ITEM_MONTH_VALUES
     /// </summary>
     [global::System.Serializable()]
-    public class PlanItemMonthValues : global::MonthValueCollection {
+    public class PlanItemMonthValues : global::Fies.MonthValues.MonthValueCollection {
         
         /// <summary>
         /// PlanValue
@@ -43,7 +43,7 @@ namespace MonthValues {
         }
         
         /// <inheritdoc/>
-        protected override global::EntityFactories.EntityRecord CreateRecord(global::DataObjects.ObjectDefinition a, global::DataAccess.DataContext b, object c) {
+        protected override global::EntityFactories.EntityRecord CreateInstance(global::DataObjects.ObjectDefinition a, global::DataAccess.DataContext b, object c) {
             // Records loaded through the factory stay this type, so the accessors below work on
             // them.
             return new PlanItemMonthValues(a, b, c);
@@ -61,14 +61,14 @@ namespace MonthValues {
         /// </summary>
         public global::PlanValues.PlanValue GetPlanValue() {
             // The cast throws if the stored value is neither null nor a PlanValue.
-            return ((global::PlanValues.PlanValue)(this.GetCurrentValues()["PlanValue"].Value));
+            return ((global::PlanValues.PlanValue)(this.GetFields()["PlanValue"].Value));
         }
         
         /// <summary>
         /// PlanValue
         /// </summary>
         public void SetPlanValue(global::PlanValues.PlanValue value) {
-            this.GetCurrentValues()["PlanValue"].SetValue(((object)(value)));
+            this.GetFields()["PlanValue"].SetValue(((object)(value)));
         }
         
         /// <summary>
@@ -80,8 +80,8 @@ namespace MonthValues {
 
             // Only fields listed by GetSummableFields are added, so a month column missing from
             // that list never counts toward the total.
-            foreach (global::Schema.FieldDescriptor exp in global::MonthValueCollection.GetSummableFields()) {
-                object val = this.GetCurrentValues()[exp].Value;
+            foreach (global::Schema.FieldDescriptor exp in global::Fies.MonthValues.MonthValueCollection.OrderedMonthValues) {
+                object val = this.GetFields()[exp].Value;
                 // A null or non-decimal value fails this test and is skipped, so empty months add
                 // nothing and an all-empty row totals 0.
                 if (val is decimal) {

@@ -56,7 +56,7 @@ namespace NsiUpdates
             return new NsiUpdateEntity(od, apartment, pkValue);
         }
 
-        protected override EntityFactories.EntityRecord CreateDefaultInstance()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new NsiUpdateEntity(DataName);
         }

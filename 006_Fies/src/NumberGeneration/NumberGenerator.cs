@@ -1,5 +1,4 @@
 using VCLib.Common;
-using VCLib.Entities.SQLExpression;
 
 namespace NumberGeneration
 {
@@ -22,7 +21,7 @@ namespace NumberGeneration
         /// </summary>
         public static int GenerateNumberByName(string connectionName, string numberName)
         {
-            return GenerateNumber(EntityFactories.EntityRecord.GetSectionByName(connectionName).GetPrivateKeyValue(), numberName);
+            return GenerateNumber(EntityFactories.EntityRecord.GetSectionByName(connectionName).GetId(), numberName);
         }
     }
 }

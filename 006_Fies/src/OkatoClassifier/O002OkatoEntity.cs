@@ -57,7 +57,7 @@ namespace OkatoClassifier
 		/// <summary>
 		/// The copy keeps this record's data name, not the default one.
 		/// </summary>
-		protected override EntityRecord CreateCopy()
+		protected override EntityRecord CreateEmpty()
 		{
 			return new O002OkatoEntity(GetDataName());
 		}

@@ -48,7 +48,7 @@ namespace OkfsClassifier
 		/// <summary>
 		/// The copy keeps this record's data name, so a name given by a subclass carries over.
 		/// </summary>
-		protected override EntityRecord CreateCopy()
+		protected override EntityRecord CreateEmpty()
 		{
 			return new O004OkfsEntity(GetDataName());
 		}

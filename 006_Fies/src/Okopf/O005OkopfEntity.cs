@@ -36,13 +36,13 @@ namespace Okopf
 
 
         #endregion
-        protected override EntityFactories.EntityRecord CreateRecord(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
         {
             return new O005OkopfEntity(od, apartment, pkValue);
         }
 
 
-        protected override EntityFactories.EntityRecord Clone()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             // Only the data name is passed, so the result is a new record without this one's field
             // values.

@@ -49,7 +49,7 @@ namespace OkvedClassifier
 		/// <summary>
 		/// The copy keeps this record's data name.
 		/// </summary>
-		protected override EntityRecord CreateCopy()
+		protected override EntityRecord CreateEmpty()
 		{
 			return new O003OkvedEntity(GetDataName());
 		}

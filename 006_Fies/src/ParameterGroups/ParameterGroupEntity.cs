@@ -64,7 +64,7 @@ namespace ParameterGroups
             return new ParameterGroupEntity(od, apartment, pkValue);
         }
 
-        protected override EntityFactories.EntityRecord CreateDefaultInstance()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new ParameterGroupEntity(DataName);
         }
@@ -95,11 +95,11 @@ namespace ParameterGroups
         }
 
         /// <summary>Данные</summary>
-        public LinkSets.PlanValueSmoSet PlanParameters
+        public PlanValueSmoSet PlanParameters
         {
             // Returns the set wrapper itself. With no setter, callers cannot replace the set and
             // can only work with the one held in Values.
-            get { return (LinkSets.PlanValueSmoSet)Values["PlanParameters"]; }
+            get { return (PlanValueSmoSet)Values["PlanParameters"]; }
         }
     }
 }

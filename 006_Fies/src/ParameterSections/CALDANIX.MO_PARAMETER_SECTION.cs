@@ -42,7 +42,7 @@ namespace ParameterSections
         /// <summary>
         /// Keeps the table name of the current instance for the new record.
         /// </summary>
-        protected override EntityFactories.EntityRecord CreateNew()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new MoParameterSectionEntity( this.GetDataName());
         }

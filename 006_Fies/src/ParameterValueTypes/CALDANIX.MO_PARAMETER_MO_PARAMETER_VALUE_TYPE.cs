@@ -45,7 +45,7 @@ namespace ParameterValueTypes
         /// <summary>
         /// Passes GetDataName() so the new record keeps the table name of the current instance.
         /// </summary>
-        protected override EntityFactories.EntityRecord CreateNew()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new MoParameterMoParameterValueTypeEntity( this.GetDataName());
         }

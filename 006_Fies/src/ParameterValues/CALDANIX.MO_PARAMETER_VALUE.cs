@@ -42,7 +42,7 @@ namespace ParameterValues
             return new MoParameterValueEntity(definition , context, primaryKey);
         }
 
-        protected override EntityFactories.EntityRecord CreateNew()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new MoParameterValueEntity( this.GetDataName());
         }

@@ -32,13 +32,13 @@ namespace PayCategory
 
 
         #endregion
-        protected override EntityFactories.EntityRecord CreateRecord(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
         {
             return new PayCategoryEntity(od, apartment, pkValue);
         }
 
 
-        protected override EntityFactories.EntityRecord Clone()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             // Only the data name is carried over, and no field values are copied into the result.
             return new PayCategoryEntity(this.GetDataName());

@@ -8,9 +8,6 @@ using EntityFactories;
 using KeyFields;
 using TextFields;
 using PlanValues;
-using Roles;
-using Rules;
-using ExpressionTypes;
 using Schema;
 
 namespace PayParameterGroups
@@ -83,18 +80,18 @@ namespace PayParameterGroups
             return new PayParametrGroupEntity(od, apartment, pkValue);
         }
 
-        protected override EntityRecord CreateEmptyInstance()
+        protected override EntityRecord CreateEmpty()
         {
             // Passes the current DataName on, so the empty copy stays on the same table.
             return new PayParametrGroupEntity(base.DataName);
         }
         
         // Добавление связей
-        protected override RuleSet PrepareObject(RoleContext apartment)
+        protected override RuleSet Validate(RoleContext apartment)
         {
-            RuleSet res = base.PrepareObject(apartment);
+            RuleSet res = base.Validate(apartment);
             // The base rule set is built first; SetMap then adds the PayParameters link to it.
-            this.SetMap(apartment, (ExpressionType)PayParametersKey, res);
+            this.ValidateChildren(apartment, (ExpressionType)PayParametersKey, res);
             return res;
         }
         

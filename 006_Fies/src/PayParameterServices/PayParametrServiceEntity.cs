@@ -94,7 +94,7 @@ namespace PayParameterServices
             return new PayParametrServiceEntity(od, apartment, pkValue);
         }
 
-        protected override EntityRecord CreateEmptyInstance()
+        protected override EntityRecord CreateEmpty()
         {
             // Keeps the current DataName, so the empty copy maps to the same table.
             return new PayParametrServiceEntity(base.DataName);

@@ -29,13 +29,13 @@ namespace PayParametr
 
 
         #endregion
-        protected override EntityFactories.EntityRecord CreateRecord(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
         {
             return new PayParametrEntity(od, apartment, pkValue);
         }
 
 
-        protected override EntityFactories.EntityRecord Clone()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new PayParametrEntity(this.GetDataName());
         }
@@ -96,15 +96,15 @@ namespace PayParametr
         #endregion
         #endregion
         #region Значения по умолчанию
-        protected override void SetDefaults()
+        protected override void InitializeDefaults()
         {
             // Base defaults run first, so the two values below override anything the base sets for
             // these fields.
-            base.SetDefaults();
-            this.IsMonthSplit().SetBoolValue((bool)true);
+            base.InitializeDefaults();
+            this.IsMonthSplit().SetValue((bool)true);
             // DependType 0 falls under the second rule in Validate, so a new record validates only
             // while PayParametrMain stays empty.
-            this.DependType().SetIntValue(0);
+            this.DependType().SetValue(0);
         }
 
         #endregion
@@ -136,13 +136,13 @@ namespace PayParametr
             // Rules on DependType: null skips both checks, above 0 requires PayParametrMain,
             // exactly 0 forbids it, and negative values pass either way. Example: DependType 2
             // with no main parameter adds the "Обязательное поле" error on PayParametrMain.
-            if(!((ItemFlags)this.DependType()).IsNull() && this.DependType().GetIntValue() > 0 && this.PayParametrMain() == null)
+            if(!((ItemFlags)this.DependType()).IsNull() && this.DependType().AsInt() > 0 && this.PayParametrMain() == null)
             {
                 result.AddError((EntityFactories.EntityRecord)this, (ExpressionType)PayParametrMainColumn, "Обязательное поле");
             }
             // This is the reverse rule: DependType 0 with a main parameter set adds an error on
             // the same column.
-            if(!((ItemFlags)this.DependType()).IsNull() && this.DependType().GetIntValue() == 0 && this.PayParametrMain() != null)
+            if(!((ItemFlags)this.DependType()).IsNull() && this.DependType().AsInt() == 0 && this.PayParametrMain() != null)
             {
                 result.AddError((EntityFactories.EntityRecord)this, (ExpressionType)PayParametrMainColumn, "Основной параметр должен быть пустым");
             }

@@ -6,7 +6,6 @@ using DataObjects;
 using EntityFactories;
 using Fies.Payments;
 using KeyFields;
-using NumericFields;
 using Schema;
 using TextFields;
 using TimeFields;
@@ -42,9 +41,9 @@ namespace PaymentOrders
             return new PaymentOrderEntity(a, b, c);
         }
 
-        protected override EntityRecord CreateCopy()
+        protected override EntityRecord CreateEmpty()
         {
-            return new PaymentOrderEntity(base.GetObjectDomain());
+            return new PaymentOrderEntity(base.GetDataName());
         }
 
 

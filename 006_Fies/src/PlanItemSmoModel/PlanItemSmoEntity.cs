@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using VCLib.Entities;
 
 /***********************************************************
   WARNING: This is an auto-generated file. DO NOT MODIFY or your 
@@ -33,7 +32,7 @@ namespace PlanItemSmoModel {
 			base(info, context) {
 		}
 
-        protected override EntityFactories.EntityRecord CreateWithKey(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) {
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) {
             // Records loaded by key come back as this concrete type.
             return new PlanItemSmoEntity(od, apartment, pkValue);
         }
@@ -85,7 +84,7 @@ namespace PlanItemSmoModel {
         protected override void InitializeDefaults() {
             base.InitializeDefaults();
             // Runs after the base defaults, so a new record always starts with SmoStatus 0.
-            GetSmoStatus().SetDefault(0);
+            GetSmoStatus().SetDefaultValue(0);
         }
 
         public static readonly Schema.FieldDescriptor PlanItemSmoIdField = new Schema.FieldDescriptor("PlanItemSmoID");

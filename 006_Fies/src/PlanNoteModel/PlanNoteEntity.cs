@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using VCLib.Entities;
 
 /***********************************************************
   WARNING: This is an auto-generated file. DO NOT MODIFY or your 
@@ -33,12 +32,12 @@ namespace PlanNoteModel {
 			base(info, context) {
 		}
 
-        protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) {
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) {
             // Records loaded by key come back as this concrete type.
             return new PlanNoteEntity(od, apartment, pkValue);
         }
 
-        protected override EntityFactories.EntityRecord CloneEntity() {
+        protected override EntityFactories.EntityRecord CreateEmpty() {
             // Passes on the current data name, so the new record maps the same table as this one.
             return new PlanNoteEntity(base.GetDataName());
         }
@@ -98,12 +97,12 @@ namespace PlanNoteModel {
             base.InitializeDefaults();
             // Runs after the base defaults, so every new note records the current user. Callers
             // can replace that user later through SetUsers.
-            SetUsers(AppConfiguration.ConfigDefaults.CurrentUser());
+            SetUsers(AppConfiguration.ConfigDefaults.CurrentUser);
         }
 
-        protected override RuleSet ConfigureNoteText(RoleContext context) {
+        protected override RuleSet Validate(RoleContext context) {
             // Starts from the base rules and adds NoteText to them, so the base rules still apply.
-            RuleSet rules = base.ConfigureNoteText(context);
+            RuleSet rules = base.Validate(context);
             rules.AddField(this, "NoteText");
             return rules;
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using VCLib.Entities;
 
 /***********************************************************
   WARNING: This is an auto-generated file. DO NOT MODIFY or your 
@@ -9,11 +8,11 @@ using VCLib.Entities;
 
 namespace PlanNoticeModel {
 	/// <summary>
-	/// Maps FIES.PLAN_NOTICE. It derives from Fies.Planning2.ItemNames, unlike the other entities
+	/// Maps FIES.PLAN_NOTICE. It derives from Caldanix.Planning2.ItemNames, unlike the other entities
 	/// here, and declares no fields of its own.
 	/// </summary>
 	[Serializable]
-	public class PlanNoticeEntity : Fies.Planning2.ItemNames {
+	public class PlanNoticeEntity : Caldanix.Planning2.ItemNames {
 
 		
 
@@ -33,12 +32,12 @@ namespace PlanNoticeModel {
 			base(info, context) {
 		}
 
-        protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) {
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) {
             // Records loaded by key come back as this concrete type.
             return new PlanNoticeEntity(od, apartment, pkValue);
         }
 
-        protected override EntityFactories.EntityRecord CloneEntity() {
+        protected override EntityFactories.EntityRecord CreateEmpty() {
             return new PlanNoticeEntity(base.GetDataName());
         }
 	}

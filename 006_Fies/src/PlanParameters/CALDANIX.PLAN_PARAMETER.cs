@@ -5,7 +5,7 @@ namespace PlanParameters
     /// reached by a string name, and it also keeps parsed forms of its two expression fields.
     /// </summary>
     [System.Serializable()]
-    public class ParameterDefinition : App.Records.PersistentRecord
+    public partial class ParameterDefinition : App.Records.PersistentRecord
     {
         /// <summary>
         /// These descriptor names must match the strings used in the GetFields() lookups below. A
@@ -44,7 +44,7 @@ namespace PlanParameters
         }
         
         /// <summary>
-        /// Lets CreateCopy, or a subclass, build a blank record under a given data name.
+        /// Lets CreateEmpty, or a subclass, build a blank record under a given data name.
         /// </summary>
         protected ParameterDefinition(string DataName) : 
                 base(DataName)
@@ -52,7 +52,7 @@ namespace PlanParameters
         }
         
         /// <summary>
-        /// Used through CreateWith when the base creates an instance bound to a data context and
+        /// Used through CreateInstance when the base creates an instance bound to a data context and
         /// primary key.
         /// </summary>
         protected ParameterDefinition(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) : 
@@ -72,7 +72,7 @@ namespace PlanParameters
         /// <summary>
         /// Factory hook that makes the base create this type rather than the base record type.
         /// </summary>
-        protected override EntityFactories.EntityRecord CreateWith(DataObjects.ObjectDefinition objectDefinition, DataAccess.DataContext dataContext, object primaryKey)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition objectDefinition, DataAccess.DataContext dataContext, object primaryKey)
         {
             return new ParameterDefinition(objectDefinition, dataContext, primaryKey);
         }
@@ -80,7 +80,7 @@ namespace PlanParameters
         /// <summary>
         /// Produces a blank record with the same data name. Field values are not carried over here.
         /// </summary>
-        protected override EntityFactories.EntityRecord CreateCopy()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new ParameterDefinition(base.GetDataName());
         }
@@ -196,13 +196,13 @@ namespace PlanParameters
         }
         
         [System.Runtime.CompilerServices.SpecialName()]
-        public Caldanix.AgeGroup.AgeGroupEntity GetAgeGroup()
+        public Fies.AgeGroup.AgeGroupEntity GetAgeGroup()
         {
-            return ((Caldanix.AgeGroup.AgeGroupEntity)(this.GetFields()["AgeGroup"].Value));
+            return ((Fies.AgeGroup.AgeGroupEntity)(this.GetFields()["AgeGroup"].Value));
         }
         
         [System.Runtime.CompilerServices.SpecialName()]
-        public void SetAgeGroup(Caldanix.AgeGroup.AgeGroupEntity value)
+        public void SetAgeGroup(Fies.AgeGroup.AgeGroupEntity value)
         {
             this.GetFields()["AgeGroup"].SetValue(value);
         }
@@ -220,15 +220,15 @@ namespace PlanParameters
         protected override void InitializeDefaults()
         {
             base.InitializeDefaults();
-            this.GetIsActive().SetBoolValue(true);
-            this.GetIsMonthSplit().SetBoolValue(false);
-            this.GetShowInProtocol().SetBoolValue(true);
-            this.GetEditYearInProtocol().SetBoolValue(true);
-            this.GetEditMonthInProtocol().SetBoolValue(true);
-            this.GetShowInPlanType().SetIntValue(7);
+            this.GetIsActive().SetValue(true);
+            this.GetIsMonthSplit().SetValue(false);
+            this.GetShowInProtocol().SetValue(true);
+            this.GetEditYearInProtocol().SetValue(true);
+            this.GetEditMonthInProtocol().SetValue(true);
+            this.GetShowInPlanType().SetValue(7);
             // Zero is the value Validate rejects, so a new record cannot pass validation until a
             // type is chosen.
-            this.GetParameterType().SetIntValue(0);
+            this.GetParameterType().SetValue(0);
         }
         
         /// <summary>
@@ -240,13 +240,13 @@ namespace PlanParameters
             // The expression is required only when bit 2 of ParameterType is set. For example,
             // types 2, 3 and 6 require it, while 1 and 4 do not.
             if ((((ItemFlags)(this.GetParameterLexemValue())).IsEmpty()
-                        && ((this.GetParameterType().GetValue() & 2) 
+                        && ((this.GetParameterType().AsInt() & 2) 
                         != 0)))
             {
                 result.AddError(this, ParameterLexemKey, "Обязательное поле");
             }
             // Zero counts as no type chosen.
-            if ((this.GetParameterType().GetValue() == 0))
+            if ((this.GetParameterType().AsInt() == 0))
             {
                 result.AddError(this, ParameterTypeKey, "Обязательное поле");
             }

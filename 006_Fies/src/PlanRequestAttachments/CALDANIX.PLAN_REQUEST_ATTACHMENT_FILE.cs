@@ -2,8 +2,9 @@ namespace PlanRequestAttachments {
 using System;
 using System.Data.Common;
 using System.Linq.Expressions;
+using PlanRequests;
 [System.SerializableAttribute()]
-public class PlanRequestAttachmentFile : DataObjectBase {
+public class PlanRequestAttachmentFile : App.Records.PersistentRecord {
     public static readonly Schema.FieldDescriptor PlanRequestAttachmentFileIdKey = new Schema.FieldDescriptor("PlanRequestAttachmentFileID");
     public static readonly Schema.FieldDescriptor CreationDateTimeKey = new Schema.FieldDescriptor("CreationDateTime");
     public static readonly Schema.FieldDescriptor PlanRequestKey = new Schema.FieldDescriptor("PlanRequest");
@@ -23,40 +24,40 @@ public class PlanRequestAttachmentFile : DataObjectBase {
     protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c) {
         return new PlanRequestAttachmentFile(a, b, c);
     }
-    protected override EntityFactories.EntityRecord CloneObject() {
-        // The copy is built on a fresh row taken from the base, so a clone does not share column
+    protected override EntityFactories.EntityRecord CreateEmpty() {
+        // The copy is built anew under this record's data name, so a clone does not share column
         // storage with this record.
-        return new PlanRequestAttachmentFile(base.NewApartmentRow());
+        return new PlanRequestAttachmentFile(base.GetDataName());
     }
     public KeyFields.IdField PlanRequestAttachmentFileId {
         get {
             // Returns the field object itself, not its value, so callers read or change the
             // identifier through that field.
-            return (KeyFields.IdField)(object)(base.ApartmentData()["PlanRequestAttachmentFileID"]);
+            return (KeyFields.IdField)(object)(base.GetFields()["PlanRequestAttachmentFileID"]);
         }
     }
     public TimeFields.DateTimeField CreationDateTime {
         get {
-            return (TimeFields.DateTimeField)(object)(base.ApartmentData()["CreationDateTime"]);
+            return (TimeFields.DateTimeField)(object)(base.GetFields()["CreationDateTime"]);
         }
     }
     public PlanRequestEntity PlanRequest {
         get {
             // The cast throws if the stored value is not a PlanRequestEntity; an empty reference
             // yields null.
-            return ((PlanRequestEntity)(base.ApartmentData()["PlanRequest"].Value));
+            return ((PlanRequestEntity)(base.GetFields()["PlanRequest"].Value));
         }
         set {
             // Writes go through SetValue on the column rather than replacing the column object.
-            base.ApartmentData()["PlanRequest"].SetValue(value);
+            base.GetFields()["PlanRequest"].SetValue(value);
         }
     }
     public RecordBase Creator {
         get {
-            return ((RecordBase)(base.ApartmentData()["Creator"].Value));
+            return ((RecordBase)(base.GetFields()["Creator"].Value));
         }
         set {
-            base.ApartmentData()["Creator"].SetValue(value);
+            base.GetFields()["Creator"].SetValue(value);
         }
     }
 }

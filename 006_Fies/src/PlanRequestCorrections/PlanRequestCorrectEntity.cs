@@ -31,12 +31,12 @@ namespace PlanRequestCorrections
 		#endregion
 
 
-		protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, Object pkValue)
+		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, Object pkValue)
 		{
 			return new PlanRequestCorrectEntity(od, apartment, pkValue) ;
 		}
 
-		protected override EntityRecord CloneEntity()
+		protected override EntityRecord CreateEmpty()
 		{
 			return new PlanRequestCorrectEntity(DataName);
 		}

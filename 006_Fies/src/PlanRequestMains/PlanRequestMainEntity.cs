@@ -27,12 +27,12 @@ namespace PlanRequestMains
 		#endregion
 
 
-		protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, Object pkValue)
+		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, Object pkValue)
 		{
 			return new PlanRequestMainEntity(od, apartment, pkValue) ;
 		}
 
-		protected override EntityRecord CloneEntity()
+		protected override EntityRecord CreateEmpty()
 		{
 			return new PlanRequestMainEntity(DataName);
 		}

@@ -14,16 +14,9 @@ using EnumFields;
 using PlanNoteModel;
 using PlanValues;
 using NumberGeneration;
-using AttributeSets;
-using ManageModes;
-using ApplyContexts;
-using DetailAttributes;
-using PathElements;
-using EntityNames;
-using RequestProtocols;
+using Fies.RequestsInProtocol;
 using MeetingProtocols;
 using Caldanix.Planning2;
-using Caldanix.Organizations;
 
 
 namespace PlanRequests
@@ -49,15 +42,15 @@ namespace PlanRequests
 
 
 		/// <summary>
-		/// Each subclass overrides this and CloneEntity so that loaded or cloned records keep the
+		/// Each subclass overrides this and CreateEmpty so that loaded or cloned records keep the
 		/// subclass type.
 		/// </summary>
-		protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, Object pkValue)
+		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, Object pkValue)
 		{
 			return new PlanRequestEntity(od, apartment, pkValue) ;
 		}
 
-		protected override EntityRecord CloneEntity()
+		protected override EntityRecord CreateEmpty()
 		{
 			return new PlanRequestEntity(DataName);
 		}
@@ -133,7 +126,7 @@ namespace PlanRequests
 
         public void SetPlanNote(PlanNoteEntity value)
         {
-            Attributes["PlanNote"].Assign(value);
+            Attributes["PlanNote"].SetValue(value);
         }
 
         public static readonly FieldDescriptor SmoPlanRequestStatusesField = new FieldDescriptor("SmoPlanRequestStatuses");
@@ -172,9 +165,9 @@ namespace PlanRequests
 		protected override void InitializeDefaults()
 		{
 			base.InitializeDefaults();
-			this.PeriodStatus().AssignValue(0);
-			this.YearStatus().AssignValue(0);
-			this.Number().AssignValue(NumberGenerator.GenerateNumberByName("CALDANIX.PLAN_REQUEST", "Number"));
+			this.PeriodStatus().SetValue(0);
+			this.YearStatus().SetValue(0);
+			this.Number().SetValue(NumberGenerator.GenerateNumberByName("CALDANIX.PLAN_REQUEST", "Number"));
 		}
         /// <summary>
         /// Apply and detail views load the fields that GetDisplayColor reads, so the colour can be
@@ -187,7 +180,7 @@ namespace PlanRequests
 
             if (context is ApplyContext  || context is DetailAttribute  )
             {
-                requirements.Add(new Path(new ConfigOption[] { new EntityName("CALDANIX.PLAN_REQUEST"), ItemNames.MoColumn, AccountInfo.NameField }));
+                requirements.Add(new Path(new ConfigOption[] { new EntityName("CALDANIX.PLAN_REQUEST"), ItemNames.MoColumn, ExpressionType.Name }));
                 requirements.Add(new Path(new ConfigOption[] { new EntityName("CALDANIX.PLAN_REQUEST"), PlanRequestEntity.PeriodStatusField }));
                 requirements.Add(new Path(new ConfigOption[] { new EntityName("CALDANIX.PLAN_REQUEST"), PlanRequestEntity.YearStatusField }));
                 requirements.Add(new Path(new ConfigOption[] { new EntityName("CALDANIX.PLAN_REQUEST"), PlanRequestEntity.RequestInProtocolField, RequestInProtocolEntity.MeetingProtocolOnRequestField, MeetingProtocolEntity.IsApplyField }));
@@ -219,9 +212,9 @@ namespace PlanRequests
                             // IsApply true and the request does not coincide with it. Otherwise
                             // the period status decides: for example, period 5 gives "GREEN", and
                             // period 2 gives no colour.
-                            var requestInProtocol = (RequestInProtocolEntity)EffectiveValue(PlanRequestEntity.RequestInProtocolField);
-                            if (requestInProtocol != null && !requestInProtocol.MeetingProtocolOnRequest().IsApply().IsNull()
-                                && requestInProtocol.MeetingProtocolOnRequest().IsApply().IsTrue() && !(bool)requestInProtocol.EffectiveValue(RequestInProtocolEntity.IsCoincideField))
+                            var requestInProtocol = (RequestInProtocolEntity)GetFieldValue(PlanRequestEntity.RequestInProtocolField);
+                            if (requestInProtocol != null && !requestInProtocol.MeetingProtocolOnRequest.IsApply.IsNull()
+                                && requestInProtocol.MeetingProtocolOnRequest.IsApply.IsTrue() && !(bool)requestInProtocol.GetFieldValue(RequestInProtocolEntity.IsCoincideField))
                             {
                                 return "SKY";
                             }
@@ -247,7 +240,7 @@ namespace PlanRequests
 			base.DefineCommands(comList, mode, kind, permissionContext);			
 			// The exact name match keeps subclasses from receiving the route command here, because
 			// their data names differ.
-			if (DataName == "CALDANIX.PLAN_REQUEST")
+			if (DataName == DataSources.DataSourceProvider.NormalizeName("CALDANIX.PLAN_REQUEST"))
 			{
                 comList.Add(EntityRecord.NextRoutePointCommand);
 			}

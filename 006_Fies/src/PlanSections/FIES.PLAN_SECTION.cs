@@ -61,7 +61,7 @@ namespace PlanSections {
             return new PlanItem(od, apartment, pkValue);
         }
         
-        protected override EntityFactories.EntityRecord CreateEmptyInstance() {
+        protected override EntityFactories.EntityRecord CreateEmpty() {
             // Reuses this instance's data name, so an empty copy made from a subclass keeps that
             // subclass's name instead of falling back to "FIES.PLAN_SECTION".
             return new PlanItem(this.GetDataName());
@@ -132,10 +132,10 @@ namespace PlanSections {
         /// Base defaults run first, so the two values set here override any defaults the base
         /// applies to the same fields.
         /// </summary>
-        protected override void SetDefaults() {
-            base.SetDefaults();
-            this.SectionDependType().SetIntValue(0);
-            this.VisibilityFlags().SetIntValue(15);
+        protected override void InitializeDefaults() {
+            base.InitializeDefaults();
+            this.SectionDependType().SetValue(0);
+            this.VisibilityFlags().SetValue(15);
         }
         
         /// <summary>
@@ -143,7 +143,7 @@ namespace PlanSections {
         /// </summary>
         public global::PriteTra.Expression.Path SectionPath() {
             if (!this.SectionCodePath().IsNull()) {
-                return ExpressionHelper.Parse(this.SectionCodePath().GetString());
+                return ExpressionHelper.Parse(this.SectionCodePath().GetText());
             }
             return null;
         }
@@ -153,7 +153,7 @@ namespace PlanSections {
         /// back, so the stored form must stay readable by ExpressionHelper.Parse.
         /// </summary>
         public void SectionPath(global::PriteTra.Expression.Path value) {
-            this.SectionCodePath().SetString((value != null ? value.ToString() : null));
+            this.SectionCodePath().SetValue((value != null ? value.ToString() : null));
         }
     }
 }

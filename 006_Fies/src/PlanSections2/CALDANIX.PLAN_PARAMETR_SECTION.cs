@@ -22,7 +22,7 @@ namespace PlanSections2
         }
         
         /// <summary>
-        /// Used by CreateCopy, and available to subclasses, to build a blank record under a given
+        /// Used by CreateEmpty, and available to subclasses, to build a blank record under a given
         /// data name.
         /// </summary>
         protected PlanParametrSectionEntity(string DataName) : 
@@ -43,7 +43,7 @@ namespace PlanSections2
         /// <summary>
         /// Factory hook so the base builds this type when it loads by primary key.
         /// </summary>
-        protected override EntityFactories.EntityRecord CreateWith(DataObjects.ObjectDefinition objectDefinition, DataAccess.DataContext dataContext, object primaryKey)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition objectDefinition, DataAccess.DataContext dataContext, object primaryKey)
         {
             return new PlanParametrSectionEntity(objectDefinition, dataContext, primaryKey);
         }
@@ -51,7 +51,7 @@ namespace PlanSections2
         /// <summary>
         /// Blank record with the same data name, with no field values copied.
         /// </summary>
-        protected override EntityFactories.EntityRecord CreateCopy()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new PlanParametrSectionEntity(base.GetDataName());
         }

@@ -8,6 +8,8 @@ using IdField= KeyFields.IdField;
 using PlanValue= PlanValues.PlanValue;
 using PlanItemMonthValues= MonthValueSmos.PlanItemMonthValues;
 using FieldDescriptor= Schema.FieldDescriptor;
+using InsuranceOrgRef= InsurerRegistry.InsuranceOrgRef;
+using PlanItemSmoEntity= PlanItemSmoModel.PlanItemSmoEntity;
 namespace PlanValueSmos
 {
     /// <summary>
@@ -47,10 +49,10 @@ namespace PlanValueSmos
         {
             return new PlanValueSmo(od, apartment, pkValue);
         }
-        protected override EntityRecord CreateNew()
+        protected override EntityRecord CreateEmpty()
         {
             // Blank records are built through the protected data-name constructor.
-            return new PlanValueSmo(ff3d184641114420ab88fced95f9fe821());
+            return new PlanValueSmo(GetDataName());
         }
         public IdField GetPlanValueSmoId()
         {
@@ -69,7 +71,7 @@ namespace PlanValueSmos
 
         public void SetSmo(InsuranceOrgRef value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["Smo"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+            f98ac98e1a62b4d22b3aacaf1792a30d9()["Smo"].SetValue(value);
         }
 
         public PlanValue GetPlanValue()
@@ -81,7 +83,7 @@ namespace PlanValueSmos
 
         public void SetPlanValue(PlanValue value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanValue"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanValue"].SetValue(value);
         }
 
         public PlanItemSmoEntity GetPlanItemSmo()
@@ -91,7 +93,7 @@ namespace PlanValueSmos
 
         public void SetPlanItemSmo(PlanItemSmoEntity value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemSmo"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemSmo"].SetValue(value);
         }
 
         /// <summary>
@@ -105,7 +107,7 @@ namespace PlanValueSmos
 
         public void SetPlanItemMonthValuesSmo(PlanItemMonthValues value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemMonthValuesSmo"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemMonthValuesSmo"].SetValue(value);
         }
 
 

@@ -10,6 +10,9 @@ using IdField= KeyFields.IdField;
 using StatusField= EnumFields.StatusField;
 using PlanItemMonthValues= MonthValues.PlanItemMonthValues;
 using FieldDescriptor= Schema.FieldDescriptor;
+using ParameterDefinition= PlanParameters.ParameterDefinition;
+using PathSegments= FiesPlanItems.PathSegments;
+using PlanNoteEntity= PlanNoteModel.PlanNoteEntity;
 namespace PlanValues
 {
     /// <summary>
@@ -64,9 +67,9 @@ namespace PlanValues
         /// <summary>
         /// Factory hook for blank records.
         /// </summary>
-        protected override EntityRecord CreateNew()
+        protected override EntityRecord CreateEmpty()
         {
-            return new PlanValue(ff3d184641114420ab88fced95f9fe821());
+            return new PlanValue(GetDataName());
         }
         public IdField GetPlanValueId()
         {
@@ -94,7 +97,7 @@ namespace PlanValues
 
         public void SetPlanParameter(ParameterDefinition value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanParameter"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanParameter"].SetValue(value);
         }
 
         public PathSegments GetPlanItem()
@@ -104,7 +107,7 @@ namespace PlanValues
 
         public void SetPlanItem(PathSegments value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItem"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItem"].SetValue(value);
         }
 
         public PlanItemMonthValues GetPlanItemMonthValues()
@@ -114,7 +117,7 @@ namespace PlanValues
 
         public void SetPlanItemMonthValues(PlanItemMonthValues value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemMonthValues"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemMonthValues"].SetValue(value);
         }
 
         public PlanNoteEntity GetPlanNote()
@@ -124,7 +127,7 @@ namespace PlanValues
 
         public void SetPlanNote(PlanNoteEntity value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanNote"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanNote"].SetValue(value);
         }
 
         /// <summary>
@@ -144,8 +147,8 @@ namespace PlanValues
         {
             base.InitializeDefaults();
             // A new record stores a zero amount and fund status 0.
-            GetValue().fc0d006cc5f6041719aa654ecac539c6e(decimal.Zero);
-            GetTfomsStatus().f1049ebb7a6894051b3dbbedc2230d01e(0);
+            GetValue().SetDefaultValue(decimal.Zero);
+            GetTfomsStatus().SetDefaultValue(0);
         }
 
         /// <summary>

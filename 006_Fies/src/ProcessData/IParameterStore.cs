@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Data.Common;
 using VCLib.Common;
-using VCLib.Entities;
-using VCLib.Expressions;
 
 namespace ProcessData
 {

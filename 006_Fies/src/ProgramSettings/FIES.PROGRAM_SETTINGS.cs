@@ -51,7 +51,7 @@ namespace ProgramSettings {
             return new ProgramSettingsEntity(od, apartment, pkValue);
         }
         
-        protected override EntityFactories.EntityRecord CreateEmptyInstance() {
+        protected override EntityFactories.EntityRecord CreateEmpty() {
             // Keeps the current data name, so a subclass instance produces an empty instance of
             // its own kind.
             return new ProgramSettingsEntity(this.GetDataName());
@@ -92,11 +92,11 @@ namespace ProgramSettings {
         
         /// <summary>
         /// Only ProtocolValueSource gets an explicit default of 0 here. The other flags and enum
-        /// fields keep whatever base.SetDefaults assigns.
+        /// fields keep whatever base.InitializeDefaults assigns.
         /// </summary>
-        protected override void SetDefaults() {
-            base.SetDefaults();
-            this.ProtocolValueSource().SetIntValue(0);
+        protected override void InitializeDefaults() {
+            base.InitializeDefaults();
+            this.ProtocolValueSource().SetValue(0);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace RabbitSend
 		/// definition, context and key come back as RabbitSendObject, so the typed accessors below
 		/// work on them.
 		/// </summary>
-		protected override EntityFactories.EntityRecord NewInstance(DataObjects.ObjectDefinition od, 
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, 
 			DataAccess.DataContext apartment, 
 			object pkValue)
 		{
@@ -45,7 +45,7 @@ namespace RabbitSend
 		/// Only this instance's DataName is passed on, so a copy stays bound to the same table even
 		/// when a subclass chose another name.
 		/// </summary>
-		protected override EntityFactories.EntityRecord NewCopynstance()
+		protected override EntityFactories.EntityRecord CreateEmpty()
 		{
 			return new RabbitSendObject(base.DataName);
 		}

@@ -5,13 +5,10 @@ using System.Data;
 using System.Collections;
 using System.Data.Common;
 using VCLib.Common;
-using VCLib.Entities;
-using VCLib.Expressions;
 using RoundingRates;
 using PercentRoundingRates;
-using CommissionItems;
-using CommissionAmounts;
-using ItemFlagTypes;
+using FinancePlan.Items;
+using FinancePlan.ItemTariffs;
 
 namespace RoundingRates
 {
@@ -48,17 +45,17 @@ namespace CommissionCalculation
 	{
 		public static decimal? FindRateValue( CommissionItem Item, CommissionAmount Balance )
 		{
-            	// A fully entitled exemption takes its coefficient from the balance, so a null
-            	// balance yields null rather than a default.
-            	if ( Item.TaxExemption().TaxExemptionEntitlementType().Id().AsEntitlement().IsFullyEntitled() )
+            	// An item with tariff rows takes its coefficient from the balance (its tariff row), so a
+            	// null balance yields null rather than a default.
+            	if ( Item.TpFinItemTarifs().Count > 0 )
             	{
-				return Balance != null ? ( ((ItemFlags)Balance.CoefficientExemption()).IsNull() ? decimal.One : Balance.CoefficientExemption().Value() ) : (decimal?)null;
+				return Balance != null ? ( ((ItemFlags)Balance.Coeff()).IsNull() ? decimal.One : Balance.Coeff().Value ) : (decimal?)null;
             	}
             	else
             	{
 				// Otherwise the item's own coefficient applies, and a missing coefficient counts
 				// as 1, leaving the value unchanged.
-				return ((ItemFlags)Item.CoefficientExemption()).IsNull() ? decimal.One : Item.CoefficientExemption().Value();
+				return ((ItemFlags)Item.CoefValue()).IsNull() ? decimal.One : Item.CoefValue().Value;
             	}
 		}
 

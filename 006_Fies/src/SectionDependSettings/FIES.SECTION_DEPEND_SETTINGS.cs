@@ -35,7 +35,7 @@ namespace SectionDependSettings {
             return new DependencyResolver(od, apartment, pkValue);
         }
         
-        protected override EntityFactories.EntityRecord CreateEmptyInstance() {
+        protected override EntityFactories.EntityRecord CreateEmpty() {
             return new DependencyResolver(this.GetDataName());
         }
 
@@ -58,7 +58,7 @@ namespace SectionDependSettings {
         /// ArrayValue before the filter is built.
         /// </summary>
         public static DependencyBuilder BuildFilterForPeriod(Fies.PlanPeriods.PlanContext planPeriod) {
-            return BuildFilter(new ArrayValue(planPeriod.PlanPeriodId().GetValue()));
+            return BuildFilter(new ArrayValue(planPeriod.PlanPeriodId.Value));
         }
         
         /// <summary>

@@ -18,14 +18,8 @@ namespace SmoCoefficients
     using Fies.PlanPeriods;
     using Fies.Planning;
     using Fies.Smo.CoefMonthValues;
-    using Roles;
-    using ItemPaths;
-    using Attributes;
-    using AttributeSets;
-    using Rules;
-    using Months;
-    using MonthInterfaces;
-    using SmoSets;
+    using MonthValue = DataObjects.FieldDefinition;
+    using Contracts;
 
 
     [Serializable]
@@ -38,7 +32,7 @@ namespace SmoCoefficients
 
         // Interanl constructors
         protected override EntityRecord CreateInstance(ObjectDefinition a, DataContext b, object c) { return new PathNames(a, b, c); }        
-        protected override EntityRecord CreateCopy() { return new PathNames(base.NewDataObject()); }
+        protected override EntityRecord CreateEmpty() { return new PathNames(base.GetDataName()); }
 
         // Attributes
         public static readonly FieldDescriptor SmoCoefGroupIdField = new FieldDescriptor("SmoCoefGroupID");
@@ -51,42 +45,42 @@ namespace SmoCoefficients
         // Attribute accessors
         public IdField SmoCoefGroupId()
         {
-            return (IdField)base.GetField()["SmoCoefGroupID"];
+            return (IdField)base.GetFields()["SmoCoefGroupID"];
         }
 
         public DateTimeField DateStart()
         {
-            return (DateTimeField)base.GetField()["DateStart"];
+            return (DateTimeField)base.GetFields()["DateStart"];
         }
 
         public FolderRef Comment()
         {
-            return (FolderRef)base.GetField()["Comment"];
+            return (FolderRef)base.GetFields()["Comment"];
         }
 
         public AccountInfo Mo()
         {
-            return (AccountInfo)base.GetField()["Mo"].Value;
+            return (AccountInfo)base.GetFields()["Mo"].Value;
         }
 
         public void SetMo(AccountInfo value)
         {
-            base.GetField()["Mo"].SetValue(value);
+            base.GetFields()["Mo"].SetValue(value);
         }
 
         public PlanContext PlanPeriod()
         {
-            return (PlanContext)base.GetField()["PlanPeriod"].Value;
+            return (PlanContext)base.GetFields()["PlanPeriod"].Value;
         }
 
         public void SetPlanPeriod(PlanContext value)
         {
-            base.GetField()["PlanPeriod"].SetValue(value);
+            base.GetFields()["PlanPeriod"].SetValue(value);
         }
 
         public PlanValueSmoSet MonthValues()
         {
-            return (PlanValueSmoSet)base.GetField()["SmoCoefMonthValues"];
+            return (PlanValueSmoSet)base.GetFields()["SmoCoefMonthValues"];
         }
 
         public override AttributeSet GetRequiredAttributes(AttributeContext a)
@@ -94,14 +88,14 @@ namespace SmoCoefficients
             AttributeSet required = base.GetRequiredAttributes(a);
             if (a is RoleContext)
             {
-                AttributeSet attributes = required.AddSelection(PathNames.MonthValuesField);
+                AttributeSet attributes = required.GetSubset(new Path(PathNames.MonthValuesField));
                 foreach (KeyValuePair<string, FieldDescriptor> kv in PeriodCache.MonthKeysByCode())
                 {
-                    attributes.AddExpression(kv.Value);
+                    attributes.Add(kv.Value);
                 }
                 // Same parameter paths that Validate groups by, so the grouping keys are loaded.
                 foreach (Path p in PeriodCache.GetParameterPaths("FIES.SMO_COEF_GROUP", false, PeriodCache.ItemFlags.None)) { attributes.AddPath(p); }
-                attributes.AddRelatedData(EntityRecord.GetExpressionInfo("FIES.SMO_COEF_MONTH_VALUES", a));
+                attributes.AddPaths(EntityRecord.GetRequiredAttributesFor("FIES.SMO_COEF_MONTH_VALUES", a).Paths);
             }
             return required;
         }
@@ -110,10 +104,10 @@ namespace SmoCoefficients
         {
             ItemPathList paths;
             RuleSet result = base.Validate(a);
-            base.ValidateRelated(a, PathNames.MonthValuesField, result);
+            base.ValidateChildren(a, PathNames.MonthValuesField, result);
             // Stop at base or related-row errors so the group checks below never run on month rows
             // that already failed.
-            if (result.GetCount() > 0)
+            if (result.Count > 0)
             {
                 return result;
             }
@@ -123,7 +117,7 @@ namespace SmoCoefficients
                 object[] keys = new object[paths.Count];
                 for (int i = 0; i < paths.Count; i++)
                 {
-                    keys[i] = m.GetPathValue(paths[i]);
+                    keys[i] = m.GetFieldValue(paths[i]);
                 }
                 // Keys are resolved before the composite key is built, so grouping compares the
                 // resolved values.
@@ -134,21 +128,21 @@ namespace SmoCoefficients
             // there are no groups, so this error is reported.
             if (!groups.Any(m => !m.Key.GetKeys().Any(k => k != null)))
             {
-                result.Add(this, PathNames.MonthValuesField, "Нет настроек распределения по умолчанию!");
+                result.AddError(this, PathNames.MonthValuesField, "Нет настроек распределения по умолчанию!");
             }
             // Compares row counts per group, so two groups of 3 and 4 rows give two distinct
             // counts and fail.
             if (groups.GroupBy(m => m.Count()).Count() > 1)
             {
-                result.Add(this, PathNames.MonthValuesField, "Во всех группах должно быть одинаковое число СМО.");
+                result.AddError(this, PathNames.MonthValuesField, "Во всех группах должно быть одинаковое число СМО.");
             }
-            IEnumerable<IGrouping<object, PeriodFields>> mo = this.MonthValues().OfType<PeriodFields>().GroupBy<PeriodFields, object>(i => i.SmoValue().PrimaryKey);
+            IEnumerable<IGrouping<object, PeriodFields>> mo = this.MonthValues().OfType<PeriodFields>().GroupBy<PeriodFields, object>(i => i.SmoValue.PrimaryKey);
             // Each group is joined to the distinct organisation keys of the whole record; the
             // matched row count must equal the number of those keys. Example: three organisations
             // overall and a group holding two gives 2 ≠ 3.
-            if (groups.Any(m => m.Join<PeriodFields, object, object, PeriodFields>(mo.Select(g => g.Key), fm => fm.SmoValue().PrimaryKey, k => k, (p1, p2) => p1).Count() != mo.Count()))
+            if (groups.Any(m => m.Join<PeriodFields, object, object, PeriodFields>(mo.Select(g => g.Key), fm => fm.SmoValue.PrimaryKey, k => k, (p1, p2) => p1).Count() != mo.Count()))
             {
-                result.Add(this, PathNames.MonthValuesField, "Во всех группах должен быть идентичный набор СМО.");
+                result.AddError(this, PathNames.MonthValuesField, "Во всех группах должен быть идентичный набор СМО.");
             }
             foreach (IGrouping<CompositeKey, PeriodFields> listByMo in groups)
             {
@@ -158,12 +152,12 @@ namespace SmoCoefficients
                     k =>
                     {
                         Decimal i = 0;
-                        foreach (PeriodFields t in listByMo) { i += (decimal)t.GetValue(k.Value); }
+                        foreach (PeriodFields t in listByMo) { i += (decimal)t.GetFieldValue(k.Value); }
                         if (i == 100) { return false; }
                         // If no month matches the key name, the message leaves out the column
                         // name.
-                        MonthValue field = PeriodCache.MonthValues().FirstOrDefault(p => ((IMonthValue)p).GetName() == k.Key);
-                        result.Add(this, PathNames.MonthValuesField, String.Format("В детальной настройке процентов годовая сумма не равна 100{0}", field == null ? string.Empty : String.Format(" в колонке \"{0}\"", ((IMonthValue)field).GetDisplayName())));
+                        MonthValue field = PeriodCache.MonthValues().FirstOrDefault(p => ((IMonthValue)p).Name == k.Key);
+                        result.AddError(this, PathNames.MonthValuesField, String.Format("В детальной настройке процентов годовая сумма не равна 100{0}", field == null ? string.Empty : String.Format(" в колонке \"{0}\"", ((IMonthValue)field).GetDisplayName())));
                         return true;
                     })
                     )

@@ -1,5 +1,4 @@
 using VCLib.Common;
-using VCLib.Entities.SQLExpression;
 
 namespace SpravkaGibddNumbers
 {

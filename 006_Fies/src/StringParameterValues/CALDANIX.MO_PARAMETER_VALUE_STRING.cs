@@ -35,7 +35,7 @@ namespace StringParameterValues
             return new MoParameterValueStringEntity(definition , context, primaryKey);
         }
 
-        protected override EntityFactories.EntityRecord CreateNew()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             return new MoParameterValueStringEntity( this.GetDataName());
         }

@@ -8,7 +8,6 @@ namespace TpCostFapCalculations {
     using EntityFactories;
     using Fields;
     using KeyFields;
-    using Amounts;
     using Schema;
     using TpCosts;
     
@@ -130,7 +129,7 @@ namespace TpCostFapCalculations {
         /// Makes loaded rows come back as TpCostFapCalculationEntity, so casts from
         /// TpCostFapCalculationList succeed.
         /// </summary>
-        protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, object pkValue) {
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue) {
             return new TpCostFapCalculationEntity(od, apartment, pkValue);
         }
         

@@ -38,16 +38,16 @@ namespace TpCostItems
         protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue) {
             return new TpCostItemEntity(od, apartment, pkValue);
         }
-        protected override EntityRecord CloneEntity() {
-            // Builds the copy from the parameters that the base gives for copying.
-            return new TpCostItemEntity(base.CopyParams());
+        protected override EntityRecord CreateEmpty() {
+            // Builds the copy under the data name of this record.
+            return new TpCostItemEntity(base.GetDataName());
         }
         /// <summary>
         /// Reads a value through a field path, not through the Fields collection. A null is
         /// returned as it is, with no default put in its place.
         /// </summary>
         private object GetPathValue(FieldDescriptor field) {
-            object value = this.GetField(new Path(field));
+            object value = this.GetFieldValue(new Path(field));
             // Path reads may give back a context wrapper instead of the bare value. Unwrapping it
             // here lets callers cast the result straight to an entity or a nullable number.
             if (value is FieldValueContext)
@@ -193,7 +193,7 @@ namespace TpCostItems
                 // Gives null, not a number, whenever either year has no regional norm or no
                 // previous-year line is linked, so a missing year is never treated as zero.
                 // Example: 120 this year and 100 last year give 20.
-                if (VolumeNormReg.IsNull || PreviousYearItem == null || PreviousYearItem.VolumeNormReg.IsNull)
+                if (VolumeNormReg.IsNull() || PreviousYearItem == null || PreviousYearItem.VolumeNormReg.IsNull())
                     return null;
                 return VolumeNormReg.Value - PreviousYearItem.VolumeNormReg.Value;
             }
@@ -214,7 +214,7 @@ namespace TpCostItems
         public System.Nullable<decimal> FinNormDifference {
             get {
                 // Same rule as the volume norm difference. Either side missing gives null.
-                if (FinNormReg.IsNull || PreviousYearItem == null || PreviousYearItem.FinNormReg.IsNull)
+                if (FinNormReg.IsNull() || PreviousYearItem == null || PreviousYearItem.FinNormReg.IsNull())
                     return null;
                 return FinNormReg.Value - PreviousYearItem.FinNormReg.Value;
             }
@@ -303,9 +303,9 @@ namespace TpCostItems
 
         #region Method Builder
         #region ResetDefaults
-        protected override void ResetDefaults()
+        protected override void InitializeDefaults()
         {
-            base.ResetDefaults();
+            base.InitializeDefaults();
             VolumeNormFed.Value = Decimal.Zero;
             VolumeNormReg.Value = Decimal.Zero;
             FinNormFed.Value = Decimal.Zero;

@@ -10,15 +10,10 @@ namespace TpCosts {
     using KeyFields;
     using TimeFields;
     using TextFields;
-    using Amounts;
     using Schema;
-    using ConfigOptions;
-    using ExpressionTypes;
-    using FieldValues;
+    using Contracts;
     using MonthValues;
-    using Flags;
     using PlanValues;
-    using SmoLists;
     using Fies.PlanPeriods;
     using TpSource;
     using TpOtherSource;
@@ -303,7 +298,7 @@ namespace TpCosts {
         /// Makes records loaded for this definition come back as TpCostEntity, so callers can cast
         /// them.
         /// </summary>
-        protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, object pkValue) {
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue) {
             return new TpCostEntity(od, apartment, pkValue);
         }
         
@@ -320,11 +315,10 @@ namespace TpCosts {
         protected override void InitializeDefaults() {
             base.InitializeDefaults();
             // A coefficient of 1 and a percent of 1 start the record with neutral multipliers, and
-            // NszZpSum starts at zero instead of unassigned. SetValueSilent is used so these
-            // starting values go in without the ordinary setter.
-            RegCorrectionCoefficient.SetValueSilent(1m);
-            SmoPercent.SetValueSilent(1m);
-            NszZpSum.SetValueSilent(0m);
+            // NszZpSum starts at zero instead of unassigned.
+            RegCorrectionCoefficient.SetValue(1m);
+            SmoPercent.SetValue(1m);
+            NszZpSum.SetValue(0m);
         }
 
         /// <summary>
@@ -332,11 +326,11 @@ namespace TpCosts {
         /// base. Instead the set's source list is rebuilt from the other-source entries of every
         /// cost item in TpCostItems. Every other field goes to the base unchanged.
         /// </summary>
-        protected override void SetFieldValue(FieldValueContext context, FieldDescriptor field) {
+        protected override void CalculateParameter(FieldValueContext context, FieldDescriptor field) {
             // The path must implement IMonthValue, or this cast throws before any field is
             // handled.
-            if (((IMonthValue)context.Path).Name == "TpOtherSources") {
-                SmoList sources = ((PlanValueSmoSet)context.Value).GetSource();
+            if (((IMonthValue)context.Descriptor).Name == "TpOtherSources") {
+                System.Collections.Generic.List<EntityRecord> sources = ((PlanValueSmoSet)context.Value).GetSmoList();
                 // Clearing first makes a repeated call rebuild the list rather than append
                 // duplicates. With no cost items, the list ends up empty.
                 sources.Clear();
@@ -348,7 +342,7 @@ namespace TpCosts {
                     }
                 }
             } else {
-                base.SetFieldValue(context, field);
+                base.CalculateParameter(context, field);
             }
         }
 
@@ -357,7 +351,7 @@ namespace TpCosts {
         /// Returns the record linked as the previous year, or null when no link is set.
         /// </summary>
         public TpCostEntity GetPreviousYearCost() {
-            object value = GetLocalValue(new Path((ExpressionType)TpCostPrevYearKey));
+            object value = GetFieldValue(new Path((ExpressionType)TpCostPrevYearKey));
             // The local value may come wrapped in a FieldValueContext, so it is unwrapped before
             // the cast.
             if ((value is FieldValueContext)) {
@@ -371,18 +365,18 @@ namespace TpCosts {
         /// 1150 before gives 50, and a drop gives a negative number.
         /// </summary>
         public global::System.Nullable<int> GetPeopleCountDifference() {
-            object value = GetLocalValue(new Path(new ConfigOption[] { TpCostPrevYearKey, PeopleCountKey }));
+            object value = GetFieldValue(new Path(new ConfigOption[] { TpCostPrevYearKey, PeopleCountKey }));
             if ((value is FieldValueContext)) {
                 value = ((FieldValueContext)(value)).Value;
             }
             // Null means the difference cannot be computed: either this record's count is
             // unassigned, or there is no previous-year record or count.
-            if (((ItemFlags)PeopleCount).IsNotAssigned || (value == null)) {
+            if (((ItemFlags)PeopleCount).IsNull() || (value == null)) {
                 return null;
             } else {
                 // The previous-year value must be a boxed int here; any other numeric type makes
                 // the unboxing cast throw.
-                return new global::System.Nullable<int>((PeopleCount.AsInt - ((int)(value))));
+                return new global::System.Nullable<int>((PeopleCount.AsInt() - ((int)(value))));
             }
         }
     }

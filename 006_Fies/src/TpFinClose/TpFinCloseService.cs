@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using VCLib.Common;
-using VCLib.Entities.SQLExpression;
+using TpFinCloseModels;
 
 namespace TpFinClose
 {

@@ -52,7 +52,7 @@ namespace TpFinCloseModels
 
         protected override EntityFactories.EntityRecord CreateEmpty()
         {
-            return new TpFinCloseEntity(base.buildDef());
+            return new TpFinCloseEntity(base.GetDataName());
         }
 
         #endregion

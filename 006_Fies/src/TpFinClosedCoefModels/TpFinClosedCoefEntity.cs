@@ -60,7 +60,7 @@ namespace TpFinClosedCoefModels
 
         protected override EntityFactories.EntityRecord CreateEmpty()
         {
-            return new TpFinClosedCoefEntity(base.buildDef());
+            return new TpFinClosedCoefEntity(base.GetDataName());
         }
 
         #endregion

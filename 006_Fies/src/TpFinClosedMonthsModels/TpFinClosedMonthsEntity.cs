@@ -38,10 +38,9 @@ namespace TpFinClosedMonthsModels
         #region Переопределение методов.
 
         /// <summary>
-        /// This base uses CreateEntity and CloneEntity in place of CreateInstance and CreateEmpty.
         /// Both return this type, so records the base creates are TpFinClosedMonthsEntity.
         /// </summary>
-        protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition a, DataAccess.DataContext b, System.Object c)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition a, DataAccess.DataContext b, System.Object c)
         {
             return new TpFinClosedMonthsEntity(a, b, c);
         }
@@ -49,9 +48,9 @@ namespace TpFinClosedMonthsModels
         /// <summary>
         /// Builds a fresh record from the definition and copies none of this record's values.
         /// </summary>
-        protected override EntityFactories.EntityRecord CloneEntity()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
-            return new TpFinClosedMonthsEntity(base.buildDef());
+            return new TpFinClosedMonthsEntity(base.GetDataName());
         }
 
         #endregion

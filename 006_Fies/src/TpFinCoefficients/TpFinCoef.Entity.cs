@@ -44,7 +44,7 @@ namespace TpFinCoefficients
         /// </summary>
         protected override EntityRecord CreateInstance(ObjectDefinition a, DataContext b, object c) => new TpFinCoefEntity(a, b, c);
 
-        protected override EntityRecord Clone() => new TpFinCoefEntity(GetEntityData());
+        protected override EntityRecord CreateEmpty() => new TpFinCoefEntity(GetDataName());
 
         #region Property
         public IdField TpFinCoefficientId

@@ -4,7 +4,6 @@ using System.Runtime.Serialization;
 using App.Records;
 using DataAccess;
 using DataObjects;
-using DecimalFields;
 using EntityFactories;
 using Fies.AgeGroup;
 using Fields;
@@ -40,7 +39,7 @@ namespace TpFinGroupAgeGroups
 
         protected override EntityRecord CreateInstance(ObjectDefinition a, DataContext b, object c) => new TpFinGroupAgeGroupEntity(a, b, c);
 
-        protected override EntityRecord Clone() => new TpFinGroupAgeGroupEntity(GetEntityData());
+        protected override EntityRecord CreateEmpty() => new TpFinGroupAgeGroupEntity(GetDataName());
 
         #region Property
         public IdField TpFinGroupAgeGroupId

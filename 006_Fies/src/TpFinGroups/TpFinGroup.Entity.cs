@@ -5,9 +5,7 @@ using App.Fies.TpFinTypeLink;
 using App.Records;
 using DataAccess;
 using DataObjects;
-using DecimalFields;
 using EntityFactories;
-using EntityLists;
 using Fields;
 using KeyFields;
 using Schema;
@@ -63,7 +61,7 @@ namespace TpFinGroups
 
         protected override EntityRecord CreateInstance(ObjectDefinition a, DataContext b, object c) => new TpFinGroupEntity(a, b, c);
 
-        protected override EntityRecord Clone() => new TpFinGroupEntity(GetEntityData());
+        protected override EntityRecord CreateEmpty() => new TpFinGroupEntity(GetDataName());
 
         #region Property
         public IdField TpFinGroupId
@@ -147,15 +145,15 @@ namespace TpFinGroups
         public static TpFinGroupEntity Create(bool loadAll = true, DataContext dataContext = null)
         {
             if (dataContext == null)
-                return (TpFinGroupEntity)GetEntityData("FIES.TP_FIN_GROUP", loadAll);
-			return (TpFinGroupEntity)dataContext.GetEntityData("FIES.TP_FIN_GROUP", loadAll);
+                return (TpFinGroupEntity)EntityRecord.Create("FIES.TP_FIN_GROUP", loadAll);
+			return (TpFinGroupEntity)dataContext.Create("FIES.TP_FIN_GROUP", loadAll);
         }
 
         public static TpFinGroupEntity CreateWithKey(object pk, DataContext dataContext = null)
         {
             if (dataContext == null)
-                return (TpFinGroupEntity)GetEntityData("FIES.TP_FIN_GROUP", pk);
-			return (TpFinGroupEntity)dataContext.GetEntityData("FIES.TP_FIN_GROUP", pk);
+                return (TpFinGroupEntity)EntityRecord.Find("FIES.TP_FIN_GROUP", pk);
+			return (TpFinGroupEntity)dataContext.Find("FIES.TP_FIN_GROUP", pk);
         }
         #endregion
 

@@ -69,7 +69,7 @@ namespace TpFinModels
 
         protected override EntityFactories.EntityRecord CreateEmpty()
         {
-            return new TpFinEntity(base.buildDef());
+            return new TpFinEntity(base.GetDataName());
         }
 
         #endregion
@@ -152,9 +152,9 @@ namespace TpFinModels
             // both cases a is passed on unchanged.
             if (b == null)
             {
-                return (TpFinEntity) EntityFactories.EntityRecord.DirectLoad("FIES.TP_FIN", a);
+                return (TpFinEntity) EntityFactories.EntityRecord.Create("FIES.TP_FIN", a);
             }
-            return (TpFinEntity) b.GetDataEntity("FIES.TP_FIN", a);
+            return (TpFinEntity) b.Create("FIES.TP_FIN", a);
         }
 
         /// <summary>
@@ -168,20 +168,20 @@ namespace TpFinModels
             // otherwise through b.
             if (b == null)
             {
-                return (TpFinEntity) EntityFactories.EntityRecord.LoadByPrimaryKey("FIES.TP_FIN", a);
+                return (TpFinEntity) EntityFactories.EntityRecord.Find("FIES.TP_FIN", a);
             }
-            return (TpFinEntity) b.LoadEntityByPrimaryKey("FIES.TP_FIN", a);
+            return (TpFinEntity) b.Find("FIES.TP_FIN", a);
         }
 
         #endregion
 
         #region Действия.
 
-        protected override void InitializeDates()
+        protected override void InitializeDefaults()
         {
             // Base initialization runs first, so the two dates set below override anything it
             // assigns.
-            base.InitializeDates();
+            base.InitializeDefaults();
             GetCreateDate().SetValue(AppConfiguration.ConfigDefaults.GetSyncedTime());
             // Date drops the time part. A synced time of 14:35 gives CreateDate 14:35 and
             // DocumentDate 00:00 of the same day.

@@ -41,8 +41,8 @@ namespace TpLink
 		/// </summary>
 		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
 			{	return new TpLinkEntity(od, apartment, pkValue);	}
-		protected override EntityRecord CloneEntity()
-			{	return new TpLinkEntity(base.NewDataObject());	}
+		protected override EntityRecord CreateEmpty()
+			{	return new TpLinkEntity(base.GetDataName());	}
 		#endregion World
 
 		#region Attributes

@@ -47,10 +47,10 @@ namespace TpOtherSource
 		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
 			{	return new TpOtherSourceEntity(od, apartment, pkValue);	}
 		/// <summary>
-		/// Wraps base.NewDataObject() so the clone is a TpOtherSourceEntity.
+		/// Wraps base.GetDataName() so the clone is a TpOtherSourceEntity.
 		/// </summary>
-		protected override EntityRecord CloneEntity()
-			{	return new TpOtherSourceEntity(base.NewDataObject());	}
+		protected override EntityRecord CreateEmpty()
+			{	return new TpOtherSourceEntity(base.GetDataName());	}
 		#endregion World
 
 		#region Attributes

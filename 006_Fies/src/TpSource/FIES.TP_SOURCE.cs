@@ -35,8 +35,8 @@ namespace TpSource
 		/// </summary>
 		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
 			{	return new TpSourceEntity(od, apartment, pkValue);	}
-		protected override EntityRecord CloneEntity()
-			{	return new TpSourceEntity(base.NewDataObject());	}
+		protected override EntityRecord CreateEmpty()
+			{	return new TpSourceEntity(base.GetDataName());	}
 		#endregion World
 
 		#region Attributes

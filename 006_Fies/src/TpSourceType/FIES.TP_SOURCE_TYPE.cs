@@ -37,8 +37,8 @@ namespace TpSourceType
 		#region World
 		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
 			{	return new TpSourceTypeEntity(od, apartment, pkValue);	}
-		protected override EntityRecord CloneEntity()
-			{	return new TpSourceTypeEntity(base.NewDataObject());	}
+		protected override EntityRecord CreateEmpty()
+			{	return new TpSourceTypeEntity(base.GetDataName());	}
 		#endregion World
 
 		#region Attributes

@@ -28,14 +28,14 @@ namespace TpTypes
         {
         }
         
-        protected override EntityFactories.EntityRecord Instantiate(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
         {
             // The factory builds instances through this override, so loaded records come back as
             // TpTypeEntity and not as the base type.
             return new TpTypeEntity(od, apartment, pkValue);
         }
         
-        protected override EntityFactories.EntityRecord CreateInstance()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             // Passes on the current data name, so a record created under another name through the
             // protected constructor keeps that name.
@@ -71,7 +71,7 @@ namespace TpTypes
         
         public void SetOwnerTpType(TpTypeEntity value)
         {
-            this.GetMembers()["OwnerTpType"].ForceSet(value);
+            this.GetMembers()["OwnerTpType"].SetValue(value);
         }
         
         public PlanValueSmoSet InnerTpTypes()
@@ -84,10 +84,10 @@ namespace TpTypes
             return ((PlanValueSmoSet)(this.GetMembers()["TpTypeDependencySettings"]));
         }
         
-        protected override void CreateMembers()
+        protected override void InitializeDefaults()
         {
-            base.CreateMembers();
-            // The default is set only after base.CreateMembers(). Every new type starts at
+            base.InitializeDefaults();
+            // The default is set only after base.InitializeDefaults(). Every new type starts at
             // Position 0 until it is given another value.
             this.Position().SetDefaultValue(0);
         }
@@ -96,24 +96,24 @@ namespace TpTypes
         {
             AttributeSet required = base.GetRequiredAttributes(member);
             // For role contexts this requests the owner reference and the dependency setting
-            // items. These are the two things ValidateAttribute reads.
+            // items. These are the two things Validate reads.
             if ((member is RoleContext))
             {
                 required.Add(new PriteTra.Expression.Path(TpTypeEntity.OwnerTpTypeKey));
-                required.GetNested(TpTypeEntity.TpTypeDependencySettingsKey).Add(EntityFactories.EntityRecord.GetDataName("CALDANIX.TP_TYPE_DEPENDENCY_SETTING", member));
+                required.GetSubset(new PriteTra.Expression.Path(TpTypeEntity.TpTypeDependencySettingsKey)).AddPaths(EntityFactories.EntityRecord.GetRequiredAttributesFor("CALDANIX.TP_TYPE_DEPENDENCY_SETTING", member).Paths);
             }
             return required;
         }
         
-        protected override RuleSet ValidateAttribute(RoleContext collection)
+        protected override RuleSet Validate(RoleContext collection)
         {
-            RuleSet result = base.ValidateAttribute(collection);
-            this.ValidateCollection(collection, TpTypeEntity.TpTypeDependencySettingsKey, result);
+            RuleSet result = base.Validate(collection);
+            this.ValidateChildren(collection, TpTypeEntity.TpTypeDependencySettingsKey, result);
             // This rejects only a type that names itself as owner. The owner's own owner is not
             // inspected here.
             if (EntityFactories.EntityRecord.AreEqual(this, this.OwnerTpType()))
             {
-                result.AddRuleViolation(this, TpTypeEntity.OwnerTpTypeKey, "Нельзя выбирать в качестве основного вида МП текущий вид МП");
+                result.AddError(this, TpTypeEntity.OwnerTpTypeKey, "Нельзя выбирать в качестве основного вида МП текущий вид МП");
             }
             return result;
         }

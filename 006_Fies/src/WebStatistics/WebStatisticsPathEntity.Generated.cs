@@ -26,7 +26,7 @@ namespace WebStatistics
 		
 		protected WebStatisticsPathEntity(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) {}
 
-		protected override EntityFactories.EntityRecord NewInstance(DataObjects.ObjectDefinition od, 
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, 
 			DataAccess.DataContext apartment, 
 			object pkValue)
 		{
@@ -36,7 +36,7 @@ namespace WebStatistics
 		/// <summary>
 		/// Only DataName is passed on, so a copy stays bound to this instance's table name.
 		/// </summary>
-		protected override EntityFactories.EntityRecord NewCopynstance()
+		protected override EntityFactories.EntityRecord CreateEmpty()
 		{
 			return new WebStatisticsPathEntity(base.DataName);
 		}
@@ -76,9 +76,9 @@ namespace WebStatistics
 		/// back to its path through its WebStatisticsPath value.
 		/// </summary>
 		public static readonly Schema.FieldDescriptor WebStatisticsPathRoles = new Schema.FieldDescriptor("WebStatisticsPathRoles");
-		public Sets.PlanValueSmoSet WebStatisticsPathRoles_Column
+		public PlanValueSmoSet WebStatisticsPathRoles_Column
 		{
-			get { return (Sets.PlanValueSmoSet)base.Columns["WebStatisticsPathRoles"]; }
+			get { return (PlanValueSmoSet)base.Columns["WebStatisticsPathRoles"]; }
 		}
 		
 	}

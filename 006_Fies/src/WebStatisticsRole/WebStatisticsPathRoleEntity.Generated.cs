@@ -26,14 +26,14 @@ namespace WebStatisticsRole
 		
 		protected WebStatisticsPathRoleEntity(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) {}
 
-		protected override EntityFactories.EntityRecord NewInstance(DataObjects.ObjectDefinition od, 
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, 
 			DataAccess.DataContext apartment, 
 			object pkValue)
 		{
 			return new WebStatisticsPathRoleEntity(od, apartment, pkValue);
 		}
 		
-		protected override EntityFactories.EntityRecord NewCopynstance()
+		protected override EntityFactories.EntityRecord CreateEmpty()
 		{
 			return new WebStatisticsPathRoleEntity(base.DataName);
 		}
@@ -59,9 +59,9 @@ namespace WebStatisticsRole
 		/// Roles is stored as one text value per row, not as a set column.
 		/// </summary>
 		public static readonly Schema.FieldDescriptor Roles = new Schema.FieldDescriptor("Roles");
-		public Values.TextValue Roles_Value
+		public TextFields.FolderRef Roles_Value
 		{
-			get { return (Values.TextValue)base.Columns["Roles"].Value; }
+			get { return (TextFields.FolderRef)base.Columns["Roles"].Value; }
 			set { base.Columns["Roles"].SetValue(value); }
 		}
 		

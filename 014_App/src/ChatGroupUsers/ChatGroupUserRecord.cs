@@ -2,8 +2,12 @@ namespace ChatGroupUsers
 {
     using System;
     using System.Runtime.Serialization;
-    using VCLib.Entities;
-    using VCLib.Expressions;
+    using DataObjects;
+    using DataSession = DataAccess.DataContext;
+    using DataObject = EntityFactories.EntityRecord;
+    using GroupIdentifier = KeyFields.IdField;
+    using DateTimeValue = TimeFields.DateTimeField;
+    using ColumnKey = Schema.FieldDescriptor;
     using VCLib.Common;
     using App.Chat.Data;
     using ChatGroups;
@@ -47,7 +51,7 @@ namespace ChatGroupUsers
 			return new ChatGroupUserRecord(od ,apartment ,pkValue);
 		}
 		
-		protected override DataObject CreateCopy()
+		protected override DataObject CreateEmpty()
 		{
 			// Passing the current data name means a copy keeps whatever data name this instance
 			// was built with.
@@ -67,7 +71,7 @@ namespace ChatGroupUsers
             {
                 // The field object itself is returned and there is no setter. The key is
                 // "ChatGroupUserID" with a capital ID, as in ChatGroupUserIdName.
-                return (GroupIdentifier)this["ChatGroupUserID"];
+                return (GroupIdentifier)this.GetFields()["ChatGroupUserID"];
             }
         }
 
@@ -78,7 +82,7 @@ namespace ChatGroupUsers
         {
             get
             {
-                return (DateTimeValue)this["AddTime"];
+                return (DateTimeValue)this.GetFields()["AddTime"];
             }
         }
 
@@ -91,11 +95,11 @@ namespace ChatGroupUsers
             {
                 // Linked records go through Value and can be reassigned. A stored value of another
                 // type throws InvalidCastException on the cast.
-                return (User)this["Users"].Value;
+                return (User)this.GetFields()["Users"].Value;
             }
             set
             {
-                this["Users"].Value = value;
+                this.GetFields()["Users"].Value = value;
             }
         }
 
@@ -106,11 +110,11 @@ namespace ChatGroupUsers
         {
             get
             {
-                return (ChatGroupRecord)this["ChatGroup"].Value;
+                return (ChatGroupRecord)this.GetFields()["ChatGroup"].Value;
             }
             set
             {
-                this["ChatGroup"].Value = value;
+                this.GetFields()["ChatGroup"].Value = value;
             }
         }
 		#endregion

@@ -1,5 +1,13 @@
 using System;
 using ChatMessaging;
+using DataObjects;
+using DataSession = DataAccess.DataContext;
+using DataObject = EntityFactories.EntityRecord;
+using GroupIdentifier = KeyFields.IdField;
+using DateTimeValue = TimeFields.DateTimeField;
+using MessageText = TextFields.FolderRef;
+using ChatUserMessageList = PlanValueSmoSet;
+using ColumnKey = Schema.FieldDescriptor;
 
 namespace ChatGroups
 {
@@ -32,7 +40,7 @@ namespace ChatGroups
             return new ChatGroupRecord(definition, session, primaryKey);
         }
     
-        protected override DataObject CreateDefault()
+        protected override DataObject CreateEmpty()
         {
             // Uses GetDataName() rather than the default constructor, so the data name of this
             // record is kept.

@@ -2,8 +2,13 @@ namespace ChatMessages
 {
     using System;
     using System.Runtime.Serialization;
-    using VCLib.Entities;
-    using VCLib.Expressions;
+    using DataObjects;
+    using DataSession = DataAccess.DataContext;
+    using DataObject = EntityFactories.EntityRecord;
+    using GroupIdentifier = KeyFields.IdField;
+    using DateTimeValue = TimeFields.DateTimeField;
+    using ChatUserMessageList = PlanValueSmoSet;
+    using ColumnKey = Schema.FieldDescriptor;
     using VCLib.Common;
     using App.Chat.Data;
     using ChatGroups;
@@ -49,7 +54,7 @@ namespace ChatMessages
 			return new ChatMessageRecord(od ,apartment ,pkValue);
 		}
 		
-		protected override DataObject CreateCopy()
+		protected override DataObject CreateEmpty()
 		{
 			// GetDataName keeps the subclass data name when a ChatTextMessage is copied.
 			return new ChatMessageRecord(base.GetDataName() );
@@ -66,7 +71,7 @@ namespace ChatMessages
         {
             get
             {
-                return (GroupIdentifier)this["ChatMessageID"];
+                return (GroupIdentifier)this.GetFields()["ChatMessageID"];
             }
         }
 
@@ -77,7 +82,7 @@ namespace ChatMessages
         {
             get
             {
-                return (DateTimeValue)this["MessageTime"];
+                return (DateTimeValue)this.GetFields()["MessageTime"];
             }
         }
 
@@ -90,11 +95,11 @@ namespace ChatMessages
             {
                 // UserFrom and UserTo are separate links, so each can be set on its own. Their
                 // casts throw if the stored value is not a User.
-                return (User)this["UserFrom"].Value;
+                return (User)this.GetFields()["UserFrom"].Value;
             }
             set
             {
-                this["UserFrom"].Value = value;
+                this.GetFields()["UserFrom"].Value = value;
             }
         }
 
@@ -105,11 +110,11 @@ namespace ChatMessages
         {
             get
             {
-                return (User)this["UserTo"].Value;
+                return (User)this.GetFields()["UserTo"].Value;
             }
             set
             {
-                this["UserTo"].Value = value;
+                this.GetFields()["UserTo"].Value = value;
             }
         }
 
@@ -120,11 +125,11 @@ namespace ChatMessages
         {
             get
             {
-                return (ChatGroupRecord)this["ChatGroup"].Value;
+                return (ChatGroupRecord)this.GetFields()["ChatGroup"].Value;
             }
             set
             {
-                this["ChatGroup"].Value = value;
+                this.GetFields()["ChatGroup"].Value = value;
             }
         }
 
@@ -136,7 +141,7 @@ namespace ChatMessages
             get
             {
                 // The list field is returned as is and cannot be replaced through this property.
-                return (ChatUserMessageList)this["ChatUserMessages"];
+                return (ChatUserMessageList)this.GetFields()["ChatUserMessages"];
             }
         }
 		#endregion

@@ -17,7 +17,7 @@ namespace ChatMessaging
 
         protected ChatDataMessage(string DataName) : base(DataName) { }
     
-        protected ChatDataMessage(ObjectDefinition od, DataSession apartment, object pkValue)
+        protected ChatDataMessage(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
             : base(od, apartment, pkValue)
         {
         }
@@ -27,12 +27,12 @@ namespace ChatMessaging
         {
         }
 
-        protected override DataObject CreateInstance(ObjectDefinition definition, DataSession session, object primaryKey)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext session, object primaryKey)
         {
             return new ChatDataMessage(definition, session, primaryKey);
         }
     
-        protected override DataObject CreateCopy()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             // Passes the current data name on, so a copy keeps the definition of the record it
             // came from.
@@ -53,6 +53,6 @@ namespace ChatMessaging
             }
         }
     
-        public static readonly ColumnKey ChatFileColumn = new ColumnKey("ChatFile");
+        public static readonly Schema.FieldDescriptor ChatFileColumn = new Schema.FieldDescriptor("ChatFile");
     }
 }

@@ -2,8 +2,11 @@ namespace ChatPinnedUsers
 {
     using System;
     using System.Runtime.Serialization;
-    using VCLib.Entities;
-    using VCLib.Expressions;
+    using DataObjects;
+    using DataSession = DataAccess.DataContext;
+    using DataObject = EntityFactories.EntityRecord;
+    using GroupIdentifier = KeyFields.IdField;
+    using ColumnKey = Schema.FieldDescriptor;
     using VCLib.Common;
     using App.Chat.Data;
 
@@ -45,7 +48,7 @@ namespace ChatPinnedUsers
 			return new ChatPinnedUser(od ,apartment ,pkValue);
 		}
 		
-		protected override DataObject CreateCopy()
+		protected override DataObject CreateEmpty()
 		{
 			return new ChatPinnedUser(base.GetDataName() );
 		}
@@ -63,7 +66,7 @@ namespace ChatPinnedUsers
             {
                 // Read-only field object. The key uses a capital ID, matching
                 // ChatPinnedUserIdName.
-                return (GroupIdentifier)this["ChatPinnedUserID"];
+                return (GroupIdentifier)this.GetFields()["ChatPinnedUserID"];
             }
         }
 
@@ -74,11 +77,11 @@ namespace ChatPinnedUsers
         {
             get
             {
-                return (User)this["Users"].Value;
+                return (User)this.GetFields()["Users"].Value;
             }
             set
             {
-                this["Users"].Value = value;
+                this.GetFields()["Users"].Value = value;
             }
         }
 
@@ -89,11 +92,11 @@ namespace ChatPinnedUsers
         {
             get
             {
-                return (User)this["PinnedUser"].Value;
+                return (User)this.GetFields()["PinnedUser"].Value;
             }
             set
             {
-                this["PinnedUser"].Value = value;
+                this.GetFields()["PinnedUser"].Value = value;
             }
         }
 		#endregion

@@ -2,8 +2,11 @@ namespace ChatTextMessages
 {
     using System;
     using System.Runtime.Serialization;
-    using VCLib.Entities;
-    using VCLib.Expressions;
+    using DataObjects;
+    using DataSession = DataAccess.DataContext;
+    using DataObject = EntityFactories.EntityRecord;
+    using MessageText = TextFields.FolderRef;
+    using ColumnKey = Schema.FieldDescriptor;
     using VCLib.Common;
     using ChatMessages;
 
@@ -44,7 +47,7 @@ namespace ChatTextMessages
 			return new ChatTextMessage(od ,apartment ,pkValue);
 		}
 		
-		protected override DataObject CreateCopy()
+		protected override DataObject CreateEmpty()
 		{
 			return new ChatTextMessage(base.GetDataName() );
 		}
@@ -61,7 +64,7 @@ namespace ChatTextMessages
             get
             {
                 // The field object is returned with no setter.
-                return (MessageText)this["MessageText"];
+                return (MessageText)this.GetFields()["MessageText"];
             }
         }
 		#endregion

@@ -11,7 +11,7 @@ namespace Clock
 
         public static System.DateTime GetSyncedNow()
 		{
-			if (Platform.ChatRegistry.GetInstance().IsTimeUtc())
+			if (AppContext.GetInstance().IsTimeUtc())
 				return System.DateTime.Now;
 
 			lock (s_SyncObject)
@@ -33,7 +33,7 @@ namespace Clock
 
 				if (!anchorValid)
 				{
-					s_DateTimeAnchor = (System.DateTime)RemoteServices.TimeService.ExecuteExpression("GetDateTime");
+					s_DateTimeAnchor = (System.DateTime)Remote.ServerConfigurationProvider.GetServerConfiguration("GetDateTime");
 				}
 				else
 				{

@@ -2,8 +2,13 @@ namespace UserChatMessages
 {
     using System;
     using System.Runtime.Serialization;
-    using VCLib.Entities;
-    using VCLib.Expressions;
+    using DataObjects;
+    using DataSession = DataAccess.DataContext;
+    using DataObject = EntityFactories.EntityRecord;
+    using GroupIdentifier = KeyFields.IdField;
+    using DateTimeValue = TimeFields.DateTimeField;
+    using ColumnKey = Schema.FieldDescriptor;
+    using IxbeVel.ChatObjects;
     using VCLib.Common;
     using App.Chat.Data;
     using ChatMessages;
@@ -43,7 +48,7 @@ namespace UserChatMessages
 			return new ChatUserMessage(od ,apartment ,pkValue);
 		}
 		
-		protected override DataObject CreateCopy()
+		protected override DataObject CreateEmpty()
 		{
 			// The copy keeps the data name of this instance.
 			return new ChatUserMessage(base.GetDataName() );
@@ -60,7 +65,7 @@ namespace UserChatMessages
         {
             get
             {
-                return (GroupIdentifier)this["ChatUserMessageID"];
+                return (GroupIdentifier)this.GetFields()["ChatUserMessageID"];
             }
         }
 
@@ -71,9 +76,9 @@ namespace UserChatMessages
         {
             get
             {
-                // UpdateTime and Status are field objects with no setter, so they cannot be
-                // replaced through these properties.
-                return (DateTimeValue)this["UpdateTime"];
+                // UpdateTime is a field object and Status its value, both with no setter, so they
+                // cannot be replaced through these properties.
+                return (DateTimeValue)this.GetFields()["UpdateTime"];
             }
         }
 
@@ -84,7 +89,7 @@ namespace UserChatMessages
         {
             get
             {
-                return (MessageStatus)this["Status"];
+                return (MessageStatus)((EnumFields.StatusField)this.GetFields()["Status"]).AsInt();
             }
         }
 
@@ -95,11 +100,11 @@ namespace UserChatMessages
         {
             get
             {
-                return (User)this["Users"].Value;
+                return (User)this.GetFields()["Users"].Value;
             }
             set
             {
-                this["Users"].Value = value;
+                this.GetFields()["Users"].Value = value;
             }
         }
 
@@ -111,11 +116,11 @@ namespace UserChatMessages
             get
             {
                 // The cast to the base type also accepts a ChatTextMessage stored here.
-                return (ChatMessageRecord)this["ChatMessage"].Value;
+                return (ChatMessageRecord)this.GetFields()["ChatMessage"].Value;
             }
             set
             {
-                this["ChatMessage"].Value = value;
+                this.GetFields()["ChatMessage"].Value = value;
             }
         }
 		#endregion

@@ -155,6 +155,9 @@ namespace DataAccess
             ObjectDefinition definition = record.Description;
             var values = new List<DataField>();
             foreach (DataField field in record.GetFields())
+                if (field.Definition.Computed && field.Definition.IsStored)
+                    GC.KeepAlive(field.Value);
+            foreach (DataField field in record.GetFields())
                 if (field.Definition.IsStored && (record.IsNew || field.IsChanged) && !(record.IsNew && field.IsNull() && field.Definition.Kind == FieldKind.Id))
                     values.Add(field);
             using (var command = new NpgsqlCommand { Connection = connection, Transaction = transaction })
@@ -180,7 +183,7 @@ namespace DataAccess
             foreach (DataField field in record.GetFields())
             {
                 var set = field as PlanValueSmoSet;
-                if (set == null || !set.IsLoaded)
+                if (set == null || !set.IsLoaded || set.Definition.Computed)
                     continue;
                 foreach (EntityRecord removed in set.Removed)
                     DeleteRecord(connection, transaction, removed);

@@ -17,6 +17,10 @@ namespace DataObjects
         /// <summary>For a Set: the Link column of the child that points back to the owner.</summary>
         public string LinkField;
         public bool Required;
+        /// <summary>The record computes the value (its CalculateParameter hook) each time it is read.</summary>
+        public bool Computed;
+        /// <summary>False for a computed column that has no column in the table.</summary>
+        public bool Stored = true;
         /// <summary>The caption shown to the user; the name when none is given.</summary>
         public string Caption;
         /// <summary>A hidden column is not shown in lists.</summary>
@@ -26,7 +30,7 @@ namespace DataObjects
 
         public bool IsStored
         {
-            get { return Kind != FieldKind.Set; }
+            get { return Kind != FieldKind.Set && Stored; }
         }
 
         /// <summary>
@@ -84,7 +88,7 @@ namespace DataObjects
 
         public bool IsKey()
         {
-            return Kind == FieldKind.Id;
+            return Name == Owner.KeyName;
         }
 
         public bool IsHidden()
@@ -121,17 +125,17 @@ namespace DataObjects
         bool AttributeInfo.IsInherited() { return false; }
         bool AttributeInfo.IsMultiValued() { return Kind == FieldKind.Set; }
         bool AttributeInfo.IsColumn() { return Kind != FieldKind.Link && Kind != FieldKind.Set; }
-        bool AttributeInfo.IsPrimaryKey() { return Kind == FieldKind.Id; }
+        bool AttributeInfo.IsPrimaryKey() { return IsKey(); }
         bool AttributeInfo.IsForeignKeyColumn() { return Kind == FieldKind.Link; }
         bool AttributeInfo.IsReference() { return false; }
         bool AttributeInfo.IsForeign() { return false; }
         TableInfo AttributeInfo.GetReferencedTable() { return Target == null ? null : TargetDefinition; }
         TableInfo ReferenceInfo.GetTable() { return TargetDefinition; }
         TableKey AttributeMapping.GetTableKey() { return ((TableMap)Owner).GetEntity(); }
-        bool AttributeMapping.IsComputed() { return false; }
+        bool AttributeMapping.IsComputed() { return Computed && !Stored; }
         TableKey AttributeMapping.GetRefTable() { return null; }
         string AttributeBase.GetAttributeName() { return Name; }
-        bool AttributeBase.IsRequired() { return Required || Kind == FieldKind.Id; }
+        bool AttributeBase.IsRequired() { return Required || IsKey(); }
         int ColumnInfo.GetLength() { return Length; }
         int ColumnInfo.GetPrecision() { return -1; }
         int ColumnInfo.GetScale() { return -1; }

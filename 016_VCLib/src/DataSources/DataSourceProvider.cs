@@ -97,6 +97,8 @@ namespace DataSources
                     field.LinkField = fieldNode.HasAttribute("Link") ? fieldNode.GetAttribute("Link") : null;
                     field.Required = fieldNode.GetAttribute("Required") == "1";
                     field.Hidden = fieldNode.GetAttribute("Hidden") == "1";
+                    field.Computed = fieldNode.GetAttribute("Computed") == "1";
+                    field.Stored = fieldNode.GetAttribute("Stored") != "0";
                     field.Values = fieldNode.HasAttribute("Values") ? fieldNode.GetAttribute("Values") : null;
                     field.Caption = fieldNode.HasAttribute("Caption") ? fieldNode.GetAttribute("Caption") : null;
                     if (fieldNode.HasAttribute("Length"))

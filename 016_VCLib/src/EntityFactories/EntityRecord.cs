@@ -251,6 +251,21 @@ namespace EntityFactories
                 throw new DataAccess.ValidationFailedException(rules);
         }
 
+        /// <summary>Computes a computed field through the CalculateParameter hook.</summary>
+        internal void ComputeField(DataField field)
+        {
+            field.Computing = true;
+            try
+            {
+                var descriptor = new Schema.FieldDescriptor(field.Name);
+                CalculateParameter(new FieldValueContext(this, descriptor), descriptor);
+            }
+            finally
+            {
+                field.Computing = false;
+            }
+        }
+
         /// <summary>Runs the validation hook.</summary>
         public RuleSet CheckRules(RoleContext context)
         {
@@ -289,8 +304,24 @@ namespace EntityFactories
         public static readonly CommandItem NewCommand = new CommandItem("New");
         public static readonly CommandItem EditCommand = new CommandItem("Edit");
         public static readonly CommandItem DeleteCommand = new CommandItem("Delete");
+        public static readonly CommandItem InsertCommand = new CommandItem("Insert");
+        public static readonly CommandItem SelectCommand = new CommandItem("Select");
         /// <summary>Sends a record (a plan request) on to the next point of its route.</summary>
         public static readonly CommandItem NextRoutePointCommand = new CommandItem("NextRoutePoint");
+
+        /// <summary>The query that defines the computed column at the path of the data object.</summary>
+        public static ColumnQuery CreateQuery(string dataName, PriteTra.Expression.Path column)
+        {
+            return new ColumnQuery(DataSourceProvider.NormalizeName(dataName), column);
+        }
+
+        /// <summary>The same stored record: both null, or the same data object and key.</summary>
+        public static bool AreEqual(EntityRecord first, EntityRecord second)
+        {
+            if (first == null || second == null)
+                return first == second;
+            return first.dataName == second.dataName && Equals(first.PrimaryKey, second.PrimaryKey);
+        }
 
         /// <summary>Adds the commands every record offers (new, edit, delete).</summary>
         public static void DefineDefaultCommands(Commands.CommandBuilder commands, EntityRecord record, string kind, Contexts.CommandContext context)

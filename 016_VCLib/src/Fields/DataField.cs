@@ -27,14 +27,28 @@ namespace Fields
         /// <summary>True once the value was set after the record was loaded or created.</summary>
         public bool IsChanged { get; internal set; }
 
+        /// <summary>True while the owner computes the field.</summary>
+        internal bool Computing;
+
         public virtual object Value
         {
-            get { return value; }
+            get
+            {
+                Compute();
+                return value;
+            }
             set
             {
                 this.value = ConvertValue(value);
                 IsChanged = true;
             }
+        }
+
+        /// <summary>Lets the owner compute a computed field before it is read.</summary>
+        protected void Compute()
+        {
+            if (Definition.Computed && !Computing)
+                Owner.ComputeField(this);
         }
 
         /// <summary>The stored form of the value (for a link: the key of the referenced record).</summary>
@@ -50,6 +64,16 @@ namespace Fields
         public void SetLocked(bool locked)
         {
             IsLocked = locked;
+        }
+
+        public bool IsDisabled()
+        {
+            return IsLocked;
+        }
+
+        public bool IsHidden()
+        {
+            return Definition.Hidden;
         }
 
         public void SetValue(object newValue)

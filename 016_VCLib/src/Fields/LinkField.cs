@@ -21,6 +21,7 @@ namespace Fields
         {
             get
             {
+                Compute();
                 if (target == null && key != null)
                     target = Owner.GetContext().Find(Definition.Target, key);
                 return target;

@@ -13,6 +13,14 @@ namespace Schema
         {
         }
 
+        /// <summary>A column read with arguments (a computed column with parameters).</summary>
+        public FieldDescriptor(string name, ExpressionList arguments) : base(name)
+        {
+            Arguments = arguments;
+        }
+
+        public ExpressionList Arguments { get; private set; }
+
         public new string Name
         {
             get { return GetColumnName(); }

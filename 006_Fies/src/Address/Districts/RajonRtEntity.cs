@@ -3,8 +3,6 @@ namespace Address.Districts
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.Serialization;
-    using VCLib.Entities;
-    using VCLib.Expressions;
 
     /// <summary>
     /// Record type stored under the data name "FIES.RAJONRT". Each accessor looks up its field by a
@@ -37,7 +35,7 @@ namespace Address.Districts
         {
         }
 
-        protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
         {
             // Returns this subclass so that records loaded through the factory keep their concrete
             // type.

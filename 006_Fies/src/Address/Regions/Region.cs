@@ -3,8 +3,6 @@ namespace Address.Regions
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.Serialization;
-    using VCLib.Entities;
-    using VCLib.Expressions;
 
     [Serializable]
     public class Region : App.Records.PersistentRecord
@@ -45,7 +43,7 @@ namespace Address.Regions
         {
         }
 
-        protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
         {
             return new Region(definition, context, key);
         }

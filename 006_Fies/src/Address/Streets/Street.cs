@@ -3,8 +3,6 @@ namespace Address.Streets
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.Serialization;
-    using VCLib.Entities;
-    using VCLib.Expressions;
 
     [Serializable]
     public class Street : App.Records.PersistentRecord
@@ -42,7 +40,7 @@ namespace Address.Streets
         {
         }
 
-        protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
         {
             return new Street(definition, context, key);
         }

@@ -28,8 +28,8 @@ namespace App.AddressLicenseWorks
         /// <summary>
         /// Makes instances that the base builds from a definition and key be of this class.
         /// </summary>
-        protected override EntityRecord CreateWith(ObjectDefinition od, DataContext apartment, object pkValue) { return new MoAddressLicenseWorkEntity(od, apartment, pkValue); }
-        protected override EntityRecord CreateCopy() { return new MoAddressLicenseWorkEntity(base.DataName); }
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue) { return new MoAddressLicenseWorkEntity(od, apartment, pkValue); }
+        protected override EntityRecord CreateEmpty() { return new MoAddressLicenseWorkEntity(base.DataName); }
 
 		#region Поля
 		public static readonly FieldDescriptor AddressLicenseWorkIdColumn = new FieldDescriptor("MoAddressLicenseWorkID");

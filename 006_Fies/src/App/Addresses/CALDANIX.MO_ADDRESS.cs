@@ -5,7 +5,7 @@ using App.Records;
 using DataAccess;
 using DataObjects;
 using EntityFactories;
-using Caldanix.Organizations;
+using Fies.Organizations;
 using KeyFields;
 using PlanValues;
 using Schema;
@@ -29,12 +29,12 @@ namespace App.Addresses
         /// <summary>
         /// Makes instances that the base builds from a definition and key be of this class.
         /// </summary>
-        protected override EntityRecord CreateWith(ObjectDefinition od, DataContext apartment, object pkValue) { return new MoAddressEntity(od, apartment, pkValue); }
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue) { return new MoAddressEntity(od, apartment, pkValue); }
         /// <summary>
         /// Passes the current DataName, so a copy keeps any name set through the protected
         /// constructor.
         /// </summary>
-        protected override EntityRecord CreateCopy() { return new MoAddressEntity(base.DataName); }
+        protected override EntityRecord CreateEmpty() { return new MoAddressEntity(base.DataName); }
 
 		#region Поля
 		public static readonly FieldDescriptor AddressIdColumn = new FieldDescriptor("MoAddressID");
@@ -131,14 +131,14 @@ namespace App.Addresses
 		{
 			// Without a context, the lookup uses EntityRecord's static method.
 			if (apartment == null)
-				return (MoAddressEntity)EntityRecord.GetDataObject("CALDANIX.MO_ADDRESS", SafeInstanceMode);
-			return (MoAddressEntity)apartment.GetDataObject("CALDANIX.MO_ADDRESS", SafeInstanceMode);
+				return (MoAddressEntity)EntityRecord.Create("CALDANIX.MO_ADDRESS", SafeInstanceMode);
+			return (MoAddressEntity)apartment.Create("CALDANIX.MO_ADDRESS", SafeInstanceMode);
 		}
     	public static MoAddressEntity OpenByKey(object pkValue, DataContext apartment = null)
 		{
 			if (apartment == null)
-				return (MoAddressEntity)EntityRecord.GetPersistentInstance("CALDANIX.MO_ADDRESS", pkValue);
-			return (MoAddressEntity)apartment.GetPersistentInstance("CALDANIX.MO_ADDRESS", pkValue);
+				return (MoAddressEntity)EntityRecord.Find("CALDANIX.MO_ADDRESS", pkValue);
+			return (MoAddressEntity)apartment.Find("CALDANIX.MO_ADDRESS", pkValue);
 		}
 		#endregion
 	}

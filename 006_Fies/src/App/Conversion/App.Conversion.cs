@@ -1,5 +1,4 @@
 using System;
-using VCLib.Entities;
 
 namespace App.Conversion
 {

@@ -7,7 +7,7 @@ using DataObjects;
 using EntityFactories;
 using EnumFields;
 using Fields;
-using Caldanix.Organizations;
+using Fies.Organizations;
 using KeyFields;
 using PlanValues;
 using Schema;
@@ -33,11 +33,11 @@ namespace App.Departments
         /// Instances that the base builds from a definition, context and key are created as
         /// MoDepartmentEntity.
         /// </summary>
-        protected override EntityRecord CreateWith(ObjectDefinition od, DataContext apartment, object pkValue) { return new MoDepartmentEntity(od, apartment, pkValue); }
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue) { return new MoDepartmentEntity(od, apartment, pkValue); }
         /// <summary>
         /// The copy reuses DataName rather than the fixed stored name.
         /// </summary>
-        protected override EntityRecord CreateCopy() { return new MoDepartmentEntity(base.DataName); }
+        protected override EntityRecord CreateEmpty() { return new MoDepartmentEntity(base.DataName); }
 
 		#region Поля
 		public static readonly FieldDescriptor DepartmentIdColumn = new FieldDescriptor("MoDepartmentID");

@@ -11,27 +11,27 @@ namespace App.Kosgu
 		protected KosguSubArticleEntity(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) : base(od, apartment, pkValue) {;}
 		protected KosguSubArticleEntity(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) {;}
 
-		protected override EntityFactories.EntityRecord CreateFromRecord(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c)
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c)
 		{
 			return new KosguSubArticleEntity(a, b, c);
 		}
 
-		protected override EntityFactories.EntityRecord CreateCopy()
+		protected override EntityFactories.EntityRecord CreateEmpty()
 		{
 			// The copy is built from the data name alone, so no field values are passed to the
 			// constructor here.
 			return new KosguSubArticleEntity(base.GetDataName());
 		}
 
-		public App.KosguArticles.KosguArticleEntity Article() { return (App.KosguArticles.KosguArticleEntity)this.RawAtomOuter()["KosguArticle"].Value; }
-		public void Article(App.KosguArticles.KosguArticleEntity value) { this.RawAtomOuter()["KosguArticle"].SetValue(value); }
-		public App.KosguGroups.KosguGroupEntity Group() { return (App.KosguGroups.KosguGroupEntity)this.RawAtomOuter()["KosguGroup"].Value; }
-		public void Group(App.KosguGroups.KosguGroupEntity value) { this.RawAtomOuter()["KosguGroup"].SetValue(value); }
+		public CALDANIX.Entities.KosguArticleEntity Article() { return (CALDANIX.Entities.KosguArticleEntity)this.RawAtomOuter()["KosguArticle"].Value; }
+		public void Article(CALDANIX.Entities.KosguArticleEntity value) { this.RawAtomOuter()["KosguArticle"].SetValue(value); }
+		public CALDANIX.Entities.KosguGroupEntity Group() { return (CALDANIX.Entities.KosguGroupEntity)this.RawAtomOuter()["KosguGroup"].Value; }
+		public void Group(CALDANIX.Entities.KosguGroupEntity value) { this.RawAtomOuter()["KosguGroup"].SetValue(value); }
 		/// <summary>
 		/// Returns the field object itself, not its Value. The cast through object compiles for any
 		/// type but throws at run time if the field is not a PlanValueSmoSet.
 		/// </summary>
-		public App.PlanValues.PlanValueSmoSet Kosgus() { return (App.PlanValues.PlanValueSmoSet)(object)this.RawAtomOuter()["Kosgus"]; }
+		public PlanValueSmoSet Kosgus() { return (PlanValueSmoSet)(object)this.RawAtomOuter()["Kosgus"]; }
 
 		/// <summary>
 		/// These names must match the strings the accessors above index by, or key lookups and

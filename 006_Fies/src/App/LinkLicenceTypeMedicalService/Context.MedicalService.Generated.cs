@@ -19,7 +19,7 @@ namespace App.LinkLicenceTypeMedicalService
 			return new LinkMoLicenceTypeMedicalServiceEntity(a, b, c);
 		}
 
-		protected override EntityFactories.EntityRecord CloneInstance()
+		protected override EntityFactories.EntityRecord CreateEmpty()
 		{
 			// Only the data name reaches the new instance, so no field values are passed in.
 			return new LinkMoLicenceTypeMedicalServiceEntity(base.GetDataName());
@@ -34,8 +34,8 @@ namespace App.LinkLicenceTypeMedicalService
 		/// A null stored value comes back as null, and a value of another entity type throws
 		/// InvalidCastException.
 		/// </summary>
-		public Fies.LicenceType.MoLicenceTypeEntity MoLicence() { return (Fies.LicenceType.MoLicenceTypeEntity)this.RawAtomOuter()["MoLicenceType"].Value; }
-		public void MoLicence(Fies.LicenceType.MoLicenceTypeEntity value) { this.RawAtomOuter()["MoLicenceType"].SetValue(value); }
+		public global::Fies.LicenceType.MoLicenceTypeEntity MoLicence() { return (global::Fies.LicenceType.MoLicenceTypeEntity)this.RawAtomOuter()["MoLicenceType"].Value; }
+		public void MoLicence(global::Fies.LicenceType.MoLicenceTypeEntity value) { this.RawAtomOuter()["MoLicenceType"].SetValue(value); }
 		public App.MedicalServices.MedicalServiceEntity Service() { return (App.MedicalServices.MedicalServiceEntity)this.RawAtomOuter()["MedicalService"].Value; }
 		public void Service(App.MedicalServices.MedicalServiceEntity value) { this.RawAtomOuter()["MedicalService"].SetValue(value); }
 

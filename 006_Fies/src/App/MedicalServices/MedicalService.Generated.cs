@@ -16,7 +16,7 @@ namespace App.MedicalServices
 			return new MedicalServiceEntity(a, b, c);
 		}
 
-		protected override EntityFactories.EntityRecord CloneInstance()
+		protected override EntityFactories.EntityRecord CreateEmpty()
 		{
 			// The clone starts from the data name only, so field values are not passed to it.
 			return new MedicalServiceEntity(base.GetDataName());

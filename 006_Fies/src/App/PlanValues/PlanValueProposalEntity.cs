@@ -31,7 +31,7 @@ namespace App.PlanValues
         {
         }
         
-        protected override EntityFactories.EntityRecord CreateWithKey(
+        protected override EntityFactories.EntityRecord CreateInstance(
             global::DataObjects.ObjectDefinition od,
             global::DataAccess.DataContext apartment, object pkValue)
         {
@@ -39,7 +39,7 @@ namespace App.PlanValues
             return new PlanValueProposalEntity(od, apartment, pkValue);
         }
 
-        protected override EntityFactories.EntityRecord CreateClone()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             // Passes the current data name, not the default, so a clone of a record bound under
             // another name keeps that name.
@@ -53,9 +53,9 @@ namespace App.PlanValues
             return ((global::KeyFields.IdField)(this.GetFields()["PlanValueProposalID"]));
         }
         
-        public global::ValueTypes.Amount GetValue()
+        public global::Amount GetValue()
         {
-            return ((global::ValueTypes.Amount)(this.GetFields()["Value"]));
+            return ((global::Amount)(this.GetFields()["Value"]));
         }
 
         public global::PlanParameters.ParameterDefinition GetPlanParameter()

@@ -11,7 +11,7 @@ namespace App.TariffGrid
     /// Таблица настроек модуля применения тарифных сеток
     /// </summary>
     [Serializable]
-    public class TariffGridModuleSetting : EntityBase
+    public class TariffGridModuleSetting : App.Records.PersistentRecord
     {
         public TariffGridModuleSetting()
             :base("CALDANIX.TARIFF_GRID_MODULE_SETTING")
@@ -34,7 +34,7 @@ namespace App.TariffGrid
 		{
 		}       
 
-		protected override EntityRecord CreateNew(ObjectDefinition od, DataContext apartment, object PkValue)
+		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object PkValue)
 		{
 			// Factory hook used by the base class to build instances bound to a definition, data
 			// context and key; it must return this type, or loaded records lose the typed
@@ -42,11 +42,11 @@ namespace App.TariffGrid
 			return new TariffGridModuleSetting(od, apartment, PkValue);
 		}
 
-		protected override EntityRecord Clone()
+		protected override EntityRecord CreateEmpty()
 		{
 			// Produces a new unbound instance with the same data name, not a copy of the field
 			// values.
-			return new TariffGridModuleSetting(GetDataObjectDescription());
+			return new TariffGridModuleSetting(GetDataName());
 		}
 
         public FolderRef TariffGridFolder()

@@ -2,8 +2,10 @@ using System;
 using DataAccess;
 using DataObjects;
 using EntityFactories;
-using MoFields;
+using Fies.Organizations;
 using Schema;
+using InsurerRegistry;
+using App.Tfoms.Branch;
 
 namespace App.Users
 {
@@ -34,16 +36,16 @@ namespace App.Users
         {
         }
 
-        protected override EntityRecord CreateNew(ObjectDefinition od, DataContext apartment, object PkValue)
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object PkValue)
         {
             // Must construct Users2 so that records created by the base class keep these accessors
             // and rules.
             return new Users2(od, apartment, PkValue);
         }
 
-        protected override EntityRecord Clone()
+        protected override EntityRecord CreateEmpty()
         {
-            return new Users2(GetDataObjectDescription());
+            return new Users2(GetDataName());
         }
 
         /// <summary>
@@ -95,15 +97,15 @@ namespace App.Users
             // base set.
             if ((object)state is RoleContext)
             {
-                res.AddMandatory(SmoKey);
-                res.AddMandatory(MoKey);
+                res.AddRequired(SmoKey);
+                res.AddRequired(MoKey);
             }                                
             return res;
         }
 
-        protected override RuleSet GetRuleSet(RoleContext state)
+        protected override RuleSet Validate(RoleContext state)
         {
-            RuleSet errors = base.GetRuleSet(state);
+            RuleSet errors = base.Validate(state);
             // Rejects a user linked to both a medical organization and an insurer. An error goes
             // on each field so both are flagged. TfomsBranch takes no part in this check.
             if (this.InsuranceOrganization() != null && this.MedicalOrganization() != null)

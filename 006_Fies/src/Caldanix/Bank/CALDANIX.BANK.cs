@@ -50,7 +50,7 @@ public class BankEntity :PersistentRecord {
     /// <summary>
     /// The copy keeps this record's current data name, not the default one.
     /// </summary>
-    protected override EntityRecord CreateCopy() {return new BankEntity(this.GetDataName());}
+    protected override EntityRecord CreateEmpty() {return new BankEntity(this.GetDataName());}
 
 
 

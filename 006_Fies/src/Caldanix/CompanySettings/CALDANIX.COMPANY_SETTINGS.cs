@@ -53,7 +53,7 @@ namespace Caldanix.CompanySettings
 		/// <summary>数据实体对象的类型化克隆函数
 		/// </summary>
 		/// <returns>克隆的新对象</returns>
-		protected override EntityFactories.EntityRecord CreateWith(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c)
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c)
 		{
 			// Returning this subclass keeps CompanySettingsId usable on records the factory
 			// builds.
@@ -68,7 +68,7 @@ namespace Caldanix.CompanySettings
 		{
 			// The CloneOD value binds to the protected string constructor, which is the only
 			// one-argument overload.
-			return new CompanySettingsEntity(base.CloneOD());
+			return new CompanySettingsEntity(base.GetDataName());
 		}
 
 		#endregion

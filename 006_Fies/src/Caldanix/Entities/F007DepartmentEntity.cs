@@ -40,7 +40,7 @@ namespace CALDANIX.Entities
 			: base(info, context) {}
 
 		/// <summary>Creates <see cref="F007DepartmentEntity" /> instance for specified IdObject.</summary>
-		protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, object pkValue)
+		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
 		{
 			// Base factory hook. It must return this concrete type so that records loaded by key
 			// come back as F007DepartmentEntity, not the base record type.
@@ -48,11 +48,11 @@ namespace CALDANIX.Entities
 		}
 
 		/// <summary>Returns new empty instance of the same data type.</summary>
-		protected override EntityRecord CreateBlank()
+		protected override EntityRecord CreateEmpty()
 		{
 			// The blank copy reuses this record's own object name rather than the fixed name from
 			// the public constructor, so it describes the same stored type as the source.
-			return new F007DepartmentEntity(this.ObjectDescriptor());
+			return new F007DepartmentEntity(this.GetDataName());
 		}
 
 		/// <summary>Column <c>IDVED</c> for attribute <see cref="Id" />. </summary>

@@ -5,7 +5,6 @@ using DataObjects;
 using EntityFactories;
 using Fields;
 using KeyFields;
-using MoneyFields;
 using Schema;
 using TimeFields;
 
@@ -41,7 +40,7 @@ namespace CALDANIX.Entities
 			: base(info, context) {}
 
 		/// <summary>Creates <see cref="FapFundingEntity" /> instance for specified IdObject.</summary>
-		protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, object pkValue)
+		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
 		{
 			// Base factory hook. It must return this concrete type so that records loaded by key
 			// come back as FapFundingEntity.
@@ -49,11 +48,11 @@ namespace CALDANIX.Entities
 		}
 
 		/// <summary>Returns new empty instance of the same data type.</summary>
-		protected override EntityRecord CreateBlank()
+		protected override EntityRecord CreateEmpty()
 		{
 			// The blank copy keeps this record's object name instead of the fixed one from the
 			// public constructor.
-			return new FapFundingEntity(this.ObjectDescriptor());
+			return new FapFundingEntity(this.GetDataName());
 		}
 
 		/// <summary>Column <c>FapFundingID</c> for attribute <see cref="FapFundingId" />. </summary>

@@ -2,7 +2,6 @@ using System;
 using DataAccess;
 using DataObjects;
 using EntityFactories;
-using EntitySets;
 using Schema;
 using Staffing.Dictionaries;
 
@@ -38,7 +37,7 @@ namespace CALDANIX.Entities
 			: base(info, context) {}
 
 		/// <summary>Creates <see cref="KosguArticleEntity" /> instance for specified IdObject.</summary>
-		protected override EntityRecord CreateFromRecord(ObjectDefinition od, DataContext apartment, object pkValue)
+		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
 		{
 			// Base factory hook. It must return this concrete type so that lookups by key yield
 			// KosguArticleEntity.
@@ -46,10 +45,10 @@ namespace CALDANIX.Entities
 		}
 
 		/// <summary>Returns new empty instance of the same data type.</summary>
-		protected override EntityRecord CreateCopy()
+		protected override EntityRecord CreateEmpty()
 		{
 			// The empty copy keeps this record's object name instead of the fixed one.
-			return new KosguArticleEntity(this.ObjectDescriptor());
+			return new KosguArticleEntity(this.GetDataName());
 		}
 
 		/// <summary>Column <c>KosguGroup</c> for attribute <see cref="KosguGroup" />. </summary>

@@ -40,7 +40,7 @@ namespace CALDANIX.Entities
 			: base(info, context) {}
 
 		/// <summary>Creates <see cref="KosguEntity" /> instance for specified IdObject.</summary>
-		protected override EntityRecord CreateFromRecord(ObjectDefinition od, DataContext apartment, object pkValue)
+		protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
 		{
 			// Base factory hook. It must return this concrete type so that lookups by key yield
 			// KosguEntity.
@@ -48,11 +48,11 @@ namespace CALDANIX.Entities
 		}
 
 		/// <summary>Returns new empty instance of the same data type.</summary>
-		protected override EntityRecord CreateCopy()
+		protected override EntityRecord CreateEmpty()
 		{
 			// The empty copy takes this record's object name, not the fixed name from the public
 			// constructor.
-			return new KosguEntity(this.ObjectDescriptor());
+			return new KosguEntity(this.GetDataName());
 		}
 
 		/// <summary>Column <c>KosguCode</c>. </summary>
@@ -81,7 +81,7 @@ namespace CALDANIX.Entities
 			// With no context, the active version is read through the static EntityRecord lookup.
 			// With a context, it is read through that context. XtraData is passed through
 			// unchanged in both cases.
-			return apartment == null ? (KosguEntity)EntityRecord.RetrieveActiveVersion(@"CALDANIX.KOSGU", XtraData) : (KosguEntity)apartment.RetrieveActiveVersion(@"CALDANIX.KOSGU", XtraData);
+			return apartment == null ? (KosguEntity)EntityRecord.Create(@"CALDANIX.KOSGU", XtraData) : (KosguEntity)apartment.Create(@"CALDANIX.KOSGU", XtraData);
 		}
 
 		/// <summary>
@@ -91,7 +91,7 @@ namespace CALDANIX.Entities
 		{
 			// This loads the actual version by primary key, with the same choice between the
 			// static lookup and the given context.
-			return apartment == null ? (KosguEntity)EntityRecord.RetrieveActual(@"CALDANIX.KOSGU", PKValue) : (KosguEntity)apartment.RetrieveActual(@"CALDANIX.KOSGU", PKValue);
+			return apartment == null ? (KosguEntity)EntityRecord.Find(@"CALDANIX.KOSGU", PKValue) : (KosguEntity)apartment.Find(@"CALDANIX.KOSGU", PKValue);
 		}
 
 		/// <summary>
@@ -143,7 +143,7 @@ namespace CALDANIX.Entities
 			// remains.
 			base.InitializeDefaults();
 			// The time comes from ConfigDefaults.GetSyncedTime, not DateTime.Now.
-			EditDate.Assign(ConfigDefaults.GetSyncedTime());
+			EditDate.SetValue(ConfigDefaults.GetSyncedTime());
 		}
 	}
 }

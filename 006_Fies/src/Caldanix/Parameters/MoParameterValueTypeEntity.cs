@@ -65,7 +65,7 @@ namespace Caldanix.Parameters
 		/// <param name="apartment"></param>
 		/// <param name="pkValue"></param>
 		/// <returns></returns>
-		protected override  EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition od,DataAccess.DataContext apartment,object pkValue)
+		protected override  EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od,DataAccess.DataContext apartment,object pkValue)
 		{
 			// Returns this concrete class so records built by the factory keep the typed getters
 			// below; the definition, data context and key pass through unchanged.
@@ -76,11 +76,11 @@ namespace Caldanix.Parameters
 		/// Make a copy.
 		/// </summary>
 		/// <returns></returns>
-		protected override  EntityFactories.EntityRecord CloneEntity()
+		protected override  EntityFactories.EntityRecord CreateEmpty()
 		{
             // Builds the copy through the protected data-name constructor, so the copy is typed as
             // this class rather than as the base record.
-            return new  MoParameterValueTypeEntity(base.getSQLObjectData());
+            return new  MoParameterValueTypeEntity(base.GetDataName());
 		}
 
 		#endregion
@@ -160,18 +160,18 @@ namespace Caldanix.Parameters
 		/// Get value for AgeGroup
 		/// </summary>
 		/// <returns>AgeGroup object</returns>
- 		public  Caldanix.AgeGroup.AgeGroupEntity GetAgeGroup()
+ 		public  Fies.AgeGroup.AgeGroupEntity GetAgeGroup()
 		{
 			// Unlike the other getters, this returns the field's Value, so callers get the
 			// referenced age group entity. A null value casts to null rather than throwing.
-			return (Caldanix.AgeGroup.AgeGroupEntity) GetFields()["AgeGroup"].Value;
+			return (Fies.AgeGroup.AgeGroupEntity) GetFields()["AgeGroup"].Value;
 		} // End property AgeGroup
 
 		/// <summary>
 		/// Set value for AgeGroup
 		/// </summary>
 		/// <param name="value">AgeGroup object</param>
-		public void SetAgeGroup(Caldanix.AgeGroup.AgeGroupEntity value)
+		public void SetAgeGroup(Fies.AgeGroup.AgeGroupEntity value)
 		{
 			// The value is handed to the field's SetValue rather than stored here, so any rule the
 			// field applies on assignment still runs.

@@ -32,14 +32,14 @@ namespace Caldanix.Periods {
         /// The base builds loaded rows through this, so it has to return ConfigEntry for fetched
         /// rows to expose the typed fields.
         /// </summary>
-        protected override EntityRecord CreateRecord(ObjectDefinition a, DataContext b, object c) {
+        protected override EntityRecord CreateInstance(ObjectDefinition a, DataContext b, object c) {
             return new ConfigEntry(a, b, c);
         }
 
         protected override EntityRecord CreateEmpty() {
             // Goes through the name-only constructor, so the empty copy takes its data name from
             // GetDataServer, not the fixed table name.
-            return new ConfigEntry(base.GetDataServer());
+            return new ConfigEntry(base.GetDataName());
         }
 
         #region Column fields
@@ -131,8 +131,8 @@ namespace Caldanix.Periods {
         /// Runs after base setup, so a new section always starts with Periods at 0 whatever default
         /// the base gives.
         /// </summary>
-        protected override void Initialize() {
-            base.Initialize();
+        protected override void InitializeDefaults() {
+            base.InitializeDefaults();
             this.Periods.SetValue(0);
         }
     }

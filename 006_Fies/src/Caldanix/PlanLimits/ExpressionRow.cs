@@ -29,13 +29,13 @@ namespace Caldanix.PlanLimits {
         /// <summary>
         /// Must return ExpressionRow so rows the base loads expose the typed fields below.
         /// </summary>
-        protected override EntityRecord CreateRecord(ObjectDefinition a, DataContext b, object c) {
+        protected override EntityRecord CreateInstance(ObjectDefinition a, DataContext b, object c) {
             return new ExpressionRow(a, b, c);
         }
 
         protected override EntityRecord CreateEmpty() {
             // Built through the name-only constructor with the name from GetDataServer.
-            return new ExpressionRow(base.GetDataServer());
+            return new ExpressionRow(base.GetDataName());
         }
 
         #region Column fields

@@ -1,4 +1,4 @@
-namespace Caldanix.Planning
+namespace Fies.Planning
 {
     using System;
     using System.Collections.Generic;
@@ -8,6 +8,13 @@ namespace Caldanix.Planning
     using PlanValues;
     using PlanValueSmos;
     using Schema;
+    using Caldanix.Periods;
+    using Fies.MonthValues;
+    using FiesPlanItems;
+    using InsurerRegistry;
+    using PlanParameters;
+    using PlanRequests;
+    using PlanSections;
     
     
     public static partial class PeriodCache
@@ -20,7 +27,7 @@ namespace Caldanix.Planning
             // fields reaches the throw below.
             int periodCount;
             int periodNumber = 0;
-            periodCount = System.Linq.Enumerable.Count<FieldDescriptor>(MonthValueCollection.GetMonthFields());
+            periodCount = System.Linq.Enumerable.Count<FieldDescriptor>(MonthValueCollection.OrderedMonthValues);
             periodNumber = PeriodCache.GetPeriodNumber(periodCode);
             if (periodCount == 12)
             {
@@ -47,7 +54,7 @@ namespace Caldanix.Planning
             // ComparePeriodToDate reports it as earlier than any date.
             if (PeriodCache.GetSectionsByCode().TryGetValue(periodCode, out entry))
             {
-                return entry.GetPeriodValue().ToInt32();
+                return entry.Periods.AsInt();
             }
             else
             {
@@ -79,7 +86,7 @@ namespace Caldanix.Planning
             attributes.AddPath(new PriteTra.Expression.Path(new ConfigOption[] {
                         PathSegments.PlanValuesColumn, 
                         PlanValue.PlanParameterColumn, 
-                        ParameterDefinition.CodeColumn}));
+                        ParameterDefinition.ParameterAliasKey}));
             attributes.AddPath(new PriteTra.Expression.Path(new ConfigOption[] {
                         PathSegments.PlanValuesColumn, 
                         PlanValue.PlanItemMonthValuesColumn, 
@@ -105,7 +112,7 @@ namespace Caldanix.Planning
             System.Collections.Generic.Dictionary<System.Guid, PathSegments> sourceItems;
             System.Collections.Generic.Dictionary<CompositeKey, decimal[]> coefficients;
             System.Collections.Generic.List<PathSegments> result;
-            foreach (FieldDescriptor field in MonthValueCollection.GetMonthFields())
+            foreach (FieldDescriptor field in MonthValueCollection.OrderedMonthValues)
             {
                 monthValuesAttributes.Add(((ExpressionType)(field)));
                 smoMonthValuesAttributes.Add(((ExpressionType)(field)));
@@ -116,7 +123,7 @@ namespace Caldanix.Planning
             sourceItems = PeriodCache.LoadPlanItemsBatched(sourceIds, attributes);
             // Coefficients are looked up once for the request's organization, plan kind and
             // effective start date, and shared by every copied item.
-            coefficients = PeriodCache.GetSmoothingCoefficients(request.GetOrganization(), request.GetPlanKind(), PeriodCache.GetEffectiveStartDate(request));
+            coefficients = PeriodCache.GetSmoothingCoefficients(request.GetMo(), request.GetPlanPeriod(), PeriodCache.GetEffectiveStartDate(request));
             result = new System.Collections.Generic.List<PathSegments>();
             foreach (object[] row in rows)
             {
@@ -128,7 +135,7 @@ namespace Caldanix.Planning
                     PathSegments item;
                     PathSegments source;
                     PlanValue planValue;
-                    MonthValues.PlanItemMonthValues monthValues;
+                    global::MonthValues.PlanItemMonthValues monthValues;
                     PlanValueSmo planValueSmo;
                     MonthValueSmos.PlanItemMonthValues smoMonthValues;
                     if (((System.Guid)(row[0])) != System.Guid.Empty)
@@ -137,24 +144,24 @@ namespace Caldanix.Planning
                         // catch below handles that.
                         source = sourceItems[((System.Guid)(row[0]))];
                         item = ((PathSegments)(request.GetPlanItems().AddNew()));
-                        foreach (PriteTra.Expression.Path path in ((ExpressionList)(paths)))
+                        foreach (PriteTra.Expression.Path path in ((ItemPathList)(paths)))
                         {
-                            ((EntityRecord)(item)).SetPathValue(path, ((EntityRecord)(source)).GetPathValue(path));
+                            ((EntityRecord)(item)).SetFieldValue(path, ((EntityRecord)(source)).GetFieldValue(path));
                         }
 
-                        foreach (PlanValue sourceValue in source.GetPlanValues())
+                        foreach (PlanValue sourceValue in source.PlanValues)
                         {
-                            planValue = ((PlanValue)(item.GetPlanValues().AddNew()));
+                            planValue = ((PlanValue)(item.PlanValues.AddNew()));
                             planValue.SetPlanParameter(EntityLoader.Load<ParameterDefinition>(sourceValue.GetPlanParameter(), attributes.GetSubset(new PriteTra.Expression.Path(new ConfigOption[] {
                                             PathSegments.PlanValuesColumn, 
                                             PlanValue.PlanParameterColumn})), null));
                             // Parameter references are reloaded through EntityLoader with the
                             // parameter subset, while the value items are set straight from the
                             // source.
-                            planValue.GetValue().SetItems(sourceValue.GetValue().GetItems());
+                            planValue.GetValue().SetValue(sourceValue.GetValue().Value);
                             if ((sourceValue.GetPlanItemMonthValues() != null))
                             {
-                                monthValues = ((MonthValues.PlanItemMonthValues)(((EntityRecord)(planValue)).GetContext().CreateEntity("CALDANIX.PLAN_ITEM_MONTH_VALUES", true)));
+                                monthValues = ((global::MonthValues.PlanItemMonthValues)(((EntityRecord)(planValue)).GetContext().Create("CALDANIX.PLAN_ITEM_MONTH_VALUES", true)));
                                 PeriodCache.CopyValues(sourceValue.GetPlanItemMonthValues(), monthValues);
                                 planValue.SetPlanItemMonthValues(monthValues);
                             }
@@ -169,7 +176,7 @@ namespace Caldanix.Planning
                                 ((EntityRecord)(planValueSmo)).SetFieldValue(((ExpressionType)(PlanValueSmo.ValueColumn)), ((EntityRecord)(sourceSmo)).GetFieldValue(((ExpressionType)(PlanValueSmo.ValueColumn))));
                                 if (sourceSmo.GetPlanItemMonthValuesSmo() != null)
                                 {
-                                    smoMonthValues = ((MonthValueSmos.PlanItemMonthValues)(((EntityRecord)(planValueSmo)).GetContext().CreateEntity("CALDANIX.PLAN_ITEM_MONTH_VALUES_SMO", true)));
+                                    smoMonthValues = ((MonthValueSmos.PlanItemMonthValues)(((EntityRecord)(planValueSmo)).GetContext().Create("CALDANIX.PLAN_ITEM_MONTH_VALUES_SMO", true)));
                                     PeriodCache.CopyValues(sourceSmo.GetPlanItemMonthValuesSmo(), smoMonthValues);
                                     planValueSmo.SetPlanItemMonthValuesSmo(smoMonthValues);
                                 }
@@ -180,18 +187,18 @@ namespace Caldanix.Planning
                     else
                     {
                         item = ((PathSegments)(request.GetPlanItems().AddNew()));
-                        // Section order is assumed to match paths, so sections[index] supplies the
-                        // data type used to convert the cell for paths[index].
+                        // The cell is converted to the kind of the column at paths[index] when it is
+                        // set.
                         System.Collections.Generic.List<PlanItem> sections = System.Linq.Enumerable.ToList<PlanItem>((System.Collections.Generic.IEnumerable<PlanItem>)(PeriodCache.GetSectionsByName("CALDANIX.PLAN_ITEM", false, PeriodCache.ItemFlags.None).Values));
-                        for (int index = 0; (index < ((ExpressionList)(paths)).Count); index = (index + 1))
+                        for (int index = 0; (index < ((ItemPathList)(paths)).Count); index = (index + 1))
                         {
                             // Cell layout: column 0 is the id, then paths.Count columns, then the
                             // new values. With 3 paths, path 0 reads row[4].
                             object cellValue = row[((index + 1) 
-                                        + ((ExpressionList)(paths)).Count)];
+                                        + ((ItemPathList)(paths)).Count)];
                             if ((cellValue != null))
                             {
-                                ((EntityRecord)(item)).SetPathValue(paths[index], ((EntityRecord)(request)).GetContext().ConvertValue(sections[index].GetColumn().GetDataType().ToInt32(), cellValue));
+                                ((EntityRecord)(item)).SetFieldValue(paths[index], cellValue);
                             }
 
                         }
@@ -223,11 +230,11 @@ namespace Caldanix.Planning
                 System.Array.Copy(((System.Array)(ids)), offset, ((System.Array)(batch)), 0, batch.Length);
                 DataQuery query = new DataQuery("CALDANIX.PLAN_ITEM") { ReadOnly = true };
                 query.SetAttributes(attributes);
-                ((ExpressionHolder)(query)).Condition = new BinaryExpression(((ConfigOption)(PathSegments.IdColumn)), ((ConfigOption)(new ArrayValue(((object)(batch))))), OperatorKind.In);
+                ((ExpressionHolder)(query)).Condition = new BinaryExpression(((ConfigOption)(PathSegments.PlanItemIDColumn)), ((ConfigOption)(new ArrayValue(((object)(batch))))), OperatorKind.In);
                 foreach (PathSegments planItem in query.Execute())
                 {
                     // Items are keyed by their own key, so callers look up by the source id.
-                    items.Add(planItem.GetKey().ToGuid(), planItem);
+                    items.Add(((System.Guid)(planItem.PrimaryKey)), planItem);
                 }
 
             }

@@ -1,12 +1,18 @@
-namespace Caldanix.Planning
+namespace Fies.Planning
 {
     using DataObjects;
     using PriteTra.Expression;
-    using MoFields;
+    using Fies.Organizations;
     using System;
     using System.Collections;
     using System.Collections.Generic;
     using System.Linq;
+    using Contracts;
+    using Fies.PlanPeriods;
+    using SectionDependSettings;
+    using Staffing.Dictionaries;
+    using Record = EntityFactories.EntityRecord;
+    using Section = PlanSections.PlanItem;
 
     public static partial class PeriodCache
     {
@@ -26,9 +32,9 @@ namespace Caldanix.Planning
                 var filtered = new Dictionary<Guid, Section>();
                 foreach (var p in ItemsByIdAndGuid[expressionObject])
                 {
-                    if (p.Value.GetRelationType().AsInt() == 0)
+                    if (p.Value.SectionDependType().AsInt() == 0)
                     {
-                        if ((int)basedRelation == 0 || (p.Value.GetFlags().AsInt() & (int)basedRelation) != 0)
+                        if ((int)basedRelation == 0 || (p.Value.VisibilityFlags().AsInt() & (int)basedRelation) != 0)
                             filtered.Add(p.Key, p.Value);
                     }
                 }
@@ -41,7 +47,7 @@ namespace Caldanix.Planning
                 var flagged = new Dictionary<Guid, Section>();
                 foreach (var p in ItemsByIdAndGuid[expressionObject])
                 {
-                    if ((p.Value.GetFlags().AsInt() & (int)basedRelation) != 0)
+                    if ((p.Value.VisibilityFlags().AsInt() & (int)basedRelation) != 0)
                         flagged.Add(p.Key, p.Value);
                 }
 
@@ -53,7 +59,7 @@ namespace Caldanix.Planning
 
         public static Dictionary<Guid, Path> GetPathsByName(string expressionObjectName, bool includeUndefinedDependency = false, ItemFlags basedRelation = ItemFlags.None)
         {
-            return GetPathsById(Record.GetSectionByName(expressionObjectName).GetIndex(), includeUndefinedDependency, basedRelation);
+            return GetPathsById(Record.GetSectionByName(expressionObjectName).GetId(), includeUndefinedDependency, basedRelation);
         }
 
         /// <summary>
@@ -70,9 +76,9 @@ namespace Caldanix.Planning
                 var filtered = new Dictionary<Guid, Path>();
                 foreach (var p in ItemsByIdAndGuid[expressionObject])
                 {
-                    if (p.Value.GetRelationType().AsInt() == 0)
+                    if (p.Value.SectionDependType().AsInt() == 0)
                     {
-                        if ((int)basedRelation == 0 || (p.Value.GetFlags().AsInt() & (int)basedRelation) != 0)
+                        if ((int)basedRelation == 0 || (p.Value.VisibilityFlags().AsInt() & (int)basedRelation) != 0)
                             filtered.Add(p.Key, pathsByGuid[expressionObject][p.Key]);
                     }
                 }
@@ -85,7 +91,7 @@ namespace Caldanix.Planning
                 var flagged = new Dictionary<Guid, Path>();
                 foreach (var p in ItemsByIdAndGuid[expressionObject])
                 {
-                    if ((p.Value.GetFlags().AsInt() & (int)basedRelation) != 0)
+                    if ((p.Value.VisibilityFlags().AsInt() & (int)basedRelation) != 0)
                         flagged.Add(p.Key, pathsByGuid[expressionObject][p.Key]);
                 }
 
@@ -103,7 +109,7 @@ namespace Caldanix.Planning
                                            bool includeUndefinedDependency = false,
                                            ItemFlags basedRelation = ItemFlags.None)
         {
-            return BuildLexemById(Record.GetSectionByName(name).GetIndex(),
+            return BuildLexemById(Record.GetSectionByName(name).GetId(),
                                   Params,
                                   relationId,
                                   account,
@@ -128,23 +134,23 @@ namespace Caldanix.Planning
             // example when basedRelation excludes it.
             var relation = relationsHash[relationId];
 
-            if (relation.GetRelationType().AsInt() == 0)
+            if (relation.SectionDependType().AsInt() == 0)
             {
-                var table = Record.GetDefinition((int)((Record)relation.GetEntryAttribute()).PrimaryKey);
+                var table = Record.GetDefinition((int)((Record)relation.Entities()).PrimaryKey);
                 var relations = GetPathsByName("CALDANIX.SECTION_DEPEND_SETTINGS", includeUndefinedDependency, basedRelation);
 
-                var section = new Criteria();
+                var section = new DependencyBuilder();
                 var command = new QueryCommand();
                 command.SetSource("CALDANIX.SECTION_DEPEND_SETTINGS");
-                var query = new Criteria();
+                var query = new DependencyBuilder();
                 // Correlates the settings subquery with the outer query: OwnerQueryLevel = 1
                 // points the right-hand key column at the enclosing level.
-                query.AddCondition(new BinaryExpression(
+                query.Add(new BinaryExpression(
                     new Path(relations[relationId][0], new PathSegment(((IMonthValue)table.GetPrimaryKey()).GetColumnName())),
                     new Path(new PathSegment(((IMonthValue)table.GetPrimaryKey()).GetColumnName())) { OwnerQueryLevel = 1 }));
 
                 if (context != null)
-                    query.AddCondition(DependencyResolver.GetDependencyCondition(context));
+                    query.Add(DependencyResolver.BuildFilterForPeriod(context));
 
                 // Params is walked by position in step with relationsHash, so Params must have at
                 // least as many entries as relationsHash has.
@@ -153,18 +159,18 @@ namespace Caldanix.Planning
                 {
                     // Null parameters and relations with a nonzero type add no condition, so they
                     // leave the settings unconstrained on that relation.
-                    if (Params[i] != null && p.Value.GetRelationType().AsInt() == 0)
+                    if (Params[i] != null && p.Value.SectionDependType().AsInt() == 0)
                     {
-                        query.AddCondition(new BinaryExpression(
+                        query.Add(new BinaryExpression(
                             new Path(relations[p.Key]),
-                            new ItemReference(p.Value.GetEntryAttribute().GetName(), Params[i], (string)null)));
+                            new ItemReference(p.Value.Entities().GetName(), Params[i], (string)null)));
                     }
 
                     i++;
                 }
 
                 command.Condition = query;
-                section.AddCondition(command);
+                section.Add(command);
 
                 // Without a context no year window is applied, so settings of every validity
                 // period match.
@@ -175,28 +181,28 @@ namespace Caldanix.Planning
                     // in 2025 does not.
                     var nested = new ExpressionList();
                     nested.Add(new ArrayValue((object)"Year"));
-                    nested.Add(new Path(DictionaryBaseEntity.StartDateField));
-                    section.AddCondition(new BinaryExpression(
+                    nested.Add(new Path(DictionaryBaseEntity.DateBeginKey));
+                    section.Add(new BinaryExpression(
                         new ListValue(nested),
-                        new ArrayValue((object)context.GetPeriod().GetYear()),
+                        new ArrayValue((object)context.Year.AsInt()),
                         OperatorKind.LessOrEqual));
 
                     // The end side is an OR: a null end date means open-ended, otherwise the end
                     // year must be at or after the plan year.
-                    var nested1 = new Criteria(QueryOperator.Or);
-                    nested1.AddCondition(new BinaryExpression(
-                        new Path(DictionaryBaseEntity.EndDateField),
+                    var nested1 = new DependencyBuilder(QueryOperator.Or);
+                    nested1.Add(new BinaryExpression(
+                        new Path(DictionaryBaseEntity.DateEndKey),
                         new ArrayValue((ArrayValue)null)));
 
                     var endYear = new ExpressionList();
                     endYear.Add(new ArrayValue((object)"Year"));
-                    endYear.Add(new Path(DictionaryBaseEntity.EndDateField));
-                    nested1.AddCondition(new BinaryExpression(
+                    endYear.Add(new Path(DictionaryBaseEntity.DateEndKey));
+                    nested1.Add(new BinaryExpression(
                         new ListValue(endYear),
-                        new ArrayValue((object)context.GetPeriod().GetYear()),
+                        new ArrayValue((object)context.Year.AsInt()),
                         OperatorKind.GreaterOrEqual));
 
-                    section.AddCondition(nested1);
+                    section.Add(nested1);
                 }
 
                 return section;
@@ -205,14 +211,14 @@ namespace Caldanix.Planning
             // Relations with a nonzero type build a call expression only when both expressions are
             // set and an account is given. In every other case an empty Criteria is returned, and
             // it adds no restriction.
-            if (!relation.GetValueExpression().IsEmpty() && !relation.GetParameterExpression().IsEmpty() && account != null)
+            if (!relation.SectionDependencyFilter().IsEmpty() && !relation.MoAttributes().IsEmpty() && account != null)
             {
-                var paths = ExpressionHelper.ParsePaths(relation.GetParameterExpression().GetText());
-                ((Record)account).SetAttributes(new Plan(paths));
+                var paths = ExpressionHelper.ParsePaths(relation.MoAttributes().GetText());
+                ((Record)account).SetAttributes(new AttributeSet(paths));
                 ((Record)account).SetSecurityCheck(false);
 
                 var aq = new ExpressionList();
-                aq.Add(ExpressionHelper.Parse(relation.GetValueExpression().GetText()));
+                aq.Add(ExpressionHelper.Parse(relation.SectionDependencyFilter().GetText()));
                 foreach (Path ext in paths)
                 {
                     aq.Add(new ArrayValue((object)Lexem.AsValue(ext.Evaluate(account, null))));
@@ -221,7 +227,7 @@ namespace Caldanix.Planning
                 return new CallNode(aq);
             }
 
-            return new Criteria();
+            return new DependencyBuilder();
         }
 
         public static Lexem BuildLexemForItem(Record item,
@@ -264,9 +270,9 @@ namespace Caldanix.Planning
             if (parent != null)
             {
                 var dependency = new DependencyContext();
-                var paths = GetPathsById(target.Description.GetIndex(), false, ItemFlags.None);
+                var paths = GetPathsById(target.Description.GetId(), false, ItemFlags.None);
                 IEnumerable settings = GetSectionSettings(context);
-                dependency.PathsById = GetPathsById(Record.GetSectionByName("CALDANIX.SECTION_DEPEND_SETTINGS").GetIndex(), false, ItemFlags.None);
+                dependency.PathsById = GetPathsById(Record.GetSectionByName("CALDANIX.SECTION_DEPEND_SETTINGS").GetId(), false, ItemFlags.None);
 
                 // First pass: every value already set on target narrows the settings. Where is
                 // lazy, so the filters stack up and run only when the sequence is enumerated.
@@ -275,7 +281,7 @@ namespace Caldanix.Planning
                     var match = new DependencyMatch();
                     match.Paths = dependency;
                     match.Pair = entry;
-                    match.Value = target.GetValue(match.Pair.Value);
+                    match.Value = target.GetFieldValue(match.Pair.Value);
                     if (match.Value != null)
                         settings = settings.Cast<Record>().Where(match.ValueMatches);
                 }
@@ -287,7 +293,7 @@ namespace Caldanix.Planning
                     check.Pair = entry;
                     // The excluded path and fields that already hold a value are never
                     // overwritten.
-                    if (check.Pair.Value != excluded && target.GetValue(check.Pair.Value) == null)
+                    if (check.Pair.Value != excluded && target.GetFieldValue(check.Pair.Value) == null)
                     {
                         // Groups the remaining settings by this path's value, so duplicate
                         // settings that share a value count as one candidate.
@@ -298,7 +304,7 @@ namespace Caldanix.Planning
                         // A value is set only when exactly one candidate remains. With zero or
                         // several candidates the field stays empty.
                         if (candidates.Count == 1)
-                            target.SetValue(check.Pair.Value, candidates[0]);
+                            target.SetFieldValue(check.Pair.Value, candidates[0]);
                     }
                 }
             }
@@ -308,9 +314,9 @@ namespace Caldanix.Planning
         /// IsDistinct removes duplicate plan items that the filter's joins can produce.
         /// CreatePlanItemCommand builds the same filter without it.
         /// </summary>
-        public static Query CreatePlanItemRequest(PlanContext context, AccountInfo account, DateTime? date = null, Guid[] ids = null)
+        public static DataQuery CreatePlanItemRequest(PlanContext context, AccountInfo account, DateTime? date = null, Guid[] ids = null)
         {
-            return new Query("CALDANIX.PLAN_ITEM", BuildItemFilter(context, account, date, ids)) { IsDistinct = true };
+            return new DataQuery("CALDANIX.PLAN_ITEM", BuildItemFilter(context, account, date, ids)) { IsDistinct = true };
         }
 
         public static DataRequest CreatePlanItemCommand(PlanContext context, AccountInfo account, DateTime? date = null, Guid[] ids = null)

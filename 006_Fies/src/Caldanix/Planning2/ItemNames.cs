@@ -8,9 +8,6 @@ using AppConfiguration;
 using Schema;
 using KeyFields;
 using TimeFields;
-using Roles;
-using Rules;
-using ExpressionTypes;
 using PlanValues;
 namespace Caldanix.Planning2
 {
@@ -71,7 +68,7 @@ namespace Caldanix.Planning2
 		/// <param name="apartment"></param>
 		/// <param name="pkValue"></param>
 		/// <returns></returns>
-		protected override  EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition od,DataAccess.DataContext apartment,object pkValue)
+		protected override  EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od,DataAccess.DataContext apartment,object pkValue)
 		{
 			// Returns this concrete class so plans built by the factory keep the typed getters and
 			// the insert and default handling below.
@@ -82,11 +79,11 @@ namespace Caldanix.Planning2
 		/// Make a copy.
 		/// </summary>
 		/// <returns></returns>
-		protected override  EntityFactories.EntityRecord CloneEntity()
+		protected override  EntityFactories.EntityRecord CreateEmpty()
 		{
             // Builds the copy through the protected data-name constructor, so the copy is typed as
             // this class rather than as the base record.
-            return new  ItemNames(base.getSQLObjectData());
+            return new  ItemNames(base.GetDataName());
 		}
 
 		#endregion
@@ -148,18 +145,18 @@ namespace Caldanix.Planning2
 		/// Get value for Mo
 		/// </summary>
 		/// <returns>Mo object</returns>
- 		public  Caldanix.Organizations.AccountInfo GetMo()
+ 		public  Fies.Organizations.AccountInfo GetMo()
 		{
 			// Returns the referenced organization account object itself, not the field wrapper; a
 			// null value yields null.
-			return (Caldanix.Organizations.AccountInfo) GetFields()["Mo"].Value;
+			return (Fies.Organizations.AccountInfo) GetFields()["Mo"].Value;
 		} // End property Mo
 
 		/// <summary>
 		/// Set value for Mo
 		/// </summary>
 		/// <param name="value">Mo object</param>
-		public void SetMo(Caldanix.Organizations.AccountInfo value)
+		public void SetMo(Fies.Organizations.AccountInfo value)
 		{
 			GetFields()["Mo"].SetValue(value);
 		} // End property Mo
@@ -174,16 +171,16 @@ namespace Caldanix.Planning2
 		/// Get value for PlanPeriod
 		/// </summary>
 		/// <returns>PlanPeriod object</returns>
- 		public  Caldanix.PlanPeriods.PlanContext GetPlanPeriod()
+ 		public  Fies.PlanPeriods.PlanContext GetPlanPeriod()
 		{
-			return (Caldanix.PlanPeriods.PlanContext) GetFields()["PlanPeriod"].Value;
+			return (Fies.PlanPeriods.PlanContext) GetFields()["PlanPeriod"].Value;
 		} // End property PlanPeriod
 
 		/// <summary>
 		/// Set value for PlanPeriod
 		/// </summary>
 		/// <param name="value">PlanPeriod object</param>
-		public void SetPlanPeriod(Caldanix.PlanPeriods.PlanContext value)
+		public void SetPlanPeriod(Fies.PlanPeriods.PlanContext value)
 		{
 			GetFields()["PlanPeriod"].SetValue(value);
 		} // End property PlanPeriod
@@ -231,14 +228,14 @@ namespace Caldanix.Planning2
 
 		#endregion
         #region system_code
-        protected override RuleSet ExecuteInsert(RoleContext a)
+        protected override RuleSet Validate(RoleContext a)
         {
             // Base insert rules are built first because the item rules below are added into this
             // same set.
-            RuleSet c = base.ExecuteInsert(a);
+            RuleSet c = base.Validate(a);
             // Adds the rules for the PlanItems collection to the plan's insert, so the items are
             // covered along with the plan record.
-            base.AddCollectionRules(a, (ExpressionType)PlanItemsColumn, c);
+            base.ValidateChildren(a, (ExpressionType)PlanItemsColumn, c);
             return c;
         }
         #endregion
@@ -253,9 +250,9 @@ namespace Caldanix.Planning2
             // any value the base gave them.
             base.InitializeDefaults();
             // Set default organization from current logon user account
-            SetMo(ConfigDefaults.CurrentUserAccount());
+            SetMo(ConfigDefaults.CurrentUserAccount);
             // Set default creator user from current logon user
-            App.Users.Users2 createUser = ConfigDefaults.CurrentUser();
+            App.Users.Users2 createUser = ConfigDefaults.CurrentUser;
             // A missing current user leaves the creator null instead of passing null to ConvertTo.
             SetCreatorUser(createUser == null ? null : ConversionExtensions.ConvertTo<App.Users.Users2>(createUser));
 

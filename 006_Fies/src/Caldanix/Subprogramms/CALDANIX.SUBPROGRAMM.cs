@@ -57,7 +57,7 @@ namespace Caldanix.Subprogramms
 		/// <summary>数据实体对象的类型化克隆函数
 		/// </summary>
 		/// <returns>克隆的新对象</returns>
-		protected override EntityFactories.EntityRecord CreateWith(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c)
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c)
 		{
 			// Returning this subclass rather than a base record keeps the typed accessors below
 			// usable on records that the factory builds for a given context and key.
@@ -72,12 +72,12 @@ namespace Caldanix.Subprogramms
 		{
 			// The single value returned by CloneOD binds to the protected string constructor,
 			// which is the only one-argument overload.
-			return new ConfigRow(base.CloneOD());
+			return new ConfigRow(base.GetDataName());
 		}
 
-		protected override void Initialize()
+		protected override void InitializeDefaults()
 		{
-			base.Initialize();
+			base.InitializeDefaults();
 			// Runs after base.Initialize so that the Priority property is already registered. This
 			// gives every new record the documented default of 0 rather than an unset value.
 			this.Priority().SetValue(0);

@@ -53,7 +53,7 @@ namespace Caldanix.TariffDependency
 		/// <summary>数据实体对象的类型化克隆函数
 		/// </summary>
 		/// <returns>克隆的新对象</returns>
-		protected override EntityFactories.EntityRecord CreateWith(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c)
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c)
 		{
 			// Returns this subclass so that records built by the factory for a context and key
 			// keep the typed accessors.
@@ -68,7 +68,7 @@ namespace Caldanix.TariffDependency
 		{
 			// The single value from CloneOD binds to the protected string constructor, which is
 			// the only one-argument overload.
-			return new TariffDependecySettingEntity(base.CloneOD());
+			return new TariffDependecySettingEntity(base.GetDataName());
 		}
 
 		#endregion

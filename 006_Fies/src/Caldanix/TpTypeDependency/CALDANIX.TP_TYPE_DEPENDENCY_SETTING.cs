@@ -56,7 +56,7 @@ namespace Caldanix.TpTypeDependency
 		/// <summary>数据实体对象的类型化克隆函数
 		/// </summary>
 		/// <returns>克隆的新对象</returns>
-		protected override EntityFactories.EntityRecord CreateWith(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c)
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition a, DataAccess.DataContext b, object c)
 		{
 			// Returning this subclass keeps typed accessors such as TpType usable on records the
 			// factory builds.
@@ -71,7 +71,7 @@ namespace Caldanix.TpTypeDependency
 		{
 			// The value from CloneOD binds to the protected string constructor, which is the only
 			// one-argument overload.
-			return new TpTypeDependencySettingEntity(base.CloneOD());
+			return new TpTypeDependencySettingEntity(base.GetDataName());
 		}
 
 		#endregion

@@ -22,14 +22,14 @@ namespace Fies.AgeGroup {
                 base(info, context) {
         }
         
-        protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) {
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) {
             return new AgeGroupEntity(od, apartment, pkValue);
         }
         
         /// <summary>
         /// Returns a fresh instance with the same data name. No field values are passed to it.
         /// </summary>
-        protected override EntityFactories.EntityRecord CloneEntity() {
+        protected override EntityFactories.EntityRecord CreateEmpty() {
             return new AgeGroupEntity(this.GetDataName());
         }
         

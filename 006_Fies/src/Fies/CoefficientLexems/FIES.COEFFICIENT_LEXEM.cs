@@ -63,7 +63,7 @@ public class CoefficientLexemEntity:App.Records.PersistentRecord
     #region Creators
 
 #pragma warning disable 1591
-    protected override EntityFactories.EntityRecord CreateWithValues(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
+    protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
     {
         return new CoefficientLexemEntity(definition,context,key);
     }

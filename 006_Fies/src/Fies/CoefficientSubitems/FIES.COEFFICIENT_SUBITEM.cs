@@ -39,9 +39,9 @@ public class CoefficientSubitemEntity:App.Records.PersistentRecord
     {
         return (Fields.IntegerField)GetFields()["Priority"];
     }
-    public AmountFields.Amount CoefficientValue()
+    public Amount CoefficientValue()
     {
-        return (AmountFields.Amount)GetFields()["CoefficientValue"];
+        return (Amount)GetFields()["CoefficientValue"];
     }
     /// <summary>
     /// Reference accessors return the field's Value, not the field itself. A null Value casts to
@@ -73,7 +73,7 @@ public class CoefficientSubitemEntity:App.Records.PersistentRecord
     #region Creators
 
 #pragma warning disable 1591
-    protected override EntityFactories.EntityRecord CreateWithValues(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
+    protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
     {
         return new CoefficientSubitemEntity(definition,context,key);
     }
@@ -88,7 +88,7 @@ public class CoefficientSubitemEntity:App.Records.PersistentRecord
     protected override void InitializeDefaults()
     {
         base.InitializeDefaults();
-        Priority().SetIntValue(99);
+        Priority().SetValue(99);
     }
     #endregion
     #region Helpers
@@ -109,7 +109,7 @@ public class CoefficientSubitemEntity:App.Records.PersistentRecord
         // next call.
         if(Condition().IsEmpty()) { return null; }
         // The cast throws if the factory returns anything other than a Lexem.
-        cachedLexem = (PriteTra.Expression.Lexem)LexemFactories.LexemFactory.Parse(Condition().GetText());
+        cachedLexem = (PriteTra.Expression.Lexem)LexemFactory.Parse(Condition().GetText());
         return cachedLexem;
     }
 

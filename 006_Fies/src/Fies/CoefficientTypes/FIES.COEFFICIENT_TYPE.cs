@@ -53,7 +53,7 @@ public class CoefficientTypeEntity:App.Records.PersistentRecord
     #region Creators
 
 #pragma warning disable 1591
-    protected override EntityFactories.EntityRecord CreateWithValues(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
+    protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
     {
         return new CoefficientTypeEntity(definition,context,key);
     }

@@ -59,11 +59,11 @@ namespace Fies.Country
 		/// <summary>
 		/// Создает экземпляр записи для последующего клонирования
 		/// </summary>
-		protected override EntityRecord CreateBlank()
+		protected override EntityRecord CreateEmpty()
 		{
 			// The blank takes this record's object definition rather than the default name, so a
 			// clone stays bound to the same definition as its source.
-			return new CountryEntity(this.__ObjectDef);
+			return new CountryEntity(this.GetDataName());
 		}
 	
 

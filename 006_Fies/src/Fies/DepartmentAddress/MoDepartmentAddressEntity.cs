@@ -57,12 +57,12 @@ namespace Fies.DepartmentAddress
         /// Always builds this exact type. A derived class that overrides neither this nor
         /// CreateCopy gets instances of this class instead of its own.
         /// </summary>
-        protected override EntityRecord CreateWith(ObjectDefinition od, DataContext apartment, object pkValue)
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
         {
             return new MoDepartmentAddressEntity(od, apartment, pkValue);
         }
 
-        protected override EntityRecord CreateCopy()
+        protected override EntityRecord CreateEmpty()
         {
             // Passing DataName keeps the copy on the same data name, including one set by a
             // derived type.

@@ -55,10 +55,10 @@ namespace Fies.District
 		/// <summary>
 		/// Создает экземпляр записи для последующего клонирования
 		/// </summary>
-		protected override EntityRecord CreateBlank()
+		protected override EntityRecord CreateEmpty()
 		{
 			// The clone keeps the source record's object definition.
-			return new DistrictEntity(this.__ObjectDef);
+			return new DistrictEntity(this.GetDataName());
 		}
 	
 

@@ -61,14 +61,14 @@ public class ExternalPlanSumValueEntity:Fies.MonthValues.MonthValueCollection
     /// This base class expects CreateEntity and CloneEntity overrides, not CreateWithValues and
     /// CreateEmpty.
     /// </summary>
-    protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
+    protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
     {
         return new ExternalPlanSumValueEntity(definition,context,key);
     }
     /// <summary>
     /// Returns a new instance that carries only the data name. No field values are copied here.
     /// </summary>
-    protected override EntityFactories.EntityRecord CloneEntity()
+    protected override EntityFactories.EntityRecord CreateEmpty()
     {
         return new ExternalPlanSumValueEntity(GetDataName());
     }    

@@ -61,11 +61,11 @@ public class ExternalPlanSumEntity:App.Records.PersistentRecord
     {
         GetFields()["PlanPeriod"].SetValue(value);
     }
-    public Fies.Subprogramms.ConfigRow Subprogramm()
+    public Caldanix.Subprogramms.ConfigRow Subprogramm()
     {
-        return (Fies.Subprogramms.ConfigRow)GetFields()["Subprogramm"].Value;
+        return (Caldanix.Subprogramms.ConfigRow)GetFields()["Subprogramm"].Value;
     }
-    public void SetSubprogramm(Fies.Subprogramms.ConfigRow value)
+    public void SetSubprogramm(Caldanix.Subprogramms.ConfigRow value)
     {
         GetFields()["Subprogramm"].SetValue(value);
     }
@@ -81,9 +81,9 @@ public class ExternalPlanSumEntity:App.Records.PersistentRecord
     /// Returns the field itself, cast to the set type, rather than its Value. Each
     /// ExternalPlanSumValueEntity points back to its sum through its ExternalPlanSum reference.
     /// </summary>
-    public PlanValueSmoSets.PlanValueSmoSet ExternalPlanSumValues()
+    public PlanValueSmoSet ExternalPlanSumValues()
     {
-        return (PlanValueSmoSets.PlanValueSmoSet)GetFields()["ExternalPlanSumValues"];
+        return (PlanValueSmoSet)GetFields()["ExternalPlanSumValues"];
     }
 #pragma warning restore 1591
     #endregion
@@ -103,7 +103,7 @@ public class ExternalPlanSumEntity:App.Records.PersistentRecord
     #region Creators
 
 #pragma warning disable 1591
-    protected override EntityFactories.EntityRecord CreateWithValues(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
+    protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
     {
         return new ExternalPlanSumEntity(definition,context,key);
     }

@@ -27,7 +27,7 @@ namespace Fies.FactItems
 		}
 		protected override EntityFactories.EntityRecord  CreateEmpty()
 		{
-			return (new FactItemEntity(this.ApartmentObject));
+			return (new FactItemEntity(this.GetDataName()));
 		}
 		#endregion
 		#region Properties
@@ -39,9 +39,9 @@ namespace Fies.FactItems
 		/// Value and ValueSum are separate stored amounts. This entity does not compute one from
 		/// the other.
 		/// </summary>
-		public AmountFields.Amount Value
+		public Amount Value
 		{
-			get{return ((AmountFields.Amount)this.DataFields["Value"]);}
+			get{return ((Amount)this.DataFields["Value"]);}
 		}
 		/// <summary>
 		/// Plain integer year, not a date field.
@@ -50,9 +50,9 @@ namespace Fies.FactItems
 		{
 			get{return ((Fields.IntegerField)this.DataFields["FactYear"]);}
 		}
-		public AmountFields.Amount ValueSum
+		public Amount ValueSum
 		{
-			get{return ((AmountFields.Amount)this.DataFields["ValueSum"]);}
+			get{return ((Amount)this.DataFields["ValueSum"]);}
 		}
 
 		/// <summary>
@@ -77,9 +77,9 @@ namespace Fies.FactItems
 			set{this.DataFields["PlanParameter"].SetValue(value);}
 		}
 
-		public Fies.Periods.ConfigEntry PeriodSection
+		public Caldanix.Periods.ConfigEntry PeriodSection
 		{
-			get{return ((Fies.Periods.ConfigEntry)this.DataFields["PeriodSection"].Value);}
+			get{return ((Caldanix.Periods.ConfigEntry)this.DataFields["PeriodSection"].Value);}
 			set{this.DataFields["PeriodSection"].SetValue(value);}
 		}
 		#endregion

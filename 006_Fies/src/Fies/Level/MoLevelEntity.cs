@@ -52,12 +52,12 @@ namespace Fies.Level
         /// <summary>
         /// Always returns this type. A derived class needs its own override here and in CreateCopy.
         /// </summary>
-        protected override EntityRecord CreateWith(ObjectDefinition od, DataContext apartment, object pkValue)
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
         {
             return new MoLevelEntity(od, apartment, pkValue);
         }
 
-        protected override EntityRecord CreateCopy()
+        protected override EntityRecord CreateEmpty()
         {
             return new MoLevelEntity(DataName);
         }

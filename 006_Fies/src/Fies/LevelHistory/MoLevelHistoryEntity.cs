@@ -56,12 +56,12 @@ namespace Fies.LevelHistory
         {
         }
 
-        protected override EntityRecord CreateWith(ObjectDefinition od, DataContext apartment, object pkValue)
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
         {
             return new MoLevelHistoryEntity(od, apartment, pkValue);
         }
 
-        protected override EntityRecord CreateCopy()
+        protected override EntityRecord CreateEmpty()
         {
             return new MoLevelHistoryEntity(DataName);
         }

@@ -67,12 +67,12 @@ namespace Fies.Licence
         /// Always builds MoLicenceEntity. A derived type must override this and CreateCopy to get
         /// its own instances.
         /// </summary>
-        protected override EntityRecord CreateWith(ObjectDefinition od, DataContext apartment, object pkValue)
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
         {
             return new MoLicenceEntity(od, apartment, pkValue);
         }
 
-        protected override EntityRecord CreateCopy()
+        protected override EntityRecord CreateEmpty()
         {
             return new MoLicenceEntity(DataName);
         }

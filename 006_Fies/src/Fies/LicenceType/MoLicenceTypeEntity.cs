@@ -8,7 +8,6 @@ namespace Fies.LicenceType
     using DataObjects;
     using EntityFactories;
     using KeyFields;
-    using Links;
     using Schema;
     using TextFields;
     
@@ -58,12 +57,12 @@ namespace Fies.LicenceType
         /// Always returns this type. A derived class must override this and CreateCopy or it gets
         /// base instances.
         /// </summary>
-        protected override EntityRecord CreateWith(ObjectDefinition od, DataContext apartment, object pkValue)
+        protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue)
         {
             return new MoLicenceTypeEntity(od, apartment, pkValue);
         }
 
-        protected override EntityRecord CreateCopy()
+        protected override EntityRecord CreateEmpty()
         {
             return new MoLicenceTypeEntity(DataName);
         }

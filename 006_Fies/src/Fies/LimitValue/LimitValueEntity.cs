@@ -22,11 +22,11 @@ namespace Fies.LimitValue {
                 base(info, context) {
         }
         
-        protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) {
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) {
             return new LimitValueEntity(od, apartment, pkValue);
         }
         
-        protected override EntityFactories.EntityRecord CloneEntity() {
+        protected override EntityFactories.EntityRecord CreateEmpty() {
             return new LimitValueEntity(this.GetDataName());
         }
         
@@ -37,10 +37,10 @@ namespace Fies.LimitValue {
             }
         }
         
-        public NumericFields.Amount LimitValue
+        public Amount LimitValue
         {
             get {
-                return ((NumericFields.Amount)(this.GetFields()["LimitValue"]));
+                return ((Amount)(this.GetFields()["LimitValue"]));
             }
         }
         
@@ -54,17 +54,17 @@ namespace Fies.LimitValue {
                 return ((FiesPlanItemLimits.PlanItemLimitsEntity)(this.GetFields()["PlanItemLimits"].Value));
             }
             set {
-                this.GetFields()["PlanItemLimits"].SetReference(value);
+                this.GetFields()["PlanItemLimits"].SetValue(value);
             }
         }
         
-        public Fies.PlanLimits.ExpressionRow PlanLimitType
+        public Caldanix.PlanLimits.ExpressionRow PlanLimitType
         {
             get {
-                return ((Fies.PlanLimits.ExpressionRow)(this.GetFields()["PlanLimitType"].Value));
+                return ((Caldanix.PlanLimits.ExpressionRow)(this.GetFields()["PlanLimitType"].Value));
             }
             set {
-                this.GetFields()["PlanLimitType"].SetReference(value);
+                this.GetFields()["PlanLimitType"].SetValue(value);
             }
         }
         
@@ -74,7 +74,7 @@ namespace Fies.LimitValue {
                 return ((ParameterGroups.ParameterGroupEntity)(this.GetFields()["ParameterGroup"].Value));
             }
             set {
-                this.GetFields()["ParameterGroup"].SetReference(value);
+                this.GetFields()["ParameterGroup"].SetValue(value);
             }
         }
         
@@ -82,8 +82,8 @@ namespace Fies.LimitValue {
         /// Base defaults run first, so the zero set here is applied after them and is not
         /// overwritten by them.
         /// </summary>
-        protected override void SetDefaults() {
-            base.SetDefaults();
+        protected override void InitializeDefaults() {
+            base.InitializeDefaults();
             // New records get a default amount of decimal zero.
             this.LimitValue.SetDefaultValue(decimal.Zero);
         }

@@ -5,7 +5,7 @@ namespace Fies.LpuModule
     /// </summary>
     [System.Serializable()]
     public class LpuModuleSettings
-         : EntityCore.EntityBase
+         : App.Records.PersistentRecord
     {
         /// <summary>
         /// This constructor binds the entity to the "FIES.LPU_MODULE_SETTINGS" data name.
@@ -33,12 +33,12 @@ namespace Fies.LpuModule
         {
         }
 
-        protected override EntityFactories.EntityRecord CreateWithKey(DataObjects.ObjectDefinition definition, DataAccess.DataContext dataContext, object key)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext dataContext, object key)
         {
             return new LpuModuleSettings(definition, dataContext, key);
         }
 
-        protected override EntityFactories.EntityRecord CreateNew()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             // This reuses the current data name instead of the fixed one, so an instance built
             // with another name through the protected constructor yields new records with that

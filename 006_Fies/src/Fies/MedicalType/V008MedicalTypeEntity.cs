@@ -48,11 +48,11 @@ using Schema;
 				return new V008MedicalTypeEntity (od, apartment, pkValue);
 			}
 	
-			protected override EntityRecord CloneRecord ()
+			protected override EntityRecord CreateEmpty()
 			{
 				// Only the data object type name is passed on, so the clone gets no context and no
 				// key.
-				return new V008MedicalTypeEntity(base.GetDataObjectType());
+				return new V008MedicalTypeEntity(base.GetDataName());
 			}
 	
 		// Constants for names of Columns

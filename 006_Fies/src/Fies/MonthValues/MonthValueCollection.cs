@@ -24,11 +24,11 @@ namespace Fies.MonthValues {
                 base(info, context) {
         }
         
-        protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) {
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) {
             return new MonthValueCollection(od, apartment, pkValue);
         }
         
-        protected override EntityFactories.EntityRecord CloneEntity() {
+        protected override EntityFactories.EntityRecord CreateEmpty() {
             return new MonthValueCollection(this.GetDataName());
         }
         
@@ -39,10 +39,10 @@ namespace Fies.MonthValues {
             }
         }
         
-        public PlanValues.PlanValueSmoSet MonthValues
+        public PlanValueSmoSet MonthValues
         {
             get {
-                return ((PlanValues.PlanValueSmoSet)(this.GetFields()["MonthValues"]));
+                return ((PlanValueSmoSet)(this.GetFields()["MonthValues"]));
             }
         }
         
@@ -54,19 +54,19 @@ namespace Fies.MonthValues {
                     // remaining columns must implement it. The cached value is a deferred query,
                     // so the filter and sort rerun against the definition on each enumeration.
                     // OrderBy is stable, so columns with equal order keep their metadata order.
-                    orderedMonthValues = DataSources.DataSourceProvider.GetInstance().GetDefinition("FIES.MONTH_VALUES").GetColumns().Values.Where(column => !column.IsKey() && !column.IsHidden() && !((Contracts.IMonthValue)(column)).IsExcluded() && !column.IsComputed()).OrderBy(column => column.GetOrder()).Select(column => new Schema.FieldDescriptor(((Contracts.IMonthValue)column).GetColumnName()));
+                    orderedMonthValues = DataSources.DataSourceProvider.GetInstance().GetDefinition("FIES.MONTH_VALUES").GetColumns().Where(column => !column.IsKey() && !column.IsHidden() && !((Contracts.IMonthValue)(column)).IsExcluded() && !column.IsComputed()).OrderBy(column => column.GetOrder()).Select(column => new Schema.FieldDescriptor(((Contracts.IMonthValue)column).GetColumnName()));
                 }
                 return orderedMonthValues;
             }
         }
         
-        protected override void SetDefaults() {
-            base.SetDefaults();
+        protected override void InitializeDefaults() {
+            base.InitializeDefaults();
             
             // Every selected month column starts at 0. If the metadata selects no columns, nothing
             // is set.
             foreach (var month in OrderedMonthValues){
-                        base.SetInitialValue(month, 0);
+                        base.GetFields()[month].SetDefaultValue(0);
                     }
         }
         

@@ -66,7 +66,7 @@ namespace Fies.Oksm
 			return new O001OksmEntity(od, apartment, pkValue);
 		}
 
-		protected override EntityRecord CreateCopy()
+		protected override EntityRecord CreateEmpty()
 		{
 			// Keeps the current DataName rather than "FIES.O001_OKSM", so copies of a subclass
 			// stay on its data set.

@@ -1,6 +1,7 @@
 namespace Fies.Organizations
 {
     using System;
+    using CALDANIX.Entities;
     
     
     /// <summary>
@@ -57,11 +58,11 @@ namespace Fies.Organizations
             return new AccountInfo(a, b, c);
         }
         
-        protected override EntityFactories.EntityRecord CreateCopy()
+        protected override EntityFactories.EntityRecord CreateEmpty()
         {
             // The copy is built through the single-string constructor, so it keeps this record's
             // data name rather than always "FIES.MO".
-            return new AccountInfo(this.ff3d184641114420ab88fced95f9fe821());
+            return new AccountInfo(this.GetDataName());
         }
         #endregion
 
@@ -653,7 +654,7 @@ namespace Fies.Organizations
             {
                 // Writes go through the field rather than assigning Value directly. The same
                 // pattern is used by every settable link below.
-                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["OKOPF"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["OKOPF"].SetValue(value);
             }
         }
         
@@ -668,7 +669,7 @@ namespace Fies.Organizations
             }
             set
             {
-                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["VEDPRI"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["VEDPRI"].SetValue(value);
             }
         }
         
@@ -683,7 +684,7 @@ namespace Fies.Organizations
             }
             set
             {
-                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["MoType"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["MoType"].SetValue(value);
             }
         }
         
@@ -698,7 +699,7 @@ namespace Fies.Organizations
             }
             set
             {
-                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Rajonrt"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Rajonrt"].SetValue(value);
             }
         }
         
@@ -715,7 +716,7 @@ namespace Fies.Organizations
             }
             set
             {
-                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Mo"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Mo"].SetValue(value);
             }
         }
 
@@ -732,7 +733,7 @@ namespace Fies.Organizations
             }
             set
             {
-                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["TfomsBranchMo"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["TfomsBranchMo"].SetValue(value);
             }
         }
         
@@ -854,9 +855,9 @@ namespace Fies.Organizations
             {
                 // The cast yields null on a null result and throws if the loader returns a record
                 // of another class.
-                return ((AccountInfo)(EntityFactories.EntityRecord.fd5a6fc2ba13a4659b0b5770c0dab37f7("FIES.MO", a)));
+                return ((AccountInfo)(EntityFactories.EntityRecord.Create("FIES.MO", a)));
             }
-            return ((AccountInfo)(b.f6b3983b8632b48f6b7f81c6fe928175c("FIES.MO", a)));
+            return ((AccountInfo)(b.Create("FIES.MO", a)));
         }
         
         /// <summary>
@@ -867,9 +868,9 @@ namespace Fies.Organizations
         {
             if ((b == null))
             {
-                return ((AccountInfo)(EntityFactories.EntityRecord.f9953adc8dade45ad9548561b935f1ac1("FIES.MO", a)));
+                return ((AccountInfo)(EntityFactories.EntityRecord.Find("FIES.MO", a)));
             }
-            return ((AccountInfo)(b.fa1d1e98933134706838ad2ec057d537b("FIES.MO", a)));
+            return ((AccountInfo)(b.Find("FIES.MO", a)));
         }
         #endregion
 
@@ -877,14 +878,14 @@ namespace Fies.Organizations
         /// Runs for a record being given its defaults. New records start active, not a fund holder,
         /// and not using a digital signature.
         /// </summary>
-        protected override void SetDefaults()
+        protected override void InitializeDefaults()
         {
             // The base defaults run first, so the three flags below win over anything the base
             // sets for them. Moving this call after them would let the base overwrite them.
-            base.SetDefaults();
-            this.IsActive.fa6695e86b39f4f529038e817bb504147(true);
-            this.IsFundHolder.fa6695e86b39f4f529038e817bb504147(false);
-            this.UsesDigitalSignature.fa6695e86b39f4f529038e817bb504147(false);
+            base.InitializeDefaults();
+            this.IsActive.SetValue(true);
+            this.IsFundHolder.SetValue(false);
+            this.UsesDigitalSignature.SetValue(false);
         }
 
         /// <summary>
@@ -893,7 +894,7 @@ namespace Fies.Organizations
         /// </summary>
         public void ResetDefaults()
         {
-            this.SetDefaults();
+            this.InitializeDefaults();
         }
 
         /// <summary>
@@ -906,22 +907,22 @@ namespace Fies.Organizations
             if ((a is RoleContext))
             {
                 // MoCodeKey is added to the set the base returned, so base requirements are kept.
-                b.f6d2adef1d4034f9db62c5493320d7860(((ExpressionType)(MoCodeKey)));
+                b.AddRequired(((ExpressionType)(MoCodeKey)));
             }
             return b;
         }
         
-        protected override RuleSet GetValidationResult(RoleContext a)
+        protected override RuleSet Validate(RoleContext a)
         {
-            return base.GetValidationResult(a);
+            return base.Validate(a);
         }
 
         public static ConfigOption CreateQuery()
         {
-            // The query targets "FIES.MO" through the "Mos" descriptor, with null as the third
-            // argument. The class name must stay in step with the constructor's.
-            EntityQuery a = new EntityQuery("FIES.MO", ((ConfigOption)(ChildMosKey)), ((ConfigOption)(null)));
-            a.f479dc22398d44806ab6c2b11a21b940c(true);
+            // The query targets "FIES.MO" with the "Mos" descriptor read ahead and no condition.
+            DataQuery a = new DataQuery("FIES.MO", ((PriteTra.Expression.Lexem)(null)));
+            a.SetAttributes(new AttributeSet((ConfigOption)(ChildMosKey)));
+            a.IsDistinct = true;
             return a;
         }
 

@@ -45,11 +45,11 @@ using Schema;
 				return new V010PayEntity (od, apartment, pkValue);
 			}
 	
-			protected override EntityRecord CloneRecord ()
+			protected override EntityRecord CreateEmpty()
 			{
 				// This uses the name-only constructor, so the copy carries no context and no
 				// primary key value.
-				return new V010PayEntity(base.GetDataObjectType());
+				return new V010PayEntity(base.GetDataName());
 			}
 	
 		// Constants for names of Columns

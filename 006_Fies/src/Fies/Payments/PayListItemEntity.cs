@@ -7,6 +7,7 @@ namespace Fies.Payments
   using App.Tfoms.MedicalTerms;
   using App.Users;
   using AppConfiguration;
+  using CALDANIX.Entities;
   using Commands;
   using Contexts;
   using DataAccess;
@@ -65,12 +66,12 @@ namespace Fies.Payments
     }
     #endregion
 
-    protected override EntityRecord CreateEntity(ObjectDefinition a, DataContext b, object c)
+    protected override EntityRecord CreateInstance(ObjectDefinition a, DataContext b, object c)
     {
       return new PayListItemEntity(a, b, c);
     }
 
-    protected override EntityRecord CreateEmptyEntity()
+    protected override EntityRecord CreateEmpty()
     {
       // The current data name is reused, so an entity built with the protected DataName
       // constructor keeps its own table.
@@ -183,32 +184,32 @@ namespace Fies.Payments
     {
       if (context == null)
       {
-        return (PayListItemEntity)EntityRecord.FindFirstDataObject("FIES.PAY_LIST_ITEM", create);
+        return (PayListItemEntity)EntityRecord.Create("FIES.PAY_LIST_ITEM", create);
       }
 
-      return (PayListItemEntity)context.FindFirstEntity("FIES.PAY_LIST_ITEM", create);
+      return (PayListItemEntity)context.Create("FIES.PAY_LIST_ITEM", create);
     }
 
     public static PayListItemEntity LoadFrom(object pKeyValue, DataContext context = null)
     {
       if (context == null)
       {
-        return (PayListItemEntity)EntityRecord.FindFirstDataObjectByPrimaryKey("FIES.PAY_LIST_ITEM", pKeyValue);
+        return (PayListItemEntity)EntityRecord.Find("FIES.PAY_LIST_ITEM", pKeyValue);
       }
 
-      return (PayListItemEntity)context.FindFirstEntityByPrimaryKey("FIES.PAY_LIST_ITEM", pKeyValue);
+      return (PayListItemEntity)context.Find("FIES.PAY_LIST_ITEM", pKeyValue);
     }
 
-    protected override void InitializeValues()
+    protected override void InitializeDefaults()
     {
       // The base initialisation runs first, so the defaults below are not overwritten.
-      base.InitializeValues();
+      base.InitializeDefaults();
       this.GetCreateDateTime().SetValue(ConfigDefaults.GetSyncedTime());
-      Users2 currentUser = ConfigDefaults.CurrentUser();
+      Users2 currentUser = ConfigDefaults.CurrentUser;
       // With no current user or account, the link is left null instead of failing the conversion.
       Users2 users = currentUser == null ? null : ConversionExtensions.ConvertTo<Users2>(currentUser);
       this.SetUsers(users);
-      AccountInfo currentAccount = ConfigDefaults.CurrentUserAccount();
+      AccountInfo currentAccount = ConfigDefaults.CurrentUserAccount;
       AccountInfo medicalOrganization = currentAccount == null ? null : ConversionExtensions.ConvertTo<AccountInfo>(currentAccount);
       this.SetMedicalOrganization(medicalOrganization);
     }
@@ -235,19 +236,19 @@ namespace Fies.Payments
       return requiredAttributes;
     }
 
-    protected override RuleSet AddValidationErrors(RoleContext a)
+    protected override RuleSet Validate(RoleContext a)
     {
-      RuleSet alert = base.AddValidationErrors(a);
+      RuleSet alert = base.Validate(a);
       // A RequirePayList value of 1 makes care conditions mandatory, and 2 forbids them. Any other
       // value, or no expense code, skips both checks. The two branches are exclusive, so at most
       // one error is added.
-      if (this.GetKosgu() != null && this.GetKosgu().RequirePayList().GetNumber() == 1 && this.GetMedicalTerms() == null)
+      if (this.GetKosgu() != null && this.GetKosgu().RequirePayList.AsInt() == 1 && this.GetMedicalTerms() == null)
       {
         alert.AddError(this, MedicalTermsColumn, "Обязательное поле");
       }
       else
       {
-        if (this.GetKosgu() != null && this.GetKosgu().RequirePayList().GetNumber() == 2 && this.GetMedicalTerms() != null)
+        if (this.GetKosgu() != null && this.GetKosgu().RequirePayList.AsInt() == 2 && this.GetMedicalTerms() != null)
         {
           alert.AddError(this, MedicalTermsColumn, "При выбранном заполнении МП КОСГУ не может быть выбрано условие оказания медицинской помощи");
         }
@@ -274,20 +275,20 @@ namespace Fies.Payments
       // The Or group is needed: comparing year and month as separate conditions would reject an
       // earlier year whose month number is larger.
       DependencyBuilder startCriteria = new DependencyBuilder(QueryOperator.Or);
-      startCriteria.Add(new BinaryExpression(new ListValue(DatePart.Year, a), new ArrayValue((object)this.GetYear().GetValue()), OperatorKind.Less));
+      startCriteria.Add(new BinaryExpression(new ListValue(DatePart.Year, a), new ArrayValue((object)this.GetYear().Value), OperatorKind.Less));
       DependencyBuilder startYearCriteria = new DependencyBuilder();
-      startYearCriteria.Add(new BinaryExpression(new ListValue(DatePart.Year, a), new ArrayValue((object)this.GetYear().GetValue())));
-      startYearCriteria.Add(new BinaryExpression(new ListValue(DatePart.Month, a), new ArrayValue((object)this.GetMonth().GetNumber()), OperatorKind.LessOrEqual));
+      startYearCriteria.Add(new BinaryExpression(new ListValue(DatePart.Year, a), new ArrayValue((object)this.GetYear().Value)));
+      startYearCriteria.Add(new BinaryExpression(new ListValue(DatePart.Month, a), new ArrayValue((object)this.GetMonth().AsInt()), OperatorKind.LessOrEqual));
       startCriteria.Add(startYearCriteria);
       criteria.Add(startCriteria);
 
       DependencyBuilder endCriteria = new DependencyBuilder(QueryOperator.Or);
       // A null end bound counts as an open-ended period and always matches.
       endCriteria.Add(new BinaryExpression(b, new ArrayValue((ArrayValue)null)));
-      endCriteria.Add(new BinaryExpression(new ListValue(DatePart.Year, b), new ArrayValue((object)this.GetYear().GetValue()), OperatorKind.Greater));
+      endCriteria.Add(new BinaryExpression(new ListValue(DatePart.Year, b), new ArrayValue((object)this.GetYear().Value), OperatorKind.Greater));
       DependencyBuilder endYearCriteria = new DependencyBuilder();
-      endYearCriteria.Add(new BinaryExpression(new ListValue(DatePart.Year, b), new ArrayValue((object)this.GetYear().GetValue())));
-      endYearCriteria.Add(new BinaryExpression(new ListValue(DatePart.Month, b), new ArrayValue((object)this.GetMonth().GetNumber()), OperatorKind.GreaterOrEqual));
+      endYearCriteria.Add(new BinaryExpression(new ListValue(DatePart.Year, b), new ArrayValue((object)this.GetYear().Value)));
+      endYearCriteria.Add(new BinaryExpression(new ListValue(DatePart.Month, b), new ArrayValue((object)this.GetMonth().AsInt()), OperatorKind.GreaterOrEqual));
       endCriteria.Add(endYearCriteria);
       criteria.Add(endCriteria);
 

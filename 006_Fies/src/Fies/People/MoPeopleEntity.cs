@@ -68,7 +68,7 @@ namespace Fies.People
 			return new MoPeopleEntity(od, apartment, pkValue);
 		}
 
-		protected override EntityRecord CreateCopy()
+		protected override EntityRecord CreateEmpty()
 		{
 			// Passes the current DataName rather than "FIES.MO_PEOPLE", so a copy made from a
 			// subclass bound to another data set keeps that name.

@@ -56,10 +56,10 @@ namespace Fies.PeriodData
 		/// <summary>
 		/// Создает экземпляр записи для последующего клонирования
 		/// </summary>
-		protected override EntityRecord CreateBlank()
+		protected override EntityRecord CreateEmpty()
 		{
 			// The clone keeps the source record's object definition.
-			return new PeriodDataEntity(this.__ObjectDef);
+			return new PeriodDataEntity(this.GetDataName());
 		}
 	
 

@@ -97,11 +97,11 @@ namespace Fies.PlanPeriods
 		public DependencyBuilder BuildMoLinkFilters (ItemPathList paths)
 		{
 			// Read once so every path is compared against the same year.
-			int year = Year.Int32Value;
+			int year = Year.AsInt();
 			DependencyBuilder r = new DependencyBuilder();
 			// Each element of paths must be a ConfigOption or the foreach cast throws; an empty
 			// list returns a builder with no conditions.
-			foreach (ConfigOption a in (ExpressionList)paths)
+			foreach (ConfigOption a in paths)
             {
                 r.Add(new BinaryExpression(a, new ArrayValue((ArrayValue)null), true));
                 ExpressionList l = new ExpressionList();

@@ -4,8 +4,19 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CompositeKeys;
-using MonthValues;
+using global::MonthValues;
 using PlanValues;
+using Caldanix.PlanLimits;
+using Caldanix.Subprogramms;
+using DataAccess;
+using Fies.AgeGroup;
+using Fies.PlanPeriods;
+using FiesPlanItems;
+using InsurerRegistry;
+using MonthValue = DataObjects.FieldDefinition;
+using PlanParameters;
+using Contracts;
+using SectionDependSettings;
 
 public static partial class PeriodCache
 {
@@ -17,12 +28,12 @@ public static Dictionary<Guid, ConfigRow> SettingsById()
     {
         DataQuery query = new DataQuery("FIES.SUBPROGRAMM");
         query.SetAttributes(new AttributeSet(ExpressionType.AllColumns));
-        IndexEntry rows = query.Execute();
+        List<EntityFactories.EntityRecord> rows = query.Execute();
         ObjectsByGuid = new Dictionary<Guid, ConfigRow>();
         foreach (ConfigRow row in rows)
         {
             // If two rows have the same key, the later one replaces the earlier.
-            ObjectsByGuid[row.GetKey().ToGuid()] = row;
+            ObjectsByGuid[(Guid)row.PrimaryKey] = row;
         }
     }
     return ObjectsByGuid;
@@ -32,7 +43,7 @@ public static List<MonthValue> MonthValues()
 {
     if (Records == null)
     {
-        Records = DataContext.Current().GetTable("FIES.MONTH_VALUES").GetRows().Values.OrderBy(DelegateCache.Instance.ReadCount).Where(DelegateCache.Instance.IsEligible).ToList();
+        Records = DataSources.DataSourceProvider.GetInstance().GetDefinition("FIES.MONTH_VALUES").Fields.OrderBy(DelegateCache.Instance.ReadCount).Where(DelegateCache.Instance.IsEligible).ToList();
     }
     return Records;
 }
@@ -53,8 +64,8 @@ public static List<ExpressionRow> PlanLimitTypes()
     {
         DataQuery query = new DataQuery("FIES.PLAN_LIMIT_TYPE");
         query.SetAttributes(new AttributeSet(ExpressionType.AllColumns));
-        ((ExpressionHolder)query).SortBy(ExpressionRow.SortOrderColumn);
-        IndexEntry rows = query.Execute();
+        ((ExpressionHolder)query).SortBy(ExpressionRow.DisplayOrderKey);
+        List<EntityFactories.EntityRecord> rows = query.Execute();
         ExpressionRows = new List<ExpressionRow>(rows.Count);
         foreach (ExpressionRow row in rows)
         {
@@ -69,9 +80,9 @@ public static List<InsuranceOrgRef> SmoEntries()
     if (SourceRecords == null)
     {
         SourceRecords = new List<InsuranceOrgRef>();
-        DataQuery query = new DataQuery("FIES.SMO", new BinaryExpression(InsuranceOrgRef.IsActiveColumn, new ArrayValue((object) true)));
-        query.GetLoadOptions().AddField(EntityFactories.EntityRecord.NameColumn);
-        IndexEntry rows = query.Execute();
+        DataQuery query = new DataQuery("FIES.SMO", new BinaryExpression(InsuranceOrgRef.IsActiveKey, new ArrayValue((object) true)));
+        query.SetAttributes(new AttributeSet(ExpressionType.Name));
+        List<EntityFactories.EntityRecord> rows = query.Execute();
         SourceRecords.AddRange(rows.OfType<InsuranceOrgRef>());
     }
     return SourceRecords;
@@ -82,10 +93,10 @@ public static List<AgeGroupEntity> PlanParameters()
     if (PendingFilters == null)
     {
         PendingFilters = new List<AgeGroupEntity>();
-        DataQuery query = new DataQuery("FIES.PLAN_PARAMETER", new BinaryExpression(ParameterDefinition.IsActiveColumn, new ArrayValue((object) true)));
+        DataQuery query = new DataQuery("FIES.PLAN_PARAMETER", new BinaryExpression(ParameterDefinition.IsActiveKey, new ArrayValue((object) true)));
         query.SetAttributes(new AttributeSet());
-        query.GetLoadOptions().AddPath(new PriteTra.Expression.Path(ParameterDefinition.AgeGroupColumn, ExpressionType.AllColumns));
-        ((ExpressionHolder)query).SortBy(new PriteTra.Expression.Path(ParameterDefinition.AgeGroupColumn, AgeGroupEntity.CodeColumn));
+        query.Attributes.AddPath(new PriteTra.Expression.Path(ParameterDefinition.AgeGroupKey, ExpressionType.AllColumns));
+        ((ExpressionHolder)query).SortBy(new PriteTra.Expression.Path(ParameterDefinition.AgeGroupKey, AgeGroupEntity.AliasColumn));
         foreach (EntityFactories.EntityRecord record in query.Execute())
         {
             ItemFilter filter = new ItemFilter();
@@ -98,7 +109,7 @@ public static List<AgeGroupEntity> PlanParameters()
             }
         }
         // The final order follows the age group sort column, not the code used in the query.
-        System.Collections.ArrayList.Adapter(PendingFilters).Sort(new PropertyComparer(AgeGroupEntity.SortOrderColumn, false));
+        System.Collections.ArrayList.Adapter(PendingFilters).Sort(new PropertyComparer(AgeGroupEntity.PositionColumn, false));
     }
     return PendingFilters;
 }
@@ -113,30 +124,30 @@ public static void SyncPlanItems(PathSegments segments, Dictionary<CompositeKey,
 {
     List<ParameterDefinition> parameters = FindMatchingParameters(segments, false, true);
     var staleValues = new List<PlanValue>();
-    foreach (PlanValue value in segments.GetValues())
+    foreach (PlanValue value in segments.PlanValues)
     {
         if (!parameters.Contains(value.GetPlanParameter()))
             staleValues.Add(value);
     }
     foreach (ParameterDefinition parameter in parameters)
     {
-        var item = segments.GetValues().FindByKey(parameter, new PriteTra.Expression.Path(PlanValue.PlanParameterColumn)) as PlanValue;
+        var item = segments.PlanValues.FindByKey(parameter, new PriteTra.Expression.Path(PlanValue.PlanParameterColumn)) as PlanValue;
         if (item == null)
         {
-            item = (PlanValue)segments.GetValues().AddNew();
+            item = (PlanValue)segments.PlanValues.AddNew();
             item.SetPlanParameter(parameter);
             // A new item is locked only when both flag bits 1 and 2 are set on the parameter's
             // settings.
-            if ((parameter.GetSettings().GetFlags() & 1) != 0 && (parameter.GetSettings().GetFlags() & 2) != 0)
+            if ((parameter.GetOptions().GetFlags() & 1) != 0 && (parameter.GetOptions().GetFlags() & 2) != 0)
                 ((global::ItemFlags)item.GetValue()).SetLocked(true);
         }
         // Month values are created only when none exist, so amounts already entered are kept.
         // Items with disabled or non-monthly distribution lose their month values.
-        if (!((global::ItemFlags)parameter.GetDistribution()).IsDisabled() && parameter.GetDistribution().IsMonthly())
+        if (!((global::ItemFlags)parameter.GetIsMonthSplit()).IsDisabled() && parameter.GetIsMonthSplit().IsTrue())
         {
             if (item.GetPlanItemMonthValues() == null)
             {
-                item.SetPlanItemMonthValues((PlanItemMonthValues)item.GetStore().CreateRecord("FIES.PLAN_ITEM_MONTH_VALUES", true));
+                item.SetPlanItemMonthValues((PlanItemMonthValues)item.GetContext().Create("FIES.PLAN_ITEM_MONTH_VALUES", true));
                 // The array holds one slot per month column, in the same order that MonthValues
                 // returns them.
                 decimal[] monthAmounts = new decimal[MonthValues().Count];
@@ -147,10 +158,10 @@ public static void SyncPlanItems(PathSegments segments, Dictionary<CompositeKey,
                 {
                     // When both flag bits are set, each month field is set to null rather than to
                     // its share, matching the lock set above.
-                    if ((parameter.GetSettings().GetFlags() & 1) != 0 && (parameter.GetSettings().GetFlags() & 2) != 0)
-                        ((EntityFactories.EntityRecord)item.GetPlanItemMonthValues()).SetFieldValue(new Schema.FieldDescriptor(((IMonthValue)MonthValues()[month]).GetCode()), null);
+                    if ((parameter.GetOptions().GetFlags() & 1) != 0 && (parameter.GetOptions().GetFlags() & 2) != 0)
+                        ((EntityFactories.EntityRecord)item.GetPlanItemMonthValues()).SetFieldValue(new Schema.FieldDescriptor(((IMonthValue)MonthValues()[month]).GetColumnName()), null);
                     else
-                        ((EntityFactories.EntityRecord)item.GetPlanItemMonthValues()).SetFieldValue(new Schema.FieldDescriptor(((IMonthValue)MonthValues()[month]).GetCode()), monthAmounts[month]);
+                        ((EntityFactories.EntityRecord)item.GetPlanItemMonthValues()).SetFieldValue(new Schema.FieldDescriptor(((IMonthValue)MonthValues()[month]).GetColumnName()), monthAmounts[month]);
                 }
             }
         }
@@ -162,22 +173,22 @@ public static void SyncPlanItems(PathSegments segments, Dictionary<CompositeKey,
     }
     foreach (PlanValue value in staleValues)
     {
-        segments.GetValues().Remove(value);
+        segments.PlanValues.Remove(value);
     }
 }
 
-public static IndexEntry GetSectionSettings(PlanContext context)
+public static List<EntityFactories.EntityRecord> GetSectionSettings(PlanContext context)
 {
-    var sectionId = context.GetSection().GetId();
+    var sectionId = context.Description.GetId();
     // Settings are cached per section id. The filter built from the first context for a section is
     // reused for every later call with that section.
     if (!ItemsByNumber.ContainsKey(sectionId))
     {
-        AttributeSet attributes = GetPlanById(EntityFactories.EntityRecord.GetSectionByName("FIES.SECTION_DEPEND_SETTINGS").GetPlanId());
+        AttributeSet attributes = GetPlanById(EntityFactories.EntityRecord.GetSectionByName("FIES.SECTION_DEPEND_SETTINGS").GetId());
         var paths = GetParameterPaths("FIES.SECTION_DEPEND_SETTINGS", false, ItemFlags.None);
         var criteria = new DependencyBuilder();
-        criteria.Add(context.CreateFilter(paths));
-        criteria.Add(DependencyResolver.Resolve(context));
+        criteria.Add(context.BuildMoLinkFilters(paths));
+        criteria.Add(DependencyResolver.BuildFilterForPeriod(context));
         var query = new DataQuery("FIES.SECTION_DEPEND_SETTINGS", criteria);
         query.SetAttributes(attributes);
         ((ExpressionHolder)query).Ordering = attributes.GetOrdering();

@@ -2,6 +2,23 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PriteTra.Expression;
+using AppConfiguration;
+using Caldanix.Periods;
+using Caldanix.PlanLimits;
+using Caldanix.Planning2;
+using Caldanix.Subprogramms;
+using DataObjects;
+using EntityFactories;
+using Fies.AgeGroup;
+using Fies.Organizations;
+using Fies.PlanPeriods;
+using FiesPlanItems;
+using InsurerRegistry;
+using MonthValue = DataObjects.FieldDefinition;
+using ParameterGroups;
+using PlanParameters;
+using PlanSections;
+using Schema;
 
 namespace Fies.Planning
 {
@@ -26,7 +43,7 @@ namespace Fies.Planning
         private static readonly System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ParameterValue>> ItemsByKey = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ParameterValue>>();
         private static readonly System.Collections.Generic.Dictionary<string, AttributeSet> ResultByKey = new System.Collections.Generic.Dictionary<string, AttributeSet>();
         private static System.Collections.Generic.Dictionary<string, FieldDescriptor> LookupByName = null;
-        private static readonly System.Collections.Generic.Dictionary<int, IndexEntry> ItemsByNumber = new System.Collections.Generic.Dictionary<int, IndexEntry>();
+        private static readonly System.Collections.Generic.Dictionary<int, List<EntityRecord>> ItemsByNumber = new System.Collections.Generic.Dictionary<int, List<EntityRecord>>();
         private static System.Collections.Generic.Dictionary<string, ConfigEntry> ConfigByName = null;
         private static System.Collections.Generic.Dictionary<System.Guid, ConfigRow> ObjectsByGuid = null;
         private static DataRequest PlanItemSubquery = null;
@@ -41,9 +58,9 @@ namespace Fies.Planning
             System.Collections.Generic.List<int> LinkKeyList = new System.Collections.Generic.List<int>();
             Dictionary<int, int> dictKeyLevel = new Dictionary<int, int>();
 
-            ObjectDefinition link = EntityRecord.GetEntity(levelLink);
-            LinkKeyList.Add(link.LinkKey);
-            dictKeyLevel.Add(link.LinkKey, 0);
+            ObjectDefinition link = EntityRecord.GetDefinition(levelLink);
+            LinkKeyList.Add(link.Id);
+            dictKeyLevel.Add(link.Id, 0);
             int level = 0;
             // Walks up the parent chain, so the list always starts with the requested link key,
             // followed by its ancestors. The level dictionary records the distance, for example 0
@@ -52,19 +69,19 @@ namespace Fies.Planning
             while (link.LinkParent != null)
             {
                 link = link.LinkParent;
-                LinkKeyList.Add(link.LinkKey);
-                dictKeyLevel.Add(link.LinkKey, ++level);
+                LinkKeyList.Add(link.Id);
+                dictKeyLevel.Add(link.Id, ++level);
             }
 
             // теперь определим список валидированных, а затем отфильтровать их при необходимости
             DataQuery vc = new DataQuery("VCLib.VALIDATION_CONDITION");
             vc.IsActive = true;
-            vc.AddCondition(new AttributeSet(ExpressionType.All));
-            vc.Root.AddSubPath(new Path(new ConfigOption[] { ParameterValue.LinkField, ItemColumn.TargetField }));
+            vc.SetAttributes(new AttributeSet(ExpressionType.All));
+            vc.Attributes.AddPath(new Path(new ConfigOption[] { ParameterValue.LinkField, ItemColumn.TargetField }));
             // Fetches conditions for every link in the chain in a single query using In. The
             // narrowing to the current link is done afterwards in memory.
-            vc.Expression = new BinaryExpression(new Path(new ConfigOption[] { ParameterValue.LinkField, ItemColumn.TargetField, ExtraField.KeyField }), new ArrayValue(LinkKeyList.ToArray()), OperatorKind.In);
-            IndexEntry vcResults = vc.Execute();
+            vc.Condition = new BinaryExpression(new Path(new ConfigOption[] { ParameterValue.LinkField, ItemColumn.TargetField, ExtraField.KeyField }), new ArrayValue(LinkKeyList.ToArray()), OperatorKind.In);
+            List<EntityRecord> vcResults = vc.Execute();
             List<ParameterValue> lstRes = new List<ParameterValue>(vcResults.Count);
             foreach (EntityRecord ent in vcResults)
             {
@@ -77,7 +94,7 @@ namespace Fies.Planning
                     bool isFitStKey = false;
                     // A null or whitespace-only stage code is treated as "no stage". It matches
                     // only when the prefix is null or empty.
-                    if ((vcCur.RetStageCode.IsNull ? null : vcCur.RetStageCode.Value.Trim()) == null)
+                    if ((vcCur.RetStageCode.IsNull() ? null : vcCur.RetStageCode.Value.Trim()) == null)
                     {
                         if (String.IsNullOrEmpty(stkeyCommentPref))
                             isFitStKey = true;
@@ -125,37 +142,37 @@ namespace Fies.Planning
             DependencyBuilder conditions = new DependencyBuilder();
             if (plan != null)
             {
-                conditions.Add(new BinaryExpression(new Path(new ConfigOption[] { PathSegments.Item, ItemNames.Plan }), new ItemReference(plan, null)));
+                conditions.Add(new BinaryExpression(new Path(new ConfigOption[] { PathSegments.PlanColumn, ItemNames.PlanPeriodColumn }), new ItemReference(plan, null)));
             }
             if (account != null)
             {
-                conditions.Add(new BinaryExpression(new Path(new ConfigOption[] { PathSegments.Item, ItemNames.Account }), new ItemReference(account, null)));
+                conditions.Add(new BinaryExpression(new Path(new ConfigOption[] { PathSegments.PlanColumn, ItemNames.MoColumn }), new ItemReference(account, null)));
             }
             Path versionPath = null;
             // With a date, the actual version is resolved as of that date. Without one, the plain
             // actual-version path is used.
             if (date.HasValue)
             {
-                versionPath = new Path(new ConfigOption[] { new FieldDescriptor(PathSegments.ActualVersion.Name, new ExpressionList(new ConfigOption[] { new ArrayValue(date.Value) })), PathSegments.Id });
+                versionPath = new Path(new ConfigOption[] { new FieldDescriptor(PathSegments.ActualPlanItemColumn.Name, new ExpressionList(new ConfigOption[] { new ArrayValue(date.Value) })), PathSegments.PlanItemIDColumn });
             }
             else
             {
-                versionPath = new Path(new ConfigOption[] { PathSegments.ActualVersion, PathSegments.Id });
+                versionPath = new Path(new ConfigOption[] { PathSegments.ActualPlanItemColumn, PathSegments.PlanItemIDColumn });
             }
             // Only a non-empty array of item GUIDs switches the filter to the subquery form. A
             // null or empty array gives an Id = version filter with no item restriction.
             if (itemGuids != null && itemGuids.Length != 0)
             {
                 DataRequest subquery = GetPlanItemSubquery();
-                ((DependencyBuilder)subquery.Expression).Add(new BinaryExpression(PathSegments.Item, new ArrayValue(itemGuids), OperatorKind.In));
+                ((DependencyBuilder)subquery.Condition).Add(new BinaryExpression(PathSegments.PlanColumn, new ArrayValue(itemGuids), OperatorKind.In));
                 // The subquery needs a concrete date, so when none is given it falls back to the
                 // synchronized current time.
                 DateTime actualDate = date ?? ConfigDefaults.GetSyncedTime();
-                conditions.Add(new BinaryExpression(new Path(PathSegments.Id), new FunctionCall(new ExpressionList(new ConfigOption[] { new CallNode(new ExpressionList(new ConfigOption[] { subquery, new ArrayValue(actualDate) })), versionPath }))));
+                conditions.Add(new BinaryExpression(new Path(PathSegments.PlanItemIDColumn), new FunctionCall(new ExpressionList(new ConfigOption[] { new CallNode(new ExpressionList(new ConfigOption[] { subquery, new ArrayValue(actualDate) })), versionPath }))));
             }
             else
             {
-                conditions.Add(new BinaryExpression(new Path(PathSegments.Id), versionPath));
+                conditions.Add(new BinaryExpression(new Path(PathSegments.PlanItemIDColumn), versionPath));
             }
             result.Add(conditions);
             return result;
@@ -170,11 +187,11 @@ namespace Fies.Planning
         {
             if (PlanItemSubquery == null)
             {
-                DataRequest request = EntityRecord.CreateQuery("FIES.PLAN_ITEM", new Path(PathSegments.ActualVersion)).Definition.Body as DataRequest;
+                DataRequest request = EntityRecord.CreateQuery("FIES.PLAN_ITEM", new Path(PathSegments.ActualPlanItemColumn)).Definition.Body as DataRequest;
                 if (request != null)
                 {
                     PlanItemSubquery = (DataRequest)((Lexem)request).Clone();
-                    DependencyBuilder criteria = (DependencyBuilder)PlanItemSubquery.Expression;
+                    DependencyBuilder criteria = (DependencyBuilder)PlanItemSubquery.Condition;
                     // Removes the first condition on the Date path, so the date can be supplied as
                     // an argument instead. The index is stepped back before break to match the
                     // RemoveAt call.
@@ -184,7 +201,7 @@ namespace Fies.Planning
                         if (binary != null)
                         {
                             Path left = binary.Left as Path;
-                            if (left != null && left == new Path(PathSegments.Date))
+                            if (left != null && left == new Path(PathSegments.PlanColumn, ItemNames.DocumentDateColumn))
                             {
                                 criteria.Items.RemoveAt(index--);
                                 break;

@@ -1,4 +1,3 @@
-using VCLib.Entities.SQLExpression;
 
 namespace Fies.Planning
 {

@@ -6,6 +6,10 @@ using PriteTra.Expression;
 using MonthValueSmos;
 using PlanValues;
 using PlanValueSmos;
+using FiesPlanItems;
+using InsurerRegistry;
+using Fies.MonthValues;
+using PlanParameters;
 
 namespace Fies.Planning
 {
@@ -16,14 +20,14 @@ namespace Fies.Planning
             Func<object, InsuranceOrgRef> resolve = x => getSource == null ? (InsuranceOrgRef)x : getSource(x);
             // Takes the distinct organisations from key position 0; the order of this list sets
             // the order in which shares are taken from remaining.
-            List<InsuranceOrgRef> smos = periodValues.Keys.Select(key => key[0]).Distinct().Select(resolve).ToList();
+            List<InsuranceOrgRef> smos = periodValues.Keys.Select(key => key.GetKeys()[0]).Distinct().Select(resolve).ToList();
             var paths = GetParameterPaths("FIES.SMO_COEF_MONTH_VALUES", false, ItemFlags.None);
-            IEnumerable<Schema.FieldDescriptor> months = MonthValueCollection.GetFields();
+            IEnumerable<Schema.FieldDescriptor> months = MonthValueCollection.OrderedMonthValues;
             // Only keys outside the given segments can act as the source amount for an
             // organisation.
             IEnumerable<CompositeKey> keys = periodValues.Keys.Where(key => !segments.Contains(key));
 
-            foreach (PlanValue planValue in segments.GetPlanValues())
+            foreach (PlanValue planValue in segments.PlanValues)
             {
                 // New organisation records are blanked only when both flag bits 1 and 2 are set on
                 // the parameter options.
@@ -39,18 +43,18 @@ namespace Fies.Planning
                     foreach (Schema.FieldDescriptor month in months)
                     {
                         // Past months are left untouched unless force is set.
-                        if (force || !IsPeriodBeforeCurrent(planValue, month.GetCode()))
+                        if (force || !IsPeriodBeforeCurrent(planValue, month.GetColumnName()))
                         {
                             foreach (PlanValueSmo orphan in orphans)
                             {
-                                orphan.GetPlanItemMonthValuesSmo().SetValue(month, 0);
+                                orphan.GetPlanItemMonthValuesSmo().SetFieldValue(month, 0);
                                 orphan.IsSynced = true;
                             }
 
                             List<Tuple<PlanValueSmo, decimal>> distribution = new List<Tuple<PlanValueSmo, decimal>>();
                             if (planValue.GetPlanItemMonthValues() != null)
                             {
-                                decimal? remaining = planValue.GetPlanItemMonthValues().GetValue(month) as decimal?;
+                                decimal? remaining = planValue.GetPlanItemMonthValues().GetFieldValue(month) as decimal?;
                                 foreach (InsuranceOrgRef smo in smos)
                                 {
                                     PlanValueSmo smoValue = planValue.GetPlanValueSmos().OfType<PlanValueSmo>().FirstOrDefault(x => x.GetSmo() == smo);
@@ -58,30 +62,30 @@ namespace Fies.Planning
                                     {
                                         // Creates a split record for an organisation that has none
                                         // yet, with its own month record.
-                                        smoValue = planValue.GetPlanValueSmos().CreateNew() as PlanValueSmo;
-                                        smoValue.SetPlanItemMonthValuesSmo(planValue.GetSchema().CreateRecord("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as PlanItemMonthValues);
+                                        smoValue = planValue.GetPlanValueSmos().AddNew() as PlanValueSmo;
+                                        smoValue.SetPlanItemMonthValuesSmo(planValue.GetContext().Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as PlanItemMonthValues);
                                         smoValue.SetSmo(smo);
                                         smoValue.SetPlanItemSmo(null);
                                         if (clearNew)
                                         {
                                             foreach (Schema.FieldDescriptor field in months)
                                             {
-                                                smoValue.GetPlanItemMonthValuesSmo().SetValue(field, null);
+                                                smoValue.GetPlanItemMonthValuesSmo().SetFieldValue(field, null);
                                             }
                                         }
                                     }
 
                                     if (remaining.HasValue)
                                     {
-                                        IOrderedEnumerable<CompositeKey> ordered = keys.Where(key => resolve(key[0]) == smo).OrderByDescending(key => key[((ExpressionList)paths).Count]);
-                                        for (int index = ((ExpressionList)paths).Count - 1; index > 0; index--)
+                                        IOrderedEnumerable<CompositeKey> ordered = keys.Where(key => resolve(key.GetKeys()[0]) == smo).OrderByDescending(key => key.GetKeys()[((ItemPathList)paths).Count]);
+                                        for (int index = ((ItemPathList)paths).Count - 1; index > 0; index--)
                                         {
                                             // Copies the loop index into a local because
                                             // ThenByDescending runs lazily; a lambda that read the
                                             // loop variable would see its final value when
                                             // FirstOrDefault enumerates.
                                             int position = index;
-                                            ordered = ordered.ThenByDescending(key => key[position]);
+                                            ordered = ordered.ThenByDescending(key => key.GetKeys()[position]);
                                         }
                                         CompositeKey source = ordered.FirstOrDefault();
                                         if (source != null)
@@ -104,7 +108,7 @@ namespace Fies.Planning
                                             // never hand out more than the month total and
                                             // remaining never goes below zero.
                                             if (value > remaining) value = remaining.Value;
-                                            smoValue.GetPlanItemMonthValuesSmo().SetValue(month, value);
+                                            smoValue.GetPlanItemMonthValuesSmo().SetFieldValue(month, value);
                                             remaining -= value;
                                             distribution.Add(new Tuple<PlanValueSmo, decimal>(smoValue, amount));
                                         }
@@ -131,8 +135,8 @@ namespace Fies.Planning
                                             // they never take leftover units.
                                             if (candidate != null && !candidate.IsSynced)
                                             {
-                                                decimal current = (candidate.GetPlanItemMonthValuesSmo().GetValue(month) as decimal?).GetValueOrDefault();
-                                                candidate.GetPlanItemMonthValuesSmo().SetValue(month, current + 1);
+                                                decimal current = (candidate.GetPlanItemMonthValuesSmo().GetFieldValue(month) as decimal?).GetValueOrDefault();
+                                                candidate.GetPlanItemMonthValuesSmo().SetFieldValue(month, current + 1);
                                                 remaining--;
                                                 changed = true;
                                             }
@@ -201,7 +205,7 @@ namespace Fies.Planning
         {
             foreach (ExpressionType month in MonthKeysByCode().Values)
             {
-                target.SetValue(month, source.GetValue(month));
+                target.SetFieldValue(month, source.GetFieldValue(month));
             }
         }
 
@@ -246,12 +250,12 @@ namespace Fies.Planning
                 // The list is assigned before the query runs, so a query that throws leaves a
                 // partial list cached.
                 PendingItems = new List<ParameterDefinition>();
-                DataQuery query = new DataQuery("FIES.PLAN_PARAMETER", new BinaryExpression(ParameterDefinition.IsActive, new ArrayValue(true)));
+                DataQuery query = new DataQuery("FIES.PLAN_PARAMETER", new BinaryExpression(ParameterDefinition.IsActiveKey, new ArrayValue(true)));
                 query.SetAttributes(new AttributeSet(ExpressionType.Name));
-                query.GetPaths().Add(new Path(new ConfigOption[] { ParameterDefinition.Group, ExpressionType.Name }));
-                query.GetPaths().Add(new Path(new ConfigOption[] { ParameterDefinition.Unit, ExpressionType.Name }));
-                query.GetPaths().Add(new Path(new ConfigOption[] { ParameterDefinition.Section, ExpressionType.Name }));
-                ((ExpressionHolder)query).SetOrderBy(ParameterDefinition.SortOrder);
+                query.Attributes.AddPath(new Path(new ConfigOption[] { ParameterDefinition.ParameterGroupKey, ExpressionType.Name }));
+                query.Attributes.AddPath(new Path(new ConfigOption[] { ParameterDefinition.Unit, ExpressionType.Name }));
+                query.Attributes.AddPath(new Path(new ConfigOption[] { ParameterDefinition.PlanParametrSectionsKey, ExpressionType.Name }));
+                ((ExpressionHolder)query).SortBy(ParameterDefinition.ParametrOrderKey);
                 foreach (ParameterDefinition definition in query.Execute())
                 {
                     PendingItems.Add(definition);

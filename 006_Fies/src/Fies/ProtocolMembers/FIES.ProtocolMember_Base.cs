@@ -24,7 +24,7 @@ namespace Fies.ProtocolMembers
 		}
 		protected override EntityFactories.EntityRecord  CreateEmpty()
 		{
-			return (new ProtocolMemberEntity(this.ApartmentObject));
+			return (new ProtocolMemberEntity(this.GetDataName()));
 		}
 		#endregion
 		#region Properties

@@ -28,7 +28,7 @@ namespace Fies.ProtocolRequestResults
 		}
 		protected override EntityFactories.EntityRecord  CreateEmpty()
 		{
-			return (new ProtocolRequestResultEntity(this.ApartmentObject));
+			return (new ProtocolRequestResultEntity(this.GetDataName()));
 		}
 		#endregion
 		#region Properties

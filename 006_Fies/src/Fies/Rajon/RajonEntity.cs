@@ -55,10 +55,10 @@ namespace Fies.Rajon
 		/// <summary>
 		/// Создает экземпляр записи для последующего клонирования
 		/// </summary>
-		protected override EntityRecord CreateBlank()
+		protected override EntityRecord CreateEmpty()
 		{
 			// The clone keeps the source record's object definition.
-			return new RajonEntity(this.__ObjectDef);
+			return new RajonEntity(this.GetDataName());
 		}
 	
 

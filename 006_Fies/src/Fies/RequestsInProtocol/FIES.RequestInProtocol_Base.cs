@@ -24,7 +24,7 @@ namespace Fies.RequestsInProtocol
 		}
 		protected override EntityFactories.EntityRecord  CreateEmpty()
 		{
-			return (new RequestInProtocolEntity(this.ApartmentObject));
+			return (new RequestInProtocolEntity(this.GetDataName()));
 		}
 		#endregion
 		#region Properties
@@ -36,9 +36,9 @@ namespace Fies.RequestsInProtocol
 		/// This is a flag field object, not a bool. InitializeDefaults gives it false for new
 		/// records.
 		/// </summary>
-		public FlagFields.FlagValue IsCoincide
+		public FlagValue IsCoincide
 		{
-			get{return ((FlagFields.FlagValue)this.DataFields["IsCoincide"]);}
+			get{return ((FlagValue)this.DataFields["IsCoincide"]);}
 		}
 
 		public PlanRequests.PlanRequestEntity PlanRequest
@@ -57,9 +57,9 @@ namespace Fies.RequestsInProtocol
 		/// Set-valued field returned as the field itself, with no setter. Change its contents
 		/// through the set, not by assignment.
 		/// </summary>
-		public Fies.PlanValues.PlanValueSmoSet MeetingResolves
+		public PlanValueSmoSet MeetingResolves
 		{ 
-			get{return ((Fies.PlanValues.PlanValueSmoSet)this.DataFields["MeetingResolves"]);}
+			get{return ((PlanValueSmoSet)this.DataFields["MeetingResolves"]);}
 		}
 		#endregion
 		#region InitializeDefaults
@@ -70,7 +70,7 @@ namespace Fies.RequestsInProtocol
 		protected override void InitializeDefaults()
 		{
 			base.InitializeDefaults();
-			this.IsCoincide.SetValueOnInit(false);
+			this.IsCoincide.SetDefaultValue(false);
  		}
 		#endregion
 		#region Fields

@@ -66,7 +66,7 @@ namespace Fies.Soul
 			return new MoSoulEntity(od, apartment, pkValue);
 		}
 
-		protected override EntityRecord CreateCopy()
+		protected override EntityRecord CreateEmpty()
 		{
 			// Keeps the current DataName rather than "FIES.MO_SOUL", so copies of a subclass stay
 			// on its data set.

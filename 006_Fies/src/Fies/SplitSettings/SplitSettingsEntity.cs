@@ -41,7 +41,7 @@ namespace Fies.SplitSettings {
             StreamingContext context) : 
 				base(info, context) { }
 
-        protected override EntityRecord CreateEntity(
+        protected override EntityRecord CreateInstance(
                 ObjectDefinition a, 
                 DataContext b, 
                 object c)
@@ -50,7 +50,7 @@ namespace Fies.SplitSettings {
             return new SplitSettingsEntity(a, b, c);
         }
 		
-        protected override EntityRecord CloneEntity()
+        protected override EntityRecord CreateEmpty()
         {
             // Returns an empty record on the same table. No field values are copied.
             return new SplitSettingsEntity(base.DataName);

@@ -66,7 +66,7 @@ namespace Fies.Type
 			return new MoTypeEntity(od, apartment, pkValue);
 		}
 
-		protected override EntityRecord CreateCopy()
+		protected override EntityRecord CreateEmpty()
 		{
 			// Keeps the current DataName rather than "FIES.MO_TYPE", so copies of a subclass stay
 			// on its data set.

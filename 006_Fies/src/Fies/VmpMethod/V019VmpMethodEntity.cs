@@ -46,10 +46,10 @@ using Schema;
 				return new V019VmpMethodEntity (od, apartment, pkValue);
 			}
 	
-			protected override EntityRecord CloneRecord ()
+			protected override EntityRecord CreateEmpty ()
 			{
 				// Only the type name reaches the clone, so context and key are not carried over.
-				return new V019VmpMethodEntity(base.GetDataObjectType());
+				return new V019VmpMethodEntity(base.GetDataName());
 			}
 	
 		// Constants for names of Columns

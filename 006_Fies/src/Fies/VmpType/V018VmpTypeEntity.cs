@@ -11,8 +11,6 @@ using EntityFactories;
 using KeyFields;
 using TextFields;
 using TimeFields;
-using Numerics;
-using RecordSets;
 using Schema;
 
 		// Table V018_VMP_TYPE
@@ -47,10 +45,10 @@ using Schema;
 				return new V018VmpTypeEntity (od, apartment, pkValue);
 			}
 	
-			protected override EntityRecord CloneRecord ()
+			protected override EntityRecord CreateEmpty ()
 			{
 				// This is name-only construction, so no context or key is carried into the clone.
-				return new V018VmpTypeEntity(base.GetDataObjectType());
+				return new V018VmpTypeEntity(base.GetDataName());
 			}
 	
 		// Constants for names of Columns

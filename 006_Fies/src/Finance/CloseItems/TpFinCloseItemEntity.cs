@@ -4,14 +4,12 @@ using DataAccess;
 using DataObjects;
 using EntityFactories;
 using Fies.Organizations;
-using Fies.Subprogramms;
+using Caldanix.Subprogramms;
 using FinancePlan.Items;
 using KeyFields;
 using Schema;
 using TpFinCloseModels;
 using TpFinClosedMonthsModels;
-using fd1edf9d1efb04cebb1d1397c9f3f6838;
-using fd3b9e0cddaeb467299a4c670e47dc649;
 namespace Finance.CloseItems
 {
   #region [.TP_FIN_CLOSE_ITEM.]
@@ -26,14 +24,14 @@ namespace Finance.CloseItems
     protected TpFinCloseItemEntity(string DataName) : base(DataName) { }
     protected TpFinCloseItemEntity(ObjectDefinition od, DataContext apartment, object pkValue) : base(od, apartment, pkValue) { }
     protected TpFinCloseItemEntity(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
-    protected override EntityRecord CreateFromRecord(ObjectDefinition od, DataContext apartment, object pkValue) => new TpFinCloseItemEntity(od, apartment, pkValue);
-    protected override EntityRecord CreateCopy() => new TpFinCloseItemEntity(base.GetDataName());
+    protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue) => new TpFinCloseItemEntity(od, apartment, pkValue);
+    protected override EntityRecord CreateEmpty() => new TpFinCloseItemEntity(base.GetDataName());
     /// <summary>
     /// Without a context, the record is created through EntityRecord; with one, it is created
     /// inside that context. The cached flag is passed through unchanged. The table name here must
     /// match the one in the default constructor.
     /// </summary>
-    public static TpFinCloseItemEntity Create(bool cached = true, DataContext apartment = null) { if (apartment == null) return (TpFinCloseItemEntity)EntityRecord.New("FIES.TP_FIN_CLOSE_ITEM", cached); return (TpFinCloseItemEntity)apartment.New("FIES.TP_FIN_CLOSE_ITEM", cached); }
+    public static TpFinCloseItemEntity Create(bool cached = true, DataContext apartment = null) { if (apartment == null) return (TpFinCloseItemEntity)EntityRecord.Create("FIES.TP_FIN_CLOSE_ITEM", cached); return (TpFinCloseItemEntity)apartment.Create("FIES.TP_FIN_CLOSE_ITEM", cached); }
     /// <summary>
     /// Looks up the primary key in the given context, or through EntityRecord when none is given.
     /// If the lookup yields null, the cast passes null through instead of throwing.
@@ -59,10 +57,10 @@ namespace Finance.CloseItems
     /// The doubled "s" is part of the stored key, and the descriptor below uses the same string.
     /// </summary>
     public PlanValueSmoSet ClosedMonthTariffsList { get => (PlanValueSmoSet)GetProperties()["TpFinClosedMonthTarifss"]; }
-    protected override void ResetDefaults()
+    protected override void InitializeDefaults()
     {
       // Base defaults run first, so these three values override whatever the base sets.
-      base.ResetDefaults();
+      base.InitializeDefaults();
       CloseVolume.SetValue(0m);
       CloseSum.SetValue(0m);
       CloseTariff.SetValue(1m);

@@ -20,12 +20,12 @@ namespace Finance.ClosedMonthTariffs
     protected TpFinClosedMonthTarifsEntity(string DataName) : base(DataName) { }
     protected TpFinClosedMonthTarifsEntity(ObjectDefinition od, DataContext apartment, object pkValue) : base(od, apartment, pkValue) { }
     protected TpFinClosedMonthTarifsEntity(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
-    protected override EntityRecord CreateEntity(ObjectDefinition od, DataContext apartment, object pkValue) => new TpFinClosedMonthTarifsEntity(od, apartment, pkValue);
+    protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue) => new TpFinClosedMonthTarifsEntity(od, apartment, pkValue);
     /// <summary>
     /// The copy keeps this instance's data name instead of the default table name. That way, copies
     /// of a record built through the protected name constructor stay on that name.
     /// </summary>
-    protected override EntityRecord CloneEntity() => new TpFinClosedMonthTarifsEntity(base.GetDataName());
+    protected override EntityRecord CreateEmpty() => new TpFinClosedMonthTarifsEntity(base.GetDataName());
     /// <summary>
     /// Each key string must match its descriptor below. If a stored value has another type, the
     /// cast throws.

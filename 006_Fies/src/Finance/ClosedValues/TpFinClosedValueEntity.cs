@@ -9,7 +9,6 @@ using Finance.ClosedMonthTariffs;
 using FinancePlan.ItemTariffs;
 using KeyFields;
 using Schema;
-using fd1edf9d1efb04cebb1d1397c9f3f6838;
 namespace Finance.ClosedValues
 {
   #region [.TP_FIN_CLOSED_VALUE.]
@@ -24,8 +23,8 @@ namespace Finance.ClosedValues
     protected TpFinClosedValueEntity(string DataName) : base(DataName) { }
     protected TpFinClosedValueEntity(ObjectDefinition od, DataContext apartment, object pkValue) : base(od, apartment, pkValue) { }
     protected TpFinClosedValueEntity(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
-    protected override EntityRecord CreateFromRecord(ObjectDefinition od, DataContext apartment, object pkValue) => new TpFinClosedValueEntity(od, apartment, pkValue);
-    protected override EntityRecord CreateCopy() => new TpFinClosedValueEntity(base.GetDataName());
+    protected override EntityRecord CreateInstance(ObjectDefinition od, DataContext apartment, object pkValue) => new TpFinClosedValueEntity(od, apartment, pkValue);
+    protected override EntityRecord CreateEmpty() => new TpFinClosedValueEntity(base.GetDataName());
     /// <summary>
     /// These accessors return the field objects, not their values, so writes go through SetValue.
     /// The key "CloseTarif" is the stored spelling and must stay as is, even though the property is
@@ -43,10 +42,10 @@ namespace Finance.ClosedValues
     /// </summary>
     public CommissionAmount ItemTariff { get => (CommissionAmount)GetProperties()["TpFinItemTarif"].Value; set => GetProperties()["TpFinItemTarif"].SetValue(value); }
     public TpFinClosedMonthTarifsEntity ClosedMonthTariffs { get => (TpFinClosedMonthTarifsEntity)GetProperties()["TpFinClosedMonthTarifs"].Value; set => GetProperties()["TpFinClosedMonthTarifs"].SetValue(value); }
-    protected override void ResetDefaults()
+    protected override void InitializeDefaults()
     {
       // Base defaults run first, so the three values below override anything the base assigns.
-      base.ResetDefaults();
+      base.InitializeDefaults();
       CloseVolume.SetValue(0m);
       CloseSum.SetValue(0m);
       // A new record therefore starts with zero volume and sum and a tariff of one.

@@ -9,7 +9,7 @@ namespace FinancePlan.ItemTariffs
     using DataObjects;
     using EntityFactories;
     using FinancePlan.Items;
-    using Caldanix.AgeGroup;
+    using Fies.AgeGroup;
     using PriteTra.Expression;
     using KeyFields;
     using Schema;
@@ -50,9 +50,9 @@ namespace FinancePlan.ItemTariffs
             return new CommissionAmount(a, b, c);
         }
         
-        protected override EntityRecord CreateDuplicate()
+        protected override EntityRecord CreateEmpty()
         {
-            return new CommissionAmount(base.Transaction());
+            return new CommissionAmount(base.GetDataName());
         }
         
         public static readonly FieldDescriptor TpFinItemTarifIDColumn = new FieldDescriptor("TpFinItemTarifID");
@@ -100,7 +100,7 @@ namespace FinancePlan.ItemTariffs
         [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
         public void SetTpFinItem(CommissionItem value)
         {
-            this.ObjectInfo()["TpFinItem"].Set(value);
+            this.ObjectInfo()["TpFinItem"].SetValue(value);
         }
         
         /// <summary>
@@ -115,7 +115,7 @@ namespace FinancePlan.ItemTariffs
         [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
         public void SetAgeGroup(AgeGroupEntity value)
         {
-            this.ObjectInfo()["AgeGroup"].Set(value);
+            this.ObjectInfo()["AgeGroup"].SetValue(value);
         }
     }
 }

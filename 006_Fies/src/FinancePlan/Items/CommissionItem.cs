@@ -54,9 +54,9 @@ namespace FinancePlan.Items
             return new CommissionItem(a, b, c);
         }
         
-        protected override EntityRecord CreateDuplicate()
+        protected override EntityRecord CreateEmpty()
         {
-            return new CommissionItem(base.Transaction());
+            return new CommissionItem(base.GetDataName());
         }
         
         /// <summary>
@@ -130,7 +130,7 @@ namespace FinancePlan.Items
         [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
         public void SetTpFinGroup(TpFinGroupEntity value)
         {
-            this.ObjectInfo()["TpFinGroup"].Set(value);
+            this.ObjectInfo()["TpFinGroup"].SetValue(value);
         }
         
         /// <summary>

@@ -7,8 +7,8 @@ namespace FinancePlan.Settings
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using System.Text;
-    using App.Caldanix.TpFinType;
-    using App.Caldanix.TpFinTypeLink;
+    using App.Fies.TpFinType;
+    using App.Fies.TpFinTypeLink;
     using App.Records;
     using DataAccess;
     using DataObjects;
@@ -53,9 +53,9 @@ namespace FinancePlan.Settings
             return new TpFinSettingsEntity(a, b, c);
         }
         
-        protected override EntityRecord CreateDuplicate()
+        protected override EntityRecord CreateEmpty()
         {
-            return new TpFinSettingsEntity(base.Transaction());
+            return new TpFinSettingsEntity(base.GetDataName());
         }
         
         public static readonly FieldDescriptor TpFinSettingsIDColumn = new FieldDescriptor("TpFinSettingsID");
@@ -93,17 +93,17 @@ namespace FinancePlan.Settings
 
             if (a is RoleContext)
             {
-                ret.AddRequiredAttribute(new Path(new ConfigOption[] { TpFinSettingsEntity.TpFinTypeLinksColumn, TpFinTypeLinkEntity.PriorityKey }));
-                ret.AddRequiredAttribute(new Path(new ConfigOption[] { TpFinSettingsEntity.TpFinTypeLinksColumn, TpFinTypeLinkEntity.TpFinTypeKey, TpFinTypeEntity.CalcTypeKey }));
-                ret.AddRequiredAttribute(new Path(new ConfigOption[] { TpFinSettingsEntity.TpFinTypeLinksColumn, TpFinTypeLinkEntity.TpFinTypeKey, TpFinTypeEntity.TpLinksKey, TpLinkEntity.TpTypeKey, TpTypeEntity.NameKey }));
+                ret.AddRequired(new Path(new ConfigOption[] { TpFinSettingsEntity.TpFinTypeLinksColumn, TpFinTypeLinkEntity.PriorityKey }));
+                ret.AddRequired(new Path(new ConfigOption[] { TpFinSettingsEntity.TpFinTypeLinksColumn, TpFinTypeLinkEntity.TpFinTypeKey, TpFinTypeEntity.CalcTypeKey }));
+                ret.AddRequired(new Path(new ConfigOption[] { TpFinSettingsEntity.TpFinTypeLinksColumn, TpFinTypeLinkEntity.TpFinTypeKey, TpFinTypeEntity.TpLinksKey, TpLinkEntity.TpTypeKey, TpTypeEntity.NameKey }));
             }
 
             return ret;
         }
 
-        protected override RuleSet ValidateLinks(RoleContext a)
+        protected override RuleSet Validate(RoleContext a)
         {
-            var ret = base.ValidateLinks(a);
+            var ret = base.Validate(a);
 
             // Sorts the stored collection in place by priority. The order check below depends on
             // this, and the settings keep that order afterwards.
@@ -116,11 +116,11 @@ namespace FinancePlan.Settings
                 var typelink = (TpFinTypeLinkEntity)TpFinTypeLinks()[i];
                 // A RESOURCE_GROUPING() of 1 marks a per-capita section. Every other value adds
                 // its parts to CapGroups.
-                if (typelink.GetTpFinType().CalcType().RESOURCE_GROUPING() != 1)
+                if (typelink.GetTpFinType().CalcType.AsInt() != 1)
                 {
-                    foreach (TpLinkEntity tpfinpart in typelink.GetTpFinType().TpLinks())
+                    foreach (TpLinkEntity tpfinpart in typelink.GetTpFinType().TpLinks)
                     {
-                        CapGroups.Add(tpfinpart.GetTpType().TpTypeId().GROUP_GUID());
+                        CapGroups.Add(tpfinpart.GetTpType().TpTypeId().GuidValue());
                     }
                 }
                 else
@@ -131,7 +131,7 @@ namespace FinancePlan.Settings
                     // error.
                     if (i < TpFinTypeLinks().Count - 1)
                     {
-                        ret.AddErrorMessage(this, TpFinSettingsEntity.TpFinTypeLinksColumn, "Раздел фин. плана с подушевым принципом расчета добавляется последним");
+                        ret.AddError(this, TpFinSettingsEntity.TpFinTypeLinksColumn, "Раздел фин. плана с подушевым принципом расчета добавляется последним");
                         break;
                     }
                     else
@@ -139,21 +139,21 @@ namespace FinancePlan.Settings
                         // Collects parts of the per-capita section whose group no earlier section
                         // covered. With no earlier sections, every part is listed.
                         StringBuilder sb = new StringBuilder();
-                        foreach (TpLinkEntity tpfinpart in typelink.GetTpFinType().TpLinks())
+                        foreach (TpLinkEntity tpfinpart in typelink.GetTpFinType().TpLinks)
                         {
-                            if (!CapGroups.Contains(tpfinpart.GetTpType().TpTypeId().GROUP_GUID()))
+                            if (!CapGroups.Contains(tpfinpart.GetTpType().TpTypeId().GuidValue()))
                             {
                                 // Each name goes on its own line after the prefix. A null name
                                 // leaves an empty line.
                                 sb.AppendLine();
-                                sb.Append(tpfinpart.GetTpType().Name().Value() ?? "");
+                                sb.Append(tpfinpart.GetTpType().Name().Value ?? "");
                             }
                         }
                         // No error when every part is covered or the section has no parts.
                         if (sb.Length > 0)
                         {
                             sb.Insert(0, "Для подушевого расчета не найдены следующие разделы фин. плана: ");
-                            ret.AddErrorMessage(this, TpFinSettingsEntity.TpFinTypeLinksColumn, sb.ToString());
+                            ret.AddError(this, TpFinSettingsEntity.TpFinTypeLinksColumn, sb.ToString());
                         }
                     }
                 }

@@ -1,7 +1,6 @@
 namespace Staffing.Dictionaries
 {
 	using System;
-	using VlcExpress=VCLib.Expressions;
 	using System.Runtime.Serialization;
 	
 	/// <summary>
@@ -35,16 +34,16 @@ namespace Staffing.Dictionaries
 		{
 		}
 
-		protected override EntityFactories.EntityRecord CreateFromRecord(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
 		{
 			return new global::Staffing.Dictionaries.DictionaryBaseEntity(od, apartment, pkValue);
 		}
 
-		protected override EntityFactories.EntityRecord CreateCopy()
+		protected override EntityFactories.EntityRecord CreateEmpty()
 		{
 			// A copy is always built as DictionaryBaseEntity, even when called on a derived
 			// instance that does not override this method.
-			return new global::Staffing.Dictionaries.DictionaryBaseEntity(ff3d184641114420ab88fced95f9fe821());
+			return new global::Staffing.Dictionaries.DictionaryBaseEntity(GetDataName());
 		}
 		/// <summary>
 		/// Поле DictionaryBaseID

@@ -2,7 +2,6 @@
 namespace Staffing.WorkerHolidayTransfers
 {
 	using System;
-	using VlcExpress=VCLib.Expressions;
 	using System.Runtime.Serialization;
 	
 	/// <summary>
@@ -33,14 +32,14 @@ namespace Staffing.WorkerHolidayTransfers
 		{
 		}
 
-		protected override EntityFactories.EntityRecord CreateFromRecord(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
 		{
 			return new global::Staffing.WorkerHolidayTransfers.WorkerHolidayTransferEntity(od, apartment, pkValue);
 		}
 
-		protected override EntityFactories.EntityRecord CreateCopy()
+		protected override EntityFactories.EntityRecord CreateEmpty()
 		{
-			return new global::Staffing.WorkerHolidayTransfers.WorkerHolidayTransferEntity(ff3d184641114420ab88fced95f9fe821());
+			return new global::Staffing.WorkerHolidayTransfers.WorkerHolidayTransferEntity(GetDataName());
 		}
 		/// <summary>
 		/// Поле WorkerHolidayTransferID
@@ -86,7 +85,7 @@ namespace Staffing.WorkerHolidayTransfers
 			}
 			set
 			{
-				this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerHoliday"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+				this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerHoliday"].SetValue(value);
 			}
 		}
 

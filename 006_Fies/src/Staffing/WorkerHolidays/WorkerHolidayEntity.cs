@@ -2,7 +2,6 @@
 namespace Staffing.WorkerHolidays
 {
 	using System;
-	using VlcExpress=VCLib.Expressions;
 	using System.Runtime.Serialization;
 	
 	/// <summary>
@@ -33,14 +32,14 @@ namespace Staffing.WorkerHolidays
 		{
 		}
 
-		protected override EntityFactories.EntityRecord CreateFromRecord(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
 		{
 			return new global::Staffing.WorkerHolidays.WorkerHolidayEntity(od, apartment, pkValue);
 		}
 
-		protected override EntityFactories.EntityRecord CreateCopy()
+		protected override EntityFactories.EntityRecord CreateEmpty()
 		{
-			return new global::Staffing.WorkerHolidays.WorkerHolidayEntity(ff3d184641114420ab88fced95f9fe821());
+			return new global::Staffing.WorkerHolidays.WorkerHolidayEntity(GetDataName());
 		}
 		/// <summary>
 		/// Поле WorkerHolidayID
@@ -83,36 +82,36 @@ namespace Staffing.WorkerHolidays
 			}
 			set
 			{
-				this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Worker"].f74c84bb5d2e748e6a4e86f2ea6215a8c(value);
+				this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Worker"].SetValue(value);
 			}
 		}
 		
-		public fd3b9e0cddaeb467299a4c670e47dc649.PlanValueSmoSet WorkerHolidayTransfers
+		public PlanValueSmoSet WorkerHolidayTransfers
 		{
 			get
 			{
-				return ((fd3b9e0cddaeb467299a4c670e47dc649.PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerHolidayTransfers"]));
+				return ((PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerHolidayTransfers"]));
 			}
 		}
 
-		protected override ffbe22c7dc830414a83d25209ca254ea9.RuleSet Validate(f2a0a21637a814523b0400b1690bae655.RoleContext context)
+		protected override RuleSet Validate(RoleContext context)
 		{
-			ffbe22c7dc830414a83d25209ca254ea9.RuleSet res = base.Validate(context);
-			// The date comparison runs only when neither date's f138effb422ec45198cd64bb6da308c46
+			RuleSet res = base.Validate(context);
+			// The date comparison runs only when neither date's IsNull
 			// check holds. Equal dates pass, and only a begin strictly later than the end is
 			// reported. For example, a begin on the 10th with an end on the 9th fails, and both on
 			// the 10th passes.
-			if (!BeginDate.f138effb422ec45198cd64bb6da308c46() && !EndDate.f138effb422ec45198cd64bb6da308c46() && BeginDate.ff2fa16c223194aa98136745726a96ab4() > EndDate.ff2fa16c223194aa98136745726a96ab4())
+			if (!BeginDate.IsNull() && !EndDate.IsNull() && BeginDate.Value > EndDate.Value)
 			{
 				// The same message goes on both date fields so that each one is marked, not just
 				// one.
-				res.f149a5137e3334bba8fea7198879a5df9(this, BeginDateKey, "Отпуск должен начинаться до окончания");
-				res.f149a5137e3334bba8fea7198879a5df9(this, EndDateKey, "Отпуск должен начинаться до окончания");
+				res.AddError(this, BeginDateKey, "Отпуск должен начинаться до окончания");
+				res.AddError(this, EndDateKey, "Отпуск должен начинаться до окончания");
 			}
 			return res;
 		}
 		
-		public override string GetAttributeValue(string attributeName, string parameter)
+		public override string GetDisplayColor(string attributeName, string parameter)
 		{
 			if ((attributeName == "COLOR_TYPE"))
 			{
@@ -131,7 +130,7 @@ namespace Staffing.WorkerHolidays
 			}
 			else
 			{
-				return base.GetAttributeValue(attributeName, parameter);
+				return base.GetDisplayColor(attributeName, parameter);
 			}
 		}
 

@@ -2,7 +2,6 @@
 namespace Staffing.Workers
 {
 	using System;
-	using VlcExpress=VCLib.Expressions;
 	using System.Runtime.Serialization;
 	
 	/// <summary>
@@ -39,16 +38,16 @@ namespace Staffing.Workers
 		{
 		}
 
-		protected override EntityFactories.EntityRecord CreateFromRecord(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue)
 		{
 			return new global::Staffing.Workers.WorkerEntity(od, apartment, pkValue);
 		}
 
-		protected override EntityFactories.EntityRecord CreateCopy()
+		protected override EntityFactories.EntityRecord CreateEmpty()
 		{
 			// The copy goes through the one-argument constructor, so it is a new instance of this
 			// same type.
-			return new global::Staffing.Workers.WorkerEntity(ff3d184641114420ab88fced95f9fe821());
+			return new global::Staffing.Workers.WorkerEntity(GetDataName());
 		}
 		/// <summary>
 		/// Поле WorkerID
@@ -96,32 +95,32 @@ namespace Staffing.Workers
 			}
 		}
 		
-		public fd3b9e0cddaeb467299a4c670e47dc649.PlanValueSmoSet WorkerHolidays
+		public PlanValueSmoSet WorkerHolidays
 		{
 			get
 			{
-				return ((fd3b9e0cddaeb467299a4c670e47dc649.PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerHolidays"]));
+				return ((PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerHolidays"]));
 			}
 		}
 
 		/// <summary>
 		/// Инициализация нового объекта (new)
 		/// </summary>
-		protected override void Initialize()
+		protected override void InitializeDefaults()
 		{
 
-			base.Initialize();
+			base.InitializeDefaults();
 		}
 		
 		/// <summary>
 		/// Adds no rules of its own; the result is whatever the base reports.
 		/// </summary>
-		protected override ffbe22c7dc830414a83d25209ca254ea9.RuleSet Validate(f2a0a21637a814523b0400b1690bae655.RoleContext context)
+		protected override RuleSet Validate(RoleContext context)
 		{
 			return base.Validate(context);
 		}
 
-		public override ffbefdd74783c4278ab85a0ceac3ba11c.AttributeSet GetRequiredAttributes(f40943b21383f4f47a413b5ddf7a79ce8.AttributeContext context)
+		public override AttributeSet GetRequiredAttributes(AttributeContext context)
 		{
 			return base.GetRequiredAttributes(context);
 		}

@@ -4,8 +4,6 @@ namespace Tariffs.Base
     using System.Runtime.CompilerServices;
     using System.Runtime.Serialization;
     using VCLib.Common;
-    using VCLib.Entities;
-    using VCLib.Expressions;
 
     [Serializable]
     public class BaseTariffEntity : App.Records.PersistentRecord
@@ -44,7 +42,7 @@ namespace Tariffs.Base
         {
         }
 
-        protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
+        protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext context, object key)
         {
             return new BaseTariffEntity(definition, context, key);
         }
@@ -62,10 +60,10 @@ namespace Tariffs.Base
         }
 
         [SpecialName]
-        public Amounts.Amount AssignedTariff()
+        public Amount AssignedTariff()
         {
             // The Tariff field itself is cast to Amount. Its value is not read.
-            return (Amounts.Amount) base.GetFieldMap()["Tariff"];
+            return (Amount) base.GetFieldMap()["Tariff"];
         }
 
         [SpecialName]
@@ -115,35 +113,35 @@ namespace Tariffs.Base
         }
 
         [SpecialName]
-        public PlanValues.PlanValueSmoSet TariffDependencySettings()
+        public PlanValueSmoSet TariffDependencySettings()
         {
             // The lookup string must match the descriptor spelling at 298, or this lookup fails.
-            return (PlanValues.PlanValueSmoSet) base.GetFieldMap()["TariffDependecySettings"];
+            return (PlanValueSmoSet) base.GetFieldMap()["TariffDependecySettings"];
         }
 
-        public override AttributeSets.AttributeSet GetRequiredAttributes(Attributes.AttributeContext context)
+        public override AttributeSet GetRequiredAttributes(AttributeContext context)
         {
             // Starts from the base attribute set, so any requirements declared by the base class
             // stay in place.
-            AttributeSets.AttributeSet attributes = base.GetRequiredAttributes(context);
+            AttributeSet attributes = base.GetRequiredAttributes(context);
             // Only a role context gets a value source for the dependency settings. Other contexts
             // receive the base attributes unchanged.
-            if (context is Roles.RoleContext)
+            if (context is RoleContext)
             {
                 // The dependency settings draw their values from records of
                 // "FIES.TARIFF_DEPENDECY_SETTING", created for the same context.
-                attributes.GetAttribute(TariffDependencySettingsKey).SetValueSource(EntityFactories.EntityRecord.CreateForContext
-                    ("FIES.TARIFF_DEPENDECY_SETTING", context));
+                attributes.GetSubset(new PriteTra.Expression.Path(TariffDependencySettingsKey)).AddPaths(EntityFactories.EntityRecord.GetRequiredAttributesFor
+                    ("FIES.TARIFF_DEPENDECY_SETTING", context).Paths);
             }
             return attributes;
         }
 
-        protected override Rules.RuleSet BuildColumnSet(Roles.RoleContext context)
+        protected override RuleSet Validate(RoleContext context)
         {
-            Rules.RuleSet rules = base.BuildColumnSet(context);
+            RuleSet rules = base.Validate(context);
             // Adds the field rules for the dependency settings on top of the base column set. The
             // base rules are kept, not replaced.
-            base.AddFieldRules(context, TariffDependencySettingsKey, rules);
+            base.ValidateChildren(context, TariffDependencySettingsKey, rules);
             return rules;
         }
     }

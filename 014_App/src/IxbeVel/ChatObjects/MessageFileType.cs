@@ -1,5 +1,3 @@
-using VCLib.Entities;
-using VCLib.Entities.Aspects;
 
 
 namespace IxbeVel.ChatObjects

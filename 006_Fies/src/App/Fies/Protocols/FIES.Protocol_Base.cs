@@ -31,7 +31,7 @@ namespace App.Fies.Protocols
 		}
 		protected override EntityFactories.EntityRecord  CreateEmpty()
 		{
-			return (new ProtocolEntity(this.ApartmentObject));
+			return (new ProtocolEntity(this.GetDataName()));
 		}
 		#endregion
 		#region Properties

@@ -7,14 +7,10 @@ namespace App.Fies.TpFinType {
     using App.Records;
     using KeyFields;
     using TextFields;
-    using FlagFields;
     using EnumFields;
     using PlanSections;
     using ParameterGroups;
     using PlanValues;
-    using Rules;
-    using Roles;
-    using Lexems;
     using Schema;
     using PriteTra.Expression;
     /// <summary>
@@ -100,12 +96,12 @@ namespace App.Fies.TpFinType {
         /// </summary>
         /// <returns>Новый объект данного типа</returns>
         /// <remarks> Сгенерировано автоматически </remarks>
-        protected override EntityRecord CloneEmpty() {
+        protected override EntityRecord CreateEmpty() {
 
             // The empty object keeps this instance's data unit name, which differs from
             // FIES.TP_FIN_TYPE when a derived class passed its own name. It is always created as
             // TpFinTypeEntity.
-            return new TpFinTypeEntity((string) this.DataUnitName);
+            return new TpFinTypeEntity((string) this.GetDataName());
         }
 
         #endregion Конструкторы
@@ -283,10 +279,10 @@ namespace App.Fies.TpFinType {
 
                 // val is the primary key of the record to load. The context and cast rules are the
                 // same as in CreateNew.
-                return (TpFinTypeEntity)EntityRecord.Create("FIES.TP_FIN_TYPE", val);
+                return (TpFinTypeEntity)EntityRecord.Find("FIES.TP_FIN_TYPE", val);
             } else {
 
-                return (TpFinTypeEntity)obj.Create("FIES.TP_FIN_TYPE", val);
+                return (TpFinTypeEntity)obj.Find("FIES.TP_FIN_TYPE", val);
             }
         }
 
@@ -335,7 +331,7 @@ namespace App.Fies.TpFinType {
 
                 return this.groupLexemCache;
             }
-            if (GroupLexem.IsEmpty) {
+            if (GroupLexem.IsEmpty()) {
 
                 // An empty field yields null and caches nothing, so callers must handle null. The
                 // field is checked again on every call until it holds text.
@@ -344,7 +340,7 @@ namespace App.Fies.TpFinType {
             // The parse happens at most once per instance and the result is kept in
             // groupLexemCache. Later calls return it without reading GroupLexem, so an edit to
             // GroupLexem after the first call is not reflected here.
-            this.groupLexemCache = LexemFactory.Parse(this.GroupLexem.StringValue);
+            this.groupLexemCache = LexemFactory.Parse(this.GroupLexem.GetText());
             return this.groupLexemCache;
         }        
 
@@ -359,7 +355,7 @@ namespace App.Fies.TpFinType {
 
                 return this.conditionCache;
             }
-            if (Condition.IsEmpty) {
+            if (Condition.IsEmpty()) {
 
                 // An empty Condition returns null without caching, so callers have to treat null
                 // as having no expression.
@@ -367,7 +363,7 @@ namespace App.Fies.TpFinType {
             }
             // This follows the same rule as ResolveGroupLexem. The first parse of Condition is
             // kept for the life of this object, and later edits to the field are not parsed again.
-            this.conditionCache = LexemFactory.Parse(this.Condition.StringValue);
+            this.conditionCache = LexemFactory.Parse(this.Condition.GetText());
             return this.conditionCache;
         }        
 
@@ -382,14 +378,14 @@ namespace App.Fies.TpFinType {
 
                 return this.soulSumRealLexemCache;
             }
-            if (SoulSumRealLexem.IsEmpty) {
+            if (SoulSumRealLexem.IsEmpty()) {
 
                 // An empty field returns null and leaves the cache unset.
                 return null;
             }
             // This follows the same rule: SoulSumRealLexem is parsed once and reused, and edits
             // after the first call are not seen.
-            this.soulSumRealLexemCache = LexemFactory.Parse(this.SoulSumRealLexem.StringValue);
+            this.soulSumRealLexemCache = LexemFactory.Parse(this.SoulSumRealLexem.GetText());
             return this.soulSumRealLexemCache;
         }        
 
@@ -411,16 +407,16 @@ namespace App.Fies.TpFinType {
         /// <param name="context">Контекст</param>
         /// <returns>Набор правил</returns>
         /// <remarks> Сгенерировано автоматически </remarks>
-        protected override RuleSet PopulateChildren(RoleContext context) {
+        protected override RuleSet Validate(RoleContext context) {
 
             // This starts from the base rule set and adds the three child collections to it. A
             // child set not named here gets no rule from this method.
-            RuleSet rules = base.PopulateChildren(context);
+            RuleSet rules = base.Validate(context);
             // The keys passed here must name the same fields as the TpFinTypeAgePaths, TpFinCoefs
             // and TpLinks getters.
-            this.AddClonedForeign(context, TpFinTypeAgePathsKey, rules);
-            this.AddClonedForeign(context, TpFinCoefsKey, rules);
-            this.AddClonedForeign(context, TpLinksKey, rules);
+            this.ValidateChildren(context, TpFinTypeAgePathsKey, rules);
+            this.ValidateChildren(context, TpFinCoefsKey, rules);
+            this.ValidateChildren(context, TpLinksKey, rules);
             return rules;
         }
 

@@ -10,7 +10,6 @@ namespace App.Fies.TpFinTypeAgePath {
     using KeyFields;
     using TextFields;
     using EnumFields;
-    using Lexems;
     using Schema;
     using PriteTra.Expression;
     /// <summary>
@@ -93,11 +92,11 @@ namespace App.Fies.TpFinTypeAgePath {
         /// </summary>
         /// <returns>Новый объект данного типа</returns>
         /// <remarks> Сгенерировано автоматически </remarks>
-        protected override EntityRecord CloneEmpty() {
+        protected override EntityRecord CreateEmpty() {
 
             // The empty object keeps this instance's data unit name but is always created as
             // TpFinTypeAgePathEntity.
-            return new TpFinTypeAgePathEntity((string) this.DataUnitName);
+            return new TpFinTypeAgePathEntity((string) this.GetDataName());
         }
 
         #endregion Конструкторы
@@ -210,7 +209,7 @@ namespace App.Fies.TpFinTypeAgePath {
             // a type name here. In type positions, such as the return type and the lexemCache
             // field, Lexem still means the parsed-expression type. Renaming the property changes
             // which one this line reaches.
-            if (Lexem.IsEmpty) {
+            if (Lexem.IsEmpty()) {
 
                 // An empty field returns null and caches nothing, so callers must handle null. The
                 // emptiness check repeats on each call until the field holds text.
@@ -218,7 +217,7 @@ namespace App.Fies.TpFinTypeAgePath {
             }
             // The parse happens once and is kept for the life of this object. Later edits to the
             // Lexem field are not parsed again by this method.
-            this.lexemCache = LexemFactory.Parse(this.Lexem.StringValue);
+            this.lexemCache = LexemFactory.Parse(this.Lexem.GetText());
             return this.lexemCache;
         }        
 

@@ -84,11 +84,11 @@ namespace App.Fies.TpFinTypeLink {
         /// </summary>
         /// <returns>Новый объект данного типа</returns>
         /// <remarks> Сгенерировано автоматически </remarks>
-        protected override EntityRecord CloneEmpty() {
+        protected override EntityRecord CreateEmpty() {
 
             // The empty object keeps this instance's data unit name but is always created as
             // TpFinTypeLinkEntity.
-            return new TpFinTypeLinkEntity((string) this.DataUnitName);
+            return new TpFinTypeLinkEntity((string) this.GetDataName());
         }
 
         #endregion Конструкторы

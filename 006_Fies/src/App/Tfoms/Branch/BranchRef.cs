@@ -33,14 +33,14 @@ namespace App.Tfoms.Branch
 		/// Returns this subclass so that records built by the factory keep the BranchRef type and
 		/// its typed properties.
 		/// </summary>
-		protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition definition, DataAccess.DataContext dataContext, object pkValue)
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext dataContext, object pkValue)
 		{
 			return new BranchRef(definition, dataContext, pkValue);
 		}
 
-		protected override EntityFactories.EntityRecord CreateEmptyEntity()
+		protected override EntityFactories.EntityRecord CreateEmpty()
 		{
-			return new BranchRef(ObjectDefinition);
+			return new BranchRef(GetDataName());
 		}
 		
 		/// <summary>
@@ -134,22 +134,22 @@ namespace App.Tfoms.Branch
 		/// <summary>
 		/// TfomsBranch.IsActive
 		/// </summary>
-		public Flags.FlagValue IsActive
+		public FlagValue IsActive
 		{
 			get
 			{
-				return (Flags.FlagValue)_Attributes["IsActive"];
+				return (FlagValue)_Attributes["IsActive"];
 			}
 		}
 
 		/// <summary>
 		/// TfomsBranch.TfomsBranchMos
 		/// </summary>
-		public EntitySets.PlanValueSmoSet TfomsBranchMos
+		public PlanValueSmoSet TfomsBranchMos
 		{
 			get
 			{
-				return (EntitySets.PlanValueSmoSet)_Attributes["TfomsBranchMos"];
+				return (PlanValueSmoSet)_Attributes["TfomsBranchMos"];
 			}
 		}
 
@@ -162,24 +162,24 @@ namespace App.Tfoms.Branch
 			IsActive.SetValue(false);
 		}
 		
-		public override AttributeSets.AttributeSet GetRequiredAttributes(AttributeContexts.AttributeContext context)
+		public override AttributeSet GetRequiredAttributes(AttributeContext context)
 		{
-			AttributeSets.AttributeSet er = base.GetRequiredAttributes(context);
+			AttributeSet er = base.GetRequiredAttributes(context);
 			// Only role contexts pull in the required attributes of the linked
 			// "FIES.TFOMS_BRANCH_MO" records, under the TfomsBranchMos path. That name must match
 			// the data name of TfomsBranchMoEntity. Other contexts get the base set alone.
-			if (context is Roles.RoleContext) {
-				er.ForPath((Expressions.ExpressionType)TfomsBranchMosKey).AddRange(EntityFactories.EntityRecord.GetRequiredAttributesFor("FIES.TFOMS_BRANCH_MO", context));
+			if (context is RoleContext) {
+				er.GetSubset(new PriteTra.Expression.Path(TfomsBranchMosKey)).AddPaths(EntityFactories.EntityRecord.GetRequiredAttributesFor("FIES.TFOMS_BRANCH_MO", context).Paths);
 			}
 			return er;
 		}
 
-		protected override Rules.RuleSet ValidateRules(Roles.RoleContext context)
+		protected override RuleSet Validate(RoleContext context)
 		{
-			Rules.RuleSet er = base.ValidateRules(context);
+			RuleSet er = base.Validate(context);
 			// Child results go into the same rule set as the branch's own, so one result covers
 			// the branch and its linked organisations.
-			base.ValidateChildren(context, (Expressions.ExpressionType)TfomsBranchMosKey, er);
+			base.ValidateChildren(context, (ExpressionType)TfomsBranchMosKey, er);
 			return er;
 		}
 				

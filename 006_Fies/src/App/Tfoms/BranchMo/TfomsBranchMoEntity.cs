@@ -25,14 +25,14 @@ namespace App.Tfoms.BranchMo
 		{
 		}
 
-		protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition definition, DataAccess.DataContext dataContext, object pkValue)
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext dataContext, object pkValue)
 		{
 			return new TfomsBranchMoEntity(definition, dataContext, pkValue);
 		}
 
-		protected override EntityFactories.EntityRecord CreateEmptyEntity()
+		protected override EntityFactories.EntityRecord CreateEmpty()
 		{
-			return new TfomsBranchMoEntity(ObjectDefinition);
+			return new TfomsBranchMoEntity(GetDataName());
 		}
 		
 		/// <summary>
@@ -66,11 +66,11 @@ namespace App.Tfoms.BranchMo
 		/// <summary>
 		/// TfomsBranchMo.Mo
 		/// </summary>
-		public Fies.Organizations.AccountInfo Mo
+		public global::Fies.Organizations.AccountInfo Mo
 		{
 			get
 			{
-				return (Fies.Organizations.AccountInfo)_Attributes["Mo"].Value;
+				return (global::Fies.Organizations.AccountInfo)_Attributes["Mo"].Value;
 			}
 			set
 			{

@@ -25,14 +25,14 @@ namespace App.Tfoms.MedicalTerms
 		{
 		}
 
-		protected override EntityFactories.EntityRecord CreateEntity(DataObjects.ObjectDefinition definition, DataAccess.DataContext dataContext, object pkValue)
+		protected override EntityFactories.EntityRecord CreateInstance(DataObjects.ObjectDefinition definition, DataAccess.DataContext dataContext, object pkValue)
 		{
 			return new V006MedicalTermsEntity(definition, dataContext, pkValue);
 		}
 
-		protected override EntityFactories.EntityRecord CreateEmptyEntity()
+		protected override EntityFactories.EntityRecord CreateEmpty()
 		{
-			return new V006MedicalTermsEntity(ObjectDefinition);
+			return new V006MedicalTermsEntity(GetDataName());
 		}
 		
 		/// <summary>

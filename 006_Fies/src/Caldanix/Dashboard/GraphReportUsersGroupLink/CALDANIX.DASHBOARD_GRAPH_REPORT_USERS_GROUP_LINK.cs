@@ -12,7 +12,7 @@ using DashboardGraphReports;
 using EntityFactories;
 using KeyFields;
 using Schema;
-using UsersGroups;
+using UserGroups;
 
 
 
@@ -48,7 +48,7 @@ public class DashboardGraphReportUsersGroupLinkEntity :PersistentRecord {
     /// The copy takes this record's current data name, so a record built under another name copies
     /// under that same name.
     /// </summary>
-    protected override EntityRecord CreateCopy() {return new DashboardGraphReportUsersGroupLinkEntity(this.GetDataName());}
+    protected override EntityRecord CreateEmpty() {return new DashboardGraphReportUsersGroupLinkEntity(this.GetDataName());}
 
 
 

@@ -52,7 +52,7 @@ public class DashboardGraphTableColumnEntity :PersistentRecord {
     /// <summary>
     /// The copy keeps this record's current data name, not the default one.
     /// </summary>
-    protected override EntityRecord CreateCopy() {return new DashboardGraphTableColumnEntity(this.GetDataName());}
+    protected override EntityRecord CreateEmpty() {return new DashboardGraphTableColumnEntity(this.GetDataName());}
 
 
 

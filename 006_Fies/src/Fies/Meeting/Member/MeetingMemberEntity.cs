@@ -42,7 +42,7 @@ namespace Fies.Meeting.Member {
             StreamingContext context) : 
 				base(info, context) { }
 
-        protected override EntityRecord CreateEntity(
+        protected override EntityRecord CreateInstance(
                 ObjectDefinition a, 
                 DataContext b, 
                 object c)
@@ -50,7 +50,7 @@ namespace Fies.Meeting.Member {
             return new MeetingMemberEntity(a, b, c);
         }
 		
-        protected override EntityRecord CloneEntity()
+        protected override EntityRecord CreateEmpty()
         {
             // Returns an empty record on the same table. Field values are not carried over.
             return new MeetingMemberEntity(base.DataName);

@@ -7,7 +7,7 @@ using Schema;
 using Fies.MonthValues;
 using SmoCoefficients;
 using InsurerRegistry;
-using PlanCalculation;
+using Fies.Planning;
 
 namespace Fies.Smo.CoefMonthValues {
 	#region FIES.SMO_COEF_MONTH_VALUES
@@ -47,7 +47,7 @@ namespace Fies.Smo.CoefMonthValues {
         /// Called by the base to build loaded rows. Returning this type keeps the ResolveColor and
         /// attribute overrides in effect.
         /// </summary>
-        protected override EntityRecord CreateEntity(
+        protected override EntityRecord CreateInstance(
                 ObjectDefinition a, 
                 DataContext b, 
                 object c)
@@ -58,7 +58,7 @@ namespace Fies.Smo.CoefMonthValues {
         /// <summary>
         /// Makes a new empty record bound to the same table name. No field values are passed on.
         /// </summary>
-        protected override EntityRecord CloneEntity()
+        protected override EntityRecord CreateEmpty()
         {
             return new PeriodFields(base.DataName);
         }
@@ -123,7 +123,7 @@ namespace Fies.Smo.CoefMonthValues {
             // set unchanged.
             if (a is ApplyContext)
             {
-                fat.AddProcessingExpression(PeriodCache.GetParameterPaths("FIES.SMO_COEF_MONTH_VALUES", false, PeriodCache.ItemFlags.None));
+                fat.AddPaths(PeriodCache.GetParameterPaths("FIES.SMO_COEF_MONTH_VALUES", false, PeriodCache.ItemFlags.None));
             }
 
             return fat;
@@ -135,24 +135,24 @@ namespace Fies.Smo.CoefMonthValues {
 		/// <summary>
 		///     Можно переопределить вычисление значений атрибутов для конкретной сущности. Очень полезно для обычных гридов
 		/// </summary>
-		public override string ResolveColor(string attributeName, string customProperties)
+		public override string GetDisplayColor(string attributeName, string customProperties)
 		{
 			// фильтр для тех коэф., которые не привязаны к СМО = пустое
 			if (attributeName == "COLOR_TYPE")
             {
                 // The first parameter path with a set foreign key gives the normal color. If none
                 // is set, or the list is empty, the row is blue.
-                foreach (PriteTra.Expression.Path p in (ExpressionList)PeriodCache.GetParameterPaths("FIES.SMO_COEF_MONTH_VALUES", false, PeriodCache.ItemFlags.None))
+                foreach (PriteTra.Expression.Path p in (ItemPathList)PeriodCache.GetParameterPaths("FIES.SMO_COEF_MONTH_VALUES", false, PeriodCache.ItemFlags.None))
                 {
-                    if (this.ForeignKey(p) != null)
+                    if (this.GetFieldValue(p) != null)
                     {
-                        return base.ResolveColor(attributeName, customProperties);
+                        return base.GetDisplayColor(attributeName, customProperties);
                     }
                 }
                 return "BGBLUE";
             }
 
-            return base.ResolveColor(attributeName, customProperties);
+            return base.GetDisplayColor(attributeName, customProperties);
 		}
 
 		#endregion

@@ -5,7 +5,7 @@ namespace App.Chat.Data {
     ///   Base class for all entity classes in namespace IxbeVel.Entities.
     /// </para></summary>
     [System.SerializableAttribute()]
-    public class ChatDataObject : PersistentEntity {
+    public class ChatDataObject : App.Records.PersistentRecord {
         
         /// <summary><para>
         ///   Initializes a new instance of the <see cref="ChatDataObject"/>
@@ -33,7 +33,7 @@ namespace App.Chat.Data {
         /// <param name="pkValue">
         ///   The primary key of original entity.
         /// </param>
-        protected ChatDataObject(ObjectDefinition od, DataSession apartment, object pkValue) : 
+        protected ChatDataObject(DataObjects.ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) : 
                 base(od, apartment, pkValue) {
         }
         
