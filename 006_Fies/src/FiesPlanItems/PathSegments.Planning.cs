@@ -1,6 +1,5 @@
 using System.Linq;
 using CompositeKeys;
-using Fies.Planning;
 
 namespace FiesPlanItems
 {
@@ -10,14 +9,12 @@ namespace FiesPlanItems
     public partial class PathSegments
     {
         /// <summary>
-        /// True when the coefficient key stands for this item: its parts after the insurer (key
-        /// position 0) equal the item's values at the section paths of FIES.SMO_COEF_MONTH_VALUES.
+        /// True when one of the parts of the key is this plan item (a key built from the item's
+        /// own values, so it cannot be the source of the item's amounts).
         /// </summary>
         public bool Contains(CompositeKey key)
         {
-            ItemPathList paths = PeriodCache.GetParameterPaths("FIES.SMO_COEF_MONTH_VALUES", false, PeriodCache.ItemFlags.None);
-            object[] values = PeriodCache.ResolveValues((object[])new ExpressionList(paths.ToArray()).Evaluate(this, null));
-            return key.GetKeys().Count == values.Length + 1 && values.Select((value, i) => Equals(value, key.GetKeys()[i + 1])).All(equal => equal);
+            return key.GetKeys().Any(part => Equals(PriteTra.Expression.Lexem.AsValue(part), PrimaryKey));
         }
     }
 }

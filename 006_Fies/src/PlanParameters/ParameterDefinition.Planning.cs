@@ -5,8 +5,9 @@ namespace PlanParameters
     /// <summary>
     /// What Fies.Planning.PeriodCache reads of a plan parameter, on the parameter's own columns:
     /// its options (flag 1 = the year value is edited in protocols, flag 2 = the month values are),
-    /// its kind (the plan type it is shown in), its data type (a percentage when its type code is
-    /// PercentType) and the rounding of its values (the RoundSettings expression).
+    /// its kind (the plan type it is shown in), its data type (ParameterType is a set of flags:
+    /// value 2 marks a computed parameter, whose expression is required; PercentFlag marks a
+    /// percentage) and the rounding of its values (the RoundSettings expression).
     /// </summary>
     public partial class ParameterDefinition
     {
@@ -16,8 +17,8 @@ namespace PlanParameters
         /// <summary>The unit a parameter's values are counted per: its age group.</summary>
         public static readonly Schema.FieldDescriptor Unit = AgeGroupKey;
 
-        /// <summary>The ParameterType code of parameters whose values are percentages.</summary>
-        public const int PercentType = 2;
+        /// <summary>The ParameterType flag of parameters whose values are percentages.</summary>
+        public const int PercentFlag = 4;
 
         public ParameterOptions GetOptions()
         {
@@ -62,7 +63,7 @@ namespace PlanParameters
 
             public bool IsPercentage()
             {
-                return parameter.GetParameterType().AsInt() == PercentType;
+                return (parameter.GetParameterType().AsInt() & PercentFlag) != 0;
             }
 
             /// <summary>The number of decimals the record's value is rounded to (RoundSettings evaluated on it), or null.</summary>

@@ -318,8 +318,8 @@ namespace EntityFactories
         /// <summary>The same stored record: both null, or the same data object and key.</summary>
         public static bool AreEqual(EntityRecord first, EntityRecord second)
         {
-            if (first == null || second == null)
-                return first == second;
+            if ((object)first == null || (object)second == null)
+                return ReferenceEquals(first, second);
             return first.dataName == second.dataName && Equals(first.PrimaryKey, second.PrimaryKey);
         }
 
@@ -398,6 +398,35 @@ namespace EntityFactories
             if (GetFields().Contains("Name") && !GetFields()["Name"].IsNull())
                 return GetFields()["Name"].ToString();
             return Convert.ToString(PrimaryKey);
+        }
+
+        /// <summary>Records are the same when they are the same stored row: data object and key (a record without a key only equals itself).</summary>
+        public override bool Equals(object obj)
+        {
+            var other = obj as EntityRecord;
+            if (other == null || PrimaryKey == null)
+                return ReferenceEquals(this, obj);
+            return AreEqual(this, other);
+        }
+
+        public override int GetHashCode()
+        {
+            object key = PrimaryKey;
+            return key == null ? System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this) : dataName.GetHashCode() ^ key.GetHashCode();
+        }
+
+        public static bool operator ==(EntityRecord first, EntityRecord second)
+        {
+            if (ReferenceEquals(first, second))
+                return true;
+            if ((object)first == null || (object)second == null)
+                return false;
+            return first.Equals(second);
+        }
+
+        public static bool operator !=(EntityRecord first, EntityRecord second)
+        {
+            return !(first == second);
         }
 
         public override string ToString()
