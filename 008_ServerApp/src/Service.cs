@@ -29,7 +29,7 @@ namespace ServerApp
             try
             {
                 src = "Error: Host can't invoke Start method";
-                _App.Start();
+                App.Start();
 
                 src = "Error: Host can't configure RemotingConfiguration";
                 RemotingConfiguration.Configure(Assembly.GetEntryAssembly().Location + ".config", false);
@@ -61,7 +61,7 @@ namespace ServerApp
 						{
 							sb.Append(", Uri = ").Append(uri);
 						}
-						if (tcp.IsSecured) sb.Append(" (secured)");
+						if (tcp.GetType().GetProperty("IsSecured")?.GetValue(tcp) is true) sb.Append(" (secured)"); // Mono's TcpChannel has no IsSecured
 					}
 					sb.Append(",  ").AppendLine(channel.ToString());
 				}
@@ -77,7 +77,7 @@ namespace ServerApp
                     EventLog.WriteEntry(msg.Substring(0, msg.Length > 32766 ? 32766 : msg.Length), System.Diagnostics.EventLogEntryType.Error);
 					try
 					{
-						_App.Stop();
+						App.Stop();
 					}
 					catch(Exception fault2)
 					{
@@ -100,7 +100,7 @@ namespace ServerApp
                 {
                     ChannelServices.UnregisterChannel(ChannelServices.RegisteredChannels[i]);
                 }
-                _App.Stop();
+                App.Stop();
                 EventLog.WriteEntry("Service stopped successfully.", System.Diagnostics.EventLogEntryType.Information);
             }
             catch (Exception fault)

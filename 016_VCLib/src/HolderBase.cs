@@ -8,7 +8,7 @@ using EntityFactories;
 /// A process component that keeps the records of one data object (sName) cached, by key.
 /// GetCache().Refresh() reloads them.
 /// </summary>
-public abstract class HolderBase<TKey, T> : ProcessBase where T : EntityRecord
+public abstract class HolderBase<TKey, T> : ProcessHolderBase where T : EntityRecord
 {
     private List<T> items;
     private Dictionary<TKey, T> byKey;
@@ -17,13 +17,6 @@ public abstract class HolderBase<TKey, T> : ProcessBase where T : EntityRecord
     protected string sName;
     /// <summary>The data context the holder reads from (the current one when null).</summary>
     protected DataContext Ddef;
-
-    public string PresentationText { get; private set; }
-
-    protected void SetPresentationText(string text)
-    {
-        PresentationText = text;
-    }
 
     /// <summary>The attributes read with the records.</summary>
     protected virtual AttributeSet CreateFilter()
@@ -69,5 +62,10 @@ public abstract class HolderBase<TKey, T> : ProcessBase where T : EntityRecord
     {
         lock (this)
             items = null;
+    }
+
+    protected override void ResetState()
+    {
+        Refresh();
     }
 }

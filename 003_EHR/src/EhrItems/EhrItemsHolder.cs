@@ -3,12 +3,15 @@ namespace EhrItems
     using System;
     using System.Collections.Generic;
     using VCLib.Common;
+    using EHR.Entities;
+    using EntityQuery = global::DataQuery;
+    using Expression = global::ConfigOption;
     
     /// <summary>
     /// Cache keyed by dictionary OID, then version (sorted ascending), then column name, then
     /// column value, holding the matching entry.
     /// </summary>
-    public class EhrItemsHolder : Holder<string, global::System.Collections.Generic.SortedList<System.Version, System.Collections.Generic.Dictionary<string, global::System.Collections.Generic.Dictionary<string, AttributeValue>>>>
+    public class EhrItemsHolder : DictionaryHolder<string, global::System.Collections.Generic.SortedList<System.Version, System.Collections.Generic.Dictionary<string, global::System.Collections.Generic.Dictionary<string, AttributeValue>>>>
     {
         /// <summary>
         /// Static, so every instance shares the version list; each load replaces both maps whole.
@@ -23,12 +26,12 @@ namespace EhrItems
 
         public EhrItemsHolder()
         {
-            base.SetHolderDescription("Серверный холдер получения записей справочников");
+            base.SetPresentationText("Серверный холдер получения записей справочников");
         }
 
-        public override IList<HandlerRegistration> ListDependencies()
+        public override IList<LookupKey> GetDependencies()
         {
-            IList<HandlerRegistration> holderDependence = base.ListDependencies();
+            IList<LookupKey> holderDependence = base.GetDependencies();
             // Both holders must be loaded before this one, since its load reads reference-book
             // data.
             holderDependence.Add(ConstantsServer.HolderFactoryName_RusRefBooksHolder);
@@ -36,40 +39,40 @@ namespace EhrItems
             return holderDependence;
         }
 
-        protected override void LoadReferenceBooks(Dictionary<string, object> staticItems)
+        protected override void StoreState(Dictionary<string, object> staticItems)
         {
-            base.LoadReferenceBooks(staticItems);
-            this.BeginLockStorage();
+            base.StoreState(staticItems);
+            this.DoWriterLock();
             try
             {
                 EntityQuery filter = new EntityQuery("EHR.EHR_RUS_REF_BOOKS");
-                filter.GetJsonFilter().IncludeJsonProperties(PathElement.EntityProperties_Ids);
-                filter.GetJsonFilter().IncludePath(new PriteTra.Expression.Path(new Expression[] { EhrColumns.Content, RefBookEntityKind.Label }));
-                FilterGroup condition = new FilterGroup(LogicOperator.And);
+                filter.SetAttributes(new AttributeSet(ExpressionType.IdField));
+                filter.Attributes.AddPath(new PriteTra.Expression.Path(new Expression[] { EhrColumns.Entities, ExpressionType.Name }));
+                DependencyBuilder condition = new DependencyBuilder(QueryOperator.And);
                 // Only records that have both an OID and an actuality flag count as downloaded
                 // versions.
-                condition.Add(new ComparisonExpression(new PriteTra.Expression.Path(EhrColumns.oid), new ConstantExpression(null), ComparisonOperator.IsNotNull));
-                condition.Add(new ComparisonExpression(new PriteTra.Expression.Path(EhrColumns.isActual), new ConstantExpression(null), ComparisonOperator.IsNotNull));
+                condition.Add(new BinaryExpression(new PriteTra.Expression.Path(EhrColumns.Oid), new ArrayValue((object)null), true));
+                condition.Add(new BinaryExpression(new PriteTra.Expression.Path(EhrColumns.isActual), new ArrayValue((object)null), true));
                 filter.Condition = condition;
-                QueryResultList downloadedVersionsCollection = filter.GetBaseCollection();
+                List<EntityFactories.EntityRecord> downloadedVersionsCollection = filter.Execute();
                 downloadedVersions = new Dictionary<string, SortedList<Version, EhrColumns>>(downloadedVersionsCollection.Count);
                 entitiesVersions = new Dictionary<string, string>(downloadedVersionsCollection.Count);
                 foreach (EhrColumns downloadedRefBook in downloadedVersionsCollection)
                 {
                     // Versions are grouped per OID; a repeated version string for the same OID
                     // overwrites the earlier record.
-                    if (downloadedVersions.TryGetValue(downloadedRefBook.Getoid().Getvalue(), out SortedList<Version, EhrColumns> downloadedVersionsOfConcreteRefbook))
+                    if (downloadedVersions.TryGetValue(downloadedRefBook.Getoid().Value, out SortedList<Version, EhrColumns> downloadedVersionsOfConcreteRefbook))
                     {
                         // A version that does not parse is logged and skipped, so it can never be
                         // requested or chosen as latest.
-                        if (System.Version.TryParse(downloadedRefBook.Getversion().Getvalue(), out Version tmpversion))
+                        if (System.Version.TryParse(downloadedRefBook.Getversion().Value, out Version tmpversion))
                         {
                             downloadedVersionsOfConcreteRefbook[tmpversion] = downloadedRefBook;
                         }
                         else
                         {
 
-                            ListenLogger.Error(string.Format("Ошибка парсинга версии на справочнике {0} версии {1}!", downloadedRefBook.Getname().Getid(), downloadedRefBook.Getversion().Getvalue()));
+                            AppLogger.Instance.Write(string.Format("Ошибка парсинга версии на справочнике {0} версии {1}!", downloadedRefBook.Getname().Value, downloadedRefBook.Getversion().Value), "GetEhrItemsHolder", VCLib.Common.Logging.LogLevel.Error);
                         }
                     }
                     else
@@ -77,41 +80,41 @@ namespace EhrItems
                         // A new OID is registered only if its first version parses; otherwise
                         // nothing is added for it on this record.
                         SortedList<Version, EhrColumns> newVersions = new SortedList<Version, EhrColumns>();
-                        if (Version.TryParse(downloadedRefBook.Getversion().Getvalue(), out Version tmpversion))
+                        if (Version.TryParse(downloadedRefBook.Getversion().Value, out Version tmpversion))
                         {
                             newVersions.Add(tmpversion, downloadedRefBook);
-                            downloadedVersions.Add(downloadedRefBook.Getoid().Getvalue(), newVersions);
+                            downloadedVersions.Add(downloadedRefBook.Getoid().Value, newVersions);
                         }
                         else
                         {
 
-                            ListenLogger.Error(string.Format("Ошибка парсинга версии на справочнике {0} версии {1}!", downloadedRefBook.Getname().Getid(), downloadedRefBook.Getversion().Getvalue()));
+                            AppLogger.Instance.Write(string.Format("Ошибка парсинга версии на справочнике {0} версии {1}!", downloadedRefBook.Getname().Value, downloadedRefBook.Getversion().Value), "GetEhrItemsHolder", VCLib.Common.Logging.LogLevel.Error);
                         }
                     }
                     // The code-to-OID entry is added even when the version failed to parse, so a
                     // code can map to an OID absent from downloadedVersions.
-                    if (!entitiesVersions.TryGetValue(downloadedRefBook.GetCode().Getvalue(), out string versionsOfConcreteRefbook))
+                    if (!entitiesVersions.TryGetValue(downloadedRefBook.GetCode(), out string versionsOfConcreteRefbook))
                     {
-                        entitiesVersions.Add(downloadedRefBook.GetCode().Getvalue(), downloadedRefBook.Getoid().Getvalue());
+                        entitiesVersions.Add(downloadedRefBook.GetCode(), downloadedRefBook.Getoid().Value);
                     }
                 }
             }
             catch (Exception ex)
             {
-                ListenLogger.Error("Ошибка старта холдера GetEhrItemsHolder! "+ ex.Message);
+                AppLogger.Instance.Write("Ошибка старта холдера GetEhrItemsHolder! "+ ex.Message, "GetEhrItemsHolder", VCLib.Common.Logging.LogLevel.Error);
             }
             finally
             {
-                this.EndLockStorage();
+                this.ReleaseWriterLock();
             }
         }
 
-        public override List<ActionItem> ListProcesses()
+        public override List<ProcessDescriptor> GetProcesses()
         {
-            List<ActionItem> _result = base.ListProcesses();
-            _result.Add(new ActionItem("GetEhrItemProcess"));
-            _result.Add(new ActionItem("GetEhrForClientProcess"));
-            _result.Add(new ActionItem("GetLatestDownloadedVersionDictionaryProcess"));
+            List<ProcessDescriptor> _result = base.GetProcesses();
+            _result.Add(new ProcessDescriptor("GetEhrItemProcess", null));
+            _result.Add(new ProcessDescriptor("GetEhrForClientProcess", null));
+            _result.Add(new ProcessDescriptor("GetLatestDownloadedVersionDictionaryProcess", null));
             return _result;
         }
         public override void ExecuteProcess(Process actionProcess, ProcessOutput actionOutput)
@@ -174,20 +177,20 @@ namespace EhrItems
 
             // The table to query comes from the metadata table number of the downloaded version
             // record.
-            EntityQuery filter = new EntityQuery(EntityContext.GetInstance().GetEntityDescription(entityDao.GetDescriptor().GetMetaTableNumber().GetNumericValue()).Name);
+            EntityQuery filter = new EntityQuery(EntityFactories.EntityRecord.GetDefinition(entityDao.GetDescriptor().Key.AsInt()).Name);
 
-            filter.GetJsonFilter().IncludeJsonProperties(PathElement.EntityProperties_Ids);
-            FilterGroup condition = new FilterGroup(LogicOperator.And);
-            condition.Add(new ComparisonExpression(new PriteTra.Expression.Path(AttributeValue.RefBook), new EntityReferenceExpression(entityDao, null)));
-            condition.Add(new ComparisonExpression(new ColumnNameExpression(fieldName), new ConstantExpression(fieldValue)));
+            filter.SetAttributes(new AttributeSet(ExpressionType.IdField));
+            DependencyBuilder condition = new DependencyBuilder(QueryOperator.And);
+            condition.Add(new BinaryExpression(new PriteTra.Expression.Path(AttributeValue.ProcessId), new ItemReference(entityDao, null)));
+            condition.Add(new BinaryExpression(new Schema.FieldDescriptor(fieldName), new ArrayValue(fieldValue)));
             filter.Condition = condition;
             // Only the first match is taken; if several rows share the value, which one returns
             // depends on the database.
-            filter.Limit = 1;
-            var entities = filter.GetBaseCollection();
+            filter.Top = 1;
+            var entities = filter.Execute();
             if (entities.Count == 0)
             {
-                throw new Exception("В справочнике " + entityDao.Getoid().Getvalue() + " версии " + entityDao.Getversion().Getvalue() + " нет записи с полем " + fieldName + " и значением " + fieldValue);
+                throw new Exception("В справочнике " + entityDao.Getoid().Value + " версии " + entityDao.Getversion().Value + " нет записи с полем " + fieldName + " и значением " + fieldValue);
             }
 
             AttributeValue entity = entities[0] as AttributeValue;
@@ -203,7 +206,7 @@ namespace EhrItems
         /// </summary>
         private void AddToCache(string EntityName, Version version, string indexName, string fieldValue, AttributeValue tmpentityDao)
         {
-            this.BeginLockStorage();
+            this.DoWriterLock();
             try
             {
                 if (innerHashtable.TryGetValue(EntityName, out SortedList<Version, Dictionary<string, Dictionary<string, AttributeValue>>> sortedDictionaryVersion))
@@ -238,11 +241,11 @@ namespace EhrItems
             catch (Exception)
             {
                 // Caching failures are only logged; the caller still gets the value it fetched.
-                ListenLogger.Error("Ошибка кеширования справочника!");
+                AppLogger.Instance.Write("Ошибка кеширования справочника!", "GetEhrItemsHolder", VCLib.Common.Logging.LogLevel.Error);
             }
             finally
             {
-                this.EndLockStorage();
+                this.ReleaseWriterLock();
             }
 
         }
@@ -322,6 +325,6 @@ namespace EhrItems
             return null;
         }
 
-        public static readonly HandlerRegistration ItemsHolderKey = new HandlerRegistration("EHR", "GetEhrItemsHolder");
+        public static readonly LookupKey ItemsHolderKey = new LookupKey("EHR", "GetEhrItemsHolder");
     }
 }

@@ -7,7 +7,7 @@ namespace EhrModule
 {
 	public class EhrStarter : PluginBase
 	{
-		public EhrStarter(ServiceStarter starter)
+		public EhrStarter(ServerStarter starter)
 			: base(starter)
 		{
 
@@ -35,23 +35,23 @@ namespace EhrModule
 
 			// Each registration binds a key to its handler or holder type, so every key must be
 			// unique within the logger.
-			Logger.SetTypeCode(Ehr.RefBooks.RefBookLoader.LoadProcessHolder, typeof(Ehr.RefBooks.RefBookLoader));
-		    Logger.SetTypeCode(EHR.RusTreeHandlers.EhrRusTreeHandler.Registration, typeof(EHR.RusTreeHandlers.EhrRusTreeHandler));
-		    Logger.SetTypeCode(Ehr.RefBooks.Holder.EhrRefBooksHolder.HolderInfo, typeof(Ehr.RefBooks.Holder.EhrRefBooksHolder));
-		    Logger.SetTypeCode(EhrReferences.EhrReferenceHolder.HolderInfo, typeof(EhrReferences.EhrReferenceHolder));
-		    Logger.SetTypeCode(EhrHandlers.EhrProcessHandler.Registration, typeof(EhrHandlers.EhrProcessHandler));
-		    Logger.SetTypeCode(EhrItems.EhrItemsHolder.ItemsHolderKey, typeof(EhrItems.EhrItemsHolder));
-		    Logger.SetTypeCode(Ehr.DictionaryScripts.EhrDictionaryScriptCreator.ScriptCreatorRegistration, typeof(Ehr.DictionaryScripts.EhrDictionaryScriptCreator));
+			ProcessManager.RegisterHolder(Ehr.RefBooks.RefBookLoader.LoadProcessHolder, typeof(Ehr.RefBooks.RefBookLoader));
+		    ProcessManager.RegisterHolder(EHR.RusTreeHandlers.EhrRusTreeHandler.Registration, typeof(EHR.RusTreeHandlers.EhrRusTreeHandler));
+		    ProcessManager.RegisterHolder(Ehr.RefBooks.Holder.EhrRefBooksHolder.HolderInfo, typeof(Ehr.RefBooks.Holder.EhrRefBooksHolder));
+		    ProcessManager.RegisterHolder(EhrReferences.EhrReferenceHolder.HolderInfo, typeof(EhrReferences.EhrReferenceHolder));
+		    ProcessManager.RegisterHolder(EhrHandlers.EhrProcessHandler.Registration, typeof(EhrHandlers.EhrProcessHandler));
+		    ProcessManager.RegisterHolder(EhrItems.EhrItemsHolder.ItemsHolderKey, typeof(EhrItems.EhrItemsHolder));
+		    ProcessManager.RegisterHolder(Ehr.DictionaryScripts.EhrDictionaryScriptCreator.ScriptCreatorRegistration, typeof(Ehr.DictionaryScripts.EhrDictionaryScriptCreator));
 		    // The RusMdn366 holder alone is registered lazily, so its load is deferred rather than
 		    // made at startup.
-		    Logger.SetHolderTypeCode(EhrRusMdn366.RusMdn366Holder.HolderKey, typeof(EhrRusMdn366.RusMdn366Holder), HolderLoadMode.Lazy);
-		    Logger.SetTypeCode(EHR.DeleteHandlers.DeleteNotifyHandler.Registration, typeof(EHR.DeleteHandlers.DeleteNotifyHandler));
-		    Logger.SetTypeCode(Ehr.Integration.EhrSaveNotifyHandler.SaveNotifyRegistration, typeof(Ehr.Integration.EhrSaveNotifyHandler));
+		    ProcessManager.RegisterHolder(EhrRusMdn366.RusMdn366Holder.HolderKey, typeof(EhrRusMdn366.RusMdn366Holder), HolderScope.Proxy);
+		    ProcessManager.RegisterHolder(EHR.DeleteHandlers.DeleteNotifyHandler.Registration, typeof(EHR.DeleteHandlers.DeleteNotifyHandler));
+		    ProcessManager.RegisterHolder(Ehr.Integration.EhrSaveNotifyHandler.SaveNotifyRegistration, typeof(Ehr.Integration.EhrSaveNotifyHandler));
 		}
 
 	    public override void RegisterServices()
 		{
-			EhrServices.ServiceRegistrar.Register(Logger);
+			EhrServices.ServiceRegistrar.Register(ProcessManager);
 		}
 
 		public override void OnBeforeStart()

@@ -6,54 +6,54 @@ using System.Linq;
 using PriteTra;
 using PriteTra.Expression;
 using VCLib.Common;
-using VCLib.Entities;
+using ExpressionBuilder = AttributeSet;
 using EHR.Entities;
-using VCLib.Exceptions;
-using VCLib.Expressions;
-using VCLib.Expressions.Clauses;
-using VCLib.Expressions.Elements;
-using VCLib.Expressions.Operations;
-using VCLib.Expressions.Operations.Querying;
-using VCLib.Server.Data;
-using VCLib.Server.Tools;
+using ClientInformationException = VCLib.Common.ProcessException;
+using EntityQuery = DataQuery;
+using QueryResultList = System.Collections.Generic.List<EntityFactories.EntityRecord>;
+using FilterGroup = DependencyBuilder;
+using ComparisonExpression = BinaryExpression;
+using ConstantExpression = ArrayValue;
+using ColumnNameExpression = Schema.FieldDescriptor;
+using ActionItem = ProcessDescriptor;
 
 namespace EhrReferences
 {
     /// <summary>
     /// Класс,который предоставляет данные и редактирует данные в таблице зависимостей
     /// </summary>
-    public class EhrReferenceHolder : HolderBase<string, ReferenceAttribute>
+    public partial class EhrReferenceHolder : HolderBase<string, ReferenceAttribute>
     {
-        public static readonly HandlerRegistration HolderInfo = new HandlerRegistration("EHR", "EhrReferenceHolder");
+        public static readonly LookupKey HolderInfo = new LookupKey("EHR", "EhrReferenceHolder");
 
         public EhrReferenceHolder()
         {
-            Caption = "Холдер зависимостей справочников";
-            EntityName = "EHR.EHR_REFERENCE";
+            SetPresentationText("Холдер зависимостей справочников");
+            sName = "EHR.EHR_REFERENCE";
             _defaultSelectTop = 3;
         }
 
-        protected override ExpressionBuilder CreateExpressions()
+        protected override ExpressionBuilder CreateFilter()
         {
-            ExpressionBuilder qp = base.CreateExpressions();
-            qp.SetPass(new Path(ReferenceAttribute.EntityColumn, RefBookEntityKind.Id));
+            ExpressionBuilder qp = base.CreateFilter();
+            qp.AddPath(new Path(ReferenceAttribute.EntityColumn, ExpressionType.IdField));
             qp.Add(ReferenceAttribute.RefIdColumn);
-            qp.SetPass(new Path(ReferenceAttribute.AttributeColumn, EhrColumns.Code));
-            qp.SetPass(new Path(ReferenceAttribute.AttributeColumn, EhrColumns.Name));
-            qp.SetPass(new Path(ReferenceAttribute.PIdColumn, RefBookEntityKind.Id));
+            qp.AddPath(new Path(ReferenceAttribute.AttributeColumn, EhrColumns.Code));
+            qp.AddPath(new Path(ReferenceAttribute.AttributeColumn, EhrColumns.Name));
+            qp.AddPath(new Path(ReferenceAttribute.PIdColumn, ExpressionType.IdField));
             return qp;
         }
 
-        protected override string FormatAttributeName(ReferenceAttribute record)
+        protected override string GetKey(ReferenceAttribute record)
         {
             return $"{record.Entity.Name}.{record.Attribute.Code}";
         }
 
         #region Функциональность процесса
 
-        public override List<ActionItem> GetProcessDescriptors()
+        public override List<ActionItem> GetProcesses()
         {
-            List<ActionItem> lstProcesses = base.GetProcessDescriptors();
+            List<ActionItem> lstProcesses = base.GetProcesses();
             lstProcesses.Add(new ActionItem("CheckRecordExist", null));
             lstProcesses.Add(new ActionItem("GetEhrProcess", null));
             return lstProcesses;
@@ -64,9 +64,9 @@ namespace EhrReferences
         private ConcurrentDictionary<Guid, ReferenceEntry> _wayCuttingEhrReferenceCache = new ConcurrentDictionary<Guid, ReferenceEntry>();
 
         
-        protected override void ResetCache()
+        protected override void ResetState()
         {
-            base.ResetCache();
+            base.ResetState();
             // The per-process record cache is cleared together with the base cache so stale book
             // records are not served after a reset.
             _wayCuttingEhrReferenceCache.Clear();
@@ -159,14 +159,14 @@ namespace EhrReferences
                 if (p.TryGetParameterValue("pc", ref pc))
                 {
                     eq = new EntityQuery(varCode); // Путь до сущности, которую хотим получить (может быть как на таблицу справочника, так и в выгрузку)
-                    eq.SetExpressions(pc);
+                    eq.SetAttributes(pc);
                     FilterGroup criteria = new FilterGroup(); // Задаем критерий для идентификатора процесса и кода
                     criteria.Add(new ComparisonExpression(AttributeValue.ProcessId, new ConstantExpression(processId)));
                     criteria.Add(new ComparisonExpression(new ColumnNameExpression(refFieldName), new ConstantExpression(code)));
-                    eq.Criteria = criteria;
+                    eq.Condition = criteria;
                     // Only the first match is fetched. If nothing matches, po[p] is left unset.
                     eq.Top = 1;
-                    QueryResultList qrs = eq.Select();
+                    QueryResultList qrs = eq.Execute();
                     if (qrs.Count > 0)
                         po[p] = qrs[0];
                     return;
@@ -176,12 +176,12 @@ namespace EhrReferences
             {
                 // Both parameters are cast directly, so a value of another type throws
                 // InvalidCastException.
-                ConditionExpression cl = (ConditionExpression)p.GetParameterValue("criteria");
+                Lexem cl = (Lexem)p.GetParameterValue("criteria");
                 ExpressionBuilder pc = (ExpressionBuilder)p.GetParameterValue("pc");
                 if (cl != null || pc != null)
                 {
                     eq = new EntityQuery(varCode); // Путь до сущности, которую хотим получить (может быть как на таблицу справочника, так и в выгрузку)
-                    eq.SetExpressions(pc);
+                    eq.SetAttributes(pc);
                     // The process filter is always applied, so caller criteria can only narrow
                     // results within this book process.
                     if (cl != null)
@@ -189,10 +189,10 @@ namespace EhrReferences
                         FilterGroup criteria = new FilterGroup();
                         criteria.Add(new ComparisonExpression(AttributeValue.ProcessId, new ConstantExpression(processId)));
                         criteria.Add(cl);
-                        eq.Criteria = criteria;
+                        eq.Condition = criteria;
                     }
                     else
-                        eq.Criteria = new ComparisonExpression(AttributeValue.ProcessId, new ConstantExpression(processId));
+                        eq.Condition = new ComparisonExpression(AttributeValue.ProcessId, new ConstantExpression(processId));
                         
                     int top = 0;
                     // Without "top", no row limit is set by this method.
@@ -200,7 +200,7 @@ namespace EhrReferences
                     {
                         eq.Top = top; 
                     }
-                    QueryResultList qrs = eq.Select();
+                    QueryResultList qrs = eq.Execute();
                     po[p] = qrs;
                     return;
                 }
@@ -208,7 +208,7 @@ namespace EhrReferences
             
             
             //чтобы не перетирать изначальный объект этого класса
-            using (new AreaHolderTempState(false))
+            using (new DisableProcessContext(false))
             {
                 // The cache below is keyed by book process id. Each entry holds lookups by IdEHR
                 // and by CodeEHR, plus the full row list once it has been requested.
@@ -281,30 +281,30 @@ namespace EhrReferences
         AttributeValue CreateNewEhrReference(string refVarCode, Guid processId, string refFieldName, object code)
         {
             EntityQuery eqRef = new EntityQuery(refVarCode);
-            eqRef.Columns.Add(AttributeValue.AllColumns);
+            eqRef.SetAttributes(new AttributeSet(ExpressionType.AllColumns));
 
-            var versionEntity = EhrObject.GetVariableEntity(refVarCode);
+            var versionEntity = EntityFactories.EntityRecord.GetSectionByName(refVarCode);
             // IdEHR and CodeEHR are requested only when the book entity defines them, because not
             // every reference book has both columns.
-            bool idVar = versionEntity.Attributes.Contains("IdEHR");
-            bool codeVar = versionEntity.Attributes.Contains("CodeEHR");
+            bool idVar = versionEntity.FindField("IdEHR") != null;
+            bool codeVar = versionEntity.FindField("CodeEHR") != null;
             if (idVar)
             {
-                eqRef.Columns.Add(new ColumnNameExpression("IdEHR"));
+                eqRef.Attributes.Add(new ColumnNameExpression("IdEHR"));
             }
             if (codeVar)
             {
-                eqRef.Columns.Add(new ColumnNameExpression("CodeEHR"));
+                eqRef.Attributes.Add(new ColumnNameExpression("CodeEHR"));
             }
             
-            FilterGroup cParams = new FilterGroup(LogicalOperation.And);
+            FilterGroup cParams = new FilterGroup(QueryOperator.And);
             // The filter pins the lookup to one book process, and Top = 1 keeps only the first
             // matching record.
             cParams.Add(new ComparisonExpression(new Path(AttributeValue.ProcessId), new ConstantExpression(processId)));
             cParams.Add(new ComparisonExpression(new ColumnNameExpression(refFieldName), new ConstantExpression(code)));
-            eqRef.Criteria = cParams;
+            eqRef.Condition = cParams;
             eqRef.Top = 1;
-            QueryResultList qrsRef = eqRef.Select();
+            QueryResultList qrsRef = eqRef.Execute();
             if (qrsRef.Count > 0)
             {
                 return (AttributeValue)qrsRef[0];
@@ -318,25 +318,25 @@ namespace EhrReferences
         {
             
             EntityQuery eq2 = new EntityQuery(refVarCode);
-            eq2.Columns.Add(AttributeValue.AllColumns);
+            eq2.SetAttributes(new AttributeSet(ExpressionType.AllColumns));
 
-            var versionEntity = EhrObject.GetVariableEntity(refVarCode);
-            bool idVar = versionEntity.Attributes.Contains("IdEHR");
-            bool codeVar = versionEntity.Attributes.Contains("CodeEHR");
+            var versionEntity = EntityFactories.EntityRecord.GetSectionByName(refVarCode);
+            bool idVar = versionEntity.FindField("IdEHR") != null;
+            bool codeVar = versionEntity.FindField("CodeEHR") != null;
             if (idVar)
             {
-                eq2.Columns.Add(new ColumnNameExpression("IdEHR"));
+                eq2.Attributes.Add(new ColumnNameExpression("IdEHR"));
             }
             if (codeVar)
             {
-                eq2.Columns.Add(new ColumnNameExpression("CodeEHR"));
+                eq2.Attributes.Add(new ColumnNameExpression("CodeEHR"));
             }
 
             FilterGroup cParams = new FilterGroup();
             cParams.Add(new ComparisonExpression(AttributeValue.ProcessId, new ConstantExpression(processId)));
-            eq2.Criteria = cParams;
+            eq2.Condition = cParams;
             // No Top is set here, so every record of the process is loaded.
-            QueryResultList qrsCode = eq2.Select();
+            QueryResultList qrsCode = eq2.Execute();
             if (qrsCode.Count > 0)
             {
                 return new ReferenceEntry(qrsCode, idVar, codeVar);
@@ -345,22 +345,22 @@ namespace EhrReferences
                 return new ReferenceEntry();
         }
         
-        protected override void UpdateReferences(Dictionary<string, object> values)
+        protected override void StoreState(Dictionary<string, object> values)
         {
             try
             {
                 // A failure of the stored procedure is only logged, and the base update still
                 // runs.
-                var ep = ProcessFactory.CreateProcedure("sp_EhrRefUpdate", null);    // вызов наших хранимых процедур
+                var ep = DataProcessFactory.CreateProcedure("sp_EhrRefUpdate", null);    // вызов наших хранимых процедур
                 ep.Run();
             
             }
             catch (Exception ex)
             {
-                LogService.Error($"EhrReferenceHolder: Не удалось обновить записи в сущности зависимостей справочников. Ошибка: {ex}");
+                AppLogger.Instance.Write($"EhrReferenceHolder: Не удалось обновить записи в сущности зависимостей справочников. Ошибка: {ex}", "EhrReferenceHolder", VCLib.Common.Logging.LogLevel.Error);
             }
             
-            base.UpdateReferences(values);
+            base.StoreState(values);
         }
 
         /// <summary>
@@ -394,17 +394,17 @@ namespace EhrReferences
                 {
                     foreach (AttributeValue er in qr)
                     {
-                        if (!er.IdEHR.IsEmpty)
+                        if (!er.IdEHR.IsEmpty())
                         {
                             // When a code appears twice, the first record wins and the duplicate
                             // is only logged.
-                            if (!entriesById.ContainsKey(er.IdEHR.Id))
+                            if (!entriesById.ContainsKey(er.IdEHR.AsInt()))
                             {
-                                entriesById.Add(er.IdEHR.Id, er);
+                                entriesById.Add(er.IdEHR.AsInt(), er);
                             }
                             else
                             {
-                                LogService.Error($"Имеется два одинаковых кода справочника {er.EntityName} одной версии. IdEHR: {er.IdEHR.Id.ToString()} .");     
+                                AppLogger.Instance.Write($"Имеется два одинаковых кода справочника {er.GetDataName()} одной версии. IdEHR: {er.IdEHR.AsInt().ToString()} .", "EhrReferenceHolder", VCLib.Common.Logging.LogLevel.Error);     
                             }
                         }
                     }
@@ -415,15 +415,15 @@ namespace EhrReferences
                     foreach (AttributeValue er in qr)
                     {
                         // Records with an empty CodeEHR are not indexed.
-                        if (!er.CodeEHR.IsEmpty)
+                        if (!er.CodeEHR.IsEmpty())
                         {
-                            if (!entriesByCode.ContainsKey(er.CodeEHR.Code))
+                            if (!entriesByCode.ContainsKey(er.CodeEHR.Value))
                             {
-                                entriesByCode.Add(er.CodeEHR.Code, er);
+                                entriesByCode.Add(er.CodeEHR.Value, er);
                             }
                             else
                             {
-                                LogService.Error($"Имеется два одинаковых кода справочника {er.EntityName} одной версии. CodeEHR: {er.CodeEHR.Code} .");     
+                                AppLogger.Instance.Write($"Имеется два одинаковых кода справочника {er.GetDataName()} одной версии. CodeEHR: {er.CodeEHR.Value} .", "EhrReferenceHolder", VCLib.Common.Logging.LogLevel.Error);     
                             }
                         }
                     }

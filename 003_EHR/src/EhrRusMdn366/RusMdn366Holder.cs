@@ -3,6 +3,8 @@ namespace EhrRusMdn366
     using System;
     using System.Collections.Generic;
     using VCLib.Common;
+    using EHR.Entities;
+    using HolderItem = EntityFactories.EntityRecord;
     
     /// <summary>
     /// Holder of EHR_RUS_MDN366 records, keyed by id, with a secondary index by insurer code built
@@ -17,16 +19,16 @@ namespace EhrRusMdn366
         
         public RusMdn366Holder()
         {
-            base.SetHolderDescription("");
-            this.EntityName = "EHR.EHR_RUS_MDN366";
+            base.SetPresentationText("");
+            this.sName = "EHR.EHR_RUS_MDN366";
         }
 
-        public override global::System.Collections.Generic.List<ActionItem> ListProcesses()
+        public override global::System.Collections.Generic.List<ProcessDescriptor> GetProcesses()
         {
-            global::System.Collections.Generic.List<ActionItem> _result = base.ListProcesses();
+            global::System.Collections.Generic.List<ProcessDescriptor> _result = base.GetProcesses();
             _result.AddRange(
-                    new ActionItem[] {
-                            new ActionItem("GetEhrRusMdn366ByCodeProcess"),
+                    new ProcessDescriptor[] {
+                            new ProcessDescriptor("GetEhrRusMdn366ByCodeProcess", null),
                     });
             return _result;
         }
@@ -42,35 +44,35 @@ namespace EhrRusMdn366
             }
         }
         
-        protected override ExpressionBuilder CreateSelectOptions()
+        protected override AttributeSet CreateFilter()
         {
-            ExpressionBuilder _result = base.CreateSelectOptions();
-            _result.IncludeJsonProperties(PathElement.EntityProperties_Ids);
+            AttributeSet _result = base.CreateFilter();
+            _result.Add(ExpressionType.IdField);
             return _result;
         }
         
-        protected override System.Guid GetEntityId(HolderItem entity)
+        protected override System.Guid GetKey(HolderItem entity)
         {
-            return ((AttributeValue)(entity)).GetEHR().Getid();
+            return ((AttributeValue)(entity)).GetEHR().GuidValue();
         }
         
-        protected override void LoadEntries(System.Collections.Generic.Dictionary<string, object> staticItems)
+        protected override void StoreState(System.Collections.Generic.Dictionary<string, object> staticItems)
         {
-            base.LoadEntries(staticItems);
+            base.StoreState(staticItems);
 
             // The index is built in a local dictionary and assigned only at the end, so readers
             // never see a half-built map.
             System.Collections.Generic.Dictionary<string, HolderItem> tmpvariable = new System.Collections.Generic.Dictionary<string, HolderItem>();
-            foreach (HolderItem item in this.innerHashtable.Values)
+            foreach (HolderItem item in this.GetItems())
             {
-                string moCode = ((AttributeValue)(item)).Getsmocod().Getvalue();
+                string moCode = ((AttributeValue)(item)).Getsmocod().Value;
                 HolderItem smo;
                 // Several records can share one insurer code; only the one with the greatest
                 // last-modified value is kept. With values 10 and 25 for the same code, the record
                 // with 25 wins; on a tie the first one seen stays.
                 if (tmpvariable.TryGetValue(moCode, out smo))
                 {
-                    if ((((AttributeValue)(smo)).Getselfdatetimelastmodified().GetNumericValue() < ((AttributeValue)(item)).Getselfdatetimelastmodified().GetNumericValue()))
+                    if ((((AttributeValue)(smo)).Getselfdatetimelastmodified().Value < ((AttributeValue)(item)).Getselfdatetimelastmodified().Value))
                     {
                         tmpvariable[moCode] = item;
                     }
@@ -83,9 +85,9 @@ namespace EhrRusMdn366
             this.SmoCodes = tmpvariable;
         }
         
-        protected override void ClearEntries()
+        protected override void ResetState()
         {
-            base.ClearEntries();
+            base.ResetState();
             this.SmoCodes = null;
         }
         
@@ -97,7 +99,7 @@ namespace EhrRusMdn366
         {
             // Read under the storage lock so a concurrent load or clear cannot swap SmoCodes
             // mid-lookup.
-            this.BeginLockStorage();
+            this.DoWriterLock();
             try
             {
                 HolderItem obj;
@@ -112,10 +114,10 @@ namespace EhrRusMdn366
                 }
             }
             finally {
-                this.EndLockStorage();
+                this.ReleaseWriterLock();
             }
         }
 
-        public static readonly HandlerRegistration HolderKey = new HandlerRegistration("EHR", "EHR_RUS_MDN366_Holder");
+        public static readonly LookupKey HolderKey = new LookupKey("EHR", "EHR_RUS_MDN366_Holder");
     }
 }

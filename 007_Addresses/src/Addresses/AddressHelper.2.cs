@@ -3,20 +3,61 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using VCLib.Common;
+using ColumnRef = ExpressionType;
+using EntityField = Fields.DataField;
+using ValueCell = Fields.DataField;
+using DecimalField = Amount;
+using EntityChange = AttributeSet;
+using ConditionGroup = DependencyBuilder;
+using CommandParameter = BinaryExpression;
+using ValueExpression = ArrayValue;
+using EntityRequest = DataQuery;
+using ConditionClause = QueryCommand;
+using ExpressionLink = QueryCommand;
+using PathCollection = ExpressionList;
+using AttributeName = Schema.FieldDescriptor;
+using GroupKey = CompositeKeys.CompositeKey;
+using ExpressionFactory = Fies.Planning.PeriodCache;
+using ColumnCatalog = Fies.Planning.PeriodCache;
+using PlanningSettings = App.Settings.ProgramSettingsHolder;
+using PlanEntity = EntityFactories.EntityRecord;
+using EntityRecord = EntityFactories.EntityRecord;
+using PlanNote = PlanNoteModel.PlanNoteEntity;
+using PlanItem = PlanRequests.PlanRequestEntity;
+using PlanRequestBase = Caldanix.Planning2.ItemNames;
+using CorrectionRequest = PlanRequestCorrections.PlanRequestCorrectEntity;
+using DataSession = Fies.PlanPeriods.PlanContext;
+using EntityKey = FiesPlanItems.PathSegments;
+using CandidateRecord = PlanValues.PlanValue;
+using EstimateSet = PlanValueSmos.PlanValueSmo;
+using EstimateStatus = PlanParameters.ParameterDefinition;
+using SmoMonthValues = MonthValueSmos.PlanItemMonthValues;
+using MonthValuesEntity = MonthValues.PlanItemMonthValues;
+using PlanSection = PlanItemSmoModel.PlanItemSmoEntity;
+using MeetingProtocol = MeetingProtocols.MeetingProtocolEntity;
+using MeetingProtocolOnRequest = MeetingProtocolsOnRequest.MeetingProtocolOnRequestEntity;
+using ProtocolDepartment = Fies.RequestsInProtocol.RequestInProtocolEntity;
+using FieldDefinition = App.Departments.MoDepartmentEntity;
+using FundingRecord = TpCosts.TpCostEntity;
+using FundingRow = TpCostFapCalculations.TpCostFapCalculationEntity;
+using SectionEntity = PlanSections.PlanItem;
 
 namespace Addresses {
+    using PathSegment = ConfigOption;
+    using LookupKey = MeetingResolveModel.MeetingResolveEntity;
+
     internal partial class AddressHelper : ProcessBase {
         ///<summary>Обрабатывает момент выполнения процесса для сущностей планирования</summary>
         ///<param name="Moment">Момент обработки</param>
         ///<param name="Process">Обрабатываемый процесс</param>
         ///<param name="Output">Аргументы выполнения и возвращаемые значения</param>
-        public override void HandleProcess(ActionMode Moment, VCLib.Common.Process Process, VCLib.Common.ProcessOutput Output) {
+        public override void HandleStage(ActionMode Moment, VCLib.Common.Process Process, VCLib.Common.ProcessOutput Output) {
             if (Moment == ActionMode.BeforeSave) {
                 PlanEntity Plan = (PlanEntity)Process.Object;
                 // A past record of a dictionary based on FIES.DICTIONARY_BASE gets today's date as
                 // its end date when it is saved.
-                if (!(Plan.Description.Ancestor() is null) && Plan.Description.Ancestor().Name == "FIES.DICTIONARY_BASE" && Plan.IsPast()) {
-                    Plan.SetValue((ColumnRef)DictionaryBaseColumns.EndDate, DateTime.Now.Date);
+                if (!(Plan.Description.LinkParent is null) && Plan.Description.LinkParent.Name == "FIES.DICTIONARY_BASE" && Plan.IsPast()) {
+                    Plan.SetFieldValue((ColumnRef)Staffing.Dictionaries.DictionaryBaseEntity.DateEndKey, DateTime.Now.Date);
                 }
                 switch (Plan.Description.Name) {
                     case "FIES.PLAN_NOTE": {
@@ -24,11 +65,11 @@ namespace Addresses {
                         // A comment that has a value but is empty is stored as an empty string. A
                         // new note first gets its id reset, and the save is then queued as a
                         // create command.
-                        if (((EntityField)pn.Comment()).HasValue() && pn.Comment().IsEmpty()) {
-                            pn.Comment().SetString(string.Empty);
+                        if (!((EntityField)pn.GetNoteText()).IsNull() && pn.GetNoteText().IsEmpty()) {
+                            pn.GetNoteText().SetValue(string.Empty);
                             if (((PlanEntity)pn).IsNew)
                                 ((PlanEntity)pn).ResetId();
-                            Process.Add(EntityCommands.SaveCreate((PlanEntity)pn));
+                            Process.Add(new VCLib.Common.Process("Save", (PlanEntity)pn));
                         }
                         break;
                     }
@@ -37,7 +78,7 @@ namespace Addresses {
                     case "FIES.PLAN_REQUEST_CORRECT": {
                         // Value saves passed in by the caller are moved into the transaction
                         // process, so they are committed together with the request.
-                        List<VCLib.Common.Process> VSProcessess = Process.GetParameter("VALUES_SAVE_PROCESSES") as List<VCLib.Common.Process>;
+                        List<VCLib.Common.Process> VSProcessess = Process.GetParameterValue("VALUES_SAVE_PROCESSES") as List<VCLib.Common.Process>;
                         if (VSProcessess != null) {
                             VCLib.Common.Process TransactionProcess = Process.GetTransactionProcess(true);
                             foreach (VCLib.Common.Process P in VSProcessess) {
@@ -45,7 +86,7 @@ namespace Addresses {
                             }
                         }
                         PlanItem request = (PlanItem)Process.Object;
-                        ((PlanEntity)request).SetLoadTree(new EntityChange(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.Period, PlanColumns.Details })));
+                        ((PlanEntity)request).SetLoadTree(new EntityChange(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanPeriodColumn, DataSession.PlanPeriodMoLinksField })));
                         ((PlanEntity)request).Load(false);
                         object SendPlanRequestValue = Process.GetParameterValue("SendPlanRequest");
                         object TFOMSSendPlanRequestValue = Process.GetParameterValue("TFOMSSendPlanRequest");
@@ -53,45 +94,45 @@ namespace Addresses {
                         // When a request is sent, it gets today's document date and the exact send
                         // time. Items not already in status 2 are set to status 1.
                         if (SendPlanRequest) {
-                            DateTime Now = SessionContext.GetCurrentTime();
-                            request.DocumentDate().SetDate(Now.Date);
-                            request.SentAt().SetDate(Now);
-                            ((PlanEntity)request).SetLoadTree(new EntityChange(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.Items, EntityKey.StatusColumn })));
-                            ((PlanEntity)request).Refresh(false, true);
-                            foreach (EntityKey pi in ((PlanRequestBase)request).Items()) {
-                                if (pi.Status().GetInt() != 2) {
-                                    pi.Status().SetInt(1);
+                            DateTime Now = AppConfiguration.ConfigDefaults.GetSyncedTime();
+                            request.GetDocumentDate().SetValue(Now.Date);
+                            request.RequestTime().SetValue(Now);
+                            ((PlanEntity)request).SetLoadTree(new EntityChange(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.StatusColumn })));
+                            ((PlanEntity)request).Load(false);
+                            foreach (EntityKey pi in ((PlanRequestBase)request).GetPlanItems()) {
+                                if (pi.Status.AsInt() != 2) {
+                                    pi.Status.SetValue(1);
                                 }
                             }
                         }
                         // The other send path also checks that every filled amount equals the
                         // total of its month values, and aborts the save if one does not.
                         if (TFOMSSendPlanRequestValue != null && (bool)TFOMSSendPlanRequestValue) {
-                            DateTime Now = SessionContext.GetCurrentTime();
-                            request.DocumentDate().SetDate(Now.Date);
-                            request.SentAt().SetDate(Now);
-                            ((PlanEntity)request).SetLoadTree(new EntityChange(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.Items, EntityKey.RecordsColumn, CandidateRecord.StatusColumn })));
-                            ((PlanEntity)request).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.Items, EntityKey.RecordsColumn, CandidateRecord.MonthValuesColumn, ColumnRef.All }));
-                            ((PlanEntity)request).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.Items, EntityKey.RecordsColumn, CandidateRecord.SectionColumn }));
-                            EntityChange monthBranch = ((PlanEntity)request).LoadTree().AddBranch(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.Items, EntityKey.RecordsColumn, CandidateRecord.MonthValuesColumn }));
-                            EntityChange smoBranch = ((PlanEntity)request).LoadTree().AddBranch(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.Items, EntityKey.RecordsColumn, CandidateRecord.SmoValuesColumn, EstimateSet.MonthValuesColumn }));
+                            DateTime Now = AppConfiguration.ConfigDefaults.GetSyncedTime();
+                            request.GetDocumentDate().SetValue(Now.Date);
+                            request.RequestTime().SetValue(Now);
+                            ((PlanEntity)request).SetLoadTree(new EntityChange(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.TfomsStatusColumn })));
+                            ((PlanEntity)request).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn, ColumnRef.All }));
+                            ((PlanEntity)request).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanParameterColumn }));
+                            EntityChange monthBranch = ((PlanEntity)request).LoadTree().GetSubset(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn }));
+                            EntityChange smoBranch = ((PlanEntity)request).LoadTree().GetSubset(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.PlanItemMonthValuesSmoColumn }));
                             // Each month column is loaded for both the record's month values and
                             // its insurer month values.
-                            foreach (AttributeName Fk in ColumnCatalog.GetMonthColumns()) {
-                                monthBranch.AddColumn((ColumnRef)Fk);
-                                smoBranch.AddColumn((ColumnRef)Fk);
+                            foreach (AttributeName Fk in ColumnCatalog.GetMonthKeys()) {
+                                monthBranch.Add((ColumnRef)Fk);
+                                smoBranch.Add((ColumnRef)Fk);
                             }
-                            ((PlanEntity)request).Refresh(false, true);
-                            foreach (EntityKey pi in ((PlanRequestBase)request).Items()) {
-                                foreach (CandidateRecord pv in pi.Records()) {
-                                    if (!((EntityField)pv.Amount()).IsNull()) {
-                                        if (!(pv.MonthValues() is null) && pv.Amount().GetDecimal() != pv.MonthValues().Total()) {
-                                            Process.Abort(ExpressionFactory.ChoosePeriodMessage("Все суммы по месяцам должны совпадать с годовыми значениями!", "Все суммы по кварталам должны совпадать с годовыми значениями!", "Все суммы по периодам должны совпадать с годовыми значениями!"));
+                            ((PlanEntity)request).Load(false);
+                            foreach (EntityKey pi in ((PlanRequestBase)request).GetPlanItems()) {
+                                foreach (CandidateRecord pv in pi.PlanValues) {
+                                    if (!((EntityField)pv.GetValue()).IsNull()) {
+                                        if (!(pv.GetPlanItemMonthValues() is null) && pv.GetValue().Value.GetValueOrDefault() != pv.GetPlanItemMonthValues().GetTotalValue()) {
+                                            Process.Abort(ExpressionFactory.PickNameByCount("Все суммы по месяцам должны совпадать с годовыми значениями!", "Все суммы по кварталам должны совпадать с годовыми значениями!", "Все суммы по периодам должны совпадать с годовыми значениями!"));
                                         }
                                         // Record statuses are raised here only when the first send
                                         // flag did not already handle this request.
-                                        if (!SendPlanRequest && pv.Status().GetInt() != 2) {
-                                            pv.Status().SetInt(1);
+                                        if (!SendPlanRequest && pv.GetTfomsStatus().AsInt() != 2) {
+                                            pv.GetTfomsStatus().SetValue(1);
                                         }
                                     }
                                 }
@@ -103,10 +144,10 @@ namespace Addresses {
                         // Nothing is done when every month is empty. Otherwise the months are
                         // added up and the sum is written to the parent estimate's coefficient;
                         // for example, 10, 20 and 30 store 60.
-                        IEnumerable<AttributeName> months = ColumnCatalog.GetMonthColumns();
+                        IEnumerable<AttributeName> months = ColumnCatalog.GetMonthKeys();
                         bool notNullCost = false;
                         foreach (AttributeName month in months) {
-                            if (Plan.Fields()[month].HasValue()) {
+                            if (!Plan.GetFields()[month].IsNull()) {
                                 notNullCost = true;
                                 break;
                             }
@@ -114,119 +155,119 @@ namespace Addresses {
                         if (!notNullCost)
                             break;
                         Plan.SetLoadTree(new EntityChange());
-                        Plan.LoadTree().AddColumn((ColumnRef)SmoMonthValues.Estimate);
+                        Plan.LoadTree().Add((ColumnRef)SmoMonthValues.PlanValueSmoField);
                         foreach (AttributeName month in months) {
-                            Plan.LoadTree().AddColumn((ColumnRef)month);
+                            Plan.LoadTree().Add((ColumnRef)month);
                         }
                         Plan.Load(false);
                         decimal total = 0;
                         foreach (AttributeName month in months) {
-                            total += (decimal)Plan.GetValue((ColumnRef)month);
+                            total += (decimal)Plan.GetFieldValue((ColumnRef)month);
                         }
-                        Plan.SetPathValue(new PriteTra.Expression.Path(new PathSegment[] { SmoMonthValues.Estimate, EstimateSet.CoefficientColumn }), total);
+                        Plan.SetFieldValue(new PriteTra.Expression.Path(new PathSegment[] { SmoMonthValues.PlanValueSmoField, EstimateSet.ValueColumn }), total);
                         break;
                     }
                     case "FIES.MEETING_PROTOCOL_ON_REQUEST": {
                         MeetingProtocolOnRequest MP = (MeetingProtocolOnRequest)Plan;
-                        ((PlanEntity)MP).SetLoadTree(new EntityChange((ColumnRef)MeetingProtocol.DepartmentsColumn));
-                        ((PlanEntity)MP).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.Departments, ProtocolDepartment.RequestColumn, PlanRequestBase.OrganizationColumn }));
-                        ((PlanEntity)MP).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.Departments, ProtocolDepartment.RequestColumn, PlanItem.StatusColumn }));
-                        ((PlanEntity)MP).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.Departments, ProtocolDepartment.ResolveItems, ColumnRef.All }));
-                        PathCollection MRmic = ExpressionFactory.BuildPathList("FIES.MEETING_RESOLVE", false, ExpressionFactory.ParseMode.Default);
+                        ((PlanEntity)MP).SetLoadTree(new EntityChange((ColumnRef)MeetingProtocolOnRequest.RequestsInProtocolField));
+                        ((PlanEntity)MP).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.RequestsInProtocolField, ProtocolDepartment.PlanRequestField, PlanRequestBase.MoColumn }));
+                        ((PlanEntity)MP).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.RequestsInProtocolField, ProtocolDepartment.PlanRequestField, PlanItem.PeriodStatusField }));
+                        ((PlanEntity)MP).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.RequestsInProtocolField, ProtocolDepartment.MeetingResolvesField, ColumnRef.All }));
+                        PathCollection MRmic = new PathCollection(ExpressionFactory.GetParameterPaths("FIES.MEETING_RESOLVE", false, ExpressionFactory.ItemFlags.None).ToArray());
                         foreach (PathSegment mmic in (ExpressionList)MRmic) {
-                            ((PlanEntity)MP).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.Departments, ProtocolDepartment.ResolveItems, mmic }));
+                            ((PlanEntity)MP).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.RequestsInProtocolField, ProtocolDepartment.MeetingResolvesField, mmic }));
                         }
                         ((PlanEntity)MP).Load(false);
                         // Distribution by insurer runs only when it is explicitly switched on.
-                        // Mode 0 hands the departments' requests to InvokeProcess and ends
+                        // Mode 0 hands the departments' requests to CopyValues and ends
                         // handling; any mode other than 0 or 1 does nothing.
-                        if (((EntityField)((MeetingProtocol)MP).DistributeBySmo()).IsNull() || !((MeetingProtocol)MP).DistributeBySmo().GetBool())
+                        if (((EntityField)((MeetingProtocol)MP).IsApply).IsNull() || !((MeetingProtocol)MP).IsApply.IsTrue())
                             break;
-                        if (PlanningSettings.Current().Distribution().Mode().GetInt() == 0) {
-                            InvokeProcess(Process, MP.Departments().OfType<ProtocolDepartment>().Select<ProtocolDepartment, PlanItem>(EntitySelectors.Instance.ExtractKey).ToList());
+                        if (PlanningSettings.Instance.CurrentSettings.PlanRequestCorrectCreationType().AsInt() == 0) {
+                            CopyValues(Process, MP.RequestsInProtocol.OfType<ProtocolDepartment>().Select<ProtocolDepartment, PlanItem>(EntitySelectors.Instance.ExtractKey).ToList());
                             return;
                         }
-                        if (PlanningSettings.Current().Distribution().Mode().GetInt() != 1)
+                        if (PlanningSettings.Instance.CurrentSettings.PlanRequestCorrectCreationType().AsInt() != 1)
                             break;
-                        foreach (ProtocolDepartment department in MP.Departments()) {
+                        foreach (ProtocolDepartment department in MP.RequestsInProtocol) {
                             // Each department uses its own indexer, because the coefficient key
                             // order is kept on it.
                             ListIndexer indexer = new ListIndexer();
-                            if (department.Resolutions().Count == 0)
+                            if (department.MeetingResolves.Count == 0)
                                 continue;
                             // Only requests in internal state 5 are distributed. Any other request
-                            // is passed to ProcessRequest.
-                            if (department.Request().InternalState().GetInt() != 5) {
-                                ProcessRequest(Process, department.Request());
+                            // is passed to CreateNewRecords.
+                            if (department.PlanRequest.PeriodStatus().AsInt() != 5) {
+                                CreateNewRecords(Process, department.PlanRequest);
                                 continue;
                             }
-                            IEnumerable<AttributeName> months = ColumnCatalog.GetMonthColumns();
+                            IEnumerable<AttributeName> months = ColumnCatalog.GetMonthKeys();
                             Dictionary<LookupKey, Tuple<decimal, List<EntityKey>>> departmentLimits = new Dictionary<LookupKey, Tuple<decimal, List<EntityKey>>>();
                             Dictionary<GroupKey, Tuple<LookupKey, decimal>> resolutionGroups = new Dictionary<GroupKey, Tuple<LookupKey, decimal>>();
-                            PathCollection itemKeys = ExpressionFactory.BuildPathList("FIES.PLAN_ITEM", false, ExpressionFactory.ParseMode.Default);
-                            DateTime dt = SessionContext.GetCurrentTime();
+                            PathCollection itemKeys = new PathCollection(ExpressionFactory.GetParameterPaths("FIES.PLAN_ITEM", false, ExpressionFactory.ItemFlags.None).ToArray());
+                            DateTime dt = AppConfiguration.ConfigDefaults.GetSyncedTime();
                             // Each department gets one automatic correction request in state 5,
                             // dated now, using a copy of the source request's period.
                             CorrectionRequest mri = PlanEntity.Create("FIES.PLAN_REQUEST_CORRECT", true) as CorrectionRequest;
-                            mri.IsAutomatic().SetInt(1);
-                            ((PlanItem)mri).DocumentDate().SetDate(dt.Date);
-                            ((PlanItem)mri).SentAt().SetDate(dt);
-                            ((PlanItem)mri).State().SetInt(5);
-                            ((PlanItem)mri).InternalState().SetInt(5);
-                            ((PlanRequestBase)mri).SetPeriod(((PlanEntity)((PlanRequestBase)department.Request()).Period()).Clone((ExecutionCallback)null) as DataSession);
+                            mri.CorrectionType().SetValue(1);
+                            ((PlanItem)mri).GetDocumentDate().SetValue(dt.Date);
+                            ((PlanItem)mri).RequestTime().SetValue(dt);
+                            ((PlanItem)mri).YearStatus().SetValue(5);
+                            ((PlanItem)mri).PeriodStatus().SetValue(5);
+                            ((PlanRequestBase)mri).SetPlanPeriod(((PlanEntity)((PlanRequestBase)department.PlanRequest).GetPlanPeriod()).SimpleClone() as DataSession);
                             // Resolutions are grouped by their key values. The amount stays that
                             // of the first resolution in a group, while the resolution used as the
                             // limit key is replaced by each later one, so the last one is used.
-                            foreach (PlanEntity resolution in department.Resolutions()) {
+                            foreach (PlanEntity resolution in department.MeetingResolves) {
                                 LookupKey resolutionKey = (LookupKey)(object)resolution;
-                                GroupKey groupKey = new GroupKey((IEnumerable<object>)ExpressionFactory.FlattenValues((object[])((PriteTra.Expression.Lexem)MRmic).Evaluate(resolutionKey, (Hashtable)null), ExpressionFactory.FlattenMode.Recursive));
+                                GroupKey groupKey = new GroupKey((IEnumerable<object>)ExpressionFactory.ResolveValues((object[])MRmic.Evaluate(resolutionKey, (Hashtable)null), ExpressionFactory.ObjectArrayConverter.Default));
                                 if (!resolutionGroups.TryGetValue(groupKey, out Tuple<LookupKey, decimal> groupEntry)) {
-                                    groupEntry = new Tuple<LookupKey, decimal>(resolutionKey, resolutionKey.Amount().GetDecimal());
+                                    groupEntry = new Tuple<LookupKey, decimal>(resolutionKey, resolutionKey.OldValue().Value.GetValueOrDefault());
                                     resolutionGroups.Add(groupKey, groupEntry);
                                 } else {
                                     resolutionGroups[groupKey] = new Tuple<LookupKey, decimal>(resolutionKey, groupEntry.Item2);
                                 }
                             }
                             foreach (PriteTra.Expression.Path keyPath in (ExpressionList)itemKeys) {
-                                ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.RequestColumn, PlanRequestBase.Items, keyPath }));
+                                ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, keyPath }));
                             }
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.RequestColumn, PlanRequestBase.OrganizationColumn }));
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.RequestColumn, PlanRequestBase.Period }));
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.RequestColumn, PlanRequestBase.Items, EntityKey.RecordsColumn, ColumnRef.All }));
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.RequestColumn, PlanRequestBase.Items, EntityKey.RecordsColumn, CandidateRecord.AmountColumn, ColumnRef.All }));
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.RequestColumn, PlanRequestBase.Items, EntityKey.RecordsColumn, CandidateRecord.MonthValuesColumn }));
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.RequestColumn, PlanRequestBase.Items, EntityKey.RecordsColumn, CandidateRecord.SmoValuesColumn, EstimateSet.MonthValuesColumn }));
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.RequestColumn, PlanRequestBase.Items, EntityKey.RecordsColumn, CandidateRecord.SmoValuesColumn, EstimateSet.SmoColumn }));
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.RequestColumn, PlanRequestBase.Items, EntityKey.RecordsColumn, CandidateRecord.SmoValuesColumn, EstimateSet.CoefficientColumn }));
-                            foreach (AttributeName New in ExpressionFactory.GetMonthAttributes()) {
-                                ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.RequestColumn, PlanRequestBase.Items, EntityKey.RecordsColumn, CandidateRecord.MonthValuesColumn, New }));
-                                ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.RequestColumn, PlanRequestBase.Items, EntityKey.RecordsColumn, CandidateRecord.SmoValuesColumn, EstimateSet.MonthValuesColumn, New }));
+                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.MoColumn }));
+                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanPeriodColumn }));
+                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, ColumnRef.All }));
+                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.ValueColumn, ColumnRef.All }));
+                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn }));
+                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.PlanItemMonthValuesSmoColumn }));
+                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.SmoColumn }));
+                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.ValueColumn }));
+                            foreach (AttributeName New in ExpressionFactory.GetMonthKeys()) {
+                                ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn, New }));
+                                ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.PlanItemMonthValuesSmoColumn, New }));
                             }
                             ((PlanEntity)department).Load(false);
                             // For a correction request, flagged items are left out of the
                             // distribution and are copied unchanged later.
                             IEnumerable<Tuple<EntityKey, bool>> requestItems = null;
                             IEnumerable<EntityKey> items;
-                            if (department.Request() is CorrectionRequest) {
-                                requestItems = GetRequestItems(department.Request());
+                            if (department.PlanRequest is CorrectionRequest) {
+                                requestItems = CollectPlanItems(department.PlanRequest);
                                 items = requestItems.Where(EntitySelectors.Instance.IsNotFlagged2).Select<Tuple<EntityKey, bool>, EntityKey>(EntitySelectors.Instance.SelectFirstListItem);
                             } else {
-                                items = ((PlanRequestBase)department.Request()).Items().OfType<EntityKey>();
+                                items = ((PlanRequestBase)department.PlanRequest).GetPlanItems().OfType<EntityKey>();
                             }
-                            Dictionary<GroupKey, decimal[]> coefData = ExpressionFactory.BuildCoefficientTable(((PlanRequestBase)department.Request()).Organization(), ((PlanRequestBase)department.Request()).Period(), ExpressionFactory.GetPeriodKind((PlanRequestBase)department.Request()));
+                            Dictionary<GroupKey, decimal[]> coefData = ExpressionFactory.GetSmoothingCoefficients(((PlanRequestBase)department.PlanRequest).GetMo(), ((PlanRequestBase)department.PlanRequest).GetPlanPeriod(), ExpressionFactory.GetEffectiveStartDate((PlanRequestBase)department.PlanRequest));
                             // The insurers are the distinct first key values in the coefficient
                             // table.
                             List<EntityRecord> smos = coefData.Keys.Select<GroupKey, object>(EntitySelectors.Instance.GetFirstListItem).Distinct().Select<object, EntityRecord>(EntitySelectors.Instance.ResolveEntity).ToList();
-                            indexer.Items = ExpressionFactory.BuildPathList("FIES.SMO_COEF_MONTH_VALUES", false, ExpressionFactory.ParseMode.Default);
+                            indexer.Items = new PathCollection(ExpressionFactory.GetParameterPaths("FIES.SMO_COEF_MONTH_VALUES", false, ExpressionFactory.ItemFlags.None).ToArray());
                             foreach (EntityKey item in items) {
-                                object[] itemValues = ExpressionFactory.FlattenValues((object[])((PriteTra.Expression.Lexem)itemKeys).Evaluate(item, (Hashtable)null), ExpressionFactory.FlattenMode.Recursive);
+                                object[] itemValues = ExpressionFactory.ResolveValues((object[])itemKeys.Evaluate(item, (Hashtable)null), ExpressionFactory.ObjectArrayConverter.Default);
                                 foreach (KeyValuePair<GroupKey, Tuple<LookupKey, decimal>> group in resolutionGroups) {
                                     int valueIndex = 0;
                                     bool matches = true;
                                     // A null part of a group key matches any item value; the index
                                     // still moves on, so the remaining parts stay aligned with the
                                     // item's flattened values.
-                                    foreach (object keyValue in (List<object>)group.Key.Values()) {
+                                    foreach (object keyValue in (List<object>)group.Key.GetKeys()) {
                                         if (keyValue == null) {
                                             valueIndex++;
                                         } else {
@@ -260,7 +301,7 @@ namespace Addresses {
                                 foreach (EntityKey limitItem in keyContext.targetEntry.Value.Item2) {
                                     // Only the first record of each item that has not yet been
                                     // matched takes part in this limit.
-                                    CandidateRecord record = limitItem.Records().OfType<CandidateRecord>().FirstOrDefault(keyContext.IsUnmatchedKey);
+                                    CandidateRecord record = limitItem.PlanValues.OfType<CandidateRecord>().FirstOrDefault(keyContext.IsUnmatchedKey);
                                     if (!(record is null)) {
                                         records.Add(record);
                                     }
@@ -274,7 +315,7 @@ namespace Addresses {
                                 // amount of 100, a record sum of 80 and a key limit of 150 give a
                                 // remainder of 20, a target of 130 and a ratio of 1.625.
                                 decimal limitAmount = keyContext.targetEntry.Value.Item1;
-                                decimal keyLimit = keyContext.targetEntry.Key.Limit().GetDecimal();
+                                decimal keyLimit = keyContext.targetEntry.Key.Value().Value.GetValueOrDefault();
                                 decimal recordsSum = records.Sum(EntitySelectors.Instance.GetAmount);
                                 decimal remainder = limitAmount - recordsSum;
                                 decimal targetSum = keyLimit - remainder;
@@ -294,12 +335,12 @@ namespace Addresses {
                                         // back after its scaled copy is placed in the correction
                                         // request. Zero or negative amounts go to the else branch,
                                         // which clears the month and insurer values instead.
-                                        if (pv.Amount().GetDecimal() > 0) {
-                                            pv.OriginalAmount = pv.Amount().GetDecimal();
-                                            DecimalField amountField = pv.Amount();
-                                            amountField.SetDecimal(amountField.GetDecimal() * ratio);
-                                            if (!(pv.Section().AccuracyExpression() is null)) {
-                                                object acc = pv.Section().AccuracyExpression().Evaluate(pv, (Hashtable)null);
+                                        if (pv.GetValue().Value.GetValueOrDefault() > 0) {
+                                            pv.PlanAmount = pv.GetValue().Value.GetValueOrDefault();
+                                            DecimalField amountField = pv.GetValue();
+                                            amountField.SetValue(amountField.Value.GetValueOrDefault() * ratio);
+                                            if (!(pv.GetPlanParameter().GetRoundSettingsLexem() is null)) {
+                                                object acc = pv.GetPlanParameter().GetRoundSettingsLexem().Evaluate(pv, (Hashtable)null);
                                                 if (acc is int && (int)acc >= 0) {
                                                     // Rounding carries its error forward, so the rounded
                                                     // amounts still add up to the scaled total. With
@@ -307,56 +348,56 @@ namespace Addresses {
                                                     // becomes 10 and carries 0.4; the second becomes 10
                                                     // and the carry grows to 0.8, which rounds to 1, so
                                                     // it becomes 11 and the carry left is -0.2.
-                                                    decimal roundedValue = Math.Round(pv.Amount().GetDecimal(), (int)acc, MidpointRounding.AwayFromZero);
-                                                    floor += pv.Amount().GetDecimal() - roundedValue;
-                                                    pv.Amount().SetDecimal(roundedValue);
+                                                    decimal roundedValue = Math.Round(pv.GetValue().Value.GetValueOrDefault(), (int)acc, MidpointRounding.AwayFromZero);
+                                                    floor += pv.GetValue().Value.GetValueOrDefault() - roundedValue;
+                                                    pv.GetValue().SetValue(roundedValue);
                                                     decimal floorRounded = Math.Round(floor, (int)acc, MidpointRounding.AwayFromZero);
                                                     // A carry is never added to an amount that rounded
                                                     // to zero if that would make it negative; it waits
                                                     // for the next record.
-                                                    if (floorRounded != 0 && (pv.Amount().GetDecimal() != 0 || floorRounded >= 0)) {
+                                                    if (floorRounded != 0 && (pv.GetValue().Value.GetValueOrDefault() != 0 || floorRounded >= 0)) {
                                                         floor -= floorRounded;
-                                                        DecimalField correctedField = pv.Amount();
-                                                        correctedField.SetDecimal(correctedField.GetDecimal() + floorRounded);
+                                                        DecimalField correctedField = pv.GetValue();
+                                                        correctedField.SetValue(correctedField.Value.GetValueOrDefault() + floorRounded);
                                                     }
                                                 }
                                             }
                                             decimal quarterSum = 0;
-                                            foreach (AttributeName Fk in ExpressionFactory.GetMonthAttributes()) {
-                                                quarterSum += (decimal)((PlanEntity)pv.MonthValues()).GetValue((ColumnRef)Fk);
+                                            foreach (AttributeName Fk in ExpressionFactory.GetMonthKeys()) {
+                                                quarterSum += (decimal)((PlanEntity)pv.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)Fk);
                                             }
                                             // When there is no positive monthly split to follow,
                                             // each month is set to one and marked as a
                                             // placeholder, so the amount is spread evenly. For
                                             // example, 1200 over 12 month columns gives 100 each.
                                             if (quarterSum <= 0) {
-                                                foreach (AttributeName Fk in ExpressionFactory.GetMonthAttributes()) {
-                                                    ((PlanEntity)pv.MonthValues()).SetValue((ColumnRef)Fk, decimal.One);
+                                                foreach (AttributeName Fk in ExpressionFactory.GetMonthKeys()) {
+                                                    ((PlanEntity)pv.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)Fk, decimal.One);
                                                 }
-                                                pv.MonthValues().IsPlaceholder = true;
+                                                pv.GetPlanItemMonthValues().IsActive = true;
                                                 // With placeholder ones, the divisor is the number
                                                 // of month columns, because each month holds 1.
-                                                quarterSum = ExpressionFactory.GetMonthAttributes().Count;
+                                                quarterSum = ExpressionFactory.GetMonthKeys().Count;
                                             }
-                                            decimal quarterRatio = pv.Amount().GetDecimal() / quarterSum;
+                                            decimal quarterRatio = pv.GetValue().Value.GetValueOrDefault() / quarterSum;
                                             decimal monthFloor = 0;
                                             bool roundValue = false;
                                             int accuracy = 0;
-                                            if (!(pv.Section().AccuracyExpression() is null)) {
-                                                object acc = pv.Section().AccuracyExpression().Evaluate(pv, (Hashtable)null);
+                                            if (!(pv.GetPlanParameter().GetRoundSettingsLexem() is null)) {
+                                                object acc = pv.GetPlanParameter().GetRoundSettingsLexem().Evaluate(pv, (Hashtable)null);
                                                 if (acc is int && (int)acc >= 0) {
                                                     roundValue = true;
                                                     accuracy = (int)acc;
                                                 }
                                             }
-                                            foreach (AttributeName Fk in ExpressionFactory.GetMonthAttributes()) {
-                                                decimal value = (decimal)((PlanEntity)pv.MonthValues()).GetValue((ColumnRef)Fk);
+                                            foreach (AttributeName Fk in ExpressionFactory.GetMonthKeys()) {
+                                                decimal value = (decimal)((PlanEntity)pv.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)Fk);
                                                 if (value > 0) {
                                                     // The value before rescaling is kept so it can be
                                                     // restored on the source record after the copy is
                                                     // made. A placeholder stores zero, so the even split
                                                     // is not written back.
-                                                    pv.MonthValues().PreviousValues[(ColumnRef)Fk] = pv.MonthValues().IsPlaceholder ? decimal.Zero : value;
+                                                    pv.GetPlanItemMonthValues().MonthlyAmounts[(ColumnRef)Fk] = pv.GetPlanItemMonthValues().IsActive ? decimal.Zero : value;
                                                     value *= quarterRatio;
                                                     if (roundValue) {
                                                         decimal roundedValue = Math.Round(value, accuracy, MidpointRounding.AwayFromZero);
@@ -371,7 +412,7 @@ namespace Addresses {
                                                             value += floorRounded;
                                                         }
                                                     }
-                                                    ((PlanEntity)pv.MonthValues()).SetValue((ColumnRef)Fk, value);
+                                                    ((PlanEntity)pv.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)Fk, value);
                                                 }
                                             }
                                             // Only coefficient keys that do not conflict with this
@@ -384,8 +425,8 @@ namespace Addresses {
                                                 decimal[] vcValues = new decimal[smos.Count];
                                                 EstimateSet[] pvs = new EstimateSet[smos.Count];
                                                 int j = 0;
-                                                if (!(pv.MonthValues() is null)) {
-                                                    decimal sum = (decimal)((PlanEntity)pv.MonthValues()).GetValue((ColumnRef)month);
+                                                if (!(pv.GetPlanItemMonthValues() is null)) {
+                                                    decimal sum = (decimal)((PlanEntity)pv.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)month);
                                                     // Coefficients are read as percentages of the month
                                                     // total. For example, a month of 1000 and a
                                                     // coefficient of 35 give a share of 350.
@@ -393,13 +434,13 @@ namespace Addresses {
                                                     foreach (EntityRecord smo in smos) {
                                                         PrimaryKeyFilter smoFilter = new PrimaryKeyFilter();
                                                         smoFilter.entity = smo;
-                                                        EstimateSet pv3 = pv.SmoValues().OfType<EstimateSet>().FirstOrDefault(smoFilter.HasSameName);
+                                                        EstimateSet pv3 = pv.GetPlanValueSmos().OfType<EstimateSet>().FirstOrDefault(smoFilter.HasSameName);
                                                         if (pv3 is null) {
                                                             pv3 = PlanEntity.Create("FIES.PLAN_VALUE_SMO", true) as EstimateSet;
                                                             ((PlanEntity)pv3).ResetId();
-                                                            pv3.SetMonthValues(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as SmoMonthValues);
-                                                            ((PlanEntity)pv3.MonthValues()).ResetId();
-                                                            pv.NewSmoValues.Add(pv3);
+                                                            pv3.SetPlanItemMonthValuesSmo(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as SmoMonthValues);
+                                                            ((PlanEntity)pv3.GetPlanItemMonthValuesSmo()).ResetId();
+                                                            pv.PlanValueSmos.Add(pv3);
                                                         }
                                                         // Among the matching keys for this insurer, the key
                                                         // ordered highest on each indexed key part, from the
@@ -415,8 +456,8 @@ namespace Addresses {
                                                         if (!(bestKey is null)) {
                                                             decimal coef = coefData[bestKey][monthIndex];
                                                             decimal share = coef * percent;
-                                                            if (!pv.Section().AccuracyField().IsEmpty()) {
-                                                                object digits = pv.Section().AccuracyExpression().Evaluate(pv, (Hashtable)null);
+                                                            if (!pv.GetPlanParameter().GetRoundSettings().IsEmpty()) {
+                                                                object digits = pv.GetPlanParameter().GetRoundSettingsLexem().Evaluate(pv, (Hashtable)null);
                                                                 if (digits is int) {
                                                                     share = Math.Round(share, (int)digits, MidpointRounding.AwayFromZero);
                                                                 }
@@ -431,9 +472,9 @@ namespace Addresses {
                                                             // so the source can be restored after copying. New
                                                             // rows have nothing to restore.
                                                             if (!((PlanEntity)pv3).IsNew) {
-                                                                pv3.MonthValues().OldValues[(ColumnRef)month] = (decimal)((PlanEntity)pv3.MonthValues()).GetValue((ColumnRef)month);
+                                                                pv3.GetPlanItemMonthValuesSmo().AmountsByMonth[(ColumnRef)month] = (decimal)((PlanEntity)pv3.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)month);
                                                             }
-                                                            ((PlanEntity)pv3.MonthValues()).SetValue((ColumnRef)month, share);
+                                                            ((PlanEntity)pv3.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)month, share);
                                                             // The month total is reduced by each share, so that
                                                             // what remains after the loop is the part left over
                                                             // by rounding.
@@ -460,8 +501,8 @@ namespace Addresses {
                                                         }
                                                         EstimateSet target = pvs[j--];
                                                         if (!(target is null)) {
-                                                            decimal targetValue = (decimal)((PlanEntity)target.MonthValues()).GetValue((ColumnRef)month);
-                                                            ((PlanEntity)target.MonthValues()).SetValue((ColumnRef)month, targetValue + decimal.One);
+                                                            decimal targetValue = (decimal)((PlanEntity)target.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)month);
+                                                            ((PlanEntity)target.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)month, targetValue + decimal.One);
                                                         }
                                                     }
                                                 }
@@ -476,22 +517,22 @@ namespace Addresses {
                                             // zeroed too. Missing insurer rows are created, and
                                             // the new rows are kept in NewSmoValues.
                                             foreach (AttributeName month in months) {
-                                                pv.MonthValues().PreviousValues[(ColumnRef)month] = (decimal)((PlanEntity)pv.MonthValues()).GetValue((ColumnRef)month);
-                                                ((PlanEntity)pv.MonthValues()).SetValue((ColumnRef)month, decimal.Zero);
+                                                pv.GetPlanItemMonthValues().MonthlyAmounts[(ColumnRef)month] = (decimal)((PlanEntity)pv.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)month);
+                                                ((PlanEntity)pv.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)month, decimal.Zero);
                                                 foreach (EntityRecord smo in smos) {
                                                     NameMatchFilter smoFilter = new NameMatchFilter();
                                                     smoFilter.name = smo;
-                                                    EstimateSet pv3 = pv.SmoValues().OfType<EstimateSet>().FirstOrDefault(smoFilter.NameEquals);
+                                                    EstimateSet pv3 = pv.GetPlanValueSmos().OfType<EstimateSet>().FirstOrDefault(smoFilter.NameEquals);
                                                     if (pv3 is null) {
                                                         pv3 = new EstimateSet();
-                                                        pv3.SetRecord(((PlanEntity)pv).Clone((ExecutionCallback)null) as CandidateRecord);
-                                                        pv3.SetMonthValues(new SmoMonthValues());
-                                                        pv3.SetSmo(((PlanEntity)smoFilter.name).Clone((ExecutionCallback)null) as EntityRecord);
-                                                        pv.NewSmoValues.Add(pv3);
+                                                        pv3.SetPlanValue(((PlanEntity)pv).SimpleClone() as CandidateRecord);
+                                                        pv3.SetPlanItemMonthValuesSmo(new SmoMonthValues());
+                                                        pv3.SetSmo(((PlanEntity)smoFilter.name).SimpleClone() as InsurerRegistry.InsuranceOrgRef);
+                                                        pv.PlanValueSmos.Add(pv3);
                                                     } else {
-                                                        pv3.MonthValues().OldValues[(ColumnRef)month] = (decimal)((PlanEntity)pv3.MonthValues()).GetValue((ColumnRef)month);
+                                                        pv3.GetPlanItemMonthValuesSmo().AmountsByMonth[(ColumnRef)month] = (decimal)((PlanEntity)pv3.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)month);
                                                     }
-                                                    ((PlanEntity)pv3.MonthValues()).SetValue((ColumnRef)month, decimal.Zero);
+                                                    ((PlanEntity)pv3.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)month, decimal.Zero);
                                                 }
                                             }
                                         }
@@ -500,7 +541,7 @@ namespace Addresses {
                                 // Marking the records as processed keeps later limits, which may
                                 // share these items, from rescaling the same records again.
                                 foreach (CandidateRecord processed in records) {
-                                    processed.IsProcessed = true;
+                                    processed.IsFinal = true;
                                 }
                             }
                             // Each item is copied into the automatic correction request with
@@ -508,30 +549,30 @@ namespace Addresses {
                             // to its saved amounts and marked as unchanged, so only the copy
                             // carries the correction.
                             foreach (EntityKey source in items) {
-                                EntityKey copy = ((PlanRequestBase)mri).Items().AddNew() as EntityKey;
-                                copy.Status().SetInt(2);
-                                foreach (CandidateRecord sourceRecord in source.Records()) {
-                                    CandidateRecord copyRecord = copy.Records().AddNew() as CandidateRecord;
-                                    copyRecord.SetSection(((PlanEntity)sourceRecord.Section()).Clone((ExecutionCallback)null) as EstimateStatus);
-                                    copyRecord.Status().SetInt(2);
-                                    copyRecord.Amount().SetDecimal(sourceRecord.Amount().GetDecimal());
+                                EntityKey copy = ((PlanRequestBase)mri).GetPlanItems().AddNew() as EntityKey;
+                                copy.Status.SetValue(2);
+                                foreach (CandidateRecord sourceRecord in source.PlanValues) {
+                                    CandidateRecord copyRecord = copy.PlanValues.AddNew() as CandidateRecord;
+                                    copyRecord.SetPlanParameter(((PlanEntity)sourceRecord.GetPlanParameter()).SimpleClone() as EstimateStatus);
+                                    copyRecord.GetTfomsStatus().SetValue(2);
+                                    copyRecord.GetValue().SetValue(sourceRecord.GetValue().Value.GetValueOrDefault());
                                     // OriginalAmount is above -1 only when it was set during the
                                     // rescaling above.
-                                    if (sourceRecord.OriginalAmount > decimal.MinusOne) {
-                                        sourceRecord.Amount().SetDecimal(sourceRecord.OriginalAmount);
-                                        ((EntityField)sourceRecord.Amount()).SetChanged(false);
+                                    if (sourceRecord.PlanAmount > decimal.MinusOne) {
+                                        sourceRecord.GetValue().SetValue(sourceRecord.PlanAmount);
+                                        ((EntityField)sourceRecord.GetValue()).SetChanged(false);
                                     }
                                     // Month and insurer values are copied only for sections that
                                     // have monthly distribution enabled.
-                                    if (!((EntityField)sourceRecord.Section().MonthlyDistribution()).IsNull() && sourceRecord.Section().MonthlyDistribution().GetBool()) {
-                                        copyRecord.SetMonthValues((MonthValuesEntity)(object)PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES", true));
-                                        foreach (AttributeName Fk in ExpressionFactory.GetMonthAttributes()) {
-                                            ((PlanEntity)copyRecord.MonthValues()).SetValue((ColumnRef)Fk, ((PlanEntity)sourceRecord.MonthValues()).GetValue((ColumnRef)Fk));
+                                    if (!((EntityField)sourceRecord.GetPlanParameter().GetIsMonthSplit()).IsNull() && sourceRecord.GetPlanParameter().GetIsMonthSplit().IsTrue()) {
+                                        copyRecord.SetPlanItemMonthValues((MonthValuesEntity)(object)PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES", true));
+                                        foreach (AttributeName Fk in ExpressionFactory.GetMonthKeys()) {
+                                            ((PlanEntity)copyRecord.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)Fk, ((PlanEntity)sourceRecord.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)Fk));
                                             // Month values that were rescaled get their earlier
                                             // value back, and the cell is marked as unchanged.
-                                            if (sourceRecord.MonthValues().PreviousValues.TryGetValue((ColumnRef)Fk, out decimal vv)) {
-                                                ((PlanEntity)sourceRecord.MonthValues()).SetValue((ColumnRef)Fk, vv);
-                                                (((PriteTra.Expression.Lexem)Fk).Evaluate(sourceRecord.MonthValues(), (Hashtable)null) as ValueCell).SetChanged(false);
+                                            if (sourceRecord.GetPlanItemMonthValues().MonthlyAmounts.TryGetValue((ColumnRef)Fk, out decimal vv)) {
+                                                ((PlanEntity)sourceRecord.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)Fk, vv);
+                                                (((PlanEntity)sourceRecord.GetPlanItemMonthValues()).GetFields()[Fk] as ValueCell).SetChanged(false);
                                             }
                                             foreach (EntityRecord smo in smos) {
                                                 NameEqualityFilter smoFilter = new NameEqualityFilter();
@@ -539,84 +580,84 @@ namespace Addresses {
                                                 // Insurer rows created during the distribution exist
                                                 // only in NewSmoValues, so the lookup looks there as
                                                 // well as in the saved rows.
-                                                EstimateSet sourceEstimate = sourceRecord.SmoValues().OfType<EstimateSet>().Union(sourceRecord.NewSmoValues).FirstOrDefault(smoFilter.LabelEquals);
-                                                EstimateSet copyEstimate = copyRecord.SmoValues().OfType<EstimateSet>().FirstOrDefault(smoFilter.LabelMatches);
+                                                EstimateSet sourceEstimate = sourceRecord.GetPlanValueSmos().OfType<EstimateSet>().Union(sourceRecord.PlanValueSmos).FirstOrDefault(smoFilter.LabelEquals);
+                                                EstimateSet copyEstimate = copyRecord.GetPlanValueSmos().OfType<EstimateSet>().FirstOrDefault(smoFilter.LabelMatches);
                                                 if (copyEstimate is null) {
-                                                    copyEstimate = copyRecord.SmoValues().AddNew() as EstimateSet;
-                                                    copyEstimate.SetMonthValues(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as SmoMonthValues);
-                                                    copyEstimate.SetSmo(((PlanEntity)smoFilter.label).Clone((ExecutionCallback)null) as EntityRecord);
-                                                    copyEstimate.SetSection((PlanSection)null);
-                                                    copyEstimate.Coefficient().SetDecimal(sourceEstimate.Coefficient().GetDecimal());
+                                                    copyEstimate = copyRecord.GetPlanValueSmos().AddNew() as EstimateSet;
+                                                    copyEstimate.SetPlanItemMonthValuesSmo(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as SmoMonthValues);
+                                                    copyEstimate.SetSmo(((PlanEntity)smoFilter.label).SimpleClone() as InsurerRegistry.InsuranceOrgRef);
+                                                    copyEstimate.SetPlanItemSmo((PlanSection)null);
+                                                    copyEstimate.GetValue().SetValue(sourceEstimate.GetValue().Value.GetValueOrDefault());
                                                 }
-                                                ((PlanEntity)copyEstimate.MonthValues()).SetValue((ColumnRef)Fk, ((PlanEntity)sourceEstimate.MonthValues()).GetValue((ColumnRef)Fk));
+                                                ((PlanEntity)copyEstimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)Fk, ((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)Fk));
                                                 // The earlier insurer value is restored when one was
                                                 // recorded; every insurer cell is then marked as
                                                 // unchanged either way.
-                                                if (sourceEstimate.MonthValues().OldValues.TryGetValue((ColumnRef)Fk, out decimal vv2)) {
-                                                    ((PlanEntity)sourceEstimate.MonthValues()).SetValue((ColumnRef)Fk, vv2);
+                                                if (sourceEstimate.GetPlanItemMonthValuesSmo().AmountsByMonth.TryGetValue((ColumnRef)Fk, out decimal vv2)) {
+                                                    ((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)Fk, vv2);
                                                 }
-                                                (((PriteTra.Expression.Lexem)Fk).Evaluate(sourceEstimate.MonthValues(), (Hashtable)null) as ValueCell).SetChanged(false);
+                                                (((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).GetFields()[Fk] as ValueCell).SetChanged(false);
                                             }
                                         }
                                     }
                                     // The temporary distribution state is cleared, so that a later
                                     // save of the same record starts from a clean state.
-                                    sourceRecord.NewSmoValues.Clear();
-                                    foreach (EstimateSet pvs in sourceRecord.SmoValues().Cast<EstimateSet>()) {
-                                        pvs.MonthValues().OldValues.Clear();
+                                    sourceRecord.PlanValueSmos.Clear();
+                                    foreach (EstimateSet pvs in sourceRecord.GetPlanValueSmos().Cast<EstimateSet>()) {
+                                        pvs.GetPlanItemMonthValuesSmo().AmountsByMonth.Clear();
                                     }
-                                    if (!(sourceRecord.MonthValues() is null)) {
-                                        sourceRecord.MonthValues().IsPlaceholder = false;
+                                    if (!(sourceRecord.GetPlanItemMonthValues() is null)) {
+                                        sourceRecord.GetPlanItemMonthValues().IsActive = false;
                                     }
                                 }
                                 foreach (PriteTra.Expression.Path p in (ExpressionList)itemKeys) {
-                                    ((PlanEntity)copy).SetPathValue(p, ((PlanEntity)source).GetPathValue(p));
+                                    ((PlanEntity)copy).SetFieldValue(p, ((PlanEntity)source).GetFieldValue(p));
                                 }
-                                ((PlanRequestBase)mri).Items().Add((PlanEntity)copy);
+                                ((PlanRequestBase)mri).GetPlanItems().Add((PlanEntity)copy);
                             }
                             // Flagged items from a correction request are copied as they are,
                             // keeping their own statuses and values, without any rescaling.
                             if (requestItems != null) {
                                 foreach (EntityKey source in requestItems.Where(EntitySelectors.Instance.GetFlag).Select<Tuple<EntityKey, bool>, EntityKey>(EntitySelectors.Instance.GetKey)) {
-                                    EntityKey copy = ((PlanRequestBase)mri).Items().AddNew() as EntityKey;
-                                    copy.Status().SetInt(source.Status().GetInt());
-                                    foreach (CandidateRecord sourceRecord in source.Records()) {
-                                        CandidateRecord copyRecord = copy.Records().AddNew() as CandidateRecord;
-                                        copyRecord.SetSection(((PlanEntity)sourceRecord.Section()).Clone((ExecutionCallback)null) as EstimateStatus);
-                                        copyRecord.Status().SetInt(sourceRecord.Status().GetInt());
-                                        copyRecord.Amount().SetDecimal(sourceRecord.Amount().GetDecimal());
-                                        if (!((EntityField)sourceRecord.Section().MonthlyDistribution()).IsNull() && sourceRecord.Section().MonthlyDistribution().GetBool()) {
-                                            copyRecord.SetMonthValues((MonthValuesEntity)(object)PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES", true));
-                                            foreach (AttributeName Fk in ExpressionFactory.GetMonthAttributes()) {
-                                                ((PlanEntity)copyRecord.MonthValues()).SetValue((ColumnRef)Fk, ((PlanEntity)sourceRecord.MonthValues())?.GetValue((ColumnRef)Fk));
+                                    EntityKey copy = ((PlanRequestBase)mri).GetPlanItems().AddNew() as EntityKey;
+                                    copy.Status.SetValue(source.Status.AsInt());
+                                    foreach (CandidateRecord sourceRecord in source.PlanValues) {
+                                        CandidateRecord copyRecord = copy.PlanValues.AddNew() as CandidateRecord;
+                                        copyRecord.SetPlanParameter(((PlanEntity)sourceRecord.GetPlanParameter()).SimpleClone() as EstimateStatus);
+                                        copyRecord.GetTfomsStatus().SetValue(sourceRecord.GetTfomsStatus().AsInt());
+                                        copyRecord.GetValue().SetValue(sourceRecord.GetValue().Value.GetValueOrDefault());
+                                        if (!((EntityField)sourceRecord.GetPlanParameter().GetIsMonthSplit()).IsNull() && sourceRecord.GetPlanParameter().GetIsMonthSplit().IsTrue()) {
+                                            copyRecord.SetPlanItemMonthValues((MonthValuesEntity)(object)PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES", true));
+                                            foreach (AttributeName Fk in ExpressionFactory.GetMonthKeys()) {
+                                                ((PlanEntity)copyRecord.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)Fk, ((PlanEntity)sourceRecord.GetPlanItemMonthValues())?.GetFieldValue((ColumnRef)Fk));
                                                 foreach (EntityRecord smo in smos) {
                                                     TitleEqualityFilter smoFilter = new TitleEqualityFilter();
                                                     smoFilter.title = smo;
-                                                    EstimateSet sourceEstimate = sourceRecord.SmoValues().OfType<EstimateSet>().Union(sourceRecord.NewSmoValues).FirstOrDefault(smoFilter.TitleEquals);
+                                                    EstimateSet sourceEstimate = sourceRecord.GetPlanValueSmos().OfType<EstimateSet>().Union(sourceRecord.PlanValueSmos).FirstOrDefault(smoFilter.TitleEquals);
                                                     if (!(sourceEstimate is null)) {
-                                                        EstimateSet copyEstimate = copyRecord.SmoValues().OfType<EstimateSet>().FirstOrDefault(smoFilter.TitleMatches);
+                                                        EstimateSet copyEstimate = copyRecord.GetPlanValueSmos().OfType<EstimateSet>().FirstOrDefault(smoFilter.TitleMatches);
                                                         if (copyEstimate is null) {
-                                                            copyEstimate = copyRecord.SmoValues().AddNew() as EstimateSet;
-                                                            copyEstimate.SetMonthValues(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as SmoMonthValues);
-                                                            copyEstimate.SetSmo(((PlanEntity)smoFilter.title).Clone((ExecutionCallback)null) as EntityRecord);
-                                                            copyEstimate.SetSection((PlanSection)null);
-                                                            copyEstimate.Coefficient().SetDecimal(sourceEstimate.Coefficient().GetDecimal());
+                                                            copyEstimate = copyRecord.GetPlanValueSmos().AddNew() as EstimateSet;
+                                                            copyEstimate.SetPlanItemMonthValuesSmo(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as SmoMonthValues);
+                                                            copyEstimate.SetSmo(((PlanEntity)smoFilter.title).SimpleClone() as InsurerRegistry.InsuranceOrgRef);
+                                                            copyEstimate.SetPlanItemSmo((PlanSection)null);
+                                                            copyEstimate.GetValue().SetValue(sourceEstimate.GetValue().Value.GetValueOrDefault());
                                                         }
-                                                        ((PlanEntity)copyEstimate.MonthValues()).SetValue((ColumnRef)Fk, ((PlanEntity)sourceEstimate.MonthValues()).GetValue((ColumnRef)Fk));
+                                                        ((PlanEntity)copyEstimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)Fk, ((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)Fk));
                                                     }
                                                 }
                                             }
                                         }
                                     }
                                     foreach (PriteTra.Expression.Path p in (ExpressionList)itemKeys) {
-                                        ((PlanEntity)copy).SetPathValue(p, ((PlanEntity)source).GetPathValue(p));
+                                        ((PlanEntity)copy).SetFieldValue(p, ((PlanEntity)source).GetFieldValue(p));
                                     }
-                                    ((PlanRequestBase)mri).Items().Add((PlanEntity)copy);
+                                    ((PlanRequestBase)mri).GetPlanItems().Add((PlanEntity)copy);
                                 }
                             }
                             // The correction request is saved as part of this process, after the
                             // protocol.
-                            Process.Add(RequestCommands.Save((PlanEntity)mri));
+                            Process.Add(new VCLib.Common.Process("Save", (PlanEntity)mri));
                         }
                         break;
                     }
@@ -625,14 +666,14 @@ namespace Addresses {
                         if (((PlanEntity)planItem).IsNew) {
                             // A new plan item takes its code from the region of the request's
                             // organization.
-                            planItem.Code().SetString(planItem.Request().Organization().Region().GetCode());
+                            planItem.Mo.SetValue(planItem.Plan.GetMo().MoCode.GetText());
                         }
                         break;
                     }
                     case "FIES.MO_DEPARTMENT":
                         // The modified time is set only when the department has changes.
                         if (Plan.HasChanges(true)) {
-                            ((FieldDefinition)Plan).ModifiedTime().SetDate(DateTime.Now);
+                            ((FieldDefinition)Plan).EditDate.SetValue(DateTime.Now);
                         }
                         break;
                     case "FIES.TP_COST": {
@@ -644,35 +685,35 @@ namespace Addresses {
                         // the departments linked to the record's period whose department type and
                         // fundings meet the lookup and null conditions, and their value for this
                         // funding becomes the row amount.
-                        AttributeName fundingAttribute = new AttributeName("FapFunding", new ExpressionList(new PathSegment[] { new ValueExpression(tpCost.Funding().GetCode()) }));
+                        AttributeName fundingAttribute = new AttributeName("FapFunding", new ExpressionList(new PathSegment[] { new ValueExpression(tpCost.GetFieldValue(FundingRecord.FapFundingKey)) }));
                         ConditionGroup conditions = new ConditionGroup();
                         ConditionClause periodClause = new ConditionClause();
-                        periodClause.SetLeft(new PriteTra.Expression.Path(new PathSegment[] { FieldDefinition.PeriodLinks, PlanColumns.Period }));
-                        ((ExpressionLink)periodClause).SetClass("FIES.PLAN_PERIOD_MO_LINK");
-                        ((ExpressionLink)periodClause).Condition = new CommandParameter(new PriteTra.Expression.Path((ColumnRef)PathNames.Period), (PathSegment)new ParameterValue((PlanEntity)tpCost.Period(), (string)null));
+                        periodClause.SetPath(new PriteTra.Expression.Path(new PathSegment[] { FieldDefinition.MunicipalityColumn, Fies.Organizations.AccountInfo.PlanPeriodMoLinksKey }));
+                        ((ExpressionLink)periodClause).SetSource("FIES.PLAN_PERIOD_MO_LINK");
+                        ((ExpressionLink)periodClause).Condition = new CommandParameter(new PriteTra.Expression.Path((ColumnRef)Fies.PlanPeriodMoLinks.PlanPeriodMoLinkEntity.ParentPlanPeriodField), (PathSegment)new ItemReference((PlanEntity)tpCost.PlanPeriod, (string)null));
                         conditions.Add((PathSegment)periodClause);
-                        conditions.Add((PathSegment)new CommandParameter(new PriteTra.Expression.Path((ColumnRef)FieldDefinition.DepartmentType), (PathSegment)new LookupValue(0, "FIES.MO_DEPARTMENT", "DepartmentType")));
-                        conditions.Add((PathSegment)new CommandParameter(new PriteTra.Expression.Path((ColumnRef)FieldDefinition.Fundings), new ValueExpression((ValueExpression)null), true));
+                        conditions.Add((PathSegment)new CommandParameter(new PriteTra.Expression.Path((ColumnRef)FieldDefinition.DepartmentTypeColumn), (PathSegment)new ValueExpression((object)0)));
+                        conditions.Add((PathSegment)new CommandParameter(new PriteTra.Expression.Path((ColumnRef)FieldDefinition.FapFundingColumn), new ValueExpression((ValueExpression)null), true));
                         conditions.Add((PathSegment)new CommandParameter(fundingAttribute, new ValueExpression((ValueExpression)null), true));
-                        EntityChange loadTree = new EntityChange((ColumnRef)FieldDefinition.Fundings);
-                        loadTree.Add(new PriteTra.Expression.Path(new PathSegment[] { fundingAttribute, ObjectPaths.Value }));
-                        EntityRequest departmentRequest = new EntityRequest("FIES.MO_DEPARTMENT", (PathSegment)conditions);
-                        departmentRequest.SetTree(loadTree);
+                        EntityChange loadTree = new EntityChange((ColumnRef)FieldDefinition.FapFundingColumn);
+                        loadTree.Add(new PriteTra.Expression.Path(new PathSegment[] { fundingAttribute, new AttributeName("Value") }));
+                        EntityRequest departmentRequest = new EntityRequest("FIES.MO_DEPARTMENT", (PriteTra.Expression.Lexem)conditions);
+                        departmentRequest.SetAttributes(loadTree);
                         foreach (FieldDefinition moDepartment in departmentRequest.Execute()) {
-                            FundingRow row = (FundingRow)tpCost.Rows().AddNew();
-                            row.SetDepartment(ValueHelpers.Reference<FieldDefinition>(moDepartment));
-                            row.Organization().SetId(moDepartment.Organization().GetId());
-                            row.Amount().SetDecimal((decimal)((PlanEntity)moDepartment).GetPathValue(new PriteTra.Expression.Path(new PathSegment[] { fundingAttribute, ObjectPaths.Value })));
+                            FundingRow row = (FundingRow)tpCost.TpCostFapCalculationList.AddNew();
+                            row.MoDepartment = moDepartment;
+                            row.PopulationSize.SetValue(moDepartment.PeopleCount.Value);
+                            row.ValueSum.SetValue((decimal)((PlanEntity)moDepartment).GetFieldValue(new PriteTra.Expression.Path(new PathSegment[] { fundingAttribute, new AttributeName("Value") })));
                         }
                         break;
                     }
                     case "FIES.PLAN_SECTION": {
                         SectionEntity ffc1 = (SectionEntity)Plan;
-                        ((PlanEntity)ffc1).SetLoadTree(new EntityChange((ColumnRef)SectionEntity.Limits));
+                        ((PlanEntity)ffc1).SetLoadTree(new EntityChange((ColumnRef)SectionEntity.PlanParametrSectionsKey));
                         ((PlanEntity)ffc1).Load(false);
                         // Sections of kind 0 always have their flags set to 15 on save.
-                        if (ffc1.Kind().GetInt() == 0) {
-                            ffc1.Flags().SetInt(15);
+                        if (ffc1.SectionDependType().AsInt() == 0) {
+                            ffc1.VisibilityFlags().SetValue(15);
                         }
                         break;
                     }
@@ -680,7 +721,7 @@ namespace Addresses {
             }
             else if (Moment == ActionMode.AfterCommit && Process.Object is PlanEntity) {
                 PlanEntity Fl = (PlanEntity)Process.Object;
-                switch (Fl.GetClassName()) {
+                switch (Fl.GetDataName()) {
                     case "FIES.SECTION_DEPEND_SETTINGS":
                     case "FIES.PLAN_PARAMETER":
                     case "FIES.PLAN_SECTION":
@@ -689,7 +730,7 @@ namespace Addresses {
                     case "FIES.SMO":
                     case "VCLib.VALIDATION_CONDITION":
                         Scheme[] dt;
-                        dt = saveCommand.Create<Commands2>().GetSchemes();
+                        dt = saveCommand.GetHolder<Commands2>().GetSchemes();
                         for (int i = 0; i < dt.Length; i++) {
                             var p = dt[i];
                             if (!(p.InitNotifyEntity() is null)) {

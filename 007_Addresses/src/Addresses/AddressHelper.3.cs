@@ -1,8 +1,27 @@
 using System;
 using System.Collections.Generic;
+using ConditionGroup = DependencyBuilder;
+using ProposalQuery = QueryCommand;
+using ExpressionLink = ExpressionHolder;
+using CommandParameter = BinaryExpression;
+using ColumnRef = ExpressionType;
+using ValueExpression = ArrayValue;
+using CompareOperator = OperatorKind;
+using EntityRequest = DataQuery;
+using EntityChange = AttributeSet;
+using PathCollection = ExpressionList;
+using PlanEntity = EntityFactories.EntityRecord;
+using PlanItem = PlanRequests.PlanRequestEntity;
+using PlanRequestBase = Caldanix.Planning2.ItemNames;
+using EntityKey = FiesPlanItems.PathSegments;
+using CandidateRecord = PlanValues.PlanValue;
+using PlanValueProposal = App.PlanValues.PlanValueProposalEntity;
+using GroupKey = CompositeKeys.CompositeKey;
+using ExpressionFactory = Fies.Planning.PeriodCache;
 
 namespace Addresses
 {
+    using PathSegment = ConfigOption;
     internal partial class AddressHelper : ProcessBase
     {
 		/// <summary>
@@ -14,40 +33,40 @@ namespace Addresses
 			ConditionGroup ownerConditions = new ConditionGroup();
 			ProposalQuery fopCoPyContract = new ProposalQuery();
 			// The copy query is set to update organisation periods on the proposals it touches.
-			fopCoPyContract.MustUpdateOrgPeriods(true);
-			((ExpressionLink)fopCoPyContract).SetPath("FIES.PLAN_VALUE_PROPOSAL");
+			fopCoPyContract.SetNegate(true);
+			((ProposalQuery)fopCoPyContract).SetSource("FIES.PLAN_VALUE_PROPOSAL");
 			ConditionGroup forOwnerPartsCopy = new ConditionGroup();
 			// Each proposal is matched to the owner value row by plan item and status, taken one
 			// query level up.
 			forOwnerPartsCopy.Add(new CommandParameter(
-				new PriteTra.Expression.Path((ColumnRef)PlanValueProposal.PlanItemField),
-				new PriteTra.Expression.Path((ColumnRef)CandidateRecord.PlanItemField) { OwnerQueryLevel = 1 }));
+				new PriteTra.Expression.Path((ColumnRef)PlanValueProposal.PlanItemName),
+				new PriteTra.Expression.Path((ColumnRef)CandidateRecord.PlanItemColumn) { OwnerQueryLevel = 1 }));
 			forOwnerPartsCopy.Add(new CommandParameter(
-				new PriteTra.Expression.Path((ColumnRef)PlanValueProposal.StatusField),
-				new PriteTra.Expression.Path((ColumnRef)CandidateRecord.StatusField) { OwnerQueryLevel = 1 }));
-			((ExpressionLink)fopCoPyContract).ForOwnerPartsCopy = forOwnerPartsCopy;
+				new PriteTra.Expression.Path((ColumnRef)PlanValueProposal.PlanParameterName),
+				new PriteTra.Expression.Path((ColumnRef)CandidateRecord.PlanParameterColumn) { OwnerQueryLevel = 1 }));
+			((ExpressionLink)fopCoPyContract).Condition = forOwnerPartsCopy;
 			ownerConditions.Add(fopCoPyContract);
 			ownerConditions.Add(
 				new CommandParameter(
-					new PriteTra.Expression.Path(new PathSegment[] { CandidateRecord.PlanItemField, EntityKey.VariantField, PlanRequestBase.IdField }),
+					new PriteTra.Expression.Path(new PathSegment[] { CandidateRecord.PlanItemColumn, EntityKey.PlanColumn, PlanRequestBase.PlanIdColumn }),
 					new ValueExpression((object)((PlanEntity)planItem).PrimaryKey)));
 
 			EntityRequest fopPartSchema = new EntityRequest("FIES.PLAN_VALUE");
-			fopPartSchema.AddTarget(new EntityChange((ColumnRef)CandidateRecord.StatusField));
-			fopPartSchema.GetColumns().Add((ColumnRef)CandidateRecord.PlanItemField);
-			fopPartSchema.GetColumns().Add((ColumnRef)CandidateRecord.ValueField);
-			((ExpressionLink)fopPartSchema).ForOwnerPartsCopy = ownerConditions;
+			fopPartSchema.SetAttributes(new EntityChange((ColumnRef)CandidateRecord.PlanParameterColumn));
+			fopPartSchema.Attributes.Add((ColumnRef)CandidateRecord.PlanItemColumn);
+			fopPartSchema.Attributes.Add((ColumnRef)CandidateRecord.ValueColumn);
+			((ExpressionLink)fopPartSchema).Condition = ownerConditions;
 			// For every plan value row found, a new proposal is created with the same plan item,
 			// status and a snapshot of its values.
-			foreach (CandidateRecord planFieldValue in fopPartSchema.LoadData())
+			foreach (CandidateRecord planFieldValue in fopPartSchema.Execute())
 			{
 				PlanValueProposal newProposal = (PlanValueProposal)PlanEntity.Create("FIES.PLAN_VALUE_PROPOSAL", true);
-				newProposal.SetPlanItem((EntityKey)((PlanEntity)planFieldValue.GetMasterObject()).GetValue((ExecutionCallback)null));
-				newProposal.SetStatus((EstimateStatus)((PlanEntity)planFieldValue.GetStatusObject()).GetValue((ExecutionCallback)null));
+				newProposal.SetPlanItem((EntityKey)planFieldValue.GetPlanItem());
+				newProposal.SetPlanParameter(planFieldValue.GetPlanParameter());
 				// A snapshot is assigned so the proposal holds the values as loaded at this
 				// moment.
-				newProposal.GetValueSet().Assign(planFieldValue.GetValueSet().Snapshot());
-				process.Add(ResultFactory.CreateItem((PlanEntity)newProposal));
+				newProposal.GetValue().SetValue(planFieldValue.GetValue().Value);
+				process.Add(new VCLib.Common.Process("Save", (PlanEntity)newProposal));
 			}
 		}
 		/// <summary>
@@ -57,7 +76,7 @@ namespace Addresses
 		{
 			// The list of primary keys feeds the In condition below, so one load covers every plan
 			// item instead of one query per item.
-			ExpressionList positionPartsCopy = new ExpressionList(planItems.Count);
+			ExpressionList positionPartsCopy = new ExpressionList();
 			ConditionGroup ownerConditions;
 			ProposalQuery fopCoPyContract;
 			ConditionGroup forOwnerPartsCopy;
@@ -69,36 +88,36 @@ namespace Addresses
 			//Начинаем копирование данных
 			ownerConditions = new ConditionGroup();
 			fopCoPyContract = new ProposalQuery();
-			fopCoPyContract.MustUpdateOrgPeriods(true);
-			((ExpressionLink)fopCoPyContract).SetPath("FIES.PLAN_VALUE_PROPOSAL");
+			fopCoPyContract.SetNegate(true);
+			((ProposalQuery)fopCoPyContract).SetSource("FIES.PLAN_VALUE_PROPOSAL");
 			forOwnerPartsCopy = new ConditionGroup();
 			forOwnerPartsCopy.Add(new CommandParameter(
-				new PriteTra.Expression.Path((ColumnRef)PlanValueProposal.PlanItemField),
-				new PriteTra.Expression.Path((ColumnRef)CandidateRecord.PlanItemField) { OwnerQueryLevel = 1 }));
+				new PriteTra.Expression.Path((ColumnRef)PlanValueProposal.PlanItemName),
+				new PriteTra.Expression.Path((ColumnRef)CandidateRecord.PlanItemColumn) { OwnerQueryLevel = 1 }));
 			forOwnerPartsCopy.Add(new CommandParameter(
-				new PriteTra.Expression.Path((ColumnRef)PlanValueProposal.StatusField),
-				new PriteTra.Expression.Path((ColumnRef)CandidateRecord.StatusField) { OwnerQueryLevel = 1 }));
-			((ExpressionLink)fopCoPyContract).ForOwnerPartsCopy = forOwnerPartsCopy;
+				new PriteTra.Expression.Path((ColumnRef)PlanValueProposal.PlanParameterName),
+				new PriteTra.Expression.Path((ColumnRef)CandidateRecord.PlanParameterColumn) { OwnerQueryLevel = 1 }));
+			((ExpressionLink)fopCoPyContract).Condition = forOwnerPartsCopy;
 			ownerConditions.Add(fopCoPyContract);
 			// With an empty planItems list the In condition has no values to match.
 			ownerConditions.Add(
 				new CommandParameter(
-					new PriteTra.Expression.Path(new PathSegment[] { CandidateRecord.PlanItemField, EntityKey.VariantField, PlanRequestBase.IdField }),
-					positionPartsCopy,
+					new PriteTra.Expression.Path(new PathSegment[] { CandidateRecord.PlanItemColumn, EntityKey.PlanColumn, PlanRequestBase.PlanIdColumn }),
+					new ValueExpression(positionPartsCopy.Evaluate(null, null)),
 					CompareOperator.In));
 
 			EntityRequest fopPartSchema = new EntityRequest("FIES.PLAN_VALUE");
-			fopPartSchema.AddTarget(new EntityChange((ColumnRef)CandidateRecord.StatusField));
-			fopPartSchema.GetColumns().Add((ColumnRef)CandidateRecord.PlanItemField);
-			fopPartSchema.GetColumns().Add((ColumnRef)CandidateRecord.ValueField);
-			((ExpressionLink)fopPartSchema).ForOwnerPartsCopy = ownerConditions;
-			foreach (CandidateRecord planFieldValue in fopPartSchema.LoadData())
+			fopPartSchema.SetAttributes(new EntityChange((ColumnRef)CandidateRecord.PlanParameterColumn));
+			fopPartSchema.Attributes.Add((ColumnRef)CandidateRecord.PlanItemColumn);
+			fopPartSchema.Attributes.Add((ColumnRef)CandidateRecord.ValueColumn);
+			((ExpressionLink)fopPartSchema).Condition = ownerConditions;
+			foreach (CandidateRecord planFieldValue in fopPartSchema.Execute())
 			{
 				PlanValueProposal newProposal = (PlanValueProposal)PlanEntity.Create("FIES.PLAN_VALUE_PROPOSAL", true);
-				newProposal.SetPlanItem((EntityKey)((PlanEntity)planFieldValue.GetMasterObject()).GetValue((ExecutionCallback)null));
-				newProposal.SetStatus((EstimateStatus)((PlanEntity)planFieldValue.GetStatusObject()).GetValue((ExecutionCallback)null));
-				newProposal.GetValueSet().Assign(planFieldValue.GetValueSet().Snapshot());
-				process.Add(ResultFactory.CreateItem((PlanEntity)newProposal));
+				newProposal.SetPlanItem((EntityKey)planFieldValue.GetPlanItem());
+				newProposal.SetPlanParameter(planFieldValue.GetPlanParameter());
+				newProposal.GetValue().SetValue(planFieldValue.GetValue().Value);
+				process.Add(new VCLib.Common.Process("Save", (PlanEntity)newProposal));
 			}
 		}
 		/// <summary>
@@ -107,21 +126,21 @@ namespace Addresses
 		/// </summary>
 		IEnumerable<Tuple<EntityKey, bool>> CollectPlanItems(PlanItem planItem)
 		{
-			PathCollection keyPaths = ExpressionFactory.CreatePaths("FIES.PLAN_ITEM", false, ExpressionFactory.PathOptions.None);
+			PathCollection keyPaths = new PathCollection(ExpressionFactory.GetParameterPaths("FIES.PLAN_ITEM", false, ExpressionFactory.ItemFlags.None).ToArray());
 			Dictionary<GroupKey, Tuple<EntityKey, bool>> itemsByKey = new Dictionary<GroupKey, Tuple<EntityKey, bool>>();
-			EntityRequest itemRequest = ExpressionFactory.CreateRequest(((PlanRequestBase)planItem).GetPlanId(), ((PlanRequestBase)planItem).GetVariantId(), (DateTime?)null, (Guid[])null);
-			itemRequest.AddTarget(BuildPlanItemQuery());
-			FieldList loadedItems = itemRequest.LoadData();
-			foreach (EntityKey existingItem in ((PlanRequestBase)planItem).GetItems())
+			EntityRequest itemRequest = new EntityRequest("FIES.PLAN_ITEM", ExpressionFactory.BuildItemFilter(((PlanRequestBase)planItem).GetPlanPeriod(), ((PlanRequestBase)planItem).GetMo(), (DateTime?)null, (Guid[])null));
+			itemRequest.SetAttributes(BuildPlanItemQuery());
+			List<PlanEntity> loadedItems = itemRequest.Execute();
+			foreach (EntityKey existingItem in ((PlanRequestBase)planItem).GetPlanItems())
 			{
 				// Adding a duplicate key throws here, so two existing items that evaluate to the
 				// same key values make the method fail.
-				GroupKey key = new GroupKey((object[])ExpressionFactory.ToKeyValues((object[])((PriteTra.Expression.Lexem)keyPaths).Evaluate(existingItem, null), ExpressionFactory.KeyOptions.None));
+				GroupKey key = new GroupKey((object[])ExpressionFactory.ResolveValues((object[])keyPaths.Evaluate(existingItem, null), ExpressionFactory.ObjectArrayConverter.Default));
 				itemsByKey.Add(key, new Tuple<EntityKey, bool>(existingItem, false));
 			}
 			foreach (EntityKey loadedItem in loadedItems)
 			{
-				GroupKey key = new GroupKey((object[])ExpressionFactory.ToKeyValues((object[])((PriteTra.Expression.Lexem)keyPaths).Evaluate(loadedItem, null), ExpressionFactory.KeyOptions.None));
+				GroupKey key = new GroupKey((object[])ExpressionFactory.ResolveValues((object[])keyPaths.Evaluate(loadedItem, null), ExpressionFactory.ObjectArrayConverter.Default));
 				// Existing items win on a key clash; a loaded item with the same key is dropped
 				// rather than replacing the existing one.
 				if (!itemsByKey.ContainsKey(key))

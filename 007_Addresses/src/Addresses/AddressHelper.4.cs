@@ -1,3 +1,13 @@
+using EntityChange = AttributeSet;
+using ColumnRef = ExpressionType;
+using AttributeName = Schema.FieldDescriptor;
+using EntityKey = FiesPlanItems.PathSegments;
+using CandidateRecord = PlanValues.PlanValue;
+using EstimateSet = PlanValueSmos.PlanValueSmo;
+using EstimateStatus = PlanParameters.ParameterDefinition;
+using ColumnCatalog = Fies.MonthValues.MonthValueCollection;
+using ExpressionFactory = Fies.Planning.PeriodCache;
+
 namespace Addresses
 {
     internal partial class AddressHelper : ProcessBase
@@ -6,38 +16,38 @@ namespace Addresses
         {
             var query = new EntityChange();
             query.AddPath(new PriteTra.Expression.Path((ColumnRef)ColumnRef.All));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Owner, ColumnRef.All));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Candidate, ColumnRef.All));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Estimate, ColumnRef.All));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Estimate, EstimateSet.Header, ColumnRef.All));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Estimate, EstimateSet.Plan, PlanEntity.Title));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Estimate, EstimateSet.Attributes, ColumnRef.All));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Estimate, EstimateSet.Request, PlanRequest.Status, PlanRequestStatus.Name));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Candidate, CandidateRecord.Plan, PlanEntity.Title));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Candidate, CandidateRecord.EstimateState, ColumnRef.All));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Candidate, CandidateRecord.EstimateState, EstimateStatus.Code));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Candidate, CandidateRecord.Comment));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Candidate, CandidateRecord.EstimateState, EstimateStatus.Previous, ColumnRef.All));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Candidate, CandidateRecord.EstimateState, EstimateStatus.Current, ColumnRef.All));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Candidate, CandidateRecord.Details, ColumnCatalog.Default, ColumnRef.All));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Candidate, CandidateRecord.Estimates, EstimateSet.Status));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Candidate, CandidateRecord.Estimates, EstimateSet.Plan));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanColumn, ColumnRef.All));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValuesColumn, ColumnRef.All));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValueSmosColumn, ColumnRef.All));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValueSmosColumn, EstimateSet.PlanItemSmoColumn, ColumnRef.All));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValueSmosColumn, EstimateSet.SmoColumn, ColumnRef.IdField));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValueSmosColumn, EstimateSet.PlanItemMonthValuesSmoColumn, ColumnRef.All));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValueSmosColumn, EstimateSet.PlanItemSmoColumn, PlanItemSmoModel.PlanItemSmoEntity.SmoPlanRequestStatusField, SmoPlanRequestStatusEntity.StatusColumn));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValuesColumn, CandidateRecord.SubprogrammColumn, ColumnRef.IdField));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValuesColumn, CandidateRecord.PlanParameterColumn, ColumnRef.All));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValuesColumn, CandidateRecord.PlanParameterColumn, ColumnRef.IdField));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValuesColumn, CandidateRecord.ValueColumn));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValuesColumn, CandidateRecord.PlanParameterColumn, EstimateStatus.ParameterGroupKey, ColumnRef.All));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValuesColumn, CandidateRecord.PlanParameterColumn, EstimateStatus.Unit, ColumnRef.All));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn, ColumnCatalog.MonthValuesColumn, ColumnRef.All));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.ValueColumn));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.SmoColumn));
             // Both sub-queries are expanded here so the loop below can add every configured
             // attribute column to the candidate details and the estimate attributes alike. The
             // attribute columns come from ExpressionFactory at run time, so they can't be listed
             // as fixed paths above.
-            var detailsQuery = query.Expand(new PriteTra.Expression.Path(EntityKey.Candidate, CandidateRecord.Details));
-            var attributesQuery = query.Expand(new PriteTra.Expression.Path(EntityKey.Estimate, EstimateSet.Attributes));
-            foreach (AttributeName attribute in ExpressionFactory.GetAttributes().Values)
+            var detailsQuery = query.GetSubset(new PriteTra.Expression.Path(EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn));
+            var attributesQuery = query.GetSubset(new PriteTra.Expression.Path(EntityKey.PlanValueSmosColumn, EstimateSet.PlanItemMonthValuesSmoColumn));
+            foreach (AttributeName attribute in ExpressionFactory.MonthKeysByCode().Values)
             {
-                detailsQuery.AddColumn((ColumnRef)attribute);
-                attributesQuery.AddColumn((ColumnRef)attribute);
+                detailsQuery.Add((ColumnRef)attribute);
+                attributesQuery.Add((ColumnRef)attribute);
             }
             // Details and location are added after the attribute loop and go through the same path
             // that was expanded above.
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Candidate, CandidateRecord.Details, ColumnRef.All));
-            query.AddPath(new PriteTra.Expression.Path(EntityKey.Candidate, CandidateRecord.Location, ColumnRef.All));
-            query.SetSource(ExpressionFactory.GetTable("FIES.PLAN_ITEM"));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn, ColumnRef.All));
+            query.AddPath(new PriteTra.Expression.Path(EntityKey.PlanValuesColumn, CandidateRecord.TfomsStatusColumn, ColumnRef.All));
+            query.AddPaths(ExpressionFactory.GetPlanByName("FIES.PLAN_ITEM").Paths);
             return query;
         }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using VCLib.Common;
 
 namespace Addresses
 {
@@ -6,9 +7,9 @@ namespace Addresses
     {
         private ProcessContext saveCommand;
 
-        public override IList<IFieldDefinition> GetMenuItems()
+        public override IList<LookupKey> GetDependencies()
         {
-            IList<IFieldDefinition> e = base.GetMenuItems();
+            IList<LookupKey> e = base.GetDependencies();
             // Save is appended after the base items, so it comes last in the list.
             e.Add(Commands2.Save);
             return e;
@@ -19,12 +20,12 @@ namespace Addresses
             base.Initialize(e);
             // Base initialization runs first, then the Save command is taken from this context's
             // command set.
-            saveCommand = e.GetCommands().GetCommand(Commands2.Save);
+            saveCommand = e.GetContext(Commands2.Save);
         }
 
-        public override List<ProcessDescriptor> GetMenuEntries()
+        public override List<ProcessDescriptor> GetSubscriptions()
         {
-            List<ProcessDescriptor> e = base.GetMenuEntries();
+            List<ProcessDescriptor> e = base.GetSubscriptions();
             e.Add(new ProcessDescriptor("Save", null));
 
             return e;

@@ -10,50 +10,52 @@ using System.Xml.Serialization;
 using FIES.Server.Services.Banks;
 using VCLib.Common;
 using Process = VCLib.Common.Process;
+using BankEntity = Caldanix.Bank.BankEntity;
+using NsiUpdates;
 
 namespace BankDirectory
 {
     public sealed class BankDirectoryProcess : ProcessBase 
     {
-        public override List<ProcessDescriptor> GetProcessInfos()
+        public override List<ProcessDescriptor> GetProcesses()
         {
-            var res=base.GetProcessInfos();
+            var res=base.GetProcesses();
             res.Add(new ProcessDescriptor("NSIUpdateProcess", "FIES.NSI_UPDATE"));
             res.Add(new ProcessDescriptor("UPDATE_BANK_INFO", null));
             res.Add(new ProcessDescriptor("LoadPayListItemProcess", null));
             return res;
         }
 
-        public override void ExecuteProcess(Process process, ProcessOutput processOutput)
+        public override void ConfigureProcess(Process process, ProcessOutput processOutput)
         {
             switch (process.Name)
             {
                 case "NSIUpdateProcess":
                 {
-                    var nsiUpdate=(DictionaryDocument)process.Object;
+                    var nsiUpdate=(NsiUpdateEntity)process.Object;
                     var content= (byte[])process.GetParameterValue("Content");
                     var fileName=(string)process.GetParameterValue("Filename");
                     
-                    nsiUpdate.LoadOptions().Include(DictionaryDocument.UpdatePackBook);
-                    nsiUpdate.LoadOptions().Include(DictionaryDocument.UpdatePackUserName);
-                    nsiUpdate.LoadOptions().Include(DictionaryDocument.UpdatePackUserFullName);
+                    nsiUpdate.SetAttributes(new AttributeSet(NsiUpdateEntity.DictionaryNameColumn));
+                    nsiUpdate.SetAttributes(new AttributeSet(NsiUpdateEntity.ProcedureNameColumn));
+                    nsiUpdate.SetAttributes(new AttributeSet(NsiUpdateEntity.EncodingColumn));
                     
                     nsiUpdate.BeginChanges();
 
-                    if (!((EntityField) nsiUpdate.CodePage()).IsNull())
+                    if (!((Fields.DataField) nsiUpdate.Encoding).IsNull())
                     {
-                        nsiUpdate.CodePage().GetValue();
+                        nsiUpdate.Encoding.AsInt();
                     }
                     
                     var ext = Path.GetExtension(fileName).ToUpper();
                     
-                    process.SetProcesStatus(0,$"Загрузка справочника {nsiUpdate.NsiType().GetText()}");
+                    process.SetProcesStatus(0,$"Загрузка справочника {nsiUpdate.DictionaryName.GetText()}");
                     
                     if (ext == ".XML")
                     {
                         var hash = new System.Collections.Hashtable();
                         hash.Add("@Xml", content);
-                        DataProcessFactory.FromDbProcedure(nsiUpdate.UpdateProcedure().GetText(), hash).Run();
+                        DataProcessFactory.FromDbProcedure(nsiUpdate.ProcedureName.GetText(), hash).Run();
                     }
                     else if (ext == ".DBF")
                     {
@@ -70,7 +72,7 @@ namespace BankDirectory
                     string xml;
                     using (var client = new WebClient() {Encoding = Encoding.UTF8})
                     {
-                        xml = client.DownloadString("http://www.bik-info.ru/base/base.xml");
+                        xml = client.DownloadString(System.Configuration.ConfigurationManager.AppSettings["BankDirectoryUrl"] ?? "http://www.bik-info.ru/base/base.xml");
                     }
                     biks list = null;
                     using (StringReader reader = new StringReader(xml))
@@ -91,11 +93,11 @@ namespace BankDirectory
                     {
                         process.SetProcesStatus($"Обновление информации о банках: {++counter} из {banks.Count}");
                         
-                        var request = new EntityRequest("FIES.BANK");
-                        request.AddSelection(new EntityChange(ColumnRef.All));
-                        request.Condition = new CommandParameter(BankEntity.BIK, new ValueExpression(bankInfo.bik)); //ограничение по БИК
+                        var request = new DataQuery("FIES.BANK");
+                        request.SetAttributes(new AttributeSet(ExpressionType.All));
+                        request.Condition = new BinaryExpression(BankEntity.BicColumn, new ArrayValue(bankInfo.bik)); //ограничение по БИК
                         
-                        var bankNotes= request.Fetch();
+                        var bankNotes= request.Execute();
                         
                         if (bankNotes.Count == 1)
                         {
@@ -103,12 +105,12 @@ namespace BankDirectory
                             
                             var bankInBikInfo = CreateNoteFromBankInformation(bankInfo, false);
                             
-                            var enumerators = bankInSystem.Description.GetFields().Where(description => description.GetOrdinal() >= 0);
+                            var enumerators = bankInSystem.Description.GetColumns().Where(description => !description.IsKey());
                             
                             foreach (var dc in enumerators)
                             {
-                                var noteData1 = (EntityField) bankInSystem.Fields()[dc];
-                                var noteData2 = (EntityField) bankInBikInfo.Fields()[dc];
+                                var noteData1 = (Fields.DataField) bankInSystem.GetFields()[dc.Name];
+                                var noteData2 = (Fields.DataField) bankInBikInfo.GetFields()[dc.Name];
 
                                 var note1 = noteData1.Value;
                                 var note2 = noteData2.Value;
@@ -130,20 +132,20 @@ namespace BankDirectory
 
                             if (bankInSystem.IsChanged())
                             {
-                                procs.Add(BankProcessFactory.FromEntity(bankInSystem));
+                                procs.Add(new Process("Save", bankInSystem));
                             }
                         }
                         else
                         {
                             var bankInBikInfo = CreateNoteFromBankInformation(bankInfo, true);
-                            procs.Add(ResultFactory.FromEntity(bankInBikInfo));
+                            procs.Add(new Process("Save", bankInBikInfo));
                         }
                     }
 
                     if (procs.Count > 0)
                     {
                         process.SetProcesStatus("Сохранение информации...");
-                        EntityStore.ExecuteList(procs, false);
+                        procs.ForEach(process.Add);
                     }
                     
                     process.SetProcesStatus(100, "Готово");
@@ -155,8 +157,8 @@ namespace BankDirectory
                     System.IO.File.WriteAllBytes(path, (byte[]) process.Object);
                     process.Object = path;
                     var param = new System.Collections.Hashtable();
-                    param["@CurrentDateTime"] = SessionContext.GetSessionDate();
-                    param["@UserID"] = ((IUserContext) SessionContext.GetAccount()).GetRole().GetId();
+                    param["@CurrentDateTime"] = AppConfiguration.ConfigDefaults.GetSyncedTime();
+                    param["@UserID"] = SessionProvider.Instance.CurrentUser.PrimaryKey;
                     
                     process.Add(DataProcessFactory.FromDbProcedure(
                         "dbo.sp_LoadPayListItems"
@@ -169,7 +171,7 @@ namespace BankDirectory
             }
         }
 
-        public override void ExecuteLoadPayList(Process process, ProcessOutput processOutput)
+        public override void ExecuteProcess(Process process, ProcessOutput processOutput)
         {
             if (process.Name == "LoadPayListItemProcess")
             {
@@ -204,40 +206,41 @@ namespace BankDirectory
 
         private static BankEntity CreateNoteFromBankInformation(Bank bankInfo, bool full)
         {
-            var res = (BankEntity) PlanEntity.Create("FIES.BANK", bankInfo.bik);
+            var res = (BankEntity) EntityFactories.EntityRecord.Create("FIES.BANK", true);
+            res.Bic.SetValue(bankInfo.bik);
             if (full)
             {
                 res.ClearRows();
             }
-            res.FullName().Set(bankInfo.name);
-            res.ShortName().Set(bankInfo.namemini.Length == 0 ? null : bankInfo.namemini);
-            res.Correspondent().Set(bankInfo.ks);
-            res.Address().Set(bankInfo.address.Length == 0 ? null : bankInfo.address);
-            res.CityName().Set(bankInfo.city.Length == 0 ? null : bankInfo.city);
-            res.Index().Set(bankInfo.index.Length == 0 ? null : bankInfo.index);
-            res.Okato().Set(bankInfo.okato.Length == 0 ? null : bankInfo.okato);
-            res.Okpo().Set(bankInfo.okpo.Length == 0 ? null : bankInfo.okpo);
-            res.Phone().Set(bankInfo.phone.Length == 0 ? null : bankInfo.phone);
-            res.RegNum().Set(bankInfo.regnum.Length == 0 ? null : bankInfo.regnum);
+            res.Name.SetValue(bankInfo.name);
+            res.ShortName.SetValue(bankInfo.namemini.Length == 0 ? null : bankInfo.namemini);
+            res.Ks.SetValue(bankInfo.ks);
+            res.Address.SetValue(bankInfo.address.Length == 0 ? null : bankInfo.address);
+            res.City.SetValue(bankInfo.city.Length == 0 ? null : bankInfo.city);
+            res.Idx.SetValue(bankInfo.index.Length == 0 ? null : bankInfo.index);
+            res.Okato.SetValue(bankInfo.okato.Length == 0 ? null : bankInfo.okato);
+            res.Okpo.SetValue(bankInfo.okpo.Length == 0 ? null : bankInfo.okpo);
+            res.Phone.SetValue(bankInfo.phone.Length == 0 ? null : bankInfo.phone);
+            res.Regnum.SetValue(bankInfo.regnum.Length == 0 ? null : bankInfo.regnum);
 
             if (bankInfo.dateadd.Length > 0)
             {
-                res.DateActivate().SetDate(DateTime.ParseExact(bankInfo.dateadd, "yyyy-MM-dd",
+                res.CreateDate.SetValue(DateTime.ParseExact(bankInfo.dateadd, "yyyy-MM-dd",
                     CultureInfo.InvariantCulture));
             }
             else
             {
-                ((EntityField) res.DateActivate()).SetNull(true);
+                ((Fields.DataField) res.CreateDate).SetValue(null);
             }
 
             if (bankInfo.datechange.Length > 0)
             {
-                res.DateUpdate().SetDate(DateTime.ParseExact(bankInfo.datechange, "yyyy-MM-dd",
+                res.EditDate.SetValue(DateTime.ParseExact(bankInfo.datechange, "yyyy-MM-dd",
                     CultureInfo.InvariantCulture));
             }
             else
             {
-                ((EntityField) res.DateUpdate()).SetNull(true);
+                ((Fields.DataField) res.EditDate).SetValue(null);
             }
 
             return res;

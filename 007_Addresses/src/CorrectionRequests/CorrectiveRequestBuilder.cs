@@ -6,17 +6,52 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using VCLib.Common;
+using ColumnRef = ExpressionType;
+using EntityChange = AttributeSet;
+using EntitySegment = EntityName;
+using EntityField = Fields.DataField;
+using FieldValue = Fields.DataField;
+using PathCollection = ExpressionList;
+using AttributeName = Schema.FieldDescriptor;
+using GroupKey = CompositeKeys.CompositeKey;
+using ExpressionFactory = Fies.Planning.PeriodCache;
+using EntityRequest = DataQuery;
+using EntityCollection = System.Collections.Generic.List<EntityFactories.EntityRecord>;
+using PlanEntity = EntityFactories.EntityRecord;
+using EntityRecord = EntityFactories.EntityRecord;
+using DataSession = Fies.PlanPeriods.PlanContext;
+using PlanColumns = Fies.Organizations.AccountInfo;
+using PlanRequestBase = Caldanix.Planning2.ItemNames;
+using PlanRequestCorrect = PlanRequestCorrections.PlanRequestCorrectEntity;
+using MeetingProtocol = MeetingProtocols.MeetingProtocolEntity;
+using MeetingProtocolOnMo = MeetingProtocolsOnMo.MeetingProtocolOnMoEntity;
+using MeetingProtocolOnRequest = MeetingProtocolsOnRequest.MeetingProtocolOnRequestEntity;
+using MoProtocolItem = MoInProtocolModel.MoInProtocolEntity;
+using RequestProtocolItem = Fies.RequestsInProtocol.RequestInProtocolEntity;
+using ProtocolRequest = Fies.ProtocolRequestResults.ProtocolRequestResultEntity;
+using MeetingResolve = Fies.Meeting.ExcludeRule.MeetingExcludeRuleEntity;
+using MonthClassifier = Caldanix.Periods.ConfigEntry;
+using EntityKey = FiesPlanItems.PathSegments;
+using CandidateRecord = PlanValues.PlanValue;
+using EstimateSet = PlanValueSmos.PlanValueSmo;
+using EstimateStatus = PlanParameters.ParameterDefinition;
+using MonthValuesSmo = MonthValueSmos.PlanItemMonthValues;
+using ColumnCatalog = Fies.MonthValues.MonthValueCollection;
 
 namespace CorrectionRequests
 {
+    using PathSegment = ConfigOption;
+    using LookupKey = MeetingResolveModel.MeetingResolveEntity;
+    using MonthValues = global::MonthValues.PlanItemMonthValues;
+
     /// <summary>
     /// Создание корректирующих заявок на основании протокола заседания
     /// </summary>
     public sealed class CorrectiveRequestBuilder : ProcessBase
     {
-        public override List<ProcessDescriptor> GetTriggers()
+        public override List<ProcessDescriptor> GetProcesses()
         {
-            List<ProcessDescriptor> list = base.GetTriggers();
+            List<ProcessDescriptor> list = base.GetProcesses();
             list.Add(new ProcessDescriptor("CreateCorrectRequestsFromServer", "FIES.MEETING_PROTOCOL_ON_MO"));
             list.Add(new ProcessDescriptor("CreateCorrectRequestsFromServer", "FIES.MEETING_PROTOCOL_ON_REQUEST"));
             return list;
@@ -40,7 +75,7 @@ namespace CorrectionRequests
         /// </summary>
         /// <param name="process"></param>
         /// <param name="output"></param>
-        public override void RunProcess(Process process, ProcessOutput output)
+        public override void ExecuteProcess(Process process, ProcessOutput output)
         {
             // The cancellation package is tied to the process. Each loop checks the token, so
             // cancelling stops between records with no rollback of what was already saved.
@@ -52,85 +87,85 @@ namespace CorrectionRequests
                 {
                     case "CreateCorrectRequestsFromServer":
                         MeetingProtocol protocol = (MeetingProtocol)process.Object;
-                        ((PlanEntity)protocol).SetChange(new EntityChange((ColumnRef)ColumnRef.All));
-                        ((PlanEntity)protocol).GetChange().AddPath(new Path(new PathSegment[] { MeetingProtocol.RequestsField, ProtocolRequest.PlanRequestField }));
-                        ((PlanEntity)protocol).GetChange().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.ItemsField, MoProtocolItem.ColumnsField, ColumnRef.All }));
-                        ((PlanEntity)protocol).GetChange().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.ItemsField, MoProtocolItem.ColumnsField, LookupKey.MonthField, MonthClassifier.CodeField }));
-                        ((PlanEntity)protocol).GetChange().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.ItemsField, MoProtocolItem.ColumnsField, LookupKey.UnitField, OrgUnit.IdField }));
-                        ((PlanEntity)protocol).GetChange().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.ItemsField, MoProtocolItem.ValuesField, ColumnRef.All }));
-                        ((PlanEntity)protocol).GetChange().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.ItemsField, MoProtocolItem.ColumnsField, ColumnRef.All }));
-                        ((PlanEntity)protocol).GetChange().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.ItemsField, MoProtocolItem.ColumnsField, LookupKey.MonthField, MonthClassifier.CodeField }));
-                        ((PlanEntity)protocol).GetChange().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.ItemsField, MoProtocolItem.ColumnsField, LookupKey.UnitField, OrgUnit.IdField }));
-                        ((PlanEntity)protocol).GetChange().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.ItemsField, RequestProtocolItem.RequestField, PlanRequestBase.ColumnsField, ColumnRef.All }));
-                        ((PlanEntity)protocol).GetChange().AddPath(new Path(new PathSegment[] { MeetingProtocol.ResolvesField, MeetingResolve.ConditionField, ColumnRef.All }));
+                        ((PlanEntity)protocol).SetLoadTree(new EntityChange((ColumnRef)ColumnRef.All));
+                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { MeetingProtocol.ProtocolRequestResultsField, ProtocolRequest.PlanRequestField }));
+                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField, MoProtocolItem.MeetingResolvesKey, ColumnRef.All }));
+                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField, MoProtocolItem.MeetingResolvesKey, LookupKey.PeriodSectionKey, MonthClassifier.PeriodAliasKey }));
+                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField, MoProtocolItem.MeetingResolvesKey, LookupKey.SubprogramKey, ColumnRef.IdField }));
+                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField, MoProtocolItem.MoKey, ColumnRef.All }));
+                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField, MoProtocolItem.MeetingResolvesKey, ColumnRef.All }));
+                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField, MoProtocolItem.MeetingResolvesKey, LookupKey.PeriodSectionKey, MonthClassifier.PeriodAliasKey }));
+                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField, MoProtocolItem.MeetingResolvesKey, LookupKey.SubprogramKey, ColumnRef.IdField }));
+                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField, RequestProtocolItem.PlanRequestField, PlanRequestBase.MoColumn, ColumnRef.All }));
+                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { MeetingProtocol.MeetingExcludeRulesField, MeetingResolve.RuleColumn, ColumnRef.All }));
                         // The decision key paths are loaded onto the protocol's resolve items so
                         // they can later be evaluated against each protocol value.
-                        PathCollection resolveKeys = ExpressionFactory.GetKeyPaths("FIES.MEETING_RESOLVE", false, ExpressionFactory.KeyPathMode.Default);
+                        PathCollection resolveKeys = new PathCollection(ExpressionFactory.GetParameterPaths("FIES.MEETING_RESOLVE", false, ExpressionFactory.ItemFlags.None).ToArray());
                         EntityChange resolveChange, requestChange;
                         Path rowsPath;
                         foreach (PathSegment keyPath in (ExpressionList)resolveKeys)
                         {
                             token.ThrowIfCancellationRequested();
-                            ((PlanEntity)protocol).GetChange().AddPath(new Path(new PathSegment[] { MeetingProtocol.ResolveItemsField, keyPath }));
+                            ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { MeetingProtocol.MeetingResolvesField, keyPath }));
                         }
                         ((PlanEntity)protocol).Load(false);
                         resolveChange = new EntityChange();
                         requestChange = new EntityChange();
-                        foreach (PlanEntity resolveItem in protocol.GetResolves())
+                        foreach (PlanEntity resolveItem in protocol.MeetingExcludeRules)
                         {
                             MeetingResolve resolve = (MeetingResolve)resolveItem;
                             token.ThrowIfCancellationRequested();
                             // Every path used by any decision condition is collected, so plan item
                             // rows can be loaded with those fields and the conditions can be
                             // evaluated on them.
-                            ExpressionCollector.Collect((PathSegment)resolve.GetCondition().GetExpression(), resolveChange);
+                            ExpressionCollector.Collect((PathSegment)resolve.Rule.ParsedCondition(), resolveChange);
                         }
-                        rowsPath = new Path((ColumnRef)EntityKey.RowsField);
+                        rowsPath = new Path((ColumnRef)EntityKey.PlanValuesColumn);
                         // The condition paths are rooted under the rows field, because the
                         // conditions are evaluated on each candidate row.
-                        foreach (Path conditionPath in (ExpressionList)resolveChange.GetPaths())
+                        foreach (Path conditionPath in resolveChange.Paths)
                         {
                             token.ThrowIfCancellationRequested();
-                            requestChange.AddPath(rowsPath.Add(true, new Path[] { conditionPath }));
+                            requestChange.AddPath(new Path(rowsPath, conditionPath));
                         }
 
                         // Requests built before for this protocol are deleted one by one, each
                         // with its plan request, and the link list is then emptied and saved. Only
                         // then are new requests built, so a rerun never duplicates them.
-                        if (protocol.GetRequests().Count > 0)
+                        if (protocol.ProtocolRequestResults.Count > 0)
                         {
-                            int count = protocol.GetRequests().Count;
+                            int count = protocol.ProtocolRequestResults.Count;
                             int i = 0;
                             process.SetProcesStatus(0, $"Удаление ранее сформированных заявок по данному протоколу ({i} / {count})...");
-                            foreach (ProtocolRequest serv in protocol.GetRequests())
+                            foreach (ProtocolRequest serv in protocol.ProtocolRequestResults)
                             {
                                 token.ThrowIfCancellationRequested();
                                 Process delProc = new Process("BLANK_PROCESS");
-                                delProc.Add(DeletionCommands.Create((PlanEntity)serv));
-                                delProc.Add(DeletionCommands.Create((PlanEntity)serv.GetPlanRequest()));
+                                delProc.Add(new Process("Delete", (PlanEntity)serv));
+                                delProc.Add(new Process("Delete", (PlanEntity)serv.PlanRequest));
                                 delProc.Run();
                                 i++;
                                 process.SetProcesStatus(0, $"Удаление ранее сформированных заявок по данному протоколу ({i} / {count})...");
                             }
-                            protocol.GetRequests().ClearItems();
-                            ((PlanEntity)protocol).Save();
+                            protocol.ProtocolRequestResults.Clear();
+                            new Process("Save", (PlanEntity)protocol).Run();
                         }
 
                         // Requests are built only when the split flag is set and true. Without it
                         // the earlier requests are still deleted and the status still reports
                         // success.
-                        if (!((EntityField)protocol.GetSplitFlag()).IsEmpty() && protocol.GetSplitFlag().GetBool())
+                        if (!((EntityField)protocol.IsApply).IsEmpty() && protocol.IsApply.IsTrue())
                         {
                             int count = 0;
                             // The items come from whichever protocol kind is loaded, the one per
                             // organisation first. If neither path gives a collection, Count below
                             // throws.
-                            EntityCollection protocolItems = (EntityCollection)(((PlanEntity)protocol).GetValue(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.ItemsField }))
-                                ?? ((PlanEntity)protocol).GetValue(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.ItemsField })));
+                            EntityCollection protocolItems = (EntityCollection)(((PlanEntity)protocol).GetFieldValue(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField }))
+                                ?? ((PlanEntity)protocol).GetFieldValue(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField })));
                             int totalcount = protocolItems.Count;
-                            PathCollection planItemKeys = ExpressionFactory.GetKeyPaths("FIES.PLAN_ITEM", false, ExpressionFactory.KeyPathMode.Default);
-                            List<EntityRecord> insurers = ((IEnumerable<EntityRecord>)ExpressionFactory.GetInsurers()).OrderBy(p => ((PlanEntity)p).GetSortKey()).ToList();
-                            EntityCollection requestItems = (EntityCollection)((PlanEntity)protocol).GetValue(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.ItemsField }));
+                            PathCollection planItemKeys = new PathCollection(ExpressionFactory.GetParameterPaths("FIES.PLAN_ITEM", false, ExpressionFactory.ItemFlags.None).ToArray());
+                            List<EntityRecord> insurers = ((IEnumerable<EntityRecord>)ExpressionFactory.SmoEntries()).OrderBy(p => ((PlanEntity)p).GetDisplayText()).ToList();
+                            EntityCollection requestItems = (EntityCollection)((PlanEntity)protocol).GetFieldValue(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField }));
                             Guid[] moGuids = null;
                             // Only protocols built on requests narrow the candidate search to the
                             // organisations of their requests. For the other kind moGuids stays
@@ -138,7 +173,7 @@ namespace CorrectionRequests
                             if (requestItems != null)
                             {
                                 moGuids = ((IEnumerable)requestItems).Cast<RequestProtocolItem>()
-                                    .GroupBy(p => ((PlanRequestBase)p.GetRequest()).GetMo().GetGuid(), p => ((PlanRequestBase)p.GetRequest()).GetMo().GetGuid())
+                                    .GroupBy(p => (Guid)((PlanRequestBase)p.PlanRequest).GetMo().PrimaryKey, p => (Guid)((PlanRequestBase)p.PlanRequest).GetMo().PrimaryKey)
                                     .Select(g => g.Key)
                                     .ToArray();
                             }
@@ -151,16 +186,16 @@ namespace CorrectionRequests
                                 MoProtocolItem moItem = protocolItem as MoProtocolItem;
                                 if (moItem != null)
                                 {
-                                    columns = moItem.GetColumns();
-                                    values = moItem.GetValues();
+                                    columns = moItem.Mo();
+                                    values = moItem.MeetingResolves().GetSmoList();
                                 }
                                 else
                                 {
                                     RequestProtocolItem requestItem = (RequestProtocolItem)protocolItem;
-                                    columns = ((PlanRequestBase)requestItem.GetRequest()).GetColumns();
-                                    values = requestItem.GetValues();
+                                    columns = ((PlanRequestBase)requestItem.PlanRequest).GetMo();
+                                    values = requestItem.MeetingResolves.GetSmoList();
                                 }
-                                process.SetProcesStatus(GetCurrentPercent(count, totalcount), "Формирование заявки по МО (" + columns.GetMoCode().GetString() + " - " + columns.GetMoName().GetString() + ")...");
+                                process.SetProcesStatus(GetCurrentPercent(count, totalcount), "Формирование заявки по МО (" + columns.MoCode.GetText() + " - " + columns.ShortName.GetText() + ")...");
                                 // Protocol items without values produce no request and do not
                                 // advance the counter, so the percentage can stay below 100 until
                                 // the final status.
@@ -168,30 +203,30 @@ namespace CorrectionRequests
                                 {
                                     ProtocolRequest requestService = null;
                                     Dictionary<GroupKey, Tuple<List<Tuple<LookupKey, int>>, List<EntityKey>>> dicGroupData = new Dictionary<GroupKey, Tuple<List<Tuple<LookupKey, int>>, List<EntityKey>>>();
-                                    DateTime dtRequestedDate = SessionContext.GetCurrentDate();
+                                    DateTime dtRequestedDate = AppConfiguration.ConfigDefaults.GetSyncedTime();
                                     // Each request is a result link to the protocol with a child
                                     // correcting plan request. The kind, state and stage values
                                     // are fixed codes.
                                     requestService = (ProtocolRequest)PlanEntity.Create("FIES.PROTOCOL_REQUEST_RESULT", true);
-                                    requestService.SetProtocol((MeetingProtocol)((PlanEntity)protocol).GetReference(null));
-                                    requestService.SetPlanRequest((PlanRequestCorrect)((PlanEntity)requestService).GetChildren().CreateItem("FIES.PLAN_REQUEST_CORRECT", true));
-                                    ((PlanRequestCorrect)requestService.GetPlanRequest()).GetKind().SetInt(1);
-                                    requestService.GetPlanRequest().GetComment().SetString(
+                                    requestService.MeetingProtocol = (MeetingProtocol)((PlanEntity)protocol);
+                                    requestService.PlanRequest = (PlanRequestCorrect)((PlanEntity)requestService).GetContext().Create("FIES.PLAN_REQUEST_CORRECT", true);
+                                    ((PlanRequestCorrect)requestService.PlanRequest).CorrectionType().SetValue(1);
+                                    requestService.PlanRequest.Comment().SetValue(
                                         string.Format("Корректирующая заявка по результатам протокола №{0} от {1:dd.MM.yyyy}",
-                                        protocol.GetNumber().GetString(),
-                                        protocol.GetProtocolDate().GetDateTime()));
+                                        protocol.ProtocolNumber.GetText(),
+                                        protocol.MeetingDate.Value.GetValueOrDefault()));
                                     // The request date takes only the day part of the session
                                     // date, while the creation time keeps the full value.
-                                    requestService.GetPlanRequest().GetRequestDate().SetDate(dtRequestedDate.Date);
-                                    requestService.GetPlanRequest().GetCreatedAt().SetDate(dtRequestedDate);
-                                    requestService.GetPlanRequest().GetState().SetInt(5);
-                                    requestService.GetPlanRequest().GetStage().SetInt(5);
-                                    ((PlanRequestBase)requestService.GetPlanRequest()).SetSession(((PlanEntity)protocol.GetSession()).GetReference(null) as DataSession);
-                                    ((PlanRequestBase)requestService.GetPlanRequest()).SetColumns((PlanColumns)((PlanEntity)columns).GetReference(null));
+                                    requestService.PlanRequest.RequestDate().SetValue(dtRequestedDate.Date);
+                                    requestService.PlanRequest.GetCreateDate().SetValue(dtRequestedDate);
+                                    requestService.PlanRequest.YearStatus().SetValue(5);
+                                    requestService.PlanRequest.PeriodStatus().SetValue(5);
+                                    ((PlanRequestBase)requestService.PlanRequest).SetPlanPeriod(((PlanEntity)protocol.PlanPeriod) as DataSession);
+                                    ((PlanRequestBase)requestService.PlanRequest).SetMo((PlanColumns)((PlanEntity)columns));
 
                                     int totalcount1 = values.Count;
                                     int i1 = 0;
-                                    process.SetProcesStatus(GetCurrentPercent(count, totalcount), string.Format("Формирование заявки по МО ({0} - {1}) ({2} / {3})...", columns.GetMoCode().GetString(), columns.GetMoName().GetString(), i1, totalcount1));
+                                    process.SetProcesStatus(GetCurrentPercent(count, totalcount), string.Format("Формирование заявки по МО ({0} - {1}) ({2} / {3})...", columns.MoCode.GetText(), columns.ShortName.GetText(), i1, totalcount1));
 
                                     IEnumerable<Tuple<EntityKey, bool>> groups;
                                     IEnumerable<EntityKey> pending;
@@ -202,7 +237,7 @@ namespace CorrectionRequests
                                         // Protocol values are grouped by the normalised values of
                                         // the decision key paths. Values with equal keys share one
                                         // list of candidates.
-                                        GroupKey groupKey = new GroupKey((IEnumerable<object>)ExpressionFactory.NormalizeValues((object[])((Lexem)resolveKeys).Evaluate(key, null), ExpressionFactory.KeyValueMode.Normalized));
+                                        GroupKey groupKey = new GroupKey((IEnumerable<object>)ExpressionFactory.ResolveValues((object[])resolveKeys.Evaluate(key, null), ExpressionFactory.ObjectArrayConverter.Default));
                                         Tuple<List<Tuple<LookupKey, int>>, List<EntityKey>> listGroupData;
                                         if (!dicGroupData.TryGetValue(groupKey, out listGroupData))
                                         {
@@ -213,13 +248,13 @@ namespace CorrectionRequests
                                         // month. 2 means matched by parent item and 8 by the
                                         // owning item. For example, a monthly value with an owner
                                         // gives 4|8 = 12.
-                                        int keyType = (key.GetMonth() == null ? 1 : 4) | (key.GetParent() != null && key.GetOwner() == null ? 2 : 8);
+                                        int keyType = (key.PeriodSection() == null ? 1 : 4) | (key.ParameterGroup() != null && key.PlanParameter() == null ? 2 : 8);
                                         listGroupData.Item1.Add(new Tuple<LookupKey, int>(key, keyType));
                                         i1++;
-                                        process.SetProcesStatus(GetCurrentPercent(count, totalcount), string.Format("Формирование заявки по МО ({0} - {1}) ({2} / {3})...", columns.GetMoCode().GetString(), columns.GetMoName().GetString(), i1, totalcount1));
+                                        process.SetProcesStatus(GetCurrentPercent(count, totalcount), string.Format("Формирование заявки по МО ({0} - {1}) ({2} / {3})...", columns.MoCode.GetText(), columns.ShortName.GetText(), i1, totalcount1));
                                     }
 
-                                    groups = LoadCandidates(protocol.GetSession(), columns, protocol.GetProtocolDate().GetDateTime(), moGuids, requestChange);
+                                    groups = LoadCandidates(protocol.PlanPeriod, columns, protocol.MeetingDate.Value.GetValueOrDefault(), moGuids, requestChange);
                                     // Only candidates flagged false are redistributed.
                                     // LoadCandidates always sets the flag to false, so the copy
                                     // loop for sent items below adds nothing.
@@ -231,7 +266,7 @@ namespace CorrectionRequests
                                         // Keys are compared in Normalized mode here.
                                         // LoadCandidates dedupes by Raw mode, so two candidates
                                         // can fall into the same group.
-                                        object[] keyValues = ExpressionFactory.NormalizeValues((object[])((Lexem)planItemKeys).Evaluate(candidate, null), ExpressionFactory.KeyValueMode.Normalized);
+                                        object[] keyValues = ExpressionFactory.ResolveValues((object[])planItemKeys.Evaluate(candidate, null), ExpressionFactory.ObjectArrayConverter.Default);
                                         foreach (KeyValuePair<GroupKey, Tuple<List<Tuple<LookupKey, int>>, List<EntityKey>>> groupData in dicGroupData)
                                         {
                                             token.ThrowIfCancellationRequested();
@@ -241,7 +276,7 @@ namespace CorrectionRequests
                                             // position. Non-null values must equal the candidate's
                                             // normalised key value at the same index, so both key
                                             // lists must share one order.
-                                            foreach (object keyValue in (List<object>)groupData.Key.GetValues())
+                                            foreach (object keyValue in (List<object>)groupData.Key.GetKeys())
                                             {
                                                 token.ThrowIfCancellationRequested();
                                                 if (keyValue == null)
@@ -289,13 +324,13 @@ namespace CorrectionRequests
                                                 // plan item.
                                                 if ((group.Item2 & 8) == 8)
                                                 {
-                                                    rows = ((IEnumerable)candidate.GetRows()).OfType<CandidateRecord>()
-                                                        .Where(p => PlanEntity.AreSame((PlanEntity)p.GetPlanItem(), (PlanEntity)group.Item1.GetOwner()));
+                                                    rows = ((IEnumerable)candidate.PlanValues).OfType<CandidateRecord>()
+                                                        .Where(p => PlanEntity.AreEqual((PlanEntity)p.GetPlanParameter(), (PlanEntity)group.Item1.PlanParameter()));
                                                 }
                                                 else
                                                 {
-                                                    rows = ((IEnumerable)candidate.GetRows()).OfType<CandidateRecord>()
-                                                        .Where(p => PlanEntity.AreSame((PlanEntity)p.GetPlanItem().GetParent(), (PlanEntity)group.Item1.GetParent()));
+                                                    rows = ((IEnumerable)candidate.PlanValues).OfType<CandidateRecord>()
+                                                        .Where(p => PlanEntity.AreEqual((PlanEntity)p.GetPlanParameter().GetParameterGroup(), (PlanEntity)group.Item1.ParameterGroup()));
                                                 }
                                                 foreach (CandidateRecord record in rows)
                                                 {
@@ -303,19 +338,19 @@ namespace CorrectionRequests
                                                     // Rows that satisfy any meeting decision condition
                                                     // are marked visited with all months locked, so they
                                                     // count as fixed and are never rescaled.
-                                                    foreach (PlanEntity resolveItem in protocol.GetResolves())
+                                                    foreach (PlanEntity resolveItem in protocol.MeetingExcludeRules)
                                                     {
                                                         MeetingResolve resolve = (MeetingResolve)resolveItem;
                                                         token.ThrowIfCancellationRequested();
-                                                        if ((bool)resolve.GetCondition().GetExpression().Evaluate(record, null))
+                                                        if ((bool)resolve.Rule.ParsedCondition().Evaluate(record, null))
                                                         {
-                                                            record.Visited = true;
-                                                            if (record.GetMonthValues() != null)
+                                                            record.IsFinal = true;
+                                                            if (record.GetPlanItemMonthValues() != null)
                                                             {
-                                                                foreach (KeyValuePair<string, MonthClassifier> month in ExpressionFactory.GetMonthMap())
+                                                                foreach (KeyValuePair<string, AttributeName> month in ExpressionFactory.MonthKeysByCode())
                                                                 {
                                                                     token.ThrowIfCancellationRequested();
-                                                                    record.GetMonthValues().LockedMonths[month.Key] = true;
+                                                                    record.GetPlanItemMonthValues().MonthFlags[month.Key] = true;
                                                                 }
                                                             }
                                                         }
@@ -327,19 +362,19 @@ namespace CorrectionRequests
                                                 // even when the candidate is not selected.
                                                 if (rows.Count() > 0)
                                                 {
-                                                    if (group.Item1.GetUnit() != null)
+                                                    if (group.Item1.Subprogramm() != null)
                                                     {
                                                         rows = rows.Where(p =>
                                                         {
-                                                            object unitId = ((PlanEntity)p).GetValue(new Path(new PathSegment[] { CandidateRecord.UnitField, OrgUnit.IdField }));
-                                                            return unitId != null && unitId.Equals(group.Item1.GetUnit().GetOrganization().GetGuid());
+                                                            object unitId = ((PlanEntity)p).GetFieldValue(new Path(new PathSegment[] { CandidateRecord.SubprogrammColumn, ColumnRef.IdField }));
+                                                            return unitId != null && unitId.Equals(group.Item1.Subprogramm().PrimaryKey);
                                                         });
                                                     }
                                                     if (rows.Count() > 0)
                                                     {
-                                                        candidate.SetSelected(true);
+                                                        candidate.IsSelected = true;
                                                     }
-                                                    freeRecords.AddRange(rows.Where(p => !p.Visited));
+                                                    freeRecords.AddRange(rows.Where(p => !p.IsFinal));
                                                     allRecords.AddRange(rows);
                                                 }
                                             }
@@ -347,15 +382,15 @@ namespace CorrectionRequests
                                             if (freeRecords.Count != 0)
                                             {
                                                 decimal current = decimal.Zero;
-                                                decimal target = group.Item1.GetAmount().GetDecimal();
+                                                decimal target = group.Item1.Value().Value.GetValueOrDefault();
                                                 Path valuePath = null;
                                                 bool byMonth = !((group.Item2 & 1) == 1);
                                                 if (byMonth)
                                                 {
-                                                    valuePath = new Path(new PathSegment[] { CandidateRecord.MonthValuesField, new AttributeName(group.Item1.GetMonth().GetCode().GetString()) });
+                                                    valuePath = new Path(new PathSegment[] { CandidateRecord.PlanItemMonthValuesColumn, new AttributeName(group.Item1.PeriodSection().PeriodAlias.GetText()) });
                                                     current = freeRecords.Sum(p =>
-                                                        p.GetMonthValues() == null || !p.GetMonthValues().LockedMonths.ContainsKey(group.Item1.GetMonth().GetCode().GetString())
-                                                            ? (((PlanEntity)p).GetValue(valuePath) as decimal?).GetValueOrDefault()
+                                                        p.GetPlanItemMonthValues() == null || !p.GetPlanItemMonthValues().MonthFlags.ContainsKey(group.Item1.PeriodSection().PeriodAlias.GetText())
+                                                            ? (((PlanEntity)p).GetFieldValue(valuePath) as decimal?).GetValueOrDefault()
                                                             : decimal.Zero);
                                                     // Free records with no volume in this month take
                                                     // their whole-year total into the month, so the
@@ -365,15 +400,15 @@ namespace CorrectionRequests
                                                         foreach (CandidateRecord record in freeRecords)
                                                         {
                                                             token.ThrowIfCancellationRequested();
-                                                            current += record.GetTotalAmount().GetDecimal();
-                                                            ((PlanEntity)record.GetMonthValues())?.SetColumn((ColumnRef)new AttributeName(group.Item1.GetMonth().GetCode().GetString()), record.GetTotalAmount().GetDecimal());
+                                                            current += record.GetValue().Value.GetValueOrDefault();
+                                                            ((PlanEntity)record.GetPlanItemMonthValues())?.SetFieldValue((ColumnRef)new AttributeName(group.Item1.PeriodSection().PeriodAlias.GetText()), record.GetValue().Value.GetValueOrDefault());
                                                         }
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    valuePath = new Path((ColumnRef)CandidateRecord.AmountField);
-                                                    current = freeRecords.Sum(p => (decimal)((PlanEntity)p).GetValue(valuePath));
+                                                    valuePath = new Path((ColumnRef)CandidateRecord.ValueColumn);
+                                                    current = freeRecords.Sum(p => (decimal)((PlanEntity)p).GetFieldValue(valuePath));
                                                     // With no volume at all, each free record is seeded
                                                     // with one, so the later ratio becomes available
                                                     // divided by the number of records.
@@ -383,7 +418,7 @@ namespace CorrectionRequests
                                                         {
                                                             token.ThrowIfCancellationRequested();
                                                             current++;
-                                                            ((PlanEntity)record).SetValue(valuePath, 1);
+                                                            ((PlanEntity)record).SetFieldValue(valuePath, 1);
                                                         }
                                                     }
                                                 }
@@ -392,7 +427,7 @@ namespace CorrectionRequests
                                                 // touch. Available is what the decision's target
                                                 // leaves for the free records. For example, a target
                                                 // of 100 with 30 fixed leaves 70.
-                                                decimal fixedPart = allRecords.Sum(p => (((PlanEntity)p).GetValue(valuePath) as decimal?).GetValueOrDefault()) - current;
+                                                decimal fixedPart = allRecords.Sum(p => (((PlanEntity)p).GetFieldValue(valuePath) as decimal?).GetValueOrDefault()) - current;
                                                 decimal available = target - fixedPart;
                                                 // When the free records already sum to the available
                                                 // volume, nothing is rescaled and OriginalValue
@@ -414,16 +449,16 @@ namespace CorrectionRequests
                                                     foreach (CandidateRecord record in freeRecords)
                                                     {
                                                         token.ThrowIfCancellationRequested();
-                                                        if (!byMonth || record.GetMonthValues() == null || !record.GetMonthValues().LockedMonths.ContainsKey(group.Item1.GetMonth().GetCode().GetString()))
+                                                        if (!byMonth || record.GetPlanItemMonthValues() == null || !record.GetPlanItemMonthValues().MonthFlags.ContainsKey(group.Item1.PeriodSection().PeriodAlias.GetText()))
                                                         {
-                                                            decimal? stored = ((PlanEntity)record).GetValue(valuePath) as decimal?;
+                                                            decimal? stored = ((PlanEntity)record).GetFieldValue(valuePath) as decimal?;
                                                             decimal amount = stored.GetValueOrDefault();
                                                             if (fromZero || amount > decimal.Zero)
                                                             {
                                                                 // Keeps the pre-scaling amount so the total can be
                                                                 // put back on the source row after it is copied into
                                                                 // the request.
-                                                                record.OriginalValue = amount;
+                                                                record.PlanAmount = amount;
                                                                 if (fromZero)
                                                                 {
                                                                     // A share that floors to zero still gives each
@@ -445,13 +480,13 @@ namespace CorrectionRequests
                                                                 {
                                                                     amount *= ratio;
                                                                 }
-                                                                if (!byMonth || record.GetMonthValues() != null)
+                                                                if (!byMonth || record.GetPlanItemMonthValues() != null)
                                                                 {
-                                                                    ((PlanEntity)record).SetValue(valuePath, amount);
+                                                                    ((PlanEntity)record).SetFieldValue(valuePath, amount);
                                                                 }
-                                                                if (record.GetPlanItem().GetPrecision() != null)
+                                                                if (record.GetPlanParameter().GetRoundSettingsLexem() != null)
                                                                 {
-                                                                    object precision = record.GetPlanItem().GetPrecision().Evaluate(record, null);
+                                                                    object precision = record.GetPlanParameter().GetRoundSettingsLexem().Evaluate(record, null);
                                                                     if (precision is int && (int)precision >= 0)
                                                                     {
                                                                         decimal rounded = Math.Round(amount, (int)precision, MidpointRounding.AwayFromZero);
@@ -463,9 +498,9 @@ namespace CorrectionRequests
                                                                         // the sum of 4 is kept.
                                                                         remainder += amount - rounded;
                                                                         amount = rounded;
-                                                                        if (!byMonth || record.GetMonthValues() != null)
+                                                                        if (!byMonth || record.GetPlanItemMonthValues() != null)
                                                                         {
-                                                                            ((PlanEntity)record).SetValue(valuePath, rounded);
+                                                                            ((PlanEntity)record).SetFieldValue(valuePath, rounded);
                                                                         }
                                                                         decimal carry = Math.Round(remainder, (int)precision, MidpointRounding.AwayFromZero);
                                                                         if (carry != decimal.Zero)
@@ -478,37 +513,37 @@ namespace CorrectionRequests
                                                                             {
                                                                                 remainder -= carry;
                                                                                 amount += carry;
-                                                                                if (!byMonth || record.GetMonthValues() != null)
+                                                                                if (!byMonth || record.GetPlanItemMonthValues() != null)
                                                                                 {
-                                                                                    ((PlanEntity)record).SetValue(valuePath, amount);
+                                                                                    ((PlanEntity)record).SetFieldValue(valuePath, amount);
                                                                                 }
                                                                             }
                                                                         }
                                                                         // Visited records are excluded from this update. For
                                                                         // the rest, the record's total is recomputed from
                                                                         // its months after a per-month change.
-                                                                        if (byMonth && !record.Visited && record.GetMonthValues() != null)
+                                                                        if (byMonth && !record.IsFinal && record.GetPlanItemMonthValues() != null)
                                                                         {
-                                                                            record.GetTotalAmount().SetDecimal(record.GetMonthValues().GetTotal());
+                                                                            record.GetValue().SetValue(record.GetPlanItemMonthValues().GetTotalValue());
                                                                         }
                                                                     }
                                                                 }
                                                             }
                                                             else if (!byMonth)
                                                             {
-                                                                foreach (AttributeName column in ExpressionFactory.GetMonthColumns())
+                                                                foreach (AttributeName column in ExpressionFactory.GetMonthKeys())
                                                                 {
                                                                     token.ThrowIfCancellationRequested();
-                                                                    if (record.GetMonthValues() != null)
+                                                                    if (record.GetPlanItemMonthValues() != null)
                                                                     {
-                                                                        record.GetMonthValues().SavedValues[(ColumnRef)column] = (decimal)((PlanEntity)record.GetMonthValues()).GetColumn((ColumnRef)column);
-                                                                        ((PlanEntity)record.GetMonthValues()).SetColumn((ColumnRef)column, decimal.Zero);
+                                                                        record.GetPlanItemMonthValues().MonthlyAmounts[(ColumnRef)column] = (decimal)((PlanEntity)record.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)column);
+                                                                        ((PlanEntity)record.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)column, decimal.Zero);
                                                                     }
                                                                     foreach (EntityRecord insurer in insurers)
                                                                     {
                                                                         token.ThrowIfCancellationRequested();
-                                                                        EstimateSet estimate = ((IEnumerable)record.GetEstimates()).OfType<EstimateSet>()
-                                                                            .FirstOrDefault(p => string.Compare(((PlanEntity)p.GetInsurer()).GetCode(), ((PlanEntity)insurer).GetCode(), true) == 0);
+                                                                        EstimateSet estimate = ((IEnumerable)record.GetPlanValueSmos()).OfType<EstimateSet>()
+                                                                            .FirstOrDefault(p => string.Compare(p.GetSmo().SmoCode().GetText(), ((InsurerRegistry.InsuranceOrgRef)insurer).SmoCode().GetText(), true) == 0);
                                                                         if (estimate == null)
                                                                         {
                                                                             // Missing insurer estimates are created and held in
@@ -516,16 +551,16 @@ namespace CorrectionRequests
                                                                             // own collection. The copy step below merges the two
                                                                             // lists and then clears AddedEstimates.
                                                                             estimate = (EstimateSet)PlanEntity.Create("FIES.PLAN_VALUE_SMO", true);
-                                                                            estimate.SetCandidate((CandidateRecord)((PlanEntity)record).GetReference(null));
-                                                                            estimate.SetMonthValues((MonthValuesSmo)((PlanEntity)estimate).GetChildren().CreateItem("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true));
-                                                                            estimate.SetInsurer(((PlanEntity)insurer).GetReference(null) as EntityRecord);
-                                                                            record.AddedEstimates.Add(estimate);
+                                                                            estimate.SetPlanValue((CandidateRecord)((PlanEntity)record));
+                                                                            estimate.SetPlanItemMonthValuesSmo((MonthValuesSmo)((PlanEntity)estimate).GetContext().Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true));
+                                                                            estimate.SetSmo(((PlanEntity)insurer) as InsurerRegistry.InsuranceOrgRef);
+                                                                            record.PlanValueSmos.Add(estimate);
                                                                         }
                                                                         else
                                                                         {
-                                                                            estimate.GetMonthValues().SavedValues[(ColumnRef)column] = (decimal)((PlanEntity)estimate.GetMonthValues()).GetColumn((ColumnRef)column);
+                                                                            estimate.GetPlanItemMonthValuesSmo().AmountsByMonth[(ColumnRef)column] = (decimal)((PlanEntity)estimate.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)column);
                                                                         }
-                                                                        ((PlanEntity)estimate.GetMonthValues()).SetColumn((ColumnRef)column, decimal.Zero);
+                                                                        ((PlanEntity)estimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)column, decimal.Zero);
                                                                     }
                                                                 }
                                                             }
@@ -540,13 +575,13 @@ namespace CorrectionRequests
                                                     foreach (CandidateRecord record in freeRecords)
                                                     {
                                                         token.ThrowIfCancellationRequested();
-                                                        record.Visited = true;
-                                                        if (record.GetMonthValues() != null)
+                                                        record.IsFinal = true;
+                                                        if (record.GetPlanItemMonthValues() != null)
                                                         {
-                                                            foreach (KeyValuePair<string, MonthClassifier> month in ExpressionFactory.GetMonthMap())
+                                                            foreach (KeyValuePair<string, AttributeName> month in ExpressionFactory.MonthKeysByCode())
                                                             {
                                                                 token.ThrowIfCancellationRequested();
-                                                                record.GetMonthValues().LockedMonths[month.Key] = true;
+                                                                record.GetPlanItemMonthValues().MonthFlags[month.Key] = true;
                                                             }
                                                         }
                                                     }
@@ -558,9 +593,9 @@ namespace CorrectionRequests
                                                 foreach (CandidateRecord record in freeRecords)
                                                 {
                                                     token.ThrowIfCancellationRequested();
-                                                    if (record.GetMonthValues() != null)
+                                                    if (record.GetPlanItemMonthValues() != null)
                                                     {
-                                                        record.GetMonthValues().LockedMonths[group.Item1.GetMonth().GetCode().GetString()] = true;
+                                                        record.GetPlanItemMonthValues().MonthFlags[group.Item1.PeriodSection().PeriodAlias.GetText()] = true;
                                                     }
                                                 }
                                             }
@@ -573,80 +608,80 @@ namespace CorrectionRequests
                                     foreach (EntityKey candidate in pending)
                                     {
                                         token.ThrowIfCancellationRequested();
-                                        if (candidate.IsSelected())
+                                        if (candidate.IsSelected)
                                         {
                                             EntityKey requestItem;
-                                            foreach (CandidateRecord record in candidate.GetRows())
+                                            foreach (CandidateRecord record in candidate.PlanValues)
                                             {
                                                 token.ThrowIfCancellationRequested();
                                                 SplitByPeriodsAndInsurers(record, insurers);
                                             }
                                             {
-                                                requestItem = ((PlanRequestBase)requestService.GetPlanRequest()).GetItems().AddNew() as EntityKey;
-                                                requestItem.GetOperation().SetInt(2);
-                                                requestItem.GetCorrected().SetBool(true);
-                                                requestItem.GetMoCode().SetString(((PlanEntity)columns).GetCode());
-                                                foreach (CandidateRecord source in candidate.GetRows())
+                                                requestItem = ((PlanRequestBase)requestService.PlanRequest).GetPlanItems().AddNew() as EntityKey;
+                                                requestItem.Status.SetValue(2);
+                                                requestItem.Approved.SetValue(true);
+                                                requestItem.Mo.SetValue(columns.MoCode.GetText());
+                                                foreach (CandidateRecord source in candidate.PlanValues)
                                                 {
                                                     token.ThrowIfCancellationRequested();
-                                                    CandidateRecord copy = requestItem.GetRows().AddNew() as CandidateRecord;
-                                                    copy.SetPlanItem(((PlanEntity)source.GetPlanItem()).GetReference(null) as EstimateStatus);
-                                                    copy.GetOperation().SetInt(2);
-                                                    copy.GetTotalAmount().SetDecimal(source.GetTotalAmount().GetDecimal());
+                                                    CandidateRecord copy = requestItem.PlanValues.AddNew() as CandidateRecord;
+                                                    copy.SetPlanParameter(((PlanEntity)source.GetPlanParameter()) as EstimateStatus);
+                                                    copy.GetTfomsStatus().SetValue(2);
+                                                    copy.GetValue().SetValue(source.GetValue().Value.GetValueOrDefault());
                                                     // OriginalValue above minus one means the amount was
                                                     // rescaled. The source then gets its old total back
                                                     // with the modified flag cleared, so saving the
                                                     // source does not persist the change.
-                                                    if (source.OriginalValue > decimal.MinusOne)
+                                                    if (source.PlanAmount > decimal.MinusOne)
                                                     {
-                                                        source.GetTotalAmount().SetDecimal(source.OriginalValue);
-                                                        ((EntityField)source.GetTotalAmount()).SetModified(false);
+                                                        source.GetValue().SetValue(source.PlanAmount);
+                                                        ((EntityField)source.GetValue()).SetChanged(false);
                                                     }
                                                     // Month and insurer breakdowns are copied only for
                                                     // plan items with the distribute flag set. Other
                                                     // rows carry only their total.
-                                                    if (!((EntityField)source.GetPlanItem().GetDistributeFlag()).IsEmpty() && source.GetPlanItem().GetDistributeFlag().GetBool())
+                                                    if (!((EntityField)source.GetPlanParameter().GetIsMonthSplit()).IsEmpty() && source.GetPlanParameter().GetIsMonthSplit().IsTrue())
                                                     {
-                                                        copy.SetMonthValues((MonthValues)PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES", true));
-                                                        foreach (AttributeName column in ExpressionFactory.GetMonthColumns())
+                                                        copy.SetPlanItemMonthValues((MonthValues)PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES", true));
+                                                        foreach (AttributeName column in ExpressionFactory.GetMonthKeys())
                                                         {
                                                             token.ThrowIfCancellationRequested();
-                                                            ((PlanEntity)copy.GetMonthValues()).SetColumn((ColumnRef)column, source.GetMonthValues() == null ? (object)0 : ((PlanEntity)source.GetMonthValues()).GetColumn((ColumnRef)column));
+                                                            ((PlanEntity)copy.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)column, source.GetPlanItemMonthValues() == null ? (object)0 : ((PlanEntity)source.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)column));
                                                             decimal savedValue;
                                                             // After copying, the source months and estimates get
                                                             // their saved values back and lose the modified
                                                             // flag. Only the request copy keeps the new
                                                             // distribution.
-                                                            if (source.GetMonthValues() != null && source.GetMonthValues().SavedValues.TryGetValue((ColumnRef)column, out savedValue))
+                                                            if (source.GetPlanItemMonthValues() != null && source.GetPlanItemMonthValues().MonthlyAmounts.TryGetValue((ColumnRef)column, out savedValue))
                                                             {
-                                                                ((PlanEntity)source.GetMonthValues()).SetColumn((ColumnRef)column, savedValue);
-                                                                (((Lexem)column).Evaluate(source.GetMonthValues(), null) as FieldValue).SetModified(false);
+                                                                ((PlanEntity)source.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)column, savedValue);
+                                                                (((PlanEntity)source.GetPlanItemMonthValues()).GetFields()[column] as FieldValue).SetChanged(false);
                                                             }
                                                             foreach (EntityRecord insurer in insurers)
                                                             {
                                                                 token.ThrowIfCancellationRequested();
-                                                                EstimateSet sourceEstimate = ((IEnumerable)source.GetEstimates()).OfType<EstimateSet>()
-                                                                    .Union((IEnumerable<EstimateSet>)source.AddedEstimates)
-                                                                    .FirstOrDefault(p => string.Compare(((PlanEntity)p.GetInsurer()).GetCode(), ((PlanEntity)insurer).GetCode(), true) == 0);
-                                                                EstimateSet copyEstimate = ((IEnumerable)copy.GetEstimates()).OfType<EstimateSet>()
-                                                                    .FirstOrDefault(p => string.Compare(((PlanEntity)p.GetInsurer()).GetCode(), ((PlanEntity)insurer).GetCode(), true) == 0);
+                                                                EstimateSet sourceEstimate = ((IEnumerable)source.GetPlanValueSmos()).OfType<EstimateSet>()
+                                                                    .Union((IEnumerable<EstimateSet>)source.PlanValueSmos)
+                                                                    .FirstOrDefault(p => string.Compare(p.GetSmo().SmoCode().GetText(), ((InsurerRegistry.InsuranceOrgRef)insurer).SmoCode().GetText(), true) == 0);
+                                                                EstimateSet copyEstimate = ((IEnumerable)copy.GetPlanValueSmos()).OfType<EstimateSet>()
+                                                                    .FirstOrDefault(p => string.Compare(p.GetSmo().SmoCode().GetText(), ((InsurerRegistry.InsuranceOrgRef)insurer).SmoCode().GetText(), true) == 0);
                                                                 if (copyEstimate == null)
                                                                 {
-                                                                    copyEstimate = copy.GetEstimates().AddNew() as EstimateSet;
-                                                                    copyEstimate.SetMonthValues(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as MonthValuesSmo);
-                                                                    copyEstimate.SetInsurer(((PlanEntity)insurer).GetReference(null) as EntityRecord);
-                                                                    copyEstimate.SetSource(null);
-                                                                    copyEstimate.GetTotalAmount().SetDecimal(sourceEstimate == null || ((EntityField)sourceEstimate.GetTotalAmount()).IsEmpty() ? decimal.Zero : sourceEstimate.GetTotalAmount().GetDecimal());
+                                                                    copyEstimate = copy.GetPlanValueSmos().AddNew() as EstimateSet;
+                                                                    copyEstimate.SetPlanItemMonthValuesSmo(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as MonthValuesSmo);
+                                                                    copyEstimate.SetSmo(((PlanEntity)insurer) as InsurerRegistry.InsuranceOrgRef);
+                                                                    copyEstimate.SetPlanItemSmo(null);
+                                                                    copyEstimate.GetValue().SetValue(sourceEstimate == null || ((EntityField)sourceEstimate.GetValue()).IsEmpty() ? decimal.Zero : sourceEstimate.GetValue().Value.GetValueOrDefault());
                                                                 }
-                                                                ((PlanEntity)copyEstimate.GetMonthValues()).SetColumn((ColumnRef)column, sourceEstimate == null || ((EntityField)sourceEstimate.GetTotalAmount()).IsEmpty() ? (object)0 : ((PlanEntity)sourceEstimate.GetMonthValues()).GetColumn((ColumnRef)column));
+                                                                ((PlanEntity)copyEstimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)column, sourceEstimate == null || ((EntityField)sourceEstimate.GetValue()).IsEmpty() ? (object)0 : ((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)column));
                                                                 decimal savedEstimate;
-                                                                if (sourceEstimate != null && sourceEstimate.GetMonthValues().SavedValues.TryGetValue((ColumnRef)column, out savedEstimate))
+                                                                if (sourceEstimate != null && sourceEstimate.GetPlanItemMonthValuesSmo().AmountsByMonth.TryGetValue((ColumnRef)column, out savedEstimate))
                                                                 {
-                                                                    ((PlanEntity)sourceEstimate.GetMonthValues()).SetColumn((ColumnRef)column, savedEstimate);
+                                                                    ((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)column, savedEstimate);
                                                                 }
                                                                 if (sourceEstimate != null)
                                                                 {
-                                                                    (((Lexem)column).Evaluate(sourceEstimate.GetMonthValues(), null) as FieldValue).SetModified(false);
+                                                                    (((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).GetFields()[column] as FieldValue).SetChanged(false);
                                                                 }
                                                             }
                                                         }
@@ -655,23 +690,23 @@ namespace CorrectionRequests
                                                     // estimates, saved values and the default fill flag.
                                                     // A later protocol item that loads the same record
                                                     // then starts clean.
-                                                    source.AddedEstimates.Clear();
-                                                    foreach (PlanEntity estimate in source.GetEstimates())
+                                                    source.PlanValueSmos.Clear();
+                                                    foreach (PlanEntity estimate in source.GetPlanValueSmos())
                                                     {
                                                         token.ThrowIfCancellationRequested();
-                                                        ((EstimateSet)estimate).GetMonthValues().SavedValues.Clear();
+                                                        ((EstimateSet)estimate).GetPlanItemMonthValuesSmo().AmountsByMonth.Clear();
                                                     }
-                                                    if (source.GetMonthValues() != null)
+                                                    if (source.GetPlanItemMonthValues() != null)
                                                     {
-                                                        source.GetMonthValues().IsFilledByDefault = false;
+                                                        source.GetPlanItemMonthValues().IsActive = false;
                                                     }
                                                 }
                                                 foreach (Path keyPath in (ExpressionList)planItemKeys)
                                                 {
                                                     token.ThrowIfCancellationRequested();
-                                                    ((PlanEntity)requestItem).SetValue(keyPath, ((PlanEntity)candidate).GetValue(keyPath));
+                                                    ((PlanEntity)requestItem).SetFieldValue(keyPath, ((PlanEntity)candidate).GetFieldValue(keyPath));
                                                 }
-                                                ((PlanRequestBase)requestService.GetPlanRequest()).GetItems().Add((PlanEntity)requestItem);
+                                                ((PlanRequestBase)requestService.PlanRequest).GetPlanItems().Add((PlanEntity)requestItem);
                                             }
                                         }
                                     }
@@ -681,41 +716,41 @@ namespace CorrectionRequests
                                         foreach (EntityKey sent in groups.Where(p => p.Item2).Select(p => p.Item1))
                                         {
                                             token.ThrowIfCancellationRequested();
-                                            EntityKey requestItem = ((PlanRequestBase)requestService.GetPlanRequest()).GetItems().AddNew() as EntityKey;
-                                            requestItem.GetOperation().SetInt(sent.GetOperation().GetInt());
-                                            foreach (CandidateRecord source in sent.GetRows())
+                                            EntityKey requestItem = ((PlanRequestBase)requestService.PlanRequest).GetPlanItems().AddNew() as EntityKey;
+                                            requestItem.Status.SetValue(sent.Status.AsInt());
+                                            foreach (CandidateRecord source in sent.PlanValues)
                                             {
                                                 token.ThrowIfCancellationRequested();
-                                                CandidateRecord copy = requestItem.GetRows().AddNew() as CandidateRecord;
-                                                copy.SetPlanItem(((PlanEntity)source.GetPlanItem()).GetReference(null) as EstimateStatus);
-                                                copy.GetOperation().SetInt(source.GetOperation().GetInt());
-                                                copy.GetTotalAmount().SetDecimal(source.GetTotalAmount().GetDecimal());
-                                                if (!((EntityField)source.GetPlanItem().GetDistributeFlag()).IsEmpty() && source.GetPlanItem().GetDistributeFlag().GetBool())
+                                                CandidateRecord copy = requestItem.PlanValues.AddNew() as CandidateRecord;
+                                                copy.SetPlanParameter(((PlanEntity)source.GetPlanParameter()) as EstimateStatus);
+                                                copy.GetTfomsStatus().SetValue(source.GetTfomsStatus().AsInt());
+                                                copy.GetValue().SetValue(source.GetValue().Value.GetValueOrDefault());
+                                                if (!((EntityField)source.GetPlanParameter().GetIsMonthSplit()).IsEmpty() && source.GetPlanParameter().GetIsMonthSplit().IsTrue())
                                                 {
-                                                    copy.SetMonthValues((MonthValues)PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES", true));
-                                                    foreach (AttributeName column in ExpressionFactory.GetMonthColumns())
+                                                    copy.SetPlanItemMonthValues((MonthValues)PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES", true));
+                                                    foreach (AttributeName column in ExpressionFactory.GetMonthKeys())
                                                     {
                                                         token.ThrowIfCancellationRequested();
-                                                        ((PlanEntity)copy.GetMonthValues()).SetColumn((ColumnRef)column, ((PlanEntity)source.GetMonthValues())?.GetColumn((ColumnRef)column));
+                                                        ((PlanEntity)copy.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)column, ((PlanEntity)source.GetPlanItemMonthValues())?.GetFieldValue((ColumnRef)column));
                                                         foreach (EntityRecord insurer in insurers)
                                                         {
                                                             token.ThrowIfCancellationRequested();
-                                                            EstimateSet sourceEstimate = ((IEnumerable)source.GetEstimates()).OfType<EstimateSet>()
-                                                                .Union((IEnumerable<EstimateSet>)source.AddedEstimates)
-                                                                .FirstOrDefault(p => string.Compare(((PlanEntity)p.GetInsurer()).GetCode(), ((PlanEntity)insurer).GetCode(), true) == 0);
+                                                            EstimateSet sourceEstimate = ((IEnumerable)source.GetPlanValueSmos()).OfType<EstimateSet>()
+                                                                .Union((IEnumerable<EstimateSet>)source.PlanValueSmos)
+                                                                .FirstOrDefault(p => string.Compare(p.GetSmo().SmoCode().GetText(), ((InsurerRegistry.InsuranceOrgRef)insurer).SmoCode().GetText(), true) == 0);
                                                             if (sourceEstimate != null)
                                                             {
-                                                                EstimateSet copyEstimate = ((IEnumerable)copy.GetEstimates()).OfType<EstimateSet>()
-                                                                    .FirstOrDefault(p => string.Compare(((PlanEntity)p.GetInsurer()).GetCode(), ((PlanEntity)insurer).GetCode(), true) == 0);
+                                                                EstimateSet copyEstimate = ((IEnumerable)copy.GetPlanValueSmos()).OfType<EstimateSet>()
+                                                                    .FirstOrDefault(p => string.Compare(p.GetSmo().SmoCode().GetText(), ((InsurerRegistry.InsuranceOrgRef)insurer).SmoCode().GetText(), true) == 0);
                                                                 if (copyEstimate == null)
                                                                 {
-                                                                    copyEstimate = copy.GetEstimates().AddNew() as EstimateSet;
-                                                                    copyEstimate.SetMonthValues(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as MonthValuesSmo);
-                                                                    copyEstimate.SetInsurer(((PlanEntity)insurer).GetReference(null) as EntityRecord);
-                                                                    copyEstimate.SetSource(null);
-                                                                    copyEstimate.GetTotalAmount().SetDecimal(sourceEstimate.GetTotalAmount().GetDecimal());
+                                                                    copyEstimate = copy.GetPlanValueSmos().AddNew() as EstimateSet;
+                                                                    copyEstimate.SetPlanItemMonthValuesSmo(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as MonthValuesSmo);
+                                                                    copyEstimate.SetSmo(((PlanEntity)insurer) as InsurerRegistry.InsuranceOrgRef);
+                                                                    copyEstimate.SetPlanItemSmo(null);
+                                                                    copyEstimate.GetValue().SetValue(sourceEstimate.GetValue().Value.GetValueOrDefault());
                                                                 }
-                                                                ((PlanEntity)copyEstimate.GetMonthValues()).SetColumn((ColumnRef)column, ((PlanEntity)sourceEstimate.GetMonthValues()).GetColumn((ColumnRef)column));
+                                                                ((PlanEntity)copyEstimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)column, ((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)column));
                                                             }
                                                         }
                                                     }
@@ -724,18 +759,18 @@ namespace CorrectionRequests
                                             foreach (Path keyPath in (ExpressionList)planItemKeys)
                                             {
                                                 token.ThrowIfCancellationRequested();
-                                                ((PlanEntity)requestItem).SetValue(keyPath, ((PlanEntity)sent).GetValue(keyPath));
+                                                ((PlanEntity)requestItem).SetFieldValue(keyPath, ((PlanEntity)sent).GetFieldValue(keyPath));
                                             }
-                                            ((PlanRequestBase)requestService.GetPlanRequest()).GetItems().Add((PlanEntity)requestItem);
+                                            ((PlanRequestBase)requestService.PlanRequest).GetPlanItems().Add((PlanEntity)requestItem);
                                         }
                                     }
 
                                     count++;
                                     process.SetProcesStatus(GetCurrentPercent(count, totalcount),
-                                        string.Format("Сохранение заявки по МО ({0} - {1}) ({2} / {3})...", columns.GetMoCode().GetString(), columns.GetMoName().GetString(), count, totalcount));
+                                        string.Format("Сохранение заявки по МО ({0} - {1}) ({2} / {3})...", columns.MoCode.GetText(), columns.ShortName.GetText(), count, totalcount));
                                     // Saves one request per protocol item. A failure here leaves
                                     // the earlier requests saved and the old ones already deleted.
-                                    EntityStore.Save((PlanEntity)requestService);
+                                    new Process("Save", (PlanEntity)requestService).Run();
                                 }
                             }
                         }
@@ -758,16 +793,16 @@ namespace CorrectionRequests
             {
                 // Records without month values are left as they are, and their insurer totals are
                 // not recomputed.
-                if (record.GetMonthValues() == null)
+                if (record.GetPlanItemMonthValues() == null)
                 {
                     return;
                 }
                 bool hasPrecision = false;
                 int precision = 0;
                 object precisionValue;
-                if (record.GetPlanItem().GetPrecision() != null)
+                if (record.GetPlanParameter().GetRoundSettingsLexem() != null)
                 {
-                    precisionValue = record.GetPlanItem().GetPrecision().Evaluate(record, null);
+                    precisionValue = record.GetPlanParameter().GetRoundSettingsLexem().Evaluate(record, null);
                     if (precisionValue is int && (int)precisionValue >= 0)
                     {
                         hasPrecision = true;
@@ -777,11 +812,11 @@ namespace CorrectionRequests
                 decimal total = decimal.Zero;
                 decimal free = decimal.Zero;
                 decimal fixedPart, available;
-                foreach (AttributeName column in ExpressionFactory.GetMonthColumns())
+                foreach (AttributeName column in ExpressionFactory.GetMonthKeys())
                 {
-                    decimal value = (decimal)((PlanEntity)record.GetMonthValues()).GetColumn((ColumnRef)column);
+                    decimal value = (decimal)((PlanEntity)record.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)column);
                     total += value;
-                    if (!record.GetMonthValues().LockedMonths.ContainsKey(column.GetName()))
+                    if (!record.GetPlanItemMonthValues().MonthFlags.ContainsKey(column.Name))
                     {
                         free += value;
                     }
@@ -791,25 +826,25 @@ namespace CorrectionRequests
                 // example, 120 over 12 months gives 10 each.
                 if (total <= decimal.Zero)
                 {
-                    if (record.GetTotalAmount().GetDecimal() == decimal.Zero)
+                    if (record.GetValue().Value.GetValueOrDefault() == decimal.Zero)
                     {
-                        foreach (AttributeName column in ExpressionFactory.GetMonthColumns())
+                        foreach (AttributeName column in ExpressionFactory.GetMonthKeys())
                         {
-                            ((PlanEntity)record.GetMonthValues()).SetColumn((ColumnRef)column, decimal.Zero);
+                            ((PlanEntity)record.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)column, decimal.Zero);
                         }
                     }
                     else
                     {
-                        foreach (AttributeName column in ExpressionFactory.GetMonthColumns())
+                        foreach (AttributeName column in ExpressionFactory.GetMonthKeys())
                         {
-                            ((PlanEntity)record.GetMonthValues()).SetColumn((ColumnRef)column, decimal.One);
+                            ((PlanEntity)record.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)column, decimal.One);
                         }
-                        record.GetMonthValues().IsFilledByDefault = true;
-                        total = (decimal)ExpressionFactory.GetMonthColumns().Count;
+                        record.GetPlanItemMonthValues().IsActive = true;
+                        total = (decimal)ExpressionFactory.GetMonthKeys().Count;
                     }
                 }
                 fixedPart = total - free;
-                available = record.GetTotalAmount().GetDecimal() - fixedPart;
+                available = record.GetValue().Value.GetValueOrDefault() - fixedPart;
                 // Only unlocked months are scaled, by available divided by their sum. For example,
                 // a total of 100 with 40 locked and 30 free gives a ratio of 2, so a free month of
                 // 10 becomes 20.
@@ -817,16 +852,16 @@ namespace CorrectionRequests
                 {
                     decimal ratio = available / free;
                     decimal remainder = decimal.Zero;
-                    foreach (AttributeName column in ExpressionFactory.GetMonthColumns())
+                    foreach (AttributeName column in ExpressionFactory.GetMonthKeys())
                     {
-                        if (!record.GetMonthValues().LockedMonths.ContainsKey(column.GetName()))
+                        if (!record.GetPlanItemMonthValues().MonthFlags.ContainsKey(column.Name))
                         {
-                            decimal value = (decimal)((PlanEntity)record.GetMonthValues()).GetColumn((ColumnRef)column);
+                            decimal value = (decimal)((PlanEntity)record.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)column);
                             if (value > decimal.Zero)
                             {
                                 // Months filled by default save zero as their old value, so
                                 // restoring the source afterwards does not leave the made-up ones.
-                                record.GetMonthValues().SavedValues[(ColumnRef)column] = record.GetMonthValues().IsFilledByDefault ? decimal.Zero : value;
+                                record.GetPlanItemMonthValues().MonthlyAmounts[(ColumnRef)column] = record.GetPlanItemMonthValues().IsActive ? decimal.Zero : value;
                                 value *= ratio;
                                 if (hasPrecision)
                                 {
@@ -843,7 +878,7 @@ namespace CorrectionRequests
                                         }
                                     }
                                 }
-                                ((PlanEntity)record.GetMonthValues()).SetColumn((ColumnRef)column, value);
+                                ((PlanEntity)record.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)column, value);
                             }
                         }
                     }
@@ -851,20 +886,20 @@ namespace CorrectionRequests
                 // Each month's insurer estimates are rescaled to add up to the month's value.
                 // Estimates at zero stay zero, and months whose estimates sum to zero are left
                 // alone.
-                foreach (AttributeName column in ExpressionFactory.GetMonthColumns())
+                foreach (AttributeName column in ExpressionFactory.GetMonthKeys())
                 {
-                    if (record.GetMonthValues() != null)
+                    if (record.GetPlanItemMonthValues() != null)
                     {
-                        decimal monthValue = (decimal)((PlanEntity)record.GetMonthValues()).GetColumn((ColumnRef)column);
-                        decimal estimatesSum = ((IEnumerable)record.GetEstimates()).OfType<EstimateSet>()
-                            .Sum(p => (decimal)((PlanEntity)p.GetMonthValues()).GetColumn((ColumnRef)column));
+                        decimal monthValue = (decimal)((PlanEntity)record.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)column);
+                        decimal estimatesSum = ((IEnumerable)record.GetPlanValueSmos()).OfType<EstimateSet>()
+                            .Sum(p => (decimal)((PlanEntity)p.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)column));
                         if (estimatesSum > decimal.Zero && estimatesSum != monthValue)
                         {
                             decimal ratio = monthValue / estimatesSum;
                             decimal remainder = decimal.Zero;
-                            foreach (EstimateSet estimate in ((IEnumerable)record.GetEstimates()).OfType<EstimateSet>())
+                            foreach (EstimateSet estimate in ((IEnumerable)record.GetPlanValueSmos()).OfType<EstimateSet>())
                             {
-                                decimal value = (decimal)((PlanEntity)estimate.GetMonthValues()).GetColumn((ColumnRef)column);
+                                decimal value = (decimal)((PlanEntity)estimate.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)column);
                                 if (value > decimal.Zero)
                                 {
                                     value *= ratio;
@@ -883,16 +918,16 @@ namespace CorrectionRequests
                                             }
                                         }
                                     }
-                                    ((PlanEntity)estimate.GetMonthValues()).SetColumn((ColumnRef)column, value);
+                                    ((PlanEntity)estimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)column, value);
                                 }
                             }
                         }
                     }
                 }
                 // Insurer totals are always rebuilt from their months after rescaling.
-                foreach (EstimateSet estimate in ((IEnumerable)record.GetEstimates()).OfType<EstimateSet>())
+                foreach (EstimateSet estimate in ((IEnumerable)record.GetPlanValueSmos()).OfType<EstimateSet>())
                 {
-                    estimate.GetTotalAmount().SetDecimal(estimate.GetMonthValues().GetTotal());
+                    estimate.GetValue().SetValue(estimate.GetPlanItemMonthValuesSmo().TotalAmount);
                 }
             }
             catch (Exception ex)
@@ -914,19 +949,19 @@ namespace CorrectionRequests
         {
             // Items are deduped by their raw plan item key values. The first item returned for a
             // key wins, and the flag is always false.
-            PathCollection planItemKeys = ExpressionFactory.GetKeyPaths("FIES.PLAN_ITEM", false, ExpressionFactory.KeyPathMode.Default);
+            PathCollection planItemKeys = new PathCollection(ExpressionFactory.GetParameterPaths("FIES.PLAN_ITEM", false, ExpressionFactory.ItemFlags.None).ToArray());
             Dictionary<GroupKey, Tuple<EntityKey, bool>> result = new Dictionary<GroupKey, Tuple<EntityKey, bool>>();
-            EntityRequest request = ExpressionFactory.CreatePlanRequest(session, columns, new DateTime?(date), moGuids);
+            EntityRequest request = new EntityRequest("FIES.PLAN_ITEM", ExpressionFactory.BuildItemFilter(session, columns, new DateTime?(date), moGuids));
             // The decision condition paths are merged into the plan item fields, so conditions can
             // be evaluated on the loaded rows.
-            request.SetChange(BuildPlanItemChange());
+            request.SetAttributes(BuildPlanItemChange());
             if (change != null)
             {
-                request.GetChange().Merge(change);
+                request.Attributes.AddPaths(change.Paths);
             }
             foreach (EntityKey item in request.Execute())
             {
-                GroupKey key = new GroupKey((IEnumerable<object>)ExpressionFactory.NormalizeValues((object[])((Lexem)planItemKeys).Evaluate(item, null), ExpressionFactory.KeyValueMode.Raw));
+                GroupKey key = new GroupKey((IEnumerable<object>)ExpressionFactory.ResolveValues((object[])planItemKeys.Evaluate(item, null), ExpressionFactory.ObjectArrayConverter.Extended));
                 if (!result.ContainsKey(key))
                 {
                     result.Add(key, new Tuple<EntityKey, bool>(item, false));
@@ -943,35 +978,35 @@ namespace CorrectionRequests
         {
             EntityChange change = new EntityChange();
             change.AddPath(new Path((ColumnRef)ColumnRef.All));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.HeaderField, ColumnRef.All }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.RowsField, ColumnRef.All }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.SourceField, ColumnRef.All }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.SourceField, EstimateSet.StatusField, ColumnRef.All }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.SourceField, EstimateSet.InsurerField, PlanEntity.IdField }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.SourceField, EstimateSet.MonthValuesField, ColumnRef.All }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.SourceField, EstimateSet.SourceField, ValueSource.StatusField, PlanRequestStatus.CodeField }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.RowsField, CandidateRecord.UnitField, PlanEntity.IdField }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.RowsField, CandidateRecord.PlanItemField, ColumnRef.All }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.RowsField, CandidateRecord.PlanItemField, EstimateStatus.IdField }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.RowsField, CandidateRecord.AmountField }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.RowsField, CandidateRecord.PlanItemField, EstimateStatus.ProfileField, ColumnRef.All }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.RowsField, CandidateRecord.PlanItemField, EstimateStatus.UnitField, ColumnRef.All }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.RowsField, CandidateRecord.UnitField, OrgUnit.IdField }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.RowsField, CandidateRecord.MonthValuesField, ColumnCatalog.ColumnsField, ColumnRef.All }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.RowsField, CandidateRecord.EstimatesField, EstimateSet.ValuesField }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.RowsField, CandidateRecord.EstimatesField, EstimateSet.InsurerField }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanColumn, ColumnRef.All }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, ColumnRef.All }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValueSmosColumn, ColumnRef.All }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValueSmosColumn, EstimateSet.PlanItemSmoColumn, ColumnRef.All }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValueSmosColumn, EstimateSet.SmoColumn, ColumnRef.IdField }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValueSmosColumn, EstimateSet.PlanItemMonthValuesSmoColumn, ColumnRef.All }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValueSmosColumn, EstimateSet.PlanItemSmoColumn, PlanItemSmoModel.PlanItemSmoEntity.SmoPlanRequestStatusField, SmoPlanRequestStatusEntity.StatusColumn }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.SubprogrammColumn, ColumnRef.IdField }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.PlanParameterColumn, ColumnRef.All }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.PlanParameterColumn, EstimateStatus.PlanParameterIdKey }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.ValueColumn }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.PlanParameterColumn, EstimateStatus.ParameterGroupKey, ColumnRef.All }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.PlanParameterColumn, EstimateStatus.Unit, ColumnRef.All }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.SubprogrammColumn, ColumnRef.IdField }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn, ColumnCatalog.MonthValuesColumn, ColumnRef.All }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.ValueColumn }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.SmoColumn }));
             // The month columns are added to both month value children, so the month values of
             // rows and of estimates are loaded.
-            EntityChange monthChange = change.GetChild(new Path(new PathSegment[] { EntityKey.RowsField, CandidateRecord.MonthValuesField }));
-            EntityChange estimateMonthChange = change.GetChild(new Path(new PathSegment[] { EntityKey.SourceField, EstimateSet.MonthValuesField }));
-            foreach (AttributeName column in ExpressionFactory.GetMonthColumnMap().Values)
+            EntityChange monthChange = change.GetSubset(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn }));
+            EntityChange estimateMonthChange = change.GetSubset(new Path(new PathSegment[] { EntityKey.PlanValueSmosColumn, EstimateSet.PlanItemMonthValuesSmoColumn }));
+            foreach (AttributeName column in ExpressionFactory.MonthKeysByCode().Values)
             {
-                monthChange.AddColumn((ColumnRef)column);
-                estimateMonthChange.AddColumn((ColumnRef)column);
+                monthChange.Add((ColumnRef)column);
+                estimateMonthChange.Add((ColumnRef)column);
             }
-            change.AddPath(new Path(new PathSegment[] { EntityKey.RowsField, CandidateRecord.MonthValuesField, ColumnRef.All }));
-            change.AddPath(new Path(new PathSegment[] { EntityKey.RowsField, CandidateRecord.OperationField, ColumnRef.All }));
-            change.Merge(ExpressionFactory.GetDefaultChange("FIES.PLAN_ITEM"));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn, ColumnRef.All }));
+            change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.TfomsStatusColumn, ColumnRef.All }));
+            change.AddPaths(ExpressionFactory.GetPlanByName("FIES.PLAN_ITEM").Paths);
             return change;
         }
     }

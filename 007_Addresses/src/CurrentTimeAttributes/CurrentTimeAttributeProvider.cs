@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PriteTra.Common.Thesaurus;
 using VCLib.Common;
 using VCLib.SDProcessing;
 using VCLib.Server;
@@ -27,7 +26,7 @@ namespace CurrentTimeAttributes
             var res = base.GetAttributeList(entity, query);
             // Only CURRENT_DATETIME is advertised in the list; CURRENT_MO is still answered by
             // GetRequestAttribute when asked for.
-            res.Add(new ProcessContext.AttributeDescriptor(CurrentDateTimeAttribute.GetId(), "Текущее дата и время", PriteTra.Common.DataType.DateTime, null));
+            res.Add(new ProcessContext.AttributeDescriptor(CurrentDateTimeAttribute.GetId(), "Текущее дата и время", DataObjects.FieldKind.DateTime, null));
             return res;
         }
 
@@ -43,8 +42,8 @@ namespace CurrentTimeAttributes
             if (CurrentMonthAttribute.Equals(attribute))
             {
                 // Yields null when the session has no current object; a current object that is not
-                // a PlanEntity throws on the cast.
-                return ((PlanEntity)SessionContext.GetCurrentObject())?.PrimaryKey;
+                // a record throws on the cast.
+                return ((EntityFactories.EntityRecord)SessionContext.GetCurrentObject())?.PrimaryKey;
             }
             return base.GetRequestAttribute(attribute);
         }

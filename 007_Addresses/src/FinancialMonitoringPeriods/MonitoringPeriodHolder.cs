@@ -1,13 +1,13 @@
-using VCLib.Caches;
+using MonitoringPeriod = MonitoringPeriodClose.MonitoringPeriodCloseSettingEntity;
 using System.Collections.Generic;
-using VCLib.Caches.Interfaces;
-using VCLib.Exceptions;
+using ParameterFactory = FinancialMonitoringReporting.FinancialMonitoringReportingPeriodsEntity;
+using PlanEntity = EntityFactories.EntityRecord;
 using VCLib.Common;
 using VCLib.Common.Logging;
 using System.Collections.Concurrent;
 using System.Linq;
 using PriteTra.Expression;
-using VCLib.Entities;
+using CALDANIX.Entities;
 using PeriodKeys;
 using PayListing;
 
@@ -36,11 +36,11 @@ namespace FinancialMonitoringPeriods
 
         private static readonly object _dataServiceLocker = new object();
 
-        public static readonly IFieldDefinition HolderKey = new IFieldDefinition("FIES", "MonitoringPeriodHolder");
+        public static readonly LookupKey HolderKey = new LookupKey("FIES", "MonitoringPeriodHolder");
 
         public MonitoringPeriodHolder()
         {
-            base.Initialize("Холдер отчётных периодов финансового мониторинга");
+            SetPresentationText("Холдер отчётных периодов финансового мониторинга");
         }
 
         /// <summary>
@@ -56,22 +56,22 @@ namespace FinancialMonitoringPeriods
 
         protected override void StoreState(Dictionary<string, object> references)
         {
-            EntityRequest request = new EntityRequest("FIES.MONITORING_PERIOD_CLOSE_SETTING",
-                ExpressionBuilder.Equal(MonitoringPeriod.IsClosed, new ValueExpression(true)));
-            EntityChange columns = new EntityChange();
-            columns.AddPath(new Path(new PathSegment[] { MonitoringPeriod.ReportingPeriod, ReportingPeriodAttributes.Code }));
-            columns.AddColumn(MonitoringPeriod.FinancialMonitoringKind);
-            columns.AddColumn(MonitoringPeriod.FinancialMonitoringRiskCategory);
-            columns.AddColumn(MonitoringPeriod.SchedulingCode);
-            columns.AddColumn(MonitoringPeriod.BRKBinding);
-            columns.AddColumn(MonitoringPeriod.InstitutionType);
-            columns.AddColumn(MonitoringPeriod.CreditOrganizationType);
-            columns.AddColumn(MonitoringPeriod.NonCreditOrganizationType);
-            request.SetColumns(columns);
+            DataQuery request = new DataQuery("FIES.MONITORING_PERIOD_CLOSE_SETTING",
+                new BinaryExpression(MonitoringPeriod.IsActiveKey, new ArrayValue(true)));
+            AttributeSet columns = new AttributeSet();
+            columns.AddPath(new Path(new ConfigOption[] { MonitoringPeriod.KosguKey, KosguEntity.CodeKey }));
+            columns.Add(MonitoringPeriod.ItemTypeFilterKey);
+            columns.Add(MonitoringPeriod.PaymentSourceFilterKey);
+            columns.Add(MonitoringPeriod.ItemTypeKey);
+            columns.Add(MonitoringPeriod.PaymentSourceKey);
+            columns.Add(MonitoringPeriod.PayListItemsFilterLexemeKey);
+            columns.Add(MonitoringPeriod.MathOperationTypeKey);
+            columns.Add(MonitoringPeriod.MedicalTermsKey);
+            request.SetAttributes(columns);
             // Only settings with IsClosed equal to true are loaded; rows with the same PeriodKey
             // end up in one list.
             var periodCloseSettings = new ConcurrentDictionary<PeriodKey, List<MonitoringPeriod>>(request
-                .GetObjects()
+                .Execute()
                 .OfType<MonitoringPeriod>()
                 .GroupBy(x => new PeriodKey(x))
                 .ToDictionary(g => g.Key, g => g.ToList()));
@@ -92,7 +92,7 @@ namespace FinancialMonitoringPeriods
         /// <summary>
         /// Метод, вызывающийся при формировании вывода
         /// </summary>
-        public override void PrepareProcess(Process process, ProcessOutput output)
+        public override void ConfigureProcess(Process process, ProcessOutput output)
         {
             string pName = process.Name;
             if (pName == "CreateFinancialMonitoringPeriodProcessName" 
@@ -107,7 +107,7 @@ namespace FinancialMonitoringPeriods
         /// <summary>
         /// Метод, вызывающийся после формирования вывода
         /// </summary>
-        public override void HandleProcess(Process process, ProcessOutput output)
+        public override void ExecuteProcess(Process process, ProcessOutput output)
         {
             string pName = process.Name;
             if (pName == "CreateFinancialMonitoringPeriodProcessName")
@@ -117,46 +117,46 @@ namespace FinancialMonitoringPeriods
                 // branch.
                 if (mp == null || !mp.IsNew)
                     return;
-                var newCondition = new ConditionGroup(AggregateNodeType.And);
+                var newCondition = new DependencyBuilder(QueryOperator.And);
                 newCondition.Add(
-                    new CommandParameter(new Path(ParameterFactory.Kind),
-                        new ValueExpression(mp.GetKind().GetID()), CompareOperation.Equal));
+                    new BinaryExpression(new Path(ParameterFactory.YearField),
+                        new ArrayValue(mp.GetYear().AsInt()), OperatorKind.Equal));
                 newCondition.Add(
-                    new CommandParameter(new Path(ParameterFactory.Scheduling),
-                        new ValueExpression(mp.GetScheduling().GetCode()), CompareOperation.Equal));
+                    new BinaryExpression(new Path(ParameterFactory.MonthField),
+                        new ArrayValue(mp.GetMonth().AsInt()), OperatorKind.Equal));
                 newCondition.Add(
-                    new CommandParameter(new Path(ParameterFactory.Organization),
-                        new ParameterValue(mp.GetOrganization(), (string)null), CompareOperation.Equal));
+                    new BinaryExpression(new Path(ParameterFactory.MoField),
+                        new ItemReference(mp.GetMo(), (string)null), OperatorKind.Equal));
 
                 foreach (Path path in (ExpressionList)PeriodGroupings())
                 {
                     // A required grouping attribute must match exactly; an optional one also
                     // matches stored rows where it is null, so a period saved without that
                     // attribute still counts as the same period.
-                    if (((AttributeSetting)PlanEntity.GetAttributeSetting("FIES.FINANCIAL_MONITORING_REPORTING_PERIODS", path)).IsRequired())
+                    if (((DataObjects.FieldDefinition)PlanEntity.CreateByPath("FIES.FINANCIAL_MONITORING_REPORTING_PERIODS", path)).Required)
                     {
                         newCondition.Add(
-                            new CommandParameter(path,
-                                new ValueExpression(mp.GetAttributeInternal(path)), CompareOperation.Equal));
+                            new BinaryExpression(path,
+                                new ArrayValue(mp.GetFieldValue(path)), OperatorKind.Equal));
                     }
                     else
                     {
-                        var orCondition = new ConditionGroup(AggregateNodeType.Or);
+                        var orCondition = new DependencyBuilder(QueryOperator.Or);
                         orCondition.Add(
-                            new CommandParameter(path,
-                                new ValueExpression(mp.GetAttributeInternal(path)), CompareOperation.Equal));
+                            new BinaryExpression(path,
+                                new ArrayValue(mp.GetFieldValue(path)), OperatorKind.Equal));
                         orCondition.Add(
-                            new CommandParameter(path,
-                                new ValueExpression((ValueExpression)null), CompareOperation.Equal));
+                            new BinaryExpression(path,
+                                new ArrayValue((ArrayValue)null), OperatorKind.Equal));
                         newCondition.Add(orCondition);
                     }
                 }
 
-                Query selectForUpdate = new Query("FIES.FINANCIAL_MONITORING_REPORTING_PERIODS", newCondition);
+                DataRequest selectForUpdate = new DataRequest("FIES.FINANCIAL_MONITORING_REPORTING_PERIODS", newCondition);
                 // One row is enough to decide: the period either exists with its status or does
                 // not exist.
-                selectForUpdate.Limit = 1;
-                selectForUpdate.ForUpdateAttribute = ParameterFactory.PeriodStatus;
+                selectForUpdate.Top = 1;
+                selectForUpdate.ForUpdateAttribute = ParameterFactory.StatusField;
                 object lockSearch = _dataServiceLocker;
                 // The static lock serialises the locking search and the following run across all
                 // instances in this process, so two saves of the same period cannot both see it
@@ -164,19 +164,19 @@ namespace FinancialMonitoringPeriods
                 // opened in PrepareProcess.
                 lock (lockSearch)
                 {
-                    SearchResult forLock = selectForUpdate.Search();
+                    List<object[]> forLock = selectForUpdate.Execute();
                     if (forLock.Count > 0)
                     {
-                        object periodWay = forLock.GetValue(0, 0);
+                        object periodWay = forLock[0][0];
                         // A status of 0 means the stored period has no status yet and may still be
                         // saved; any other int blocks the save, so an existing period in any
                         // status cannot be overwritten through the create operation.
                         if (periodWay is int && (int)periodWay != 0) // уже есть период
                         {
-                            EnumAttributeSetting setting = (EnumAttributeSetting)PlanEntity.GetAttributeSetting("FIES.FINANCIAL_MONITORING_REPORTING_PERIODS",
-                                new Path(ParameterFactory.PeriodStatus));
-                            string monitoringPeriodStatus = setting.GetValueName((int)periodWay);
-                            throw new ClientInformationException("Редактирование отчётного периода в статусе " + monitoringPeriodStatus + " запрещено.",
+                            DataObjects.FieldDefinition setting = (DataObjects.FieldDefinition)PlanEntity.CreateByPath("FIES.FINANCIAL_MONITORING_REPORTING_PERIODS",
+                                new Path(ParameterFactory.StatusField));
+                            string monitoringPeriodStatus = setting.GetValueCaption((int)periodWay);
+                            throw new ProcessException("Редактирование отчётного периода в статусе " + monitoringPeriodStatus + " запрещено.",
                                 "Сохранение записи о доходах/расходах", ClientInformationCode.WrongInformation);
                         }
                     }
@@ -185,7 +185,7 @@ namespace FinancialMonitoringPeriods
                         // The run happens only when no matching period was found.
                         if (process.Name == "Delete")
                             return;
-                        ResultFactory.Create(mp).Run();
+                        new Process("Save", mp).Run();
                     }
                 }
             }
@@ -196,38 +196,38 @@ namespace FinancialMonitoringPeriods
                 // without an error.
                 if (mp == null || mp.IsNew || !mp.CanEditParameters())
                     return;
-                CommandParameter newCondition = ExpressionBuilder.Equal(ParameterFactory.Id,
-                    new ValueExpression(mp.GetIdentity().GetValue()));
-                Query selectForUpdate = new Query("FIES.FINANCIAL_MONITORING_REPORTING_PERIODS", newCondition);
-                selectForUpdate.Limit = 1;
-                selectForUpdate.ForUpdateAttribute = ParameterFactory.PeriodStatus;
+                BinaryExpression newCondition = new BinaryExpression(ParameterFactory.PeriodIdField,
+                    new ArrayValue(mp.GetPeriodId().Value));
+                DataRequest selectForUpdate = new DataRequest("FIES.FINANCIAL_MONITORING_REPORTING_PERIODS", newCondition);
+                selectForUpdate.Top = 1;
+                selectForUpdate.ForUpdateAttribute = ParameterFactory.StatusField;
                 object lockSearch = _dataServiceLocker;
                 lock (lockSearch)
                 {
-                    SearchResult forLock = selectForUpdate.Search();
+                    List<object[]> forLock = selectForUpdate.Execute();
                     if (forLock.Count == 0)
                         return;
                     // The cast assumes the locked column holds a non-null int in the range 0..2;
                     // any other value fails here or on the matrix index below.
-                    int newPeriodStatus = (int)forLock.GetValue(0, 0);
+                    int newPeriodStatus = (int)forLock[0][0];
                     // Rows of the matrix are the stored status and columns the requested one, so
                     // the stored value read under the row lock comes first. With stored 2 and
                     // requested 1 the cell is false and the change is only logged and skipped,
                     // without an exception.
-                    if (mp.GetPeriodStatus().IsClosed() && MatrixCanGoTo[newPeriodStatus][mp.GetPeriodStatus().GetID()] == false)
+                    if (mp.GetStatus().IsChanged && MatrixCanGoTo[newPeriodStatus][mp.GetStatus().AsInt()] == false)
                     {
-                        Logger.Error(string.Format("Запрещён перевод {0} из статуса {1} в {2}, изменение объекта игнорируется",
-                            mp.GetCreationAISName(), newPeriodStatus, mp.GetPeriodStatus().GetID()), "MonitoringPeriodHolder", LogLevel.Normal);
+                        AppLogger.Instance.Write(string.Format("Запрещён перевод {0} из статуса {1} в {2}, изменение объекта игнорируется",
+                            mp.GetDisplayText(), newPeriodStatus, mp.GetStatus().AsInt()), "MonitoringPeriodHolder", LogLevel.Error);
                         return;
                     }
                     // Status 2 is handled by balance validation alone, and the bank process is not
                     // run for it.
-                    if (mp.GetPeriodStatus().GetID() == 2)
+                    if (mp.GetStatus().AsInt() == 2)
                     {
                         ValidationHelper.ValidateObjectBalance(mp);
                         return;
                     }
-                    BankProcessFactory.Create(mp).Run();
+                    new Process("Save", mp).Run();
                 }
             }
         }
@@ -240,7 +240,7 @@ namespace FinancialMonitoringPeriods
         /// <summary>
         /// Атрибуты группировки
         /// </summary>
-        public PathCollection PeriodGroupings()
+        public ExpressionList PeriodGroupings()
         {
             // With the attribute absent the empty list "()" is parsed, so no grouping conditions
             // are added and only kind, scheduling and organization are matched.

@@ -14,10 +14,13 @@ namespace FinancialPlanClosing
 	
 	using VCLib.Common;
 	using VCLib.Common.Logging;
-	using VCLib.Tools;
-	using VCLib.Expressions;
+	using ISTpFinClose = TpFinCloseModels.TpFinCloseEntity;
+	using ODataQuery = DataRequest;
 	
 	using PriteTra.Expression;
+	using FieldDescription = DataObjects.FieldDefinition;
+	using ColumnRef = ExpressionType;
+	using CoefficientWeight = RoundingRates.RoundingRule;
 	
 	
 	/// <summary>
@@ -26,9 +29,9 @@ namespace FinancialPlanClosing
 	public sealed class FinancialPlanCloseProcess: ProcessBase
 	{
 		/// <summary>Параметры бизнес-процесса "Утверждение финансового плана"</summary>
-		public override System.Collections.Generic.List<ProcessDescriptor> GetProcessParameters()
+		public override System.Collections.Generic.List<ProcessDescriptor> GetProcesses()
 		{
-			List<ProcessDescriptor> processnames = base.GetProcessParameters();
+			List<ProcessDescriptor> processnames = base.GetProcesses();
 			//Имя бизнес-процесса "Утверждение финансового плана"
 			processnames.Add(new ProcessDescriptor("TpFinCloseProcessName", "FIES.TP_FIN_CLOSE"));
 			
@@ -36,9 +39,9 @@ namespace FinancialPlanClosing
 		}
 		
 		/// <summary>Перечень процессов, связанных с утверждением финансового плана</summary>
-		public override List<ProcessDescriptor> GetTransactionSteps()
+		public override List<ProcessDescriptor> GetSubscriptions()
 		{
-			List<ProcessDescriptor> relatedprocnames = base.GetTransactionSteps();
+			List<ProcessDescriptor> relatedprocnames = base.GetSubscriptions();
 
 			// Deleting the previous records is listed ahead of the inserts so the old closing data
 			// is removed before new rows are written.
@@ -52,7 +55,7 @@ namespace FinancialPlanClosing
 		}
 
 		/// <summary>Выполняет обработку полученного сообщения</summary>
-		public override void RunProcess(Process process, ProcessOutput output)
+		public override void ExecuteProcess(Process process, ProcessOutput output)
 		{
 			if (process.Name == "TpFinCloseProcessName")
 			{
@@ -60,19 +63,19 @@ namespace FinancialPlanClosing
 				{
 					var tpclose = (ISTpFinClose)process.Object;
 					var queries = (Dictionary<Guid, ODataQuery>)process.GetParameterValue("TpFinQueriesParamName");
-					var mappingoutput = (Dictionary<Guid, FinCloseMapping.SectionMapping>)process.GetParameterValue("TpFinResultMappingParamName");
+					var mappingoutput = (Dictionary<Guid, TpFinClose.TpFinCloseService.TpFinIndexMap>)process.GetParameterValue("TpFinResultMappingParamName");
 
 					//получаем соответсвие элементов для значений Строк.
-					var modelitemsourcemap = ExpressionFactory.GetSourceMap("FIES.PLAN_ITEM", false, ExpressionFactory.SourceMapMode.Default);
+					var modelitemsourcemap = Fies.Planning.PeriodCache.GetPathsByName("FIES.PLAN_ITEM", false, Fies.Planning.PeriodCache.ItemFlags.None);
 					var sourcemodelitemmap = new Dictionary<FieldDescription, Guid>();
 
 					foreach (var kvp in modelitemsourcemap)
 					{
-						sourcemodelitemmap.Add(PlanEntity.GetFieldDescription("FIES.PLAN_ITEM", kvp.Value), kvp.Key);
+						sourcemodelitemmap.Add(EntityFactories.EntityRecord.CreateByPath("FIES.PLAN_ITEM", kvp.Value), kvp.Key);
 					}
 
 					//получаем соответсвие элементов для значений колонок.
-					var localvaluecolumnsourcemap = ExpressionFactory.GetSourceMap("FIES.TP_FIN_CLOSE_ITEM", false, ExpressionFactory.SourceMapMode.Default);
+					var localvaluecolumnsourcemap = Fies.Planning.PeriodCache.GetPathsByName("FIES.TP_FIN_CLOSE_ITEM", false, Fies.Planning.PeriodCache.ItemFlags.None);
 					process.DisableSorting = true;
 					process.DisableMoving = true;
 
@@ -83,7 +86,7 @@ namespace FinancialPlanClosing
 					// updated only inside the lock.
 					Parallel.ForEach(queries, (kvp) => 
 					{
-						var sectionprocesses = GetRelatedProcesses(kvp, (ISTpFinClose)tpclose.Copy(null), tpclose.GetContext(), mappingoutput, sourcemodelitemmap, localvaluecolumnsourcemap);
+						var sectionprocesses = GetRelatedProcesses(kvp, (ISTpFinClose)tpclose.SimpleClone(), tpclose.GetContext(), mappingoutput, sourcemodelitemmap, localvaluecolumnsourcemap);
 
 						lock (relatedprocesses)
 						{
@@ -99,7 +102,7 @@ namespace FinancialPlanClosing
 					for(int i = 0; i < relatedprocesses.Count; i++)
 					{
 						var relProcess = relatedprocesses[i];
-						// Each queued insert carries its position as a percentage, and ExecuteStep
+						// Each queued insert carries its position as a percentage, and HandleStage
 						// reports this while saving. For example, item 50 of 200 gives 25.
 						relProcess.SetParameterValue("ClosingPercent", (int)Math.Round((decimal)i / relatedprocesses.Count * 100M));
 						process.Add(relProcess);
@@ -111,7 +114,7 @@ namespace FinancialPlanClosing
 					// wrapped and rethrown.
 					ee.Handle((e) =>
 					{
-						EventService.PostMessageEx(e.ToString(), "TpFinCloseProcessName", LogLevel.Error);
+						AppLogger.Instance.Write(e.ToString(), "TpFinCloseProcessName", LogLevel.Error);
 						return true;
 					});
 					throw new Exception("Ошибка выполнения процесса утверждения финансового плана", ee.InnerException);
@@ -125,18 +128,18 @@ namespace FinancialPlanClosing
 
 		static private List<Process> GetRelatedProcesses(KeyValuePair<Guid, ODataQuery> query,
 														 ISTpFinClose headprocess,
-														 ExecutionCallback context,
-														 Dictionary<Guid, FinCloseMapping.SectionMapping> mappingoutput,
+														 DataAccess.DataContext context,
+														 Dictionary<Guid, TpFinClose.TpFinCloseService.TpFinIndexMap> mappingoutput,
 														 Dictionary<FieldDescription, Guid> sourcemodelitemmap,
 														 Dictionary<Guid, Path> localvaluecolumnsourcemap)
 		{
-			ExpressionList headqueryvalue = query.Value.Value as ExpressionList;
+			ExpressionList headqueryvalue = query.Value.Fields as ExpressionList;
 			if (headqueryvalue == null)
 			{
 				throw new Exception("Свойство Value запроса должно быть LexemList");
 			}
 
-			var frgroup = context.FindEntity("FIES.TP_FIN_GROUP", query.Key) as FinanceGroup;
+			var frgroup = context.Find("FIES.TP_FIN_GROUP", query.Key) as TpFinGroups.TpFinGroupEntity;
 
 			if (frgroup == null)
 			{
@@ -154,7 +157,7 @@ namespace FinancialPlanClosing
 			for (int i = 0; i < headqueryvalue.Count; i++)
 			{
 				var lexem = headqueryvalue[i];
-				if (!(valuesmap.CoefficientIndexes.Contains(i) || valuesmap.CalculatedColumns.ContainsKey(i)))
+				if (!(valuesmap.CoefIndexes.Contains(i) || valuesmap.MonthsIndexes.ContainsKey(i)))
 				{
 					Path lexempath = null;
 
@@ -169,17 +172,17 @@ namespace FinancialPlanClosing
 
 					if(lexempath != null)
 					{ 
-						var modelelementsource = PlanEntity.GetFieldDescription(((ExpressionLink)query.Value).GetEntityName(), lexempath);
+						var modelelementsource = EntityFactories.EntityRecord.CreateByPath(query.Value.EntityName, lexempath);
 						Guid localvaluecolumnhashkey;
 						if (sourcemodelitemmap.TryGetValue(modelelementsource, out localvaluecolumnhashkey))
 						{
 							skipedlexems[localvaluecolumnsourcemap[localvaluecolumnhashkey]] = i;
 						}
-						else if (modelelementsource.Equals(PlanEntity.GetEntityDescription("FIES.PLAN").GetFields()["Mo"]))
+						else if (modelelementsource.Equals(EntityFactories.EntityRecord.GetSectionByName("FIES.PLAN").GetField("Mo")))
 						{
 							mocolumnindex = i;
 						}
-						else if (modelelementsource.Equals(PlanEntity.GetEntityDescription("FIES.PLAN_VALUE").GetFields()[CandidateRecord.Keys.Subprogram()]))
+						else if (modelelementsource.Equals(EntityFactories.EntityRecord.GetSectionByName("FIES.PLAN_VALUE").GetField(PlanValues.PlanValue.SubprogrammColumn.Name)))
 						{
 							subprogramcolumnindex = i;
 						}
@@ -210,51 +213,51 @@ namespace FinancialPlanClosing
 						// The item code is read from the key column's position in the row, moved
 						// along by the section's key offset. For example, a key column at index 4
 						// with an offset of 2 reads index 6.
-						var amountindex = skipedlexems[localvaluecolumnsourcemap[frgroup.PlanItem().Section().KeyColumn().Field().GetGuid()]];
-						amountindex += frgroup.PlanItem().Section().KeyOffset().GetInt();
+						var amountindex = skipedlexems[localvaluecolumnsourcemap[(Guid)frgroup.TpFinTypeLink.GetTpFinType().GetPlanSection().PrimaryKey]];
+						amountindex += frgroup.TpFinTypeLink.GetTpFinType().CalcType.AsInt();
 
 						// Rows whose code matches no item of the finance group, compared ignoring
 						// case, are skipped without producing any records.
-						var sprcatalog = frgroup.Items().Cast<FinanceItem>()
-												 .Where(e => string.Equals(e.Code().GetString(), string.Format("{0}", rowValues[amountindex]), StringComparison.InvariantCultureIgnoreCase))
+						var sprcatalog = frgroup.TpFinItems.Cast<FinancePlan.Items.CommissionItem>()
+												 .Where(e => string.Equals(e.DictionaryID().GetText(), string.Format("{0}", rowValues[amountindex]), StringComparison.InvariantCultureIgnoreCase))
 												 .FirstOrDefault();
 
 						if (sprcatalog != null)
 						{
-							var tpclosing = (CloseItem)headprocess.CloseItems().AddNew();
+							var tpclosing = (Finance.CloseItems.TpFinCloseItemEntity)headprocess.GetTpFinCloseItems().AddNew();
 							
-							tpclosing.SetItem((FinanceItem)sprcatalog.Copy(null));
-							tpclosing.SetMo((PlanColumns)tpclosing.GetContext().GetReference("FIES.MO", rowValues[mocolumnindex.Value]));
+							tpclosing.Item = (FinancePlan.Items.CommissionItem)sprcatalog.SimpleClone();
+							tpclosing.Month = (Fies.Organizations.AccountInfo)tpclosing.GetContext().Find("FIES.MO", rowValues[mocolumnindex.Value]);
 							
 							// A non-zero key offset means the code came from a column after the
 							// key column, so that shifted value is also stored as the month
 							// column.
-							if (amountindex > skipedlexems[localvaluecolumnsourcemap[frgroup.PlanItem().Section().KeyColumn().Field().GetGuid()]])
+							if (amountindex > skipedlexems[localvaluecolumnsourcemap[(Guid)frgroup.TpFinTypeLink.GetTpFinType().GetPlanSection().PrimaryKey]])
 							{
-								tpclosing.SetColumnValue(CloseItem.MonthColumn, rowValues[amountindex] as Guid?);
+								tpclosing.SetFieldValue(Finance.CloseItems.TpFinCloseItemEntity.TariffDependSettingIdKey, rowValues[amountindex] as Guid?);
 							}
 
 							if (subprogramcolumnindex.HasValue)
 							{
-								tpclosing.SetSubprogram((Subprogram)tpclosing.GetContext().GetReference("FIES.SUBPROGRAMM", rowValues[subprogramcolumnindex.Value]));
+								tpclosing.Subprogram = (Caldanix.Subprogramms.ConfigRow)tpclosing.GetContext().Find("FIES.SUBPROGRAMM", rowValues[subprogramcolumnindex.Value]);
 							}
 
 							foreach (var skipedlexem in skipedlexems)
 							{
-								var fieldmetadata = (FieldMetadata)tpclosing.Description.GetField(skipedlexem.Key, false);
-								tpclosing.SetPath(skipedlexem.Key, tpclosing.GetContext().ConvertValue(fieldmetadata.GetValueType(), rowValues[skipedlexem.Value]));
+								var fieldmetadata = (DataObjects.FieldDefinition)EntityFactories.EntityRecord.CreateByPath(tpclosing.GetDataName(), skipedlexem.Key);
+								tpclosing.SetFieldValue(skipedlexem.Key, tpclosing.GetContext().ConvertValue(fieldmetadata.ValueType, rowValues[skipedlexem.Value]));
 							}
 
-							relatedProcesses.Add(ResultFactory.CreateInsert(tpclosing));
+							relatedProcesses.Add(new Process("KERNEL_INSERT", tpclosing));
 
 							var relmodelitems = new List<CoefficientWeight>();
-							for (int mapIndex = 0; mapIndex < valuesmap.CoefficientIndexes.Count; mapIndex++)
+							for (int mapIndex = 0; mapIndex < valuesmap.CoefIndexes.Count; mapIndex++)
 							{
-								int sourceIndex = valuesmap.CoefficientIndexes[mapIndex];
+								int sourceIndex = valuesmap.CoefIndexes[mapIndex];
 								// Each coefficient entry spans consecutive columns: the group
 								// coefficient id sits just before its index, the weight sits at
 								// the index, and for non-zero coefficient types the value follows.
-								var relModelItem = context.FindEntity("FIES.TP_FIN_GROUP_COEF", rowValues[sourceIndex - 1]) as FinanceGroupCoef;
+								var relModelItem = context.Find("FIES.TP_FIN_GROUP_COEF", rowValues[sourceIndex - 1]) as FinGroupCoef.TpFinGroupCoefEntity;
 
 								if (relModelItem == null)
 								{
@@ -266,8 +269,8 @@ namespace FinancialPlanClosing
 								// WeightColumn keeps the original null.
 								var weight = weightvalue ?? decimal.One;
 								object defaultvalue = null;
-								int? coefmokey = relModelItem.Coef().Mo().IsNull() ? (int?)null : relModelItem.Coef().Mo().GetKey();
-								if (relModelItem.Coef().CoefType().GetInt() == 0)
+								int? coefmokey = relModelItem.Coefficient.RoundingAmount().IsNull() ? (int?)null : relModelItem.Coefficient.RoundingAmount().AsInt();
+								if (relModelItem.Coefficient.CoefficientType().AsInt() == 0)
 								{ 
 									relmodelitems.Add(new CoefficientWeight(weight, coefmokey));
 								}
@@ -281,27 +284,27 @@ namespace FinancialPlanClosing
 										defaultvalue = decimal.One;
 									}
 
-									relmodelitems.Add(new ValuedCoefficientWeight(weight, coefmokey, (decimal)defaultvalue));
+									relmodelitems.Add(new PercentRoundingRates.PercentRoundingRule(weight, coefmokey, (decimal)defaultvalue));
 									// A valued coefficient takes an extra column, so the following
 									// index in CoefficientIndexes is skipped. The mapping is
 									// assumed to list that value column as well.
 									mapIndex++;
 								}
 
-								var valueItem = (ClosedCoef)tpclosing.Coefficients().AddNew();
+								var valueItem = (TpFinClosedCoefModels.TpFinClosedCoefEntity)tpclosing.ClosedCoefs.AddNew();
 
-								valueItem.SetColumnValue(ClosedCoef.WeightColumn, weightvalue);
+								valueItem.SetFieldValue(TpFinClosedCoefModels.TpFinClosedCoefEntity.CoefValueKey, weightvalue);
 
-								valueItem.GroupCoef().SetKey(relModelItem.Id().GetKey());
-								valueItem.ValueType().SetInt(relModelItem.Coef().CoefType().GetInt());
-								valueItem.SetGroupCoef((FinanceGroupCoef)relModelItem.Copy(null));
+								valueItem.SetFieldValue(TpFinClosedCoefModels.TpFinClosedCoefEntity.TpFinGroupCoefKey, relModelItem.PrimaryKey);
+								valueItem.GetCoefficientType().SetValue(relModelItem.Coefficient.CoefficientType().AsInt());
+								valueItem.SetTpFinGroupCoef((FinGroupCoef.TpFinGroupCoefEntity)relModelItem.SimpleClone());
 
 								if (defaultvalue != null)
 								{
-									valueItem.CoefValue().SetDecimal((decimal)defaultvalue);
+									valueItem.GetPercentValue().SetValue((decimal)defaultvalue);
 								}
 
-								relatedProcesses.Add(ResultFactory.CreateInsert(valueItem));
+								relatedProcesses.Add(new Process("KERNEL_INSERT", valueItem));
 							}
 
 							//расчет данных с учтем коэффициентов
@@ -309,27 +312,27 @@ namespace FinancialPlanClosing
 							var coefficientedContentedAmounts = new Dictionary<Guid, decimal>();
 							var coefAmountProperties = new Dictionary<string, Dictionary<Guid, decimal>>();
 
-							foreach (var key in valuesmap.MeasureColumns.Keys)
+							foreach (var key in valuesmap.TarifIndexes.Keys)
 							{
 								coefficientedAmounts[key] = decimal.Zero;
 								coefficientedContentedAmounts[key] = decimal.Zero;
 							}
 
-							foreach (var coefProp in valuesmap.CalculatedColumns.Values)
+							foreach (var coefProp in valuesmap.MonthsIndexes.Values)
 							{
 								coefAmountProperties.Add(coefProp, new Dictionary<Guid, decimal>());
 							}
 							
-							var closedMonthes = (ClosedMonths)tpclosing.GetContext().CreateEntity("FIES.TP_FIN_CLOSED_MONTHS", true);
-							tpclosing.SetClosedMonths(closedMonthes);
+							var closedMonthes = (TpFinClosedMonthsModels.TpFinClosedMonthsEntity)tpclosing.GetContext().Create("FIES.TP_FIN_CLOSED_MONTHS", true);
+							tpclosing.ClosedMonths = closedMonthes;
 
-							foreach (var column in valuesmap.CalculatedColumns)
+							foreach (var column in valuesmap.MonthsIndexes)
 							{
 								decimal cuurentAmount = decimal.Zero;
-								var month = ExpressionFactory.GetMonthNumber(column.Value) - 1;
+								var month = Fies.Planning.PeriodCache.GetPeriodNumber(column.Value) - 1;
 								int number = 0;
 
-								foreach (var row in valuesmap.MeasureColumns)
+								foreach (var row in valuesmap.TarifIndexes)
 								{
 									decimal localcoeficientedvalue = decimal.Zero;
 									// Calculated columns hold one value per measure in consecutive
@@ -354,9 +357,9 @@ namespace FinancialPlanClosing
 									}
 									else
 									{
-										var measureitem = sprcatalog.Measures().Cast<MeasureItem>()
-																	.FirstOrDefault(e => e.Measure().Id().GetGuid() == row.Key);
-										decimal? weight = CoefficientCalculator.GetWeight(sprcatalog, measureitem);
+										var measureitem = sprcatalog.TpFinItemTarifs().Cast<FinancePlan.ItemTariffs.CommissionAmount>()
+																	.FirstOrDefault(e => e.AgeGroup().AgeGroupId.GuidValue() == row.Key);
+										decimal? weight = CommissionCalculation.CommissionCalculator.FindRateValue(sprcatalog, measureitem);
 
 										// When the measure has no weight, the coefficiented value
 										// stays zero and no coefficient is recorded, so the
@@ -364,14 +367,14 @@ namespace FinancialPlanClosing
 										// measure receives an entry.
 										if (weight.HasValue)
 										{
-											localcoeficientedvalue = CoefficientCalculator.Calculate(weight.Value, localvalue, relmodelitems);
+											localcoeficientedvalue = CommissionCalculation.CommissionCalculator.CalculateCommission(weight.Value, localvalue, relmodelitems);
 
 											if (localvalue == decimal.Zero)
 	                                        {
 												// With a zero base value the ratio cannot be taken,
 												// so the coefficient is computed on a unit amount of
 												// 1 instead.
-												coefAmountProperties[column.Value][row.Key] = CoefficientCalculator.Calculate(weight.Value, decimal.One, relmodelitems);
+												coefAmountProperties[column.Value][row.Key] = CommissionCalculation.CommissionCalculator.CalculateCommission(weight.Value, decimal.One, relmodelitems);
 											}
 											else
 											{
@@ -385,62 +388,62 @@ namespace FinancialPlanClosing
 									coefficientedContentedAmounts[row.Key] += localvalue;
 								}
 
-								closedMonthes.SetColumnValue(new AttributeName(column.Value), cuurentAmount);
+								closedMonthes.SetFieldValue(new Schema.FieldDescriptor(column.Value), cuurentAmount);
 							}
 						
-							relatedProcesses.Add(ResultFactory.CreateInsert(closedMonthes));
+							relatedProcesses.Add(new Process("KERNEL_INSERT", closedMonthes));
 
 							decimal amount = decimal.Zero;
 							decimal contentedAmount = decimal.Zero;
 							decimal coefficient = decimal.Zero;
 
-							if (frgroup.PlanItem().Section().MeasureType().IsMeasured())
+							if (frgroup.TpFinTypeLink.GetTpFinType().NeedAgeSplit.IsTrue())
 							{
-								foreach (MeasureItem measurePlanElement in sprcatalog.Measures())
+								foreach (FinancePlan.ItemTariffs.CommissionAmount measurePlanElement in sprcatalog.TpFinItemTarifs())
 								{
-									var tpclosevalue = (CloseValue)tpclosing.Values().AddNew();
-									tpclosevalue.Measure().SetKey(measurePlanElement.Measure().Reference().GetKey());
-									tpclosevalue.SetMeasureItem((MeasureItem)measurePlanElement.Copy(null));
+									var tpclosevalue = (Finance.ClosedValues.TpFinClosedValueEntity)tpclosing.ClosedValues.AddNew();
+									tpclosevalue.Position.SetValue(measurePlanElement.AgeGroup().Position.Value);
+									tpclosevalue.ItemTariff = (FinancePlan.ItemTariffs.CommissionAmount)measurePlanElement.SimpleClone();
 
-									var measureId = measurePlanElement.Measure().Id().GetGuid();
-									tpclosevalue.MaxZ().SetDecimal(coefficientedContentedAmounts[measureId]);
-									tpclosevalue.TotalAmount().SetDecimal(coefficientedAmounts[measureId]);
+									var measureId = measurePlanElement.AgeGroup().AgeGroupId.GuidValue();
+									tpclosevalue.CloseVolume.SetValue(coefficientedContentedAmounts[measureId]);
+									tpclosevalue.CloseSum.SetValue(coefficientedAmounts[measureId]);
 
-									relatedProcesses.Add(ResultFactory.CreateInsert(tpclosevalue));
+									relatedProcesses.Add(new Process("KERNEL_INSERT", tpclosevalue));
 
 									decimal valuecoefficient = decimal.Zero;
-									var valuecoefficients = (ValueCoefficient)tpclosing.ValueCoefficients().AddNew();
-									tpclosevalue.SetCoefficients(valuecoefficients);
+									var valuecoefficients = (Finance.ClosedMonthTariffs.TpFinClosedMonthTarifsEntity)tpclosing.ClosedMonthTariffsList.AddNew();
+									tpclosevalue.ClosedMonthTariffs = valuecoefficients;
 
-									foreach (var calculatedColumn in valuesmap.CalculatedColumns.Values)
+									foreach (var calculatedColumn in valuesmap.MonthsIndexes.Values)
 									{
 										var value = coefAmountProperties[calculatedColumn][measureId];
-										valuecoefficients.SetColumnValue(new AttributeName(calculatedColumn), value);
+										valuecoefficients.SetFieldValue(new Schema.FieldDescriptor(calculatedColumn), value);
 										valuecoefficient += value;
 									}
 
 									// The value coefficient is the plain average over the
 									// calculated month columns. An empty CalculatedColumns map
 									// would make this a division by zero.
-									valuecoefficient /= valuesmap.CalculatedColumns.Count;
+									valuecoefficient /= valuesmap.MonthsIndexes.Count;
 
 									// When the measure's base total is zero, the averaged monthly
 									// coefficient is used as the quantity. Otherwise the quantity
 									// is the ratio of the coefficiented total to the base total.
-									if (tpclosevalue.MaxZ().GetDecimal() == decimal.Zero)
+									if (tpclosevalue.CloseVolume.Value.GetValueOrDefault() == decimal.Zero)
 									{
-										tpclosevalue.Quantity().SetDecimal(Math.Round(valuecoefficient, 8, MidpointRounding.AwayFromZero));
+										tpclosevalue.CloseTariff.SetValue(Math.Round(valuecoefficient, 8, MidpointRounding.AwayFromZero));
 									}
 									else
 									{
-										tpclosevalue.Quantity().SetDecimal(Math.Round(tpclosevalue.TotalAmount().GetDecimal() / tpclosevalue.MaxZ().GetDecimal(), 8, MidpointRounding.AwayFromZero));
+										tpclosevalue.CloseTariff.SetValue(Math.Round(tpclosevalue.CloseSum.Value.GetValueOrDefault() / tpclosevalue.CloseVolume.Value.GetValueOrDefault(), 8, MidpointRounding.AwayFromZero));
 									}
 
-									relatedProcesses.Add(ResultFactory.CreateInsert(valuecoefficients));
+									relatedProcesses.Add(new Process("KERNEL_INSERT", valuecoefficients));
 
-									amount += tpclosevalue.TotalAmount().GetDecimal();
-									contentedAmount += tpclosevalue.MaxZ().GetDecimal();
-									coefficient += tpclosevalue.Quantity().GetDecimal();
+									amount += tpclosevalue.CloseSum.Value.GetValueOrDefault();
+									contentedAmount += tpclosevalue.CloseVolume.Value.GetValueOrDefault();
+									coefficient += tpclosevalue.CloseTariff.Value.GetValueOrDefault();
 								}
 
 								// The same fallback applies to the row totals: with a zero base
@@ -448,7 +451,7 @@ namespace FinancialPlanClosing
 								// otherwise it is the overall ratio of amount to base.
 								if (contentedAmount == decimal.Zero)
 								{ 
-								    coefficient = Math.Round(coefficient / sprcatalog.Measures().Count, 8, MidpointRounding.AwayFromZero);
+								    coefficient = Math.Round(coefficient / sprcatalog.TpFinItemTarifs().Count, 8, MidpointRounding.AwayFromZero);
 								}
 								else
 								{
@@ -463,20 +466,20 @@ namespace FinancialPlanClosing
 								amount += coefficientedAmounts[Guid.Empty];
 								contentedAmount += coefficientedContentedAmounts[Guid.Empty];
 
-								var valuecoefficients = (ValueCoefficient)tpclosing.ValueCoefficients().AddNew();
+								var valuecoefficients = (Finance.ClosedMonthTariffs.TpFinClosedMonthTarifsEntity)tpclosing.ClosedMonthTariffsList.AddNew();
 		
-								foreach (var calculatedColumn in valuesmap.CalculatedColumns.Values)
+								foreach (var calculatedColumn in valuesmap.MonthsIndexes.Values)
 								{
 									var value = coefAmountProperties[calculatedColumn][Guid.Empty];
-									valuecoefficients.SetColumnValue(new AttributeName(calculatedColumn), value);
+									valuecoefficients.SetFieldValue(new Schema.FieldDescriptor(calculatedColumn), value);
 									coefficient += value;
 								}
 
-								relatedProcesses.Add(ResultFactory.CreateInsert(valuecoefficients));
+								relatedProcesses.Add(new Process("KERNEL_INSERT", valuecoefficients));
 
 								if (contentedAmount == decimal.Zero)
 								{
-									coefficient = Math.Round(coefficient/(decimal)valuesmap.CalculatedColumns.Count, 8, MidpointRounding.AwayFromZero);
+									coefficient = Math.Round(coefficient/(decimal)valuesmap.MonthsIndexes.Count, 8, MidpointRounding.AwayFromZero);
 								}
 								else
 								{
@@ -484,9 +487,9 @@ namespace FinancialPlanClosing
 								}
 							}
 
-							tpclosing.TotalAmount().SetDecimal(amount);
-							tpclosing.TotalMaxZ().SetDecimal(contentedAmount);
-							tpclosing.TotalCoeff().SetDecimal(coefficient);
+							tpclosing.CloseSum.SetValue(amount);
+							tpclosing.CloseVolume.SetValue(contentedAmount);
+							tpclosing.CloseTariff.SetValue(coefficient);
 						}
 					}
 				}
@@ -498,7 +501,7 @@ namespace FinancialPlanClosing
 		/// Перед добавлением новых записей необходимо удалить старые записи.
 		/// Удаление выполняется в трансакции.
 		/// </summary>
-		public override void ExecuteStep(ActionMode procState, Process process, ProcessOutput output)
+		public override void HandleStage(ActionMode procState, Process process, ProcessOutput output)
 		{
 			switch (procState)
 			{ 
@@ -509,7 +512,7 @@ namespace FinancialPlanClosing
 						if (procHeadPayload != null)
 						{
 							var param = new Hashtable();
-							param.Add("ID", procHeadPayload.Id().GetGuid());
+							param.Add("ID", procHeadPayload.GetTpFinCloseId().GuidValue());
 							// The delete procedure is added to the transaction process, so
 							// removing the old records commits or rolls back as one unit.
 							process.GetTransactionProcess(true).Add(DataProcessFactory.CreateProcedure("sp_DeleteTpFinClose", param));
@@ -520,7 +523,7 @@ namespace FinancialPlanClosing
 					if (process.Name == "KERNEL_INSERT")
 					{
 						var closingPercent = process.GetParameterValue("ClosingPercent");
-						// Only inserts queued by RunProcess carry ClosingPercent, and any other
+						// Only inserts queued by ExecuteProcess carry ClosingPercent, and any other
 						// insert reports nothing.
 						if (closingPercent is int)
 						{

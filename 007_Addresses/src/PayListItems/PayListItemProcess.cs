@@ -4,6 +4,8 @@ using FinancialMonitoringPeriods;
 using PriteTra.Expression;
 using VCLib.Common;
 using Process = VCLib.Common.Process;
+using ParameterFactory = FinancialMonitoringReporting.FinancialMonitoringReportingPeriodsEntity;
+using PayListSource = Fies.Payments.PayListItemEntity;
 
 namespace PayListItems
 {
@@ -14,19 +16,19 @@ namespace PayListItems
         public override void Initialize(ProcessContext factory)
         {
             base.Initialize(factory);
-            this.factory = factory.Manager().GetFactory(MonitoringPeriodHolder.HolderKey);
+            this.factory = factory.GetContext(MonitoringPeriodHolder.HolderKey);
         }
 
-        public override IList<IFieldDefinition> GetDependencies()
+        public override IList<LookupKey> GetDependencies()
         {
             var res= base.GetDependencies();
             res.Add(MonitoringPeriodHolder.HolderKey);
             return res;
         }
 
-        public override List<ProcessDescriptor> GetProcessDefinitions()
+        public override List<ProcessDescriptor> GetSubscriptions()
         {
-            var lst = base.GetProcessDefinitions();
+            var lst = base.GetSubscriptions();
             lst.Add(new ProcessDescriptor("Save", "FIES.PAY_LIST_ITEM"));
             lst.Add(new ProcessDescriptor("Delete", "FIES.PAY_LIST_ITEM"));
             return lst;
@@ -38,30 +40,30 @@ namespace PayListItems
             {
                 var note = process.Object as PayListSource;
 
-                var groupings = factory.GetProcess<MonitoringPeriodHolder>().PeriodGroupings();
+                var groupings = factory.GetHolder<MonitoringPeriodHolder>().PeriodGroupings();
 
-                var loadOptions = new EntityChange();
-                loadOptions.Include(PayListSource.Category);
-                loadOptions.Include(PayListSource.Amount);
-                loadOptions.Include(PayListSource.Year);
+                var loadOptions = new AttributeSet();
+                loadOptions.Add(PayListSource.MedicalOrganizationColumn);
+                loadOptions.Add(PayListSource.YearColumn);
+                loadOptions.Add(PayListSource.MonthColumn);
                 foreach (var path in groupings.OfType<Path>())
                 {
-                    loadOptions.IncludePath(path);
+                    loadOptions.AddPath(path);
                 }
 
-                note.Load(loadOptions);
+                note.SetAttributes(loadOptions);
                 note.SetChanges(false);
 
-                var procParams = ParameterFactory.Create(true, (ExecutionCallback) null);
-                procParams.SetValue(ParameterFactory.PayListItemId, note.GetId());
-                procParams.SetValue(ParameterFactory.FinanceSourceId, note.FinanceSource().GetKey());
-                procParams.SetValue(ParameterFactory.CompanyId, note.Company().GetValue());
+                var procParams = ParameterFactory.CreateRecord(true, (DataAccess.DataContext) null);
+                procParams.SetFieldValue(ParameterFactory.YearField, note.GetYear().Value);
+                procParams.SetFieldValue(ParameterFactory.MonthField, note.GetMonth().Value);
+                procParams.SetFieldValue(ParameterFactory.MoField, note.GetMedicalOrganization());
                 foreach (Path path in (ExpressionList) groupings)
                 {
-                    procParams.SetPathValue(path, note.GetPathValue(path));
+                    procParams.SetFieldValue(path, note.GetFieldValue(path));
                 }
 
-                process.Add(ProcessResultFactory.Create(procParams));
+                process.Add(CreateMonitoringPeriodProcesses.CreateMonitoringPeriodLauncher.CreateCreateMonitoringPeriodProcess(procParams));
             }
         }
     }

@@ -1,5 +1,9 @@
 using System.Collections.Generic;
 using PriteTra.Expression;
+using MonitoringPeriod = MonitoringPeriodClose.MonitoringPeriodCloseSettingEntity;
+using ParameterFactory = FinancialMonitoringReporting.FinancialMonitoringReportingPeriodsEntity;
+using PayListSource = Fies.Payments.PayListItemEntity;
+using PlanEntity = EntityFactories.EntityRecord;
 using PeriodKeys;
 
 namespace PayListing
@@ -8,9 +12,9 @@ namespace PayListing
 	{
 		private readonly PeriodKey closeKey;
 		private readonly List<MonitoringPeriod> closeSettings;
-		private readonly PathCollection periodGroupingAttributes;
+		private readonly ExpressionList periodGroupingAttributes;
 
-		public PayListBuilder (PeriodKey closeKey, List<MonitoringPeriod> closeSettings, PathCollection periodGroupingAttributes)
+		public PayListBuilder (PeriodKey closeKey, List<MonitoringPeriod> closeSettings, ExpressionList periodGroupingAttributes)
 		{
 			this.closeKey = closeKey;
 			this.closeSettings = closeSettings;
@@ -24,10 +28,10 @@ namespace PayListing
 			// list always fits.
 			foreach (Path path in periodGroupingAttributes)
 			{
-				var val = ((PlanEntity)c).GetVal(path);
+				var val = ((PlanEntity)c).GetFieldValue(path);
 				if (val != null)
 					foreach (var settings in closeSettings)
-						if (!object.Equals(((PlanEntity)settings).GetVal(path), val))
+						if (!object.Equals(((PlanEntity)settings).GetFieldValue(path), val))
 							return false;
 			}
 			return true;
@@ -36,23 +40,23 @@ namespace PayListing
 		public PayListSource CreatePayItem(ParameterFactory c)
 		{
 			var settings = closeKey.ToExpression();
-			settings.Add(ConditionFactory.Equal(PayListSource.Year, new ValueExpression(c.GetMonth().GetCode())));
-			settings.Add(ConditionFactory.Equal(PayListSource.Amount, new ValueExpression(c.GetYear().GetNumber())));
-			settings.Add(ConditionFactory.Equal(PayListSource.Category, new ValueExpression(c.GetColumns().GetCategory().GetId())));
+			settings.Add(new BinaryExpression(PayListSource.MonthColumn, new ArrayValue(c.GetMonth().AsInt())));
+			settings.Add(new BinaryExpression(PayListSource.YearColumn, new ArrayValue(c.GetYear().AsInt())));
+			settings.Add(new BinaryExpression(PayListSource.MedicalOrganizationColumn, new ArrayValue(c.GetMo())));
 
 			var item = PayListSource.Create(true, null);
-			item.SetColumns(EntityConverter.Convert<PlanColumns>(c.GetColumns(), null));
+			item.SetMedicalOrganization(c.GetMo());
 			// December rolls over to January of the next year, so month 12 of year N becomes month
 			// 1 of year N+1. Other months advance by one within the same year.
-			if (c.GetMonth().GetCode() == 12)
+			if (c.GetMonth().AsInt() == 12)
 			{
-				item.GetMonth().SetCode(1);
-				item.GetYear().SetNumber(c.GetYear().GetNumber() + 1);
+				item.GetMonth().SetValue(1);
+				item.GetYear().SetValue(c.GetYear().AsInt() + 1);
 			}
 			else
 			{
-				item.GetMonth().SetCode(c.GetMonth().GetCode() + 1);
-				item.GetYear().SetNumber(c.GetYear().GetNumber());
+				item.GetMonth().SetValue(c.GetMonth().AsInt() + 1);
+				item.GetYear().SetValue(c.GetYear().AsInt());
 			}
 
 			decimal amount = 0;
@@ -60,33 +64,33 @@ namespace PayListing
 			{
 				// The shared conditions are copied for each period, so one period's filter is not
 				// carried into the next period's query.
-				var conditions = new ConditionGroup(settings);
-				if (!period.GetFilter().IsEmpty())
-					conditions.Add(FilterConditions.FromFilter(period.GetFilter().GetId()));
-				var result = new SelectQuery("FIES.PAY_LIST_ITEM", conditions) { Columns = new ColumnSelection(PayListSource.PayListItem) }.Execute();
+				var conditions = new DependencyBuilder(settings);
+				if (!period.PayListItemsFilterLexeme().IsEmpty())
+					conditions.Add(LexemFactory.Parse(period.PayListItemsFilterLexeme().GetText()));
+				var result = new DataRequest("FIES.PAY_LIST_ITEM", conditions) { Fields = new ExpressionList { PayListSource.ValueColumn } }.Execute();
 				if (result.Count > 0)
 				{
 					// Sign code 0 adds the first selected amount and code 1 subtracts it. Other
 					// codes, empty results and null values leave the sum unchanged.
-					switch (period.GetSign().GetCode())
+					switch (period.MathOperationType().AsInt())
 					{
 						case 0:
-							amount += (result.GetValue(0, 0) as decimal?).GetValueOrDefault();
+							amount += (result[0][0] as decimal?).GetValueOrDefault();
 							break;
 						case 1:
-							amount -= (result.GetValue(0, 0) as decimal?).GetValueOrDefault();
+							amount -= (result[0][0] as decimal?).GetValueOrDefault();
 							break;
 					}
 				}
 				// Source, hospital and the copied column values are overwritten on every pass, so
 				// the item keeps those of the last period in the list.
-				item.SetSource(EntityConverter.Convert<SourceDocument>(period.GetLinkedSource(), null));
-				item.SetHospital(EntityConverter.Convert<Hospital>(period.GetLinkedMainHospital(), null));
-				((PlanEntity)item).SetColumnValue(PayListSource.Day, ((PlanEntity)period).GetColumnValue(MonitoringPeriod.MHIFilterID));
-				((PlanEntity)item).SetColumnValue(PayListSource.Month, ((PlanEntity)period).GetColumnValue(MonitoringPeriod.IntegratedHospitalID));
+				item.SetKosgu(period.Kosgu());
+				item.SetMedicalTerms(period.MedicalTerms());
+				((PlanEntity)item).SetFieldValue(PayListSource.ItemTypeColumn, ((PlanEntity)period).GetFieldValue(MonitoringPeriod.ItemTypeKey));
+				((PlanEntity)item).SetFieldValue(PayListSource.PaymentSourceColumn, ((PlanEntity)period).GetFieldValue(MonitoringPeriod.PaymentSourceKey));
 			}
-			item.GetTotal().SetValue(amount);
-			item.SetParameters(c);
+			item.GetValue().SetValue(amount);
+			item.SetSourceReportingPeriod(c);
 			return item;
 		}
 	}

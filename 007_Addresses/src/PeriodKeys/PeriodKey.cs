@@ -1,4 +1,7 @@
 using System;
+using MonitoringPeriod = MonitoringPeriodClose.MonitoringPeriodCloseSettingEntity;
+using PayListSource = Fies.Payments.PayListItemEntity;
+using PlanEntity = EntityFactories.EntityRecord;
 
 namespace PeriodKeys
 {
@@ -17,12 +20,12 @@ namespace PeriodKeys
 
 		public PeriodKey(MonitoringPeriod period)
 		{
-			_PeriodGUID = ((TDBObject)period.GetLinkedSource()).GetKVal().GetGuid();
-			_WorkerJobID = ((PlanEntity)period).GetColumnValue(MonitoringPeriod.WorkerJobID) as int?;
-			_TFOMSOrgID = ((PlanEntity)period).GetColumnValue(MonitoringPeriod.TFOMSOrgID) as int?;
-			_MHIFilter = ((PlanEntity)period).GetColumnValue(MonitoringPeriod.MHIFilterID) as int?;
-			_IntegratedHospitalID = ((PlanEntity)period).GetColumnValue(MonitoringPeriod.IntegratedHospitalID) as int?;
-			_HospitalID = period.GetLinkedMainHospital()?.GetKVal().GetNumber();
+			_PeriodGUID = (Guid)((PlanEntity)period.Kosgu()).PrimaryKey;
+			_WorkerJobID = ((PlanEntity)period).GetFieldValue(MonitoringPeriod.ItemTypeFilterKey) as int?;
+			_TFOMSOrgID = ((PlanEntity)period).GetFieldValue(MonitoringPeriod.PaymentSourceFilterKey) as int?;
+			_MHIFilter = ((PlanEntity)period).GetFieldValue(MonitoringPeriod.ItemTypeKey) as int?;
+			_IntegratedHospitalID = ((PlanEntity)period).GetFieldValue(MonitoringPeriod.PaymentSourceKey) as int?;
+			_HospitalID = period.MedicalTerms()?.IDUMP.Value;
 		}
 
 		public override int GetHashCode()
@@ -43,15 +46,15 @@ namespace PeriodKeys
 				&& Equals(_IntegratedHospitalID, ((PeriodKey)obj)._IntegratedHospitalID) && Equals(_HospitalID, ((PeriodKey)obj)._HospitalID);
 		}
 
-		public ConditionGroup ToExpression()
+		public DependencyBuilder ToExpression()
 		{
-			var settings = new ConditionGroup();
+			var settings = new DependencyBuilder();
 			// Only ids that are set become conditions, so a key with both ids null yields an empty
 			// group.
 			if (_WorkerJobID != null)
-				settings.Add(ConditionFactory.Equal(PayListSource.Day, new ValueExpression(_WorkerJobID.Value)));
+				settings.Add(new BinaryExpression(PayListSource.ItemTypeColumn, new ArrayValue(_WorkerJobID.Value)));
 			if (_TFOMSOrgID != null)
-				settings.Add(ConditionFactory.Equal(PayListSource.Month, new ValueExpression(_TFOMSOrgID.Value)));
+				settings.Add(new BinaryExpression(PayListSource.PaymentSourceColumn, new ArrayValue(_TFOMSOrgID.Value)));
 			return settings;
 		}
 	}

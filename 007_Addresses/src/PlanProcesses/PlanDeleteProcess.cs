@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using VCLib.Common;
-using VCLib.Exceptions;
-using VCLib.Tools;
+using PlanEntity = EntityFactories.EntityRecord;
+using EntityChange = AttributeSet;
 using System.Collections;
 using PriteTra.Expression;
-using VCLib.Expressions.Expressions.EntityExpression;
+using ColumnRef = ExpressionType;
 
 namespace PlanProcesses
 {
@@ -16,16 +16,16 @@ namespace PlanProcesses
     /// </summary>
     internal class PlanDeleteProcess : ProcessBase
     {
-        public override List<ProcessDescriptor> GetActions()
+        public override List<ProcessDescriptor> GetSubscriptions()
         {
             // The base actions are kept so that "Delete" is added alongside them.
-            var processList = base.GetActions();
+            var processList = base.GetSubscriptions();
             processList.Add(new ProcessDescriptor("Delete", null));
             
             return processList;
         }
 
-        public override void ExecuteAction(ActionMode state, Process process, ProcessOutput result)
+        public override void HandleStage(ActionMode state, Process process, ProcessOutput result)
         {
             // Only delete-mode calls on a PlanEntity are handled. Any other object or mode is
             // ignored.
@@ -42,28 +42,28 @@ namespace PlanProcesses
                         case "FIES.PLAN_REQUEST_MAIN":
                         case "FIES.PLAN_REQUEST":
                             {
-                                PlanItem obj = (PlanItem)entity;
+                                PlanRequests.PlanRequestEntity obj = (PlanRequests.PlanRequestEntity)entity;
                                 // The three request kinds share one handler. They are all treated
                                 // as PlanItem and PlanRequestBase.
                                 entity.SetOptions(new EntityChange());
-                                entity.Options().AddColumn((ColumnRef)PlanItem.StatusColumn);
-                                entity.Options().AddColumn((ColumnRef)PlanItem.AuthorIdColumn);
+                                entity.Options().Add((ColumnRef)PlanRequests.PlanRequestEntity.YearStatusField);
+                                entity.Options().Add((ColumnRef)PlanRequests.PlanRequestEntity.CreatorUserColumn);
                                 // The author's organization is loaded through this path because
                                 // the permission check below compares its Id with the current
                                 // user's organization Id.
-                                entity.Options().AddPath(new Path(new PathSegment[] { PlanRequestBase.AuthorColumn, PlanColumns.OrganizationColumn }));
+                                entity.Options().AddPath(new Path(new ConfigOption[] { PlanRequests.PlanRequestEntity.CreatorUserColumn, App.Users.Users2.MoKey }));
                                 entity.Load(false, true);
 
-                                RequestState user = (RequestState)ProcessContext.Current().State();
-                                if (!((IUserContext)user).HasRole(PermissionRoles.Administrator))
+                                SessionProvider user = SessionProvider.Instance;
+                                if (!((SessionProvider)user).HasRole(PermissionRoles.Administrator))
                                 {
                                     // Non-administrators may delete a request only when its status
                                     // stage is 0, they have a current user, and their organization
                                     // matches the author's organization. Any one failing condition
                                     // throws and nothing is queued.
-                                    if (obj.Status().Stage() != 0
-                                        || (object)user.User() == null
-                                        || ((PlanRequestBase)obj).Author().Organization().Id() != user.User().Organization().Id())
+                                    if (obj.YearStatus().AsInt() != 0
+                                        || (object)user.CurrentUser == null
+                                        || !PlanEntity.AreEqual(obj.GetCreatorUser().MedicalOrganization(), ((App.Users.Users2)user.CurrentUser).MedicalOrganization()))
                                         throw new Exception("Заявку можно удалять только на стадии редактирования или вы должны быть пользователем организации - автора!");
                                 }
 
@@ -72,129 +72,129 @@ namespace PlanProcesses
                                 // It is not deleted through the entity graph.
                                 process.GetTransactionProcess(true).Add(
                                     DataProcessFactory.CreateProcedure("sp_DeletePlan",
-                                        new Hashtable() { { "ID", ((PlanRequestBase)obj).PrimaryKey().Value() } }));
+                                        new Hashtable() { { "ID", obj.PrimaryKey } }));
                             }
                             break;
                         case "FIES.SMO_COEF_GROUP":
                             {
-                                CoefGroupEntity obj = (CoefGroupEntity)entity;
+                                SmoCoefficients.PathNames obj = (SmoCoefficients.PathNames)entity;
 
                                 EntityChange options = new EntityChange();
-                                options.AddColumn((ColumnRef)CoefGroupEntity.CriteriaColumn);
+                                options.Add((ColumnRef)SmoCoefficients.PathNames.MonthValuesField);
                                 entity.SetOptions(options);
                                 // Criteria must be in the options before Load. Otherwise
                                 // Criteria() has nothing loaded to delete.
                                 entity.Load(true);
-                                obj.Criteria().Delete();
+                                obj.MonthValues().Delete();
                             }
                             break;
                         case "FIES.PLAN_ITEM_LIMITS":
                             {
-                                ItemLimits obj = (ItemLimits)entity;
+                                FiesPlanItemLimits.PlanItemLimitsEntity obj = (FiesPlanItemLimits.PlanItemLimitsEntity)entity;
                                 entity.SetOptions(new EntityChange());
                                 // ExecByPlanRequest is loaded as a path so that it can be deleted
                                 // as a child.
-                                entity.Options().AddPath(new Path((ColumnRef)ItemLimits.ExecByPlanRequestColumn));
+                                entity.Options().AddPath(new Path((ColumnRef)FiesPlanItemLimits.PlanItemLimitsEntity.LimitValuesColumn));
                                 entity.Load();
-                                obj.ExecByPlanRequest().Delete();
+                                obj.LimitValues.Delete();
                             }
                             break;
                         case "FIES.SMO_PLAN_REQUEST_STATUS":
                             {
-                                PlanRequestStatus obj = (PlanRequestStatus)entity;
-                                entity.SetOptions(new EntityChange((ColumnRef)PlanRequestStatus.CriteriaColumn));
+                                SmoPlanRequestStatusEntity obj = (SmoPlanRequestStatusEntity)entity;
+                                entity.SetOptions(new EntityChange((ColumnRef)SmoPlanRequestStatusEntity.PlanItemSmosColumn));
                                 entity.Load(true, true);
-                                obj.Criteria().Delete();
+                                obj.PlanItemSmos.Delete();
                             }
                             break;
                         case "FIES.EXTERNAL_PLAN_SUM":
                             {
-                                ExternalPlanSum obj = (ExternalPlanSum)entity;
-                                entity.SetOptions(new EntityChange((ColumnRef)ExternalPlanSum.CPColumn));
+                                Fies.ExternalPlanSums.ExternalPlanSumEntity obj = (Fies.ExternalPlanSums.ExternalPlanSumEntity)entity;
+                                entity.SetOptions(new EntityChange((ColumnRef)Fies.ExternalPlanSums.ExternalPlanSumEntity.ExternalPlanSumValuesField));
                                 entity.Load(true, true);
-                                obj.CP().Delete();
+                                obj.ExternalPlanSumValues().Delete();
                             }
                             break;
                         case "FIES.MO_PARAMETER_ITEM":
                             {
-                                ParameterItem obj = (ParameterItem)entity;
+                                MoParameterItems.MoParameterItemEntity obj = (MoParameterItems.MoParameterItemEntity)entity;
                                 entity.SetOptions(new EntityChange());
                                 // The MO relation is loaded as a path before MO().Delete().
-                                entity.Options().AddPath(new Path((ColumnRef)ParameterItem.MOColumn));
+                                entity.Options().AddPath(new Path((ColumnRef)MoParameterItems.MoParameterItemEntity.MoParameterValuesProperty));
                                 entity.Load(false, true);
-                                obj.MO().Delete();
+                                obj.MoParameterValues().Delete();
                             }
                             break;
                         case "FIES.MO_LICENSE":
                             {
-                                LicenseEntity obj = (LicenseEntity)entity;
+                                MedicalLicensing.MoLicenseEntity obj = (MedicalLicensing.MoLicenseEntity)entity;
                                 entity.SetOptions(new EntityChange());
-                                entity.Options().AddPath(new Path(new PathSegment[] { LicenseEntity.ListColumn, LicenseItem.LicColumn }));
+                                entity.Options().AddPath(new Path(new ConfigOption[] { MedicalLicensing.MoLicenseEntity.LicenseApprovalsKey, LicenseApprovals.MoLicenseUslOkEntity.MoLicenseProfilesKey }));
                                 entity.Load();
                                 // The licence referenced by each list item is deleted first. The
                                 // list rows are deleted after it, while the items are still
                                 // loaded.
-                                foreach (PlanEntity item in obj.List())
+                                foreach (PlanEntity item in obj.LicenseApprovals)
                                 {
-                                    ((LicenseItem)item).Lic().Delete();
+                                    ((LicenseApprovals.MoLicenseUslOkEntity)item).MoLicenseProfiles.Delete();
                                 }
-                                obj.List().Delete();
+                                obj.LicenseApprovals.Delete();
                             }
                             break;
                         case "FIES.TP_FIN":
                             {
-                                FinancePlan obj = (FinancePlan)entity;
+                                TpFinModels.TpFinEntity obj = (TpFinModels.TpFinEntity)entity;
                                 entity.SetOptions(new EntityChange());
-                                entity.Options().AddColumn((ColumnRef)FinancePlan.DtCloseColumn);
+                                entity.Options().Add((ColumnRef)TpFinModels.TpFinEntity.TpFinCloseKey);
                                 // The path runs through groups and items down to documents.
                                 // Deleting the groups below then has the whole subtree in memory.
-                                entity.Options().AddPath(new Path(new PathSegment[] { FinancePlan.GroupsColumn, FinanceGroup.ItemsColumn, FinanceItem.DocColumn }));
+                                entity.Options().AddPath(new Path(new ConfigOption[] { TpFinModels.TpFinEntity.TpFinGroupsKey, TpFinGroups.TpFinGroupEntity.TpFinItemsColumn, FinancePlan.Items.CommissionItem.TpFinItemTarifsColumn }));
                                 entity.Load(false, true);
 
                                 // A non-null close date blocks deletion. The check comes after the
                                 // load, because DtClose is only populated once its column has been
                                 // requested.
-                                if ((object)obj.DtClose() != null)
-                                    throw new DeleteProcessValidationException("Фин план закрыт, удаление запрещено", null, null);
+                                if ((object)obj.GetTpFinClose() != null)
+                                    throw new ProcessException("Фин план закрыт, удаление запрещено", null);
                                 
                                 // Only the groups are deleted here. Coefficients, items and the
                                 // order are removed by the FIES.TP_FIN_GROUP branch.
-                                obj.Groups().Delete();
+                                obj.GetTpFinGroups().Delete();
                             }
                             break;
                         case "FIES.TP_FIN_GROUP":
                             {
-                                FinanceGroup obj = (FinanceGroup)entity;
+                                TpFinGroups.TpFinGroupEntity obj = (TpFinGroups.TpFinGroupEntity)entity;
                                 entity.SetOptions(new EntityChange());
                                 // Every child collection is loaded before the deletes below. This
                                 // includes each coefficient's CP and each item's document.
-                                entity.Options().AddPath(new Path(new PathSegment[] { FinanceGroup.CoefsColumn, FinanceGroupCoef.CPColumn }));
-                                entity.Options().AddPath(new Path(new PathSegment[] { FinanceGroup.ItemsColumn, FinanceItem.DocColumn }));
-                                entity.Options().AddPath(new Path((ColumnRef)FinanceGroup.MOOrderColumn));
+                                entity.Options().AddPath(new Path(new ConfigOption[] { TpFinGroups.TpFinGroupEntity.TpFinGroupCoefsColumn, FinGroupCoef.TpFinGroupCoefEntity.TpFinGroupCoefSubitemsDescriptor }));
+                                entity.Options().AddPath(new Path(new ConfigOption[] { TpFinGroups.TpFinGroupEntity.TpFinItemsColumn, FinancePlan.Items.CommissionItem.TpFinItemTarifsColumn }));
+                                entity.Options().AddPath(new Path((ColumnRef)TpFinGroups.TpFinGroupEntity.TpFinGroupAgeGroupsColumn));
                                 entity.Load(false, true);
                                 // The deletes run in this order: coefficients, then items, then
                                 // the MO order.
-                                obj.Coefs().Delete();
-                                obj.Items().Delete();
-                                obj.MOOrder().Delete();
+                                obj.TpFinGroupCoefs.Delete();
+                                obj.TpFinItems.Delete();
+                                obj.TpFinGroupAgeGroups.Delete();
                             }
                             break;
                         case "FIES.TP_FIN_GROUP_COEF":
                             {
-                                FinanceGroupCoef obj = (FinanceGroupCoef)entity;
+                                FinGroupCoef.TpFinGroupCoefEntity obj = (FinGroupCoef.TpFinGroupCoefEntity)entity;
                                 entity.SetOptions(new EntityChange());
-                                entity.Options().AddColumn((ColumnRef)FinanceGroupCoef.CPColumn);
+                                entity.Options().Add((ColumnRef)FinGroupCoef.TpFinGroupCoefEntity.TpFinGroupCoefSubitemsDescriptor);
                                 entity.Load(false, true);
-                                obj.CP().Delete();
+                                obj.TpFinGroupCoefSubitems.Delete();
                             }
                             break;
                         case "FIES.TP_FIN_ITEM":
                             {
-                                FinanceItem obj = (FinanceItem)entity;
+                                FinancePlan.Items.CommissionItem obj = (FinancePlan.Items.CommissionItem)entity;
                                 entity.SetOptions(new EntityChange());
-                                entity.Options().AddPath(new Path((ColumnRef)FinanceItem.DocColumn));
+                                entity.Options().AddPath(new Path((ColumnRef)FinancePlan.Items.CommissionItem.TpFinItemTarifsColumn));
                                 entity.Load(false, true);
-                                obj.Doc().Delete();
+                                obj.TpFinItemTarifs().Delete();
                             }
                             break;
                     }

@@ -1,5 +1,12 @@
 namespace PlanRecalculation
 {
+  using PathSegment = ConfigOption;
+  using ExpressionLink = ExpressionHolder;
+  using EntityChange = AttributeSet;
+  using ColumnRef = ExpressionType;
+  using FieldDescription = DataObjects.FieldDefinition;
+  using PlanRequestBase = Caldanix.Planning2.ItemNames;
+  using EntityKey = FiesPlanItems.PathSegments;
   public sealed class PlanRecalculationProcess : ProcessBase
   {
     /// <summary>
@@ -29,89 +36,89 @@ namespace PlanRecalculation
         PlanRecalculationProcess.SmoContext smoContext = new PlanRecalculationProcess.SmoContext();
         // Without an active list filter there is nothing to select, so the process ends without
         // doing anything.
-        PathSegment filter = context.Process.GetParameter("UIListActiveFilter") as PathSegment;
+        PathSegment filter = context.Process.GetParameterValue("UIListActiveFilter") as PathSegment;
         if ((object) filter == null)
           return;
-        EntityRequest planRequest = new EntityRequest("FIES.PLAN_REQUEST");
-        ((ExpressionLink) planRequest).Filter = filter;
-        FieldList requests = planRequest.Load();
+        DataQuery planRequest = new DataQuery("FIES.PLAN_REQUEST");
+        ((ExpressionLink) planRequest).Condition = (PriteTra.Expression.Lexem) filter;
+        System.Collections.Generic.List<EntityFactories.EntityRecord> requests = planRequest.Execute();
         EntityChange columns = new EntityChange((ColumnRef) ColumnRef.All);
         PriteTra.Expression.Path path = new PriteTra.Expression.Path(new PathSegment[2]
         {
-          PlanRequestBase.Session,
-          DataSession.Name
+          PlanRequestBase.PlanPeriodColumn,
+          Fies.PlanPeriods.PlanContext.YearField
         });
         columns.AddPath(path);
         PriteTra.Expression.Path pathToArrayField = new PriteTra.Expression.Path(new PathSegment[2]
         {
-          PlanRequestBase.Items,
+          PlanRequestBase.PlanItemsColumn,
           ColumnRef.All
         });
         columns.AddPath(pathToArrayField);
         PriteTra.Expression.Path path1 = new PriteTra.Expression.Path(new PathSegment[3]
         {
-          PlanRequestBase.Items,
-          EntityKey.Details,
+          PlanRequestBase.PlanItemsColumn,
+          EntityKey.PlanValuesColumn,
           ColumnRef.All
         });
         columns.AddPath(path1);
         PriteTra.Expression.Path pathToArrayField1 = new PriteTra.Expression.Path(new PathSegment[3]
         {
-          PlanRequestBase.Items,
-          EntityKey.Details,
-          CandidateRecord.Values
+          PlanRequestBase.PlanItemsColumn,
+          EntityKey.PlanValuesColumn,
+          PlanValues.PlanValue.PlanItemMonthValuesColumn
         });
         // SmoValues is set to the nested node before each ForEach fills it; moving a ForEach after
         // the next assignment would add its columns to the wrong array.
-        smoContext.SmoValues = columns.AddNested(pathToArrayField1);
-        ExpressionFactory.GetValueFields().ForEach(new System.Action<FieldDescription>(smoContext.AddValueItem));
+        smoContext.SmoValues = columns.GetSubset(pathToArrayField1);
+        Fies.Planning.PeriodCache.MonthValues().ForEach(new System.Action<FieldDescription>(smoContext.AddValueItem));
         PriteTra.Expression.Path pathToArrayField2 = new PriteTra.Expression.Path(new PathSegment[4]
         {
-          PlanRequestBase.Items,
-          EntityKey.Details,
-          CandidateRecord.Estimates,
-          EstimateSet.Values
+          PlanRequestBase.PlanItemsColumn,
+          EntityKey.PlanValuesColumn,
+          PlanValues.PlanValue.PlanValueSmosColumn,
+          PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn
         });
-        smoContext.SmoValues = columns.AddNested(pathToArrayField2);
-        ExpressionFactory.GetValueFields().ForEach(new System.Action<FieldDescription>(smoContext.AddSmoItem));
+        smoContext.SmoValues = columns.GetSubset(pathToArrayField2);
+        Fies.Planning.PeriodCache.MonthValues().ForEach(new System.Action<FieldDescription>(smoContext.AddSmoItem));
         PriteTra.Expression.Path pathToArrayField3 = new PriteTra.Expression.Path(new PathSegment[4]
         {
-          PlanRequestBase.Items,
-          EntityKey.Details,
-          CandidateRecord.Estimates,
-          EstimateSet.Current
+          PlanRequestBase.PlanItemsColumn,
+          EntityKey.PlanValuesColumn,
+          PlanValues.PlanValue.PlanValueSmosColumn,
+          PlanValueSmos.PlanValueSmo.SmoColumn
         });
         columns.AddPath(pathToArrayField3);
         PriteTra.Expression.Path path2 = new PriteTra.Expression.Path(new PathSegment[4]
         {
-          PlanRequestBase.Items,
-          EntityKey.Details,
-          CandidateRecord.Statuses,
+          PlanRequestBase.PlanItemsColumn,
+          EntityKey.PlanValuesColumn,
+          PlanValues.PlanValue.PlanParameterColumn,
           ColumnRef.All
         });
         columns.AddPath(path2);
         PriteTra.Expression.Path path3 = new PriteTra.Expression.Path(new PathSegment[5]
         {
-          PlanRequestBase.Items,
-          EntityKey.Details,
-          CandidateRecord.Statuses,
-          EstimateStatus.Planned,
+          PlanRequestBase.PlanItemsColumn,
+          EntityKey.PlanValuesColumn,
+          PlanValues.PlanValue.PlanParameterColumn,
+          PlanParameters.ParameterDefinition.ParameterGroupKey,
           ColumnRef.All
         });
         columns.AddPath(path3);
         PriteTra.Expression.Path path4 = new PriteTra.Expression.Path(new PathSegment[5]
         {
-          PlanRequestBase.Items,
-          EntityKey.Details,
-          CandidateRecord.Statuses,
-          EstimateStatus.Actual,
+          PlanRequestBase.PlanItemsColumn,
+          EntityKey.PlanValuesColumn,
+          PlanValues.PlanValue.PlanParameterColumn,
+          PlanParameters.ParameterDefinition.AgeGroupKey,
           ColumnRef.All
         });
         columns.AddPath(path4);
         // Only child items matching the item type's default condition are loaded and recalculated.
-        columns.GetNode((ColumnRef) PlanRequestBase.Items).SetFilter(ExpressionFactory.BuildCondition(PlanEntity.GetEntityType("FIES.PLAN_ITEM").GetDefaultCondition()));
+        columns.GetSubset(new PriteTra.Expression.Path((ColumnRef) PlanRequestBase.PlanItemsColumn)).SetFilter(Fies.Planning.PeriodCache.BuildItemFilter(null, null));
         int index = 0;
-        foreach (PlanItem planItem in requests)
+        foreach (PlanRequests.PlanRequestEntity planItem in requests)
         {
           try
           {
@@ -121,22 +128,22 @@ namespace PlanRecalculation
             context.Process.SetProcesStatus(percent, string.Format("Обновление структуры заявок {0}/{1}", (object) index, (object) requests.Count));
             // The reload fetches the request again, and the full column set defined above is then
             // loaded onto it before editing.
-            PlanItem loadedItem = EntityLoader.Reload<PlanItem>(planItem, (ExecutionCallback) null);
-            ((PlanEntity) loadedItem).LoadColumns(columns);
-            ((PlanEntity) loadedItem).BeginEdit(true, true, System.Data.IsolationLevel.Snapshot);
-            System.Collections.Generic.Dictionary<GroupKey, decimal[]> dictionary = ExpressionFactory.LoadCoefficients(((PlanRequestBase) loadedItem).GetStartDate(), ((PlanRequestBase) loadedItem).GetEndDate(), ExpressionFactory.GetRegion((PlanRequestBase) loadedItem));
-            foreach (PlanEntity child in ((PlanRequestBase) loadedItem).GetItems())
+            PlanRequests.PlanRequestEntity loadedItem = EntityLoader.Load<PlanRequests.PlanRequestEntity>(planItem, null, (DataAccess.DataContext) null);
+            ((EntityFactories.EntityRecord) loadedItem).SetAttributes(columns);
+            ((EntityFactories.EntityRecord) loadedItem).BeginEdit(true, true, System.Data.IsolationLevel.Snapshot);
+            System.Collections.Generic.Dictionary<CompositeKeys.CompositeKey, decimal[]> dictionary = Fies.Planning.PeriodCache.GetSmoothingCoefficients(((PlanRequestBase) loadedItem).GetMo(), ((PlanRequestBase) loadedItem).GetPlanPeriod(), Fies.Planning.PeriodCache.GetEffectiveStartDate((PlanRequestBase) loadedItem));
+            foreach (EntityFactories.EntityRecord child in ((PlanRequestBase) loadedItem).GetPlanItems())
             {
-              ExpressionFactory.RecalculateValues((EntityKey) (object) child, dictionary, (System.Func<object, EntityRecord>) null);
+              Fies.Planning.PeriodCache.SyncPlanItems((EntityKey) (object) child, dictionary, (System.Func<object, InsurerRegistry.InsuranceOrgRef>) null);
             }
-            ((PlanEntity) loadedItem).Save();
+            new VCLib.Common.Process("Save", (EntityFactories.EntityRecord) loadedItem).Run();
           }
           catch (System.Exception ex)
           {
             // Any failure stops the whole process; requests saved before this one stay saved. The
             // index has already been incremented, so it is the 1-based position of the failing
             // request.
-            throw new VCLib.Common.ProcessException(context.Process, string.Format("Ошибка при обработке заявки с идентификатором \"{0}\" ({1}/{2})", (object) ((PlanRequestBase) planItem).GetIdentity().ToGuid(), (object) index, (object) requests.Count), ex);
+            throw new VCLib.Common.ProcessException(string.Format("Ошибка при обработке заявки с идентификатором \"{0}\" ({1}/{2})", (object) ((PlanRequestBase) planItem).PrimaryKey, (object) index, (object) requests.Count), ex);
           }
         }
       }
@@ -144,97 +151,97 @@ namespace PlanRecalculation
       {
         // Restricts items to plans valid on the current date; Process.Object must hold the request
         // ids as a string array.
-        ConditionGroup condition = ExpressionFactory.CreatePlanCondition((DataSession) null, (PlanColumns) null, new System.DateTime?(SessionContext.GetCurrentDate()), (System.Guid[]) null);
-        condition.Add((PathSegment) new CommandParameter((PathSegment) new PriteTra.Expression.Path(new PathSegment[2]
+        DependencyBuilder condition = Fies.Planning.PeriodCache.BuildItemFilter((Fies.PlanPeriods.PlanContext) null, (Fies.Organizations.AccountInfo) null, new System.DateTime?(System.DateTime.Today), (System.Guid[]) null);
+        condition.Add((PathSegment) new BinaryExpression((PathSegment) new PriteTra.Expression.Path(new PathSegment[2]
         {
-          EntityKey.Request,
-          PlanRequestBase.Id
-        }), (PathSegment) new ValueExpression((object) (string[]) context.Process.Object), CompareOperator.In));
-        EntityRequest request = new EntityRequest("FIES.PLAN_ITEM", (PathSegment) condition);
+          EntityKey.PlanColumn,
+          PlanRequestBase.PlanIdColumn
+        }), (PathSegment) new ArrayValue((object) (string[]) context.Process.Object), OperatorKind.In));
+        DataQuery request = new DataQuery("FIES.PLAN_ITEM", (PriteTra.Expression.Lexem) condition);
         ((ExpressionLink) request).IsolationLevel = System.Data.IsolationLevel.Snapshot;
         EntityChange requestColumns = new EntityChange(new PriteTra.Expression.Path(new PathSegment[2]
         {
-          EntityKey.Request,
-          PlanRequestBase.Number
+          EntityKey.PlanColumn,
+          PlanRequests.PlanRequestEntity.NumberField
         }));
         requestColumns.AddPath(new PriteTra.Expression.Path(new PathSegment[2]
         {
-          EntityKey.Request,
-          PlanRequestBase.Id
+          EntityKey.PlanColumn,
+          PlanRequestBase.PlanIdColumn
         }));
         requestColumns.AddPath(new PriteTra.Expression.Path(new PathSegment[3]
         {
-          EntityKey.Request,
-          PlanRequestBase.Session,
-          DataSession.Name
+          EntityKey.PlanColumn,
+          PlanRequestBase.PlanPeriodColumn,
+          Fies.PlanPeriods.PlanContext.YearField
         }));
         requestColumns.AddPath(new PriteTra.Expression.Path(new PathSegment[2]
         {
-          EntityKey.Request,
-          PlanRequestBase.Date
+          EntityKey.PlanColumn,
+          PlanRequestBase.DocumentDateColumn
         }));
         requestColumns.AddPath(new PriteTra.Expression.Path(new PathSegment[2]
         {
-          EntityKey.Request,
-          PlanRequestBase.State
+          EntityKey.PlanColumn,
+          PlanRequestBase.MoColumn
         }));
-        request.SetSelection(requestColumns);
+        request.SetAttributes(requestColumns);
         // This first load fetches only request header columns; it is used for grouping and for the
         // progress total, and the detailed columns are loaded per group.
-        context.PlanItems = request.Load();
+        context.PlanItems = request.Execute();
         // ItemsQuery is built from the root column of the header request, then extended with
         // detail paths before the parallel run starts, and it is not changed afterwards.
-        context.ItemsQuery = new EntityChange(request.GetRootColumn());
+        context.ItemsQuery = new EntityChange(request.Attributes);
         PriteTra.Expression.Path path = new PriteTra.Expression.Path(new PathSegment[4]
         {
-          EntityKey.Details,
-          CandidateRecord.Estimates,
-          EstimateSet.Current,
+          EntityKey.PlanValuesColumn,
+          PlanValues.PlanValue.PlanValueSmosColumn,
+          PlanValueSmos.PlanValueSmo.SmoColumn,
           ColumnRef.All
         });
         context.ItemsQuery.AddPath(path);
         PriteTra.Expression.Path pathToArrayField = new PriteTra.Expression.Path(new PathSegment[2]
         {
-          EntityKey.Details,
-          CandidateRecord.Values
+          EntityKey.PlanValuesColumn,
+          PlanValues.PlanValue.PlanItemMonthValuesColumn
         });
         // ItemValues is pointed first at the plain values array and then at the estimate values
         // array; each ForEach adds columns to whichever node is current, so their order must
         // match.
-        context.ItemValues = context.ItemsQuery.AddNested(pathToArrayField);
-        ExpressionFactory.GetValueFields().ForEach(new System.Action<FieldDescription>(context.AppendItemValue));
+        context.ItemValues = context.ItemsQuery.GetSubset(pathToArrayField);
+        Fies.Planning.PeriodCache.MonthValues().ForEach(new System.Action<FieldDescription>(context.AppendItemValue));
         PriteTra.Expression.Path pathToArrayField1 = new PriteTra.Expression.Path(new PathSegment[3]
         {
-          EntityKey.Details,
-          CandidateRecord.Estimates,
-          EstimateSet.Values
+          EntityKey.PlanValuesColumn,
+          PlanValues.PlanValue.PlanValueSmosColumn,
+          PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn
         });
-        context.ItemValues = context.ItemsQuery.AddNested(pathToArrayField1);
-        ExpressionFactory.GetValueFields().ForEach(new System.Action<FieldDescription>(context.AppendSmoValue));
+        context.ItemValues = context.ItemsQuery.GetSubset(pathToArrayField1);
+        Fies.Planning.PeriodCache.MonthValues().ForEach(new System.Action<FieldDescription>(context.AppendSmoValue));
         PriteTra.Expression.Path path1 = new PriteTra.Expression.Path(new PathSegment[3]
         {
-          EntityKey.Details,
-          CandidateRecord.Statuses,
+          EntityKey.PlanValuesColumn,
+          PlanValues.PlanValue.PlanParameterColumn,
           ColumnRef.All
         });
         context.ItemsQuery.AddPath(path1);
         PriteTra.Expression.Path path2 = new PriteTra.Expression.Path(new PathSegment[4]
         {
-          EntityKey.Details,
-          CandidateRecord.Statuses,
-          EstimateStatus.Planned,
+          EntityKey.PlanValuesColumn,
+          PlanValues.PlanValue.PlanParameterColumn,
+          PlanParameters.ParameterDefinition.ParameterGroupKey,
           ColumnRef.All
         });
         context.ItemsQuery.AddPath(path2);
         PriteTra.Expression.Path path3 = new PriteTra.Expression.Path(new PathSegment[4]
         {
-          EntityKey.Details,
-          CandidateRecord.Statuses,
-          EstimateStatus.Actual,
+          EntityKey.PlanValuesColumn,
+          PlanValues.PlanValue.PlanParameterColumn,
+          PlanParameters.ParameterDefinition.AgeGroupKey,
           ColumnRef.All
         });
         context.ItemsQuery.AddPath(path3);
-        context.ItemsQuery.SetFilter(ExpressionFactory.BuildTypeCondition("FIES.PLAN_ITEM"));
+        context.ItemsQuery.SetFilter(Fies.Planning.PeriodCache.BuildItemFilter(null, null));
         // Items are grouped by their owning request so coefficients are loaded once per request,
         // and each parallel task handles one request's items only.
         System.Collections.Generic.IEnumerable<System.Linq.IGrouping<PlanRequestBase, EntityKey>> groups = System.Linq.Enumerable.GroupBy<EntityKey, PlanRequestBase>(System.Linq.Enumerable.Cast<EntityKey>((System.Collections.IEnumerable) context.PlanItems), PlanRecalculationProcess.SelectorCache.GroupKeySelector ?? (PlanRecalculationProcess.SelectorCache.GroupKeySelector = new System.Func<EntityKey, PlanRequestBase>(PlanRecalculationProcess.SelectorCache.Instance.SelectGroupKey)));
@@ -251,7 +258,7 @@ namespace PlanRecalculation
       public EntityChange ItemValues;
       public EntityChange ItemsQuery;
       public int ProcessedCount;
-      public FieldList PlanItems;
+      public System.Collections.Generic.List<EntityFactories.EntityRecord> PlanItems;
 
       /// <summary>
       /// AppendItemValue and AppendSmoValue are identical; which array they fill depends only on
@@ -260,13 +267,13 @@ namespace PlanRecalculation
       internal void AppendItemValue(
         FieldDescription field)
       {
-        this.ItemValues.AddColumn((ColumnRef) new AttributeName(((FieldBase) field).GetFieldName()));
+        this.ItemValues.Add((ColumnRef) new Schema.FieldDescriptor(((Contracts.IMonthValue) field).GetColumnName()));
       }
 
       internal void AppendSmoValue(
         FieldDescription field)
       {
-        this.ItemValues.AddColumn((ColumnRef) new AttributeName(((FieldBase) field).GetFieldName()));
+        this.ItemValues.Add((ColumnRef) new Schema.FieldDescriptor(((Contracts.IMonthValue) field).GetColumnName()));
       }
 
       internal void RecalculateGroup(
@@ -274,25 +281,25 @@ namespace PlanRecalculation
       {
         // Only the items of this group are reloaded, by id, with the full column set from
         // ItemsQuery.
-        EntityRequest request = new EntityRequest("FIES.PLAN_ITEM", (PathSegment) new CommandParameter((PathSegment) EntityKey.Id, (PathSegment) new ValueExpression((object) System.Linq.Enumerable.ToArray<System.Guid>(System.Linq.Enumerable.Select<EntityKey, System.Guid>((System.Collections.Generic.IEnumerable<EntityKey>) group, PlanRecalculationProcess.SelectorCache.ItemIdSelector ?? (PlanRecalculationProcess.SelectorCache.ItemIdSelector = new System.Func<EntityKey, System.Guid>(PlanRecalculationProcess.SelectorCache.Instance.SelectItemId))))), CompareOperator.In));
+        DataQuery request = new DataQuery("FIES.PLAN_ITEM", (PriteTra.Expression.Lexem) new BinaryExpression((PathSegment) EntityKey.PlanItemIDColumn, (PathSegment) new ArrayValue((object) System.Linq.Enumerable.ToArray<System.Guid>(System.Linq.Enumerable.Select<EntityKey, System.Guid>((System.Collections.Generic.IEnumerable<EntityKey>) group, PlanRecalculationProcess.SelectorCache.ItemIdSelector ?? (PlanRecalculationProcess.SelectorCache.ItemIdSelector = new System.Func<EntityKey, System.Guid>(PlanRecalculationProcess.SelectorCache.Instance.SelectItemId))))), OperatorKind.In));
         // A fresh copy of the shared query per group, so parallel tasks do not build on the same
         // column set.
         EntityChange columns = new EntityChange(this.ItemsQuery);
-        request.SetSelection(columns);
+        request.SetAttributes(columns);
         // The load is read-only; changes reach storage only through the save processes collected
         // below.
-        request.IsReadOnly = true;
+        request.ReadOnly = true;
         ((ExpressionLink) request).IsolationLevel = System.Data.IsolationLevel.Snapshot;
-        FieldList items = request.Load();
+        System.Collections.Generic.List<EntityFactories.EntityRecord> items = request.Execute();
         System.Collections.Generic.List<VCLib.Common.Process> list = new System.Collections.Generic.List<VCLib.Common.Process>();
         // Coefficients depend on the request's period and region, so every item in the group
         // shares one dictionary.
-        System.Collections.Generic.Dictionary<GroupKey, decimal[]> dictionary = ExpressionFactory.LoadCoefficients(group.Key.GetStartDate(), group.Key.GetEndDate(), ExpressionFactory.GetRegion(group.Key));
+        System.Collections.Generic.Dictionary<CompositeKeys.CompositeKey, decimal[]> dictionary = Fies.Planning.PeriodCache.GetSmoothingCoefficients(group.Key.GetMo(), group.Key.GetPlanPeriod(), Fies.Planning.PeriodCache.GetEffectiveStartDate(group.Key));
         foreach (EntityKey item in items)
         {
           // RECALC_ALL is optional; when it is missing or not a bool it counts as false.
-          ExpressionFactory.RecalculateSmoValues(item, dictionary, true, this.Process.GetParameterValue("RECALC_ALL") as bool? ?? false, (System.Func<object, EntityRecord>) null);
-          list.Add(ChangeProcessFactory.CreateSaveProcess((PlanEntity) item));
+          Fies.Planning.PeriodCache.AllocatePlanItemValues(item, dictionary, true, this.Process.GetParameterValue("RECALC_ALL") as bool? ?? false, (System.Func<object, InsurerRegistry.InsuranceOrgRef>) null);
+          list.Add(new VCLib.Common.Process("Save", (EntityFactories.EntityRecord) item));
           // Interlocked.Increment gives each item a unique count even when groups finish together,
           // so the reported totals never skip or repeat a value.
           int processed = System.Threading.Interlocked.Increment(ref this.ProcessedCount);
@@ -315,13 +322,13 @@ namespace PlanRecalculation
       internal void AddValueItem(
         FieldDescription field)
       {
-        this.SmoValues.AddColumn((ColumnRef) new AttributeName(((FieldBase) field).GetFieldName()));
+        this.SmoValues.Add((ColumnRef) new Schema.FieldDescriptor(((Contracts.IMonthValue) field).GetColumnName()));
       }
 
       internal void AddSmoItem(
         FieldDescription field)
       {
-        this.SmoValues.AddColumn((ColumnRef) new AttributeName(((FieldBase) field).GetFieldName()));
+        this.SmoValues.Add((ColumnRef) new Schema.FieldDescriptor(((Contracts.IMonthValue) field).GetColumnName()));
       }
     }
 
@@ -335,12 +342,12 @@ namespace PlanRecalculation
       internal PlanRequestBase SelectGroupKey(
         EntityKey item)
       {
-        return item.GetRequest();
+        return item.Plan;
       }
 
       internal System.Guid SelectItemId(EntityKey item)
       {
-        return item.GetKey().ToGuid();
+        return (System.Guid) item.PrimaryKey;
       }
     }
   }

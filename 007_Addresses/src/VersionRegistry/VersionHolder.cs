@@ -1,4 +1,3 @@
-using PriteTra.Common;
 using PriteTra.Expression;
 using System;
 using System.Collections;
@@ -26,7 +25,7 @@ namespace VersionRegistry
         {
             m_DependAccelerator = new SortedList<string, List<string>>();
             m_Invertor = new SortedList<string, List<string>>();
-            SetDescriptionOfHolder("Холдер версий");
+            SetPresentationText("Холдер версий");
             Instance = this;
         }
 
@@ -110,16 +109,16 @@ namespace VersionRegistry
         /// <summary>
         /// Обновляет версии объектов, зависящих от изменившегося объекта
         /// </summary>
-        public override void ApplyDependentUpdates(ActionMode result,
+        public override void HandleStage(ActionMode result,
             Process process, ProcessOutput output)
         {
             // Stamps are changed only when the operation finishes, never at its earlier stages.
             if (result == ActionMode.OnFinish)
             {
-                PlanEntity processRefreshAccelerator = process.Object as PlanEntity;
+                EntityFactories.EntityRecord processRefreshAccelerator = process.Object as EntityFactories.EntityRecord;
                 if (processRefreshAccelerator != null)
                 {
-                    string accelerator = processRefreshAccelerator.GetRefreshAccelerator();
+                    string accelerator = processRefreshAccelerator.GetDataName();
 
                     DoReaderLock();
                     try
@@ -165,9 +164,9 @@ namespace VersionRegistry
         /// <summary>
         /// Обработчик - для предоставления списка операций "Вставка" подписок обработчика
         /// </summary>
-        public override List<ProcessDescriptor> GetSyncItems()
+        public override List<ProcessDescriptor> GetSubscriptions()
         {
-            List<ProcessDescriptor> ret = base.GetSyncItems();
+            List<ProcessDescriptor> ret = base.GetSubscriptions();
             // Subscribes this holder to insert, update and delete for every object key that is
             // registered under some accelerator.
             foreach (var kvp in m_DependAccelerator)
@@ -183,9 +182,9 @@ namespace VersionRegistry
             return ret;
         }
 
-        protected override void BuildDependencyIndex(Dictionary<string, object> currentProcess)
+        protected override void StoreState(Dictionary<string, object> currentProcess)
         {
-            base.BuildDependencyIndex(currentProcess);
+            base.StoreState(currentProcess);
 
             foreach (var kvp in m_DependAccelerator)
             {
@@ -208,7 +207,7 @@ namespace VersionRegistry
             }
         }
 
-        protected override void ClearDependencyIndex()
+        protected override void ResetState()
         {
             m_Invertor.Clear();
             m_Invertor.Clear();

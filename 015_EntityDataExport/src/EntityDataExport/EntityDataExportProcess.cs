@@ -8,13 +8,28 @@ namespace EntityDataExport
 	using System.Text;
 	using System.Xml;
 	using VCLib.Common;
+	using EntityReference = ItemReference;
+	using EntityRegistry = EntityFactories.EntityRecord;
+	using EntityDefinition = DataObjects.ObjectDefinition;
+	using EntityColumn = DataObjects.FieldDefinition;
+	using NamedField = DataObjects.FieldDefinition;
+	using FieldReference = DataObjects.FieldDefinition;
+	using TypedField = DataObjects.FieldDefinition;
+	using DataParameter = ConfigOption;
+	using EntityIdentifier = ArrayValue;
+	using ParameterCollection = ExpressionList;
+	using DataLoadRequest = DataRequest;
+	using ConditionParameter = BinaryExpression;
+	using ColumnParameter = Schema.FieldDescriptor;
+	using CompositeParameter = PriteTra.Expression.Path;
+	using LiteralParameter = EntityName;
 
-	public sealed class EntityDataExportProcess : ProcessProviderBase
+	public sealed class EntityDataExportProcess : ProcessBase
 	{
-		public override List<ProcessDefinition> GetProcessDefinitions()
+		public override List<ProcessDescriptor> GetProcesses()
 		{
-			List<ProcessDefinition> definitions = base.GetProcessDefinitions();
-			definitions.Add(new ProcessDefinition("EntityDataExportProcess"));
+			List<ProcessDescriptor> definitions = base.GetProcesses();
+			definitions.Add(new ProcessDescriptor("EntityDataExportProcess", null));
 			return definitions;
 		}
 
@@ -29,7 +44,7 @@ namespace EntityDataExport
 				// An empty list writes nothing to the output and simply returns.
 				if (references.Count > 0)
 				{
-					List<EntityDefinition> definitions = references.Select(reference => EntityRegistry.FindDefinition(reference.GetEntityName())).Distinct().ToList();
+					List<EntityDefinition> definitions = references.Select(reference => EntityRegistry.GetSectionByName(reference.Name)).Distinct().ToList();
 					// Keeps the most general definition so one query on its table can cover every
 					// referenced entity, assuming they share one hierarchy.
 					EntityDefinition rootDefinition = definitions.Aggregate((first, second) => {
@@ -42,10 +57,10 @@ namespace EntityDataExport
 					});
 					// Only stored, readable, non-virtual columns can be selected, so virtual or
 					// write-only columns never appear in the export.
-					List<EntityColumn> columns = definitions.SelectMany(definition => definition.GetColumns()).Where(column => !column.IsVirtual() && column.IsStored() && column.GetAccess().CanRead()).ToList();
-					DataParameter[] identifiers = references.Select(reference => new EntityIdentifier(reference.Key.GetValue())).ToArray();
+					List<EntityColumn> columns = definitions.SelectMany(definition => definition.GetColumns()).Where(column => !column.IsComputed() && column.IsStored && column.GetAccess().CanRead()).ToList();
+					DataParameter[] identifiers = references.Select(reference => new EntityIdentifier(reference.Key)).ToArray();
 					ParameterCollection identifierList = new ParameterCollection(identifiers);
-					DataLoadRequest request = new DataLoadRequest(rootDefinition.GetName(), new ConditionParameter(new ColumnParameter(((NamedField)rootDefinition.GetPrimaryKey()).GetFieldName()), identifierList, ParameterDataType.In));
+					DataLoadRequest request = new DataLoadRequest(rootDefinition.Name, new ConditionParameter(new ColumnParameter(((NamedField)rootDefinition.GetPrimaryKey()).GetColumnName()), new EntityIdentifier(identifierList), OperatorKind.In));
 					ParameterCollection selectedColumns = new ParameterCollection();
 					// The type field is selected first, so each row's values are offset by one:
 					// column i sits at values[i + 1].
@@ -55,21 +70,21 @@ namespace EntityDataExport
 						DataParameter parameter;
 						// Columns of the root table are selected by plain name; columns of derived
 						// definitions are qualified with their owner's name.
-						if ((object)column.GetOwner() == (object)rootDefinition)
+						if ((object)column.Owner == (object)rootDefinition)
 						{
-							parameter = new ColumnParameter(((NamedField)column).GetFieldName());
+							parameter = new ColumnParameter(((NamedField)column).GetColumnName());
 						}
 						else
 						{
 							parameter = new CompositeParameter(new DataParameter[] {
-								new LiteralParameter(column.GetOwner().GetName()),
-								new ColumnParameter(((NamedField)column).GetFieldName())
+								new LiteralParameter(column.Owner.Name),
+								new ColumnParameter(((NamedField)column).GetColumnName())
 							});
 						}
 						FieldReference fieldReference = column as FieldReference;
 						// Columns that reference the users table are wrapped together with a null
 						// value and the current user.
-						if (fieldReference != null && EntityRegistry.NamesEqual("VCLib.BASE_USERS", ((ValueSource)fieldReference).GetTarget().GetName(), false))
+						if (fieldReference != null && string.Equals("VCLib.BASE_USERS", fieldReference.Target))
 						{
 							parameter = new CompositeParameter(new DataParameter[] {
 								parameter,
@@ -79,7 +94,7 @@ namespace EntityDataExport
 						}
 						selectedColumns.Add(parameter);
 					}
-					request.Columns = selectedColumns;
+					request.Fields = selectedColumns;
 					using (EntityDataReader dataReader = new EntityDataReader(request))
 					{
 						using (MemoryStream stream = new MemoryStream())
@@ -99,34 +114,34 @@ namespace EntityDataExport
 										object[] values = new object[columns.Count + 1];
 										reader.GetValues(values);
 										EntityDefinition rowDefinition = EntityRegistry.GetDefinition((int)values[0]);
-										writer.WriteStartElement(rowDefinition.GetName());
+										writer.WriteStartElement(rowDefinition.Name);
 										for (int index = 0; index < columns.Count; index++)
 										{
 											EntityColumn column = columns[index];
 											// Skips nulls and columns belonging to definitions
 											// that are not ancestors of this row's actual type, so
 											// each element carries only its own fields.
-											if (!(values[index + 1] is DBNull) && EntityRegistry.IsAncestorOf(column.GetOwner(), rowDefinition, false))
+											if (!(values[index + 1] is DBNull) && EntityRegistry.IsAncestorOf(column.Owner, rowDefinition, false))
 											{
 												object value = values[index + 1];
 												FieldReference referenceField = column as FieldReference;
-												if (referenceField != null && ((ValueSource)referenceField).GetTarget().GetName() == "VCLib.ENTITIES")
+												if (referenceField != null && referenceField.Target == "VCLib.ENTITIES")
 												{
 													// Entity ids are written as entity names rather than
 													// numbers.
-													value = EntityRegistry.GetDefinition((int)value).GetName();
+													value = EntityRegistry.GetDefinition((int)value).Name;
 												}
 												else
 												{
 													TypedField typedField = column as TypedField;
-													if (typedField != null && ((EntityColumn)typedField).GetDataType() == PriteTra.Common.DataType.Date)
+													if (typedField != null && ((EntityColumn)typedField).Kind == DataObjects.FieldKind.DateTime)
 													{
 														// Dates are written as yyyyMMdd, e.g. 5 March 2021
 														// becomes "20210305".
 														value = ((DateTime)value).ToString("yyyyMMdd");
 													}
 												}
-												writer.WriteAttributeString(((NamedField)column).GetFieldName(), string.Format("{0}", value));
+												writer.WriteAttributeString(((NamedField)column).GetColumnName(), string.Format("{0}", value));
 											}
 										}
 										writer.WriteEndElement();

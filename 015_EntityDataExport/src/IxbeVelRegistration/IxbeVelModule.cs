@@ -1,51 +1,52 @@
 namespace IxbeVelRegistration
 {
 	using VCLib.Common;
+	using VCLib.Server;
 	using IxbeVel.ChatProcessing;
 	using EntityDataExport;
 	using FeatureFlags;
 
-	public class IxbeVelModule : ModuleBase
+	public class IxbeVelModule : PluginBase
 	{
 		private readonly FeatureSet features;
 
 		/// <summary>
 		/// Defaults to All, which turns on both chat and entity export.
 		/// </summary>
-		public IxbeVelModule(ModuleStarter starter, FeatureSet features = FeatureSet.All) : base(starter)
+		public IxbeVelModule(ServerStarter starter, FeatureSet features = FeatureSet.All) : base(starter)
 		{
 			this.features = features;
 		}
 
-		public override string ModuleName()
+		public override string SystemCode
 		{
-			return "IxbeVel";
+			get { return "IxbeVel"; }
 		}
 
-		public override void RegisterProcesses()
+		public override void RegisterServices()
 		{
 			ProcessRegistrar.RegisterAll(ProcessManager);
 		}
 
-		public override void RegisterHolders()
+		public override void RegisterComponents()
 		{
 			// Each flag that is set registers its holder as Proxy; a cleared flag registers it as
 			// Source.
 			HolderScope mode = (features & FeatureSet.ChatEnabled) == FeatureSet.ChatEnabled ? HolderScope.Proxy : HolderScope.Source;
-			ProcessManager.RegisterHolder(new ProcessHolder(ModuleName(), "ChatProcessHolder"), typeof(ChatProcessor), mode);
+			ProcessManager.RegisterHolder(new LookupKey(SystemCode, "ChatProcessHolder"), typeof(ChatProcessor), mode);
 			mode = (features & FeatureSet.EntityExportEnabled) == FeatureSet.EntityExportEnabled ? HolderScope.Proxy : HolderScope.Source;
-			ProcessManager.RegisterHolder(new ProcessHolder(ModuleName(), "EntityDataExportProcessHolder"), typeof(EntityDataExportProcess), mode);
+			ProcessManager.RegisterHolder(new LookupKey(SystemCode, "EntityDataExportProcessHolder"), typeof(EntityDataExportProcess), mode);
 		}
 
-		public override void OnInitialized()
+		public override void OnBeforeStart()
 		{
 		}
 
-		public override void OnStarted()
+		public override void OnAfterStart()
 		{
 		}
 
-		public override void OnStopped()
+		public override void OnStop()
 		{
 		}
 	}

@@ -132,6 +132,12 @@ namespace DataAccess
 
         public void Save(EntityRecord record)
         {
+            var current = (NpgsqlTransaction)VCLib.Common.TransactionManager.Current;
+            if (current != null)
+            {
+                SaveRecord(current.Connection, current, record);
+                return;
+            }
             using (NpgsqlConnection connection = Open())
             using (NpgsqlTransaction transaction = connection.BeginTransaction())
             {
@@ -142,6 +148,12 @@ namespace DataAccess
 
         public void Delete(EntityRecord record)
         {
+            var current = (NpgsqlTransaction)VCLib.Common.TransactionManager.Current;
+            if (current != null)
+            {
+                DeleteRecord(current.Connection, current, record);
+                return;
+            }
             using (NpgsqlConnection connection = Open())
             using (NpgsqlTransaction transaction = connection.BeginTransaction())
             {

@@ -195,8 +195,18 @@ namespace DataAccess
             return scope;
         }
 
+        /// <summary>Gives the value of a request attribute in a query (set on the server by SDAProcessing.RegisterSDA).</summary>
+        public static Func<VCLib.SDProcessing.AttributeName, object> AttributeResolver { get; set; }
+
         private string Value(ConfigOption value, Scope scope)
         {
+            var attribute = value as VCLib.SDProcessing.AttributeName;
+            if (attribute != null)
+            {
+                if (AttributeResolver == null)
+                    throw new NotSupportedException("Request attributes are resolved on the server only: " + attribute);
+                return Parameter(AttributeResolver(attribute));
+            }
             var path = value as Path;
             if (path != null)
                 return Column(path, ScopeOf(path, scope), false);

@@ -1,33 +1,32 @@
 using System;
 using System.Collections.Generic;
-using VCLib.Entities.ObjectModel;
-using PriteTra.Entities;
+using ExpressionBuilder = AttributeSet;
+using EHR.Entities;
 using VCLib.Common;
 using PriteTra.Expression;
-using PriteTra.Entities.ObjectModel;
 namespace EHR.DeleteHandlers
 {
 	/// <summary>
 	/// Обработчик удаления дополнительных параметров справочников
 	/// </summary>
-	class DeleteNotifyHandler : ProcessHandlerBase
+	class DeleteNotifyHandler : ProcessBase
 	{
-		public static readonly HandlerRegistration Registration = new HandlerRegistration("EHR", "DeleteNotifyHandler");
+		public static readonly LookupKey Registration = new LookupKey("EHR", "DeleteNotifyHandler");
 
-		public override List<ActionItem> ListActions()
+		public override List<ProcessDescriptor> GetSubscriptions()
 		{
-			List<ActionItem> list = base.ListActions();
+			List<ProcessDescriptor> list = base.GetSubscriptions();
 			// Subscribes only to the "Delete" action; the null second argument leaves the entity
 			// unrestricted here, so HandleDeleteProcess filters by description name itself.
-			list.Add(new ActionItem("Delete", (string)null));
+			list.Add(new ProcessDescriptor("Delete", (string)null));
 			return list;
 		}
 
-		public override void HandleDeleteProcess(NotifyType notifyType, Process process, ProcessOutput outputResult)
+		public override void HandleStage(ActionMode notifyType, Process process, ProcessOutput outputResult)
 		{
 			// Acts only on the Called notification, so the linked records are removed once per
 			// delete process.
-			if (notifyType == NotifyType.Called)
+			if (notifyType == ActionMode.Runned)
 			{
 				if (process.Object is EhrObject)
 				{
@@ -44,7 +43,7 @@ namespace EHR.DeleteHandlers
 						// are removed together with the parameter.
 						Path pathEhrRef = new Path(ReferenceBooksEntity.EhrRef);
 						ExpressionBuilder filter = new ExpressionBuilder();
-						filter.SetNavigationPath(pathEhrRef);
+						filter.AddPath(pathEhrRef);
 
 						ehrAdditionalBookParams.AddDeleteFilter(filter);
 						// Flag is cleared before Delete on the current entity; the filter must

@@ -4,16 +4,20 @@ namespace Ehr.DictionaryScripts
 	using System.Collections.Generic;
 	using System.Linq;
 	using System.Text;
-	using RaldaVia.Common;
+	using VCLib.Common;
+	using EHR.Entities;
+	using DataRequestBase = global::ExpressionHolder;
+	using AttributeDefinition = DataObjects.FieldDefinition;
+	using ColumnRef = DataObjects.FieldDefinition;
 
-	internal class EhrDictionaryScriptCreator : ProcessHandlerBase
+	internal class EhrDictionaryScriptCreator : ProcessBase
 	{
-	    public static readonly HandlerRegistration ScriptCreatorRegistration = new HandlerRegistration("EHR", "ScriptCreatorHandler");
+	    public static readonly LookupKey ScriptCreatorRegistration = new LookupKey("EHR", "ScriptCreatorHandler");
 
-		public override List<ActionItem> GetProcesses()
+		public override List<ProcessDescriptor> GetProcesses()
 		{
 			var r = base.GetProcesses();
-			r.Add(new ActionItem("EHRDictionaryScriptInsertProcess", null));
+			r.Add(new ProcessDescriptor("EHRDictionaryScriptInsertProcess", null));
 			return r;
 		}
 
@@ -24,10 +28,10 @@ namespace Ehr.DictionaryScripts
                 var res = new StringBuilder();
                 var refId = (Guid)p.GetParameterValue("EhrRusRefBooksID");
                 var qh = new DataRequest();
-                ((DataRequestBase)qh).SetEntity("EHR.EHR_RUS_REF_BOOKS");
+                qh.SetEntityName("EHR.EHR_RUS_REF_BOOKS");
                 ((DataRequestBase)qh).Top = 1;
                 ((DataRequestBase)qh).Condition =
-                    new ComparisonExpression(EhrColumns.EhrRusRefBooksID, new ConstantExpression(refId));
+                    new BinaryExpression(EhrColumns.EhrRusRefBooksID, new ArrayValue(refId));
                 var ps = new ExpressionList();
                 ps.Add(new PriteTra.Expression.Path(EhrColumns.Entities));
                 ps.Add(new PriteTra.Expression.Path(EhrColumns.Code));
@@ -35,16 +39,16 @@ namespace Ehr.DictionaryScripts
                 ps.Add(new PriteTra.Expression.Path(EhrColumns.CurrVersion));
                 ps.Add(new PriteTra.Expression.Path(EhrColumns.UpdateDate));
                 ps.Add(new PriteTra.Expression.Path(EhrColumns.Oid));
-                qh.Columns = ps;
+                qh.Fields = ps;
 
                 var r = qh.Execute();
                 // Column 0 of the first row is Entities (the first selected column), taken as the
                 // entity id. Indexing row 0 throws when no reference book matches
                 // EhrRusRefBooksID.
-                var e = EntityContext.GetCurrent().GetEntity((int)((List<object[]>)r)[0][0]);
+                var e = EntityFactories.EntityRecord.GetDefinition((int)((List<object[]>)r)[0][0]);
 
                 res.Append("declare @EntityID int = (select top(1) e.EntityID from RaldaVia.T_ENTITIES e where e.EntName = '");
-                res.Append(e.GetEntName());
+                res.Append(e.Table);
                 res.Append("' and e.[Schema] = 'EHR')");
                 res.AppendLine().AppendLine();
 
@@ -102,19 +106,19 @@ namespace Ehr.DictionaryScripts
                 // Only stored, non-system, non-hidden attributes declared on this entity itself
                 // are copied. Inherited ones are left out.
                 var attrs = new List<AttributeDefinition>();
-                foreach (AttributeDefinition a in e.GetAttributes())
-                    if (a.IsStored()
+                foreach (AttributeDefinition a in e.Fields)
+                    if (a.IsStored
                         && !a.IsSystem()
                         && !a.IsHidden()
-                        && ReferenceEquals(a.GetOwner(), e))
+                        && ReferenceEquals(a.Owner, e))
                         attrs.Add(a);
 
                 // Entries are selected by the version of their reference book, not by its id. So
                 // entries from any book with the same CurrVersion are included.
                 var qh2 = new DataRequest();
-                ((DataRequestBase)qh2).SetEntity(e.Name);
+                qh2.SetEntityName(e.Name);
                 ((DataRequestBase)qh2).Condition =
-                    new ComparisonExpression(new PriteTra.Expression.Path(new Expression[] { AttributeValue.EhrRusRefBooks, EhrColumns.CurrVersion }), new ConstantExpression(((List<object[]>)r)[0][3]));
+                    new BinaryExpression(new PriteTra.Expression.Path(new ConfigOption[] { AttributeValue.ProcessId, EhrColumns.CurrVersion }), new ArrayValue(((List<object[]>)r)[0][3]));
                 var ps2 = new ExpressionList();
                 ps2.Add(AttributeValue.IdEhr);
                 ps2.Add(AttributeValue.CodeEhr);
@@ -123,9 +127,9 @@ namespace Ehr.DictionaryScripts
                 {
                     // The select list has id, code and name first, then the attributes in the same
                     // order as attrs. This lets v[3] onward be read with j starting at 3.
-                    ps2.Add(new ColumnNameExpression(((ColumnRef)a).GetColumnName()));
+                    ps2.Add(new Schema.FieldDescriptor(((ColumnRef)a).GetColumnName()));
                 }
-                qh2.Columns = ps2;
+                qh2.Fields = ps2;
                 var r2 = qh2.Execute();
 
                 var first = true;
@@ -163,9 +167,9 @@ namespace Ehr.DictionaryScripts
                             res.Append("\t, ");
                             if (v[j] == null)
                                 res.Append("null");
-                            else if (a.GetDataType() == PriteTra.Common.DataType.String)
+                            else if (a.Kind == DataObjects.FieldKind.Text)
                                 res.Append("'").Append(((string)v[j]).Replace("'", "''")).Append("'");
-                            else if (a.GetDataType() == PriteTra.Common.DataType.Boolean)
+                            else if (a.Kind == DataObjects.FieldKind.Flag)
                             {
                                 // Booleans are written as 1 or 0, so they fit a bit column.
                                 if ((bool)v[j])
@@ -212,9 +216,9 @@ namespace Ehr.DictionaryScripts
                             res.Append(", ");
                             if (v[j] == null)
                                 res.Append("null");
-                            else if (a.GetDataType() == PriteTra.Common.DataType.String)
+                            else if (a.Kind == DataObjects.FieldKind.Text)
                                 res.Append("'").Append(((string)v[j]).Replace("'", "''")).Append("'");
-                            else if (a.GetDataType() == PriteTra.Common.DataType.Boolean)
+                            else if (a.Kind == DataObjects.FieldKind.Flag)
                             {
                                 if ((bool)v[j])
                                     res.Append(1);
@@ -245,7 +249,7 @@ namespace Ehr.DictionaryScripts
                 {
                     // The table of the first attribute is used for all attribute columns, so all
                     // selected attributes are expected to be in that one table.
-                    res.Append("insert into ").Append(attrs.First().GetColumn().GetTable().Name).Append(" (EhrRusID");
+                    res.Append("insert into ").Append(attrs.First().Owner.Name).Append(" (EhrRusID");
                     foreach (var a in attrs)
                         res.Append(", ").Append(((ColumnRef)a).GetColumnName());
                     res.Append(")").AppendLine();

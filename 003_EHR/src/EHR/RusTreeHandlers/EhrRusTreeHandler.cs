@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using VCLib.Entities.ObjectModel;
-using PriteTra.Entities;
+using EHR.Entities;
 using VCLib.Common;
-using VCLib.Expressions;
 using System.Collections;
 
 namespace EHR.RusTreeHandlers
@@ -11,20 +9,20 @@ namespace EHR.RusTreeHandlers
 	/// <summary>
 	/// Обработчик Добавление и обновление дерева нсси
 	/// </summary>
-	public class EhrRusTreeHandler : KernelHandlerBase
+	public class EhrRusTreeHandler : ProcessBase
 	{
-		public static readonly HandlerRegistration Registration = new HandlerRegistration("EHR", "EhrRusTreeHandler");
+		public static readonly LookupKey Registration = new LookupKey("EHR", "EhrRusTreeHandler");
 
-		public override List<ActionItem> GetKernelActions()
+		public override List<ProcessDescriptor> GetSubscriptions()
 		{
-			return new List<ActionItem>()
+			return new List<ProcessDescriptor>()
 			{
-				new ActionItem("KERNEL_INSERT", "EHR.EHR_RUS_TREE"),
-				new ActionItem("KERNEL_UPDATE", "EHR.EHR_RUS_TREE"),
+				new ProcessDescriptor("KERNEL_INSERT", "EHR.EHR_RUS_TREE"),
+				new ProcessDescriptor("KERNEL_UPDATE", "EHR.EHR_RUS_TREE"),
 			};
 		}
 
-		public override void RunRecalculation(Process process, ProcessOutput outputResult)
+		public override void ExecuteProcess(Process process, ProcessOutput outputResult)
 		{
 			// The "key" marker on the head process ensures a single recalculation per head
 			// process, even when many tree rows are inserted or updated within it.
@@ -34,7 +32,7 @@ namespace EHR.RusTreeHandlers
 				// Passes only the entity id; the cast assumes process.Object is an EhrObject,
 				// which holds for the EHR.EHR_RUS_TREE actions registered above.
 				Hashtable recalculationParams = new Hashtable { { "EntityID", ((EhrObject)process.Object).Eentity_id } };
-				ProcessFactory.CreateProcess("RecalculateEHREntity", recalculationParams).Run();
+				DataProcessFactory.CreateProcess("RecalculateEHREntity", recalculationParams).Run();
 			}
 		}
 	}

@@ -3,6 +3,9 @@ namespace App.CloseFinancialMonitoring
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
+	using ParameterFactory = global::FinancialMonitoringReporting.FinancialMonitoringReportingPeriodsEntity;
+	using PayListSource = global::Fies.Payments.PayListItemEntity;
+	using VCLib.Common;
 
 	/// <summary>
 	/// Closes a reporting period: marks it inactive, queues work for its pay list items and
@@ -12,14 +15,14 @@ namespace App.CloseFinancialMonitoring
 	{
 		ProcessContext holderContext;
 
-		public static readonly IFieldDefinition HandlerDescriptor =
-			new IFieldDefinition("FIES", "CloseFinancialMonitoringPeriodProcessHandler");
+		public static readonly LookupKey HandlerDescriptor =
+			new LookupKey("FIES", "CloseFinancialMonitoringPeriodProcessHandler");
 
 		/// <summary>
 		/// The holder key is declared as a dependency so Initialize can look up its context in the
 		/// registry.
 		/// </summary>
-		public override IList<IFieldDefinition> GetDependencies()
+		public override IList<LookupKey> GetDependencies()
 		{
 			var dependencies = base.GetDependencies();
 			dependencies.Add(FinancialMonitoringPeriods.MonitoringPeriodHolder.HolderKey);
@@ -30,7 +33,7 @@ namespace App.CloseFinancialMonitoring
 		{
 			base.Initialize(context);
 
-			holderContext = context.GetRegistry().GetContext(
+			holderContext = context.GetContext(
 				FinancialMonitoringPeriods.MonitoringPeriodHolder.HolderKey);
 		}
 
@@ -42,7 +45,7 @@ namespace App.CloseFinancialMonitoring
 			return processes;
 		}
 
-		public override void Execute(VCLib.Common.Process process, VCLib.Common.ProcessOutput output)
+		public override void ExecuteProcess(VCLib.Common.Process process, VCLib.Common.ProcessOutput output)
 		{
 			// Only the close process is handled; any other process name passes through without
 			// effect.
@@ -51,38 +54,38 @@ namespace App.CloseFinancialMonitoring
 				var period = process.Object as ParameterFactory;
 
 				// New, invalid or non-period objects are ignored, so nothing is queued for them.
-				if(period == null || period.IsNew || !period.IsValid())
+				if(period == null || period.IsNew || !period.CheckRules(null).IsValid)
 					return;
 
 				var groupings = holderContext.GetHolder<FinancialMonitoringPeriods.MonitoringPeriodHolder>().
 					PeriodGroupings();
 
 				var entity = period;
-				var change = new EntityChange();
-				change.AddColumn((ColumnRef)ParameterFactory.FirstColumn);
-				change.AddColumn((ColumnRef)ParameterFactory.SecondColumn);
-				change.AddColumn((ColumnRef)ParameterFactory.ThirdColumn);
+				var change = new AttributeSet();
+				change.Add((ExpressionType)ParameterFactory.MonthField);
+				change.Add((ExpressionType)ParameterFactory.YearField);
+				change.Add((ExpressionType)ParameterFactory.MoField);
 
 				// Only groupings that are paths become part of the change; other kinds are
 				// skipped.
 				foreach(var substitution in groupings.OfType<PriteTra.Expression.Path>())
 					change.AddPath(substitution);
 
-				entity.ApplyChange(change);
+				entity.SetAttributes(change);
 
 				period.SetActive(false);
 
 				// Pay list items are loaded by matching their period column to this period's
 				// identity.
-				foreach(var payListItem in new EntityRequest(
+				foreach(var payListItem in new DataQuery(
 					"FIES.PAY_LIST_ITEM",
-					(PathSegment)ExpressionBuilder.Equal(
-						PayListSource.PeriodColumn,
-						new ValueExpression(period.GetIdentity().GetValue())
+					new BinaryExpression(
+						PayListSource.SourceReportingPeriodColumn,
+						new ArrayValue(period.GetPeriodId().Value)
 					)
-				).Load().OfType<PayListSource>())
+				).Execute().OfType<PayListSource>())
 				{
-					process.Add(ItemProcessFactory.Create(payListItem));
+					process.Add(new VCLib.Common.Process("Delete", payListItem));
 				}
 
 				// Only period groups whose settings match this period produce an entry.
@@ -90,14 +93,14 @@ namespace App.CloseFinancialMonitoring
 					GetPeriodGroups().Where(builder => builder.MatchesSettings(period)).
 					Select(builder => builder.CreatePayItem(period)))
 				{
-					process.Add(ResultFactory.Create(subLedgerEntryDetail));
+					process.Add(new VCLib.Common.Process("Save", subLedgerEntryDetail));
 				}
 
 				// Status is set after all item and entry work is queued.
 				period.GetStatus().SetValue(2);
 
 				// Banking is queued last, after the item and entry processes.
-				process.Add(BankProcessFactory.Create(period));
+				process.Add(new VCLib.Common.Process("Save", period));
 			}
 		}
 	}

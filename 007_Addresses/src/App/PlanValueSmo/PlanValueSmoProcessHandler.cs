@@ -6,14 +6,22 @@ using System.Linq;
 using System.Threading;
 using PriteTra.Expression;
 using VCLib.Common;
+using EntityFactories;
+using PlanEntity = EntityFactories.EntityRecord;
+using PlanItem = PlanRequests.PlanRequestEntity;
+using AttributeName = Schema.FieldDescriptor;
+using RowKey = CompositeKeys.CompositeKey;
+using ConditionGroup = DependencyBuilder;
+using SelectQuery = DataRequest;
 
 namespace App.PlanValueSmo
 {
+    using PathSegment = ConfigOption;
     public sealed class PlanValueSmoProcessHandler : ProcessBase
     {
-        public override List<ProcessDescriptor> GetProcessDefinitions()
+        public override List<ProcessDescriptor> GetProcesses()
         {
-            var list = base.GetProcessDefinitions();
+            var list = base.GetProcesses();
 
             list.Add(new ProcessDescriptor("PlanValueSmoNegotiationCreateProcess", "FIES.PLAN_REQUEST"));
             list.Add(new ProcessDescriptor("PlanValueSmoNegotiationSendProcess", "FIES.PLAN_REQUEST"));
@@ -46,7 +54,7 @@ namespace App.PlanValueSmo
         /// </summary>
         private static object IdOf(object o)
         {
-            if (o is NewAdmDicRefbookEntity refbook)
+            if (o is global::Fields.DataField refbook)
                 o = refbook.Value;
             if (o is PlanEntity entity)
                 return entity.PrimaryKey;
@@ -65,35 +73,35 @@ namespace App.PlanValueSmo
             {
                 // An insurer that already has a plan entry on this object is skipped, so running
                 // create again adds no duplicates.
-                if (thisObject.GetPlanValueSmoList().FindByValue((PlanEntity)smo, new Path((ColumnRef)PlanRequestStatus.ContractSmoColumn)) == null)
+                if (thisObject.SmoPlanRequestStatuses().FindByKey((PlanEntity)smo, new Path((ExpressionType)SmoPlanRequestStatusEntity.SmoColumn)) == null)
                 {
-                    var planSmo = (PlanRequestStatus)thisObject.GetPlanValueSmoList().NewItem();
-                    planSmo.SetContractSmo(smo);
-                    transaction.Add(ResultFactory.GetSmart((PlanEntity)planSmo));
+                    var planSmo = (SmoPlanRequestStatusEntity)thisObject.SmoPlanRequestStatuses().AddNew();
+                    planSmo.Smo = (InsurerRegistry.InsuranceOrgRef)smo;
+                    transaction.Add(new VCLib.Common.Process("Save", (PlanEntity)planSmo));
 
-                    foreach (EntityKey planValue in ((PlanRequestBase)thisObject).GetPlanValues())
+                    foreach (FiesPlanItems.PathSegments planValue in ((PlanItem)thisObject).GetPlanItems())
                     {
-                        foreach (EstimateSet item in planValue.GetPlanValueItems())
+                        foreach (global::PlanValueSmos.PlanValueSmo item in planValue.PlanValueSmos)
                         {
                             // Only plan lines whose contract insurer has the same primary key as
                             // the current insurer are attached to its entry.
-                            if (PlanEntity.PrimaryKeyCompare((PlanEntity)smo, (PlanEntity)item.GetContractSmo()))
+                            if (PlanEntity.AreEqual((PlanEntity)smo, (PlanEntity)item.GetSmo()))
                             {
-                                var planItemSmo = (PlanValueSmoItem)planSmo.GetPlanValueSmoItemList().FindByValue((PlanEntity)planValue, new Path((ColumnRef)PlanValueSmoItem.PlanValueColumn));
+                                var planItemSmo = (PlanItemSmoModel.PlanItemSmoEntity)planSmo.PlanItemSmos.FindByKey((PlanEntity)planValue, new Path((ExpressionType)PlanItemSmoModel.PlanItemSmoEntity.PlanItemField));
                                 // One item per plan value per insurer: the item is created on
                                 // first use, and every matching line for that plan value is
                                 // appended to it.
                                 if (planItemSmo == null)
                                 {
-                                    planItemSmo = (PlanValueSmoItem)((PlanEntity)planSmo).GetObjectCreator().NewEntityPropertyObject("FIES.PLAN_ITEM_SMO", true);
-                                    planItemSmo.SetPlanValue(planValue);
+                                    planItemSmo = (PlanItemSmoModel.PlanItemSmoEntity)((PlanEntity)planSmo).GetContext().Create("FIES.PLAN_ITEM_SMO", true);
+                                    planItemSmo.SetPlanItem(planValue);
 
-                                    planSmo.GetPlanValueSmoItemList().Add((PlanEntity)planItemSmo);
-                                    transaction.Add(ResultFactory.GetSmart((PlanEntity)planItemSmo));
+                                    planSmo.PlanItemSmos.Add((PlanEntity)planItemSmo);
+                                    transaction.Add(new VCLib.Common.Process("Save", (PlanEntity)planItemSmo));
 
                                 }
-                                planItemSmo.GetPlanValueSmoItemPriceUnitList().Add((PlanEntity)item);
-                                transaction.Add(BankProcessFactory.GetSmart((PlanEntity)item));
+                                planItemSmo.GetPlanValueSmos().Add((PlanEntity)item);
+                                transaction.Add(new VCLib.Common.Process("Save", (PlanEntity)item));
 
                             }
                         }
@@ -108,13 +116,13 @@ namespace App.PlanValueSmo
             proc.DisableSorting = true;
             var transaction = proc.GetTransactionProcess(true);
 
-            var smolists = (FieldList)proc.GetParameterValue("SmoListParameter");
-            foreach (PlanRequestStatus smo in smolists)
+            var smolists = (PlanValueSmoSet)proc.GetParameterValue("SmoListParameter");
+            foreach (SmoPlanRequestStatusEntity smo in smolists)
             {
                 // Status id 1 is set on each selected entry and queued in the transaction; entries
                 // are not checked for a prior status.
-                smo.GetMessageStatus().SetValueById_StringId(1);
-                transaction.Add(BankProcessFactory.GetSmart((PlanEntity)smo));
+                smo.Status.SetValue(1);
+                transaction.Add(new VCLib.Common.Process("Save", (PlanEntity)smo));
             }
         }
 
@@ -125,48 +133,48 @@ namespace App.PlanValueSmo
         /// </summary>
         private static bool ValidateSmoCount(VCLib.Common.Process proc, ProcessOutput outp)
         {
-            var months = ColumnCatalog.GetMonthTypeList();
+            var months = global::Fies.MonthValues.MonthValueCollection.OrderedMonthValues;
             var thisObject = proc.Object as PlanItem;
 
             var smo = proc.GetParameterValue("SmoListParameter") as List<EntityRecord>;
 
-            var smo2 = proc.GetParameterValue("SmoListParameter") as FieldList;
+            var smo2 = proc.GetParameterValue("SmoListParameter") as PlanValueSmoSet;
 
             // The parameter arrives as a List<EntityRecord> for create and as a FieldList for
             // send, so both casts are tried.
             if (thisObject != null && (smo != null || smo2 != null))
             {
-                ((PlanEntity)thisObject).BeginChange(new EntityChange());
-                ((PlanEntity)thisObject).GetLoadPlan().AddPath(new Path(new PathSegment[] { PlanItem.PlanValueSmoListColumn, PlanRequestStatus.ContractSmoColumn }));
-                ((PlanEntity)thisObject).GetLoadPlan().AddPath(new Path(new PathSegment[] { PlanRequestBase.PlanValueListColumn, EntityKey.PlanValueItemListColumn, EstimateSet.ContractSmoColumn }));
-                ((PlanEntity)thisObject).GetLoadPlan().AddPath(new Path(new PathSegment[] { PlanRequestBase.PlanValueListColumn, EntityKey.PatientCategoryListColumn, CandidateRecord.YearValueColumn, ColumnRef.AllColumns }));
-                ((PlanEntity)thisObject).GetLoadPlan().AddPath(new Path(new PathSegment[] { PlanRequestBase.PlanValueListColumn, EntityKey.PatientCategoryListColumn, CandidateRecord.PlanValueItemListColumn, EstimateSet.PeriodValuesColumn, ColumnRef.AllColumns }));
-                EntityChange yearValues = ((PlanEntity)thisObject).GetLoadPlan().GetPathNode(new Path(new PathSegment[] { PlanRequestBase.PlanValueListColumn, EntityKey.PatientCategoryListColumn, CandidateRecord.YearValueColumn }));
-                EntityChange itemValues = ((PlanEntity)thisObject).GetLoadPlan().GetPathNode(new Path(new PathSegment[] { PlanRequestBase.PlanValueListColumn, EntityKey.PatientCategoryListColumn, CandidateRecord.PlanValueItemListColumn, EstimateSet.PeriodValuesColumn }));
+                ((PlanEntity)thisObject).SetOptions(new AttributeSet());
+                ((PlanEntity)thisObject).Options().AddPath(new Path(new PathSegment[] { PlanItem.SmoPlanRequestStatusesField, SmoPlanRequestStatusEntity.SmoColumn }));
+                ((PlanEntity)thisObject).Options().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.SmoColumn }));
+                ((PlanEntity)thisObject).Options().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanItemMonthValuesColumn, ExpressionType.AllColumns }));
+                ((PlanEntity)thisObject).Options().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn, ExpressionType.AllColumns }));
+                AttributeSet yearValues = ((PlanEntity)thisObject).Options().GetSubset(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanItemMonthValuesColumn }));
+                AttributeSet itemValues = ((PlanEntity)thisObject).Options().GetSubset(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn }));
                 // Every month column is added explicitly to both nodes, so the values read below
                 // are loaded in the same Load call.
                 foreach (AttributeName month in months)
                 {
-                    yearValues.AddColumn((ColumnRef)month);
-                    itemValues.AddColumn((ColumnRef)month);
+                    yearValues.Add((ExpressionType)month);
+                    itemValues.Add((ExpressionType)month);
                 }
                 ((PlanEntity)thisObject).Load(false, true);
 
-                foreach (EntityKey planValue in ((PlanRequestBase)thisObject).GetPlanValues())
+                foreach (FiesPlanItems.PathSegments planValue in ((PlanItem)thisObject).GetPlanItems())
                 {
-                    foreach (CandidateRecord category in planValue.GetPatientCategories())
+                    foreach (global::PlanValues.PlanValue category in planValue.PlanValues)
                     {
                         // Categories without a yearly value are skipped and never block the
                         // process.
-                        if (category.GetYearValue() != null)
+                        if (category.GetPlanItemMonthValues() != null)
                         {
                             foreach (AttributeName month in months)
                             {
-                                var yearValue = (decimal)((PlanEntity)category.GetYearValue()).GetValue((ColumnRef)month);
+                                var yearValue = (decimal)((PlanEntity)category.GetPlanItemMonthValues()).GetFieldValue((ExpressionType)month);
                                 var sumVal = 0.0m;
-                                foreach (EstimateSet item in category.GetPlanValueItems())
+                                foreach (global::PlanValueSmos.PlanValueSmo item in category.GetPlanValueSmos())
                                 {
-                                    sumVal += (decimal)((PlanEntity)item.GetValues()).GetValue((ColumnRef)month);
+                                    sumVal += (decimal)((PlanEntity)item.GetPlanItemMonthValuesSmo()).GetFieldValue((ExpressionType)month);
                                 }
                                 // Exact decimal equality is required; any difference, even a
                                 // rounding one, shows the warning and stops the process.
@@ -175,7 +183,7 @@ namespace App.PlanValueSmo
                                     outp[proc] = new VCLib.Common.Process("GenerateMessageBoxOnClient", new MessageBoxArgs()
                                     {
                                         Title = "Создание заявок для СМО",
-                                        Message = ExpressionFactory.ChooseByPeriod("Все суммы по месяцам должны совпадать с годовыми значениями!", "Все суммы по кварталам должны совпадать с годовыми значениями!", "Все суммы по периодам должны совпадать с годовыми значениями!"),
+                                        Message = global::Fies.Planning.PeriodCache.PickNameByCount("Все суммы по месяцам должны совпадать с годовыми значениями!", "Все суммы по кварталам должны совпадать с годовыми значениями!", "Все суммы по периодам должны совпадать с годовыми значениями!"),
                                         Buttons = YesNo.No,
                                         Icon = MessageBoxIcons.Warning
                                     });
@@ -198,52 +206,52 @@ namespace App.PlanValueSmo
             var sections = proc.GetParameterValue("sections") as ExpressionList;
             var all = (proc.GetParameterValue("all") as bool?).GetValueOrDefault();
 
-            var filter = proc.GetParameterValue("filter") as PathSegment;
+            var filter = proc.GetParameterValue("filter") as Lexem;
             var dict = new Dictionary<RowKey, decimal>();
             var date = DateTime.Now;
             // With four period columns the catalog is quarterly: for a date in May, (5 - 1) / 3 +
             // 1 = 2, the second quarter. Otherwise the current month number is used directly as
             // the index.
-            var i = (ColumnCatalog.GetMonthTypeList().Count() == 4) ? ((date.Month - 1) / 3) + 1 : date.Month;
+            var i = (global::Fies.MonthValues.MonthValueCollection.OrderedMonthValues.Count() == 4) ? ((date.Month - 1) / 3) + 1 : date.Month;
 
             // The index is one-based, so element i - 1 is taken; a catalog with fewer entries than
             // the computed index makes this throw.
-            var period = ColumnCatalog.GetMonthTypeList().ToList()[i - 1];
-            var ages = ExpressionFactory.GetAgeGroupsByPeriod()[period.GetRootId()];
+            var period = global::Fies.MonthValues.MonthValueCollection.OrderedMonthValues.ToList()[i - 1];
+            var ages = global::Fies.Planning.PeriodCache.GetSectionsByCode()[period.GetColumnName()];
             var periodAges = new Dictionary<RowKey, SmoValueEntry>();
             var periodAgesHS = new HashSet<RowKey>();
-            var priceUnit = ExpressionFactory.GetKeyPaths("FIES.PLAN_ITEM", false, ExpressionFactory.KeyPathMode.Default);
+            var priceUnit = new ExpressionList(global::Fies.Planning.PeriodCache.GetParameterPaths("FIES.PLAN_ITEM", false, global::Fies.Planning.PeriodCache.ItemFlags.None).ToArray());
 
-            foreach (EntityKey planValue in ((PlanRequestBase)thisObject).GetPlanValues())
+            foreach (FiesPlanItems.PathSegments planValue in ((PlanItem)thisObject).GetPlanItems())
             {
-                var factPriceUnitIds = ((IEnumerable)((Lexem)priceUnit).Evaluate(planValue, null)).OfType<object>().Select(e => IdOf(e));
-                var factPriceUnitSectionValues = ((IEnumerable)((Lexem)sections).Evaluate(planValue, null)).OfType<object>().Select(e => IdOf(e));
-                foreach (CandidateRecord pat in planValue.GetPatientCategories())
+                var factPriceUnitIds = ((IEnumerable)priceUnit.Evaluate(planValue, null)).OfType<object>().Select(e => IdOf(e));
+                var factPriceUnitSectionValues = ((IEnumerable)sections.Evaluate(planValue, null)).OfType<object>().Select(e => IdOf(e));
+                foreach (global::PlanValues.PlanValue pat in planValue.PlanValues)
                 {
-                    foreach (EstimateSet period2 in planValue.GetPlanValueItems())
+                    foreach (global::PlanValueSmos.PlanValueSmo period2 in planValue.PlanValueSmos)
                     {
                         if (filter == null || (bool)filter.Evaluate(period2, null))
                         {
                             // The period value goes through IdOf, so a reference or entity value
                             // is reduced to its primary key before the decimal cast.
-                            var v = (decimal)IdOf(((PlanEntity)period2.GetValues()).GetValue((ColumnRef)period));
+                            var v = (decimal)IdOf(((PlanEntity)period2.GetPlanItemMonthValuesSmo()).GetFieldValue((ExpressionType)period));
                             RowKey k1 = new RowKey();
-                            ((GroupKey)k1).SetValues(new List<object>(((ExpressionList)priceUnit).Count + 2)
+                            ((RowKey)k1).SetKeys(new List<object>(((ExpressionList)priceUnit).Count + 2)
                 {
-                  ((PlanEntity)period2.GetContractSmo()).PrimaryKey, ((PlanEntity)pat.GetPatientGroup()).PrimaryKey
+                  ((PlanEntity)period2.GetSmo()).PrimaryKey, ((PlanEntity)pat.GetPlanParameter()).PrimaryKey
                 });
-                            ((List<object>)((GroupKey)k1).GetValues()).AddRange(factPriceUnitIds);
+                            ((List<object>)((RowKey)k1).GetKeys()).AddRange(factPriceUnitIds);
                             // The first sighting of a key records the section key it rolls up to;
                             // later lines with the same key only add to the amount.
                             if (!periodAges.ContainsKey(k1))
                             {
                                 RowKey k2 = new RowKey();
-                                ((GroupKey)k2).SetValues(new List<object>(sections.Count + 2)
+                                ((RowKey)k2).SetKeys(new List<object>(sections.Count + 2)
                   {
-                    ((PlanEntity)period2.GetContractSmo()).PrimaryKey,
-                    ((PlanEntity)pat.GetPatientGroup()).PrimaryKey
+                    ((PlanEntity)period2.GetSmo()).PrimaryKey,
+                    ((PlanEntity)pat.GetPlanParameter()).PrimaryKey
                   });
-                                ((List<object>)((GroupKey)k2).GetValues()).AddRange(factPriceUnitSectionValues);
+                                ((List<object>)((RowKey)k2).GetKeys()).AddRange(factPriceUnitSectionValues);
                                 periodAges[k1] = new SmoValueEntry()
                                 {
                                     Amount = v,
@@ -262,37 +270,37 @@ namespace App.PlanValueSmo
                 }
             }
 
-            var pv = ((PlanRequestBase)thisObject).GetDataSession();
-            var hb = ((PlanRequestBase)thisObject).GetHospital();
+            var pv = ((PlanItem)thisObject).GetPlanPeriod();
+            var hb = ((PlanItem)thisObject).GetMo();
             {
                 var now = DateTime.Now;
-                var q = ExpressionFactory.CreateOperationQuery(
+                var q = global::Fies.Planning.PeriodCache.CreatePlanItemCommand(
                                        pv,
                                        hb,
                                        new DateTime?(now.Date),
                                        (Guid[])null);
-                q.SelectList = EntityKey.IdSelectList;
+                q.Fields = new ExpressionList(new ConfigOption[] { ExpressionType.IdField });
                 var v = new ConditionGroup();
-                v.Add((PathSegment)new CommandParameter((PathSegment)new Path(new PathSegment[] { EstimateSet.PatientCategoryColumn, CandidateRecord.PlanItemColumn }), (PathSegment)q, ComparisonKind.In));
+                v.Add((PathSegment)new BinaryExpression((PathSegment)new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanItemColumn }), (PathSegment)q, OperatorKind.In));
                 if (filter != null)
                     v.Add(filter);
                 var persValueFactOp = new SelectQuery();
-                ((ExpressionLink)persValueFactOp).SetSqlName("FIES.PLAN_VALUE_SMO");
-                ((ExpressionLink)persValueFactOp).Where = v;
+                persValueFactOp.SetEntityName("FIES.PLAN_VALUE_SMO");
+                persValueFactOp.Condition = v;
                 var selectArgs = new ExpressionList();
-                selectArgs.Add((PathSegment)new Path(new PathSegment[] { EstimateSet.PeriodValuesColumn, period }));
-                selectArgs.Add((PathSegment)EstimateSet.ContractSmoColumn);
-                selectArgs.Add((PathSegment)new Path(new PathSegment[] { EstimateSet.PatientCategoryColumn, CandidateRecord.PatientGroupColumn }));
+                selectArgs.Add((PathSegment)new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn, period }));
+                selectArgs.Add((PathSegment)global::PlanValueSmos.PlanValueSmo.SmoColumn);
+                selectArgs.Add((PathSegment)new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanParameterColumn }));
                 foreach (Path path in (ExpressionList)priceUnit)
-                    selectArgs.Add((PathSegment)new Path(new PathSegment[] { EstimateSet.PatientCategoryColumn, CandidateRecord.PlanItemColumn, path }));
+                    selectArgs.Add((PathSegment)new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanItemColumn, path }));
                 // Insurer and patient group are selected a second time so the trailing part of
                 // each row forms the section key on its own, independent of the price-unit columns
                 // before it.
-                selectArgs.Add((PathSegment)EstimateSet.ContractSmoColumn);
-                selectArgs.Add((PathSegment)new Path(new PathSegment[] { EstimateSet.PatientCategoryColumn, CandidateRecord.PatientGroupColumn }));
+                selectArgs.Add((PathSegment)global::PlanValueSmos.PlanValueSmo.SmoColumn);
+                selectArgs.Add((PathSegment)new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanParameterColumn }));
                 foreach (PathSegment section in sections)
-                    selectArgs.Add((PathSegment)new Path(new PathSegment[] { EstimateSet.PatientCategoryColumn, CandidateRecord.PlanItemColumn, section }));
-                persValueFactOp.SelectList = selectArgs;
+                    selectArgs.Add((PathSegment)new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanItemColumn, section }));
+                persValueFactOp.Fields = selectArgs;
                 using (var planValueFactOpQuery = new QueryExecutor(persValueFactOp, (string)null))
                 {
                     IDataReader row = planValueFactOpQuery.ExecuteReader(new CancellationToken?());
@@ -357,23 +365,23 @@ namespace App.PlanValueSmo
                     // The grouping columns are insurer, patient group, the sections and their
                     // names, and the list is copied before the sum is inserted at position 0, so
                     // GroupBy holds only the key and name columns.
-                    var columns = new ExpressionList(sections);
-                    columns.Insert(0, (PathSegment)FactItemColumns.PatientGroupColumn);
-                    columns.Insert(0, (PathSegment)FactItemColumns.ContractSmoColumn);
+                    var columns = new ExpressionList(sections.ToArray());
+                    columns.Insert(0, (PathSegment)global::Fies.FactItems.FactItemEntity.PlanParameterField);
+                    columns.Insert(0, (PathSegment)global::Fies.FactItems.FactItemEntity.SmoField);
                     foreach (PathSegment section in sections)
                         columns.Add((PathSegment)new Path(new PathSegment[] { section, new AttributeName("Name") }));
-                    columns.Add((PathSegment)new Path(new PathSegment[] { FactItemColumns.PatientGroupColumn, EstimateStatus.NameColumn }));
-                    var list = new ExpressionList(columns);
-                    columns.Insert(0, (PathSegment)new SumExpression((PathSegment)FactItemColumns.ValueColumn));
+                    columns.Add((PathSegment)new Path(new PathSegment[] { global::Fies.FactItems.FactItemEntity.PlanParameterField, PlanParameters.ParameterDefinition.NameKey }));
+                    var list = new ExpressionList(columns.ToArray());
+                    columns.Insert(0, (PathSegment)new SumExpression((PathSegment)global::Fies.FactItems.FactItemEntity.ValueField));
                     var q2 = new SelectQuery();
-                    ((ExpressionLink)q2).SetSqlName("FIES.FACT_ITEM");
-                    q2.SelectList = columns;
+                    q2.SetEntityName("FIES.FACT_ITEM");
+                    q2.Fields = columns;
                     q2.GroupBy = list;
                     var q3 = new ConditionGroup();
-                    q3.Add((PathSegment)new CommandParameter((PathSegment)FactItemColumns.YearColumn, (PathSegment)new ValueExpression((object)((PlanRequestBase)thisObject).GetDataSession().GetPeriod().GetYear())));
-                    q3.Add((PathSegment)new CommandParameter((PathSegment)FactItemColumns.HospitalColumn, (PathSegment)new ParameterValue((PlanEntity)((PlanRequestBase)thisObject).GetHospital(), (string)null)));
-                    q3.Add((PathSegment)new CommandParameter((PathSegment)FactItemColumns.PeriodColumn, (PathSegment)new ParameterValue((PlanEntity)ages, (string)null)));
-                    ((ExpressionLink)q2).Where = q3;
+                    q3.Add((PathSegment)new BinaryExpression((PathSegment)global::Fies.FactItems.FactItemEntity.FactYearField, (PathSegment)new ArrayValue((object)((PlanItem)thisObject).GetPlanPeriod().Year.Value)));
+                    q3.Add((PathSegment)new BinaryExpression((PathSegment)global::Fies.FactItems.FactItemEntity.MoField, (PathSegment)new ItemReference((PlanEntity)((PlanItem)thisObject).GetMo(), (string)null)));
+                    q3.Add((PathSegment)new BinaryExpression((PathSegment)global::Fies.FactItems.FactItemEntity.PeriodSectionField, (PathSegment)new ItemReference((PlanEntity)ages, (string)null)));
+                    q2.Condition = q3;
 
                     var errors = new List<string>();
                     using (QueryExecutor query = new QueryExecutor(q2, (string)null))

@@ -7,7 +7,7 @@ namespace App.VersionProcesses
 {
     public sealed class DatabaseVersionProcess : ProcessBase
     {
-        public override void AddResultsTo(Process process, ProcessOutput output)
+        public override void ConfigureProcess(Process process, ProcessOutput output)
         {
             // The blank process needs no transaction, so it skips the flag.
             if (process.Name == "BLANK_PROCESS")
@@ -15,11 +15,11 @@ namespace App.VersionProcesses
                 return;
             }
             // The flag is set on the head process so the whole chain runs inside a transaction
-            // that BuildResults reads.
+            // that ExecuteProcess reads.
             process.GetHeadProcess().NeedTransaction = true;
         }
 
-        public override void BuildResults(Process process, ProcessOutput output)
+        public override void ExecuteProcess(Process process, ProcessOutput output)
         {
             var cancellationToken = default(CancellationToken);
             var transaction = TransactionManager.GetTransaction(ref cancellationToken);

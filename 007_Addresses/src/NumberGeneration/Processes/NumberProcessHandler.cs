@@ -1,7 +1,7 @@
 using VCLib.Common;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
+using SqlParameter = Npgsql.NpgsqlParameter;
 using System.Threading;
 
 namespace NumberGeneration.Processes
@@ -51,8 +51,8 @@ namespace NumberGeneration.Processes
 
 				var count = process.GetParameterValue("Count");
 				var sdc = CancellationToken.None;
-				var transaction = TransactionManager.BeginTransaction(ref sdc);
-				using (var cmd = DatabaseAccess.CreateDbProvider().CreateCommand())
+				var transaction = TransactionManager.GetTransaction(ref sdc);
+				using (var cmd = DatabaseAccess.GetInstance().CreateCommand())
 				{
 					cmd.Connection = transaction.Connection;
 					cmd.Transaction = transaction;
@@ -66,7 +66,7 @@ namespace NumberGeneration.Processes
 						cmd.Parameters.Add(new SqlParameter("@count", (int)count));
 
 					var resultParam = new SqlParameter("Result", null);
-					resultParam.Direction = ParameterDirection.ReturnValue;
+					resultParam.Direction = ParameterDirection.Output; // Npgsql fills no ReturnValue: the function gives "Result"
 					cmd.Parameters.Add(resultParam);
 
 					CommandExecutor.ExecWithDefaultErrorHandle(cmd, ExecutionMode.NonQuery, sdc, null);
@@ -88,8 +88,8 @@ namespace NumberGeneration.Processes
 				var endSeriaNumber = (string)process.GetParameterValue("EndSeriaNumber");
 
 				var sdc = CancellationToken.None;
-				var transaction = TransactionManager.BeginTransaction(ref sdc);
-				using (var cmd = DatabaseAccess.CreateDbProvider().CreateCommand())
+				var transaction = TransactionManager.GetTransaction(ref sdc);
+				using (var cmd = DatabaseAccess.GetInstance().CreateCommand())
 				{
 					cmd.Connection = transaction.Connection;
 					cmd.Transaction = transaction;
@@ -102,7 +102,7 @@ namespace NumberGeneration.Processes
 					cmd.Parameters.Add(new SqlParameter("@StartNumber", startSeriaNumber));
 					cmd.Parameters.Add(new SqlParameter("@EndNumber", endSeriaNumber));
 
-					var resultParam = new SqlParameter("@Result", SqlDbType.VarChar, 12);
+					var resultParam = new SqlParameter("@Result", DbType.AnsiString, 12);
 					resultParam.Direction = ParameterDirection.Output;
 					cmd.Parameters.Add(resultParam);
 

@@ -1,27 +1,49 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using VCLib.Entities;
+using VCLib.Server;
 using VCLib.Common;
 using System.Data;
 using IxbeVel.ChatObjects;
 
 namespace IxbeVel.ChatProcessing
 {
-    public sealed class ChatProcessor : ServerComponent
+    using EntityFactories;
+    using DataLoadRequest = DataRequest;
+    using EntityLoadRequest = DataQuery;
+    using ParameterCollection = ExpressionList;
+    using DataParameter = ConfigOption;
+    using CompositeParameter = PriteTra.Expression.Path;
+    using ConditionGroup = DependencyBuilder;
+    using LogicalOperator = QueryOperator;
+    using ConditionParameter = BinaryExpression;
+    using EntityIdentifier = ArrayValue;
+    using ColumnSet = AttributeSet;
+    using LiteralParameter = EntityName;
+    using ProcessDefinition = ProcessDescriptor;
+    using ChatMessageEntity = ChatMessages.ChatMessageRecord;
+    using ChatMessageUserEntity = UserChatMessages.ChatUserMessage;
+    using TextMessageSelfEntity = ChatTextMessages.ChatTextMessage;
+    using DataMessageSelfEntity = ChatMessaging.ChatDataMessage;
+    using FileWithDataEntity = ChatMessaging.ChatFileRecord;
+    using FileEntity = ChatMessaging.ChatFileRecord;
+    using ChatGroupEntity = ChatGroups.ChatGroupRecord;
+    using PinnedUserEntity = ChatPinnedUsers.ChatPinnedUser;
+
+    public sealed class ChatProcessor : ProcessBase
     {
-        public override List<ProcessDefinition> GetRequiredProcesses()
+        public override List<ProcessDefinition> GetProcesses()
         {
-            List<ProcessDefinition> result = base.GetRequiredProcesses();
+            List<ProcessDefinition> result = base.GetProcesses();
 
             result.Add(new ProcessDefinition("ChatProcess", null));
 
             return result;
         }
 
-        public override List<ProcessDefinition> GetRegistrationProcesses()
+        public override List<ProcessDefinition> GetSubscriptions()
         {
-            List<ProcessDefinition> result = base.GetRegistrationProcesses();
+            List<ProcessDefinition> result = base.GetSubscriptions();
 
             result.Add(new ProcessDefinition("REGISTER_USER", null));
             result.Add(new ProcessDefinition("UNREGISTER_USER", null));
@@ -38,16 +60,16 @@ namespace IxbeVel.ChatProcessing
         void InitMessagesDictionary()
         {
             DataLoadRequest request = new DataLoadRequest();
-            request.SetEntity("IxbeVel.CHAT_MESSAGE");
+            request.SetEntityName("IxbeVel.CHAT_MESSAGE");
             ParameterCollection columns = new ParameterCollection();
-            columns.Add(ChatMessageEntity.UserFromColumn);
-            columns.Add(new CoalesceParameter(new ParameterCollection(new DataParameter[] { ChatMessageEntity.UserToColumn, ChatMessageEntity.GroupColumn })));
-            columns.Add(new MaxParameter(ChatMessageEntity.TimeSendColumn));
-            request.Columns = columns;
-            request.AddGroupBy(ChatMessageEntity.UserFromColumn);
-            request.AddGroupBy(new CoalesceParameter(new ParameterCollection(new DataParameter[] { ChatMessageEntity.UserToColumn, ChatMessageEntity.GroupColumn })));
+            columns.Add(ChatMessageEntity.UserFromName);
+            columns.Add(new CoalesceParameter(new ParameterCollection(new DataParameter[] { ChatMessageEntity.UserToName, ChatMessageEntity.ChatGroupName })));
+            columns.Add(new MaxParameter(ChatMessageEntity.MessageTimeName));
+            request.Fields = columns;
+            request.AddGroupBy(ChatMessageEntity.UserFromName);
+            request.AddGroupBy(new CoalesceParameter(new ParameterCollection(new DataParameter[] { ChatMessageEntity.UserToName, ChatMessageEntity.ChatGroupName })));
 
-            foreach (object[] row in (List<object[]>)request.Load())
+            foreach (object[] row in (List<object[]>)request.Execute())
             {
                 lastMessages.Add(new ChatKey((Guid)row[0], (Guid)row[1]), (DateTime)row[2]);
             }
@@ -87,11 +109,11 @@ namespace IxbeVel.ChatProcessing
         {
             if (lastMessages.Count == 0)
                 InitMessagesDictionary();
-            ParameterConstants ue = (ParameterConstants)CurrentUser.Session.Entity;
+            User ue = (User)SessionProvider.Instance.CurrentUser;
             ChatUser user = new ChatObjects.ChatUser
                 {
-                    Name = ue.UserData.Name.Value,
-                    UserID = ue.UserId.Value,
+                    Name = ue.Name.Value,
+                    UserID = ue.UserId.GuidValue(),
                     IsOnline = true,
                 };
             processOutput[process] = user;
@@ -103,49 +125,49 @@ namespace IxbeVel.ChatProcessing
             // последнее сообщение между текущим пользователем и пользователем из внешнего запроса
             ConditionGroup lastMessageCondition = new ConditionGroup(LogicalOperator.Or);
             ConditionGroup receivedCondition = new ConditionGroup();
-            receivedCondition.Add(new ConditionParameter(ChatMessageUserEntity.RecipientColumn, new ContextParameter(CurrentUser.UserIdParameter)));
-            CompositeParameter senderFrom = new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, ChatMessageEntity.UserFromColumn });
-            CompositeParameter outerSenderId = new CompositeParameter(ParameterConstants.IdColumn);
-            outerSenderId.SetLevel(1);
+            receivedCondition.Add(new ConditionParameter(ChatMessageUserEntity.UsersName, new ItemReference(SessionProvider.Instance.CurrentUser, null)));
+            CompositeParameter senderFrom = new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, ChatMessageEntity.UserFromName });
+            CompositeParameter outerSenderId = new CompositeParameter(ExpressionType.IdField);
+            outerSenderId.OwnerQueryLevel = 1;
             receivedCondition.Add(new ConditionParameter(senderFrom, outerSenderId));
-            receivedCondition.Add(new ConditionParameter(ChatMessageUserEntity.StatusColumn, new EntityIdentifier(2)));
+            receivedCondition.Add(new ConditionParameter(ChatMessageUserEntity.StatusName, new EntityIdentifier(2)));
             lastMessageCondition.Add(receivedCondition);
 
             ConditionGroup sentCondition = new ConditionGroup();
-            CompositeParameter outerRecipientId = new CompositeParameter(ParameterConstants.IdColumn);
-            outerRecipientId.SetLevel(1);
-            sentCondition.Add(new ConditionParameter(ChatMessageUserEntity.RecipientColumn, outerRecipientId));
-            sentCondition.Add(new ConditionParameter(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, ChatMessageEntity.UserFromColumn }), new ContextParameter(CurrentUser.UserIdParameter)));
+            CompositeParameter outerRecipientId = new CompositeParameter(ExpressionType.IdField);
+            outerRecipientId.OwnerQueryLevel = 1;
+            sentCondition.Add(new ConditionParameter(ChatMessageUserEntity.UsersName, outerRecipientId));
+            sentCondition.Add(new ConditionParameter(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, ChatMessageEntity.UserFromName }), new ItemReference(SessionProvider.Instance.CurrentUser, null)));
             lastMessageCondition.Add(sentCondition);
 
             DataLoadRequest lastMessageRequest = new DataLoadRequest("IxbeVel.CHAT_USER_MESSAGE", lastMessageCondition);
-            lastMessageRequest.Limit = 1;
-            lastMessageRequest.Columns = ChatMessageUserEntity.TimeReceivedColumn;
-            lastMessageRequest.AddOrder(ChatMessageUserEntity.TimeReceivedColumn, true);
-            lastMessageRequest.AddOrder(ChatMessageUserEntity.IdColumn);
+            lastMessageRequest.Top = 1;
+            lastMessageRequest.Fields.Add(ChatMessageUserEntity.UpdateTimeName);
+            lastMessageRequest.SortBy(ChatMessageUserEntity.UpdateTimeName, true);
+            lastMessageRequest.SortBy(ChatMessageUserEntity.ChatUserMessageIdName);
 
             // закреплён ли пользователь текущим пользователем
             ConditionGroup pinnedCondition = new ConditionGroup();
-            pinnedCondition.Add(new ConditionParameter(PinnedUserEntity.OwnerColumn, new ContextParameter(CurrentUser.UserIdParameter)));
-            CompositeParameter outerPinnedId = new CompositeParameter(ParameterConstants.IdColumn);
-            outerPinnedId.SetLevel(1);
-            pinnedCondition.Add(new ConditionParameter(PinnedUserEntity.PinnedUserColumn, outerPinnedId));
+            pinnedCondition.Add(new ConditionParameter(PinnedUserEntity.UsersName, new ItemReference(SessionProvider.Instance.CurrentUser, null)));
+            CompositeParameter outerPinnedId = new CompositeParameter(ExpressionType.IdField);
+            outerPinnedId.OwnerQueryLevel = 1;
+            pinnedCondition.Add(new ConditionParameter(PinnedUserEntity.PinnedUserName, outerPinnedId));
 
             DataLoadRequest pinnedRequest = new DataLoadRequest("IxbeVel.CHAT_PINNED_USER", pinnedCondition);
-            pinnedRequest.Limit = 1;
-            pinnedRequest.Columns = new EntityIdentifier(true);
+            pinnedRequest.Top = 1;
+            pinnedRequest.Fields.Add(new EntityIdentifier(true));
 
-            DataLoadRequest usersRequest = new DataLoadRequest("VCLib.BASE_USERS", (DataParameter)null);
+            DataLoadRequest usersRequest = new DataLoadRequest("VCLib.BASE_USERS", (PriteTra.Expression.Lexem)null);
             ParameterCollection columns = new ParameterCollection();
-            columns.Add(ParameterConstants.IdColumn);
-            columns.Add(new CompositeParameter(new DataParameter[] { ParameterConstants.UserDataColumn, ReservedFields.Name }));
+            columns.Add(ExpressionType.IdField);
+            columns.Add(new CompositeParameter(new DataParameter[] { ExpressionType.Name }));
             columns.Add(lastMessageRequest);
             columns.Add(pinnedRequest);
-            usersRequest.Columns = columns;
+            usersRequest.Fields = columns;
 
             List<ChatUser> usersList = new List<ChatUser>();
-            List<Guid> usersIn = ServerCore.Instance.GetUserConnections().Select(c => (Guid)c.User.KeyField.Value).ToList();
-            Guid currentUser = ((ParameterConstants)CurrentUser.Session.Entity).UserId.Value;
+            List<Guid> usersIn = ServerCore.Instance.GetUserConnections().Select(c => (Guid)c.User.PrimaryKey).ToList();
+            Guid currentUser = ((User)SessionProvider.Instance.CurrentUser).UserId.GuidValue();
 
             using (EntityDataReader dataReader = new EntityDataReader(usersRequest))
             using (IDataReader idr = dataReader.ExecuteReader())
@@ -186,30 +208,30 @@ namespace IxbeVel.ChatProcessing
         void GetNewMessagesInfoProcess(Process process, ProcessOutput processOutput)
         {
             EntityLoadRequest table = new EntityLoadRequest();
-            table.SetEntity("IxbeVel.CHAT_USER_MESSAGE");
-            ColumnSet columns = new ColumnSet(ChatMessageUserEntity.StatusColumn);
-            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, ChatMessageEntity.UserFromColumn }));
-            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, ChatMessageEntity.UserToColumn }));
-            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, ChatMessageEntity.GroupColumn, ChatGroupEntity.GroupUserColumn }));
-            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, ChatMessageEntity.TimeSendColumn }));
-            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, new LiteralParameter("IxbeVel.CHAT_TEXT_MESSAGE"), TextMessageSelfEntity.TextColumn }));
-            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, new LiteralParameter("IxbeVel.CHAT_DATA_MESSAGE"), DataMessageSelfEntity.FileColumn, FileWithDataEntity.IdColumn }));
-            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, new LiteralParameter("IxbeVel.CHAT_DATA_MESSAGE"), DataMessageSelfEntity.FileColumn, FileWithDataEntity.NameColumn }));
-            table.SetColumns(columns);
+            table.SetEntityName("IxbeVel.CHAT_USER_MESSAGE");
+            ColumnSet columns = new ColumnSet(ChatMessageUserEntity.StatusName);
+            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, ChatMessageEntity.UserFromName }));
+            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, ChatMessageEntity.UserToName }));
+            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, ChatMessageEntity.ChatGroupName, ChatGroupEntity.ChatGroupIDColumn }));
+            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, ChatMessageEntity.MessageTimeName }));
+            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, new LiteralParameter("IxbeVel.CHAT_TEXT_MESSAGE"), TextMessageSelfEntity.MessageTextName }));
+            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, new LiteralParameter("IxbeVel.CHAT_DATA_MESSAGE"), DataMessageSelfEntity.ChatFileColumn, FileWithDataEntity.ChatFileIDColumn }));
+            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, new LiteralParameter("IxbeVel.CHAT_DATA_MESSAGE"), DataMessageSelfEntity.ChatFileColumn, FileWithDataEntity.NameColumn }));
+            table.SetAttributes(columns);
             ConditionGroup condition = new ConditionGroup();
-            condition.Add(new ConditionParameter(ChatMessageUserEntity.RecipientColumn, new ContextParameter(CurrentUser.UserIdParameter)));
-            condition.Add(new ConditionParameter(ChatMessageUserEntity.StatusColumn, new EntityIdentifier(2), ParameterDataType.NotEqual));
+            condition.Add(new ConditionParameter(ChatMessageUserEntity.UsersName, new ItemReference(SessionProvider.Instance.CurrentUser, null)));
+            condition.Add(new ConditionParameter(ChatMessageUserEntity.StatusName, new EntityIdentifier(2), OperatorKind.NotEqual));
             table.Condition = condition;
-            table.AddOrder(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, ChatMessageEntity.TimeSendColumn }));
-            EntityCollection res = table.LoadEntities();
+            table.SortBy(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, ChatMessageEntity.MessageTimeName }));
+            List<EntityRecord> res = table.Execute();
             Dictionary<Guid, ChatStatus> statuses = new Dictionary<Guid, ChatStatus>();
 
             foreach (ChatMessageUserEntity ce2 in res)
             {
                 // узнаем, от кого сообщение - user или group
-                Guid status_key = ce2.Message.Group == null
-                                       ? (Guid)ce2.Message.UserFrom.KeyField.Value
-                                       : ce2.Message.Group.GroupUserId.Value;
+                Guid status_key = ce2.ChatMessage.ChatGroup == null
+                                       ? (Guid)ce2.ChatMessage.UserFrom.PrimaryKey
+                                       : ce2.ChatMessage.ChatGroup.ChatGroupID.GuidValue();
 
                 ChatStatus status;
                 // Если в коллекции статусов нет интересующего, создаем
@@ -217,7 +239,7 @@ namespace IxbeVel.ChatProcessing
                 if (!statuses.TryGetValue(status_key, out status))
                 {
                     status = new ChatStatus{NewMessages = new List<ChatMessage>()};
-                    if (ce2.Message.Group != null)
+                    if (ce2.ChatMessage.ChatGroup != null)
                         status.GroupID = status_key;
                     else
                     {
@@ -226,11 +248,11 @@ namespace IxbeVel.ChatProcessing
                     statuses.Add(status_key, status);
                 }
                 //Если сообщение только отправлено - помечаем его доставленным
-                if (ce2.Status.Value == 0)
+                if (ce2.Status == 0)
                 {
-                    ce2.Status.Value = 1;
-                    ce2.TimeReceived.Value = DateTime.Now;
-                    ce2.Update();
+                    ce2.SetFieldValue(ChatMessageUserEntity.StatusName, 1);
+                    ce2.UpdateTime.Value = DateTime.Now;
+                    new Process("Save", ce2).Run();
                 }
                 status.NewMessages.Add(GetMessageFromEntity(ce2));
 
@@ -241,30 +263,30 @@ namespace IxbeVel.ChatProcessing
 
         ChatMessage GetMessageFromEntity(ChatMessageUserEntity chatMessageUser)
         {
-            ChatMessageEntity chatMessageEntity = chatMessageUser.Message;
+            ChatMessageEntity chatMessageEntity = chatMessageUser.ChatMessage;
             var message = new ChatObjects.ChatMessage();
-            message.MessageID = (Guid)chatMessageEntity.ID;
-            message.UserMessageID = (Guid)chatMessageUser.ID;
+            message.MessageID = (Guid)chatMessageEntity.PrimaryKey;
+            message.UserMessageID = (Guid)chatMessageUser.PrimaryKey;
             if (chatMessageEntity is TextMessageSelfEntity)
             {
-                message.Text = ((TextMessageSelfEntity)chatMessageEntity).Text.Value;
+                message.Text = ((TextMessageSelfEntity)chatMessageEntity).MessageText.Value;
             }
             else
             {
                 var dataMessageSelfEntity = (DataMessageSelfEntity) chatMessageEntity;
                 message.File = new ChatFile
                     {
-                        FileID = ((FileWithDataEntity)dataMessageSelfEntity.File).Id.Value,
-                        Name = ((FileWithDataEntity)dataMessageSelfEntity.File).Name.Value
+                        FileID = ((FileWithDataEntity)dataMessageSelfEntity.ChatFile).ChatFileID.GuidValue(),
+                        Name = ((FileWithDataEntity)dataMessageSelfEntity.ChatFile).Name.Value
                     };
             }
-            message.UserFromId = chatMessageEntity.UserFrom.UserId.Value;
-            message.UserToId = chatMessageEntity.UserTo.UserId.Value;
-            message.MsgTime = chatMessageEntity.TimeSend.Value;
-            switch (chatMessageUser.Status.Value)
+            message.UserFromId = chatMessageEntity.UserFrom.UserId.GuidValue();
+            message.UserToId = chatMessageEntity.UserTo.UserId.GuidValue();
+            message.MsgTime = chatMessageEntity.MessageTime.Value;
+            switch ((int)chatMessageUser.Status)
             {
                 case 0:
-                    message.Status = MessageStatus.Sended;
+                    message.Status = MessageStatus.Posted;
                     break;
                 case 1:
                     message.Status = MessageStatus.Received;
@@ -280,36 +302,36 @@ namespace IxbeVel.ChatProcessing
         {
             MessageQuery messageQuery = (MessageQuery)process.Object;
             EntityLoadRequest request = new EntityLoadRequest();
-            request.SetEntity("IxbeVel.CHAT_USER_MESSAGE");
-            ColumnSet columns = new ColumnSet(ChatMessageUserEntity.StatusColumn);
-            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, ChatMessageEntity.UserFromColumn }));
-            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, ChatMessageEntity.UserToColumn }));
-            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, ChatMessageEntity.GroupColumn, ChatGroupEntity.GroupUserColumn }));
-            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, ChatMessageEntity.TimeSendColumn }));
-            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, new LiteralParameter("IxbeVel.CHAT_TEXT_MESSAGE"), TextMessageSelfEntity.TextColumn }));
-            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, new LiteralParameter("IxbeVel.CHAT_DATA_MESSAGE"), DataMessageSelfEntity.FileColumn, FileWithDataEntity.IdColumn }));
-            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, new LiteralParameter("IxbeVel.CHAT_DATA_MESSAGE"), DataMessageSelfEntity.FileColumn, FileWithDataEntity.NameColumn }));
-            request.SetColumns(columns);
+            request.SetEntityName("IxbeVel.CHAT_USER_MESSAGE");
+            ColumnSet columns = new ColumnSet(ChatMessageUserEntity.StatusName);
+            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, ChatMessageEntity.UserFromName }));
+            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, ChatMessageEntity.UserToName }));
+            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, ChatMessageEntity.ChatGroupName, ChatGroupEntity.ChatGroupIDColumn }));
+            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, ChatMessageEntity.MessageTimeName }));
+            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, new LiteralParameter("IxbeVel.CHAT_TEXT_MESSAGE"), TextMessageSelfEntity.MessageTextName }));
+            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, new LiteralParameter("IxbeVel.CHAT_DATA_MESSAGE"), DataMessageSelfEntity.ChatFileColumn, FileWithDataEntity.ChatFileIDColumn }));
+            columns.Add(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, new LiteralParameter("IxbeVel.CHAT_DATA_MESSAGE"), DataMessageSelfEntity.ChatFileColumn, FileWithDataEntity.NameColumn }));
+            request.SetAttributes(columns);
 
             ConditionGroup condition = new ConditionGroup();
             ConditionGroup directions = new ConditionGroup(LogicalOperator.Or);
             // прочитанные сообщения от собеседника
             ConditionGroup direction = new ConditionGroup();
-            direction.Add(new ConditionParameter(ChatMessageUserEntity.RecipientColumn, new ContextParameter(CurrentUser.UserIdParameter)));
-            direction.Add(new ConditionParameter(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, ChatMessageEntity.UserFromColumn }), new EntityIdentifier(messageQuery.UserID.Value)));
-            direction.Add(new ConditionParameter(ChatMessageUserEntity.StatusColumn, new EntityIdentifier(2)));
+            direction.Add(new ConditionParameter(ChatMessageUserEntity.UsersName, new ItemReference(SessionProvider.Instance.CurrentUser, null)));
+            direction.Add(new ConditionParameter(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, ChatMessageEntity.UserFromName }), new EntityIdentifier(messageQuery.UserID.Value)));
+            direction.Add(new ConditionParameter(ChatMessageUserEntity.StatusName, new EntityIdentifier(2)));
             directions.Add(direction);
             // сообщения собеседнику
             direction = new ConditionGroup();
-            direction.Add(new ConditionParameter(ChatMessageUserEntity.RecipientColumn, new EntityIdentifier(messageQuery.UserID.Value)));
-            direction.Add(new ConditionParameter(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, ChatMessageEntity.UserFromColumn }), new ContextParameter(CurrentUser.UserIdParameter)));
+            direction.Add(new ConditionParameter(ChatMessageUserEntity.UsersName, new EntityIdentifier(messageQuery.UserID.Value)));
+            direction.Add(new ConditionParameter(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, ChatMessageEntity.UserFromName }), new ItemReference(SessionProvider.Instance.CurrentUser, null)));
             directions.Add(direction);
             condition.Add(directions);
             request.Condition = condition;
-            request.AddOrder(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.MessageColumn, ChatMessageEntity.TimeSendColumn }), true);
-            request.Limit = messageQuery.Count;
+            request.SortBy(new CompositeParameter(new DataParameter[] { ChatMessageUserEntity.ChatMessageName, ChatMessageEntity.MessageTimeName }), true);
+            request.Top = messageQuery.Count;
             request.Offset = messageQuery.Page * messageQuery.Count;
-            EntityCollection collection = request.LoadEntities();
+            List<EntityRecord> collection = request.Execute();
 
             List<ChatMessage> output = new List<ChatMessage>();
             foreach (ChatMessageUserEntity message in collection)
@@ -326,35 +348,35 @@ namespace IxbeVel.ChatProcessing
             if (message.File != null)
             {
                 //Создаю сообщение с файлом
-                chatMessageSelf = (DataMessageSelfEntity)EntityRegistry.GetEntity("IxbeVel.CHAT_DATA_MESSAGE", message.MessageID);
-                chatMessageSelf.Create();
-                chatMessageSelf.TimeSend.Value = DateTime.Now;
-                FileEntity uEntity = EntityRegistry.CreateEntity("IxbeVel.CHAT_FILE", true) as FileEntity;
+                chatMessageSelf = (DataMessageSelfEntity)EntityRecord.Create("IxbeVel.CHAT_DATA_MESSAGE", true);
+                chatMessageSelf.SetFieldValue(ExpressionType.IdField, message.MessageID);
+                chatMessageSelf.MessageTime.Value = DateTime.Now;
+                FileEntity uEntity = EntityRecord.Create("IxbeVel.CHAT_FILE", true) as FileEntity;
                 //Сохраняю имя файла
                 ((FileWithDataEntity)uEntity).Name.Value = message.File.Name;
                 //Сохраняю его содержимое.
-                ((BlobBinaryField)((FileWithDataEntity)uEntity).Content).Value = message.File.Content;
+                ((FileWithDataEntity)uEntity).Content = message.File.Content;
                 //Привязываю сущность файла к сообщению
-                ((DataMessageSelfEntity)chatMessageSelf).File = uEntity;
+                ((DataMessageSelfEntity)chatMessageSelf).ChatFile = uEntity;
             }
             else
             {
                 //Создаю сообщение
-                chatMessageSelf = (TextMessageSelfEntity)EntityRegistry.GetEntity("IxbeVel.CHAT_TEXT_MESSAGE", message.MessageID);
-                chatMessageSelf.Create();
-                chatMessageSelf.TimeSend.Value = DateTime.Now;
-                ((TextMessageSelfEntity) chatMessageSelf).Text.Value = message.Text;
+                chatMessageSelf = (TextMessageSelfEntity)EntityRecord.Create("IxbeVel.CHAT_TEXT_MESSAGE", true);
+                chatMessageSelf.SetFieldValue(ExpressionType.IdField, message.MessageID);
+                chatMessageSelf.MessageTime.Value = DateTime.Now;
+                ((TextMessageSelfEntity) chatMessageSelf).MessageText.Value = message.Text;
             }
-            chatMessageSelf.UserFrom = (ParameterConstants)UserCache.Users.Get(message.UserFrom.UserID).Clone();
+            chatMessageSelf.UserFrom = (User)UserCache.Users.Get(message.UserFrom.UserID).SimpleClone();
             if (message.UserTo != null)
             {
-                chatMessageSelf.UserTo = (ParameterConstants)UserCache.Users.Get(message.UserTo.UserID).Clone();
-                ChatMessageUserEntity gms = (ChatMessageUserEntity)chatMessageSelf.Recipients.AddNew();
-                gms.SetRecipient(chatMessageSelf.UserTo);
-                gms.TimeReceived.Value = DateTime.Now;
-                gms.Status.Value = 0;
-                message.UserMessageID = (Guid)gms.ID;
-                List<UserConnection> connections = ServerCore.Instance.GetUserConnections().Where(c => (Guid)c.User.KeyField.Value == message.UserTo.UserID).ToList();
+                chatMessageSelf.UserTo = (User)UserCache.Users.Get(message.UserTo.UserID).SimpleClone();
+                ChatMessageUserEntity gms = (ChatMessageUserEntity)chatMessageSelf.ChatUserMessages.AddNew();
+                gms.Users = chatMessageSelf.UserTo;
+                gms.UpdateTime.Value = DateTime.Now;
+                gms.SetFieldValue(ChatMessageUserEntity.StatusName, 0);
+                message.UserMessageID = (Guid)gms.PrimaryKey;
+                List<UserConnection> connections = ServerCore.Instance.GetUserConnections().Where(c => (Guid)c.User.PrimaryKey == message.UserTo.UserID).ToList();
                 if (connections != null && connections.Count > 0)
                 {
                     foreach (UserConnection connection in connections)
@@ -365,32 +387,32 @@ namespace IxbeVel.ChatProcessing
                 }
             }
 
-            chatMessageSelf.Update();
+            new Process("Save", chatMessageSelf).Run();
         }
 
         void MessageStatusChange(Process process, ProcessOutput processOutput)
         {
             ChatMessage message = (ChatMessage)process.Object;
-            var chatMessageUser = (ChatMessageUserEntity)EntityRegistry.GetEntity("IxbeVel.CHAT_USER_MESSAGE", message.UserMessageID);
+            var chatMessageUser = (ChatMessageUserEntity)EntityRecord.Find("IxbeVel.CHAT_USER_MESSAGE", message.UserMessageID);
 
             bool changeMessageStatus = false;
             switch (message.Status)
             {
                 case MessageStatus.Received:
-                    chatMessageUser.Status.Value = 1;
+                    chatMessageUser.SetFieldValue(ChatMessageUserEntity.StatusName, 1);
                     changeMessageStatus = true;
                     break;
                 case MessageStatus.Readed:
-                    chatMessageUser.Status.Value = 2;
+                    chatMessageUser.SetFieldValue(ChatMessageUserEntity.StatusName, 2);
                     changeMessageStatus = true;
                     break;
-                case MessageStatus.Sended:
+                case MessageStatus.Posted:
                     break;
             }
             if (changeMessageStatus)
             {
-                chatMessageUser.Update();
-                var connections = ServerCore.Instance.GetUserConnections().Where(c => (Guid)c.User.KeyField.Value == (message.UserFrom == null ? message.UserFromId : message.UserFrom.UserID)).ToList();
+                new Process("Save", chatMessageUser).Run();
+                var connections = ServerCore.Instance.GetUserConnections().Where(c => (Guid)c.User.PrimaryKey == (message.UserFrom == null ? message.UserFromId : message.UserFrom.UserID)).ToList();
                 if (connections != null && connections.Count > 0)
                 {
                     foreach (UserConnection connection in connections)
@@ -405,9 +427,9 @@ namespace IxbeVel.ChatProcessing
         #endregion
         #endregion
 
-        public override void HandleSessionEvent(ServerChangedReason reason, Process process, ProcessOutput processOutput)
+        public override void HandleStage(ActionMode reason, Process process, ProcessOutput processOutput)
         {
-            if (reason != ServerChangedReason.ActivityConnected) return;
+            if (reason != ActionMode.Runned) return;
             switch (process.Name)
             {
                 case "REGISTER_USER":
@@ -417,14 +439,14 @@ namespace IxbeVel.ChatProcessing
 
                         conn.Validate();
 
-                        ParameterConstants ue = null;
+                        User ue = null;
                         if (!UserCache.Users.TryGet(new Guid(conn.UserId), ref ue))
                             return;
 
                         ChatUser user = new ChatObjects.ChatUser
                             {
-                                Name = ue.UserData.Name.Value,
-                                UserID = ue.UserId.Value,
+                                Name = ue.Name.Value,
+                                UserID = ue.UserId.GuidValue(),
                                 IsOnline = true,
                             };
                         OnServerEventHandler(ChatEvents.CreateEventProcess("UserRegister", user));
@@ -433,19 +455,19 @@ namespace IxbeVel.ChatProcessing
                     }
                 case "UNREGISTER_USER":
                     {
-                        if (process.GetParameter("FromCleanupThread") == null)
+                        if (process.GetParameterValue("FromCleanupThread") == null)
                         {
                             UserConnection user = process.Object as UserConnection;
                             if (user == null)
                                 user = (UserConnection)System.Threading.Thread.CurrentPrincipal;
 
-                            ParameterConstants ue = null;
-                            if (UserCache.Users.TryGet((Guid)user.User.KeyField.Value, ref ue))
+                            User ue = null;
+                            if (UserCache.Users.TryGet((Guid)user.User.PrimaryKey, ref ue))
                             {
                                 ChatUser chatUser = new ChatObjects.ChatUser
                                     {
-                                        Name = ue.UserData.Name.Value,
-                                        UserID = ue.UserId.Value,
+                                        Name = ue.Name.Value,
+                                        UserID = ue.UserId.GuidValue(),
                                         IsOnline = true,
                                     };
                                 OnServerEventHandler(ChatEvents.CreateEventProcess("UserUnRegister", chatUser));

@@ -14,6 +14,7 @@ namespace VCLib.Common
     {
         private readonly Hashtable parameters = new Hashtable();
         private readonly Hashtable dataValues = new Hashtable();
+        private readonly List<Process> children = new List<Process>();
 
         public Process(string name)
         {
@@ -30,6 +31,66 @@ namespace VCLib.Common
 
         public string Name { get; private set; }
         public object Object { get; set; }
+
+        /// <summary>The process this one was added to (null for a head process).</summary>
+        public Process Parent { get; private set; }
+
+        /// <summary>Set before the process runs: its work and its added processes run in one database transaction.</summary>
+        public bool NeedTransaction { get; set; }
+
+        /// <summary>Keep the added processes in the order they were added (no sorting by kind of operation).</summary>
+        public bool DisableSorting { get; set; }
+
+        /// <summary>The records of the added processes are not moved between processes.</summary>
+        public bool DisableMoving { get; set; }
+
+        /// <summary>The progress (0..100, or -1 when none was given) and the text the last SetProcesStatus reported.</summary>
+        public int Progress { get; private set; }
+        public string Status { get; private set; }
+
+        /// <summary>Processes that run after this one, in the same transaction (saves, deletes, procedures).</summary>
+        public IList<Process> Children
+        {
+            get { return children; }
+        }
+
+        public void Add(Process process)
+        {
+            process.Parent = this;
+            children.Add(process);
+        }
+
+        public Process GetHeadProcess()
+        {
+            return Parent == null ? this : Parent.GetHeadProcess();
+        }
+
+        /// <summary>The process whose transaction this one runs in: the head process (marked to need one when create is set).</summary>
+        public Process GetTransactionProcess(bool create)
+        {
+            Process head = GetHeadProcess();
+            if (create)
+                head.NeedTransaction = true;
+            return head;
+        }
+
+        /// <summary>Stops the process: its transaction is rolled back and the caller gets the message.</summary>
+        public void Abort(string message)
+        {
+            throw new ProcessException(message);
+        }
+
+        public void SetProcesStatus(string text)
+        {
+            SetProcesStatus(-1, text);
+        }
+
+        public void SetProcesStatus(int progress, string text)
+        {
+            Progress = progress;
+            Status = text;
+            AppLogger.Instance.Write(text, Name, Logging.LogLevel.Debug);
+        }
 
         public void SetParameterValue(string name, object value)
         {

@@ -1,7 +1,6 @@
 namespace ws.rosminzdrav.nsi
 {
     using VCLib.Common;
-    using VCLib.Expressions;
     using System.Xml.Serialization;
     using System.ServiceModel;
     using System;

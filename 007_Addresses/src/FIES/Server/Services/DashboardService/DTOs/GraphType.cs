@@ -1,4 +1,3 @@
-using FIES.Entities;
 
 namespace FIES.Server.Services.DashboardService.DTOs
 {

@@ -1,0 +1,38 @@
+using System;
+using VCLib.Server;
+
+namespace FIES.Server
+{
+    /// <summary>
+    /// The FIES plug-in of the server: registers the record classes of the FIES data objects, the
+    /// program settings holder and the FIES handlers and holders of this assembly.
+    /// </summary>
+    public class PcStarter : PluginBase
+    {
+        public PcStarter(ServerStarter starter) : base(starter)
+        {
+        }
+
+        public override string SystemCode
+        {
+            get { return "FIES"; }
+        }
+
+        public override void RegisterComponents()
+        {
+            FiesTypeRegistration.FiesTypeRegistry.RegisterEntityTypes(AppContext.GetInstance());
+            ProcessManager.RegisterHolder(new LookupKey("FIES", "ProgramSettingsHolder"), typeof(App.Settings.ProgramSettingsHolder));
+            Register(typeof(NumberGeneration.Processes.NumberProcessHandler));
+            // The server version process names no process of its own: it runs the one named by its key.
+            ProcessManager.RegisterHolder(new LookupKey("FIES", "GetServerVersion"), typeof(App.VersionProcesses.DatabaseVersionProcess));
+            // Its subscriptions follow the version keys added at run time, so it loads on first use.
+            ProcessManager.RegisterHolder(new LookupKey("FIES", "VersionHolder"), typeof(VersionRegistry.VersionHolder), HolderScope.Proxy);
+            Register(typeof(CurrentTimeAttributes.CurrentTimeAttributeProvider));
+        }
+
+        private void Register(Type type)
+        {
+            ProcessManager.RegisterHolder(new LookupKey(SystemCode, type.Name), type);
+        }
+    }
+}

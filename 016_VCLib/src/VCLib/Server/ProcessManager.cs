@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DataAccess;
+using EntityFactories;
+using VCLib.Common;
+
+namespace VCLib.Server
+{
+    /// <summary>
+    /// The server's register of components (handlers and holders, by key) and the runner of
+    /// processes: a process goes to the components that run it (GetProcesses, or the one
+    /// registered under its name) and to those that follow it (GetSubscriptions), through the
+    /// ActionMode stages, in one transaction with the processes added to it. "Save" and "Delete"
+    /// of a record (and KERNEL_INSERT / UPDATE / SAVE / DELETE) write the record themselves.
+    /// </summary>
+    public class ProcessManager : IProcessRunner
+    {
+        private class Registration
+        {
+            public LookupKey Key;
+            public HolderScope Scope;
+            public bool Initialized;
+        }
+
+        private readonly List<Registration> registrations = new List<Registration>();
+        private bool started;
+
+        public void RegisterHolder(LookupKey key, Type type, HolderScope scope = HolderScope.Source)
+        {
+            AppContext.GetInstance().RegisterObject(key, type);
+            lock (registrations)
+            {
+                registrations.RemoveAll(r => r.Key.Equals(key));
+                registrations.Add(new Registration { Key = key, Scope = scope });
+            }
+        }
+
+        public IList<LookupKey> GetKeys()
+        {
+            lock (registrations)
+                return registrations.Select(r => r.Key).ToList();
+        }
+
+        /// <summary>Creates and initializes every component (dependencies first) and loads the holders registered as Source.</summary>
+        public void Start()
+        {
+            foreach (Registration registration in registrations.ToList())
+                Initialize(registration, new HashSet<LookupKey>());
+            foreach (Registration registration in registrations.Where(r => r.Scope == HolderScope.Source).ToList())
+                (Instance(registration.Key) as ProcessHolderBase)?.Load();
+            started = true;
+        }
+
+        public void Stop()
+        {
+            started = false;
+            foreach (Registration registration in registrations.ToList())
+                (Instance(registration.Key) as ProcessHolderBase)?.Reset();
+        }
+
+        /// <summary>The component registered under the key; a holder is loaded first.</summary>
+        public ProcessBase GetComponent(LookupKey key)
+        {
+            ProcessBase component = Instance(key);
+            (component as ProcessHolderBase)?.Load();
+            return component;
+        }
+
+        private static ProcessBase Instance(LookupKey key)
+        {
+            return (ProcessBase)AppContext.GetInstance().FindObject(key).CreateInstance();
+        }
+
+        private void Initialize(Registration registration, HashSet<LookupKey> path)
+        {
+            if (registration.Initialized)
+                return;
+            if (!path.Add(registration.Key))
+                throw new InvalidOperationException("Components depend on each other in a circle: " + registration.Key);
+            ProcessBase component = Instance(registration.Key);
+            foreach (LookupKey dependency in component.GetDependencies())
+            {
+                Registration required = registrations.FirstOrDefault(r => r.Key.Equals(dependency));
+                if (required == null)
+                    throw new InvalidOperationException(registration.Key + " needs " + dependency + ", which is not registered");
+                Initialize(required, path);
+            }
+            component.Initialize(new ProcessContext(this, registration.Key));
+            registration.Initialized = true;
+        }
+
+        /// <summary>Runs the process and the processes added to it; the transaction is committed when all succeeded.</summary>
+        public ProcessOutput Run(Process process)
+        {
+            if (!started)
+                throw new InvalidOperationException("The server is not started.");
+            var output = new ProcessOutput();
+            bool ownsTransaction = TransactionManager.Current == null;
+            var done = new List<Tuple<Process, List<ProcessBase>>>();
+            try
+            {
+                Execute(process, output, done);
+                if (ownsTransaction)
+                    TransactionManager.Commit();
+            }
+            catch
+            {
+                if (ownsTransaction)
+                    TransactionManager.Rollback();
+                throw;
+            }
+            foreach (ActionMode stage in new[] { ActionMode.AfterCommit, ActionMode.ProcessingComplete, ActionMode.OnFinish })
+                foreach (Tuple<Process, List<ProcessBase>> step in done)
+                    Notify(stage, step.Item1, output, step.Item2);
+            return output;
+        }
+
+        private void Execute(Process process, ProcessOutput output, List<Tuple<Process, List<ProcessBase>>> done)
+        {
+            var record = process.Object as EntityRecord;
+            string dataName = record == null ? null : DataSources.DataSourceProvider.NormalizeName(record.GetDataName());
+            string kernel = KernelOperation(process.Name, record);
+            var names = new List<string> { process.Name };
+            if (kernel == "Save")
+                names.AddRange(new[] { "KERNEL_SAVE", record.IsNew ? "KERNEL_INSERT" : "KERNEL_UPDATE" });
+            else if (kernel == "Delete")
+                names.Add("KERNEL_DELETE");
+
+            var runners = new List<ProcessBase>();
+            var followers = new List<ProcessBase>();
+            foreach (Registration registration in registrations.ToList())
+            {
+                ProcessBase component = Instance(registration.Key);
+                bool runs = registration.Key.Name == process.Name
+                    || component.GetProcesses().Any(d => Matches(d, process.Name, dataName));
+                if (runs)
+                    runners.Add(component);
+                if (runs || component.GetSubscriptions().Any(d => names.Any(n => Matches(d, n, dataName))))
+                    followers.Add(component);
+            }
+            if (runners.Count == 0 && kernel == null)
+                throw new ProcessException("No server component runs the process " + process.Name);
+            foreach (ProcessBase runner in runners)
+                (runner as ProcessHolderBase)?.Load();
+
+            foreach (ProcessBase runner in runners)
+                runner.ConfigureProcess(process, output);
+            Notify(ActionMode.Prepare, process, output, followers);
+            var none = System.Threading.CancellationToken.None;
+            if (kernel != null || process.GetHeadProcess().NeedTransaction)
+                TransactionManager.GetTransaction(ref none);
+            if (kernel == "Save")
+            {
+                Notify(ActionMode.BeforeSave, process, output, followers);
+                DataContext.Current.Save(record);
+                output[process] = record;
+            }
+            else if (kernel == "Delete")
+            {
+                Notify(ActionMode.Delete, process, output, followers);
+                DataContext.Current.Delete(record);
+            }
+            foreach (ProcessBase runner in runners)
+                runner.ExecuteProcess(process, output);
+            Notify(ActionMode.Runned, process, output, followers);
+            for (int i = 0; i < process.Children.Count; i++)
+                Execute(process.Children[i], output, done);
+            Notify(ActionMode.Executed, process, output, followers);
+            done.Add(Tuple.Create(process, followers));
+        }
+
+        private static string KernelOperation(string name, EntityRecord record)
+        {
+            if (record == null)
+                return null;
+            switch (name)
+            {
+                case "Save":
+                case "KERNEL_SAVE":
+                case "KERNEL_INSERT":
+                case "KERNEL_UPDATE":
+                    return "Save";
+                case "Delete":
+                case "KERNEL_DELETE":
+                    return "Delete";
+                default:
+                    return null;
+            }
+        }
+
+        private static bool Matches(ProcessDescriptor descriptor, string name, string dataName)
+        {
+            return descriptor.ProcessName == name && (descriptor.DataName == null || descriptor.DataName == dataName);
+        }
+
+        private static void Notify(ActionMode stage, Process process, ProcessOutput output, List<ProcessBase> followers)
+        {
+            foreach (ProcessBase follower in followers)
+                follower.HandleStage(stage, process, output);
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using DataAccess;
+using DataObjects;
+using EntityFactories;
+using VCLib.Common;
+
+namespace VCLib.Server
+{
+    /// <summary>
+    /// The server's remoting service: the client's processes, record loads, queries, saves and
+    /// deletes come in here and run in the server core (saves and deletes as "Save" and "Delete"
+    /// processes, through the stages).
+    /// </summary>
+    public class RemoteService : MarshalByRefObject, IProcessRunner, IDataProvider
+    {
+        private static ProcessManager Manager
+        {
+            get
+            {
+                ServerStarter starter = ServerStarter.GetServerStarter == null ? null : ServerStarter.GetServerStarter();
+                if (starter == null)
+                    throw new InvalidOperationException("The server is not started.");
+                return starter.ProcessManager;
+            }
+        }
+
+        public ProcessOutput Run(Process process)
+        {
+            return Manager.Run(process);
+        }
+
+        public Dictionary<string, object> Load(ObjectDefinition definition, object key)
+        {
+            return DataContext.Current.Provider.Load(definition, key);
+        }
+
+        public List<Dictionary<string, object>> Select(DataQuery query)
+        {
+            return DataContext.Current.Provider.Select(query);
+        }
+
+        public List<object[]> Execute(DataRequest request)
+        {
+            return DataContext.Current.Provider.Execute(request);
+        }
+
+        public void Save(EntityRecord record)
+        {
+            Manager.Run(new Process("Save", record));
+        }
+
+        public void Delete(EntityRecord record)
+        {
+            Manager.Run(new Process("Delete", record));
+        }
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+    }
+}
