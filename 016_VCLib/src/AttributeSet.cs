@@ -37,7 +37,37 @@ public class AttributeSet
         paths.AddRange(source.root.paths);
         required.AddRange(source.root.required);
         ordering.AddRange(source.root.ordering);
+        foreach (KeyValuePair<Path, Lexem> filter in source.root.filters)
+            filters[filter.Key] = filter.Value;
         ExpressionType = source.ExpressionType;
+    }
+
+    private readonly Dictionary<Path, Lexem> filters = new Dictionary<Path, Lexem>();
+
+    /// <summary>
+    /// Restricts the records read under this node to those meeting the condition: on a subset of a
+    /// child-set path the child records read ahead, on the set itself the records a query reads.
+    /// </summary>
+    public void SetFilter(Lexem condition)
+    {
+        if (condition == null)
+            root.filters.Remove(prefix);
+        else
+            root.filters[prefix] = condition;
+    }
+
+    /// <summary>The filter set on the node at the path under this one, or null.</summary>
+    public Lexem GetFilter(Path path)
+    {
+        Lexem filter;
+        return root.filters.TryGetValue(new Path(prefix, path), out filter) ? filter : null;
+    }
+
+    /// <summary>The filter set on the node at the path from the root of the whole set, or null.</summary>
+    internal Lexem FindFilter(Path path)
+    {
+        Lexem filter;
+        return root.filters.Count > 0 && root.filters.TryGetValue(path, out filter) ? filter : null;
     }
 
     private readonly List<KeyValuePair<ConfigOption, bool>> ordering = new List<KeyValuePair<ConfigOption, bool>>();

@@ -34,7 +34,7 @@ public class BinaryExpression : Lexem
         object right = AsValue(EvaluateOption(Right, target, parameters));
         bool result;
         if (Kind == OperatorKind.In)
-            result = right is IEnumerable && ((IEnumerable)right).Cast<object>().Any(v => Equals(Normalize(v), Normalize(left)));
+            result = right is IEnumerable && ((IEnumerable)right).Cast<object>().Any(v => Equals(Normalize(AsValue(v)), Normalize(left)));
         else if (left == null || right == null)
             result = Kind == OperatorKind.Equal ? left == right : Kind == OperatorKind.NotEqual && left != right;
         else

@@ -11,12 +11,22 @@ using PriteTra.Expression;
 [Serializable]
 public class DataQuery : ExpressionHolder
 {
+    /// <summary>A query whose data object is given afterwards (SetEntityName).</summary>
+    public DataQuery() : base(null, null)
+    {
+    }
+
     public DataQuery(string entityName) : base(entityName, null)
     {
     }
 
     public DataQuery(string entityName, Lexem condition) : base(entityName, condition)
     {
+    }
+
+    public void SetEntityName(string entityName)
+    {
+        EntityName = DataSources.DataSourceProvider.NormalizeName(entityName);
     }
 
     public List<EntityRecord> Execute()

@@ -23,6 +23,23 @@ public class DataRequest : ExpressionHolder
 
     public ExpressionList Fields { get; set; }
 
+    private ConfigOption forUpdateAttribute;
+
+    /// <summary>
+    /// The column the request selects (as its one field) while it locks the selected rows
+    /// (SELECT … FOR UPDATE) in the running transaction, so they stay locked until it ends.
+    /// </summary>
+    public ConfigOption ForUpdateAttribute
+    {
+        get { return forUpdateAttribute; }
+        set
+        {
+            forUpdateAttribute = value;
+            if (value != null)
+                Fields = new ExpressionList(new[] { value });
+        }
+    }
+
     public void SetEntityName(string entityName)
     {
         EntityName = DataSources.DataSourceProvider.NormalizeName(entityName);

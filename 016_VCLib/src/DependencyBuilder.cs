@@ -20,6 +20,12 @@ public class DependencyBuilder : Lexem
         Operator = kind;
     }
 
+    /// <summary>A new group with the source's operator and a copy of its items; adding to it leaves the source as it is.</summary>
+    public DependencyBuilder(DependencyBuilder source) : this(source.Operator)
+    {
+        Items.AddRange(source.Items);
+    }
+
     public QueryOperator Operator { get; private set; }
     public List<ConfigOption> Items { get; private set; }
 

@@ -5,9 +5,9 @@ using DataAccess;
 using PriteTra.Expression;
 
 /// <summary>
-/// What the queries share: the data object they read, the condition, the ordering, the number of
-/// rows (Top, 0 for all), distinct rows and the isolation level ("Snapshot" runs as PostgreSQL's
-/// repeatable read).
+/// What the queries share: the data object they read, the condition, the ordering, the grouping,
+/// the number of rows (Top, 0 for all) and the rows skipped before them (Offset), distinct rows and
+/// the isolation level ("Snapshot" runs as PostgreSQL's repeatable read).
 /// </summary>
 [Serializable]
 public abstract class ExpressionHolder : Lexem
@@ -20,6 +20,7 @@ public abstract class ExpressionHolder : Lexem
         EntityName = entityName == null ? null : DataSources.DataSourceProvider.NormalizeName(entityName);
         Condition = condition;
         Ordering = new List<KeyValuePair<ConfigOption, bool>>();
+        GroupBy = new ExpressionList();
         IsolationLevel = IsolationLevel.ReadCommitted;
     }
 
@@ -28,6 +29,10 @@ public abstract class ExpressionHolder : Lexem
     /// <summary>The sort keys, each with true for descending.</summary>
     public List<KeyValuePair<ConfigOption, bool>> Ordering { get; set; }
     public int Top { get; set; }
+    /// <summary>The rows skipped before the first one returned (0: none); Top is then the page size.</summary>
+    public int Offset { get; set; }
+    /// <summary>The columns (or expressions) the rows are grouped by, for aggregate fields such as SumExpression.</summary>
+    public ExpressionList GroupBy { get; set; }
     public bool IsDistinct { get; set; }
     /// <summary>The records are only read, not kept for saving.</summary>
     public bool ReadOnly { get; set; }
@@ -49,13 +54,17 @@ public abstract class ExpressionHolder : Lexem
                 activeOnly = true;
     }
 
-    /// <summary>The condition with the active-records restriction (IsActive / DateBegin, DateEnd) when asked for.</summary>
+    /// <summary>The condition with the filter of the attribute set (SetFilter on its root) and the active-records restriction (IsActive / DateBegin, DateEnd) when asked for.</summary>
     public Lexem GetEffectiveCondition(DataObjects.ObjectDefinition definition)
     {
-        if (!activeOnly)
+        Lexem filter = Attributes == null ? null : Attributes.GetFilter(new Path());
+        if (!activeOnly && filter == null)
             return Condition;
         var result = new DependencyBuilder();
         result.Add(Condition);
+        result.Add(filter);
+        if (!activeOnly)
+            return result;
         if (definition.FindField("IsActive") != null)
             result.Add(new BinaryExpression(new Schema.FieldDescriptor("IsActive"), new ArrayValue(true)));
         else

@@ -26,6 +26,8 @@ public class ExpressionType : ConfigOption
     public static readonly ExpressionType Default = new ExpressionType("@Default");
     /// <summary>The active records of an object (as a filter).</summary>
     public static readonly ExpressionType Active = new ExpressionType("@Active");
+    /// <summary>The number (ObjectDefinition.Id) of the data object a record belongs to.</summary>
+    public static readonly ExpressionType EntityType = new ExpressionType("@EntityType");
 
     public bool IsKey
     {

@@ -17,6 +17,8 @@ public abstract class HolderBase<TKey, T> : ProcessHolderBase where T : EntityRe
     protected string sName;
     /// <summary>The data context the holder reads from (the current one when null).</summary>
     protected DataContext Ddef;
+    /// <summary>How many rows a select made for the holder's callers gives at most (0 = all); the holder's own cache holds every record.</summary>
+    protected int _defaultSelectTop;
 
     /// <summary>The attributes read with the records.</summary>
     protected virtual AttributeSet CreateFilter()

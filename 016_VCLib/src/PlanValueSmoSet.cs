@@ -43,6 +43,19 @@ public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
         }
     }
 
+    /// <summary>Reads the set with only the children that meet the condition, unless it is read already.</summary>
+    internal void LoadFiltered(PriteTra.Expression.Lexem filter)
+    {
+        if (items != null || Owner.IsNew || Definition.Computed)
+            return;
+        var condition = new DependencyBuilder();
+        condition.Add(new BinaryExpression(new Schema.FieldDescriptor(Definition.LinkField), new ArrayValue(Owner.PrimaryKey)));
+        condition.Add(filter);
+        var query = new DataQuery(Definition.Target, condition);
+        query.Context = Owner.GetContext();
+        items = query.Execute();
+    }
+
     internal bool IsLoaded { get { return items != null; } }
     internal List<EntityRecord> Removed { get { return removed; } }
 
@@ -79,6 +92,33 @@ public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
             removed.Add(child);
         IsChanged = true;
         return true;
+    }
+
+    /// <summary>Removes every record from the set (as Remove on each: stored ones are deleted when the owner is saved).</summary>
+    public void Clear()
+    {
+        foreach (EntityRecord child in Items.ToArray())
+            Remove(child);
+    }
+
+    /// <summary>
+    /// Deletes every record of the set now, through its data context (in the running transaction
+    /// when there is one); the loaded child sets of each record are deleted before it. The set is
+    /// empty afterwards.
+    /// </summary>
+    public void Delete()
+    {
+        foreach (EntityRecord child in Items.ToArray())
+        {
+            foreach (Fields.DataField field in child.GetFields())
+            {
+                var set = field as PlanValueSmoSet;
+                if (set != null && set.IsLoaded && !set.Definition.Computed)
+                    set.Delete();
+            }
+            child.GetContext().Delete(child);
+            Items.Remove(child);
+        }
     }
 
     public EntityRecord FindByKey(object key)

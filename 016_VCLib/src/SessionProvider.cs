@@ -14,4 +14,12 @@ public class SessionProvider
     }
 
     public EntityRecord CurrentUser { get; set; }
+
+    /// <summary>True when the signed-in user belongs to the group of that name (PermissionRoles).</summary>
+    public bool HasRole(string role)
+    {
+        var user = CurrentUser as User;
+        var group = user == null ? null : user.GetFields()["UsersGroup"].Value as EntityRecord;
+        return group != null && string.Equals(group.GetFields()["Name"].Value as string, role, System.StringComparison.OrdinalIgnoreCase);
+    }
 }

@@ -11,6 +11,7 @@ public class User : RecordBase
 {
     public static readonly Schema.FieldDescriptor UserIdField = new Schema.FieldDescriptor("UserID");
     public static readonly Schema.FieldDescriptor LoginField = new Schema.FieldDescriptor("Login");
+    public static readonly Schema.FieldDescriptor NameField = new Schema.FieldDescriptor("Name");
 
     public User() : base("VCLib.BASE_USERS")
     {
@@ -36,5 +37,11 @@ public class User : RecordBase
     public TextFields.FolderRef Login
     {
         get { return (TextFields.FolderRef)GetFields()[LoginField]; }
+    }
+
+    /// <summary>The user's name as people see it.</summary>
+    public TextFields.FolderRef Name
+    {
+        get { return (TextFields.FolderRef)GetFields()[NameField]; }
     }
 }

@@ -45,13 +45,13 @@ namespace PlanProcesses
                                 PlanRequests.PlanRequestEntity obj = (PlanRequests.PlanRequestEntity)entity;
                                 // The three request kinds share one handler. They are all treated
                                 // as PlanItem and PlanRequestBase.
-                                entity.SetOptions(new EntityChange());
-                                entity.Options().Add((ColumnRef)PlanRequests.PlanRequestEntity.YearStatusField);
-                                entity.Options().Add((ColumnRef)PlanRequests.PlanRequestEntity.CreatorUserColumn);
+                                entity.SetLoadTree(new EntityChange());
+                                entity.LoadTree().Add((ColumnRef)PlanRequests.PlanRequestEntity.YearStatusField);
+                                entity.LoadTree().Add((ColumnRef)PlanRequests.PlanRequestEntity.CreatorUserColumn);
                                 // The author's organization is loaded through this path because
                                 // the permission check below compares its Id with the current
                                 // user's organization Id.
-                                entity.Options().AddPath(new Path(new ConfigOption[] { PlanRequests.PlanRequestEntity.CreatorUserColumn, App.Users.Users2.MoKey }));
+                                entity.LoadTree().AddPath(new Path(new ConfigOption[] { PlanRequests.PlanRequestEntity.CreatorUserColumn, App.Users.Users2.MoKey }));
                                 entity.Load(false, true);
 
                                 SessionProvider user = SessionProvider.Instance;
@@ -81,7 +81,7 @@ namespace PlanProcesses
 
                                 EntityChange options = new EntityChange();
                                 options.Add((ColumnRef)SmoCoefficients.PathNames.MonthValuesField);
-                                entity.SetOptions(options);
+                                entity.SetLoadTree(options);
                                 // Criteria must be in the options before Load. Otherwise
                                 // Criteria() has nothing loaded to delete.
                                 entity.Load(true);
@@ -91,10 +91,10 @@ namespace PlanProcesses
                         case "FIES.PLAN_ITEM_LIMITS":
                             {
                                 FiesPlanItemLimits.PlanItemLimitsEntity obj = (FiesPlanItemLimits.PlanItemLimitsEntity)entity;
-                                entity.SetOptions(new EntityChange());
+                                entity.SetLoadTree(new EntityChange());
                                 // ExecByPlanRequest is loaded as a path so that it can be deleted
                                 // as a child.
-                                entity.Options().AddPath(new Path((ColumnRef)FiesPlanItemLimits.PlanItemLimitsEntity.LimitValuesColumn));
+                                entity.LoadTree().AddPath(new Path((ColumnRef)FiesPlanItemLimits.PlanItemLimitsEntity.LimitValuesColumn));
                                 entity.Load();
                                 obj.LimitValues.Delete();
                             }
@@ -102,7 +102,7 @@ namespace PlanProcesses
                         case "FIES.SMO_PLAN_REQUEST_STATUS":
                             {
                                 SmoPlanRequestStatusEntity obj = (SmoPlanRequestStatusEntity)entity;
-                                entity.SetOptions(new EntityChange((ColumnRef)SmoPlanRequestStatusEntity.PlanItemSmosColumn));
+                                entity.SetLoadTree(new EntityChange((ColumnRef)SmoPlanRequestStatusEntity.PlanItemSmosColumn));
                                 entity.Load(true, true);
                                 obj.PlanItemSmos.Delete();
                             }
@@ -110,7 +110,7 @@ namespace PlanProcesses
                         case "FIES.EXTERNAL_PLAN_SUM":
                             {
                                 Fies.ExternalPlanSums.ExternalPlanSumEntity obj = (Fies.ExternalPlanSums.ExternalPlanSumEntity)entity;
-                                entity.SetOptions(new EntityChange((ColumnRef)Fies.ExternalPlanSums.ExternalPlanSumEntity.ExternalPlanSumValuesField));
+                                entity.SetLoadTree(new EntityChange((ColumnRef)Fies.ExternalPlanSums.ExternalPlanSumEntity.ExternalPlanSumValuesField));
                                 entity.Load(true, true);
                                 obj.ExternalPlanSumValues().Delete();
                             }
@@ -118,9 +118,9 @@ namespace PlanProcesses
                         case "FIES.MO_PARAMETER_ITEM":
                             {
                                 MoParameterItems.MoParameterItemEntity obj = (MoParameterItems.MoParameterItemEntity)entity;
-                                entity.SetOptions(new EntityChange());
+                                entity.SetLoadTree(new EntityChange());
                                 // The MO relation is loaded as a path before MO().Delete().
-                                entity.Options().AddPath(new Path((ColumnRef)MoParameterItems.MoParameterItemEntity.MoParameterValuesProperty));
+                                entity.LoadTree().AddPath(new Path((ColumnRef)MoParameterItems.MoParameterItemEntity.MoParameterValuesProperty));
                                 entity.Load(false, true);
                                 obj.MoParameterValues().Delete();
                             }
@@ -128,8 +128,8 @@ namespace PlanProcesses
                         case "FIES.MO_LICENSE":
                             {
                                 MedicalLicensing.MoLicenseEntity obj = (MedicalLicensing.MoLicenseEntity)entity;
-                                entity.SetOptions(new EntityChange());
-                                entity.Options().AddPath(new Path(new ConfigOption[] { MedicalLicensing.MoLicenseEntity.LicenseApprovalsKey, LicenseApprovals.MoLicenseUslOkEntity.MoLicenseProfilesKey }));
+                                entity.SetLoadTree(new EntityChange());
+                                entity.LoadTree().AddPath(new Path(new ConfigOption[] { MedicalLicensing.MoLicenseEntity.LicenseApprovalsKey, LicenseApprovals.MoLicenseUslOkEntity.MoLicenseProfilesKey }));
                                 entity.Load();
                                 // The licence referenced by each list item is deleted first. The
                                 // list rows are deleted after it, while the items are still
@@ -144,11 +144,11 @@ namespace PlanProcesses
                         case "FIES.TP_FIN":
                             {
                                 TpFinModels.TpFinEntity obj = (TpFinModels.TpFinEntity)entity;
-                                entity.SetOptions(new EntityChange());
-                                entity.Options().Add((ColumnRef)TpFinModels.TpFinEntity.TpFinCloseKey);
+                                entity.SetLoadTree(new EntityChange());
+                                entity.LoadTree().Add((ColumnRef)TpFinModels.TpFinEntity.TpFinCloseKey);
                                 // The path runs through groups and items down to documents.
                                 // Deleting the groups below then has the whole subtree in memory.
-                                entity.Options().AddPath(new Path(new ConfigOption[] { TpFinModels.TpFinEntity.TpFinGroupsKey, TpFinGroups.TpFinGroupEntity.TpFinItemsColumn, FinancePlan.Items.CommissionItem.TpFinItemTarifsColumn }));
+                                entity.LoadTree().AddPath(new Path(new ConfigOption[] { TpFinModels.TpFinEntity.TpFinGroupsKey, TpFinGroups.TpFinGroupEntity.TpFinItemsColumn, FinancePlan.Items.CommissionItem.TpFinItemTarifsColumn }));
                                 entity.Load(false, true);
 
                                 // A non-null close date blocks deletion. The check comes after the
@@ -165,12 +165,12 @@ namespace PlanProcesses
                         case "FIES.TP_FIN_GROUP":
                             {
                                 TpFinGroups.TpFinGroupEntity obj = (TpFinGroups.TpFinGroupEntity)entity;
-                                entity.SetOptions(new EntityChange());
+                                entity.SetLoadTree(new EntityChange());
                                 // Every child collection is loaded before the deletes below. This
                                 // includes each coefficient's CP and each item's document.
-                                entity.Options().AddPath(new Path(new ConfigOption[] { TpFinGroups.TpFinGroupEntity.TpFinGroupCoefsColumn, FinGroupCoef.TpFinGroupCoefEntity.TpFinGroupCoefSubitemsDescriptor }));
-                                entity.Options().AddPath(new Path(new ConfigOption[] { TpFinGroups.TpFinGroupEntity.TpFinItemsColumn, FinancePlan.Items.CommissionItem.TpFinItemTarifsColumn }));
-                                entity.Options().AddPath(new Path((ColumnRef)TpFinGroups.TpFinGroupEntity.TpFinGroupAgeGroupsColumn));
+                                entity.LoadTree().AddPath(new Path(new ConfigOption[] { TpFinGroups.TpFinGroupEntity.TpFinGroupCoefsColumn, FinGroupCoef.TpFinGroupCoefEntity.TpFinGroupCoefSubitemsDescriptor }));
+                                entity.LoadTree().AddPath(new Path(new ConfigOption[] { TpFinGroups.TpFinGroupEntity.TpFinItemsColumn, FinancePlan.Items.CommissionItem.TpFinItemTarifsColumn }));
+                                entity.LoadTree().AddPath(new Path((ColumnRef)TpFinGroups.TpFinGroupEntity.TpFinGroupAgeGroupsColumn));
                                 entity.Load(false, true);
                                 // The deletes run in this order: coefficients, then items, then
                                 // the MO order.
@@ -182,8 +182,8 @@ namespace PlanProcesses
                         case "FIES.TP_FIN_GROUP_COEF":
                             {
                                 FinGroupCoef.TpFinGroupCoefEntity obj = (FinGroupCoef.TpFinGroupCoefEntity)entity;
-                                entity.SetOptions(new EntityChange());
-                                entity.Options().Add((ColumnRef)FinGroupCoef.TpFinGroupCoefEntity.TpFinGroupCoefSubitemsDescriptor);
+                                entity.SetLoadTree(new EntityChange());
+                                entity.LoadTree().Add((ColumnRef)FinGroupCoef.TpFinGroupCoefEntity.TpFinGroupCoefSubitemsDescriptor);
                                 entity.Load(false, true);
                                 obj.TpFinGroupCoefSubitems.Delete();
                             }
@@ -191,8 +191,8 @@ namespace PlanProcesses
                         case "FIES.TP_FIN_ITEM":
                             {
                                 FinancePlan.Items.CommissionItem obj = (FinancePlan.Items.CommissionItem)entity;
-                                entity.SetOptions(new EntityChange());
-                                entity.Options().AddPath(new Path((ColumnRef)FinancePlan.Items.CommissionItem.TpFinItemTarifsColumn));
+                                entity.SetLoadTree(new EntityChange());
+                                entity.LoadTree().AddPath(new Path((ColumnRef)FinancePlan.Items.CommissionItem.TpFinItemTarifsColumn));
                                 entity.Load(false, true);
                                 obj.TpFinItemTarifs().Delete();
                             }

@@ -311,7 +311,7 @@ namespace PlanRecalculation
         }
         // Saves are collected and run together after all items in the group are recalculated, so
         // the group's changes are written in one batch.
-        EntityStore.ExecuteAll((System.Collections.IEnumerable) list, false);
+        VCLib.Common.EntityStore.ExecuteAll((System.Collections.IEnumerable) list, false);
       }
     }
 

@@ -1,4 +1,3 @@
-using PriteTra.Common.Thesaurus;
 using VCLib.Common;
 using VCLib.Server;
 
@@ -7,28 +6,28 @@ namespace UsersTableMapping
     /// <summary>
     /// Холдер справочника "Пользователи" на сервере
     /// </summary>
-    public class UsersEntity : IxbeVel.Server.HolderNSI
+    public class UsersEntity : HolderBase<System.Guid, EntityFactories.EntityRecord>
     {
         public UsersEntity()
         {
             // Binds this holder to the CALDANIX.USERS metadata class.
-            ClassMetadataName = "CALDANIX.USERS";
+            sName = "CALDANIX.USERS";
         }
 
         /// <summary>
         /// Определение свойств холдера на сервере
         /// </summary>
-        protected override EntityChange BuildUserSelectExpression()
+        protected override AttributeSet CreateFilter()
         {
-            var task = base.BuildUserSelectExpression();
+            var task = base.CreateFilter();
             {
-                // Adds the Source of the facility item and of the facility chosen by treatment
-                // ability, plus that facility's reference book, to the base user columns.
-                task.AddPathColumn(new PriteTra.Expression.Path(RequestState.LpuNsiItem,
-                                                     ColumnRef.Source));
-                task.AddPathColumn(new PriteTra.Expression.Path(RequestState.LpuNsiByTreatmentAbility,
-                                                     ColumnRef.Source));
-                task.AddPathColumn(new PriteTra.Expression.Path(RequestState.LpuNsiByTreatmentAbility, PlanColumns.LpuRefbook));
+                // Reads the user's facility (MO), insurer (SMO) and TFOMS branch records with the
+                // base user columns.
+                task.AddPath(new PriteTra.Expression.Path(App.Users.Users2.MoKey,
+                                                     ExpressionType.All));
+                task.AddPath(new PriteTra.Expression.Path(App.Users.Users2.SmoKey,
+                                                     ExpressionType.All));
+                task.AddPath(new PriteTra.Expression.Path(App.Users.Users2.TfomsBranchKey, ExpressionType.All));
             }
 
             return task;

@@ -90,6 +90,21 @@ namespace DataAccess
                 Provider.Delete(record);
         }
 
+        /// <summary>A value read from the database as the CLR type of a column (DBNull gives null).</summary>
+        public object ConvertValue(Type type, object value)
+        {
+            if (value == null || value is DBNull)
+                return null;
+            type = Nullable.GetUnderlyingType(type) ?? type;
+            if (type.IsInstanceOfType(value))
+                return value;
+            if (type == typeof(Guid))
+                return value is byte[] ? new Guid((byte[])value) : new Guid(Convert.ToString(value));
+            if (type.IsEnum)
+                return Enum.ToObject(type, value);
+            return Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         internal EntityRecord Materialize(ObjectDefinition definition, Dictionary<string, object> values)
         {
             EntityRecord record = AppContext.GetInstance().CreatePrototype(definition.Name).CallCreateInstance(definition, this, values[definition.KeyName]);

@@ -107,27 +107,60 @@ namespace DataAccess
             }
         }
 
+        /// <summary>The rows of the request; one with a ForUpdateAttribute locks them in the running transaction when there is one.</summary>
         public List<object[]> Execute(DataRequest request)
         {
+            var current = (NpgsqlTransaction)VCLib.Common.TransactionManager.Current;
+            if (request.ForUpdateAttribute != null && current != null)
+                using (NpgsqlCommand command = new SqlQueryBuilder(current.Connection).BuildRequest(request))
+                {
+                    command.Transaction = current;
+                    return ReadValues(command);
+                }
             using (NpgsqlConnection connection = Open())
             using (NpgsqlTransaction transaction = connection.BeginTransaction(request.IsolationLevel))
             using (NpgsqlCommand command = new SqlQueryBuilder(connection).BuildRequest(request))
             {
                 command.Transaction = transaction;
-                var rows = new List<object[]>();
-                using (NpgsqlDataReader reader = command.ExecuteReader())
-                    while (reader.Read())
-                    {
-                        var row = new object[reader.FieldCount];
-                        reader.GetValues(row);
-                        for (int i = 0; i < row.Length; i++)
-                            if (row[i] is DBNull)
-                                row[i] = null;
-                        rows.Add(row);
-                    }
+                List<object[]> rows = ReadValues(command);
                 transaction.Commit();
                 return rows;
             }
+        }
+
+        private static List<object[]> ReadValues(NpgsqlCommand command)
+        {
+            var rows = new List<object[]>();
+            using (NpgsqlDataReader reader = command.ExecuteReader())
+                while (reader.Read())
+                {
+                    var row = new object[reader.FieldCount];
+                    reader.GetValues(row);
+                    for (int i = 0; i < row.Length; i++)
+                        if (row[i] is DBNull)
+                            row[i] = null;
+                    rows.Add(row);
+                }
+            return rows;
+        }
+
+        /// <summary>
+        /// Locks the stored record's row in the running transaction until it ends (SELECT … FOR
+        /// UPDATE); false when there is no running transaction or the record is new.
+        /// </summary>
+        public bool Lock(EntityRecord record)
+        {
+            var current = (NpgsqlTransaction)VCLib.Common.TransactionManager.Current;
+            if (current == null || record.IsNew || record.PrimaryKey == null)
+                return false;
+            ObjectDefinition definition = record.Description;
+            string sql = string.Format("SELECT 1 FROM {0} WHERE {1} = @key FOR UPDATE", TableName(definition), Quote(definition.KeyName));
+            using (var command = new NpgsqlCommand(sql, current.Connection, current))
+            {
+                command.Parameters.AddWithValue("key", record.PrimaryKey);
+                command.ExecuteNonQuery();
+            }
+            return true;
         }
 
         public void Save(EntityRecord record)

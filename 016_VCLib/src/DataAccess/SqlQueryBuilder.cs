@@ -13,7 +13,8 @@ namespace DataAccess
     /// <summary>
     /// Turns queries and their conditions into parameterised PostgreSQL: a path through links
     /// becomes LEFT JOINs, a path through a child set an EXISTS, a QueryCommand a correlated
-    /// EXISTS, a DataRequest in a condition a sub-select.
+    /// (NOT) EXISTS, a DataRequest in a condition a sub-select; aggregates, GROUP BY, OFFSET and a
+    /// request's FOR UPDATE as the queries ask.
     /// </summary>
     public class SqlQueryBuilder
     {
@@ -47,6 +48,8 @@ namespace DataAccess
             Scope scope = NewScope(request.EntityName, null);
             string columns = string.Join(", ", request.Fields.Select(f => Value(f, scope)));
             command.CommandText = Select(scope, (request.IsDistinct ? "DISTINCT " : "") + columns, request);
+            if (request.ForUpdateAttribute != null)
+                command.CommandText += " FOR UPDATE OF " + scope.Alias;
             return command;
         }
 
@@ -54,16 +57,21 @@ namespace DataAccess
         {
             Lexem condition = query.GetEffectiveCondition(scope.Definition);
             string where = condition == null ? null : Condition(condition, scope);
+            string group = query.GroupBy == null ? "" : string.Join(", ", query.GroupBy.Select(g => Value(g, scope)));
             string order = string.Join(", ", query.Ordering.Select(o => Value(o.Key, scope) + (o.Value ? " DESC" : "")));
             var sql = new StringBuilder("SELECT ").Append(columns).Append(" FROM ").Append(SqlDataProvider.TableName(scope.Definition)).Append(' ').Append(scope.Alias);
             foreach (string join in scope.Joins)
                 sql.Append(' ').Append(join);
             if (!string.IsNullOrEmpty(where))
                 sql.Append(" WHERE ").Append(where);
+            if (group.Length > 0)
+                sql.Append(" GROUP BY ").Append(group);
             if (order.Length > 0)
                 sql.Append(" ORDER BY ").Append(order);
             if (query.Top > 0)
                 sql.Append(" LIMIT ").Append(query.Top);
+            if (query.Offset > 0)
+                sql.Append(" OFFSET ").Append(Parameter(query.Offset));
             return sql.ToString();
         }
 
@@ -96,7 +104,9 @@ namespace DataAccess
             {
                 Scope inner = NewScope(exists.EntityName, scope);
                 string where = exists.Condition == null ? null : Condition(exists.Condition, inner);
-                var sql = new StringBuilder("EXISTS (SELECT 1 FROM ").Append(SqlDataProvider.TableName(inner.Definition)).Append(' ').Append(inner.Alias);
+                if (exists.Path != null)
+                    where = PathLink(exists.Path, scope, inner) + (string.IsNullOrEmpty(where) ? "" : " AND " + where);
+                var sql = new StringBuilder(exists.Negate ? "NOT EXISTS (SELECT 1 FROM " : "EXISTS (SELECT 1 FROM ").Append(SqlDataProvider.TableName(inner.Definition)).Append(' ').Append(inner.Alias);
                 foreach (string join in inner.Joins)
                     sql.Append(' ').Append(join);
                 if (!string.IsNullOrEmpty(where))
@@ -133,6 +143,27 @@ namespace DataAccess
             else
                 result = leftSql + " " + Operator(comparison.Kind) + " " + Value(comparison.Right, scope);
             return comparison.Negate ? "NOT (" + result + ")" : result;
+        }
+
+        /// <summary>
+        /// Ties the records of a sub-query to the outer record through the path: a child set at its
+        /// end gives the children's link to the set's owner, a link the referenced record's key.
+        /// </summary>
+        private static string PathLink(Path path, Scope scope, Scope inner)
+        {
+            Scope owner = ScopeOf(path, scope);
+            List<ConfigOption> columns = path.Columns;
+            List<string> names = path.GetNames(owner.Definition);
+            ObjectDefinition definition = owner.Definition;
+            for (int i = 0; i < names.Count - 1; i++)
+                definition = DataSourceProvider.GetInstance().GetDefinition(definition.GetField(names[i]).Target);
+            FieldDefinition last = definition.GetField(names[names.Count - 1]);
+            if (last.Kind == FieldKind.Set)
+            {
+                string ownerKey = Column(new Path(columns.Take(columns.Count - 1).Concat(new ConfigOption[] { ExpressionType.IdField }).ToArray()), owner, true);
+                return inner.Alias + "." + SqlDataProvider.Quote(last.LinkField) + " = " + ownerKey;
+            }
+            return inner.Alias + "." + SqlDataProvider.Quote(inner.Definition.KeyName) + " = " + Column(path, owner, false);
         }
 
         private string ArrayParameter(object values)
@@ -207,6 +238,17 @@ namespace DataAccess
                     throw new NotSupportedException("Request attributes are resolved on the server only: " + attribute);
                 return Parameter(AttributeResolver(attribute));
             }
+            if (ExpressionType.EntityType.Equals(value))
+                return Parameter(scope.Definition.GetId());
+            var sum = value as SumExpression;
+            if (sum != null)
+                return "SUM(" + Value(sum.Argument, scope) + ")";
+            var max = value as MaxParameter;
+            if (max != null)
+                return "MAX(" + Value(max.Argument, scope) + ")";
+            var coalesce = value as CoalesceParameter;
+            if (coalesce != null)
+                return "COALESCE(" + string.Join(", ", coalesce.Items.Select(i => Value(i, scope))) + ")";
             var path = value as Path;
             if (path != null)
                 return Column(path, ScopeOf(path, scope), false);

@@ -69,6 +69,7 @@ namespace DataObjects
                 case FieldKind.Flag: return new FlagValue(owner, field);
                 case FieldKind.Amount: return new Amount(owner, field);
                 case FieldKind.Link: return new LinkField(owner, field);
+                case FieldKind.Binary: return new DataField(owner, field);
                 default: return new PlanValueSmoSet(owner, field);
             }
         }

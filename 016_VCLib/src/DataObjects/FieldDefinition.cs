@@ -49,6 +49,7 @@ namespace DataObjects
                     case FieldKind.DateTime: return typeof(DateTime);
                     case FieldKind.Flag: return typeof(bool);
                     case FieldKind.Amount: return typeof(decimal);
+                    case FieldKind.Binary: return typeof(byte[]);
                     case FieldKind.Link: return DataSources.DataSourceProvider.GetInstance().GetDefinition(Target).KeyType;
                     default: return typeof(object);
                 }
@@ -94,6 +95,18 @@ namespace DataObjects
         public bool IsHidden()
         {
             return Hidden;
+        }
+
+        /// <summary>True for a column the platform keeps for itself: the key (the platform adds no other column to a data object).</summary>
+        public bool IsSystem()
+        {
+            return Kind == FieldKind.Id || IsKey();
+        }
+
+        /// <summary>What may be done with the column; the platform keeps no per-field rights.</summary>
+        public FieldAccess GetAccess()
+        {
+            return new FieldAccess();
         }
 
         public bool IsComputed()
@@ -157,6 +170,7 @@ namespace DataObjects
                 case FieldKind.DateTime: return "datetime";
                 case FieldKind.Flag: return "bool";
                 case FieldKind.Amount: return "decimal";
+                case FieldKind.Binary: return "binary";
                 default: return "text";
             }
         }

@@ -13,6 +13,8 @@ namespace DataObjects
         Flag,
         Amount,
         Link,
-        Set
+        Set,
+        /// <summary>Bytes (PostgreSQL bytea); the field's value is a byte[].</summary>
+        Binary
     }
 }

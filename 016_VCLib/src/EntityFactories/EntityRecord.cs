@@ -369,6 +369,20 @@ namespace EntityFactories
             return DataSourceProvider.GetInstance().GetDefinition(id);
         }
 
+        /// <summary>As a field of a request: the number (ObjectDefinition.Id) of the data object of each row.</summary>
+        public static readonly ExpressionType EntityTypeField = ExpressionType.EntityType;
+
+        /// <summary>True when the definition is the ancestor or derives from it (LinkParent chain); with strict, the ancestor itself does not count.</summary>
+        public static bool IsAncestorOf(ObjectDefinition ancestor, ObjectDefinition definition, bool strict)
+        {
+            if (ancestor == null || definition == null)
+                return false;
+            for (ObjectDefinition current = strict ? definition.LinkParent : definition; current != null; current = current.LinkParent)
+                if (current == ancestor || current.Name == ancestor.Name)
+                    return true;
+            return false;
+        }
+
         #endregion
 
         /// <summary>The record's code (its Code column), or null when it has none.</summary>
@@ -377,11 +391,137 @@ namespace EntityFactories
             return GetFields().Contains("Code") ? (string)GetFields()["Code"].Value : null;
         }
 
-        /// <summary>Reads the paths of the set ahead (references and child sets on the way are loaded).</summary>
+        /// <summary>
+        /// Reads the paths of the set ahead (references and child sets on the way are loaded; a
+        /// child set with a filter in the set is read with only the children meeting it). Paths
+        /// through an EntityName of another data object are skipped; unsaved changes are kept.
+        /// </summary>
         public void SetAttributes(AttributeSet attributes)
         {
-            foreach (PriteTra.Expression.Path path in attributes.Paths)
-                path.Evaluate(this, null);
+            foreach (PriteTra.Expression.Path path in new List<PriteTra.Expression.Path>(attributes.Paths))
+                path.Read(this, attributes);
+        }
+
+        [NonSerialized]
+        private AttributeSet loadTree;
+
+        /// <summary>Sets the record's load tree: the paths (references, child sets, their columns) Load reads ahead.</summary>
+        public void SetLoadTree(AttributeSet tree)
+        {
+            loadTree = tree;
+        }
+
+        /// <summary>The load tree last given to SetLoadTree; an empty one, kept on the record, when none was given.</summary>
+        public AttributeSet LoadTree()
+        {
+            return loadTree ?? (loadTree = new AttributeSet());
+        }
+
+        /// <summary>Reads every path of the load tree ahead into the record (as SetAttributes(LoadTree())); the flags are not used.</summary>
+        public void Load(params bool[] flags)
+        {
+            SetAttributes(LoadTree());
+        }
+
+        /// <summary>Marks every field of the record changed (true) or unchanged, as just loaded (false).</summary>
+        public void SetChanges(bool changed)
+        {
+            foreach (DataField field in GetFields())
+                field.IsChanged = changed;
+        }
+
+        /// <summary>Starts a new round of change tracking: every field counts as unchanged from here.</summary>
+        public void BeginChanges()
+        {
+            SetChanges(false);
+        }
+
+        /// <summary>True when a field of the record (or the membership of a child set) was changed since it was loaded or created.</summary>
+        public bool IsChanged()
+        {
+            return HasChanges(false);
+        }
+
+        /// <summary>True when a field of the record was changed since it was read; with includeChildren, also a record of a loaded child set.</summary>
+        public bool HasChanges(bool includeChildren)
+        {
+            foreach (DataField field in GetFields())
+            {
+                var set = field as PlanValueSmoSet;
+                if (field.IsChanged && (set != null || field.Definition.IsStored))
+                    return true;
+                if (includeChildren && set != null && set.IsLoaded)
+                    foreach (EntityRecord child in set)
+                        if (child.IsNew || child.HasChanges(true))
+                            return true;
+            }
+            return false;
+        }
+
+        /// <summary>Empties the record's child sets (as Clear on each).</summary>
+        public void ClearRows()
+        {
+            foreach (DataField field in GetFields())
+                if (field is PlanValueSmoSet && !field.Definition.Computed)
+                    ((PlanValueSmoSet)field).Clear();
+        }
+
+        /// <summary>Gives the record a fresh key (a new Guid; an int key is left to the database), so it is inserted as a new row.</summary>
+        public void ResetId()
+        {
+            GetFields()[Description.KeyName].RawValue = Description.KeyType == typeof(Guid) ? (object)Guid.NewGuid() : null;
+            isNew = true;
+        }
+
+        /// <summary>
+        /// Marks the record active or inactive the way ExpressionHolder.IsActive reads it: its
+        /// IsActive column when it has one, else DateEnd (null when active, today when not).
+        /// </summary>
+        public void SetActive(bool active)
+        {
+            if (GetFields().Contains("IsActive"))
+                GetFields()["IsActive"].SetValue(active);
+            else if (GetFields().Contains("DateEnd"))
+                GetFields()["DateEnd"].SetValue(active ? (object)null : DateTime.Today);
+        }
+
+        /// <summary>
+        /// True when the record is a past entry: its IsActive column is false, or (without one)
+        /// its DateEnd lies before today.
+        /// </summary>
+        public bool IsPast()
+        {
+            if (GetFields().Contains("IsActive"))
+                return false.Equals(GetFields()["IsActive"].Value);
+            if (GetFields().Contains("DateEnd"))
+            {
+                object end = GetFields()["DateEnd"].Value;
+                return end != null && ((DateTime)end).Date < DateTime.Today;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Starts editing a stored record in the running transaction: with lockRecord its row (with
+        /// withChildren also the rows of its loaded child sets) is locked until the transaction
+        /// ends (SELECT … FOR UPDATE). Without a running transaction nothing is locked; the
+        /// transaction's own isolation level stays.
+        /// </summary>
+        public void BeginEdit(bool lockRecord, bool withChildren, System.Data.IsolationLevel level)
+        {
+            if (!lockRecord)
+                return;
+            var provider = GetContext().Provider as SqlDataProvider;
+            if (provider == null || !provider.Lock(this))
+                return;
+            if (withChildren)
+                foreach (DataField field in GetFields())
+                {
+                    var set = field as PlanValueSmoSet;
+                    if (set != null && set.IsLoaded && !set.Definition.Computed)
+                        foreach (EntityRecord child in set)
+                            child.BeginEdit(true, true, level);
+                }
         }
 
         /// <summary>Access checks when reading the record's attributes (the platform keeps no per-field rights).</summary>

@@ -27,6 +27,12 @@ namespace Fields
         /// <summary>True once the value was set after the record was loaded or created.</summary>
         public bool IsChanged { get; internal set; }
 
+        /// <summary>Marks the field changed or unchanged; a save writes only the changed fields of a stored record.</summary>
+        public void SetChanged(bool changed)
+        {
+            IsChanged = changed;
+        }
+
         /// <summary>True while the owner computes the field.</summary>
         internal bool Computing;
 

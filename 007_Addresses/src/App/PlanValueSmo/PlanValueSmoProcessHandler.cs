@@ -144,13 +144,13 @@ namespace App.PlanValueSmo
             // send, so both casts are tried.
             if (thisObject != null && (smo != null || smo2 != null))
             {
-                ((PlanEntity)thisObject).SetOptions(new AttributeSet());
-                ((PlanEntity)thisObject).Options().AddPath(new Path(new PathSegment[] { PlanItem.SmoPlanRequestStatusesField, SmoPlanRequestStatusEntity.SmoColumn }));
-                ((PlanEntity)thisObject).Options().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.SmoColumn }));
-                ((PlanEntity)thisObject).Options().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanItemMonthValuesColumn, ExpressionType.AllColumns }));
-                ((PlanEntity)thisObject).Options().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn, ExpressionType.AllColumns }));
-                AttributeSet yearValues = ((PlanEntity)thisObject).Options().GetSubset(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanItemMonthValuesColumn }));
-                AttributeSet itemValues = ((PlanEntity)thisObject).Options().GetSubset(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn }));
+                ((PlanEntity)thisObject).SetLoadTree(new AttributeSet());
+                ((PlanEntity)thisObject).LoadTree().AddPath(new Path(new PathSegment[] { PlanItem.SmoPlanRequestStatusesField, SmoPlanRequestStatusEntity.SmoColumn }));
+                ((PlanEntity)thisObject).LoadTree().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.SmoColumn }));
+                ((PlanEntity)thisObject).LoadTree().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanItemMonthValuesColumn, ExpressionType.AllColumns }));
+                ((PlanEntity)thisObject).LoadTree().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn, ExpressionType.AllColumns }));
+                AttributeSet yearValues = ((PlanEntity)thisObject).LoadTree().GetSubset(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanItemMonthValuesColumn }));
+                AttributeSet itemValues = ((PlanEntity)thisObject).LoadTree().GetSubset(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn }));
                 // Every month column is added explicitly to both nodes, so the values read below
                 // are loaded in the same Load call.
                 foreach (AttributeName month in months)

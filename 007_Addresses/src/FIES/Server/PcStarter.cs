@@ -28,6 +28,7 @@ namespace FIES.Server
             // Its subscriptions follow the version keys added at run time, so it loads on first use.
             ProcessManager.RegisterHolder(new LookupKey("FIES", "VersionHolder"), typeof(VersionRegistry.VersionHolder), HolderScope.Proxy);
             Register(typeof(CurrentTimeAttributes.CurrentTimeAttributeProvider));
+            Register(typeof(UsersTableMapping.UsersEntity));
         }
 
         private void Register(Type type)

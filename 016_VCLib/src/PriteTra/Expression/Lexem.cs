@@ -18,9 +18,12 @@ namespace PriteTra.Expression
             return (Lexem)MemberwiseClone();
         }
 
-        /// <summary>The plain value of an evaluation result: the key of a record, else the value.</summary>
+        /// <summary>The plain value of an evaluation result: the key of a record, the value of a constant (ArrayValue), else the value.</summary>
         public static object AsValue(object value)
         {
+            var constant = value as ArrayValue;
+            if (constant != null)
+                return AsValue(constant.Value);
             var record = value as EntityFactories.EntityRecord;
             return record != null ? record.PrimaryKey : value;
         }

@@ -9,8 +9,9 @@ namespace PriteTra.Expression
 {
     /// <summary>
     /// A column reached from a record through its links: [link, link, …, column]. It may start
-    /// with the EntityName of the record it stands on. OwnerQueryLevel 1 makes it refer to the
-    /// record of the enclosing query (in a QueryCommand).
+    /// with the EntityName of the record it stands on (an EntityName step of another data object
+    /// gives null). OwnerQueryLevel 1 makes it refer to the record of the enclosing query (in a
+    /// QueryCommand).
     /// </summary>
     [Serializable]
     public class Path : Lexem
@@ -70,27 +71,48 @@ namespace PriteTra.Expression
 
         /// <summary>
         /// The value at the end of the path: a column value, or the record a final link points at.
-        /// A child set on the way gives the list of values of its records.
+        /// A child set on the way gives the list of values of its records. An EntityName in the
+        /// path gives null on a record of another data object; ExpressionType.All at the end
+        /// gives the record itself.
         /// </summary>
         public override object Evaluate(object target, Hashtable parameters)
         {
-            return Walk(target as EntityRecord, Columns, 0);
+            return Walk(target as EntityRecord, 0, null);
         }
 
-        private static object Walk(EntityRecord record, List<ConfigOption> columns, int index)
+        /// <summary>Reads the path ahead on the record; a child set on the way that is not loaded yet is read with the tree's filter for it.</summary>
+        internal void Read(EntityRecord record, AttributeSet tree)
+        {
+            Walk(record, 0, tree);
+        }
+
+        private object Walk(EntityRecord record, int index, AttributeSet tree)
         {
             if (record == null)
                 return null;
-            if (index == columns.Count)
+            if (index == segments.Count)
                 return record;
-            var column = columns[index] as ExpressionType;
-            string name = column != null ? column.GetColumnName(record.Description) : ((PathSegment)columns[index]).Name;
+            var entity = segments[index] as EntityName;
+            if (entity != null)
+                return EntityRecord.IsAncestorOf(DataSources.DataSourceProvider.GetInstance().FindDefinition(entity.DataName), record.Description, false) ? Walk(record, index + 1, tree) : null;
+            var column = segments[index] as ExpressionType;
+            if (column != null && (column.IsAll || ExpressionType.Default.Equals(column) || ExpressionType.Active.Equals(column)))
+                return record;
+            if (ExpressionType.EntityType.Equals(column))
+                return record.Description.GetId();
+            string name = column != null ? column.GetColumnName(record.Description) : ((PathSegment)segments[index]).Name;
             DataField field = record.GetFields()[name];
-            if (field is PlanValueSmoSet)
-                return ((PlanValueSmoSet)field).Select(child => Walk(child, columns, index + 1)).ToList();
+            var set = field as PlanValueSmoSet;
+            if (set != null)
+            {
+                Lexem filter = tree == null ? null : tree.FindFilter(new Path(segments.Take(index + 1).ToArray()));
+                if (filter != null)
+                    set.LoadFiltered(filter);
+                return set.Select(child => Walk(child, index + 1, tree)).ToList();
+            }
             if (field is LinkField)
-                return Walk((EntityRecord)field.Value, columns, index + 1);
-            return index == columns.Count - 1 ? field.Value : null;
+                return Walk((EntityRecord)field.Value, index + 1, tree);
+            return index == segments.Count - 1 ? field.Value : null;
         }
 
         /// <summary>Sets the value at the end of the path (links on the way must be set).</summary>

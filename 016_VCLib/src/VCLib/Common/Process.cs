@@ -33,7 +33,7 @@ namespace VCLib.Common
         public object Object { get; set; }
 
         /// <summary>The process this one was added to (null for a head process).</summary>
-        public Process Parent { get; private set; }
+        public Process Parent { get; internal set; }
 
         /// <summary>Set before the process runs: its work and its added processes run in one database transaction.</summary>
         public bool NeedTransaction { get; set; }

@@ -18,8 +18,27 @@ namespace VCLib.Common
         {
         }
 
+        /// <summary>A message the client shows under the caption, as the given kind of information.</summary>
+        public ProcessException(string message, string caption, ClientInformationCode code) : base(message)
+        {
+            Caption = caption;
+            Code = code;
+        }
+
+        public string Caption { get; private set; }
+        public ClientInformationCode Code { get; private set; }
+
         protected ProcessException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
+            Caption = info.GetString("Caption");
+            Code = (ClientInformationCode)info.GetInt32("Code");
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("Caption", Caption);
+            info.AddValue("Code", (int)Code);
         }
     }
 }

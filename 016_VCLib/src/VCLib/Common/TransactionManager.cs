@@ -34,6 +34,19 @@ namespace VCLib.Common
             return current;
         }
 
+        /// <summary>Takes the open transaction off this thread (see DisableProcessContext); Resume puts it back.</summary>
+        internal static object Suspend()
+        {
+            NpgsqlTransaction transaction = current;
+            current = null;
+            return transaction;
+        }
+
+        internal static void Resume(object transaction)
+        {
+            current = (NpgsqlTransaction)transaction;
+        }
+
         public static void Commit()
         {
             End(true);

@@ -12,7 +12,8 @@ namespace VCLib.Server
     /// processes: a process goes to the components that run it (GetProcesses, or the one
     /// registered under its name) and to those that follow it (GetSubscriptions), through the
     /// ActionMode stages, in one transaction with the processes added to it. "Save" and "Delete"
-    /// of a record (and KERNEL_INSERT / UPDATE / SAVE / DELETE) write the record themselves.
+    /// of a record run the kernel operation KERNEL_INSERT / KERNEL_UPDATE (also followed as
+    /// KERNEL_SAVE) or KERNEL_DELETE, which writes the record.
     /// </summary>
     public class ProcessManager : IProcessRunner
     {
@@ -47,9 +48,9 @@ namespace VCLib.Server
         {
             foreach (Registration registration in registrations.ToList())
                 Initialize(registration, new HashSet<LookupKey>());
+            started = true;
             foreach (Registration registration in registrations.Where(r => r.Scope == HolderScope.Source).ToList())
                 (Instance(registration.Key) as ProcessHolderBase)?.Load();
-            started = true;
         }
 
         public void Stop()
@@ -121,11 +122,10 @@ namespace VCLib.Server
             var record = process.Object as EntityRecord;
             string dataName = record == null ? null : DataSources.DataSourceProvider.NormalizeName(record.GetDataName());
             string kernel = KernelOperation(process.Name, record);
+            bool writes = kernel != null && process.Name.StartsWith("KERNEL_", StringComparison.Ordinal);
             var names = new List<string> { process.Name };
-            if (kernel == "Save")
-                names.AddRange(new[] { "KERNEL_SAVE", record.IsNew ? "KERNEL_INSERT" : "KERNEL_UPDATE" });
-            else if (kernel == "Delete")
-                names.Add("KERNEL_DELETE");
+            if (writes && kernel == "Save")
+                names.Add("KERNEL_SAVE");
 
             var runners = new List<ProcessBase>();
             var followers = new List<ProcessBase>();
@@ -133,34 +133,42 @@ namespace VCLib.Server
             {
                 ProcessBase component = Instance(registration.Key);
                 bool runs = registration.Key.Name == process.Name
-                    || component.GetProcesses().Any(d => Matches(d, process.Name, dataName));
+                    || component.GetProcesses().Any(d => names.Any(n => Matches(d, n, dataName)));
                 if (runs)
                     runners.Add(component);
                 if (runs || component.GetSubscriptions().Any(d => names.Any(n => Matches(d, n, dataName))))
                     followers.Add(component);
             }
-            if (runners.Count == 0 && kernel == null)
+            if (runners.Count == 0 && kernel == null && process.Name != ProcedureProcess)
                 throw new ProcessException("No server component runs the process " + process.Name);
-            foreach (ProcessBase runner in runners)
-                (runner as ProcessHolderBase)?.Load();
+            foreach (ProcessBase follower in followers)
+                (follower as ProcessHolderBase)?.Load();
 
             foreach (ProcessBase runner in runners)
                 runner.ConfigureProcess(process, output);
             Notify(ActionMode.Prepare, process, output, followers);
             var none = System.Threading.CancellationToken.None;
-            if (kernel != null || process.GetHeadProcess().NeedTransaction)
+            if (kernel != null || process.Name == ProcedureProcess || process.GetHeadProcess().NeedTransaction)
                 TransactionManager.GetTransaction(ref none);
             if (kernel == "Save")
             {
                 Notify(ActionMode.BeforeSave, process, output, followers);
-                DataContext.Current.Save(record);
+                if (writes)
+                    DataContext.Current.Save(record);
+                else
+                    Execute(new Process(record.IsNew ? "KERNEL_INSERT" : "KERNEL_UPDATE", record) { Parent = process }, output, done);
                 output[process] = record;
             }
             else if (kernel == "Delete")
             {
                 Notify(ActionMode.Delete, process, output, followers);
-                DataContext.Current.Delete(record);
+                if (writes)
+                    DataContext.Current.Delete(record);
+                else
+                    Execute(new Process("KERNEL_DELETE", record) { Parent = process }, output, done);
             }
+            else if (process.Name == ProcedureProcess)
+                output[process] = RunProcedure(process);
             foreach (ProcessBase runner in runners)
                 runner.ExecuteProcess(process, output);
             Notify(ActionMode.Runned, process, output, followers);
@@ -170,6 +178,35 @@ namespace VCLib.Server
             done.Add(Tuple.Create(process, followers));
         }
 
+        /// <summary>The process DataProcessFactory.CreateProcedure makes: its Object names the stored procedure.</summary>
+        internal const string ProcedureProcess = "KERNEL_PROCEDURE";
+
+        /// <summary>Runs the stored procedure (a PostgreSQL function; SQL Server's "dbo." is PostgreSQL's default schema) with the process's parameters by name; gives its first value.</summary>
+        private static object RunProcedure(Process process)
+        {
+            var none = System.Threading.CancellationToken.None;
+            var transaction = TransactionManager.GetTransaction(ref none);
+            string name = (string)process.Object;
+            if (name.StartsWith("dbo.", StringComparison.OrdinalIgnoreCase))
+                name = name.Substring(4);
+            using (var command = DatabaseAccess.GetInstance().CreateCommand())
+            {
+                command.Connection = transaction.Connection;
+                command.Transaction = transaction;
+                command.CommandText = name;
+                command.CommandType = System.Data.CommandType.StoredProcedure;
+                foreach (string parameter in process.GetParameterNames())
+                {
+                    var dbParameter = command.CreateParameter();
+                    dbParameter.ParameterName = parameter.TrimStart('@');
+                    dbParameter.Value = process.GetParameterValue(parameter) ?? DBNull.Value;
+                    command.Parameters.Add(dbParameter);
+                }
+                object result = CommandExecutor.ExecWithDefaultErrorHandle(command, ExecutionMode.Scalar, none, null);
+                return result is DBNull ? null : result;
+            }
+        }
+
         private static string KernelOperation(string name, EntityRecord record)
         {
             if (record == null)
@@ -177,7 +214,6 @@ namespace VCLib.Server
             switch (name)
             {
                 case "Save":
-                case "KERNEL_SAVE":
                 case "KERNEL_INSERT":
                 case "KERNEL_UPDATE":
                     return "Save";

@@ -55,8 +55,8 @@ namespace VCLib.Server
             }
             foreach (PluginBase plugin in plugins)
                 plugin.OnBeforeStart();
-            ProcessManager.Start();
             Process.Runner = ProcessManager;
+            ProcessManager.Start();
             foreach (PluginBase plugin in plugins)
             {
                 plugin.OnAfterStart();
