@@ -1,3 +1,5 @@
+using EHR.Entities;
+
 namespace EhrReferences
 {
     public partial class EhrReferenceHolder

@@ -98,12 +98,12 @@ namespace EhrReferences
                                 po[p] = er.RefId.Process.Id;
                             else
                             {
-                                po[p] = er.RefId.Reference.Code;
-                                po["oid"] = er.RefId.Oid.Code;
+                                po[p] = er.RefId.Reference.Value;
+                                po["oid"] = er.RefId.Oid.Value;
                             }
                         }
                         else
-                            throw new ClientInformationException($"Не загружен данный справочник. Загрузите справочник с кодом: " + er.PId.RefCode.Code.Substring(8));
+                            throw new ClientInformationException($"Не загружен данный справочник. Загрузите справочник с кодом: " + er.PId.RefCode.Value.Substring(8));
                     }
                     else
                         throw new ClientInformationException("Для данного атрибута данной сущности не заведена запись в таблице зависимостей справочников");
@@ -118,11 +118,11 @@ namespace EhrReferences
                     {
                         if (er.RefId != null)
                         {
-                            GetEhrProcess(p, po, er.PId.RefCode.Code,
+                            GetEhrProcess(p, po, er.PId.RefCode.Value,
                                 er.RefId.Process.Id);
                         }
                         else
-                            throw new ClientInformationException($"Не загружен данный справочник. Загрузите справочник с кодом: " + er.PId.RefCode.Code.Substring(8));
+                            throw new ClientInformationException($"Не загружен данный справочник. Загрузите справочник с кодом: " + er.PId.RefCode.Value.Substring(8));
                     }
                     else
                         throw new ClientInformationException("Для данного атрибута данной сущности не заведена запись в таблице зависимостей справочников");

@@ -55,7 +55,7 @@ namespace BankDirectory
                     {
                         var hash = new System.Collections.Hashtable();
                         hash.Add("@Xml", content);
-                        DataProcessFactory.FromDbProcedure(nsiUpdate.ProcedureName.GetText(), hash).Run();
+                        DataProcessFactory.CreateProcedure(nsiUpdate.ProcedureName.GetText(), hash).Run();
                     }
                     else if (ext == ".DBF")
                     {
@@ -160,7 +160,7 @@ namespace BankDirectory
                     param["@CurrentDateTime"] = AppConfiguration.ConfigDefaults.GetSyncedTime();
                     param["@UserID"] = SessionProvider.Instance.CurrentUser.PrimaryKey;
                     
-                    process.Add(DataProcessFactory.FromDbProcedure(
+                    process.Add(DataProcessFactory.CreateProcedure(
                         "dbo.sp_LoadPayListItems"
                         ,param
                         ));

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using VCLib.Server;
 using VCLib.Common;
-using FIES.Entities;
-using VCLib.Tools;
 using VCLib.SDProcessing;
 using VCLib.WebApi;
 using EHR.Server;
@@ -45,8 +43,8 @@ namespace ServerApp
             starter.RegisterPlugIn(new PcStarter(starter));
             starter.RegisterPlugIn(new VCLib.Server.WebProcessor.WebProcessorStarter(starter, WebProcessorMode.All));
             starter.RegisterPlugIn(new VCLib.WebApi.SchemaServerStarter(starter));
-            starter.RegisterPlugIn(new EHRServerStarter(starter));
-            starter.RegisterPlugIn(new IxbeVel.Server.IxbeVelServerStarter(starter));
+            starter.RegisterPlugIn(new EhrModule.EhrStarter(starter));
+            starter.RegisterPlugIn(new IxbeVelRegistration.IxbeVelModule(starter));
             starter.RegisterPlugIn(new NSZServerStarter(starter));
             starter.Start();
         }

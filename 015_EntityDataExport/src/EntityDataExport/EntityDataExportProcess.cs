@@ -88,14 +88,14 @@ namespace EntityDataExport
 						{
 							parameter = new CompositeParameter(new DataParameter[] {
 								parameter,
-								ParameterConstants.NullValue,
-								ReservedFields.CurrentUser
+								new EntityName("VCLib.BASE_USERS"),
+								User.LoginField
 							});
 						}
 						selectedColumns.Add(parameter);
 					}
 					request.Fields = selectedColumns;
-					using (EntityDataReader dataReader = new EntityDataReader(request))
+					using (QueryExecutor dataReader = new QueryExecutor(request, null))
 					{
 						using (MemoryStream stream = new MemoryStream())
 						{
@@ -105,7 +105,7 @@ namespace EntityDataExport
 							using (XmlWriter writer = XmlWriter.Create(stream, settings))
 							{
 								writer.WriteStartElement("EntityDataLoad");
-								using (IDataReader reader = dataReader.ExecuteReader())
+								using (IDataReader reader = dataReader.ExecuteReader(null))
 								{
 									while (reader.Read())
 									{

@@ -13,7 +13,7 @@ namespace EHR.RusTreeHandlers
 	{
 		public static readonly LookupKey Registration = new LookupKey("EHR", "EhrRusTreeHandler");
 
-		public override List<ProcessDescriptor> GetSubscriptions()
+		public override List<ProcessDescriptor> GetProcesses()
 		{
 			return new List<ProcessDescriptor>()
 			{

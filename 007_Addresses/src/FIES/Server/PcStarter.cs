@@ -29,6 +29,12 @@ namespace FIES.Server
             ProcessManager.RegisterHolder(new LookupKey("FIES", "VersionHolder"), typeof(VersionRegistry.VersionHolder), HolderScope.Proxy);
             Register(typeof(CurrentTimeAttributes.CurrentTimeAttributeProvider));
             Register(typeof(UsersTableMapping.UsersEntity));
+            Register(typeof(PlanProcesses.PlanDeleteProcess));
+            Register(typeof(PlanRecalculation.PlanRecalculationProcess));
+            Register(typeof(App.PlanValueSmo.PlanValueSmoProcessHandler));
+            Register(typeof(FinancialPlanClosing.FinancialPlanCloseProcess));
+            Register(typeof(CorrectionRequests.CorrectiveRequestBuilder));
+            Register(typeof(App.ObjectDescriptionProcesses.ObjectDescriptionProcess));
         }
 
         private void Register(Type type)

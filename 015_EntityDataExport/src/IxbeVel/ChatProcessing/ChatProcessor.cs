@@ -66,8 +66,8 @@ namespace IxbeVel.ChatProcessing
             columns.Add(new CoalesceParameter(new ParameterCollection(new DataParameter[] { ChatMessageEntity.UserToName, ChatMessageEntity.ChatGroupName })));
             columns.Add(new MaxParameter(ChatMessageEntity.MessageTimeName));
             request.Fields = columns;
-            request.AddGroupBy(ChatMessageEntity.UserFromName);
-            request.AddGroupBy(new CoalesceParameter(new ParameterCollection(new DataParameter[] { ChatMessageEntity.UserToName, ChatMessageEntity.ChatGroupName })));
+            request.GroupBy.Add(ChatMessageEntity.UserFromName);
+            request.GroupBy.Add(new CoalesceParameter(new ParameterCollection(new DataParameter[] { ChatMessageEntity.UserToName, ChatMessageEntity.ChatGroupName })));
 
             foreach (object[] row in (List<object[]>)request.Execute())
             {
@@ -169,8 +169,8 @@ namespace IxbeVel.ChatProcessing
             List<Guid> usersIn = ServerCore.Instance.GetUserConnections().Select(c => (Guid)c.User.PrimaryKey).ToList();
             Guid currentUser = ((User)SessionProvider.Instance.CurrentUser).UserId.GuidValue();
 
-            using (EntityDataReader dataReader = new EntityDataReader(usersRequest))
-            using (IDataReader idr = dataReader.ExecuteReader())
+            using (QueryExecutor dataReader = new QueryExecutor(usersRequest, null))
+            using (IDataReader idr = dataReader.ExecuteReader(null))
                 while (idr.Read())
                 {
                     object[] rowValues = new object[idr.FieldCount];

@@ -48,6 +48,7 @@ namespace VCLib.Server
             if (setting == null)
                 throw new ConfigurationErrorsException("The configuration has no connection string \"FIES\".");
             OpenDatabase(setting.ConnectionString);
+            ProcessManager.RegisterHolder(ServerCore.Key, typeof(ServerCore));
             foreach (PluginBase plugin in plugins)
             {
                 plugin.RegisterComponents();

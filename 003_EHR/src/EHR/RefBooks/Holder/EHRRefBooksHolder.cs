@@ -20,7 +20,7 @@ namespace Ehr.RefBooks.Holder
     /// <summary>
     /// Холдер, реализующий функционал доступа и обработки данных кэширования классификаторов в подсистеме ЭОР.
     /// </summary>
-    public class EhrRefBooksHolder : DictionaryHolder<string, HashSet<EhrRefBooksWithGuid>>
+    public class EhrRefBooksHolder : ProcessHolderBase
     {
         /// <summary>
         /// Словарь записей классификаторов.
@@ -428,7 +428,7 @@ namespace Ehr.RefBooks.Holder
                             expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f6fffee27682c4c1993ffeed46d03bd2c, f6292c701712148abaec657e00a2f2765.f48e167281d7d4fcf995d70561792e21f }));
                             // The same paths as in Initialize are loaded into the entity before
                             // its rows are read, so the children walked below are populated.
-                            fut.SetOptions(expressionBuilder);
+                            fut.SetLoadTree(expressionBuilder);
                             fut.Load(false);
 
                             List<EhrRefBooksWithGuid> refBooksWithGuids = new List<EhrRefBooksWithGuid>();

@@ -1,3 +1,10 @@
+using ChatMessaging;
+using ChatGroups;
+using ChatGroupUsers;
+using ChatMessages;
+using ChatTextMessages;
+using UserChatMessages;
+using ChatPinnedUsers;
 namespace App.Chat.Registration {
     
     
@@ -14,7 +21,7 @@ namespace App.Chat.Registration {
         /// <param name="registry">
         ///   The instance of internal data structure of entity VM.
         /// </param>
-        public static void RegisterChatTypes(Platform.ChatRegistry registry) {
+        public static void RegisterChatTypes(AppContext registry) {
             // Each chat object type is registered under its own class name, with no callback.
             TypeRegistry.Register<IxbeVel.ChatObjects.ChatUser>("ChatUser", ((RegistrationCallback)(null)));
             TypeRegistry.Register<IxbeVel.ChatObjects.ChatFile>("ChatFile", ((RegistrationCallback)(null)));
