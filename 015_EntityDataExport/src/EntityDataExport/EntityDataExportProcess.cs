@@ -82,8 +82,8 @@ namespace EntityDataExport
 							});
 						}
 						FieldReference fieldReference = column as FieldReference;
-						// Columns that reference the users table are wrapped together with a null
-						// value and the current user.
+						// A column that references the users table is written as the login of the
+						// user it links to.
 						if (fieldReference != null && string.Equals("VCLib.BASE_USERS", fieldReference.Target))
 						{
 							parameter = new CompositeParameter(new DataParameter[] {

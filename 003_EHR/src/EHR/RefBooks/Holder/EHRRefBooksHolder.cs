@@ -48,8 +48,8 @@ namespace Ehr.RefBooks.Holder
         {
             IList<HandlerRegistration> result = base.GetDependencies();
 
-            result.Add(f5909b34c63004e27aae3901ebd5e02bb.f72f171d387c5445c8691c61d2995f663);
-            result.Add(f039ee139725948a196b0b4634ba9f7d0.f285a08755cfd435580982eadcd600dc6);
+            result.Add(EhrReferences.EhrReferenceHolder.HolderInfo);
+            result.Add(EhrRusMdn366.RusMdn366Holder.HolderKey);
 
             return result;
         }

@@ -1,0 +1,9 @@
+-- Points each book of the EHR dependency table (EHR.EHR_REF_BOOK) at the newest loaded version
+-- of the book with its code (EHR.EHR_RUS_REF_BOOKS); a book with no loaded version points nowhere.
+CREATE OR REPLACE FUNCTION sp_EhrRefUpdate() RETURNS void AS $$
+BEGIN
+    UPDATE "EHR"."EHR_REF_BOOK" b SET "Process" =
+        (SELECT v."EhrRusRefBooksID" FROM "EHR"."EHR_RUS_REF_BOOKS" v
+          WHERE v."Code" = b."RefCode" ORDER BY v."UpdateDate" DESC NULLS LAST LIMIT 1);
+END
+$$ LANGUAGE plpgsql;

@@ -1,0 +1,124 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
+using System.Threading;
+using System.Xml;
+using SqlDialects;
+
+namespace Caldanix.Tests
+{
+    /// <summary>
+    /// bin/ServerApp.exe started under mono-service as the README says, from a folder that holds
+    /// the program's files (a copy of the exe, links to the rest of bin/) and a ServerApp.exe.config pointing at a fresh database,
+    /// a free port on 127.0.0.1 and its own update folder; its event log is a folder of files.
+    /// </summary>
+    public sealed class RunningServer : IDisposable
+    {
+        readonly Process service;
+        readonly string connectionString;
+
+        public RunningServer()
+        {
+            Folder = TestSettings.NewTempDirectory();
+            string bin = Path.Combine(TestSettings.RepoRoot, "bin");
+            // The exe is copied (the service reads the config next to the exe's real path); the
+            // assemblies and db/ are linked.
+            foreach (string entry in Directory.GetFiles(bin, "*.dll").Concat(new[] { Path.Combine(bin, "CALDANIX.UpdateUtility.exe"), Path.Combine(bin, "db") }))
+                Exec("ln", "-s", entry, Path.Combine(Folder, Path.GetFileName(entry)));
+            File.Copy(Path.Combine(bin, "ServerApp.exe"), Path.Combine(Folder, "ServerApp.exe"));
+            Port = FreePort();
+            UpdateFolder = Path.Combine(Folder, "updates");
+            Directory.CreateDirectory(UpdateFolder);
+            string database = "caldanix_server_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            connectionString = string.Format("Host={0};Database={1};Username={2};Password={3}", TestSettings.PgHost, database, TestSettings.PgUser, TestSettings.PgPassword);
+
+            var config = new XmlDocument();
+            config.Load(Path.Combine(bin, "ServerApp.exe.config"));
+            ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).SetAttribute("connectionString", connectionString);
+            ((XmlElement)config.SelectSingleNode("//appSettings/add[@key='UpdateFolder']")).SetAttribute("value", UpdateFolder);
+            ((XmlElement)config.SelectSingleNode("//channel[@ref='tcp']")).SetAttribute("port", Port.ToString());
+            config.Save(Path.Combine(Folder, "ServerApp.exe.config"));
+
+            EventLogFolder = Path.Combine(Folder, "eventlog");
+            // Its output goes to a file, so the service holds no pipe of the test run.
+            var start = new ProcessStartInfo("sh", string.Format("-c \"exec mono /usr/lib/mono/4.5/mono-service.exe -l:{0} -d:{1} {2} >{1}/service.out 2>&1\"",
+                Path.Combine(Folder, "server.lock"), Folder, Path.Combine(Folder, "ServerApp.exe"))) { UseShellExecute = false };
+            start.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + EventLogFolder;
+            service = Process.Start(start);
+            for (int i = 0; i < 240 && !EventLog().Contains("Service started successfully."); i++)
+            {
+                if (service.HasExited)
+                    throw new InvalidOperationException("The server stopped at its start:\n" + EventLog());
+                Thread.Sleep(500);
+            }
+            if (!EventLog().Contains("Service started successfully."))
+                throw new TimeoutException("The server did not start:\n" + EventLog());
+        }
+
+        public string Folder { get; private set; }
+        public string EventLogFolder { get; private set; }
+        public string UpdateFolder { get; private set; }
+        public int Port { get; private set; }
+
+        public string Url(string objectUri)
+        {
+            return "tcp://127.0.0.1:" + Port + "/" + objectUri;
+        }
+
+        /// <summary>All event log entries written so far, oldest first.</summary>
+        public string EventLog()
+        {
+            if (!Directory.Exists(EventLogFolder))
+                return "";
+            return string.Join("\n", Directory.GetFiles(EventLogFolder, "*.log", SearchOption.AllDirectories)
+                .OrderBy(f => int.Parse(Path.GetFileNameWithoutExtension(f))).Select(File.ReadAllText));
+        }
+
+        /// <summary>Stops the service as mono-service is told to (a TERM signal to the pid in its lock file).</summary>
+        public void Stop()
+        {
+            if (service.HasExited)
+                return;
+            Exec("kill", File.ReadAllText(Path.Combine(Folder, "server.lock")).Trim());
+            service.WaitForExit(60000);
+        }
+
+        /// <summary>Makes this test process's processes run on the server (a client's connection).</summary>
+        public void Connect()
+        {
+            if (ChannelServices.GetChannel("client") == null)
+                ChannelServices.RegisterChannel(new TcpChannel(new Hashtable { { "name", "client" }, { "port", 0 }, { "bindTo", "127.0.0.1" } }, null,
+                    new BinaryServerFormatterSinkProvider { TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full }), false);
+            VCLib.Common.Process.Runner = (VCLib.Common.IProcessRunner)Activator.GetObject(typeof(VCLib.Server.RemoteService), Url("VCLib.rem"));
+        }
+
+        public void Dispose()
+        {
+            VCLib.Common.Process.Runner = null;
+            Stop();
+            Npgsql.NpgsqlConnection.ClearAllPools();
+            SqlDialect.CreateDialect("POSTGRE").DropDatabase(connectionString);
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        static void Exec(string file, params string[] args)
+        {
+            using (var process = Process.Start(new ProcessStartInfo(file, string.Join(" ", args.Select(a => "\"" + a + "\""))) { UseShellExecute = false }))
+                process.WaitForExit();
+        }
+    }
+}
