@@ -1,5 +1,4 @@
 using System;
-using CALDANIX.Client;
 using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
@@ -64,7 +63,7 @@ namespace ClientApp
         {
             try
             {
-                PutMessage(t.Exception);
+                AppLauncher.CatchException(t.Exception);
             }
             catch (Exception e)
             {
@@ -149,7 +148,7 @@ namespace ClientApp
                 }
                 catch (Exception ex)
                 {
-                    PutMessage(ex);
+                    AppLauncher.CatchException(ex);
                 }
                 // An open or print request always ends the program here, so the cleanup below does
                 // not run for it.
@@ -173,7 +172,7 @@ namespace ClientApp
                         // so that later reads come from the executable's own .config.
                         AppDomain.CurrentDomain.SetupInformation.ConfigurationFile = Application.ExecutablePath + ".config";
                         System.Configuration.ConfigurationManager.RefreshSection("appSettings");
-                        f = new FMain();
+                        f = AppLauncher.Start();
                         var vs = System.Configuration.ConfigurationManager.AppSettings["EnableVisualStyles"];
                         if (!IsNullOrWhiteSpace(vs))
                             if (vs == "1" || vs.ToLower() == "true")
@@ -188,7 +187,7 @@ namespace ClientApp
             }
             catch (Exception ex)
             {
-                PutMessage(ex);
+                AppLauncher.CatchException(ex);
             }
             try
             {
@@ -212,7 +211,7 @@ namespace ClientApp
         /// </summary>
         static void TpxPrint(String file, bool print, String printer)
         {
-            var doc = TextPrinterExecution.Open(file);
+            var doc = Document.Load(file);
             if (print)
                 using (var pd = new PrintDocument())
                     doc.Print(pd, printer);
@@ -226,7 +225,7 @@ namespace ClientApp
                         ppd.ShowInTaskbar = true;
                         // Runs a message loop on the preview form and blocks until it is closed.
                         // This works because this is the only form in this path.
-                        Application.Run(doc.PrintPreview(ppd));
+                        Application.Run(doc.PreparePrintPreview(ppd));
                     }
         }
     }

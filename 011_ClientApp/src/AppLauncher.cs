@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using VC.Common.ClientServer;
 
-using GALMEMEX.Entities;
 using VC.Common.Bases;
 
 namespace ClientApp

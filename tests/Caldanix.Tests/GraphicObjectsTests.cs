@@ -36,13 +36,19 @@ namespace Caldanix.Tests
             Assert.Same(page, page.Children[0].Parent);
         }
 
+        /// <summary>The shell's "printto" verb: ClientApp.exe tpx /p FILE PRINTER.</summary>
         [Fact]
-        public void Print_ToPdfPrinter_WritesNewPdfWithAllPages()
+        public void ClientAppTpxPrint_ToPdfPrinter_WritesNewPdfWithAllPages()
         {
             string[] dirs = { Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), "/var/spool/cups-pdf/ANONYMOUS" };
             HashSet<string> before = new HashSet<string>(PdfFiles(dirs));
 
-            LoadSample().Print(new PrintDocument(), Printer);
+            using (var client = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
+                string.Format("\"{0}\" tpx /p \"{1}\" {2}", Path.Combine(TestSettings.RepoRoot, "bin", "ClientApp.exe"), SamplePath(), Printer)) { UseShellExecute = false }))
+            {
+                Assert.True(client.WaitForExit(60000));
+                Assert.Equal(0, client.ExitCode);
+            }
 
             string pdf = null;
             for (int i = 0; i < 240 && pdf == null; i++)

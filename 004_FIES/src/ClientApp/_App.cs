@@ -1,3 +1,5 @@
+using VC.Common.ClientServer;
+
 namespace ClientApp {
     /// <summary>
     /// Static holder for the application starter, one per process.

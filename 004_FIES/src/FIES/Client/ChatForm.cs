@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using VCLib.Client;
-using VCLib.Lang;
-using FIES.Resources;
 using IxbeVel.ChatObjects;
 using FIES.Client.Chat;
 using FIES.Client.WPF;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using VCLib.RichLibControll;
 
 namespace FIES.Client
 {

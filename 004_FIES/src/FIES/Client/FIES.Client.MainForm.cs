@@ -1,7 +1,5 @@
-using VCLib.Entities;
 using VCLib.Client;
 using System.Windows.Forms;
-using PriteTra.UIControls.Methods;
 
 using VCLib;
 

@@ -1,7 +1,3 @@
-using DevExpress.LookAndFeel;
-using DevExpress.XtraBars;
-using DevExpress.XtraBars.Helpers;
-
 namespace FIES.Client.Chat
 {
     /// <summary>

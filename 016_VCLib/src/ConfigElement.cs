@@ -1,0 +1,31 @@
+using System.Collections.ObjectModel;
+using System.Linq;
+
+/// <summary>A group of the main window's menu by name, holding entries and groups.</summary>
+public class ConfigElement : Collection<MenuEntry>
+{
+    public ConfigElement()
+    {
+    }
+
+    public ConfigElement(string name)
+    {
+        Name = name;
+        Caption = name;
+    }
+
+    public string Name { get; private set; }
+
+    public string Caption { get; set; }
+
+    /// <summary>The group of this name, added when there is none.</summary>
+    public ConfigElement GetEntry(string name)
+    {
+        ConfigElement group = Groups.FirstOrDefault(g => g.Name == name);
+        if (group == null)
+            Groups.Add(group = new ConfigElement(name));
+        return group;
+    }
+
+    public Collection<ConfigElement> Groups { get; } = new Collection<ConfigElement>();
+}

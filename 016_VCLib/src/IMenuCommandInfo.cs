@@ -1,0 +1,7 @@
+/// <summary>The command a menu entry gives: its name and the command it runs.</summary>
+public interface IMenuCommandInfo
+{
+    string Name { get; set; }
+
+    string CommandName { get; set; }
+}

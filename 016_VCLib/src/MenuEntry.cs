@@ -1,0 +1,11 @@
+using System.Collections.ObjectModel;
+
+/// <summary>An entry of the main window's menu; a group holds entries (ConfigElement).</summary>
+public class MenuEntry
+{
+    public string Caption { get; set; }
+
+    public bool Visible { get; set; } = true;
+
+    public bool IsActive { get; set; } = true;
+}
