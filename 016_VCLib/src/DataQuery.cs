@@ -29,9 +29,9 @@ public class DataQuery : ExpressionHolder
         EntityName = DataSources.DataSourceProvider.NormalizeName(entityName);
     }
 
-    public List<EntityRecord> Execute()
+    public EntityCollection Execute()
     {
-        return Context.Select(this);
+        return new EntityCollection(Context.Select(this));
     }
 
     /// <summary>As a value: the keys of the records the query selects.</summary>

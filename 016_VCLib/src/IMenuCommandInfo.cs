@@ -4,4 +4,7 @@ public interface IMenuCommandInfo
     string Name { get; set; }
 
     string CommandName { get; set; }
+
+    /// <summary>The text shown for the command (a chooser's title).</summary>
+    string Caption { get; set; }
 }

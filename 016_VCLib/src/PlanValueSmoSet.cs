@@ -11,7 +11,7 @@ using EntityFactories;
 [Serializable]
 public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
 {
-    private List<EntityRecord> items;
+    private EntityCollection items;
     private readonly List<EntityRecord> removed = new List<EntityRecord>();
 
     public PlanValueSmoSet(EntityRecord owner, FieldDefinition definition) : base(owner, definition) { }
@@ -25,15 +25,15 @@ public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
     internal override object RawValue
     {
         get { return items; }
-        set { items = (List<EntityRecord>)value; }
+        set { items = value == null ? null : new EntityCollection((IEnumerable<EntityRecord>)value); }
     }
 
-    internal List<EntityRecord> Items
+    internal EntityCollection Items
     {
         get
         {
             if (items == null)
-                items = Owner.IsNew || Definition.Computed ? new List<EntityRecord>() : Owner.GetContext().SelectBy(Definition.Target, Definition.LinkField, Owner.PrimaryKey);
+                items = Owner.IsNew || Definition.Computed ? new EntityCollection() : new EntityCollection(Owner.GetContext().SelectBy(Definition.Target, Definition.LinkField, Owner.PrimaryKey));
             if (Definition.Computed && !Computing)
             {
                 items.Clear();
@@ -62,7 +62,7 @@ public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
     public int Count { get { return Items.Count; } }
 
     /// <summary>The set's own list (a computed set is filled through it; the records keep their links).</summary>
-    public List<EntityRecord> GetSmoList()
+    public EntityCollection GetSmoList()
     {
         return Items;
     }

@@ -4,7 +4,6 @@ namespace EhrItems
     using System.Collections.Generic;
     using VCLib.Common;
     using EHR.Entities;
-    using EntityQuery = global::DataQuery;
     using Expression = global::ConfigOption;
     
     /// <summary>

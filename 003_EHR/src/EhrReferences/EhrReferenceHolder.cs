@@ -9,7 +9,6 @@ using VCLib.Common;
 using ExpressionBuilder = AttributeSet;
 using EHR.Entities;
 using ClientInformationException = VCLib.Common.ProcessException;
-using EntityQuery = DataQuery;
 using QueryResultList = System.Collections.Generic.List<EntityFactories.EntityRecord>;
 using FilterGroup = DependencyBuilder;
 using ComparisonExpression = BinaryExpression;

@@ -1,14 +1,11 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Accounts;
 using Checks;
-using ChoiceItems;
 using Collections2;
+using App.Contexts;
 using Combos;
 using Commands;
-using Dialogs;
-using Indexing;
 using LayoutNamespace;
 using LineItems;
 using ListEvents;
@@ -17,21 +14,17 @@ using Lists;
 using ListViews;
 using Logging;
 using LogBoxes;
-using Navigation;
 using NodeCollections;
 using NodeFlags;
 using NodeInterop;
 using NodeKinds;
-using Numeric;
 using Protect_System;
 using Records;
 using Selections;
 using SizeNamespace;
-using TextBoxes;
 using TextEditing;
 using Validation;
 using Wrapping;
-using ControlLayout;
 
 namespace Browser
 {
@@ -134,8 +127,8 @@ namespace Browser
                             {
                                 line = (LineItem)Record.GetLines().AddNew();
                                 line.SetAccount((Account)((AccountState)account).GetAccount());
-                                line.Name().Set(state.GetName());
-                                line.Amount().Set(state.GetAmount());
+                                line.Name().SetValue(state.GetName());
+                                line.Amount().SetValue(state.GetAmount());
                             }
                         }
                     }

@@ -1,4 +1,5 @@
 using App.Shortcuts;
+using Protect_System;
 using LayoutNamespace;
 using SizeNamespace;
 
@@ -26,8 +27,8 @@ namespace ConnectionSettings {
             this.RegisterControl(this.userTextBox);
         }
 
-        public override void RefreshData() {
-            base.RefreshData();
+        public override void RefreshState() {
+            base.RefreshState();
         }
 
         /// <summary> 

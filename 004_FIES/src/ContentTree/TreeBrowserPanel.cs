@@ -22,7 +22,7 @@ namespace ContentTree
 
         public BudgetNode GetRootNode()
         {
-            return (BudgetNode)(object)this.Entity;
+            return (BudgetNode)(object)this.GetEntity();
         }
 
         public bool Expanded
@@ -56,7 +56,7 @@ namespace ContentTree
             base.RefreshContent();
         }
 
-        public override void LoadContentOnce()
+        public override void RefreshState()
         {
             // The viewer and report are built only once per panel, even if LoadContentOnce is
             // called again.
@@ -76,7 +76,7 @@ namespace ContentTree
 
                 this.SetText(wb, root);
             }
-            base.LoadContentOnce();
+            base.RefreshState();
         }
 
         private void SetText(WebBrowser wb, string root)
@@ -128,7 +128,7 @@ namespace ContentTree
 
             ExpandSection(ele, isExpand);
 
-            this.UpdateDocument();
+            this.RefreshContent();
             
             // Stops the browser from following the link.
             e.ReturnValue = false; //prevents default operation of link navigation

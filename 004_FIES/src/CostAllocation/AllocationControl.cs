@@ -5,45 +5,24 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Protect_System;
-using Accounts;
-using Allocation.Models;
 using App.Editing;
+using App.Actions;
 using App.Shortcuts;
-using Choices;
-using Cloning;
 using Collections2;
 using Commands;
 using Contexts;
-using Documents;
-using Editors.Columns;
-using Editors.Dialogs;
-using Editors.Lists;
 using Editors.Lookup;
-using Editors.Text;
-using EntityLists;
-using Formats;
-using Formatting;
-using Items;
 using LayoutNamespace;
 using ListEvents;
 using ListHandlers;
 using Logging;
-using Navigation;
 using NodeCollections;
 using NodeFlags;
 using NodeInterop;
 using NodeKinds;
 using NodeModel;
-using PeriodAccess;
-using PeriodData;
-using Periods;
-using Planning;
-using RecordLines;
 using Records;
 using SizeNamespace;
-using Specs;
-using Values;
-using Windowing;
 
 namespace CostAllocation
 {
@@ -74,7 +53,7 @@ namespace CostAllocation
 
         public AllocationModel Model
         {
-            get { return (AllocationModel)base.BoundEntity; }
+            get { return (AllocationModel)base.GetEntity(); }
         }
 
         public AllocationControl()
@@ -82,13 +61,13 @@ namespace CostAllocation
             InitializeComponent();
         }
 
-        protected override void InitializeBindings()
+        protected override void BindControls()
         {
-            descriptionBox.DataMember = (BindingMode)AllocationModel.DescriptionKey;
+            descriptionBox.Bind((BindingMode)AllocationModel.DescriptionKey);
             RegisterControl(descriptionBox);
-            amountBox.DataMember = (BindingMode)ColumnSpec.AmountKey;
+            amountBox.Bind((BindingMode)ColumnSpec.AmountKey);
             RegisterControl(amountBox);
-            nameBox.DataMember = (BindingMode)ColumnSpec.NameKey;
+            nameBox.Bind((BindingMode)ColumnSpec.NameKey);
             RegisterControl(nameBox);
             itemList.DataPath = new ArgumentList((BindingMode)ColumnSpec.NodesKey);
 
@@ -102,11 +81,11 @@ namespace CostAllocation
             RegisterControl(itemList);
         }
 
-        public override BindingResult BuildColumnSet(ActionContext context)
+        public override BindingResult BuildNode(ActionContext context)
         {
-            BindingResult result = base.BuildColumnSet(context);
+            BindingResult result = base.BuildNode(context);
             // Adds the node, item and detail path so this data loads with the page.
-            result.Include(new ArgumentList(new ArgumentValue[] { ColumnSpec.NodesKey, BudgetNode.ItemsKey, BudgetNode.DetailKey }));
+            result.Add(new ArgumentList(new ArgumentValue[] { ColumnSpec.NodesKey, BudgetNode.ItemsKey, BudgetNode.DetailKey }));
             return result;
         }
 
@@ -119,7 +98,7 @@ namespace CostAllocation
             try
             {
                 ChoiceItem choice = new ChoiceItem();
-                choice.Title = StringTable.Get(36);
+                choice.Caption = StringTable.Get(36);
                 choice.MultiSelect = true;
                 choice.Binding = new CommandBinding(ColumnKeys.ActiveKey, new ValueHolder((ValueHolder)null));
                 EntityCollection selected = WindowManager.SelectItems(choice, null);
@@ -139,7 +118,7 @@ namespace CostAllocation
             }
             catch (Exception ex)
             {
-                ErrorLog.Log(ex);
+                ErrorLog.Write(ex);
             }
         }
 
@@ -161,7 +140,7 @@ namespace CostAllocation
                 {
                     node.CopyFrom(edited, CopyMode.Full);
                     MarkModified();
-                    ((DocGenerator)this).RefreshView();
+                    ((DocGenerator)this).RefreshState();
                 }
             }
         }
@@ -187,7 +166,7 @@ namespace CostAllocation
                 {
                     node.Settings.CopyFrom(edited, CopyMode.Full);
                     MarkModified();
-                    ((DocGenerator)this).RefreshView();
+                    ((DocGenerator)this).RefreshState();
                 }
             }
         }
@@ -624,8 +603,8 @@ namespace CostAllocation
             this.Controls.Add(this.amountLabel);
             this.Controls.Add(this.descriptionBox);
             this.Controls.Add(this.descriptionLabel);
-            this.ContentDock = DockMode.None;
-            this.SizingMode = SizeMode.None;
+            this.SetDockMode(DockMode.None);
+            this.SetSizeMode(SizeMode.None);
             this.MinimumSize = new Size(613, 66);
             this.Name = StringTable.Get(784);
             this.Size = new Size(617, 407);

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using App.Shortcuts;
 using Editors.Lookup;
+using Protect_System;
 
 namespace Dialogs
 {
@@ -20,7 +21,7 @@ namespace Dialogs
         /// Each box gets its binding mode before it is registered, so none is registered without
         /// one.
         /// </summary>
-        protected override void RegisterControls()
+        protected override void BindControls()
         {
             this.nameTextBox.SetBindingMode(NodeKinds.BindingMode.Name);
             this.RegisterControl((ControlItem) this.nameTextBox);

@@ -1,6 +1,9 @@
 using System;
+using App.Actions;
 using App.Shortcuts;
+using d3d9f5df1732485dafa3fc5b775ac2cb;
 using NodeCollections;
+using Protect_System;
 
 namespace PickerForms {
     public partial class ItemPickerPanel : PageBinding {
@@ -23,8 +26,8 @@ namespace PickerForms {
             this.RegisterControl(this.pathTextBox);
         }
 
-        public override BindingResult BuildRequest(ActionContext context) {
-            BindingResult result = base.BuildRequest(context);
+        public override BindingResult BuildNode(ActionContext context) {
+            BindingResult result = base.BuildNode(context);
             // Never returns null. The four extra fields are added only to a result the base class
             // built.
             if (result == null) {
@@ -38,7 +41,7 @@ namespace PickerForms {
             return result;
         }
 
-        public override void RefreshData() {
+        public override void RefreshState() {
             // Runs once, on the first refresh with settings. finally clears isLoading even if the
             // load throws, so later refreshes skip it.
             if (this.isLoading && Settings != null) {
@@ -77,7 +80,7 @@ namespace PickerForms {
                     this.isLoading = false;
                 }
             }
-            base.RefreshData();
+            base.RefreshState();
         }
 
         private void itemComboBox_TextChanged(object sender, EventArgs e) {

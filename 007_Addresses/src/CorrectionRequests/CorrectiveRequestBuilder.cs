@@ -16,7 +16,6 @@ using AttributeName = Schema.FieldDescriptor;
 using GroupKey = CompositeKeys.CompositeKey;
 using ExpressionFactory = Fies.Planning.PeriodCache;
 using EntityRequest = DataQuery;
-using EntityCollection = System.Collections.Generic.List<EntityFactories.EntityRecord>;
 using PlanEntity = EntityFactories.EntityRecord;
 using EntityRecord = EntityFactories.EntityRecord;
 using DataSession = Fies.PlanPeriods.PlanContext;

@@ -76,6 +76,12 @@ namespace DataObjects
             return Id;
         }
 
+        /// <summary>The title of the data object (its data name).</summary>
+        public string GetTitle()
+        {
+            return Name;
+        }
+
         public override string ToString()
         {
             return Name;

@@ -24,6 +24,12 @@ namespace TextFields
             return Value ?? string.Empty;
         }
 
+        /// <summary>Sets the text (an empty text clears the column).</summary>
+        public void SetText(string text)
+        {
+            Value = string.IsNullOrEmpty(text) ? null : text;
+        }
+
         public override bool IsEmpty()
         {
             return string.IsNullOrEmpty(Value);

@@ -17,5 +17,11 @@ namespace TimeFields
             get { return (DateTime?)base.Value; }
             set { base.Value = value; }
         }
+
+        /// <summary>The date of a column that is not empty.</summary>
+        public DateTime GetValue()
+        {
+            return Value.Value;
+        }
     }
 }

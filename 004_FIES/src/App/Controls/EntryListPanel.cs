@@ -3,12 +3,8 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using App.Editing;
-using App.Inputs;
-using App.Lists;
 using App.Model;
-using App.Queries;
 using App.Shortcuts;
-using App.Windows;
 using Collections2;
 using LayoutNamespace;
 using NodeCollections;
@@ -180,8 +176,8 @@ namespace App.Controls
             this.Controls.Add(this.secondaryLink);
             this.Controls.Add(this.listLabel);
             this.Controls.Add(this.itemList);
-            this.PageDock = DockMode.None;
-            this.SizingMode = SizeMode.None;
+            this.SetDockMode(DockMode.None);
+            this.SetSizeMode(SizeMode.None);
             this.Name = "product_edit";
             this.Size = new System.Drawing.Size(490, 219);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();
@@ -191,7 +187,7 @@ namespace App.Controls
         }
         #endregion
 
-        protected override void ObjectToForm()
+        protected override void BindControls()
         {
             this.nameBox.Bind(EntryDefinition.TEMPLGROUP);
             this.RegisterControl(this.nameBox);
@@ -214,7 +210,7 @@ namespace App.Controls
             ((IMenuCommandInfo)choice).Caption = "Select attachment(s)";
 
             BindingResult result = new BindingResult();
-            result.AddArgument(new ArgumentList(AccountState.Current));
+            result.Add(new ArgumentList(AccountState.Current));
 
             // Documents already attached are excluded from the picker so none is added twice. With
             // no attachments yet, no filter is set and every document is offered.
@@ -241,7 +237,7 @@ namespace App.Controls
 
             // New attachments appear in the list only after this reload.
             this.itemList.Reload();
-            this.SetControlChanged();
+            this.MarkChanged();
         }
     }
 }

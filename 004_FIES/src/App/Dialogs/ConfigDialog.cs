@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using App.Shortcuts;
+using LayoutNamespace;
 
 namespace App.Dialogs
 {
@@ -29,7 +30,7 @@ namespace App.Dialogs
 		/// <summary>
 		/// Korisnički unos sadüaja panela
 		/// </summary>
-		protected override void AddComponents()
+		protected override void BindControls()
 		{
 			cb.SetBinding(MarketDataConfig.InstanceId);
 			base.Add(cb);
@@ -128,8 +129,8 @@ namespace App.Dialogs
 			this.Controls.Add(tBoxMaxSend);
 			this.Controls.Add(this.label3);
 			this.Controls.Add(tBoxMaxTimeSpanMs);
-			this.LayoutDock = DockMode.None;
-			this.SizeKind = SizeNamespace.SizeMode.Default;
+			this.SetDockMode(DockMode.None);
+			this.SetSizeMode(SizeNamespace.SizeMode.Default);
 			this.Name = "GMarketDataConfigEdit";
 			this.Size = new Size(490, 97);
 			((System.ComponentModel.ISupportInitialize)(errorProvider)).EndInit();

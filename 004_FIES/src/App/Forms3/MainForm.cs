@@ -2,6 +2,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using App.Shortcuts;
+using Collections2;
+using LayoutNamespace;
+using NodeFlags;
 using Editors.Lookup;
 
 namespace App.Forms3
@@ -20,7 +23,7 @@ namespace App.Forms3
 		/// <summary>
 		/// Korisnički unos sadüaja panela
 		/// </summary>
-		protected override void AddComponents()
+		protected override void BindControls()
 		{
 			// Each control is bound to its column key before it is registered with Add.
 			tBoxExchangeCode.SetBinding(ColumnKeys.ExchangeCode);
@@ -252,8 +255,8 @@ namespace App.Forms3
 			this.Controls.Add(tBoxBA);
 			this.Controls.Add(this.label1);
 			this.Controls.Add(tBoxExchangeCode);
-			this.LayoutDock = DockMode.None;
-			this.SizeKind = SizeNamespace.SizeMode.Default;
+			this.SetDockMode(DockMode.None);
+			this.SetSizeMode(SizeNamespace.SizeMode.Default);
 			this.MinimumSize = new Size(613, 66);
 			this.Name = "GExchangeEdit";
 			this.Size = new Size(613, 369);

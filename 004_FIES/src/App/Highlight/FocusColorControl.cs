@@ -1,6 +1,5 @@
 namespace App.Highlight
 {
-    using __n7f5ca2f512c6ae1e0fa2fc3a;
     using System;
     using System.Drawing;
 

@@ -9,7 +9,7 @@ namespace Editors.Input
 	public class NavigableTextBox
 	:
 		__n5d91e2da4d12462381fdb6bc.bc085f7fbb0649799ad14ff776325a41,
-		__nf31ec0ce27cb797671433e43.d8adb44fc06c4d6c82ddac1b8002c952
+		INavigableControl
 	{
 
 		#region Fields
@@ -64,7 +64,7 @@ namespace Editors.Input
 		/// Returns true only while focused with edge navigation on, and only for End, Home, Left or
 		/// Right. Every other case returns false.
 		/// </summary>
-		public bool __n4b305532e401abbc0997bcae(
+		public bool IsEditingKey(
 			KeyEventArgs e)
 		{
 

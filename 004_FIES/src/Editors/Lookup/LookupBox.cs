@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using VCLib.Entities;
 
 #endregion
 
@@ -16,7 +15,7 @@ namespace Editors.Lookup
 	/// </summary>
 	public class LookupBox
 	:
-		ad4cd51c009d4a6fb8ea9bd161379cf2.IHintTextBox
+		App.Controls.IHintTextBox
 	{
 
 		#region Fields
@@ -26,7 +25,7 @@ namespace Editors.Lookup
 		/// first Register, so null means no editor has been linked.
 		/// </summary>
 		private Dictionary<
-			__ne80fbfc7f84a1709a2810663.MonthEditor,
+			MonthEditor,
 			Collections2.ArgumentList> sourceMappings;
 
 		/// <summary>
@@ -50,9 +49,9 @@ namespace Editors.Lookup
 		public LookupBox()
 		{
 
-			((__ndb63d799961d6ea8152fd235.IHostEditor)this).__na806f84a7fc2f2a967e85265.DoubleClick
+			((App.Hosting.IHostEditor)this).EditControl.DoubleClick
 				+= this.OnEditorDoubleClick;
-			((__ndb63d799961d6ea8152fd235.IHostEditor)this).__na806f84a7fc2f2a967e85265.KeyDown
+			((App.Hosting.IHostEditor)this).EditControl.KeyDown
 				+= this.OnEditorKeyDown;
 		}
 
@@ -61,7 +60,7 @@ namespace Editors.Lookup
 #region Class Methods
 
 		public void Attach(
-			__ne80fbfc7f84a1709a2810663.MonthEditor eventNameInLookupForm,
+			MonthEditor eventNameInLookupForm,
 			NodeKinds.BindingMode eventNameInTargetForm)
 		{
 
@@ -71,7 +70,7 @@ namespace Editors.Lookup
 		}
 
 		public void Register(
-			__ne80fbfc7f84a1709a2810663.MonthEditor eventName,
+			MonthEditor eventName,
 			Collections2.ArgumentList target)
 		{
 
@@ -84,7 +83,7 @@ namespace Editors.Lookup
 			if (sourceMappings == null)
 			{
 				sourceMappings = new Dictionary<
-					__ne80fbfc7f84a1709a2810663.MonthEditor,
+					MonthEditor,
 					Collections2.ArgumentList>();
 			}
 
@@ -94,7 +93,7 @@ namespace Editors.Lookup
 				eventName,
 				target);
 
-			eventName.__n82075df4c11e1ee6ae0ad75d(
+			eventName.AddValueChanged(
 				new EventHandler(this.lookupForm_SuccessfulOperation));
 		}
 
@@ -112,28 +111,28 @@ namespace Editors.Lookup
 
 				if (!__n1d6794ea9658d8a3798681c0()) {
 
-					__ne80fbfc7f84a1709a2810663.MonthEditor fromControl =
-						(__ne80fbfc7f84a1709a2810663.MonthEditor)sender;
+					MonthEditor fromControl =
+						(MonthEditor)sender;
 
 					// The sender is always a key here, because this handler is only subscribed in
 					// Register.
 					Collections2.ArgumentList target =
 						sourceMappings[fromControl];
 
-					if (this.e76ae1b3a4fc4df59cdcd0a5161f5db0() != null) {
+					if (this.GetValue() != null) {
 
-						NodeInterop.AccountState mainBean = this.e76ae1b3a4fc4df59cdcd0a5161f5db0().fb786cc79c5b41d99b5b7be8e812482a(target) as NodeInterop.AccountState;
+						NodeInterop.AccountState mainBean = this.GetValue().GetValue(target) as NodeInterop.AccountState;
 
-						if (!NodeInterop.AccountState.e5c67d5ce8fa44c6ae81f729cda1a9ec(
+						if (!NodeInterop.AccountState.AreEqual(
 							mainBean,
-							fromControl.e76ae1b3a4fc4df59cdcd0a5161f5db0())) {
+							fromControl.GetValue())) {
 
-							base.__ncca93f3a7f65783231bac632().
-								__n048a00a5325deb0a200d4835(
-								base.__na83f482bb5e07fd02b786da8(),
+							base.GetValueAccessor().
+								SetValue(
+								base.GetDataSource(),
 								null);
 
-							base.b0c6521c2331459ca00ee6337866df4e();
+							base.OnValueChanged();
 						}
 					}
 				}
@@ -141,7 +140,7 @@ namespace Editors.Lookup
 			catch (Exception ex)
 			{
 
-				e0090688aac44f0fa761bd6ba8e70a48.ErrorLog.__ndba6fbc67dbc14c490ae4130(ex);
+				ErrorLog.Write(ex);
 			}
 		}
 
@@ -149,29 +148,29 @@ namespace Editors.Lookup
 		/// Returns null, not an empty builder, when nothing is registered or every linked editor is
 		/// empty, so callers can tell "no filter" apart.
 		/// </summary>
-		protected virtual be61c904f0a54754b5383a15a15be9f7.FilterBuilder CollectValues()
+		protected virtual FilterBuilder CollectValues()
 		{
 
-			be61c904f0a54754b5383a15a15be9f7.FilterBuilder result = null;
+			FilterBuilder result = null;
 
 			if (sourceMappings != null) {
 
 				foreach (KeyValuePair<
-					__ne80fbfc7f84a1709a2810663.MonthEditor,
+					MonthEditor,
 					Collections2.ArgumentList> mapping in sourceMappings) {
 
-					if (mapping.Key.e76ae1b3a4fc4df59cdcd0a5161f5db0() != null) {
+					if (mapping.Key.GetValue() != null) {
 
 						if (result == null) {
 
-							result = new be61c904f0a54754b5383a15a15be9f7.FilterBuilder();
+							result = new FilterBuilder();
 						}
 
-						result.__n5d2a31f0fb94555b07ffa482(
-							new a0f64621e7994b5ba29fdd7ca135a92e.CommandBinding(
+						result.Add(
+							new CommandBinding(
 							mapping.Value,
-							new __n75e926b375c5114baaabd3ff.__nc13bfe29f17bb412888faad0(
-							mapping.Key.e76ae1b3a4fc4df59cdcd0a5161f5db0())));
+							new ValueHolder(
+							mapping.Key.GetValue())));
 					}
 				}
 			}
@@ -183,36 +182,36 @@ namespace Editors.Lookup
 		/// Fills the shared request object from the base and returns that same instance, so each
 		/// call overwrites the settings of the previous one.
 		/// </summary>
-		protected virtual e01a426f18cb4db7b257782d582c6321.ChoiceItem CreateRequest(
-			__ndaeeddf6ad49f13941c4e081.NavigationContext eventName)
+		protected virtual ChoiceItem CreateRequest(
+			App.Contexts.NavigationContext eventName)
 		{
 
-			base.__ne4a644c1fb80478df7373e57().__n5645f2fcc8516e72690f3e3d =
+			base.GetSearchItem().Context =
 				eventName;
 
-			base.__ne4a644c1fb80478df7373e57().e7c10efb7210463880bcde1539dc5601 =
-				CreateSourceFilter(base.eb161b6dfc0b4d5491c31e1648dbf64c());
+			base.GetSearchItem().Result =
+				CreateSourceFilter(base.GetActionContext());
 
-			if (base.__n5ddf9444e9901ec7b1839736() != null) {
+			if (base.GetBaseResult() != null) {
 
-				base.__ne4a644c1fb80478df7373e57().e7c10efb7210463880bcde1539dc5601.__n7ecdc5fb036280ecfafeae65(
-					base.__n5ddf9444e9901ec7b1839736());
+				base.GetSearchItem().Result.AddRange(
+					base.GetBaseResult());
 			}
 
-			base.__ne4a644c1fb80478df7373e57().__ndd1ce43e8d3c6b1b682f5ebe =
-				this.e76ae1b3a4fc4df59cdcd0a5161f5db0();
+			base.GetSearchItem().SelectedValue =
+				this.GetValue();
 
-			base.__ne4a644c1fb80478df7373e57().__n4c85f55147dd20aa1afc32f2 = base.fb8f9db9c8554b5bbb8e8f7aa05e6f2c();
+			base.GetSearchItem().ShowAll = base.GetShowAll();
 
 			// Once this box has a value, the flag copied from the base is forced to false.
-			if (this.e76ae1b3a4fc4df59cdcd0a5161f5db0() != null) {
+			if (this.GetValue() != null) {
 
-				base.__ne4a644c1fb80478df7373e57().__n4c85f55147dd20aa1afc32f2 = false;
+				base.GetSearchItem().ShowAll = false;
 			}
 
-			base.__ne4a644c1fb80478df7373e57().e5283c137a3a45e6b6951dcdee7e0582 = true;
+			base.GetSearchItem().IsLookup = true;
 
-			return base.__ne4a644c1fb80478df7373e57();
+			return base.GetSearchItem();
 		}
 
 		/// <summary>
@@ -220,7 +219,7 @@ namespace Editors.Lookup
 		/// Without an expression, each target is first wrapped through the base call.
 		/// </summary>
 		public override NodeCollections.BindingResult CreateSourceFilter(
-			__n89f1b015eb5295c7b2afc827.ActionContext expressionToUse)
+			App.Actions.ActionContext expressionToUse)
 		{
 
 			NodeCollections.BindingResult result =
@@ -238,13 +237,13 @@ namespace Editors.Lookup
 
 					if (expressionToUse != null)
 					{
-						result.__n3b53c5f0766d7c0c056f19b4(
+						result.Add(
 							target);
 					}
 					else {
 
-						result.__n3b53c5f0766d7c0c056f19b4(
-							base.__na83f482bb5e07fd02b786da8().de9ce261aa4346c9a50bbb7aa2022a53(
+						result.Add(
+							base.GetDataSource().CreateCondition(
 							true,
 							new Collections2.ArgumentList[] {
 							target,
@@ -277,7 +276,7 @@ namespace Editors.Lookup
 			catch (Exception ex)
 			{
 
-				e0090688aac44f0fa761bd6ba8e70a48.ErrorLog.__ndba6fbc67dbc14c490ae4130(
+				ErrorLog.Write(
 					ex);
 			}
 			finally
@@ -335,71 +334,71 @@ namespace Editors.Lookup
 			__nf87f53a98b6626e6df5f6c2c.e0db15238c8143efa51c01810f9b250d e)
 		{
 
-			be61c904f0a54754b5383a15a15be9f7.FilterBuilder filter =
+			FilterBuilder filter =
 				e.c0bf336e0ed84d5e9ca4dd3e73807063();
 
 			// This adds to the builder the Resolving handler returned, so the handler's object is
 			// changed.
-			if (base.__nac4144a6ab76659781a82767() != null) {
+			if (base.GetCriteria() != null) {
 
-				filter.__n5d2a31f0fb94555b07ffa482(
-					base.__nac4144a6ab76659781a82767());
+				filter.Add(
+					base.GetCriteria());
 			}
 
-			__n93a7a099ca4245ab5a6b1737.__n7230b67a13a25505fedb80f9 eventArgs = new __n93a7a099ca4245ab5a6b1737.__n7230b67a13a25505fedb80f9(
+			EntityQuery eventArgs = new EntityQuery(
 				this.__nd0265044761e4ab6fd2d2272(),
 				filter);
 
 			if (base.b093150ff98e4d9a87f96e2ba02a50ba() != null) {
 
-				eventArgs.b8ead51481c4457f9ccdffa2de0ff8b2().__n3b53c5f0766d7c0c056f19b4(
+				eventArgs.GetSelection().Add(
 					base.b093150ff98e4d9a87f96e2ba02a50ba());
 			}
 			else {
 
-				eventArgs.b8ead51481c4457f9ccdffa2de0ff8b2().__n9804968a9b762bb1de133ad8(
-					NodeInterop.AccountState.e067c93649d742f4b7b512bb45474475);
+				eventArgs.GetSelection().Add(
+					NodeInterop.AccountState.NameProperty);
 			}
 
-			eventArgs.b8ead51481c4457f9ccdffa2de0ff8b2().__n7ecdc5fb036280ecfafeae65(
-				base.__ne4a644c1fb80478df7373e57().e7c10efb7210463880bcde1539dc5601);
+			eventArgs.GetSelection().AddRange(
+				base.GetSearchItem().Result);
 
-			((d3d9f5df1732485dafa3fc5b775ac2cb.IParameterStore)eventArgs).d220b72d0ed74cf68f72eff6ec8f0b8e = 2;
+			((d3d9f5df1732485dafa3fc5b775ac2cb.IParameterStore)eventArgs).Top = 2;
 
-			b20ac3db5d2c49d49b672db1970a8c3c.__n6ab77de7871670a098605d88 result =
-				eventArgs.__n33472299f4688e726a36a1b4();
+			App.Collections.AccountStateCollection result =
+				eventArgs.Execute();
 
 			NodeInterop.AccountState newBean = null;
 
 			if (result.Count == 1) {
 
-				newBean = result.cf1ee06bf69c4326931c6454770f5810(0);
+				newBean = result.GetAt(0);
 
 			}
 			else {
 
 				if (result.Count == 2) {
 
-					e01a426f18cb4db7b257782d582c6321.ChoiceItem newItem = new e01a426f18cb4db7b257782d582c6321.ChoiceItem();
+					ChoiceItem newItem = new ChoiceItem();
 
-					((__n55a663278b2116717b231f60.IMenuCommandInfo)newItem).__n8a6dd63c0158f9e29211c031 =
+					((IMenuCommandInfo)newItem).Name =
 						this.__nd0265044761e4ab6fd2d2272();
 
-					((__n55a663278b2116717b231f60.IMenuCommandInfo)newItem).__n8fe97e1e71fe444aa2c47459 =
+					((IMenuCommandInfo)newItem).Caption =
 						e.__n6969f5a3919eaea31abfec3b();
 
-					newItem.__n5645f2fcc8516e72690f3e3d = filter;
+					newItem.Context = filter;
 
-					newItem.e7c10efb7210463880bcde1539dc5601 = eventArgs.b8ead51481c4457f9ccdffa2de0ff8b2();
+					newItem.Result = eventArgs.GetSelection();
 
-					newItem.__n4c85f55147dd20aa1afc32f2 = false;
+					newItem.ShowAll = false;
 
-					newBean = b511d9f615354bde841e08c24371f45c.WindowManager.e3814a3fa4394975a02bcea869aa3782(
+					newBean = WindowManager.ShowPicker(
 						newItem);
 				}
 			}
 
-			this.bf82b1e495f14075b9e46315074868f2(
+			this.SetAccount(
 				newBean,
 				false);
 		}
@@ -419,31 +418,31 @@ namespace Editors.Lookup
 					new EventArgs());
 			}
 
-			__ndaeeddf6ad49f13941c4e081.NavigationContext indexEventArgument = base.__ne4a644c1fb80478df7373e57().def36fa6f73a41c7a52e4e6c76b331cb;
+			App.Contexts.NavigationContext indexEventArgument = base.GetSearchItem().Criteria;
 
-			be61c904f0a54754b5383a15a15be9f7.FilterBuilder collected =
+			FilterBuilder collected =
 				CollectValues();
 
 			if (collected != null) {
 
 				if (indexEventArgument == null) {
 
-					base.__ne4a644c1fb80478df7373e57().def36fa6f73a41c7a52e4e6c76b331cb = collected;
+					base.GetSearchItem().Criteria = collected;
 				}
 				else {
 
 					// The filters are combined in a new builder, so the saved original stays
 					// unchanged for the restore at the end.
-					be61c904f0a54754b5383a15a15be9f7.FilterBuilder indexEventArgument2 =
-						new be61c904f0a54754b5383a15a15be9f7.FilterBuilder();
+					FilterBuilder indexEventArgument2 =
+						new FilterBuilder();
 
-					indexEventArgument2.__n5d2a31f0fb94555b07ffa482(
+					indexEventArgument2.Add(
 						collected);
 
-					indexEventArgument2.__n5d2a31f0fb94555b07ffa482(
-						base.__ne4a644c1fb80478df7373e57().def36fa6f73a41c7a52e4e6c76b331cb);
+					indexEventArgument2.Add(
+						base.GetSearchItem().Criteria);
 
-					base.__ne4a644c1fb80478df7373e57().def36fa6f73a41c7a52e4e6c76b331cb = indexEventArgument2;
+					base.GetSearchItem().Criteria = indexEventArgument2;
 				}
 			}
 
@@ -452,20 +451,20 @@ namespace Editors.Lookup
 				// The window may return a collection, from which only the first record is used and
 				// an empty one is ignored, or a single record. Any other result changes nothing.
 				object result =
-					b511d9f615354bde841e08c24371f45c.WindowManager.fd6be54c8cc041b9af5d806883382964(
+					WindowManager.Show(
 					CreateRequest(
-					base.e649d70312c24e1f98d3a687e09331ba()),
+					base.GetCriteria()),
 					true);
 
-				if (result is b20ac3db5d2c49d49b672db1970a8c3c.__n6ab77de7871670a098605d88) {
+				if (result is App.Collections.AccountStateCollection) {
 
-					b20ac3db5d2c49d49b672db1970a8c3c.__n6ab77de7871670a098605d88 beans =
-						(b20ac3db5d2c49d49b672db1970a8c3c.__n6ab77de7871670a098605d88) result;
+					App.Collections.AccountStateCollection beans =
+						(App.Collections.AccountStateCollection) result;
 
 					if (beans.Count > 0) {
 
-						bf82b1e495f14075b9e46315074868f2(
-							beans.cf1ee06bf69c4326931c6454770f5810(0),
+						SetAccount(
+							beans.GetAt(0),
 							false);
 					}
 				}
@@ -473,7 +472,7 @@ namespace Editors.Lookup
 
 					if (result is NodeInterop.AccountState) {
 
-						bf82b1e495f14075b9e46315074868f2(
+						SetAccount(
 							(NodeInterop.AccountState) result,
 							false);
 					}
@@ -483,9 +482,9 @@ namespace Editors.Lookup
 
 				// On the non-direct path, when the base check is false the selection is set to
 				// null with true before the base lookup runs.
-				if (!base.b8a2fec39f3a404bbd388fa755ddae74()) {
+				if (!base.IsValueValid()) {
 
-					bf82b1e495f14075b9e46315074868f2(
+					SetAccount(
 						null,
 						true);
 				}
@@ -493,7 +492,7 @@ namespace Editors.Lookup
 				base.ProcessLookup();
 			}
 
-			base.__ne4a644c1fb80478df7373e57().def36fa6f73a41c7a52e4e6c76b331cb = indexEventArgument;
+			base.GetSearchItem().Criteria = indexEventArgument;
 		}
 
 		/// <summary>
@@ -508,35 +507,35 @@ namespace Editors.Lookup
 			try
 			{
 
-				if (base.__nfe0b2818906e4185c80ffab3() &&
-					this.e76ae1b3a4fc4df59cdcd0a5161f5db0() != null) {
+				if (base.IsEditable() &&
+					this.GetValue() != null) {
 
-					if (base.bf073dd3665b4fb697d05c5f9ff36dba() == null) {
+					if (base.GetSession() == null) {
 
-						base.__n572e10f81eddbdcbaa37f506(
-							ccacff198d5541f183dcce4b8909e206.d1e0bd4b40a048beb417fa19385b9cc3());
+						base.SetSession(
+							Workbench.CreateSession());
 					}
 
 					NodeInterop.AccountState beanRecord = 
-						dc3bc119b77e42f0b1cde8dbaea63381.d3f91bebc9664a01ae05b490227cf87f.a9670e5efcb3432395c3e4061ee15d15(
-						this.e76ae1b3a4fc4df59cdcd0a5161f5db0(),
-						base.__n4b8653fe69d4c6fa89fd525b(),
-						base.__n0a19d4e943b8d376cc731ddb(),
-						base.bf073dd3665b4fb697d05c5f9ff36dba()) as NodeInterop.AccountState;
+						App.Dialogs.EditDialog.Show(
+						this.GetValue(),
+						base.GetEditorType(),
+						base.GetEditorCaption(),
+						base.GetSession()) as NodeInterop.AccountState;
 
-					if (beanRecord != null && beanRecord.__n8f757f49b295fa3433e3df90(true)) {
+					if (beanRecord != null && beanRecord.Save(true)) {
 
 						// These two static calls bracket the base call.
-						ccacff198d5541f183dcce4b8909e206.__n08733742032e5fd66f091d96();
-						base.b0c6521c2331459ca00ee6337866df4e();
-						ccacff198d5541f183dcce4b8909e206.__nbe008e84c471f4ed0660aaa7();
+						Workbench.BeginUpdate();
+						base.OnValueChanged();
+						Workbench.EndUpdate();
 					}
 				}
 			}
 			catch (Exception ex)
 			{
 
-				e0090688aac44f0fa761bd6ba8e70a48.ErrorLog.__ndba6fbc67dbc14c490ae4130(ex);
+				ErrorLog.Write(ex);
 			}
 		}
 

@@ -16,7 +16,7 @@ namespace Editors.Masked
 	public class SelectOnFocusMaskedBox
 	:
 		e649c98c1dee4f069377c1c5f218b0b8.__n9a01aec42de5c51cede7e759,
-		__nf31ec0ce27cb797671433e43.d8adb44fc06c4d6c82ddac1b8002c952
+		INavigableControl
 	{
 
 		#region Fields
@@ -126,7 +126,7 @@ namespace Editors.Masked
 		/// when text is selected or the caret is away from that edge. For example, with "12345", no
 		/// selection and the caret at 5, Right returns false.
 		/// </summary>
-		public bool __n4b305532e401abbc0997bcae(
+		public bool IsEditingKey(
 			KeyEventArgs e)
 		{
 

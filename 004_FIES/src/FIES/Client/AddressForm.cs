@@ -6,9 +6,6 @@ using PriteTra.UI;
 using FIES.Client.CustomClasses;
 using VCLib.Client;
 using VCLib.Common;
-using VCLib.Client.Content;
-using VCLib.Interfaces;
-using FIES.Client.CommonForms;
 
 namespace FIES.Client {
     public partial class AddressForm : FIESDataForm {

@@ -1,18 +1,9 @@
 using FIES.Client.CustomClasses;
 using FIES.Client.CustomControls;
-using FIES.Client.Localization;
-using FIES.Client.Services;
-using FIES.Metadata;
-using FIES.UICommon;
-using PriteTra.Data.SqlClient;
-using PriteTra.DataControllers;
 using PriteTra.UI;
 using System.ComponentModel;
 using VCLib.Common;
-using VCLib.Common.ViewsSettings;
 using VCLib.Client;
-using VCLib.Client.Content;
-using VCLib.Expressions;
 
 namespace FIES.Client {
     public partial class AgeGroupForm : FIESDataForm {

@@ -1,5 +1,3 @@
-using VCLib.Client.Content;
-using FIES.Client.Localization;
 using VCLib.Common;
 
 namespace FIES.Client

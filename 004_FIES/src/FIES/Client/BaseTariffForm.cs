@@ -8,7 +8,7 @@ namespace FIES.Client
 	/// Data form for editing a tariff: value, validity dates, priority, linked coefficient lexem
 	/// and a condition filter.
 	/// </summary>
-	public class BaseTariffForm : FIESDataForm
+	public partial class BaseTariffForm : FIESDataForm
 	{
 		private System.ComponentModel.IContainer components;
 		private FIESNumBox TariffFIESNumBox;

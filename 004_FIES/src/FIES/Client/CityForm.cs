@@ -2,9 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using PriteTra.UI;
 using VCLib.Client;
-using IxbeVel.Client;
-using IxbeVel.Entities;
-using Financial_Resources;
 
 namespace FIES.Client
 {
@@ -12,7 +9,7 @@ namespace FIES.Client
   /// Data form for a city record: name, code, type, postal code, OKATO and links to country, region
   /// and district.
   /// </summary>
-  public class CityForm : FIESDataForm
+  public partial class CityForm : FIESDataForm
   {
     private System.ComponentModel.IContainer components = null;
     private Label label1;

@@ -2,14 +2,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using PriteTra.UI;
 using VCLib.Client;
-using Financial_Resources;
 
 namespace FIES.Client
 {
   /// <summary>
   /// Data form for a coefficient lexem: name, code and condition filter.
   /// </summary>
-  public class CoefficientLexemForm : BaseDataForm
+  public partial class CoefficientLexemForm : BaseDataForm
   {
     private System.ComponentModel.IContainer components = null;
     private DbcTextBox NameDbcTextBox;

@@ -2,16 +2,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using PriteTra.UI;
 using VCLib.Client;
-using VCLib.Entities;
-using FIES.Entities;
-using Financial_Resources;
 
 namespace FIES.Client
 {
   /// <summary>
   /// Data form for a coefficient subitem: name, numeric coefficient and condition filter.
   /// </summary>
-  public class CoefficientSubitemForm : BaseDataForm
+  public partial class CoefficientSubitemForm : BaseDataForm
   {
     private System.ComponentModel.IContainer components = null;
     private DbcTextBox NameDbcTextBox;

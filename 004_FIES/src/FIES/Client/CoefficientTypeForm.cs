@@ -2,14 +2,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using PriteTra.UI;
 using VCLib.Client;
-using Financial_Resources;
 
 namespace FIES.Client
 {
   /// <summary>
   /// Data form for a coefficient type: name and numeric code.
   /// </summary>
-  public class CoefficientTypeForm : FIESDataForm
+  public partial class CoefficientTypeForm : FIESDataForm
   {
     private System.ComponentModel.IContainer components = null;
     private DbcTextBox NameDbcTextBox;

@@ -2,16 +2,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using PriteTra.UI;
 using VCLib.Client;
-using IxbeVel.Client;
-using IxbeVel.Entities;
-using Financial_Resources;
 
 namespace FIES.Client
 {
   /// <summary>
   /// Data form for a country: name, code and OKATO, all edited as text.
   /// </summary>
-  public class CountryForm : FIESDataForm
+  public partial class CountryForm : FIESDataForm
   {
     private System.ComponentModel.IContainer components = null;
     private Label label1;

@@ -1,17 +1,13 @@
 using System.Windows.Forms;
 using PriteTra.UI;
 using VCLib.Client;
-using IxbeVel.Client;
-using IxbeVel.Entities;
-using Financial_Resources;
-using VCLib.Lang;
 
 namespace FIES.Client
 {
   /// <summary>
   /// Форма графика
   /// </summary>
-  public class DashboardGraphReportForm : FIESDataForm
+  public partial class DashboardGraphReportForm : FIESDataForm
   {
     /// <summary>
     /// Set on the first refresh, so later refreshes can skip one-time setup.

@@ -2,16 +2,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using PriteTra.UI;
 using VCLib.Client;
-using IxbeVel.Client;
-using IxbeVel.Entities;
-using Financial_Resources;
 
 namespace FIES.Client
 {
   /// <summary>
   /// Data form linking a child dashboard graph report at a given index.
   /// </summary>
-  public class DashboardGraphsLinkForm : FIESDataForm
+  public partial class DashboardGraphsLinkForm : FIESDataForm
   {
     private System.ComponentModel.IContainer components = null;
     private VCLibLinkBox ChildDashboardGraphReportVCLibLinkBox;

@@ -8,7 +8,7 @@ namespace FIES.Client
   /// <summary>
   /// Data form for a district: name, code, OKATO and link to its city.
   /// </summary>
-  public class DistrictForm : FIESDataForm
+  public partial class DistrictForm : FIESDataForm
   {
     private System.ComponentModel.IContainer components = null;
     private DbcTextBox NameTextBox;

@@ -2,9 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using PriteTra.UI;
 using VCLib.Client;
-using IxbeVel.Entities;
-using IxbeVel.Client;
-using IxbeVel.Client.CustomControls.KosguControl;
 
 
 namespace FIES.Client
@@ -13,7 +10,7 @@ namespace FIES.Client
   /// Data form for one expense pay-list line: clinic, year, month, item type, value, source and
   /// linked payment order.
   /// </summary>
-  public class ExpencePayListItemForm : FIESDataForm
+  public partial class ExpencePayListItemForm : FIESDataForm
   {
     /// <summary>
     /// Kept so the linked payment order form can be reopened rather than created again.

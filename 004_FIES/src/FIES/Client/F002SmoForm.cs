@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using PriteTra.UI;
 using VCLib.Client;
-using VCLib.Entities;
 
 
 namespace FIES.Client
@@ -9,7 +8,7 @@ namespace FIES.Client
   /// <summary>
   /// Форма данных о СМО
   /// </summary>
-  public class F002SmoForm : FIESDataForm
+  public partial class F002SmoForm : FIESDataForm
   {
     private System.ComponentModel.IContainer components = null;
     /// <summary>

@@ -1,20 +1,13 @@
-using FIES.Entities;
 using System.Windows.Forms;
-using VCLib.Entities;
 using PriteTra.UI;
 using VCLib.Client;
 using DevExpress.XtraGrid.Columns;
 using FIES.Client.CustomClasses;
-using DevExpress.XtraGrid.Views.Base;
 using FIES.Client.CustomControls;
 using DevExpress.XtraEditors;
-using DevExpress.Data;
-using IxbeVel.Entities;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors.DXErrorProvider;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel;
-using DevExpress.XtraEditors.Controls;
 using System.Drawing.Drawing2D;
 
 namespace FIES.Client
@@ -23,7 +16,7 @@ namespace FIES.Client
   /// Edit form for a medical-organisation record, with tabs for main details, licences,
   /// coefficients, accounts, departments, branches and files.
   /// </summary>
-  public class F003MoForm : FIESDataForm
+  public partial class F003MoForm : FIESDataForm
   {
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.TabPage AddTabPage;

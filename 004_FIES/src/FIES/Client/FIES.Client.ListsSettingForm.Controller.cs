@@ -1,12 +1,9 @@
-using VCLib.Expressions;
 using VCLib.Patterns.Client;
 using VCLib.Patterns.Client.DataEntryForm;
-using VCLib.Entities;
 using PriteTra.UIControls;
 using PriteTra.UIControls.GridListControl;
 using PriteTra.UIControls.Forms;
 using PriteTra.UIControls.Filter;
-using FIES.Entities;
 
 
 namespace FIES.Client

@@ -1,17 +1,11 @@
 using VCLib.Patterns.Client;
 using VCLib.Patterns.Client.DataEntryForm;
-using VCLib.Entities;
 using PriteTra.UIControls;
 using PriteTra.UIControls.GridListControl;
 using PriteTra.UIControls.Forms;
 using VCLib.Client;
-using FIES.Entities;
-using IxbeVel.Entities;
 
 using VCLib;
-using VCLib.Expressions;
-using VCLib.Service;
-using VCLib.Service.Server;
 
 namespace FIES.Client
 {

@@ -1,11 +1,9 @@
 using VCLib.Patterns.Client;
 using VCLib.Patterns.Client.DataEntryForm;
-using VCLib.Entities;
 using PriteTra.UIControls;
 using PriteTra.UIControls.GridListControl;
 using PriteTra.UIControls.Forms;
 
-using VCLib.Expressions;
 using System.Windows.Forms;
 using VCLib.Client;
 

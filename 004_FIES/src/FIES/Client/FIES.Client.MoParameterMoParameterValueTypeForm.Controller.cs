@@ -1,8 +1,5 @@
 using System.Linq.Expressions;
 
-using VCLib.Entities;
-using VCLib.Expressions;
-using VCLib.Service;
 using VCLib.Client;
 
 using VCLib.Patterns.Client;

@@ -1,8 +1,5 @@
-using VCLib.Expressions;
-using VCLib.Service;
 using VCLib.Patterns.Client;
 using VCLib.Patterns.Client.DataEntryForm;
-using VCLib.Entities;
 using PriteTra.UIControls;
 using PriteTra.UIControls.GridListControl;
 using PriteTra.UIControls.Forms;

@@ -1,6 +1,5 @@
 using VCLib.Patterns.Client;
 using VCLib.Patterns.Client.DataEntryForm;
-using VCLib.Entities;
 using PriteTra.UIControls;
 using PriteTra.UIControls.GridListControl;
 using PriteTra.UIControls.Forms;

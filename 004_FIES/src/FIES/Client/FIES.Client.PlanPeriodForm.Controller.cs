@@ -1,12 +1,10 @@
 using VCLib.Patterns.Client;
 using VCLib.Patterns.Client.DataEntryForm;
-using VCLib.Entities;
 using PriteTra.UIControls;
 using PriteTra.UIControls.GridListControl;
 using System.Windows.Forms;
 using VCLib.Client;
 using PriteTra.UIControls.Forms;
-using FIES.Entities;
 
 namespace FIES.Client
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Resources;
 using VCLib.Client;
-using VCLib.Lang;
 
 namespace FIES.Client
 {

@@ -6,7 +6,7 @@ namespace FIES.Client
 	/// <summary>
 	/// Dialog asking for last name, first name and patronymic, with OK and Cancel.
 	/// </summary>
-	public class FIOForm : Form
+	public partial class FIOForm : Form
 	{
     private IContainer components = null;
     private Button OkButton;

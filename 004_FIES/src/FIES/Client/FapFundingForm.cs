@@ -2,16 +2,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using PriteTra.UI;
 using VCLib.Client;
-using IxbeVel.Client;
-using IxbeVel.Entities;
-using FIES.Entities;
 
 namespace FIES.Client
 {
   /// <summary>
   /// Data form for a clinic funding rule: population range, funding amount and validity dates.
   /// </summary>
-  public class FapFundingForm : FIESDataForm
+  public partial class FapFundingForm : FIESDataForm
   {
     private System.ComponentModel.IContainer components = null;
     /// <summary>

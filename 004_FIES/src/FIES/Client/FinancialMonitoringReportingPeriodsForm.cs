@@ -1,13 +1,9 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
-using FIES.Entities;
 using PriteTra.UI;
 using System.Windows.Forms;
 using VCLib.Client;
 using VCLib.Common;
-using VCLib.Entities;
-using VCLib.Expressions;
-using IxbeVel.Entities;
 
 namespace FIES.Client
 {
@@ -15,7 +11,7 @@ namespace FIES.Client
   /// Form for a monthly reporting period, keyed by month and year, with status, comment and a
   /// history tab.
   /// </summary>
-  public class FinancialMonitoringReportingPeriodsForm : FIESDataForm, IQueuedCommands
+  public partial class FinancialMonitoringReportingPeriodsForm : FIESDataForm, IQueuedCommands
   {
     private VCLibQueuedCommand queuedCommand;
     private CommandsCollection contextCommands;

@@ -6,7 +6,7 @@ namespace FIES.Client
   /// <summary>
   /// Dialog for picking a date from a month calendar, with OK and Cancel.
   /// </summary>
-  public class GetDateForm : Form
+  public partial class GetDateForm : Form
   {
     private System.ComponentModel.IContainer components = null;
     private Button OkButton;

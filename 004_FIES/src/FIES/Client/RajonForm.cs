@@ -1,14 +1,7 @@
 using System.Windows.Forms;
 using System.ComponentModel;
-using DevExpress.XtraLayout;
 using PriteTra.UI;
 using VCLib.Client;
-using PriteTra.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using FIES.Entities;
-using PriteTra.Entities;
 using PriteTra.UI.FIESForms;
 
 namespace FIES.Client
@@ -17,7 +10,7 @@ namespace FIES.Client
     /// Edit form for a district record: name, code and OKATO code, plus a link to the region it
     /// belongs to.
     /// </summary>
-    public class RajonForm : FIESDataForm
+    public partial class RajonForm : FIESDataForm
     {
         
         /// <summary>

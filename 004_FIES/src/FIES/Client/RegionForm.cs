@@ -1,14 +1,7 @@
 using System.Windows.Forms;
 using System.ComponentModel;
-using DevExpress.XtraLayout;
 using PriteTra.UI;
 using VCLib.Client;
-using PriteTra.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using FIES.Entities;
-using PriteTra.Entities;
 using PriteTra.UI.FIESForms;
 
 namespace FIES.Client
@@ -16,7 +9,7 @@ namespace FIES.Client
     /// <summary>
     /// Edit form for a region record: name, code, OKATO code and type, plus a link to its country.
     /// </summary>
-    public class RegionForm : FIESDataForm
+    public partial class RegionForm : FIESDataForm
     {
         /// <summary>
         /// Designer container for owned components, released with the form.

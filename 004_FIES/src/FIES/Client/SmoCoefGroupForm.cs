@@ -1,18 +1,8 @@
 using System.Windows.Forms;
 using System.ComponentModel;
-using DevExpress.XtraLayout;
 using PriteTra.UI;
 using VCLib.Client;
-using PriteTra.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using FIES.Entities;
-using PriteTra.Entities;
-using DevExpress.XtraPivotGrid;
 using DevExpress.XtraEditors;
-using FIES.Client.Plan.SmoNorm.Classes;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Columns;
 
 namespace FIES.Client
@@ -21,7 +11,7 @@ namespace FIES.Client
 	/// Edit form for a coefficient group, with a grid of items and buttons to add, delete, fill by
 	/// year and create entries.
 	/// </summary>
-	public class SmoCoefGroupForm : FIESDataForm
+	public partial class SmoCoefGroupForm : FIESDataForm
 	{
 		/// <summary>
 		/// Starts true so that work meant for the first refresh only can tell it apart from later

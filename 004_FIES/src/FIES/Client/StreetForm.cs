@@ -1,14 +1,7 @@
 using System.Windows.Forms;
 using System.ComponentModel;
-using DevExpress.XtraLayout;
 using PriteTra.UI;
 using VCLib.Client;
-using PriteTra.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using FIES.Entities;
-using PriteTra.Entities;
 using PriteTra.UI.FIESForms;
 
 namespace FIES.Client
@@ -17,7 +10,7 @@ namespace FIES.Client
     /// Edit form for a street record: name, code, street type, postal code and OKATO code, linked
     /// to a city and a district.
     /// </summary>
-    public class StreetForm : FIESDataForm
+    public partial class StreetForm : FIESDataForm
     {
         private IContainer components;
 

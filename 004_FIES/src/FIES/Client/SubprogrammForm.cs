@@ -1,14 +1,7 @@
 using System.Windows.Forms;
 using System.ComponentModel;
-using DevExpress.XtraLayout;
 using PriteTra.UI;
 using VCLib.Client;
-using PriteTra.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using FIES.Entities;
-using PriteTra.Entities;
 using DevExpress.XtraGrid.Columns;
 
 namespace FIES.Client
@@ -16,7 +9,7 @@ namespace FIES.Client
 	/// <summary>
 	/// Edit form for a subprogramme: name, priority and a selection condition.
 	/// </summary>
-	public class SubprogrammForm : FIESDataForm
+	public partial class SubprogrammForm : FIESDataForm
 	{
 		private IContainer components;
 

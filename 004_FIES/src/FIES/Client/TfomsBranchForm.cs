@@ -1,14 +1,7 @@
 using System.Windows.Forms;
 using System.ComponentModel;
-using DevExpress.XtraLayout;
 using PriteTra.UI;
 using VCLib.Client;
-using PriteTra.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using FIES.Entities;
-using PriteTra.Entities;
 using DevExpress.XtraEditors;
 using PriteTra.UI.FIESForms;
 
@@ -18,7 +11,7 @@ namespace FIES.Client
     /// Edit form for a fund branch office: code, short and full name, address, phones, active flag,
     /// dates added and removed, and a list of linked medical organisations.
     /// </summary>
-    public class TfomsBranchForm : FIESDataForm
+    public partial class TfomsBranchForm : FIESDataForm
     {
         private IContainer components;
 

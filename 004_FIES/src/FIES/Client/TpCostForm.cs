@@ -2,15 +2,9 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using FIES.Client.CustomClasses;
 using FIES.Client.CustomControls;
-using FIES.Entities;
 using PriteTra.UI;
-using PriteTra.UI.Controls;
-using PriteTra.UI.Controls.ControlChangeEvents;
 using System.ComponentModel;
 
 namespace FIES.Client
@@ -18,7 +12,7 @@ namespace FIES.Client
   /// <summary>
   /// Entry form for territorial-programme cost data, with an input tab and a norms tab.
   /// </summary>
-  public class TpCostForm : FIESDataForm
+  public partial class TpCostForm : FIESDataForm
   {
     #region overrides
     /// <summary>

@@ -1,15 +1,7 @@
 using System.Windows.Forms;
 using System.ComponentModel;
-using DevExpress.XtraLayout;
 using PriteTra.UI;
 using VCLib.Client;
-using PriteTra.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using FIES.Entities;
-using PriteTra.Entities;
-using DevExpress.XtraGrid.Views.BandedGrid;
 
 namespace FIES.Client
 {
@@ -17,7 +9,7 @@ namespace FIES.Client
 	/// Settings form for a programme: a name and an ordered list of types, with add, delete and
 	/// move up or down buttons.
 	/// </summary>
-	public class TpFinSettingsForm : FIESDataForm
+	public partial class TpFinSettingsForm : FIESDataForm
 	{
 		/// <summary>
 		/// Starts true so that work meant for the first refresh only can be told apart; it must be

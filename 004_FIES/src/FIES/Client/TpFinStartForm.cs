@@ -1,19 +1,7 @@
 using System.Windows.Forms;
 using System.ComponentModel;
-using DevExpress.XtraGrid.Views.BandedGrid;
-using DevExpress.XtraLayout;
 using PriteTra.UI;
 using VCLib.Client;
-using PriteTra.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using FIES.Entities;
-using PriteTra.Entities;
-using VCLib.Entities.Documents;
-using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using FIES.Client.CustomClasses;
 using DevExpress.XtraEditors;
 
@@ -23,7 +11,7 @@ namespace FIES.Client
 	/// Start form for a financing programme: plan period, date, cost source and the settings to
 	/// use.
 	/// </summary>
-	public class TpFinStartForm : FIESDataForm
+	public partial class TpFinStartForm : FIESDataForm
 	{
 		private IContainer components;
         private VCLibLinkBox PlanPeriodVCLibLinkBox;

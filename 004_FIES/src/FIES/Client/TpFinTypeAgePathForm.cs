@@ -1,21 +1,14 @@
 using System.Windows.Forms;
 using System.ComponentModel;
-using DevExpress.XtraLayout;
 using PriteTra.UI;
 using VCLib.Client;
-using PriteTra.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using FIES.Entities;
-using PriteTra.Entities;
 
 namespace FIES.Client
 {
 	/// <summary>
 	/// Form for an age-path rule: the type of coefficient and the condition it applies under.
 	/// </summary>
-	public class TpFinTypeAgePathForm : FIESDataForm
+	public partial class TpFinTypeAgePathForm : FIESDataForm
 	{
  
 		private IContainer components;

@@ -1,9 +1,5 @@
 using System.ComponentModel;
 using VCLib.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using PriteTra.Entities;
 using PriteTra.UI;
 
 namespace FIES.Client
@@ -11,7 +7,7 @@ namespace FIES.Client
 	/// <summary>
 	/// Form for a funding source: its name and the source types it covers.
 	/// </summary>
-	public class TpSourceForm : FIESDataForm
+	public partial class TpSourceForm : FIESDataForm
 	{
 		private IContainer components;
         private DbcTextBox NameDbcTextBox;

@@ -1,13 +1,7 @@
 using System.ComponentModel;
 using VCLib.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using PriteTra.Entities;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using System.Windows.Forms;
-using PriteTra.Client;
 using PriteTra.UI;
 
 namespace FIES.Client
@@ -15,7 +9,7 @@ namespace FIES.Client
 	/// <summary>
 	/// Form for a programme type: name, active flag, priority, owner and a grid of dependencies.
 	/// </summary>
-	public class TpTypeForm : FIESDataForm
+	public partial class TpTypeForm : FIESDataForm
 	{
 		private IContainer components;
 

@@ -11,7 +11,7 @@ namespace FIES.Client
     /// A list item that is also a collection of its children, so a tree can be built in a flat list
     /// view. Each item keeps a link back to its parent.
     /// </summary>
-    public class TreeListViewItem : ListViewItem, ICollection<TreeListViewItem>, IEnumerable<TreeListViewItem>
+    public partial class TreeListViewItem : ListViewItem, ICollection<TreeListViewItem>, IEnumerable<TreeListViewItem>
     {
         /// <summary>
         /// A public field, not a property, so setting it raises no event; the view has to redraw

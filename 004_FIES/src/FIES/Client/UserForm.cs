@@ -1,14 +1,7 @@
 using System.Windows.Forms;
 using System.ComponentModel;
-using DevExpress.XtraLayout;
 using PriteTra.UI;
 using VCLib.Client;
-using PriteTra.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using FIES.Entities;
-using PriteTra.Entities;
 using PriteTra.UI.FIESForms;
 
 namespace FIES.Client
@@ -17,7 +10,7 @@ namespace FIES.Client
     /// Edit form for a user: shared user fields plus links to an insurance organisation, a fund
     /// branch and a medical organisation.
     /// </summary>
-    public class UserForm : FIESDataForm
+    public partial class UserForm : FIESDataForm
     {
         private IContainer components;
 

@@ -1,14 +1,7 @@
 using System.Windows.Forms;
 using System.ComponentModel;
-using DevExpress.XtraLayout;
 using PriteTra.UI;
 using VCLib.Client;
-using PriteTra.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using FIES.Entities;
-using PriteTra.Entities;
 using PriteTra.UI.FIESForms;
 
 namespace FIES.Client
@@ -17,7 +10,7 @@ namespace FIES.Client
     /// Form for a statistics web path: icon, names in English and Russian, route and the roles that
     /// may use it.
     /// </summary>
-    public class WebStatisticsPathForm : FIESDataForm
+    public partial class WebStatisticsPathForm : FIESDataForm
     {
         private IContainer components;
 

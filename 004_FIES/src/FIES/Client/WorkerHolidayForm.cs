@@ -2,17 +2,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using PriteTra.UI;
 using VCLib.Client;
-using PriteTra.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using FIES.Entities;
-using PriteTra.Entities;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraEditors;
-using VCLib.Entities.Documents;
 
 namespace FIES.Client
 {
@@ -20,7 +11,7 @@ namespace FIES.Client
     /// Edit form for an employee's leave: worker, start and end dates, type and a grid of
     /// transfers.
     /// </summary>
-    public class WorkerHolidayForm : FIESDataForm
+    public partial class WorkerHolidayForm : FIESDataForm
     {
         /// <summary>
         /// Set while the form changes its own controls, so that change handlers can skip events

@@ -1,5 +1,6 @@
 using App.Shortcuts;
 using Editors.Lookup;
+using Protect_System;
 
 namespace Panels.Five
 {
@@ -10,7 +11,7 @@ namespace Panels.Five
             this.components = null;
             this.InitializeComponent();
         }
-        protected override void ConfigureUI()
+        protected override void BindControls()
         {
             this.MobileNumberTxt.SetBindingMode((NodeKinds.BindingMode)FivePanelEvents.MobileNumber);
             this.XtraItem(this.MobileNumberTxt);

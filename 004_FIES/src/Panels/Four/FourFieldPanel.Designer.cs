@@ -1,5 +1,6 @@
 using App.Shortcuts;
 using Editors.Lookup;
+using Protect_System;
 
 namespace Panels.Four
 {
@@ -10,7 +11,7 @@ namespace Panels.Four
             this.components = null;
             this.InitializeComponent();
         }
-        protected override void ConfigureUI()
+        protected override void BindControls()
         {
             this.SearchPanel.SetBindingMode((NodeKinds.BindingMode)FourPanelEvents.Purpose);
             this.XtraItem(this.SearchPanel);

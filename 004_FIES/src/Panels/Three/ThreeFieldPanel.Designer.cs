@@ -1,4 +1,5 @@
 using App.Shortcuts;
+using Protect_System;
 
 namespace Panels.Three
 {
@@ -9,7 +10,7 @@ namespace Panels.Three
             this.components = null;
             this.InitializeComponent();
         }
-        protected override void ConfigureUI()
+        protected override void BindControls()
         {
             this.SearchPanel.SetBindingMode((NodeKinds.BindingMode)ThreePanelEvents.Line);
             this.XtraItem(this.SearchPanel);

@@ -6,7 +6,7 @@ using System.Windows.Forms.VisualStyles;
 
 namespace PriteTra.UI
 {
-  public class FIESDateBox3 : UserControl, IIgnoresDevExpressSkins, ISupportsModified, IValidateControl, IReset, IBorderControl
+  public partial class FIESDateBox3 : UserControl, IIgnoresDevExpressSkins, ISupportsModified, IValidateControl, IReset, IBorderControl
   {
     private CalendarForm _CalendarForm;
     private string _DateFormat;

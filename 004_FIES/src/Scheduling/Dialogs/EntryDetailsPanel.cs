@@ -20,7 +20,7 @@ namespace Scheduling.Dialogs
 			this.InitializeComponent();
 		}
 
-		protected override void SetupBindings()
+		protected override void BindControls()
 		{
 			// Each box is bound to its field before it is registered with the page.
 			this.subjectTextBox.Bind(EntryDetails.SubjectField);

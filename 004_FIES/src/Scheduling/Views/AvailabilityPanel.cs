@@ -5,13 +5,10 @@ using System.Windows.Forms;
 using App.Shortcuts;
 using Collections2;
 using Data;
-using DateEditors;
-using DropEditors;
 using Entities.Dates;
 using Entities.Schedules;
 using GridColumns;
 using Grids;
-using Queries;
 
 namespace Scheduling.Views
 {
@@ -32,9 +29,9 @@ namespace Scheduling.Views
 			this.InitializeComponent();
 		}
 
-		protected override void SetupBindings()
+		protected override void BindControls()
 		{
-			this.entryTextBox.BindPath(new ArgumentList(Availability.EntryField));
+			this.entryTextBox.Bind(new ArgumentList(Availability.EntryField));
 			this.RegisterControl(this.entryTextBox);
 			this.startDatePicker.Bind(Availability.StartDateField);
 			this.RegisterControl(this.startDatePicker);

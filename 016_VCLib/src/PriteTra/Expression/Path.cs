@@ -108,6 +108,8 @@ namespace PriteTra.Expression
                 Lexem filter = tree == null ? null : tree.FindFilter(new Path(segments.Take(index + 1).ToArray()));
                 if (filter != null)
                     set.LoadFiltered(filter);
+                if (index == segments.Count - 1)
+                    return new EntityCollection(set);
                 return set.Select(child => Walk(child, index + 1, tree)).ToList();
             }
             if (field is LinkField)

@@ -1,7 +1,6 @@
 using EHR.Entities;
 using Expression = ConfigOption;
 using ExpressionBuilder = AttributeSet;
-using EntityQuery = DataQuery;
 using QueryResultList = System.Collections.Generic.List<EntityFactories.EntityRecord>;
 using System;
 using System.Collections.Generic;

@@ -1,0 +1,469 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using App.Actions;
+using EntityFactories;
+using LayoutNamespace;
+using NodeCollections;
+using SizeNamespace;
+
+namespace App.Bindings
+{
+    /// <summary>
+    /// A panel bound to one record. A panel names its bound controls in BindControls (each gets
+    /// its key, then RegisterControl); when a record is set, the controls show its values, what
+    /// the user enters goes into the record (the panel is then changed), and SaveChanges checks
+    /// the record's rules and saves it through its data context (on the client: the server).
+    /// </summary>
+    public class BindingBase : UserControl, DocGenerator, ControlItem
+    {
+        protected ErrorProvider errorProvider;
+        private readonly List<ControlItem> controls = new List<ControlItem>();
+        private EntityRecord entity;
+        private bool controlsBound;
+        private bool changed;
+        private bool readOnly;
+        private string actionName;
+        private string fileName;
+        private DockMode dockMode = DockMode.None;
+        private SizeMode sizeMode = SizeMode.Default;
+
+        public BindingBase()
+        {
+            errorProvider = new ErrorProvider();
+            errorProvider.ContainerControl = this;
+        }
+
+        /// <summary>Raised when a bound control changed the record.</summary>
+        public event EventHandler Changed;
+
+        #region Controls
+
+        /// <summary>Hook: gives each bound control its key and registers it. Runs once, before the first record is shown.</summary>
+        protected virtual void BindControls()
+        {
+        }
+
+        /// <summary>Adds a bound control: it shows the panel's record and reports its changes.</summary>
+        public void RegisterControl(ControlItem control)
+        {
+            if (control == null)
+                throw new ArgumentNullException("control");
+            if (controls.Contains(control))
+                return;
+            controls.Add(control);
+            control.ValueChanged += OnControlValueChanged;
+            control.SetReadOnly(readOnly);
+            if (entity != null)
+                control.SetItem(entity);
+        }
+
+        public void XtraItem(ControlItem control)
+        {
+            RegisterControl(control);
+        }
+
+        public void Add(ControlItem control)
+        {
+            RegisterControl(control);
+        }
+
+        /// <summary>The registered controls.</summary>
+        public IList<ControlItem> GetControls()
+        {
+            return controls.AsReadOnly();
+        }
+
+        private void EnsureControlsBound()
+        {
+            if (controlsBound)
+                return;
+            controlsBound = true;
+            BindControls();
+        }
+
+        private void OnControlValueChanged(object sender, EventArgs e)
+        {
+            var control = sender as Control;
+            if (control != null)
+                errorProvider.SetError(control, string.Empty);
+            MarkChanged();
+        }
+
+        #endregion
+
+        #region Record
+
+        /// <summary>Binds the panel to a record: reads ahead what BuildNode names, then shows it.</summary>
+        public void SetEntity(EntityRecord record)
+        {
+            EnsureControlsBound();
+            entity = record;
+            changed = false;
+            errorProvider.Clear();
+            if (record != null)
+            {
+                foreach (NodeFlags.ArgumentValue key in BuildNode(new ActionContext(record)))
+                    key.GetValue(record);
+                // A client record marked to be read again brings the paths it names.
+                var state = record as NodeInterop.AccountState;
+                if (state != null && !state.IsLoaded)
+                {
+                    foreach (NodeFlags.ArgumentValue key in state.Where)
+                        key.GetValue(record);
+                    state.IsLoaded = true;
+                }
+            }
+            RefreshState();
+        }
+
+        public void Attach(EntityRecord record)
+        {
+            SetEntity(record);
+        }
+
+        public void SetRecordList(EntityRecord record)
+        {
+            SetEntity(record);
+        }
+
+        /// <summary>Hook: shows the panel's view again once it is placed in its host (by default the record's values).</summary>
+        public virtual void RestoreViewState()
+        {
+            RefreshState();
+        }
+
+        /// <summary>The file the command that opened the panel named (null: none).</summary>
+        public void SetFileName(string name)
+        {
+            fileName = name;
+        }
+
+        public string GetFileName()
+        {
+            return fileName;
+        }
+
+        /// <summary>The record the panel is bound to (null before one is set).</summary>
+        public EntityRecord GetEntity()
+        {
+            return entity;
+        }
+
+        /// <summary>The record the panel is bound to.</summary>
+        protected EntityRecord MasterItem
+        {
+            get { return entity; }
+        }
+
+        public EntityRecord GetDataObject()
+        {
+            return entity;
+        }
+
+        public EntityRecord GetObject()
+        {
+            return entity;
+        }
+
+        /// <summary>Hook: the keys the panel needs read with its record; by default the keys of its bound controls.</summary>
+        public virtual BindingResult BuildNode(ActionContext context)
+        {
+            EnsureControlsBound();
+            var result = new BindingResult();
+            foreach (ControlItem control in controls)
+                if (control.GetBindingKey() != null)
+                    result.Add(control.GetBindingKey());
+            return result;
+        }
+
+        /// <summary>Hook: shows the record's values in the bound controls.</summary>
+        public virtual void RefreshState()
+        {
+            EnsureControlsBound();
+            foreach (ControlItem control in controls)
+                control.SetItem(entity);
+        }
+
+        #endregion
+
+        #region Changes and saving
+
+        /// <summary>Marks the record as changed by the panel and raises Changed.</summary>
+        public void MarkChanged()
+        {
+            changed = true;
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void NotifyChanged()
+        {
+            MarkChanged();
+        }
+
+        public void MarkModified()
+        {
+            MarkChanged();
+        }
+
+        /// <summary>The name of the action the panel was opened for (null when none was given).</summary>
+        public string GetActionName()
+        {
+            return actionName;
+        }
+
+        public void SetActionName(string name)
+        {
+            actionName = name;
+        }
+
+        public bool HasChanges()
+        {
+            return changed;
+        }
+
+        /// <summary>Read-only panels show the record and let nothing be entered.</summary>
+        public void SetReadOnly(bool value)
+        {
+            readOnly = value;
+            foreach (ControlItem control in controls)
+                control.SetReadOnly(value);
+        }
+
+        public bool IsReadOnly()
+        {
+            return readOnly;
+        }
+
+        /// <summary>Hook: true when every bound control holds a value its column takes and the record keeps its rules; the errors are shown beside the controls.</summary>
+        public virtual bool ValidateInput()
+        {
+            errorProvider.Clear();
+            bool valid = true;
+            foreach (ControlItem control in controls)
+            {
+                if (!control.IsValid())
+                {
+                    valid = false;
+                    var c = control as Control;
+                    if (c != null)
+                        errorProvider.SetError(c, control.GetErrorText());
+                }
+            }
+            if (entity == null)
+                return valid;
+            RuleSet rules = entity.CheckRules(null);
+            if (!rules.IsValid)
+            {
+                valid = false;
+                var shown = new List<RuleSet.Violation>();
+                foreach (ControlItem control in controls)
+                {
+                    var c = control as Control;
+                    var key = control.GetBindingKey() as NodeKinds.BindingMode;
+                    if (c == null || key == null)
+                        continue;
+                    RuleSet.Violation violation = rules.Find(v => v.Record == entity && string.Equals(v.Field, key.Column, StringComparison.OrdinalIgnoreCase));
+                    if (violation != null)
+                    {
+                        errorProvider.SetError(c, violation.Message);
+                        shown.Add(violation);
+                    }
+                }
+                // Broken rules of no bound control are shown beside the panel itself.
+                var rest = rules.FindAll(v => !shown.Contains(v));
+                if (rest.Count > 0)
+                    errorProvider.SetError(this, string.Join(Environment.NewLine, rest));
+            }
+            return valid;
+        }
+
+        /// <summary>Checks the input and saves the record through its data context; false when the input is not valid.</summary>
+        public bool SaveChanges()
+        {
+            return SaveChanges(false);
+        }
+
+        /// <summary>Hook: checks the input and, unless checkOnly, saves the record through its data context (on the client: the server); false when the input is not valid.</summary>
+        public virtual bool SaveChanges(bool checkOnly)
+        {
+            if (entity == null)
+                return true;
+            if (!ValidateInput())
+                return false;
+            if (checkOnly)
+                return true;
+            entity.GetContext().Save(entity);
+            changed = false;
+            ExecuteCompleting();
+            return true;
+        }
+
+        /// <summary>Hook: runs after the panel saved its record.</summary>
+        protected virtual void ExecuteCompleting()
+        {
+        }
+
+        #endregion
+
+        #region Layout
+
+        /// <summary>How the panel sits in the window that shows it.</summary>
+        public void SetDockMode(DockMode mode)
+        {
+            dockMode = mode ?? DockMode.None;
+            Dock = dockMode.Style;
+        }
+
+        public DockMode GetDockMode()
+        {
+            return dockMode;
+        }
+
+        /// <summary>How the window that shows the panel is sized.</summary>
+        public void SetSizeMode(SizeMode mode)
+        {
+            sizeMode = mode ?? SizeMode.Default;
+        }
+
+        public SizeMode GetSizeMode()
+        {
+            return sizeMode;
+        }
+
+        #endregion
+
+        /// <summary>Hook: shows the panel's content again; by default the record's values (RefreshState).</summary>
+        public virtual void RefreshContent()
+        {
+            RefreshState();
+        }
+
+        /// <summary>Hook: releases what the panel holds; runs when the panel is disposed.</summary>
+        protected virtual void OnReleaseResources()
+        {
+        }
+
+        #region As a bound control
+
+        // A panel is itself a bound control: a browser or another panel that shows it hands it
+        // its record (SetItem) and follows its changes.
+
+        NodeFlags.ArgumentValue ControlItem.GetBindingKey()
+        {
+            return null;
+        }
+
+        void ControlItem.SetItem(EntityRecord item)
+        {
+            SetEntity(item);
+        }
+
+        void ControlItem.RefreshView()
+        {
+            RefreshState();
+        }
+
+        bool ControlItem.IsValid()
+        {
+            return ValidateInput();
+        }
+
+        string ControlItem.GetErrorText()
+        {
+            return errorProvider.GetError(this);
+        }
+
+        event EventHandler ControlItem.ValueChanged
+        {
+            add { Changed += value; }
+            remove { Changed -= value; }
+        }
+
+        #endregion
+
+        protected override void OnLoad(EventArgs e)
+        {
+            EnsureControlsBound();
+            base.OnLoad(e);
+        }
+
+        #region Window
+
+        private Form hostForm;
+
+        /// <summary>The window that shows the panel asks to save the changes before it closes.</summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            AttachHostForm();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            AttachHostForm();
+        }
+
+        private void AttachHostForm()
+        {
+            Form form = FindForm();
+            if (form == hostForm)
+                return;
+            if (hostForm != null)
+                hostForm.FormClosing -= OnHostFormClosing;
+            hostForm = form;
+            if (hostForm != null)
+                hostForm.FormClosing += OnHostFormClosing;
+        }
+
+        private void OnHostFormClosing(object sender, FormClosingEventArgs e)
+        {
+            // A dialog closed with OK or Cancel leaves the decision to its caller.
+            if (e.Cancel || !changed || readOnly || entity == null || hostForm.Modal)
+                return;
+            DialogResult answer = MessageBox.Show(hostForm, "Сохранить изменения?", hostForm.Text, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (answer == DialogResult.Cancel)
+                e.Cancel = true;
+            else if (answer == DialogResult.Yes)
+                e.Cancel = !TrySave();
+        }
+
+        /// <summary>Saves the changes; a failure is shown to the user and leaves the panel open.</summary>
+        private bool TrySave()
+        {
+            try
+            {
+                return SaveChanges();
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.Write(ex);
+                MessageBox.Show(FindForm(), ex.Message, FindForm() != null ? FindForm().Text : string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+        }
+
+        /// <summary>Ctrl+S saves the record.</summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == (Keys.Control | Keys.S) && !readOnly && entity != null)
+            {
+                TrySave();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                OnReleaseResources();
+            if (disposing)
+                errorProvider.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}

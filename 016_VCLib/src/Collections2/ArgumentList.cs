@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using NodeFlags;
+
+namespace Collections2
+{
+    /// <summary>
+    /// A path of keys from a record: each key but the last names a link or a child set, the last
+    /// one the column read (a single key is the column itself).
+    /// </summary>
+    [Serializable]
+    public class ArgumentList : ArgumentValue
+    {
+        private readonly List<ArgumentValue> items = new List<ArgumentValue>();
+
+        public ArgumentList(params ArgumentValue[] values)
+        {
+            if (values == null)
+                throw new ArgumentNullException("values");
+            foreach (ArgumentValue value in values)
+            {
+                var nested = value as ArgumentList;
+                if (nested != null)
+                    items.AddRange(nested.items);
+                else if (value != null)
+                    items.Add(value);
+            }
+            if (items.Count == 0)
+                throw new ArgumentException("A path needs at least one key.", "values");
+        }
+
+        /// <summary>The keys of the path, first to last.</summary>
+        public IList<ArgumentValue> Items
+        {
+            get { return items.AsReadOnly(); }
+        }
+
+        public int GetCount()
+        {
+            return items.Count;
+        }
+
+        public override ConfigOption ToOption()
+        {
+            if (items.Count == 1)
+                return items[0].ToOption();
+            return new PriteTra.Expression.Path(items.Select(i => i.ToOption()).ToArray());
+        }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as ArgumentList;
+            return other != null && other.items.SequenceEqual(items);
+        }
+
+        public override int GetHashCode()
+        {
+            return items.Aggregate(17, (h, i) => h * 31 + i.GetHashCode());
+        }
+
+        public override string ToString()
+        {
+            return string.Join(".", items.Select(i => i.ToString()));
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using NodeKinds;
+
+/// <summary>The column keys of a cost allocation (AllocationModel) that its panel binds.</summary>
+public static class ColumnSpec
+{
+    public static BindingMode NameKey { get; } = new BindingMode("Name");
+    public static BindingMode AmountKey { get; } = new BindingMode("Amount");
+    public static BindingMode NodesKey { get; } = new BindingMode("Nodes");
+}

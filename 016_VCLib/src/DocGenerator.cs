@@ -1,0 +1,5 @@
+/// <summary>A view of a record that can show the record's current values again.</summary>
+public interface DocGenerator
+{
+    void RefreshState();
+}

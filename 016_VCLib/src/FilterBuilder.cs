@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using NodeFlags;
+
+/// <summary>
+/// A filter: conditions (CommandBinding) and nested filters joined by and (the default) or by
+/// or; an empty filter restricts nothing.
+/// </summary>
+[Serializable]
+public class FilterBuilder : App.Contexts.NavigationContext
+{
+    private readonly List<ArgumentValue> items = new List<ArgumentValue>();
+
+    public FilterBuilder() : this(ParameterKind.And)
+    {
+    }
+
+    public FilterBuilder(ParameterKind kind)
+    {
+        Kind = kind ?? ParameterKind.And;
+    }
+
+    public ParameterKind Kind { get; private set; }
+
+    public void Add(ArgumentValue condition)
+    {
+        if (condition != null)
+            items.Add(condition);
+    }
+
+    public int Count()
+    {
+        return items.Count;
+    }
+
+    public override ConfigOption ToOption()
+    {
+        var group = new DependencyBuilder(Kind.Operator);
+        foreach (ArgumentValue item in items)
+            group.Add(item.ToOption());
+        return group;
+    }
+}

@@ -1,0 +1,5 @@
+namespace ListHandlers
+{
+    /// <summary>Handles a list's ItemAdding event.</summary>
+    public delegate void ItemAddingEventHandler(object sender, ListEvents.ItemAddingEventArgs e);
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using NodeFlags;
+
+namespace NodeCollections
+{
+    /// <summary>
+    /// The keys (columns and paths) a bound panel or a request needs from its record, each once,
+    /// in the order they were added.
+    /// </summary>
+    [Serializable]
+    public class BindingResult : IEnumerable<ArgumentValue>
+    {
+        private readonly List<ArgumentValue> items = new List<ArgumentValue>();
+
+        public BindingResult()
+        {
+        }
+
+        public BindingResult(params ArgumentValue[] values)
+        {
+            foreach (ArgumentValue value in values)
+                Add(value);
+        }
+
+        /// <summary>Adds a key unless it is there already.</summary>
+        public void Add(ArgumentValue value)
+        {
+            if (value == null)
+                throw new ArgumentNullException("value");
+            if (!items.Contains(value))
+                items.Add(value);
+        }
+
+        public void AddField(ArgumentValue value)
+        {
+            Add(value);
+        }
+
+        public void AddRange(BindingResult other)
+        {
+            foreach (ArgumentValue value in other)
+                Add(value);
+        }
+
+        public bool Contains(ArgumentValue value)
+        {
+            return items.Contains(value);
+        }
+
+        public int Count
+        {
+            get { return items.Count; }
+        }
+
+        public IEnumerator<ArgumentValue> GetEnumerator()
+        {
+            return items.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using System;
+using System.Runtime.Serialization;
+using DataAccess;
+using DataObjects;
+using EntityFactories;
+using NodeCollections;
+
+namespace NodeInterop
+{
+    /// <summary>
+    /// The base of the client's record classes that are reached by the number of their data object
+    /// (ClassInfo.GetId(), CreateInstance, Repository.Select): a record with a copy (Clone), the
+    /// record it refers to (GetReference), and the paths to read again when it is next shown
+    /// (Where, IsLoaded).
+    /// </summary>
+    [Serializable]
+    public class AccountState : RecordBase
+    {
+        [NonSerialized]
+        private BindingResult where;
+
+        protected AccountState(string dataName) : base(dataName)
+        {
+            IsLoaded = true;
+        }
+
+        protected AccountState(ObjectDefinition od, DataContext apartment, object pkValue) : base(od, apartment, pkValue)
+        {
+            IsLoaded = true;
+        }
+
+        protected AccountState(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+            IsLoaded = true;
+        }
+
+        /// <summary>The key of the record itself (a path that starts with it reads from the record it is on).</summary>
+        public static NodeKinds.BindingMode Current { get; } = new NodeKinds.BindingMode(ExpressionType.Default.GetColumnName());
+
+        /// <summary>The key of a record's name column (the column a record is shown and looked up by).</summary>
+        public static NodeKinds.BindingMode NameProperty { get; } = new NodeKinds.BindingMode("Name");
+
+        /// <summary>A new record of the data object with the given number, with its defaults when initialize is set.</summary>
+        public static EntityRecord CreateInstance(int classId, bool initialize)
+        {
+            return Create(GetDefinition(classId).Name, initialize);
+        }
+
+        /// <summary>The data object of the record (its number is ClassInfo.GetId()).</summary>
+        public ObjectDefinition ClassInfo
+        {
+            get { return Description; }
+        }
+
+        /// <summary>The records of the record's data context, found by data object number and key.</summary>
+        public RecordRepository Repository
+        {
+            get { return new RecordRepository(GetContext()); }
+        }
+
+        /// <summary>A copy of the record (its stored values, in the same context), to edit without touching the record.</summary>
+        public AccountState Clone()
+        {
+            return (AccountState)SimpleClone();
+        }
+
+        /// <summary>The record a link to this record stores: the record itself.</summary>
+        public EntityRecord GetReference()
+        {
+            return this;
+        }
+
+        /// <summary>The key of the child records of a record (its Children set).</summary>
+        public static NodeKinds.BindingMode ChildrenKey { get; } = new NodeKinds.BindingMode("Children");
+
+        /// <summary>The data object with the given number (its caption: GetTitle()).</summary>
+        public static ObjectDefinition FromKind(int kind)
+        {
+            return GetDefinition(kind);
+        }
+
+        /// <summary>The number of the record's data object.</summary>
+        public int GetKind()
+        {
+            return ClassInfo.GetId();
+        }
+
+        /// <summary>The record's name (its Name column).</summary>
+        public string GetName()
+        {
+            return System.Convert.ToString(GetFields()[NameProperty.Column].Value);
+        }
+
+        /// <summary>The record's amount (its Amount column; 0 when empty).</summary>
+        public decimal GetAmount()
+        {
+            object value = GetFields()["Amount"].Value;
+            return value == null ? 0m : System.Convert.ToDecimal(value);
+        }
+
+        /// <summary>The account the record belongs to (its Account column); an account itself when the record has none.</summary>
+        public EntityRecord GetAccount()
+        {
+            return GetFields().Contains("Account") ? (EntityRecord)GetFields()["Account"].Value : this;
+        }
+
+        /// <summary>The paths (columns, references, child sets) to read again when the record is next shown.</summary>
+        public BindingResult Where
+        {
+            get { return where ?? (where = new BindingResult()); }
+        }
+
+        /// <summary>False when the record is to be read again (the paths of Where) before it is shown.</summary>
+        public bool IsLoaded { get; set; }
+    }
+}

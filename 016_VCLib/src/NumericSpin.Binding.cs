@@ -1,0 +1,84 @@
+using System;
+using EntityFactories;
+using NodeFlags;
+
+/// <summary>
+/// The number box as a bound control: Bind gives it the column (or path) of its record; it shows
+/// the column's value (an empty column shows the minimum) and writes the number the user sets
+/// back into the record.
+/// </summary>
+public partial class NumericSpin : ControlItem
+{
+    private ArgumentValue bindingKey;
+    private EntityRecord boundItem;
+    private bool showingValue;
+
+    /// <summary>Binds the box to a key of its record.</summary>
+    public void Bind(ArgumentValue key)
+    {
+        bindingKey = key;
+        RefreshView();
+    }
+
+    public void SetMaximum(decimal maximum)
+    {
+        Maximum = maximum;
+    }
+
+    public void SetMinimum(decimal minimum)
+    {
+        Minimum = minimum;
+    }
+
+    public ArgumentValue GetBindingKey()
+    {
+        return bindingKey;
+    }
+
+    public void SetItem(EntityRecord item)
+    {
+        boundItem = item;
+        RefreshView();
+    }
+
+    public void RefreshView()
+    {
+        showingValue = true;
+        try
+        {
+            object value = bindingKey == null || boundItem == null ? null : bindingKey.GetValue(boundItem);
+            decimal number = value == null || value is DBNull ? Minimum : Convert.ToDecimal(value);
+            Value = Math.Max(Minimum, Math.Min(Maximum, number));
+        }
+        finally
+        {
+            showingValue = false;
+        }
+    }
+
+    public bool IsValid()
+    {
+        return true;
+    }
+
+    public string GetErrorText()
+    {
+        return null;
+    }
+
+    public void SetReadOnly(bool readOnly)
+    {
+        ReadOnly = readOnly;
+        InterceptArrowKeys = !readOnly;
+    }
+
+    /// <summary>Writes the number the user set into the record; a value shown from the record raises nothing.</summary>
+    protected override void OnValueChanged(EventArgs e)
+    {
+        if (showingValue)
+            return;
+        if (bindingKey != null && boundItem != null)
+            bindingKey.SetValue(boundItem, Value);
+        base.OnValueChanged(e);
+    }
+}

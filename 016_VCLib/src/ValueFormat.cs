@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.Serialization;
+using DataObjects;
+using NodeKinds;
+
+/// <summary>A target of allocated amounts (the target of a share and of a record line).</summary>
+[Serializable]
+public class ValueFormat : NodeInterop.AccountState
+{
+        protected ValueFormat(string dataName) : base(dataName)
+        {
+        }
+
+        protected ValueFormat(ObjectDefinition od, DataAccess.DataContext apartment, object pkValue) : base(od, apartment, pkValue)
+        {
+        }
+
+        protected ValueFormat(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+        }
+}

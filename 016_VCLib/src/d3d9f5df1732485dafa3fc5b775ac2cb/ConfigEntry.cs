@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using NodeFlags;
+
+namespace d3d9f5df1732485dafa3fc5b775ac2cb
+{
+    /// <summary>
+    /// A query for the values of some columns of a data object (a list of values rather than of
+    /// records): its columns, filter and order become a DataRequest that the server runs.
+    /// </summary>
+    public class ConfigEntry : IParameterStore
+    {
+        private readonly List<ArgumentValue> columns = new List<ArgumentValue>();
+        private readonly List<ArgumentValue> order = new List<ArgumentValue>();
+        private string dataName;
+
+        /// <summary>Adds a column to the values read (in the order of the row arrays).</summary>
+        public void AddColumn(ArgumentValue column)
+        {
+            if (column == null)
+                throw new ArgumentNullException("column");
+            columns.Add(column);
+        }
+
+        /// <summary>The column that identifies a row; it is read with the others.</summary>
+        public ArgumentValue KeyField { get; set; }
+
+        public ArgumentValue Filter { get; set; }
+
+        public int Top { get; set; }
+
+        void IParameterStore.SetTableName(string name)
+        {
+            dataName = name;
+        }
+
+        void IParameterStore.AddOrderBy(ArgumentValue key)
+        {
+            order.Add(key);
+        }
+
+        ValueTable IParameterStore.Load()
+        {
+            if (string.IsNullOrEmpty(dataName))
+                throw new InvalidOperationException("The query names no data object.");
+            var fields = new ExpressionList();
+            foreach (ArgumentValue column in columns)
+                fields.Add(column.ToOption());
+            if (KeyField != null && !columns.Contains(KeyField))
+                fields.Add(KeyField.ToOption());
+            var request = new DataRequest();
+            request.SetEntityName(dataName);
+            if (Filter != null)
+                request.Condition = (PriteTra.Expression.Lexem)Filter.ToOption();
+            request.Fields = fields;
+            foreach (ArgumentValue key in order)
+                request.AddSort(key.ToOption(), false);
+            request.Top = Top;
+            return new ValueTable(request.Execute());
+        }
+    }
+}

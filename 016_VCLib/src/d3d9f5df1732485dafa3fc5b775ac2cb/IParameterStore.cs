@@ -1,0 +1,24 @@
+using NodeFlags;
+
+namespace d3d9f5df1732485dafa3fc5b775ac2cb
+{
+    /// <summary>
+    /// A query of the client: the data object it reads, its filter and order; Load runs it on the
+    /// server and gives the rows.
+    /// </summary>
+    public interface IParameterStore
+    {
+        /// <summary>The data object ("SCHEMA.TABLE") the query reads.</summary>
+        void SetTableName(string dataName);
+
+        void AddOrderBy(ArgumentValue key);
+
+        /// <summary>The condition the rows meet (null: all rows).</summary>
+        ArgumentValue Filter { get; set; }
+
+        /// <summary>The most rows read (0: all).</summary>
+        int Top { get; set; }
+
+        ValueTable Load();
+    }
+}
