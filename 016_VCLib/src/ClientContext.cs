@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Linq;
 using System.Net.Sockets;
 using System.Runtime.Remoting;
@@ -41,8 +40,8 @@ public class ClientContext
     /// </summary>
     public void Connect(string login)
     {
-        if (!ChannelServices.RegisteredChannels.OfType<TcpChannel>().Any())
-            ChannelServices.RegisterChannel(new TcpChannel(new Hashtable { { "port", 0 } }, null, null), false);
+        if (ChannelServices.GetChannel("VCLib.client") == null)
+            ChannelServices.RegisterChannel(new TcpClientChannel("VCLib.client", null), false);
         var service = (RemoteService)Activator.GetObject(typeof(RemoteService), "tcp://" + ServerAddress + "/VCLib.rem");
         Process.Runner = service;
         DataContext.Current = new DataContext(service);

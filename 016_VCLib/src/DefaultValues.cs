@@ -11,4 +11,10 @@ public static class DefaultValues
         VCLib.Server.UserConnection connection = ClientContext.TSServer.Connection;
         return connection == null ? null : connection.User;
     }
+
+    /// <summary>Today's date (the date an empty date box takes on Enter).</summary>
+    public static System.DateTime GetCurrentDate()
+    {
+        return System.DateTime.Today;
+    }
 }

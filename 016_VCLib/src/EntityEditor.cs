@@ -53,7 +53,7 @@ public class EntityEditor : Form
         buttons.FlowDirection = FlowDirection.RightToLeft;
         buttons.Height = 36;
         var cancel = new Button();
-        cancel.Text = "Cancel";
+        cancel.Text = "Отмена";
         cancel.DialogResult = DialogResult.Cancel;
         var ok = new Button();
         ok.Text = "OK";

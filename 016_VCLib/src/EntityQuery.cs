@@ -43,6 +43,18 @@ public class EntityQuery : DataQuery, IParameterStore
         order.Add(key);
     }
 
+    /// <summary>The keys the records are sorted by (ascending, in turn) when they are read.</summary>
+    public List<ArgumentValue> SortFields()
+    {
+        return order;
+    }
+
+    /// <summary>Reads the records (as Execute).</summary>
+    public AccountStateCollection Fetch()
+    {
+        return Execute();
+    }
+
     /// <summary>Reads the records.</summary>
     public new AccountStateCollection Execute()
     {

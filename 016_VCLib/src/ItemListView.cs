@@ -11,7 +11,7 @@ using NodeFlags;
 /// (AddItems), the Remove link removes the selected rows; with AllowEdit a row's text can be
 /// edited in place and is written into the child record.
 /// </summary>
-public class ItemListView : ListView, ControlItem, IFilterable
+public class ItemListView : ListView, ControlItem, IFilterable, App.ListBinding.IListBinding
 {
     private ArgumentValue source;
     private EntityRecord item;
@@ -19,6 +19,7 @@ public class ItemListView : ListView, ControlItem, IFilterable
     private LinkLabel removeLink;
     private string filterText;
     private bool readOnly;
+    private bool autoSizeColumns;
 
     public event EventHandler ValueChanged;
 
@@ -93,6 +94,22 @@ public class ItemListView : ListView, ControlItem, IFilterable
         return source == null || item == null ? null : source.GetValue(item) as PlanValueSmoSet;
     }
 
+    // The list under the method names of the record forms.
+    public void SetValidationResult(ArgumentList set) { Bind(set); }
+    public void SetAddLink(LinkLabel link) { AddLink = link; }
+    public void SetRemoveLink(LinkLabel link) { RemoveLink = link; }
+    public void SetSettingsKey(string key) { ColumnKey = key; }
+    public void SetDataSource(EntityRecord account) { Account = account; }
+
+    void App.ListBinding.IListBinding.SetDisplayMember(string column)
+    {
+        if (column != null)
+            ColumnKey = column;
+    }
+
+    /// <summary>Sizes the columns to their contents whenever the rows are read (true).</summary>
+    public void SetAutoSizeColumns(bool autoSize) { autoSizeColumns = autoSize; }
+
     /// <summary>Reads the rows again from the bound record's set.</summary>
     public void Reload()
     {
@@ -120,6 +137,8 @@ public class ItemListView : ListView, ControlItem, IFilterable
         {
             EndUpdate();
         }
+        if (autoSizeColumns && Columns.Count > 0)
+            AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
     }
 
     #region ControlItem

@@ -23,6 +23,7 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
     private bool readOnly;
     private string dataName;
     private ArgumentValue displayKey;
+    private NodeCollections.BindingResult displayColumns;
     private App.Contexts.NavigationContext criteria;
     private DataContext session;
 
@@ -154,6 +155,21 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
         ValueChanged += handler;
     }
 
+    public EntityRecord GetSelected()
+    {
+        return GetValue();
+    }
+
+    public void SetSelected(EntityRecord record)
+    {
+        SetAccount(record, false);
+    }
+
+    public void AddSelectionChangedHandler(EventHandler handler)
+    {
+        AddValueChanged(handler);
+    }
+
     /// <summary>The bound record's value changed: shows it and tells the listeners.</summary>
     protected void OnValueChanged()
     {
@@ -205,6 +221,12 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
         dataName = name;
     }
 
+    /// <summary>The data object the records are picked from, by its number.</summary>
+    public void SetTypeId(int id)
+    {
+        dataName = EntityRecord.GetDefinition(id).Name;
+    }
+
     public string GetDataName()
     {
         if (!string.IsNullOrEmpty(dataName))
@@ -225,6 +247,29 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
     public ArgumentValue GetDisplayKey()
     {
         return displayKey;
+    }
+
+    /// <summary>The column the records are shown and looked up by, by name (empty: their code).</summary>
+    public void SetLookupMember(string column)
+    {
+        SetDisplayKey(string.IsNullOrEmpty(column) ? null : new NodeKinds.BindingMode(column));
+    }
+
+    /// <summary>Binds the editor to a key of its record (the name the record forms use).</summary>
+    public void SetValidationException(ArgumentValue key)
+    {
+        SetBindingMode(key);
+    }
+
+    /// <summary>Keys the chooser shows besides the display column (null: none).</summary>
+    public void SetDisplayColumns(NodeCollections.BindingResult columns)
+    {
+        displayColumns = columns;
+    }
+
+    public NodeCollections.BindingResult GetBaseResult()
+    {
+        return displayColumns;
     }
 
     /// <summary>The condition the records offered meet (null: all).</summary>
@@ -287,8 +332,11 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
         choice.Criteria = criteria;
         choice.SelectedValue = value;
         choice.IsLookup = true;
+        choice.Result = new NodeCollections.BindingResult();
         if (displayKey != null)
-            choice.Result = new NodeCollections.BindingResult(displayKey);
+            choice.Result.Add(displayKey);
+        if (displayColumns != null)
+            choice.Result.AddRange(displayColumns);
         EntityRecord picked = WindowManager.ShowPicker(choice);
         if (picked != null)
             SetAccount(picked, false);

@@ -7,6 +7,9 @@ using NodeKinds;
 [Serializable]
 public class ValueFormat : NodeInterop.AccountState
 {
+    public static BindingMode NameField { get; } = new BindingMode("Name");
+    public static BindingMode IsActiveField { get; } = new BindingMode("IsActive");
+
         protected ValueFormat(string dataName) : base(dataName)
         {
         }

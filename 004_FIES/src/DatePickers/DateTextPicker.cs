@@ -3,23 +3,12 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using __n8e612a263bbbe77ff59df612;
-using __na9ed49e400af5591913cd5c5;
 using NodeCollections;
-using dd83d13b9ebb4734ab4c1f790fd96f30;
-using __nbe63c80fa2e97e05b2aa1448;
-using a2f4f5c7256341728a229caf6e8fcc0a;
 using NodeKinds;
 using Collections2;
-using __nddeb40da50deba1f0984048a;
-using __nf31ec0ce27cb797671433e43;
 using Protect_System;
 using NodeInterop;
-using __n9c8fba0fa7fa7746741e5e71;
-using eb69f111441b43bab0287f6a65dd0c00;
-using e0090688aac44f0fa761bd6ba8e70a48;
-using __n89f1b015eb5295c7b2afc827;
-using b20ac3db5d2c49d49b672db1970a8c3c;
+using App.Actions;
 
 namespace DatePickers {
  /// <summary>
@@ -114,7 +103,7 @@ namespace DatePickers {
    BindingResult result = new BindingResult();
    // A binding is added only when no context is given.
    if (context == null) {
-    result.AddBinding(DataBinding);
+    result.Add(DataBinding);
    }
    return result;
   }
@@ -272,7 +261,7 @@ namespace DatePickers {
    try {
     base.OnLoad(e);
     if ( !DesignMode ) {
-     _MonthCalendar = new MonthCalendarPanel();
+     _MonthCalendar = new PriteTra.UI.CalendarForm();
      _DateSelected = new DateRangeEventHandler( this.monthCalendar1_DateSelected );
      _MonthCalendar.Calendar.DateSelected += ( _DateSelected );
     }

@@ -1,12 +1,10 @@
 #region
 
 using App.CheckBoxes;
-using App.Choices;
+using Combos;
 using App.Compat;
 using App.GridBinding;
 using App.ListBinding;
-using App.ListViews;
-using App.TextEditors;
 using DatePickers;
 using Editors.Lookup;
 using LayoutNamespace;
@@ -976,7 +974,7 @@ namespace ItemAllocation
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
       this.Controls.Add(this.mainTabControl);
       this.SetDockMode(DockMode.None);
-      this.SetSizingMode(SizingMode.None);
+      this.SetSizeMode(SizeMode.None);
       this.Name = StringTable.Get(535);
       this.Size = new System.Drawing.Size(790, 553);
       ((System.ComponentModel.ISupportInitialize) (this.errorProvider)).EndInit();

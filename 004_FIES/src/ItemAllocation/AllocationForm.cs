@@ -5,17 +5,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using App.Actions;
 using App.Allocations;
-using App.Commands;
-using App.Documents;
 using App.Editing;
-using App.Formats;
-using App.Grid;
 using App.GridBinding;
 using App.Model;
-using App.Queries;
 using App.Shares;
 using App.Shortcuts;
-using App.Values;
 using Collections2;
 using Editors.Lookup;
 using NodeCollections;
@@ -199,10 +193,10 @@ namespace ItemAllocation
       BindModel(allocationGrid);
     }
 
-    public override BindingResult CreateRowItem (ActionContext context)
+    public override BindingResult BuildNode (ActionContext context)
     {
       // first and second are the same object, so both paths below are added to the one result.
-      var result = base.CreateRowItem(context);
+      var result = base.BuildNode(context);
 
       // Adds the company's name and short-name paths under each allocation row, next to whatever
       // the base returns.
@@ -325,7 +319,7 @@ namespace ItemAllocation
     /// </summary>
     private void ApplyToRowButton_Click (object sender, EventArgs e)
     {
-      if (allocationGrid.CurrentCell != null)
+      if ((object)allocationGrid.CurrentCell != null)
       {
         {
           var rowNumber = allocationGrid.CurrentCell.RowNumber;

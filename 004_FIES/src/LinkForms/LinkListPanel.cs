@@ -2,6 +2,7 @@ using App.Shortcuts;
 using Collections2;
 using LayoutNamespace;
 using SizeNamespace;
+using Protect_System;
 
 namespace LinkForms {
     public partial class LinkListPanel : PageBinding {
@@ -15,13 +16,13 @@ namespace LinkForms {
         }
 
         protected override void BindControls() {
-            this.filterTextBox.SetBindingKey(LinkKeys.Filter);
+            this.filterTextBox.Bind(LinkKeys.Filter);
             this.RegisterControl(this.filterTextBox);
             // The list view takes its columns from the Links key and is given both link labels
             // before it is registered.
-            this.resultsListView.SetColumns(new ArgumentList(LinkKeys.Links));
-            this.resultsListView.SetOpenLink(this.openLinkLabel);
-            this.resultsListView.SetHelpLink(this.helpLinkLabel);
+            this.resultsListView.SetValidationResult(new ArgumentList(LinkKeys.Links));
+            this.resultsListView.SetAddLink(this.openLinkLabel);
+            this.resultsListView.SetRemoveLink(this.helpLinkLabel);
             this.RegisterControl(this.resultsListView);
         }
 
@@ -76,16 +77,16 @@ namespace LinkForms {
             // 
             // resultsListView
             // 
-            this.resultsListView.SetCheckable(false);
+            this.resultsListView.CheckBoxes = false;
             this.resultsListView.FullRowSelect = true;
             this.resultsListView.GridLines = true;
             this.resultsListView.HideSelection = false;
-            this.resultsListView.SetKeyColumn(StringTable.GetString(267));
+            this.resultsListView.SetSettingsKey(StringTable.GetString(267));
             this.resultsListView.Location = new System.Drawing.Point(240, 55);
             this.resultsListView.Name = StringTable.GetString(268);
-            this.resultsListView.SetAccountState(null);
+            this.resultsListView.SetDataSource(null);
             this.resultsListView.Size = new System.Drawing.Size(224, 120);
-            ((IFilterSource)this.resultsListView).SetFilterText(null);
+            this.resultsListView.FilterText = null;
             this.resultsListView.TabIndex = 3;
             this.resultsListView.UseCompatibleStateImageBehavior = false;
             this.resultsListView.View = System.Windows.Forms.View.Details;

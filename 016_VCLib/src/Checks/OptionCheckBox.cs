@@ -20,6 +20,11 @@ namespace Checks
             RefreshView();
         }
 
+        public void SetValidationException(ArgumentValue bindingKey)
+        {
+            Bind(bindingKey);
+        }
+
         public ArgumentValue GetBindingKey()
         {
             return key;

@@ -27,6 +27,11 @@ namespace Combos
             RefreshView();
         }
 
+        public void SetValidationException(ArgumentValue bindingKey)
+        {
+            Bind(bindingKey);
+        }
+
         public void SetAutoLoad(bool load)
         {
             autoLoad = load;

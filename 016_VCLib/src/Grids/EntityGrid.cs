@@ -15,7 +15,7 @@ namespace Grids
     /// row's record (ValueChanged); new rows and deleting rows are allowed as SetAllowNew and
     /// SetAllowDelete say (a new row adds a record to the set, a deleted row removes it).
     /// </summary>
-    public class EntityGrid : DataGrid, ControlItem
+    public class EntityGrid : DataGrid, ControlItem, App.GridBinding.IBoundGrid
     {
         private readonly List<EditorColumn> columns = new List<EditorColumn>();
         private readonly List<EntityRecord> rows = new List<EntityRecord>();
@@ -37,10 +37,26 @@ namespace Grids
             RefreshState();
         }
 
+        public void SetValidationResult(ArgumentList setPath)
+        {
+            BindPath(setPath);
+        }
+
+        /// <summary>The record of the row (null past the last row).</summary>
+        public EntityRecord GetRowItem(int rowNumber)
+        {
+            return rowNumber >= 0 && rowNumber < rows.Count ? rows[rowNumber] : null;
+        }
+
         public void SetAllowNew(bool allow)
         {
             allowNew = allow;
             RefreshState();
+        }
+
+        public void SetAllowAdd(bool allow)
+        {
+            SetAllowNew(allow);
         }
 
         public void SetAllowDelete(bool allow)

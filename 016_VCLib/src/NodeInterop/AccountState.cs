@@ -79,6 +79,18 @@ namespace NodeInterop
             return GetDefinition(kind);
         }
 
+        /// <summary>The value at the key (a column or a path) of the record.</summary>
+        public object GetValue(NodeFlags.ArgumentValue key)
+        {
+            return key.GetValue(this);
+        }
+
+        /// <summary>Sets the value at the key (a column or a path) of the record.</summary>
+        public void SetValue(NodeFlags.ArgumentValue key, object value)
+        {
+            key.SetValue(this, value);
+        }
+
         /// <summary>The number of the record's data object.</summary>
         public int GetKind()
         {

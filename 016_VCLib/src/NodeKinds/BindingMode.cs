@@ -36,6 +36,7 @@ namespace NodeKinds
         public static BindingMode Second { get; } = new BindingMode("Second");
         public static BindingMode File { get; } = new BindingMode("File");
         public static BindingMode Folder { get; } = new BindingMode("Folder");
+        public static BindingMode ShortName { get; } = new BindingMode("ShortName");
 
         /// <summary>Ends a load path (RecordLoader.Include): the record at the path is read with its child sets.</summary>
         public static BindingMode Cascade { get; } = new BindingMode("Cascade");

@@ -4,12 +4,12 @@ using System.Windows.Forms;
 using PriteTra.UI;
 using VCLib.Client;
 using IxbeVel.Client;
-using IxbeVel.Entities;
-using VCLib.Entities;
 using FIES.Entities;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraEditors.Repository;
+using PlanItem = FiesPlanItems.PathSegments;
+using BaseMeetingProtocol = MeetingProtocols.MeetingProtocolEntity;
 
 namespace FIES.Client {
     /// <summary>

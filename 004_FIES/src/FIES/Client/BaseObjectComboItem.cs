@@ -1,4 +1,4 @@
-using IxbeVel.Entities;
+using ObjectTypeInfo = DataObjects.ObjectDefinition;
 
 namespace FIES.Client
 {
@@ -7,7 +7,7 @@ namespace FIES.Client
 	/// </summary>
 	public class BaseObjectComboItem
 	{
-		private IxbeVel.BaseObject _object;
+		private EntityFactories.EntityRecord _object;
 		private string _text;
 		private ObjectTypeInfo _typeInfo;
 	}

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using PriteTra.UI;
 using VCLib.Client;
 using IxbeVel.Client;
-using VCLib.Entities;
 
 namespace FIES.Client
 {
@@ -19,7 +18,7 @@ namespace FIES.Client
     static Dictionary<string,List<string>> cache;
     ValuesProvider valuesProvider;
     bool Locked;
-    IxbeVel.BaseObject _DataObject;
+    EntityFactories.EntityRecord _DataObject;
     /// <summary>
     /// An auto-reset event releases one waiting thread per Set and then resets itself.
     /// </summary>

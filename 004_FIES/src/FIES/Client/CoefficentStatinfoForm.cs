@@ -4,11 +4,8 @@ using System.Windows.Forms;
 using PriteTra.UI;
 using VCLib.Client;
 using IxbeVel.Client;
-using IxbeVel.Entities;
-using GelUI;
-using VCLib.Entities;
 using FIES.Entities;
-using Financial_Resources;
+using FCoeffStatinfo = Coefficients.CoefficientStatInfoEntity;
 
 namespace FIES.Client
 {

@@ -1,17 +1,10 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using GelUI;
 using PriteTra.UI;
 using VCLib.Client;
-using IxbeVel.Entities;
 using FIES.Entities;
 using IxbeVel.Client;
-using VCLib.Entities;
-using IxbeVel.Client.CustomControls.KosguControl;
 using DevExpress.XtraEditors;
-using FIES.Util;
-using FIES.Client.Commands;
-using Financial_Resources;
 
 namespace FIES.Client
 {

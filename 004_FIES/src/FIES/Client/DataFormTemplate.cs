@@ -1,12 +1,8 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using PriteTra.UI;
-using VCLib.Entities;
-using IxbeVel.Entities;
 using VCLib.Client;
 using IxbeVel.Client;
-using IxbeVel.Resources;
-using FileLib;
 
 namespace FIES.Client
 {

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using PriteTra.Client;
 using FIES.Entities;
-using DevExpress.XtraPivotGrid;
 
 namespace FIES.Client
 {

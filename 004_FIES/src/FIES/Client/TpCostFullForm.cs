@@ -1,30 +1,20 @@
 using DevExpress.LookAndFeel;
-using DevExpress.Skins;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.FIESExtensions;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using FIES.Client.CustomClasses;
 using FIES.Client.CustomControls;
 using FIES.Entities;
 using PriteTra.UI;
-using PriteTra.UI.Controls;
-using PriteTra.UI.Controls.ControlChangeEvents;
-using PriteTra.UI.TextManipulators;
-using VCLib.Entities;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using IxbeVel.Entities;
 using VCLib.Common;
-using EHR.Client;
 using VCLib.Client;
-using VCLib.Expressions;
 
 namespace FIES.Client
 {

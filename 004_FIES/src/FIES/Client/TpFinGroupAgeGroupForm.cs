@@ -1,15 +1,10 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
-using DevExpress.XtraLayout;
 using PriteTra.UI;
 using VCLib.Client;
-using PriteTra.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
 using FIES.Entities;
-using PriteTra.Entities;
+using Спецификация_программы_нормативы_демография_возрастные_группы_информация = TpFinGroupAgeGroups.TpFinGroupAgeGroupEntity;
 
 namespace FIES.Client
 {

@@ -1,14 +1,9 @@
 using System.ComponentModel;
 using VCLib.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using VCLib.Entities;
-using PriteTra.Entities;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using FIES.Entities;
-using PriteTra.Client;
 using PriteTra.UI;
 
 namespace FIES.Client
@@ -23,7 +18,7 @@ namespace FIES.Client
 		/// The cost item currently chosen, kept so it does not have to be looked up again from the
 		/// link box.
 		/// </summary>
-		private Гранд.ПФХД.Сущность_Финплан_Тип_Объекта_Затрат cost_item;
+		private TpCostItems.TpCostItemEntity cost_item;
 
 		private IContainer components;
 

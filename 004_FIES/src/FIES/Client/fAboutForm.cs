@@ -2,13 +2,10 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using DevExpress.XtraEditors;
 using IxbeVel.Client;
-using IxbeVel.Client.Forms;
 using IxbeVel.Client.Editors;
 using VCLib.Client;
-using VCLib.Utility;
 using Microsoft.Win32;
 using FIES.Entities;
-using FIES.Client.Utility;
 
 namespace FIES.Client
 {

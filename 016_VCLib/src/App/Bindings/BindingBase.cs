@@ -201,6 +201,11 @@ namespace App.Bindings
             MarkChanged();
         }
 
+        public void BindModel(ControlItem control)
+        {
+            RegisterControl(control);
+        }
+
         public void MarkModified()
         {
             MarkChanged();

@@ -16,7 +16,6 @@ namespace App.Controls
     {
         private readonly Label hintLabel = new Label();
         private ChoiceItem searchItem;
-        private BindingResult displayColumns;
 
         public IHintTextBox()
         {
@@ -125,17 +124,6 @@ namespace App.Controls
         public App.Actions.ActionContext GetActionContext()
         {
             return new App.Actions.ActionContext(GetDataSource());
-        }
-
-        /// <summary>Keys the chooser shows besides the display column (null: none).</summary>
-        public void SetDisplayColumns(BindingResult columns)
-        {
-            displayColumns = columns;
-        }
-
-        public BindingResult GetBaseResult()
-        {
-            return displayColumns;
         }
 
         /// <summary>True when the chooser offers every record at once.</summary>

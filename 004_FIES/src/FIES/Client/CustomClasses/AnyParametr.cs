@@ -1,4 +1,8 @@
 using FIES.Entities;
+using PeriodSection = Caldanix.Periods.ConfigEntry;
+using LimitType = Caldanix.PlanLimits.ExpressionRow;
+using PlanParameter = PlanParameters.ParameterDefinition;
+using ParameterGroup = ParameterGroups.ParameterGroupEntity;
 
 namespace FIES.Client.CustomClasses
 {

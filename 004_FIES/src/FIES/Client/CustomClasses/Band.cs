@@ -1,6 +1,5 @@
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Helpers;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid;
 using FIES.Entities;

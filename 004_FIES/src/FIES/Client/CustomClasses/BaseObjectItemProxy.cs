@@ -1,6 +1,7 @@
 using VCLib.Client;
 using FIES.Entities;
 using PriteTra.Expression;
+using BaseObject = EntityFactories.EntityRecord;
 
 namespace FIES.Client.CustomClasses
 {

@@ -2,6 +2,7 @@ using System;
 using PriteTra.Expression;
 using VCLib.Client;
 using FIES.Entities;
+using BaseObject = EntityFactories.EntityRecord;
 
 namespace FIES.Client.CustomClasses
 {

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using FIES.Entities;
+using IPlanItemLimits = FiesPlanItemLimits.PlanItemLimitsEntity;
+using ExternalPlanSum = Fies.ExternalPlanSums.ExternalPlanSumEntity;
 
 namespace FIES.Client.CustomClasses
 {

@@ -3,21 +3,16 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors.Drawing;
-using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Editors;
 using FIES.Entities;
 using PriteTra.Expression;
 using NSISettings.Client;
 using VCLib.Client;
-using VCLib.Client.CommandEngines;
-using VCLib.Expressions;
-using VCLib.Entities;
-using IxbeVel.Entities;
 using IxbeVel.Client.Editors;
 using IxbeVel.Client;
+using BaseObject = EntityFactories.EntityRecord;
+using PathCollection = ItemPathList;
 
 namespace FIES.Client.CustomClasses
 {

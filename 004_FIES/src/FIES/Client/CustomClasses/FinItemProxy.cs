@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using IxbeVel.Entities;
 using VCLib.Client;
 using FIES.Entities;
+using Coefficient = CoefficientModels.CoefficientEntity;
 
 namespace FIES.Client.CustomClasses
 {

@@ -1,16 +1,15 @@
 using System;
 using System.Windows.Forms;
 using PriteTra.Expression;
-using VCLib.Expressions;
 using FIES.Entities;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
+using BaseObject = EntityFactories.EntityRecord;
 
 namespace FIES.Client.CustomClasses
 {

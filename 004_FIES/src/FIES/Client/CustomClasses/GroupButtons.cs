@@ -5,8 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Internal;
-using DevExpress.XtraEditors.ButtonPanel;
 using DevExpress.XtraEditors.Controls;
 
 namespace FIES.Client.CustomClasses

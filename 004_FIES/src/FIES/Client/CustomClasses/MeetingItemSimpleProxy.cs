@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using IxbeVel.Entities;
 using VCLib.Client;
 using FIES.Entities;
 

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using PriteTra.Expression;
 using FIES.Entities;
+using MoParameter = MoParameters.MoParameterEntity;
+using MoParameterItem = MoParameterItems.MoParameterItemEntity;
 
 namespace FIES.Client.CustomClasses
 {

@@ -3,8 +3,8 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using PriteTra.Expression;
-using VCLib.Expressions;
 using FIES.Entities;
+using PlanPeriodSection = Caldanix.Periods.ConfigEntry;
 
 namespace FIES.Client.CustomClasses
 {
@@ -21,5 +21,10 @@ namespace FIES.Client.CustomClasses
         internal int _entityIndex;
 
         private int _parametersCounter;
+
+        /// <summary>
+        /// MO parameters have no month grid.
+        /// </summary>
+        public IPlanMetadata MonthMetadata => null;
     }
 }

@@ -1,12 +1,13 @@
 using System.Collections.Generic;
-using VCLib.Reflection;
-using VCLib.Expressions;
 using FIES.Entities;
 using PriteTra.Expression;
 using FIES.Client.DataForms;
 using FIES.Client.PlanForms;
 using FIES.Client.DataForms.Financial_Forms.WPF.ViewModel;
 using FIES.Client.DataForms.Financial_Forms.WPF;
+using LimitType = Caldanix.PlanLimits.ExpressionRow;
+using PlanItemLimits = FiesPlanItemLimits.PlanItemLimitsEntity;
+using PlanLimitValue = Fies.LimitValue.LimitValueEntity;
 
 namespace FIES.Client.CustomClasses
 {

@@ -1,9 +1,5 @@
 using FIES.Entities;
 using PriteTra.Expression;
-using VCLib.Reflection;
-using VCLib.Expressions;
-using FIES.Client.Managers;
-using FIES.Client.WorkFlow.Financial;
 
 namespace FIES.Client.CustomClasses
 {

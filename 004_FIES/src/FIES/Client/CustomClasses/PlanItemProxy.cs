@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using FIES.Entities;
-using VCLib.Reflection;
-using VCLib.Expressions;
 using PriteTra.Expression;
 using FIES.Client.DataForms;
 using FIES.Client.PlanForms;

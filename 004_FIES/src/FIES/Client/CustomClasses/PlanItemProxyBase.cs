@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using FIES.Entities;
-using VCLib.Reflection;
 using FIES.Client.DataForms.Financial_Forms.WPF.ViewModel;
 using FIES.Client.DataForms.Financial_Forms.WPF;
+using PlanValue = PlanValues.PlanValue;
 
 namespace FIES.Client.CustomClasses
 {

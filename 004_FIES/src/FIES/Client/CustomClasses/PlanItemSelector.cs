@@ -1,4 +1,3 @@
-using VCLib.Reflection;
 
 namespace FIES.Client.CustomClasses
 {

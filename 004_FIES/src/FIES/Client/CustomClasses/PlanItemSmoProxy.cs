@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using VCLib.Expressions;
-using VCLib.Reflection;
 using FIES.Entities;
 using FIES.Client.DataForms;
 using FIES.Client.PlanForms;

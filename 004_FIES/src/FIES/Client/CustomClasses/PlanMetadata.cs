@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 using FIES.Entities;
-using VCLib.Expressions;
 using PriteTra.Expression;
-using FIES.Client.Managers;
-using VCLib.Reflection;
+using PlanSection = PlanSections.PlanItem;
+using PlanParametr = PlanParameters.ParameterDefinition;
 
 namespace FIES.Client.CustomClasses
 {
@@ -30,6 +29,10 @@ namespace FIES.Client.CustomClasses
         // индекс объекта в предмете расчета
         internal int _entityIndex;
         PlanMonthMetadata monthmetadata;
+
+        public Dictionary<string, GridColumnMetadata> Columns => _columns;
+
+        public IPlanMetadata MonthMetadata => monthmetadata;
         #endregion
     }
 }

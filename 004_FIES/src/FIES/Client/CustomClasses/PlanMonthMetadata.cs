@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FIES.Entities;
-using VCLib.Expressions;
 using PriteTra.Expression;
 
 namespace FIES.Client.CustomClasses
@@ -22,6 +21,13 @@ namespace FIES.Client.CustomClasses
         /// Held as IEnumerable, so it may be evaluated again each time it is enumerated.
         /// </summary>
         IEnumerable<PlanMonth> monthAttributes;
+
+        public Dictionary<string, GridColumnMetadata> Columns => _columns;
+
+        /// <summary>
+        /// Months have no months of their own.
+        /// </summary>
+        public IPlanMetadata MonthMetadata => null;
         #endregion
     }
 }

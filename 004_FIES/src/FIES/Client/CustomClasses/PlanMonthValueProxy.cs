@@ -1,12 +1,10 @@
-using VCLib.Reflection;
 using FIES.Entities;
-using VCLib.Expressions;
 using PriteTra.Expression;
-using IxbeVel.Entities;
 using FIES.Client.DataForms;
 using FIES.Client.PlanForms;
 using FIES.Client.DataForms.Financial_Forms.WPF.ViewModel;
 using FIES.Client.DataForms.Financial_Forms.WPF;
+using PlanValue = PlanValues.PlanValue;
 
 
 namespace FIES.Client.CustomClasses

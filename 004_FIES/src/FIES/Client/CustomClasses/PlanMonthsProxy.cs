@@ -1,15 +1,13 @@
 using System;
 using System.Collections.Generic;
-using FIES.Client.Managers;
-using VCLib.Reflection;
 using FIES.Entities;
-using VCLib.Expressions;
 using PriteTra.Expression;
-using VCLib.CrossReference;
 using FIES.Client.DataForms;
 using FIES.Client.PlanForms;
 using FIES.Client.DataForms.Financial_Forms.WPF.ViewModel;
 using FIES.Client.DataForms.Financial_Forms.WPF;
+using PlanItem = FiesPlanItems.PathSegments;
+using PlanValue = PlanValues.PlanValue;
 
 namespace FIES.Client.CustomClasses
 {

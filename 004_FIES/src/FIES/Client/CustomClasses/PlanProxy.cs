@@ -1,21 +1,19 @@
 using System.Collections.Generic;
-using VCLib.Expressions;
-using VCLib.Reflection;
 using FIES.Entities;
 using PriteTra.Expression;
 using FIES.Client.DataForms;
 using FIES.Client.PlanForms;
-using FIES.Client.Managers;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
-using FIES.Client.WorkFlow.Financial;
 using FIES.Client.CustomControls.DXDataGrid;
 using VCLib.Client;
 using Microsoft.Win32;
-using FIES.Client.CustomControls.RichEdit;
 using FIES.Client.DataForms.Financial_Forms.WPF.ViewModel;
 using FIES.Client.DataForms.Financial_Forms.WPF;
+using PlanItem = FiesPlanItems.PathSegments;
+using PlanValue = PlanValues.PlanValue;
+using PlanParametr = PlanParameters.ParameterDefinition;
 
 namespace FIES.Client.CustomClasses
 {
@@ -43,15 +41,36 @@ namespace FIES.Client.CustomClasses
         #endregion
 
         #region Методы
-        public abstract event ChangeBaseObjectEventHandler ObjectChanged;
+        public virtual event ChangeBaseObjectEventHandler ObjectChanged;
         /// <summary>
         /// Reads a member by name; each subclass decides which names it supports.
         /// </summary>
-        public abstract object GetMember(string name);
+        public virtual object GetMember(string name)
+        {
+            return FindMember(name).GetValue(this, null);
+        }
         /// <summary>
         /// Writes a member by name; each subclass decides which names it supports.
         /// </summary>
-        public abstract void SetMember(string name, object value);
+        public virtual void SetMember(string name, object value)
+        {
+            var property = FindMember(name);
+            var type = System.Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+            if (value != null && !type.IsInstanceOfType(value) && value is System.IConvertible)
+                value = System.Convert.ChangeType(value, type);
+            property.SetValue(this, value, null);
+        }
+
+        /// <summary>
+        /// The public property of this proxy that a member name stands for.
+        /// </summary>
+        private System.Reflection.PropertyInfo FindMember(string name)
+        {
+            var property = GetType().GetProperty(name);
+            if (property == null)
+                throw new System.MissingMemberException(GetType().FullName, name);
+            return property;
+        }
         #endregion
     }
 

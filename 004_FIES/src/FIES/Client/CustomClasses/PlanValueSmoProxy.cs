@@ -1,8 +1,11 @@
 using FIES.Entities;
-using VCLib.Reflection;
 using FIES.Client.PlanForms;
 using FIES.Client.DataForms.Financial_Forms.WPF.ViewModel;
 using FIES.Client.DataForms.Financial_Forms.WPF;
+using PlanItem = FiesPlanItems.PathSegments;
+using PlanValueSmo = PlanValueSmos.PlanValueSmo;
+using PlanParametr = PlanParameters.ParameterDefinition;
+using Smo = InsurerRegistry.InsuranceOrgRef;
 
 namespace FIES.Client.CustomClasses
 {

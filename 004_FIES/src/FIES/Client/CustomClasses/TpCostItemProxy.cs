@@ -1,15 +1,13 @@
 using FIES.Entities;
-using VCLib.Reflection;
 using PriteTra.Expression;
 using FIES.Client.DataForms;
 using FIES.Client.PlanForms;
-using FIES.Client.Managers;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
-using FIES.Client.WorkFlow.Financial;
 using FIES.Client.DataForms.Financial_Forms.WPF.ViewModel;
 using FIES.Client.DataForms.Financial_Forms.WPF;
+using TpCostItem = TpCostItems.TpCostItemEntity;
 
 namespace FIES.Client.CustomClasses
 {

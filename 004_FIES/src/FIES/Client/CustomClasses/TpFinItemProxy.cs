@@ -1,12 +1,10 @@
 using FIES.Entities;
-using VCLib.Reflection;
-using VCLib.Expressions;
 using PriteTra.Expression;
 using FIES.Client.CustomClasses;
-using FIES.Client.Managers;
 using FIES.Client.DataForms;
 using FIES.Client.DataForms.Financial_Forms.WPF.ViewModel;
 using FIES.Client.DataForms.Financial_Forms.WPF;
+using TpFinItem = FinancePlan.Items.CommissionItem;
 
 namespace FIES.Client.CustomClasses
 {

@@ -1,14 +1,10 @@
 using FIES.Entities;
-using VCLib.Expressions;
 using FIES.Client.DataForms;
 using PriteTra.Expression;
-using VCLib.Reflection;
 using FIES.Client.PlanForms;
-using FIES.Client.Managers;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
-using FIES.Client.WorkFlow.Financial;
 using FIES.Client.DataForms.Financial_Forms.WPF.ViewModel;
 using FIES.Client.DataForms.Financial_Forms.WPF;
 

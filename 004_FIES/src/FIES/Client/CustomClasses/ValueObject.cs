@@ -1,4 +1,3 @@
-using FIES.Client.Managers;
 using FIES.Entities;
 
 

@@ -1,6 +1,3 @@
-using FIES.Client.Interfaces;
-using FIES.Client.Managers;
-using FIES.Client.WorkFlow.Financial;
 using FIES.Entities;
 
 namespace FIES.Client.CustomClasses

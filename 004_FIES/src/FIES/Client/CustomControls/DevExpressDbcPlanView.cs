@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 
-using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -15,44 +14,25 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using FIES.Client.CustomClasses;
-using FIES.Client.Localization;
-using FIES.Logic;
-using FIES.Server;
-using PriteTra.Data.MetaDatabase.BaseStructure;
 using PriteTra.DataControllers;
 using PriteTra.Expression;
 using PriteTra.Interfaces;
-using PriteTra.Metadata;
 using PriteTra.UI;
 
 using VCLib.Client;
-using VCLib.Client.Content;
 using VCLib.Interfaces;
-using VCLib.Logic.Grid;
 
 using Guid = System.Guid;
 using Type = System.Type;
-using FIES.Logic.CustomFormulas;
-using FIES.Metadata;
-using VCLib.Expressions;
-using VCLib.Common.ViewsSettings;
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Blending;
 using System.Drawing.Drawing2D;
 using VCLib.Common;
-using DevExpress.XtraGrid.Layout;
-using PriteTra.Data;
 using System.Drawing.Design;
-using DevExpress.XtraGrid.Menu;
-using DevExpress.Utils.Menu;
-using DevExpress.Data;
 using DbType = System.Data.DbType;
 using FIES.Entities;
-using PriteTra.Data.SqlClient;
-using PriteTra.Expressions;
+using Period = Fies.PlanPeriods.PlanContext;
 
 namespace FIES.Client.CustomControls {
     public partial class DevExpressDbcPlanView : UserControl, IDevExpressDbcView, ICaptionsHolder, IPrintInfoHolder {

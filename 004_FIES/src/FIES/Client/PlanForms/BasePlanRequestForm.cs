@@ -2,32 +2,22 @@ using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using DevExpress.Data;
 using DevExpress.LookAndFeel;
-using DevExpress.Skins;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraLayout;
-using DevExpress.XtraGrid.Blending;
-using EHR.Client;
 using FIES.Client.CustomClasses;
 using FIES.Client.CustomControls;
 using FIES.Entities;
 using PriteTra.UI;
-using PriteTra.UI.Controls;
-using PriteTra.UI.Controls.ControlChangeEvents;
-using PriteTra.UI.TextManipulators;
-using IxbeVel.Entities;
 using System.Linq.Expressions;
 using T = System.Int32;
+using PlanItem = FiesPlanItems.PathSegments;
+using PlanLimit = Fies.LimitValue.LimitValueEntity;
 
 
 namespace FIES.Client.PlanForms

@@ -1,41 +1,28 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using FIES.Server;
-using PriteTra.Data.MetaDatabase;
-using PriteTra.Data.MetaDatabase.BaseStructure;
-using PriteTra.Data.SqlClient;
 using PriteTra.Expression;
 using PriteTra.Interfaces;
-using PriteTra.Metadata;
 using System.Runtime.InteropServices;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.Utils.Drawing;
 using Font = System.Drawing.Font;
 using Size = System.Drawing.Size;
-using DevExpress.XtraGrid.Blending;
 using FIES.Client.CustomClasses;
-using FIES.Client.Localization;
 using FIES.Client.PlanForms;
-using FIES.Metadata;
 using VCLib.Common;
 using VCLib.Interfaces;
 using PriteTra.UI;
 using VCLib.Client;
-using FIES.Logic;
 using FIES.Entities;
-using VCLib.Expressions;
-using VCLib.Entities;
-using VCLib.Logic.Grid;
-using IxbeVel.Entities;
-using IxbeVel.Entities.Filters;
 using System.Drawing;
+using ICommand = CommandItem;
+using DataStructure = EntityFactories.EntityRecord;
+using Section = DataObjects.ObjectDefinition;
 
 namespace FIES.Client.PlanForms {
     public partial class ExternalPlanSumForm : BaseForm {

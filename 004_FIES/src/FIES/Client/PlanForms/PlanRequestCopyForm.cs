@@ -5,31 +5,21 @@ using System.Data;
 using System.Diagnostics;
 using DevExpress.XtraGrid.Columns;
 using FIES.Client.CustomClasses;
-using FIES.Client.Localization;
-using FIES.Logic;
 using PriteTra.Data;
-using PriteTra.Data.MetaDatabase.BaseStructure;
-using PriteTra.Data.SqlClient;
 using PriteTra.Interfaces;
-using PriteTra.Metadata;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraEditors.Repository;
 using VCLib.Client;
-using VCLib.Client.Content.CustomClasses;
 using VCLib.Common;
-using VCLib.Expressions;
-using VCLib.Logic.Grid;
-using VCLib.Entities;
-using VCLib.Entities.Details;
 using System.Windows.Forms;
-using VCLib.Entities.MetaData;
-using IxbeVel.Entities;
 using FIES.Entities;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using Section = FIES.Metadata.Section;
+using Section = DataObjects.ObjectDefinition;
+using FinancousStructure = Fies.Organizations.AccountInfo;
+using Period = Fies.PlanPeriods.PlanContext;
 
 namespace FIES.Client.PlanForms {
     public partial class PlanRequestCopyForm : BaseForm {

@@ -6,6 +6,8 @@ using FIES.Entities;
 using PriteTra.UI;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using VCLib.Client;
+using Section = DataObjects.ObjectDefinition;
 
 namespace FIES.Client.PlanForms
 {

@@ -1,7 +1,6 @@
 using FIES.Client.DataForms.Financial_Forms.WPF.ViewModel;
 using System.Windows;
 using System.Windows.Controls;
-using VCLib.Entities;
 
 namespace FIES.Client.DataForms.Financial_Forms.WPF.Controls
 {

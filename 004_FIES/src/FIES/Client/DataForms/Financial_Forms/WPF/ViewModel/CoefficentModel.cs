@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using VCLib.Reflection;
 
 namespace FIES.Client.DataForms.Financial_Forms.WPF.ViewModel
 {

@@ -1,0 +1,4 @@
+/// <summary>Where a context menu is asked for: the editor's own menu.</summary>
+public class MenuContext
+{
+}
