@@ -32,4 +32,31 @@ public class Account : AccountState
     protected Account(SerializationInfo info, StreamingContext context) : base(info, context)
     {
     }
+
+    [NonSerialized]
+    private FieldDefinition definition;
+
+    /// <summary>A record that stands for a field of a data object (the dictionary's view of the field).</summary>
+    protected Account(FieldDefinition definition) : base(definition.Owner != null ? definition.Owner.Name : definition.Name)
+    {
+        this.definition = definition;
+    }
+
+    /// <summary>The definition of the field the record stands for; null for a plain record.</summary>
+    public FieldDefinition GetDefinition()
+    {
+        return definition;
+    }
+
+    /// <summary>The caption of the field the record stands for, or the record's text.</summary>
+    public string GetCaption()
+    {
+        return definition != null ? definition.GetDisplayName() : GetDisplayText();
+    }
+
+    /// <summary>The type of the values of the field the record stands for (the key's type for a plain record).</summary>
+    public Type GetValueType()
+    {
+        return definition != null ? definition.ValueType : ClassInfo.KeyType;
+    }
 }

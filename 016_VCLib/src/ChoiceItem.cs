@@ -8,6 +8,10 @@ public class ChoiceItem : MenuEntry, IMenuCommandInfo
 
     string IMenuCommandInfo.CommandName { get; set; }
 
+    string IMenuCommandInfo.ScopeName { get; set; }
+
+    string IMenuCommandInfo.SettingsKey { get; set; }
+
     public string Name
     {
         get { return ((IMenuCommandInfo)this).Name; }
@@ -47,4 +51,43 @@ public class ChoiceItem : MenuEntry, IMenuCommandInfo
 
     /// <summary>As the entry of a chooser: the condition the records offered meet (null: all).</summary>
     public NodeFlags.ArgumentValue Filter { get; set; }
+
+    /// <summary>The title of the window that shows the choice.</summary>
+    public string Title { get; set; }
+
+    /// <summary>The option bits of the window (read by the shell that opens it).</summary>
+    public int Options { get; set; }
+
+    /// <summary>How the window is opened (the shell's mode name), shown in state descriptions.</summary>
+    public string Mode { get; set; }
+
+    /// <summary>The saved layout of the list (columns, widths, order), as the grid writes it.</summary>
+    public string GridLayout { get; set; }
+
+    /// <summary>The type of the control shown under the list for the current row (a ControlItem), or null.</summary>
+    public System.Type DetailControlType { get; set; }
+
+    /// <summary>Named values passed to the window.</summary>
+    public System.Collections.Hashtable Parameters { get; set; }
+
+    /// <summary>The sort keys of the list, or null for the query's order.</summary>
+    public CriterionList SortOrder { get; set; }
+
+    /// <summary>The record to show as current when the window opens, or null.</summary>
+    public NodeInterop.AccountState CurrentItem { get; set; }
+
+    /// <summary>The columns the list shows, or null for the data object's default columns.</summary>
+    public NodeCollections.BindingResult Columns { get; set; }
+
+    /// <summary>True when the window saves its layout and current row when it closes.</summary>
+    public bool PersistState { get; set; } = true;
+
+    /// <summary>True when the list may be exported.</summary>
+    public bool AllowExport { get; set; } = true;
+
+    /// <summary>The columns read into a picked record before it is handed back, or null.</summary>
+    public NodeCollections.BindingResult SelectionBinding { get; set; }
+
+    /// <summary>A condition on the records of a tree window's hierarchy (Filter restricts its list).</summary>
+    public App.Contexts.NavigationContext ExtraCriteria { get; set; }
 }

@@ -1,5 +1,5 @@
 /// <summary>
-/// How a CommandBinding compares its key with its value: equal, in a list, not in a list.
+/// How a CommandBinding compares its key with its value: equal, greater, in a list, not in a list.
 /// </summary>
 public sealed class CompareOperator
 {
@@ -17,4 +17,5 @@ public sealed class CompareOperator
     public static CompareOperator Equal { get; } = new CompareOperator(OperatorKind.Equal, false);
     public static CompareOperator In { get; } = new CompareOperator(OperatorKind.In, false);
     public static CompareOperator NotIn { get; } = new CompareOperator(OperatorKind.In, true);
+    public static CompareOperator GreaterThan { get; } = new CompareOperator(OperatorKind.Greater, false);
 }

@@ -28,4 +28,11 @@ public class ConfigElement : Collection<MenuEntry>
     }
 
     public Collection<ConfigElement> Groups { get; } = new Collection<ConfigElement>();
+
+    /// <summary>Adds the entry to the named group, with the key of its toolbar image.</summary>
+    public void AddEntry(MenuEntry entry, string group, string imageKey)
+    {
+        entry.ImageKey = imageKey;
+        GetEntry(group).Add(entry);
+    }
 }

@@ -11,6 +11,9 @@ using NodeKinds;
 public class DataKeys : NodeInterop.AccountState
 {
     public static BindingMode Id { get; } = new BindingMode("Id");
+    /// <summary>The link to the line entry (LineEntry) the key stands for.</summary>
+    public static BindingMode ValueField { get; } = new BindingMode("Value");
+    public static BindingMode Entry { get { return ValueField; } }
 
     protected DataKeys(string dataName) : base(dataName)
     {

@@ -13,6 +13,16 @@ public class DataRecord : NodeInterop.AccountState
     public static BindingMode NodeKey { get; } = new BindingMode("Node");
     public static BindingMode LinesKey { get; } = new BindingMode("Lines");
     public static BindingMode TotalsKey { get; } = new BindingMode("Totals");
+    public static BindingMode AmountField { get; } = new BindingMode("Amount");
+    /// <summary>The link to the key (DataKeys) the record holds the value of.</summary>
+    public static BindingMode KeyField { get; } = new BindingMode("Key");
+    public static BindingMode Line { get { return KeyField; } }
+
+    /// <summary>Makes the record the record of the key.</summary>
+    public void Assign(DataKeys key)
+    {
+        GetFields()[KeyField.Column].SetValue(key);
+    }
 
     /// <summary>The node the record belongs to.</summary>
     public NodeModel.BudgetNode Node

@@ -86,4 +86,10 @@ public class EntityEditor : Form
         else
             editor.Show();
     }
+
+    /// <summary>A window showing the record read-only, not yet shown.</summary>
+    public static EntityEditor CreateViewer(EntityRecord record)
+    {
+        return new EntityEditor(record, false, null);
+    }
 }

@@ -27,11 +27,49 @@ public class EntityQuery : DataQuery, IParameterStore
 
     public ArgumentValue Filter { get; set; }
 
+    /// <summary>Conditions each record must give the value at the same position of FilterValues for (true when missing), or null.</summary>
+    public CriterionList Filters { get; set; }
+
+    /// <summary>The values the Filters must give, one per filter.</summary>
+    public System.Collections.ArrayList FilterValues { get; set; }
+
+    ArgumentValue IParameterStore.Criteria
+    {
+        get { return Filter; }
+        set { Filter = value; }
+    }
+
+    /// <summary>The columns read into each record (as GetSelection); their Order sorts the records.</summary>
+    public BindingResult GetColumns()
+    {
+        return selection;
+    }
+
+    /// <summary>Sets the columns read into each record.</summary>
+    public void SetBinding(BindingResult binding)
+    {
+        selection = binding ?? new BindingResult();
+    }
+
     /// <summary>The keys (columns, references, child sets) read with each record.</summary>
     public BindingResult GetSelection()
     {
         return selection;
     }
+
+    public BindingResult Includes()
+    {
+        return selection;
+    }
+
+    /// <summary>Sets the keys read with each record (a path that starts with a DepthArgument is read for the records below each one too).</summary>
+    public void SetIncludes(BindingResult includes)
+    {
+        selection = includes ?? new BindingResult();
+    }
+
+    /// <summary>False: the keys that name child sets are not read ahead (only columns and references are).</summary>
+    public bool LoadChildren { get; set; } = true;
 
     void IParameterStore.SetTableName(string name)
     {
@@ -60,8 +98,20 @@ public class EntityQuery : DataQuery, IParameterStore
     {
         if (string.IsNullOrEmpty(EntityName))
             throw new InvalidOperationException("The query names no data object.");
-        if (Filter != null)
-            Condition = (PriteTra.Expression.Lexem)Filter.ToOption();
+        ArgumentValue condition = Filter;
+        if (Filters != null && Filters.Count > 0)
+        {
+            var all = new FilterBuilder(ParameterKind.And);
+            all.Add(Filter);
+            for (int i = 0; i < Filters.Count; i++)
+                all.Add(new CommandBinding(Filters[i], new ValueHolder(FilterValues != null && i < FilterValues.Count ? FilterValues[i] : (object)true)));
+            condition = all;
+        }
+        if (condition != null)
+            Condition = (PriteTra.Expression.Lexem)condition.ToOption();
+        if (selection.Order != null)
+            foreach (ArgumentValue key in selection.Order.Items)
+                SortBy(key.ToOption());
         foreach (ArgumentValue key in order)
             SortBy(key.ToOption());
         order.Clear();
@@ -69,10 +119,52 @@ public class EntityQuery : DataQuery, IParameterStore
         foreach (EntityRecord record in base.Execute())
         {
             foreach (ArgumentValue key in selection)
-                key.GetValue(record);
+                ReadAhead(record, key);
             result.Add(record);
         }
         return result;
+    }
+
+    /// <summary>Reads a key of the selection for the record (and, for a path that starts with a depth, for the records below it).</summary>
+    private void ReadAhead(EntityRecord record, ArgumentValue key)
+    {
+        var path = key as Collections2.ArgumentList;
+        var depth = path != null && path.GetCount() > 1 ? path.Items[0] as DepthArgument : null;
+        if (depth == null)
+        {
+            if (LoadChildren || !NamesChildSet(record, key))
+                key.GetValue(record);
+            return;
+        }
+        ReadAhead(record, new Collections2.ArgumentList(path.Items.Skip(1).ToArray()), depth.Depth);
+    }
+
+    private void ReadAhead(EntityRecord record, ArgumentValue key, int levels)
+    {
+        if (LoadChildren || !NamesChildSet(record, key))
+            key.GetValue(record);
+        if (levels <= 1 || !LoadChildren)
+            return;
+        foreach (Fields.DataField field in record.GetFields())
+        {
+            var set = field as PlanValueSmoSet;
+            if (set != null && !set.Definition.Computed && string.Equals(DataSources.DataSourceProvider.NormalizeName(set.Definition.Target), DataSources.DataSourceProvider.NormalizeName(record.GetDataName()), StringComparison.OrdinalIgnoreCase))
+                foreach (EntityRecord child in set)
+                    ReadAhead(child, key, levels - 1);
+        }
+    }
+
+    /// <summary>True when the key (or the first key of the path) is a child set of the record.</summary>
+    private static bool NamesChildSet(EntityRecord record, ArgumentValue key)
+    {
+        var path = key as Collections2.ArgumentList;
+        var column = (path != null ? path.Items[0] : key) as NodeKinds.BindingMode;
+        if (column == null)
+            return false;
+        foreach (Fields.DataField field in record.GetFields())
+            if (field is PlanValueSmoSet && string.Equals(field.Name, column.Column, StringComparison.OrdinalIgnoreCase))
+                return true;
+        return false;
     }
 
     /// <summary>The values of the selection's keys, one row per record.</summary>

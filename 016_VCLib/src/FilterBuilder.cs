@@ -40,4 +40,10 @@ public class FilterBuilder : App.Contexts.NavigationContext
             group.Add(item.ToOption());
         return group;
     }
+
+    /// <summary>Sets how the conditions are joined (all, or any).</summary>
+    public void SetKind(ParameterKind kind)
+    {
+        Kind = kind ?? ParameterKind.And;
+    }
 }

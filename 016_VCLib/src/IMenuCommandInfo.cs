@@ -7,4 +7,10 @@ public interface IMenuCommandInfo
 
     /// <summary>The text shown for the command (a chooser's title).</summary>
     string Caption { get; set; }
+
+    /// <summary>The data object (scope) the command shows.</summary>
+    string ScopeName { get; set; }
+
+    /// <summary>The key under which the window saves its settings.</summary>
+    string SettingsKey { get; set; }
 }

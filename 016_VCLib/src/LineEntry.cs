@@ -12,6 +12,15 @@ public class LineEntry : NodeInterop.AccountState
 {
     public static BindingMode Code { get; } = new BindingMode("Code");
     public static BindingMode Alarm { get; } = new BindingMode("Alarm");
+    public static BindingMode PositionField { get; } = new BindingMode("Position");
+    public static BindingMode Order { get { return PositionField; } }
+    public static BindingMode DefinitionKey { get; } = new BindingMode("Definition");
+
+    /// <summary>The definition of the entry (its caption).</summary>
+    public App.Model.EntryDefinition Definition()
+    {
+        return (App.Model.EntryDefinition)GetFields()[DefinitionKey.Column].Value;
+    }
 
     protected LineEntry(string dataName) : base(dataName)
     {

@@ -8,4 +8,7 @@ public class MenuEntry
     public bool Visible { get; set; } = true;
 
     public bool IsActive { get; set; } = true;
+
+    /// <summary>The key of the entry's image on a toolbar, or null.</summary>
+    public string ImageKey { get; set; }
 }

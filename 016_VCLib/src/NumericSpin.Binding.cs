@@ -81,4 +81,16 @@ public partial class NumericSpin : ControlItem
             bindingKey.SetValue(boundItem, Value);
         base.OnValueChanged(e);
     }
+
+    /// <summary>Binds the box to a key of its record (Bind).</summary>
+    public void SetBinding(ArgumentValue key)
+    {
+        Bind(key);
+    }
+
+    /// <summary>Calls the handler whenever the user changed the box's value (a value shown from the record raises nothing).</summary>
+    public void AddChangedHandler(EventHandler handler)
+    {
+        ValueChanged += handler;
+    }
 }

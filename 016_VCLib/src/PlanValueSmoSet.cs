@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using DataObjects;
 using EntityFactories;
 
@@ -88,6 +89,9 @@ public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
     {
         if (!Items.Remove(child))
             return false;
+        var state = child as NodeInterop.AccountState;
+        if (state != null)
+            state.MarkDeleted();
         if (!child.IsNew)
             removed.Add(child);
         IsChanged = true;
@@ -137,6 +141,56 @@ public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
             if (Equals(PriteTra.Expression.Lexem.AsValue(child.GetFieldValue(path)), key))
                 return child;
         return null;
+    }
+
+    /// <summary>The position of the record in the set (-1 when it is not in it).</summary>
+    public int IndexOf(EntityRecord child)
+    {
+        return Items.IndexOf(child);
+    }
+
+    /// <summary>Removes the record at the position (as Remove).</summary>
+    public void RemoveAt(int index)
+    {
+        Remove(Items[index]);
+    }
+
+    /// <summary>The records of the set.</summary>
+    public EntityCollection GetItems()
+    {
+        return Items;
+    }
+
+    /// <summary>Sorts the children ascending by the values at the keys, the first key first (empty values first).</summary>
+    public void Sort(CriterionList keys)
+    {
+        var ordered = Items.OrderBy(record => 0);
+        foreach (NodeFlags.ArgumentValue key in keys)
+        {
+            NodeFlags.ArgumentValue current = key;
+            ordered = ordered.ThenBy(record => current.GetValue(record), CriterionComparer.Instance);
+        }
+        List<EntityRecord> sorted = ordered.ToList();
+        Items.Clear();
+        Items.AddRange(sorted);
+    }
+
+    /// <summary>Orders the values of a sort key: empty values first, then by their own order.</summary>
+    private class CriterionComparer : IComparer<object>
+    {
+        public static readonly CriterionComparer Instance = new CriterionComparer();
+
+        public int Compare(object x, object y)
+        {
+            bool xEmpty = x == null || x is DBNull;
+            bool yEmpty = y == null || y is DBNull;
+            if (xEmpty || yEmpty)
+                return xEmpty == yEmpty ? 0 : (xEmpty ? -1 : 1);
+            var record = x as EntityRecord;
+            if (record != null)
+                return Comparer<object>.Default.Compare(record.PrimaryKey, ((EntityRecord)y).PrimaryKey);
+            return Comparer<object>.Default.Compare(x, y);
+        }
     }
 
     /// <summary>Sorts the children ascending by the keys.</summary>

@@ -16,8 +16,12 @@ using System.IO;
 using VCLib.Common;
 using VCLib.Client;
 using DevExpress.XtraEditors.Repository;
-using VCLib.Entities;
 using CALDANIX.Entities;
+using App.Actions;
+using d3d9f5df1732485dafa3fc5b775ac2cb;
+using Queries;
+using ComparisonKind = CompareOperator;
+using SelectionList = App.Collections.AccountStateCollection;
 
 namespace RowEditor
 {
@@ -27,7 +31,7 @@ namespace RowEditor
 		/// The base root is always treated as a BudgetNode, so the panel's hosting binding must
 		/// supply one.
 		/// </summary>
-		public NodeModel.BudgetNode RootNode() { return (NodeModel.BudgetNode) base.LDRoot; }
+		public NodeModel.BudgetNode RootNode() { return (NodeModel.BudgetNode) base.GetDataObject(); }
 
 		public FieldListPanel()
 			: base()
@@ -152,9 +156,9 @@ namespace RowEditor
 		}
 
 
-		public override NodeCollections.BindingResult BuildCommands(ActionContext context)
+		public override NodeCollections.BindingResult BuildNode(ActionContext context)
 		{
-			NodeCollections.BindingResult result = base.BuildCommands(context);
+			NodeCollections.BindingResult result = base.BuildNode(context);
 
 			result.Add(new Collections2.ArgumentList(new NodeFlags.ArgumentValue[] {
 				NodeModel.BudgetNode.SourceKey,
@@ -171,7 +175,7 @@ namespace RowEditor
 		}
 
 
-		public override void RefreshItems()
+		public override void RefreshState()
 		{
 			if (RootNode() != null)
 			{
@@ -181,7 +185,7 @@ namespace RowEditor
 				if (needsInitialLoad)
 				{
 					needsInitialLoad = false;
-					foreach (NodeModel.BudgetNode child in RootNode().Children())
+					foreach (NodeModel.BudgetNode child in RootNode().Children)
 						AddNodeRow(child);
 				}
 
@@ -199,7 +203,7 @@ namespace RowEditor
 			}
 
 
-            base.RefreshItems();
+            base.RefreshState();
 		}
 
 
@@ -246,8 +250,8 @@ namespace RowEditor
 				// earlier value.
 				this.firstDataColumn = 0;
 
-				if (this.RootNode().Account() != null 
-					&& (this.RootNode().Account().Template() != null))
+				if (this.RootNode().Account != null 
+					&& (this.RootNode().Account.Template() != null))
 				{
 
 					this.headerTable.ColumnStyles.Clear();
@@ -259,7 +263,7 @@ namespace RowEditor
 						this.headerTable.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 30));
 					this.headerTable.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 60));
 
-					this.childCount = this.RootNode().Account().Template().Columns().Count;
+					this.childCount = this.RootNode().Account.Template().Columns().Count;
 
 					// This is (40 / childCount) + 1, so 4 template columns give 11% each across 5
 					// columns. With zero template columns, float division gives infinity instead
@@ -291,10 +295,10 @@ namespace RowEditor
 					int columnIndex = this.levelCount + 1;
 					// The sort reorders the template's own list by position, so the caption order
 					// matches the position order.
-					this.RootNode().Account().Template().Columns()
+					this.RootNode().Account.Template().Columns()
 						.Sort(new CriterionList(new NodeFlags.ArgumentValue[] 
 							{            LineEntry.PositionField	}));
-					foreach (LineEntry entry in this.RootNode().Account().Template().Columns())
+					foreach (LineEntry entry in this.RootNode().Account.Template().Columns())
 					{
 
 						Label columnHeader = new Label()
@@ -342,16 +346,16 @@ namespace RowEditor
 		private int CountLevels()
 		{
 			ConfigEntry query = new ConfigEntry();
-			((IParameterStore) query).SetName(Protect_System.StringTable.Get(36));
+			((IParameterStore) query).SetTableName(Protect_System.StringTable.Get(36));
 			query.Selection = new AggregateExpression((NodeFlags.ArgumentValue) ColumnKeys.LevelField);
 
 			SubQuery source = new SubQuery();
-			((IParameterStore) source).SetName(Protect_System.StringTable.Get(36));
+			((IParameterStore) source).SetTableName(Protect_System.StringTable.Get(36));
 
 			FilterBuilder filter = new FilterBuilder();
 			filter.Add((NodeFlags.ArgumentValue) new CommandBinding(
 				(NodeFlags.ArgumentValue) new Collections2.ArgumentList((NodeKinds.BindingMode) ColumnKeys.IdField),
-				(NodeFlags.ArgumentValue) new ValueHolder((object) ((NodeInterop.AccountState) this.RootNode().Account()).Key())));
+				(NodeFlags.ArgumentValue) new ValueHolder((object) ((NodeInterop.AccountState) this.RootNode().Account).Key())));
 
 			Collections2.ArgumentList depth = new Collections2.ArgumentList((NodeKinds.BindingMode) ColumnKeys.DepthField);
 			Collections2.ArgumentList otherDepth = new Collections2.ArgumentList((NodeKinds.BindingMode) ColumnKeys.DepthField);
@@ -366,7 +370,7 @@ namespace RowEditor
 			((IParameterStore) source).Filter = filter;
 			((IParameterStore) query).Filter = source;
 
-			ValueTable table = ((IParameterStore) query).ExecuteTable();
+			ValueTable table = ((IParameterStore) query).Load();
 
             object value = table.GetValue(0, 0);
             // The aggregate gives DBNull when no rows match, and that counts as zero levels.
@@ -381,7 +385,7 @@ namespace RowEditor
 			NodeModel.BudgetNode parent)
 		{
 			NodeModel.BudgetNode node = (NodeModel.BudgetNode)
-				parent.Children().AddNew();
+				parent.Children.AddNew();
 			// Child nodes are built depth-first, and each one is registered in the store so the
 			// dirty check and RemoveFromStore can find it.
 			node.LoadFrom(item);
@@ -412,7 +416,7 @@ namespace RowEditor
 			panel.LevelCount = this.levelCount;
 			panel.ChildCount = this.childCount;
 			panel.Root = this.RootNode();
-			int index = this.RootNode().Children().IndexOf(node);
+			int index = this.RootNode().Children.IndexOf(node);
 
 			panel.SetBinding(TextArgumentFactory.Create
 				(string.Format(Protect_System.StringTable.Get(716), index)));
@@ -442,7 +446,7 @@ namespace RowEditor
 			removeButton.FlatStyle = FlatStyle.Popup;
 			removeButton.Click += new EventHandler(this.OnRemoveButtonClick);
 
-			int row = this.RootNode().Children().IndexOf(node);
+			int row = this.RootNode().Children.IndexOf(node);
 
 			this.scrollTable.Controls.Add(removeButton, 0, row);
 			this.scrollTable.Controls.Add(panel, 1, row);
@@ -454,8 +458,8 @@ namespace RowEditor
 		{
 			System.Windows.Forms.Button button = (Button)sender;
 			int index = (int)button.Tag;
-			NodeModel.BudgetNode node = (NodeModel.BudgetNode) RootNode().Children()[index];
-			RootNode().Children().RemoveAt(index);
+			NodeModel.BudgetNode node = (NodeModel.BudgetNode) RootNode().Children[index];
+			RootNode().Children.RemoveAt(index);
 			this.RemoveFromStore(node);
 
 			this.scrollTable.Controls.RemoveAt(this.scrollTable.Controls.Count - 1);
@@ -475,7 +479,7 @@ namespace RowEditor
 			node.Store().Nodes().Remove(node);
 
 
-			foreach (NodeModel.BudgetNode child in node.Children())
+			foreach (NodeModel.BudgetNode child in node.Children)
 				RemoveFromStore(child);
 		}
 
@@ -488,10 +492,10 @@ namespace RowEditor
 				((IMenuCommandInfo) choice).Name = Protect_System.StringTable.Get(36);
 				// The choice is limited to items whose owner is the current account.
 				choice.MultiSelect = true;
-				choice.Condition = new CommandBinding((NodeFlags.ArgumentValue) ColumnKeys.OwnerIdField,
-					(NodeFlags.ArgumentValue) new ValueHolder((object) ((NodeInterop.AccountState) this.RootNode().Account()).Key()));
+				choice.Binding = new CommandBinding((NodeFlags.ArgumentValue) ColumnKeys.OwnerIdField,
+					(NodeFlags.ArgumentValue) new ValueHolder((object) ((NodeInterop.AccountState) this.RootNode().Account).Key()));
 
-				SelectionList selection = WindowManager.ShowSelection(choice, (NodeCollections.BindingResult) null);
+				SelectionList selection = WindowManager.ShowChoice(choice, (NodeCollections.BindingResult) null);
 
 				// If nothing is selected, MarkChanged and the refresh are skipped.
 				if (selection.Count > 0)
@@ -659,8 +663,8 @@ namespace RowEditor
 			// 
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.Controls.Add(this.containerPanel);
-			this.ImageOption = LayoutNamespace.DockMode.None;
-			this.LDReadOnly = SizeNamespace.ReadOnlyMode.None;
+			this.SetDockMode(LayoutNamespace.DockMode.None);
+			this.SetSizeMode(SizeNamespace.SizeMode.None);
 			this.MinimumSize = new System.Drawing.Size(613, 66);
 			this.Name = Protect_System.StringTable.Get(737);
 			this.Size = new System.Drawing.Size(776, 519);

@@ -13,6 +13,7 @@ namespace Collections2
     public class ArgumentList : ArgumentValue
     {
         private readonly List<ArgumentValue> items = new List<ArgumentValue>();
+        private int ownerQueryLevel;
 
         public ArgumentList(params ArgumentValue[] values)
         {
@@ -43,9 +44,19 @@ namespace Collections2
 
         public override ConfigOption ToOption()
         {
+            if (ownerQueryLevel > 0)
+                return new PriteTra.Expression.Path(items.Select(i => i.ToOption()).ToArray()) { OwnerQueryLevel = ownerQueryLevel };
             if (items.Count == 1)
                 return items[0].ToOption();
             return new PriteTra.Expression.Path(items.Select(i => i.ToOption()).ToArray());
+        }
+
+        /// <summary>In a sub-query's filter: 1 makes the path read from the record of the enclosing query (0: its own record).</summary>
+        public void SetAlias(int level)
+        {
+            if (level < 0)
+                throw new ArgumentOutOfRangeException("level");
+            ownerQueryLevel = level;
         }
 
         public override bool Equals(object obj)
@@ -62,6 +73,14 @@ namespace Collections2
         public override string ToString()
         {
             return string.Join(".", items.Select(i => i.ToString()));
+        }
+
+        /// <summary>Shortens the path to its first count keys.</summary>
+        public void SetCount(int count)
+        {
+            if (count < 0 || count > items.Count)
+                throw new ArgumentOutOfRangeException("count");
+            items.RemoveRange(count, items.Count - count);
         }
     }
 }

@@ -60,5 +60,11 @@ namespace Data
         {
             return GetEnumerator();
         }
+
+        /// <summary>The record at the position in the set (the client's records are NodeInterop.AccountState records).</summary>
+        public NodeInterop.AccountState this[int index]
+        {
+            get { return (NodeInterop.AccountState)set[index]; }
+        }
     }
 }

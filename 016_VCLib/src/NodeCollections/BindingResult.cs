@@ -63,5 +63,23 @@ namespace NodeCollections
         {
             return GetEnumerator();
         }
+
+        /// <summary>The columns of the binding as a list of paths.</summary>
+        public IndexProvider GetIndexes()
+        {
+            var indexes = new IndexProvider();
+            foreach (ArgumentValue value in items)
+                indexes.AddColumn(value);
+            return indexes;
+        }
+
+        /// <summary>The sort keys of the rows read with these columns, or null for the query's order.</summary>
+        public Collections2.ArgumentList Order { get; private set; }
+
+        /// <summary>Sets the sort keys of the rows read with these columns (each key of the list in turn).</summary>
+        public void SetOrder(Collections2.ArgumentList keys)
+        {
+            Order = keys;
+        }
     }
 }

@@ -124,5 +124,118 @@ namespace NodeInterop
 
         /// <summary>False when the record is to be read again (the paths of Where) before it is shown.</summary>
         public bool IsLoaded { get; set; }
+
+        [NonSerialized]
+        private bool deleted;
+
+        /// <summary>The record's key (PrimaryKey).</summary>
+        public object Key()
+        {
+            return PrimaryKey;
+        }
+
+        /// <summary>True once the record was taken out of the child set that held it (it is deleted when its owner is saved).</summary>
+        public bool IsDeleted()
+        {
+            return deleted;
+        }
+
+        /// <summary>Marks the record as taken out of its child set.</summary>
+        public void MarkDeleted()
+        {
+            deleted = true;
+        }
+
+        /// <summary>The key of the record as a column (its data object's key field).</summary>
+        public static NodeKinds.BindingMode KeyColumn { get; } = new NodeKinds.BindingMode(ExpressionType.IdField.GetColumnName());
+
+        /// <summary>The text of the record as a column (its data object's default column).</summary>
+        public static NodeKinds.BindingMode TextColumn { get; } = Current;
+
+        /// <summary>The caption of the command that makes a new record.</summary>
+        public static string NewCaption { get { return NewCommand.Name; } }
+
+        /// <summary>The caption of the command that opens a record's window.</summary>
+        public static string OpenCaption { get { return EditCommand.Name; } }
+
+        /// <summary>The stored record with the key in the data object numbered sectionId (ObjectDefinition.Id), or null.</summary>
+        public static AccountState Create(int sectionId, object id)
+        {
+            return (AccountState)Find(GetDefinition(sectionId).Name, id);
+        }
+
+        /// <summary>The data object named, as a section of the dictionary.</summary>
+        public static ConfigSection GetSection(string name)
+        {
+            return new ConfigSection(GetSectionByName(name));
+        }
+
+        /// <summary>
+        /// The field a path of columns leads to from the data object numbered sectionId: each
+        /// column but the last is a link followed to its target; null when a column is missing.
+        /// </summary>
+        public static Account ResolveAccount(int sectionId, Collections2.ArgumentList path)
+        {
+            ObjectDefinition definition = GetDefinition(sectionId);
+            for (int i = 0; i < path.GetCount(); i++)
+            {
+                var column = path.Items[i] as NodeKinds.BindingMode;
+                FieldDefinition field = column == null || definition == null ? null : definition.FindField(column.Column);
+                if (field == null)
+                    return null;
+                if (i == path.GetCount() - 1)
+                    return new ConfigSection(definition).GetFields().GetField(field.Name);
+                definition = string.IsNullOrEmpty(field.Target) ? null : GetSectionByName(field.Target);
+            }
+            return null;
+        }
+
+        /// <summary>The text the record shows (its default column).</summary>
+        public string GetText()
+        {
+            return GetDisplayText();
+        }
+
+        /// <summary>The record's key.</summary>
+        public object GetId()
+        {
+            return PrimaryKey;
+        }
+
+        /// <summary>The number of the record's data object: the key of its table among the data objects.</summary>
+        public int GetTableKey()
+        {
+            return GetKind();
+        }
+
+        /// <summary>The record's data object as a section of the dictionary.</summary>
+        public ConfigSection Section
+        {
+            get { return new ConfigSection(ClassInfo); }
+        }
+
+        /// <summary>The child sets of the record, by field name.</summary>
+        public StateRelations GetRelations()
+        {
+            return new StateRelations(this);
+        }
+
+        /// <summary>The columns read into the record when it is next loaded (Where).</summary>
+        public BindingResult GetColumns()
+        {
+            return Where;
+        }
+
+        /// <summary>Sets the columns read into the record when it is next loaded.</summary>
+        public void SetBinding(BindingResult binding)
+        {
+            where = binding;
+        }
+
+        /// <summary>Marks the record read (true) or to be read again (false).</summary>
+        public void SetResolved(bool resolved)
+        {
+            IsLoaded = resolved;
+        }
     }
 }

@@ -30,6 +30,8 @@ namespace NodeKinds
         }
 
         public static BindingMode Name { get; } = new BindingMode("Name");
+        /// <summary>The key of the record itself (AccountState.Current).</summary>
+        public static BindingMode CurrentField { get { return NodeInterop.AccountState.Current; } }
         public static BindingMode User { get; } = new BindingMode("User");
         public static BindingMode Port { get; } = new BindingMode("Port");
         public static BindingMode Code { get; } = new BindingMode("Code");

@@ -27,6 +27,18 @@ namespace NodeModel
         public static BindingMode EnabledField { get; } = new BindingMode("Enabled");
         public static BindingMode ExpandedField { get; } = new BindingMode("Expanded");
         public static BindingMode VisibleField { get; } = new BindingMode("Visible");
+        public static BindingMode EntriesKey { get; } = new BindingMode("Entries");
+        public static BindingMode CodeKey { get; } = new BindingMode("Code");
+        public static BindingMode NameKey { get; } = new BindingMode("Name");
+        public static BindingMode OrderKey { get; } = new BindingMode("Order");
+        public static BindingMode TitleKey { get; } = new BindingMode("Title");
+        /// <summary>The item the node was made from: its account.</summary>
+        public static BindingMode SourceKey { get { return AccountKey; } }
+        /// <summary>The parent of the node: its owner.</summary>
+        public static BindingMode ParentKey { get { return OwnerKey; } }
+
+        [NonSerialized]
+        private NodeStore store;
 
         /// <summary>The node that owns this one (null for a top node).</summary>
         public BudgetNode Owner
@@ -72,9 +84,9 @@ namespace NodeModel
         }
 
         /// <summary>The account the node stands for.</summary>
-        public AccountState Account
+        public ColumnKeys Account
         {
-            get { return (AccountState)GetFields()[AccountKey.Column].Value; }
+            get { return (ColumnKeys)GetFields()[AccountKey.Column].Value; }
             set { GetFields()[AccountKey.Column].SetValue(value); }
         }
 
@@ -95,6 +107,52 @@ namespace NodeModel
         public PlanValueSmoSet Records
         {
             get { return (PlanValueSmoSet)GetFields()[RecordsKey.Column]; }
+        }
+
+        public PlanValueSmoSet GetRecords()
+        {
+            return Records;
+        }
+
+        public PlanValueSmoSet Values()
+        {
+            return Records;
+        }
+
+        public PlanValueSmoSet GetChildren()
+        {
+            return Children;
+        }
+
+        /// <summary>The value columns of the node's table: its account's template (null without account or template).</summary>
+        public BudgetSchema GetSchema()
+        {
+            ColumnKeys account = Account;
+            AccountTemplate template = account == null ? null : account.Template();
+            return template == null ? null : new BudgetSchema(template);
+        }
+
+        /// <summary>Makes the node the node of the item: it stands for the item.</summary>
+        public void LoadFrom(ColumnKeys item)
+        {
+            GetFields()[AccountKey.Column].SetValue(item);
+        }
+
+        /// <summary>What the node changed since it was read.</summary>
+        public ChangeTracker State()
+        {
+            return new ChangeTracker(this);
+        }
+
+        /// <summary>The nodes edited together with the node: one store for its whole tree, kept by the top node.</summary>
+        public NodeStore Store()
+        {
+            BudgetNode top = this;
+            for (BudgetNode owner = Owner; owner != null && owner != top; owner = owner.Owner)
+                top = owner;
+            if (top.store == null)
+                top.store = new NodeStore(top);
+            return top.store;
         }
 
         /// <summary>The paths the node reads ahead when it is loaded (Load).</summary>

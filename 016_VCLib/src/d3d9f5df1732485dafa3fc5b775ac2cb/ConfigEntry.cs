@@ -22,12 +22,36 @@ namespace d3d9f5df1732485dafa3fc5b775ac2cb
             columns.Add(column);
         }
 
+        /// <summary>The one value read (a column or an aggregate such as AggregateExpression): setting it replaces the columns.</summary>
+        public ArgumentValue Selection
+        {
+            get { return columns.Count == 0 ? null : columns[0]; }
+            set
+            {
+                columns.Clear();
+                if (value != null)
+                    AddColumn(value);
+            }
+        }
+
         /// <summary>The column that identifies a row; it is read with the others.</summary>
         public ArgumentValue KeyField { get; set; }
 
         public ArgumentValue Filter { get; set; }
 
         public int Top { get; set; }
+
+        /// <summary>Conditions each row must give the value at the same position of FilterValues for (true when missing), or null.</summary>
+        public CriterionList Filters { get; set; }
+
+        /// <summary>The values the Filters must give, one per filter.</summary>
+        public System.Collections.ArrayList FilterValues { get; set; }
+
+        ArgumentValue IParameterStore.Criteria
+        {
+            get { return Filter; }
+            set { Filter = value; }
+        }
 
         void IParameterStore.SetTableName(string name)
         {
@@ -50,8 +74,17 @@ namespace d3d9f5df1732485dafa3fc5b775ac2cb
                 fields.Add(KeyField.ToOption());
             var request = new DataRequest();
             request.SetEntityName(dataName);
-            if (Filter != null)
-                request.Condition = (PriteTra.Expression.Lexem)Filter.ToOption();
+            ArgumentValue condition = Filter;
+            if (Filters != null && Filters.Count > 0)
+            {
+                var all = new FilterBuilder(ParameterKind.And);
+                all.Add(Filter);
+                for (int i = 0; i < Filters.Count; i++)
+                    all.Add(new CommandBinding(Filters[i], new ValueHolder(FilterValues != null && i < FilterValues.Count ? FilterValues[i] : (object)true)));
+                condition = all;
+            }
+            if (condition != null)
+                request.Condition = (PriteTra.Expression.Lexem)condition.ToOption();
             request.Fields = fields;
             foreach (ArgumentValue key in order)
                 request.AddSort(key.ToOption(), false);

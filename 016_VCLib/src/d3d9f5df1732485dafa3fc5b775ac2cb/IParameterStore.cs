@@ -20,5 +20,14 @@ namespace d3d9f5df1732485dafa3fc5b775ac2cb
         int Top { get; set; }
 
         ValueTable Load();
+
+        /// <summary>The condition the rows meet (the query's Filter).</summary>
+        ArgumentValue Criteria { get; set; }
+
+        /// <summary>Conditions each row must give the value at the same position of FilterValues for, or null.</summary>
+        CriterionList Filters { get; set; }
+
+        /// <summary>The values (bool) the Filters must give, one per filter.</summary>
+        System.Collections.ArrayList FilterValues { get; set; }
     }
 }

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using App.Editing;
 using App.Shortcuts;
+using App.Actions;
+using Protect_System;
 
 
 namespace App.Forms
@@ -27,18 +29,18 @@ this.Size = new Size (40, 40);
 ApplyDefaults ();
 }
 
-protected override void InitializeLayout ()
+protected override void BindControls ()
 {
 BuildColumns ();
 }
 
-public override NodeCollections.BindingResult CreateBinding (ActionContext context)
+public override NodeCollections.BindingResult BuildNode (ActionContext context)
 {
-NodeCollections.BindingResult result = base.CreateBinding (context);
+NodeCollections.BindingResult result = base.BuildNode (context);
 return result;
 }
 
-public override void RefreshLayout()
+public override void RefreshState()
 {
 if (Source() != null)
 {
@@ -53,7 +55,7 @@ AddNodeRow (Source (),  0, StringTable.Get(102),  0);
 this.Height = layoutTable.PreferredSize.Height;
 }
 }
-base.RefreshLayout ();
+base.RefreshState ();
 }
 
 private void BuildColumns ()
@@ -162,7 +164,7 @@ totalBox.SetBinding (binding);
 this.RegisterItem (totalBox);
 // Children are sorted before their paths are built, so the index in each child path follows the
 // sorted order.
-node.GetChildren ().Sort (new CriterionList (new NodeFlags.ArgumentValue[] { new Collections2.ArgumentList (new NodeFlags.ArgumentValue[] { NodeModel.BudgetNode.Account,  ColumnKeys.Code }) }));
+node.GetChildren ().Sort (new CriterionList (new NodeFlags.ArgumentValue[] { new Collections2.ArgumentList (new NodeFlags.ArgumentValue[] { NodeModel.BudgetNode.AccountKey,  ColumnKeys.Code }) }));
 foreach (NodeModel.BudgetNode  child in node.GetChildren () )
 {
 string   childPath = string.Format (StringTable.Get(728),  path,  index);

@@ -27,6 +27,8 @@ namespace App.Bindings
         private string fileName;
         private DockMode dockMode = DockMode.None;
         private SizeMode sizeMode = SizeMode.Default;
+        private NodeFlags.ArgumentValue bindingKey;
+        private bool initialized;
 
         public BindingBase()
         {
@@ -56,6 +58,11 @@ namespace App.Bindings
             control.SetReadOnly(readOnly);
             if (entity != null)
                 control.SetItem(entity);
+        }
+
+        public void RegisterItem(ControlItem control)
+        {
+            RegisterControl(control);
         }
 
         public void XtraItem(ControlItem control)
@@ -101,6 +108,11 @@ namespace App.Bindings
             entity = record;
             changed = false;
             errorProvider.Clear();
+            if (record != null && !initialized)
+            {
+                initialized = true;
+                OnInitialize();
+            }
             if (record != null)
             {
                 foreach (NodeFlags.ArgumentValue key in BuildNode(new ActionContext(record)))
@@ -125,6 +137,16 @@ namespace App.Bindings
         public void SetRecordList(EntityRecord record)
         {
             SetEntity(record);
+        }
+
+        /// <summary>Hook: runs once, when the first record is set and before the keys to read with it are built (BuildNode).</summary>
+        protected virtual void OnInitialize()
+        {
+        }
+
+        /// <summary>Hook: gives a panel just made its default state; by default nothing.</summary>
+        protected virtual void ApplyDefaults()
+        {
         }
 
         /// <summary>Hook: shows the panel's view again once it is placed in its host (by default the record's values).</summary>
@@ -194,6 +216,11 @@ namespace App.Bindings
         {
             changed = true;
             Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void SetDirty()
+        {
+            MarkChanged();
         }
 
         public void NotifyChanged()
@@ -338,6 +365,23 @@ namespace App.Bindings
 
         #endregion
 
+        public void RefreshLayout()
+        {
+            RefreshState();
+        }
+
+        public void RefreshItems()
+        {
+            RefreshState();
+        }
+
+        /// <summary>Reads the record's values into the bound controls again.</summary>
+        public void RefreshBindings()
+        {
+            foreach (ControlItem control in controls)
+                control.RefreshView();
+        }
+
         /// <summary>Hook: shows the panel's content again; by default the record's values (RefreshState).</summary>
         public virtual void RefreshContent()
         {
@@ -352,16 +396,23 @@ namespace App.Bindings
         #region As a bound control
 
         // A panel is itself a bound control: a browser or another panel that shows it hands it
-        // its record (SetItem) and follows its changes.
+        // its record (SetItem) and follows its changes. A panel bound to a key (SetBinding) shows
+        // the record at that key of the record it is handed.
+
+        /// <summary>Binds the panel, as a control of another panel, to a key (a link or a path to a record) of that panel's record.</summary>
+        public void SetBinding(NodeFlags.ArgumentValue key)
+        {
+            bindingKey = key;
+        }
 
         NodeFlags.ArgumentValue ControlItem.GetBindingKey()
         {
-            return null;
+            return bindingKey;
         }
 
         void ControlItem.SetItem(EntityRecord item)
         {
-            SetEntity(item);
+            SetEntity(bindingKey == null || item == null ? item : bindingKey.GetValue(item) as EntityRecord);
         }
 
         void ControlItem.RefreshView()

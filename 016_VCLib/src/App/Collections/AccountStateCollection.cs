@@ -12,5 +12,29 @@ namespace App.Collections
         {
             return (NodeInterop.AccountState)this[index];
         }
+
+        /// <summary>The record at the position (as GetAt).</summary>
+        public NodeInterop.AccountState GetItem(int index)
+        {
+            return GetAt(index);
+        }
+
+        /// <summary>Sorts the records by the keys in turn (values compared by their natural order, empty first).</summary>
+        public void SortBy(CriterionList keys)
+        {
+            var ordered = System.Linq.Enumerable.ToList(this);
+            ordered.Sort((a, b) =>
+            {
+                foreach (NodeFlags.ArgumentValue key in keys)
+                {
+                    int result = System.Collections.Comparer.Default.Compare(key.GetValue(a), key.GetValue(b));
+                    if (result != 0)
+                        return result;
+                }
+                return 0;
+            });
+            Clear();
+            AddRange(ordered);
+        }
     }
 }

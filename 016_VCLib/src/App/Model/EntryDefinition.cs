@@ -16,6 +16,14 @@ namespace App.Model
         public static BindingMode TEMPLGROUP { get; } = new BindingMode("TEMPLGROUP");
         public static BindingMode DocCount { get; } = new BindingMode("DocCount");
         public static BindingMode Attachments { get; } = new BindingMode("Attachments");
+        public static BindingMode CaptionKey { get; } = new BindingMode("Caption");
+
+        /// <summary>The caption the entry is shown under.</summary>
+        public string Caption()
+        {
+            object value = GetFields()[CaptionKey.Column].Value;
+            return value == null || value is DBNull ? string.Empty : Convert.ToString(value);
+        }
 
         protected EntryDefinition(string dataName) : base(dataName)
         {
