@@ -12,6 +12,8 @@ public class ChoiceItem : MenuEntry, IMenuCommandInfo
 
     string IMenuCommandInfo.SettingsKey { get; set; }
 
+    string IMenuCommandInfo.Reference { get; set; }
+
     public string Name
     {
         get { return ((IMenuCommandInfo)this).Name; }

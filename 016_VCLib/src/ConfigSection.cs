@@ -49,6 +49,36 @@ public class ConfigSection
         return definition.GetTitle();
     }
 
+    /// <summary>The title of the section (as a menu entry's caption).</summary>
+    public string Caption
+    {
+        get { return GetDisplayName(); }
+    }
+
+    /// <summary>The data name of the section (as a menu entry's name).</summary>
+    public string Name
+    {
+        get { return GetName(); }
+    }
+
+    /// <summary>The class code of the section: the number of its data object.</summary>
+    public int Code
+    {
+        get { return GetId(); }
+    }
+
+    /// <summary>The sections deriving directly from this one (the dictionaries a catalogue section lists).</summary>
+    public List<ConfigSection> Items
+    {
+        get
+        {
+            return DataSourceProvider.GetInstance().GetDefinitions()
+                .Where(d => d.LinkParent == definition)
+                .Select(d => new ConfigSection(d))
+                .ToList();
+        }
+    }
+
     /// <summary>The section this one derives from, or null.</summary>
     public ConfigSection GetBase()
     {

@@ -25,6 +25,44 @@ public class ICellInitializer : UserControl, IActionHandler
         context = choice;
     }
 
+    private EntityFactories.EntityRecord entity;
+    private string fileName;
+
+    /// <summary>Opens the panel on a record (a module's command): it becomes the current row of the choice shown.</summary>
+    public virtual void SetEntity(EntityFactories.EntityRecord record)
+    {
+        entity = record;
+        if (context != null)
+            context.CurrentItem = record as NodeInterop.AccountState;
+    }
+
+    public void Attach(EntityFactories.EntityRecord record)
+    {
+        SetEntity(record);
+    }
+
+    public void SetRecordList(EntityFactories.EntityRecord record)
+    {
+        SetEntity(record);
+    }
+
+    /// <summary>The record the panel was opened on, or null.</summary>
+    public EntityFactories.EntityRecord GetEntity()
+    {
+        return entity;
+    }
+
+    /// <summary>The file the command that opened the panel named (null: none).</summary>
+    public void SetFileName(string name)
+    {
+        fileName = name;
+    }
+
+    public string GetFileName()
+    {
+        return fileName;
+    }
+
     public bool IsSelectMode()
     {
         return selectMode;

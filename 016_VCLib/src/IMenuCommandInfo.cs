@@ -13,4 +13,7 @@ public interface IMenuCommandInfo
 
     /// <summary>The key under which the window saves its settings.</summary>
     string SettingsKey { get; set; }
+
+    /// <summary>The path, relative to the record the command opens, of the record to show first (null: the record itself).</summary>
+    string Reference { get; set; }
 }

@@ -153,6 +153,28 @@ public static class WindowManager
         return query.Execute();
     }
 
+    /// <summary>Shows the records of the choice in the current window (a dialog the user closes).</summary>
+    public static void Open(ChoiceItem choice)
+    {
+        Show(choice, false);
+    }
+
+    /// <summary>Shows the records of the choice in a window of its own, beside the main window.</summary>
+    public static void OpenNew(ChoiceItem choice)
+    {
+        if (choice == null)
+            throw new ArgumentNullException("choice");
+        var form = new Form();
+        var list = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true };
+        form.Text = ((IMenuCommandInfo)choice).Caption ?? choice.Name;
+        form.ClientSize = new Size(520, 360);
+        list.Columns.Add(choice.Name, 480);
+        foreach (EntityRecord record in Load(choice))
+            list.Items.Add(new ListViewItem(Display(record)) { Tag = record });
+        form.Controls.Add(list);
+        form.Show(Form.ActiveForm);
+    }
+
     private static string Display(object value)
     {
         var record = value as EntityRecord;

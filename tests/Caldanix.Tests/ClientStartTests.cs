@@ -32,13 +32,29 @@ namespace Caldanix.Tests
             context.Save(user);
             ClientContext.TSServer.SetServerAddress("127.0.0.1", server.Port.ToString());
 
-            using (Form main = AppLauncher.Start())
+            var log = new System.IO.StringWriter();
+            var listener = new System.Diagnostics.TextWriterTraceListener(log);
+            System.Diagnostics.Trace.Listeners.Add(listener);
+            try
             {
-                Assert.Equal("FIES.Client.MainForm", main.GetType().FullName);
-                Assert.NotNull(ClientContext.TSServer.Connection);
-                Assert.Contains(main.Controls.OfType<VCLib.Client.CustomNavigationPane>().Single().TabPages.Cast<TabPage>(), page => page.Name == "msgPage");
-                // The closed-data editor stays behind its licence check.
-                Assert.False(ModuleAvailability.IsModuleActive(Type.GetType("FIES.Client.ClosedDataEditorClientModule, Fies.Client", true)));
+                using (Form main = AppLauncher.Start())
+                {
+                    Assert.Equal("FIES.Client.MainForm", main.GetType().FullName);
+                    Assert.NotNull(ClientContext.TSServer.Connection);
+                    Assert.Contains(main.Controls.OfType<VCLib.Client.CustomNavigationPane>().Single().TabPages.Cast<TabPage>(), page => page.Name == "msgPage");
+                    // The modules are found and initialised; the closed-data editor stays behind its licence check.
+                    Assert.True(ModuleAvailability.IsModuleActive(Type.GetType("FIES.Client.DictionariesClientModule, Fies.Client", true)));
+                    Assert.True(ModuleAvailability.IsModuleActive(Type.GetType("CALDANIX.Client.SmartOperatorClientModule, Fies.Client", true)));
+                    Assert.False(ModuleAvailability.IsModuleActive(Type.GetType("FIES.Client.ClosedDataEditorClientModule, Fies.Client", true)));
+                    // Their menus run up to the first hidden string, which is not shipped.
+                    listener.Flush();
+                    Assert.Contains("DictionariesClientModule", log.ToString());
+                    Assert.Contains("Fies.Client_HiddenStrings", log.ToString());
+                }
+            }
+            finally
+            {
+                System.Diagnostics.Trace.Listeners.Remove(listener);
             }
             AppLauncher.Stop();
             Assert.Null(ClientContext.TSServer.Connection);

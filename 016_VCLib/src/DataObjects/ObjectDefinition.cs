@@ -76,6 +76,12 @@ namespace DataObjects
             return Id;
         }
 
+        /// <summary>The class code of the data object: its number (Id).</summary>
+        public int Code
+        {
+            get { return Id; }
+        }
+
         /// <summary>The title of the data object (its data name).</summary>
         public string GetTitle()
         {

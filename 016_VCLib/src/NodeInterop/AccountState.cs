@@ -164,6 +164,21 @@ namespace NodeInterop
             return (AccountState)Find(GetDefinition(sectionId).Name, id);
         }
 
+        /// <summary>The data object numbered sectionId (ObjectDefinition.Id), as a section of the dictionary.</summary>
+        public static ConfigSection GetSection(int sectionId)
+        {
+            return new ConfigSection(GetDefinition(sectionId));
+        }
+
+        /// <summary>As a key of a filter: the number of the data object (class code) of each record.</summary>
+        public static NodeKinds.BindingMode ClassCodeField { get; } = new NodeKinds.BindingMode(ExpressionType.EntityType.GetColumnName());
+
+        /// <summary>The data object of the record (its class; Code is its number).</summary>
+        public ObjectDefinition EntityClass
+        {
+            get { return ClassInfo; }
+        }
+
         /// <summary>The data object named, as a section of the dictionary.</summary>
         public static ConfigSection GetSection(string name)
         {

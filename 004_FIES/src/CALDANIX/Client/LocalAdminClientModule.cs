@@ -10,7 +10,7 @@ using Scheduling.Dialogs;
 using Scheduling.Views;
 using VCLib.Client;
 using VCLib.Common;
-using VCLib.Entities;
+using Contexts;
 using VCLib.Entities.Collections;
 using VCLib.Expressions;
 
@@ -52,7 +52,7 @@ namespace CALDANIX.Client
             MenuRegistrar.RegisterJavaScript(StringTable.ars(8), null, (IMenuHost)this);
         }
 
-        public override void OnClientCommand(CommandEventArgs e, CommandContext i)
+        public override void ExecuteCommand(CommandEventArgs e, CommandContext i)
         {
             string command = e.GetCommand();
             // A missing command is ignored and leaves the refresh flag untouched.

@@ -1,5 +1,6 @@
 using System.Collections;
 using Protect_System;
+using Contexts;
 namespace CALDANIX.Client
 {
 	/// <summary>
@@ -8,7 +9,7 @@ namespace CALDANIX.Client
 	/// </summary>
 	internal class LpuClientModule : ClientModuleBase, IClientModule, ILpuModule
 	{
-		public void RegisterLpuMenuItems(ConfigElement uiControl, Hashtable formParams)
+		public void BuildMenu(ConfigElement uiControl, Hashtable formParams)
 		{
 			ConfigElement mainGroup = uiControl.GetElement(StringTable.Get(51));
 			ChoiceItem item = new ChoiceItem();

@@ -1,5 +1,6 @@
 using System.Collections;
 using Protect_System;
+using Contexts;
 namespace CALDANIX.Client
 {
 	/// <summary>
@@ -8,7 +9,7 @@ namespace CALDANIX.Client
 	/// </summary>
 	internal class MinzdravMainClientModule : ClientModuleBase, IClientModule
 	{
-		public void RegisterMenuItems(ConfigElement uiControl, Hashtable formParams)
+		public void BuildMenu(ConfigElement uiControl, Hashtable formParams)
 		{
 			ConfigElement mainGroup = uiControl.GetElement(StringTable.Get(51));
 			ChoiceItem firstItem = new ChoiceItem();

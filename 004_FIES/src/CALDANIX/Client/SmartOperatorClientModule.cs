@@ -1,12 +1,13 @@
 using System.Collections;
 using Protect_System;
+using Contexts;
 using System;
 using System.Windows.Forms;
 namespace CALDANIX.Client
 {
 	internal class SmartOperatorClientModule : ClientModuleBase, IClientModule
 	{
-		public void RegisterSmartOperatorMenu(ConfigElement uiControl, Hashtable formParams)
+		public void BuildMenu(ConfigElement uiControl, Hashtable formParams)
 		{
 			// Unregistering first means repeated calls leave a single registration.
 			MenuRegistrar.Unregister(StringTable.Get(78), null);

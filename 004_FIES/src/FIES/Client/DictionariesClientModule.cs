@@ -1,8 +1,8 @@
-using FIES.Client.UI;
+using Protect_System;
 using System.Collections;
 using VCLib.Client;
 using VCLib.Common;
-using VCLib.Entities;
+using Contexts;
 using FIES.Entities;
 
 namespace FIES.Client
@@ -11,7 +11,7 @@ namespace FIES.Client
     {
         private static readonly int[] RegisteredEntryIndexes = { 32, 28, 26, 24, 22, 30, 10, 49, 34, 36, 38, 40, 42, 44, 46, 50 };
 
-        public void PopulateDictionaries(ConfigElement ecMenus, Hashtable htParameters)
+        public void BuildMenu(ConfigElement ecMenus, Hashtable htParameters)
         {
             ConfigElement ecOperations = ecMenus.GetEntry("operations");
             ConfigElement ecLinkCollection = ecOperations.GetEntry("colOperaciones");
@@ -72,7 +72,7 @@ namespace FIES.Client
             return ModuleAvailability.IsModuleActive(typeof(DictionariesClientModule));
         }
 
-        public override void ProcessMenuCommand(CommandEventArgs e, CommandContext context)
+        public override void ExecuteCommand(CommandEventArgs e, CommandContext context)
         {
             if (e.CommandName == "ViewEntityDetail")
             {

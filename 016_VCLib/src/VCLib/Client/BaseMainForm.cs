@@ -50,8 +50,16 @@ namespace VCLib.Client
         /// <summary>Gives the command to the modules and shows the window they answer with.</summary>
         public void Execute(CommandEventArgs command)
         {
-            command.Observers += (sender, answer) => ShowWindow(answer.Context);
+            bool answered = false;
+            command.Observers += (sender, answer) => { answered = true; ShowWindow(answer.Context); };
             command.Execute();
+            // An entry no module answers opens the work tray registered for it (CommandUIHandler).
+            ICellInitializer tray = answered ? null : CommandUIHandler.CreateWorkTray(command.Context as ChoiceItem);
+            if (tray != null)
+            {
+                ShowWindow(tray);
+                tray.RestoreViewState();
+            }
         }
 
         private void ShowWindow(object window)
