@@ -11,17 +11,11 @@ using NodeFlags;
 /// (AddItems), the Remove link removes the selected rows; with AllowEdit a row's text can be
 /// edited in place and is written into the child record.
 /// </summary>
-public class ItemListView : ListView, ControlItem, IFilterable, App.ListBinding.IListBinding
+public class ItemListView : ChildSetListView, IFilterable, App.ListBinding.IListBinding
 {
-    private ArgumentValue source;
-    private EntityRecord item;
     private LinkLabel addLink;
     private LinkLabel removeLink;
-    private string filterText;
-    private bool readOnly;
     private bool autoSizeColumns;
-
-    public event EventHandler ValueChanged;
 
     /// <summary>Raised when the user asks to add items (the Add link).</summary>
     public event ItemEventHandler AddItems;
@@ -29,8 +23,7 @@ public class ItemListView : ListView, ControlItem, IFilterable, App.ListBinding.
     /// <summary>The child set of the bound record the rows show.</summary>
     public void Bind(ArgumentList set)
     {
-        source = set;
-        Reload();
+        SetSource(set);
     }
 
     /// <summary>The dotted path of the column each row shows (null: the child's code).</summary>
@@ -41,19 +34,6 @@ public class ItemListView : ListView, ControlItem, IFilterable, App.ListBinding.
     {
         get { return LabelEdit; }
         set { LabelEdit = value; }
-    }
-
-    /// <summary>The account the list is shown for (null: any).</summary>
-    public EntityRecord Account { get; set; }
-
-    public string FilterText
-    {
-        get { return filterText; }
-        set
-        {
-            filterText = value;
-            Reload();
-        }
     }
 
     public LinkLabel AddLink
@@ -89,11 +69,6 @@ public class ItemListView : ListView, ControlItem, IFilterable, App.ListBinding.
         return new ArgumentList(ColumnKey.Split('.').Select(name => (ArgumentValue)new NodeKinds.BindingMode(name)).ToArray());
     }
 
-    private PlanValueSmoSet GetSet()
-    {
-        return source == null || item == null ? null : source.GetValue(item) as PlanValueSmoSet;
-    }
-
     // The list under the method names of the record forms.
     public void SetValidationResult(ArgumentList set) { Bind(set); }
     public void SetAddLink(LinkLabel link) { AddLink = link; }
@@ -126,9 +101,8 @@ public class ItemListView : ListView, ControlItem, IFilterable, App.ListBinding.
             foreach (EntityRecord child in set)
             {
                 object value = path == null ? (object)(child.GetCode() ?? Convert.ToString(child.PrimaryKey)) : path.GetValue(child);
-                var record = value as EntityRecord;
-                string text = record != null ? record.GetCode() ?? Convert.ToString(record.PrimaryKey) : Convert.ToString(value);
-                if (!string.IsNullOrEmpty(filterText) && text.IndexOf(filterText, StringComparison.CurrentCultureIgnoreCase) < 0)
+                string text = Display(value);
+                if (!PassesFilter(new[] { text }))
                     continue;
                 Items.Add(new ListViewItem(text) { Tag = child });
             }
@@ -141,69 +115,38 @@ public class ItemListView : ListView, ControlItem, IFilterable, App.ListBinding.
             AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
     }
 
-    #region ControlItem
-
-    public ArgumentValue GetBindingKey()
-    {
-        return source;
-    }
-
-    public void SetItem(EntityRecord item)
-    {
-        this.item = item;
-        Reload();
-    }
-
-    public void RefreshView()
+    public override void RefreshView()
     {
         Reload();
     }
 
-    public bool IsValid()
+    public override void SetReadOnly(bool readOnly)
     {
-        return true;
-    }
-
-    public string GetErrorText()
-    {
-        return null;
-    }
-
-    public void SetReadOnly(bool readOnly)
-    {
-        this.readOnly = readOnly;
+        base.SetReadOnly(readOnly);
         if (addLink != null)
             addLink.Enabled = !readOnly;
         if (removeLink != null)
             removeLink.Enabled = !readOnly;
     }
 
-    #endregion
-
     private void OnAddClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-        if (!readOnly && AddItems != null)
+        if (!IsReadOnly && AddItems != null)
             AddItems(this, new ItemEventArgs());
     }
 
     private void OnRemoveClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-        PlanValueSmoSet set = GetSet();
-        if (set == null || readOnly || SelectedItems.Count == 0)
-            return;
-        foreach (ListViewItem row in SelectedItems.Cast<ListViewItem>().ToList())
-            set.Remove((EntityRecord)row.Tag);
-        Reload();
-        ValueChanged?.Invoke(this, EventArgs.Empty);
+        RemoveSelected();
     }
 
     protected override void OnAfterLabelEdit(LabelEditEventArgs e)
     {
         base.OnAfterLabelEdit(e);
         ArgumentValue path = GetColumnPath();
-        if (e.CancelEdit || e.Label == null || path == null || readOnly)
+        if (e.CancelEdit || e.Label == null || path == null || IsReadOnly)
             return;
         path.SetValue((EntityRecord)Items[e.Item].Tag, e.Label);
-        ValueChanged?.Invoke(this, EventArgs.Empty);
+        OnValueChanged();
     }
 }

@@ -13,24 +13,17 @@ using NodeFlags;
 /// picks (the first path's link target), the Clear link removes the selected rows. Rows
 /// alternate their background colour; FilterText shows only the rows containing it.
 /// </summary>
-public class ListViewEnh : ListView, ControlItem
+public class ListViewEnh : ChildSetListView
 {
     private static readonly Dictionary<string, int[]> columnWidths = new Dictionary<string, int[]>();
-    private ArgumentValue source;
-    private EntityRecord item;
     private IndexProvider indexes;
     private LinkLabel browseLink;
     private LinkLabel clearLink;
-    private string filterText;
-    private bool readOnly;
-
-    public event EventHandler ValueChanged;
 
     /// <summary>The child set of the bound record the rows show.</summary>
     public void SetColumns(ArgumentList set)
     {
-        source = set;
-        RefreshView();
+        SetSource(set);
     }
 
     public void Bind(ArgumentList set)
@@ -55,22 +48,8 @@ public class ListViewEnh : ListView, ControlItem
     /// <summary>The key the column widths are kept under while the client runs (null: not kept).</summary>
     public string SettingsKey { get; set; }
 
-    /// <summary>The account the list is shown for (null: any).</summary>
-    public EntityRecord Account { get; set; }
-
     /// <summary>The control that moves through the list's records with it (null: none).</summary>
     public Control Navigation { get; set; }
-
-    /// <summary>Only rows whose text contains it are shown (null or empty: all rows).</summary>
-    public string FilterText
-    {
-        get { return filterText; }
-        set
-        {
-            filterText = value;
-            RefreshView();
-        }
-    }
 
     public LinkLabel BrowseLink
     {
@@ -98,25 +77,7 @@ public class ListViewEnh : ListView, ControlItem
         }
     }
 
-    private PlanValueSmoSet GetSet()
-    {
-        return source == null || item == null ? null : source.GetValue(item) as PlanValueSmoSet;
-    }
-
-    #region ControlItem
-
-    public ArgumentValue GetBindingKey()
-    {
-        return source;
-    }
-
-    public void SetItem(EntityRecord item)
-    {
-        this.item = item;
-        RefreshView();
-    }
-
-    public void RefreshView()
+    public override void RefreshView()
     {
         KeepWidths();
         BeginUpdate();
@@ -132,7 +93,7 @@ public class ListViewEnh : ListView, ControlItem
                 string[] texts = indexes == null || indexes.Count == 0
                     ? new[] { child.GetCode() ?? Convert.ToString(child.PrimaryKey) }
                     : indexes.Select(path => Display(path.GetValue(child))).ToArray();
-                if (!string.IsNullOrEmpty(filterText) && !texts.Any(t => t.IndexOf(filterText, StringComparison.CurrentCultureIgnoreCase) >= 0))
+                if (!PassesFilter(texts))
                     continue;
                 var listItem = new ListViewItem(texts) { Tag = child };
                 if (row++ % 2 == 1 && !AlternateBackColor.IsEmpty)
@@ -147,33 +108,13 @@ public class ListViewEnh : ListView, ControlItem
         RestoreWidths();
     }
 
-    public bool IsValid()
+    public override void SetReadOnly(bool readOnly)
     {
-        return true;
-    }
-
-    public string GetErrorText()
-    {
-        return null;
-    }
-
-    public void SetReadOnly(bool readOnly)
-    {
-        this.readOnly = readOnly;
+        base.SetReadOnly(readOnly);
         if (browseLink != null)
             browseLink.Enabled = !readOnly;
         if (clearLink != null)
             clearLink.Enabled = !readOnly;
-    }
-
-    #endregion
-
-    private static string Display(object value)
-    {
-        var record = value as EntityRecord;
-        if (record != null)
-            return record.GetCode() ?? Convert.ToString(record.PrimaryKey);
-        return Convert.ToString(value);
     }
 
     /// <summary>Adds a row for each record the user picks: the record goes into the first link of the first path.</summary>
@@ -182,7 +123,7 @@ public class ListViewEnh : ListView, ControlItem
         try
         {
             PlanValueSmoSet set = GetSet();
-            if (set == null || readOnly)
+            if (set == null || IsReadOnly)
                 return;
             ArgumentValue link = indexes != null && indexes.Count > 0 ? FirstKey(indexes[0]) : null;
             if (link == null)
@@ -202,7 +143,7 @@ public class ListViewEnh : ListView, ControlItem
                     link.SetValue(set.AddNew(), record);
             }
             RefreshView();
-            ValueChanged?.Invoke(this, EventArgs.Empty);
+            OnValueChanged();
         }
         catch (Exception ex)
         {
@@ -220,13 +161,7 @@ public class ListViewEnh : ListView, ControlItem
     /// <summary>Removes the selected rows' records from the set.</summary>
     private void OnClearClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-        PlanValueSmoSet set = GetSet();
-        if (set == null || readOnly || SelectedItems.Count == 0)
-            return;
-        foreach (ListViewItem row in SelectedItems.Cast<ListViewItem>().ToList())
-            set.Remove((EntityRecord)row.Tag);
-        RefreshView();
-        ValueChanged?.Invoke(this, EventArgs.Empty);
+        RemoveSelected();
     }
 
     private void KeepWidths()
