@@ -24,6 +24,12 @@ public class ChoiceItem : MenuEntry, IMenuCommandInfo
         get { return ((IMenuCommandInfo)this).CommandName ?? Name; }
     }
 
+    /// <summary>True when choosing the entry gives its command (false: the entry only shows its caption).</summary>
+    public bool Command { get; set; } = true;
+
+    /// <summary>True when the entry is the default one of its group (shown in bold).</summary>
+    public bool IsDefault { get; set; }
+
     /// <summary>As the entry of a picker: the chooser is shown as a dialog the user must close.</summary>
     public bool IsModal { get; set; } = true;
 

@@ -61,6 +61,26 @@ public class ClientContext
         }
     }
 
+    /// <summary>The commands the process modules put in the toolbar of the client's record windows (run on the window's record).</summary>
+    public Commands.CommandBuilder ToolCommands { get; } = new Commands.CommandBuilder();
+
+    /// <summary>
+    /// Puts a process command in the toolbar of the record windows (a command of the same name is
+    /// replaced), its picture the icon resource of the named assembly when that assembly is loaded.
+    /// </summary>
+    public void AddProcessCommandToTool(CommandItem command, string assemblyName, string resourceName)
+    {
+        System.Reflection.Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => !a.IsDynamic && a.GetName().Name == assemblyName);
+        using (System.IO.Stream stream = assembly == null ? null : assembly.GetManifestResourceStream(resourceName))
+            if (stream != null)
+                command.Image = new System.Drawing.Icon(stream).ToBitmap();
+        lock (ToolCommands)
+        {
+            ToolCommands.RemoveCommand(command);
+            ToolCommands.Add(command);
+        }
+    }
+
     public void Disconnect()
     {
         if (Connection == null)

@@ -6,7 +6,7 @@ using NodeFlags;
 /// constant. A condition that is not enabled restricts nothing.
 /// </summary>
 [Serializable]
-public class CommandBinding : ArgumentValue
+public class CommandBinding : App.Contexts.NavigationContext
 {
     public CommandBinding(ArgumentValue key, ArgumentValue value) : this(key, value, CompareOperator.Equal, true)
     {

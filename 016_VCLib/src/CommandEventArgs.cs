@@ -39,6 +39,19 @@ public class CommandEventArgs : Commands.CommandEventArgs
         Handled = handled;
     }
 
+    private readonly System.Collections.Hashtable parameters = new System.Collections.Hashtable();
+
+    /// <summary>A named value given with the command (e.g. the view asked for, a file name); null when none.</summary>
+    public object GetParameter(string name)
+    {
+        return parameters[name];
+    }
+
+    public void SetParameter(string name, object value)
+    {
+        parameters[name] = value;
+    }
+
     public void NotifyObservers(CommandEventArgs answer)
     {
         Observers?.Invoke(this, answer);

@@ -7,4 +7,10 @@ public static class CommandFactory
     {
         return new CommandItem(caption, process);
     }
+
+    /// <summary>A command that runs a new process of the name on the records of the window it is shown in.</summary>
+    public static CommandItem CreateCommand(string caption, string processName)
+    {
+        return new CommandItem(caption) { ProcessName = processName };
+    }
 }

@@ -20,6 +20,12 @@ public class CommandItem
     public string Name { get; private set; }
     public VCLib.Common.Process Process { get; private set; }
 
+    /// <summary>The process a command of a process module runs (a new one each time, on the records of the window), or null.</summary>
+    public string ProcessName { get; set; }
+
+    /// <summary>The picture of the command's button, or null.</summary>
+    public System.Drawing.Image Image { get; set; }
+
     public override string ToString()
     {
         return Name;

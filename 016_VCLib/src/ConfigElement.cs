@@ -29,10 +29,10 @@ public class ConfigElement : Collection<MenuEntry>
 
     public Collection<ConfigElement> Groups { get; } = new Collection<ConfigElement>();
 
-    /// <summary>Adds the entry to the named group, with the key of its toolbar image.</summary>
+    /// <summary>Adds the entry to the named group (to this one when the name is null), with the key of its toolbar image.</summary>
     public void AddEntry(MenuEntry entry, string group, string imageKey)
     {
         entry.ImageKey = imageKey;
-        GetEntry(group).Add(entry);
+        (group == null ? this : GetEntry(group)).Add(entry);
     }
 }

@@ -120,6 +120,8 @@ public class EntityQuery : DataQuery, IParameterStore
         {
             foreach (ArgumentValue key in selection)
                 ReadAhead(record, key);
+            if (ReadOnly && record is NodeInterop.AccountState)
+                ((NodeInterop.AccountState)record).IsReadOnly = true;
             result.Add(record);
         }
         return result;
@@ -165,6 +167,17 @@ public class EntityQuery : DataQuery, IParameterStore
             if (field is PlanValueSmoSet && string.Equals(field.Name, column.Column, StringComparison.OrdinalIgnoreCase))
                 return true;
         return false;
+    }
+
+    /// <summary>
+    /// The records a process was started on (the Object of its head process: a record or a list of
+    /// them) that are of type T and that the filter accepts (null: all), each once.
+    /// </summary>
+    public static List<T> GetTopList<T>(VCLib.Common.Process process, Predicate<T> filter) where T : EntityRecord
+    {
+        object target = process.GetHeadProcess().Object;
+        System.Collections.IEnumerable items = target is EntityRecord ? new[] { target } : target as System.Collections.IEnumerable ?? new object[0];
+        return items.OfType<T>().Where(record => filter == null || filter(record)).Distinct().ToList();
     }
 
     /// <summary>The values of the selection's keys, one row per record.</summary>

@@ -5,6 +5,7 @@ using NodeKinds;
 
 /// <summary>
 /// The record of a message shown by Panels.Five.FiveFieldPanel: the keys of its mobile number, sender, period (from, to) and message status.
+/// As data object number 511 it is the second level of the key tree (App.Ui.FilterForm): its parent is a first-level record (ThreePanelEvents, 510).
 /// </summary>
 [Serializable]
 public class FivePanelEvents : EntityFactories.EntityRecord
@@ -14,6 +15,7 @@ public class FivePanelEvents : EntityFactories.EntityRecord
     public static BindingMode FromDate { get; } = new BindingMode("FromDate");
     public static BindingMode ToDate { get; } = new BindingMode("ToDate");
     public static BindingMode MessageStatus { get; } = new BindingMode("MessageStatus");
+    public static BindingMode ParentProperty { get; } = new BindingMode("Parent");
 
     protected FivePanelEvents(string dataName) : base(dataName)
     {
@@ -25,5 +27,11 @@ public class FivePanelEvents : EntityFactories.EntityRecord
 
     protected FivePanelEvents(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
     {
+    }
+
+    /// <summary>The first-level record this one belongs to (null: none).</summary>
+    public ThreePanelEvents GetParent()
+    {
+        return ParentProperty.GetValue(this) as ThreePanelEvents;
     }
 }

@@ -4,14 +4,15 @@ using Contexts;
 
 /// <summary>
 /// Which client modules handle which commands: a command name with an entry name, or with null
-/// for every entry.
+/// for every entry. The name is matched with the target of the command: a menu entry by its name,
+/// a record by its data object's name.
 /// </summary>
 public static class MenuRegistrar
 {
     private static readonly List<KeyValuePair<string, string>> keys = new List<KeyValuePair<string, string>>();
-    private static readonly List<ClientModuleBase> handlers = new List<ClientModuleBase>();
+    private static readonly List<IMenuHost> handlers = new List<IMenuHost>();
 
-    public static void Register(string commandName, string name, ClientModuleBase handler)
+    public static void Register(string commandName, string name, IMenuHost handler)
     {
         lock (keys)
         {
@@ -31,20 +32,35 @@ public static class MenuRegistrar
                 }
     }
 
-    /// <summary>Gives the command to its handlers in the order they registered.</summary>
+    /// <summary>
+    /// Gives the command to its handlers in the order they registered; the modules that follow
+    /// every command are told before and after.
+    /// </summary>
     public static void Dispatch(CommandEventArgs args, CommandContext context)
     {
         IMenuCommandInfo entry = args.Context as IMenuCommandInfo;
-        List<ClientModuleBase> found;
+        EntityFactories.EntityRecord record = args.Context as EntityFactories.EntityRecord;
+        string name = entry != null ? entry.Name : record != null ? record.GetDataName() : null;
+        List<IMenuHost> found;
         lock (keys)
             found = Enumerable.Range(0, keys.Count)
-                .Where(i => keys[i].Key == args.CommandName && (keys[i].Value == null || (entry != null && keys[i].Value == entry.Name)))
+                .Where(i => keys[i].Key == args.CommandName && (keys[i].Value == null || (name != null && keys[i].Value == name)))
                 .Select(i => handlers[i]).Distinct().ToList();
-        foreach (ClientModuleBase handler in found)
+        Notify(__nd958ef2be934bf0ed268e77b.__ne8c13ea4ebd4ad4cfa59e08f.Executing, args, context);
+        foreach (IMenuHost handler in found)
         {
             handler.ExecuteCommand(args, context);
             if (!args.ContinueProcessing)
                 break;
         }
+        Notify(__nd958ef2be934bf0ed268e77b.__ne8c13ea4ebd4ad4cfa59e08f.Executed, args, context);
+    }
+
+    private static void Notify(__nd958ef2be934bf0ed268e77b.__ne8c13ea4ebd4ad4cfa59e08f kind, CommandEventArgs args, CommandContext context)
+    {
+        if (ClientModules.ModuleCatalog.Instance == null)
+            return;
+        foreach (var follower in ClientModules.ModuleCatalog.Instance.Modules.OfType<__nefce4cd4239ea0f661916b8f.__ncd98c8c18d924987a89e104c>().ToList())
+            follower.ProcessEvent(kind, args, context);
     }
 }

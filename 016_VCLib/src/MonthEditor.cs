@@ -73,6 +73,11 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
         SetBindingMode(key);
     }
 
+    public void BindTo(ArgumentValue key)
+    {
+        SetBindingMode(key);
+    }
+
     public ArgumentValue GetBindingKey()
     {
         return key;
@@ -153,6 +158,11 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
     public void AddValueChanged(EventHandler handler)
     {
         ValueChanged += handler;
+    }
+
+    public void AddValueChangedHandler(EventHandler handler)
+    {
+        AddValueChanged(handler);
     }
 
     public EntityRecord GetSelected()

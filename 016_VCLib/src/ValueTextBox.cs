@@ -19,6 +19,12 @@ public partial class ValueTextBox : TextBox, ControlItem
 
     public event EventHandler ValueChanged;
 
+    /// <summary>Adds a handler of ValueChanged.</summary>
+    public void AddValueChangedHandler(EventHandler handler)
+    {
+        ValueChanged += handler;
+    }
+
     /// <summary>Binds the box to a key of its record.</summary>
     public void SetBindingMode(ArgumentValue key)
     {
@@ -105,6 +111,12 @@ public partial class ValueTextBox : TextBox, ControlItem
     public void SetReadOnly(bool readOnly)
     {
         ReadOnly = readOnly;
+    }
+
+    /// <summary>False: the box only shows its value (SetReadOnly).</summary>
+    public void SetEditable(bool editable)
+    {
+        SetReadOnly(!editable);
     }
 
     protected override void OnTextChanged(EventArgs e)

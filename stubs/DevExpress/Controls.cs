@@ -13,6 +13,19 @@ namespace DevExpress.XtraBars.Navigation
             set { Text = value; }
         }
     }
+
+    /// <summary>A pane of navigation pages, one shown at a time: a tab control with one tab a page.</summary>
+    public class NavigationPane : TabControl
+    {
+        /// <summary>Adds a page as a tab of its own, filled by the page.</summary>
+        public void AddPage(NavigationPage page)
+        {
+            var tab = new TabPage(page.Caption) { Name = page.Name };
+            page.Dock = DockStyle.Fill;
+            tab.Controls.Add(page);
+            TabPages.Add(tab);
+        }
+    }
 }
 
 namespace DevExpress.XtraBars.Docking2010

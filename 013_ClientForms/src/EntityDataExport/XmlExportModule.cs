@@ -6,7 +6,9 @@ using System.Windows.Forms;
 
 using VCLib.Client;
 using VCLib.Common;
-using VCLib.Expressions;
+using Entity = EntityFactories.EntityRecord;
+using KernelKey = ItemReference;
+using CommandCatalog = Commands.CommandBuilder;
 
 namespace EntityDataExport
 {

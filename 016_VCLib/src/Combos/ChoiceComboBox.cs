@@ -18,6 +18,7 @@ namespace Combos
         private EntityRecord item;
         private bool autoLoad;
         private bool showing;
+        private bool allowNull;
 
         public event EventHandler ValueChanged;
 
@@ -30,6 +31,23 @@ namespace Combos
         public void SetValidationException(ArgumentValue bindingKey)
         {
             Bind(bindingKey);
+        }
+
+        public void SetBinding(ArgumentValue bindingKey)
+        {
+            Bind(bindingKey);
+        }
+
+        /// <summary>True: the list starts with an empty entry, which clears the column.</summary>
+        public void SetAllowNull(bool value)
+        {
+            allowNull = value;
+        }
+
+        /// <summary>False: the drop-down only shows the record's value (SetReadOnly).</summary>
+        public void SetEditable(bool editable)
+        {
+            SetReadOnly(!editable);
         }
 
         public void SetAutoLoad(bool load)
@@ -59,6 +77,8 @@ namespace Combos
         private void LoadChoices()
         {
             Items.Clear();
+            if (allowNull)
+                Items.Add(string.Empty);
             if (key == null || item == null)
                 return;
             ConfigOption option = key.ToOption();

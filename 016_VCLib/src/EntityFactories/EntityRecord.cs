@@ -125,6 +125,12 @@ namespace EntityFactories
             get { return GetFields()[Description.KeyName].RawValue; }
         }
 
+        /// <summary>The record as the server's processes take it: its data name and key.</summary>
+        public ItemReference KernelId
+        {
+            get { return new ItemReference(GetDataName(), PrimaryKey, null); }
+        }
+
         public bool IsNew
         {
             get { return isNew; }

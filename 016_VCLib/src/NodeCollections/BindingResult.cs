@@ -38,6 +38,12 @@ namespace NodeCollections
             Add(value);
         }
 
+        /// <summary>Adds a column (a key or a path) to show.</summary>
+        public void AddColumn(ArgumentValue value)
+        {
+            Add(value);
+        }
+
         public void AddRange(BindingResult other)
         {
             foreach (ArgumentValue value in other)

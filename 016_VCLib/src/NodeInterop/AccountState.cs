@@ -40,6 +40,12 @@ namespace NodeInterop
         /// <summary>The key of a record's name column (the column a record is shown and looked up by).</summary>
         public static NodeKinds.BindingMode NameProperty { get; } = new NodeKinds.BindingMode("Name");
 
+        /// <summary>The key of a record's state column.</summary>
+        public static NodeKinds.BindingMode StateField { get; } = new NodeKinds.BindingMode("State");
+
+        /// <summary>True when the record is only shown, not changed (it was read by a read-only query).</summary>
+        public bool IsReadOnly { get; set; }
+
         /// <summary>A new record of the data object with the given number, with its defaults when initialize is set.</summary>
         public static EntityRecord CreateInstance(int classId, bool initialize)
         {

@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using App.Actions;
 using App.Shortcuts;
 using Collections2;
 using LayoutNamespace;
 using NodeCollections;
 using NodeInterop;
 using SizeNamespace;
-using SYTARIX.FIES.Client.Messages;
-using SYTARIX.FIES.Entities.Messages;
+using Combos;
 
 namespace App.Settings
 {
@@ -22,56 +22,56 @@ namespace App.Settings
             InitializeComponent();
         }
 
-        private UserSession CurrentSession
+        private User CurrentSession
         {
             get
             {
-                return (UserSession)this.CurrObject;
+                return (User)this.GetEntity();
             }
         }
 
-        protected override void InitializeBindings()
+        protected override void BindControls()
         {
-            base.InitializeBindings();
-            this.keyBox.SetBinding(AccountRecord.KeyField);
-            this.portBox.SetBinding(AccountRecord.PortField);
-            this.optionGroup.SetBinding(AccountRecord.OptionField);
-            this.optionsList.SetBinding(AccountRecord.OptionsField);
-            this.optionsList.SetDisplayArguments(new ArgumentList(OptionInfo.NameField));
+            base.BindControls();
+            this.keyBox.SetBinding(User.KeyField);
+            this.portBox.SetBinding(User.PortField);
+            this.optionGroup.SetBinding(User.OptionField);
+            this.optionsList.SetBinding(User.OptionsField);
+            this.optionsList.SetDisplayArguments(new ArgumentList(AccountState.NameProperty));
             // The list is filled once, at binding time, from states limited by ActiveOnly; it is
             // not refilled when the current object changes.
-            DataQuery query = new DataQuery("");
-            query.Fields.Add(AccountState.StateField);
-            ((IParameterStore)query).SetParameter(QueryParameters.ActiveOnly);
+            EntityQuery query = new EntityQuery("");
+            query.GetSelection().Add(AccountState.StateField);
+            query.IsActive = true;
             this.optionsList.SetItems((System.Collections.IList)query.Execute());
             this.RegisterControl(this.keyBox);
             this.RegisterControl(this.portBox);
             this.RegisterControl(this.optionGroup);
             this.RegisterControl(this.optionsList);
-            this.choiceBox.SetBinding(AccountRecord.ChoiceField);
+            this.choiceBox.SetBinding(User.ChoiceField);
             this.RegisterControl(this.choiceBox);
-            ((IHintTextBox)this.pathBox).SetBinding(UserSession.PathField);
+            this.pathBox.SetBinding(User.PathField);
             this.RegisterControl(this.pathBox);
-            ((IHintTextBox)this.notesBox).SetBinding(UserSession.NotesField);
+            this.notesBox.SetBinding(User.NotesField);
             this.RegisterControl(this.notesBox);
         }
 
-        public override BindingResult CreateResult(ActionContext context)
+        public override BindingResult BuildNode(ActionContext context)
         {
-            BindingResult result = base.CreateResult(context);
+            BindingResult result = base.BuildNode(context);
             // The choice field is added on top of what the base result holds.
-            result.Add(AccountRecord.ChoiceField);
+            result.Add(User.ChoiceField);
             return result;
         }
 
-        public override void UpdateView()
+        public override void RefreshState()
         {
             if (this.CurrentSession != null)
             {
                 this.keyBox.SetEditable(!((AccountState)this.CurrentSession).IsReadOnly);
                 this.choiceBox.SetEditable(!((AccountState)this.CurrentSession).IsReadOnly);
                 // An ID of 0 marks an account not yet saved; only then can a password be entered.
-                if (((AccountRecord)this.CurrentSession).UserDefinition.ID == 0)
+                if (((User)this.CurrentSession).UserDefinition.ID == 0)
                 {
                     this.passwordLabel.Enabled = this.confirmLabel.Enabled = true;
                     this.passwordBox.Enabled = this.confirmBox.Enabled = true;
@@ -103,7 +103,7 @@ namespace App.Settings
                 }
             }
             // The base update runs on every call, even when there is no current object.
-            base.UpdateView();
+            base.RefreshState();
         }
 
         public override bool ValidateInput()
@@ -112,7 +112,7 @@ namespace App.Settings
             // These rules apply only to unsaved accounts (ID 0): the password must be non-empty
             // and equal to the confirmation. An empty password with an empty confirmation fails
             // only the first rule.
-            if (this.CurrentSession != null && ((AccountRecord)this.CurrentSession).UserDefinition.ID == 0)
+            if (this.CurrentSession != null && ((User)this.CurrentSession).UserDefinition.ID == 0)
             {
                 if (this.passwordBox.Text.Length == 0)
                 {
@@ -142,14 +142,14 @@ namespace App.Settings
 
         protected override void OnCurrObjectChanged()
         {
-            UpdateView();
+            RefreshState();
         }
 
         private void Element_TextChanged(object sender, EventArgs e)
         {
             // Wired to choiceBox.ValueChanged, so a new choice re-runs the read-only and
             // new-account checks.
-            UpdateView();
+            RefreshState();
         }
 
         private void passwordBox_TextChanged(object sender, EventArgs e)
@@ -158,8 +158,8 @@ namespace App.Settings
             // the credentials or marked as a user edit.
             if (this.isUpdatingView) return;
 
-            ((AccountRecord)this.CurrentSession).Credentials.SetPassword(this.passwordBox.Text);
-            this.SetModified();
+            ((User)this.CurrentSession).Credentials.SetPassword(this.passwordBox.Text);
+            this.MarkChanged();
         }
 
         private void notesLabel_Click(object sender, EventArgs e)
@@ -240,7 +240,7 @@ namespace App.Settings
             // pathBox
             // 
             this.pathBox.AllowDrop = true;
-            ((IHintTextBox)this.pathBox).DragAllowedDataTypes = "Element;";
+            this.pathBox.DragAllowedDataTypes = "Element;";
             this.pathBox.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.pathBox.Location = new System.Drawing.Point(96, 406);
             this.pathBox.Name = "lst_USystem_RoleList";
@@ -374,7 +374,7 @@ namespace App.Settings
             // notesBox
             // 
             this.notesBox.AllowDrop = true;
-            ((IHintTextBox)this.notesBox).DragAllowedDataTypes = "Element;";
+            this.notesBox.DragAllowedDataTypes = "Element;";
             this.notesBox.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.notesBox.Location = new System.Drawing.Point(152, 5);
             this.notesBox.Name = "cList_Or";
@@ -396,7 +396,7 @@ namespace App.Settings
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.Controls.Add(this.tabControl);
             this.SetDockMode(DockMode.None);
-            this.SetSizeMode(PageSizeMode.Default);
+            this.SetSizeMode(SizeMode.Default);
             this.MaximumSize = new System.Drawing.Size(585, 496);
             this.MinimumSize = new System.Drawing.Size(585, 496);
             this.Name = "UserEditForm";

@@ -8,22 +8,16 @@ using App.Actions;
 using App.Shortcuts;
 using Collections2;
 using Commands;
-using ConfigKeys;
 using Editors.Create;
-using Editors.Items;
 using Editors.Lookup;
-using Editors.Month;
-using Editors.Text;
 using Entities;
-using Expressions;
 using LayoutNamespace;
 using Logging;
-using Navigation;
+using App.Contexts;
 using NodeCollections;
 using NodeFlags;
 using NodeInterop;
 using NodeKinds;
-using PanelModel;
 using Protect_System;
 using ResourceRoot;
 using SizeNamespace;
@@ -67,7 +61,7 @@ namespace App.Ui {
         /// gives null.
         /// </summary>
         private Property CurrentProperty {
-            get { return (Property) this.GetCurrent(); }
+            get { return (Property) this.GetEntity(); }
         }
 
         #endregion
@@ -89,7 +83,7 @@ namespace App.Ui {
         /// Binds the key, sub-key and value fields to the current property and registers them. It
         /// also sets each level list's type id and display columns.
         /// </summary>
-        protected override void InitialiseComponent() {
+        protected override void BindControls() {
             this.cbKey.BindTo((BindingMode) Property.KeyProperty);
             this.RegisterControl(this.cbKey);
             this.cbSubKey.BindTo((BindingMode) Property.SubKeyProperty);
@@ -145,8 +139,8 @@ namespace App.Ui {
             base.RefreshState();
         }
 
-        public override BindingResult ResolveNode(ActionContext context) {
-            BindingResult item = base.ResolveNode(context);
+        public override BindingResult BuildNode(ActionContext context) {
+            BindingResult item = base.BuildNode(context);
             return item;
         }
 
@@ -238,7 +232,7 @@ namespace App.Ui {
                     this.settingValue = false;
                 }
             } catch (Exception ex) {
-                ErrorLog.Report(ex);
+                ErrorLog.Write(ex);
             }
         }
 
@@ -263,7 +257,7 @@ namespace App.Ui {
                     this.settingValue = false;
                 }
             } catch (Exception ex) {
-                ErrorLog.Report(ex);
+                ErrorLog.Write(ex);
             }
         }
 
@@ -289,7 +283,7 @@ namespace App.Ui {
                     this.settingValue = false;
                 }
             } catch (Exception ex) {
-                ErrorLog.Report(ex);
+                ErrorLog.Write(ex);
             }
         }
 
@@ -318,7 +312,7 @@ namespace App.Ui {
                 // This is raised only after the guard is cleared.
                 this.OnValueChanged(sender, e);
             } catch (Exception ex) {
-                ErrorLog.Report(ex);
+                ErrorLog.Write(ex);
             }
         }
 
@@ -326,7 +320,7 @@ namespace App.Ui {
             try {
                 this.OnValueChanged(sender, e);
             } catch (Exception ex) {
-                ErrorLog.Report(ex);
+                ErrorLog.Write(ex);
             }
         }
 
@@ -572,7 +566,7 @@ namespace App.Ui {
             //
             this.AutoScaleMode = AutoScaleMode.None;
             this.Controls.Add(this.tableLayoutPanel);
-            this.SetDock(DockMode.None);
+            this.SetDockMode(DockMode.None);
             this.SetSizeMode(SizeMode.None);
             this.MaximumSize = new Size(659, 84);
             this.MinimumSize = new Size(659, 84);

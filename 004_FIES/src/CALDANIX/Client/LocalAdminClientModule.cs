@@ -11,8 +11,7 @@ using Scheduling.Views;
 using VCLib.Client;
 using VCLib.Common;
 using Contexts;
-using VCLib.Entities.Collections;
-using VCLib.Expressions;
+using Protect_System;
 
 namespace CALDANIX.Client
 {
@@ -24,37 +23,37 @@ namespace CALDANIX.Client
     {
         internal static bool IsRegistered()
         {
-            return ModuleAvailability.IsAvailable(typeof(LocalAdminClientModule));
+            return ModuleAvailability.IsModuleActive(typeof(LocalAdminClientModule));
         }
 
         public void BuildMenu(ConfigElement e, System.Collections.Hashtable i)
         {
-            ConfigElement mnu = e.GetMenuConfiguration(StringTable.ars(0));
+            ConfigElement mnu = e.GetEntry(StringTable.ars(0));
             ChoiceItem mic;
             mic = new ChoiceItem();
-            mic.Name = StringTable.ars(1);
-            ((IMenuCommandInfo)mic).Text = StringTable.ars(2);
+            ((IMenuCommandInfo)mic).Name = StringTable.ars(1);
+            ((IMenuCommandInfo)mic).Caption = StringTable.ars(2);
             mic.Command = true;
-            ((System.Collections.ObjectModel.Collection<MenuEntry>)mnu).Add((MenuEntry)MenuEntryConverter.ToInterface((MenuEntry)ClientMenuItemConfiguration.FromChoiceItem(mic)));
+            ((System.Collections.ObjectModel.Collection<MenuEntry>)mnu).Add((MenuEntry)MenuEntryConverter.Convert((MenuEntry)MenuEntryFactory.Create(mic)));
 
-            ConfigElement page = e.GetMenuConfiguration(StringTable.ars(3));
-            ConfigElement menu = page.GetMenuGroupConfiguration(StringTable.ars(4));
+            ConfigElement page = e.GetEntry(StringTable.ars(3));
+            ConfigElement menu = page.GetEntry(StringTable.ars(4));
 
-            menu.AddChild((MenuEntry)new ClientMenuItemConfiguration(StringTable.ars(5), StringTable.ars(6)));
-            menu.AddChild((MenuEntry)new ClientMenuItemConfiguration(StringTable.ars(7), StringTable.ars(8)));
+            menu.Add((MenuEntry)MenuEntryFactory.CreateEntry(StringTable.ars(5), StringTable.ars(6)));
+            menu.Add((MenuEntry)MenuEntryFactory.CreateEntry(StringTable.ars(7), StringTable.ars(8)));
 
             // The three second arguments are the same schema names that the dispatch on this
             // command compares against to pick a panel.
-            MenuRegistrar.RegisterJavaScript(StringTable.ars(9), StringTable.ars(2), (IMenuHost)this);
-            MenuRegistrar.RegisterJavaScript(StringTable.ars(9), StringTable.ars(10), (IMenuHost)this);
-            MenuRegistrar.RegisterJavaScript(StringTable.ars(9), StringTable.ars(11), (IMenuHost)this);
-            MenuRegistrar.RegisterJavaScript(StringTable.ars(6), null, (IMenuHost)this);
-            MenuRegistrar.RegisterJavaScript(StringTable.ars(8), null, (IMenuHost)this);
+            MenuRegistrar.Register(StringTable.ars(9), StringTable.ars(2), (IMenuHost)this);
+            MenuRegistrar.Register(StringTable.ars(9), StringTable.ars(10), (IMenuHost)this);
+            MenuRegistrar.Register(StringTable.ars(9), StringTable.ars(11), (IMenuHost)this);
+            MenuRegistrar.Register(StringTable.ars(6), null, (IMenuHost)this);
+            MenuRegistrar.Register(StringTable.ars(8), null, (IMenuHost)this);
         }
 
         public override void ExecuteCommand(CommandEventArgs e, CommandContext i)
         {
-            string command = e.GetCommand();
+            string command = e.GetCommandId();
             // A missing command is ignored and leaves the refresh flag untouched.
             if (command == null)
             {
@@ -63,7 +62,7 @@ namespace CALDANIX.Client
 
             if (command == StringTable.ars(8))
             {
-                e.SetRefreshModel(false);
+                e.SetHandled(false);
                 Form frm = new SettingsForm();
                 frm.Show();
                 return;
@@ -71,7 +70,7 @@ namespace CALDANIX.Client
 
             if (command == StringTable.ars(6))
             {
-                e.SetRefreshModel(false);
+                e.SetHandled(false);
 
                 FolderBrowserDialog fb = new FolderBrowserDialog();
                 fb.Description = StringTable.ars(12);
@@ -151,13 +150,13 @@ namespace CALDANIX.Client
 
             if (command == StringTable.ars(9))
             {
-                string filename = e.GetParam(StringTable.ars(18)) as string;
+                string filename = e.GetParameter(StringTable.ars(18)) as string;
                 // The cast throws if the command's model is not an AccountState.
-                NodeInterop.AccountState ls = (NodeInterop.AccountState)e.GetModel();
+                NodeInterop.AccountState ls = (NodeInterop.AccountState)e.Context;
 
                 IActionHandler scripter = null;
 
-                string kind = ls.Schema.GetName();
+                string kind = ls.GetDataName();
 
                 // A null or unrecognised schema name leaves no panel, so nothing is invoked, but
                 // refresh is still turned off.
@@ -167,7 +166,7 @@ namespace CALDANIX.Client
                     {
                         scripter = new AvailabilityPanel();
                         // Only the availability panel receives the file name parameter.
-                        scripter.SetFileName(e.GetParam(StringTable.ars(18)) as string);
+                        scripter.SetFileName(e.GetParameter(StringTable.ars(18)) as string);
                     }
                     else if (kind == StringTable.ars(2))
                     {
@@ -182,9 +181,9 @@ namespace CALDANIX.Client
                 if (scripter != null)
                 {
                     scripter.SetRecordList(ls);
-                    e.InvokeClientCommand(new CommandEventArgs(StringTable.ars(9), scripter));
+                    e.NotifyObservers(new CommandEventArgs(StringTable.ars(9), scripter));
                 }
-                e.SetRefreshModel(false);
+                e.SetHandled(false);
             }
         }
 

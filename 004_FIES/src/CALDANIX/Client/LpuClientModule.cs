@@ -11,7 +11,7 @@ namespace CALDANIX.Client
 	{
 		public void BuildMenu(ConfigElement uiControl, Hashtable formParams)
 		{
-			ConfigElement mainGroup = uiControl.GetElement(StringTable.Get(51));
+			ConfigElement mainGroup = uiControl.GetEntry(StringTable.Get(51));
 			ChoiceItem item = new ChoiceItem();
 			item.Caption = StringTable.Get(66);
 			((IMenuCommandInfo)item).Name = StringTable.Get(67);
@@ -44,7 +44,7 @@ namespace CALDANIX.Client
 			{
 				NodeInterop.AccountState owner = null;
 				// A target of any other type leaves owner null, so no handler is chosen.
-				if (args.GetTarget() is NodeInterop.AccountState) owner = (NodeInterop.AccountState)args.GetTarget();
+				if (args.Context is NodeInterop.AccountState) owner = (NodeInterop.AccountState)args.Context;
 				string cur = args.GetParameter(StringTable.Get(18)) as string;
 				IActionHandler print = null;
 				if (owner != null)
@@ -99,7 +99,7 @@ namespace CALDANIX.Client
 				if (print != null)
 				{
 					print.Attach(owner);
-					args.SetResult(new CommandEventArgs(StringTable.Get(9), print));
+					args.NotifyObservers(new CommandEventArgs(StringTable.Get(9), print));
 				}
 				args.SetHandled(false);
 			}
@@ -109,7 +109,7 @@ namespace CALDANIX.Client
 			// The command 73 entry is added only for accounts that are also an ActionSource.
 			if ((object)account is ActionSource)
 			{
-				menu.InsertEntry((MenuEntry)MenuEntryFactory.CreateEntry(StringTable.Get(77), StringTable.Get(73)), null, null);
+				menu.AddEntry((MenuEntry)MenuEntryFactory.CreateEntry(StringTable.Get(77), StringTable.Get(73)), null, null);
 			}
 		}
 	}

@@ -11,7 +11,7 @@ namespace CALDANIX.Client
 	{
 		public void BuildMenu(ConfigElement uiControl, Hashtable formParams)
 		{
-			ConfigElement mainGroup = uiControl.GetElement(StringTable.Get(51));
+			ConfigElement mainGroup = uiControl.GetEntry(StringTable.Get(51));
 			ChoiceItem firstItem = new ChoiceItem();
 			firstItem.Caption = StringTable.Get(52);
 			((IMenuCommandInfo)firstItem).Name = StringTable.Get(53);
@@ -19,17 +19,17 @@ namespace CALDANIX.Client
 			// Unlike the plain entries below, this one is built as a command bound to command id
 			// 9, so choosing it reaches ExecuteCommand.
 			mainGroup.Add((MenuEntry)MenuEntryConverter.Convert((MenuEntry)MenuEntryFactory.CreateCommand(StringTable.Get(54), StringTable.Get(9), firstItem)));
-			ConfigElement subGroup = uiControl.GetElement(StringTable.Get(55));
+			ConfigElement subGroup = uiControl.GetEntry(StringTable.Get(55));
 			ChoiceItem item = new ChoiceItem();
 			item.Caption = StringTable.Get(56);
 			((IMenuCommandInfo)item).Name = StringTable.Get(57);
 			item.IsActive = false;
-			subGroup.AppendEntry((MenuEntry)MenuEntryConverter.Convert((MenuEntry)MenuEntryFactory.Create(item)));
+			subGroup.Add((MenuEntry)MenuEntryConverter.Convert((MenuEntry)MenuEntryFactory.Create(item)));
 			item = new ChoiceItem();
 			item.Caption = StringTable.Get(58);
 			((IMenuCommandInfo)item).Name = StringTable.Get(59);
 			item.IsActive = false;
-			subGroup.AppendEntry((MenuEntry)MenuEntryConverter.Convert((MenuEntry)MenuEntryFactory.Create(item)));
+			subGroup.Add((MenuEntry)MenuEntryConverter.Convert((MenuEntry)MenuEntryFactory.Create(item)));
 			item = new ChoiceItem();
 			item.Caption = StringTable.Get(60);
 			((IMenuCommandInfo)item).Name = StringTable.Get(61);
@@ -39,10 +39,10 @@ namespace CALDANIX.Client
 			item.Caption = StringTable.Get(62);
 			((IMenuCommandInfo)item).Name = StringTable.Get(63);
 			item.IsActive = false;
-			subGroup.AppendEntry((MenuEntry)MenuEntryConverter.Convert((MenuEntry)MenuEntryFactory.Create(item)));
+			subGroup.Add((MenuEntry)MenuEntryConverter.Convert((MenuEntry)MenuEntryFactory.Create(item)));
 			// Uses the same key as mainGroup, so the plan entry lands in the same group as the
 			// first entry.
-			ConfigElement planGroup = uiControl.GetElement(StringTable.Get(51));
+			ConfigElement planGroup = uiControl.GetEntry(StringTable.Get(51));
 			item = new ChoiceItem();
 			item.Caption = StringTable.Get(64);
 			((IMenuCommandInfo)item).Name = StringTable.Get(65);
@@ -68,7 +68,7 @@ namespace CALDANIX.Client
 			{
 				// The target is either an account, matched by class id, or a menu choice, matched
 				// by name; any other target leaves print null.
-				NodeInterop.AccountState owner = args.GetTarget() as NodeInterop.AccountState;
+				NodeInterop.AccountState owner = args.Context as NodeInterop.AccountState;
 				string cur = args.GetParameter(StringTable.Get(18)) as string;
 				IActionHandler print = null;
 				if (owner != null)
@@ -86,9 +86,9 @@ namespace CALDANIX.Client
 							break;
 					}
 				}
-				else if (args.GetTarget() is ChoiceItem)
+				else if (args.Context is ChoiceItem)
 				{
-					ChoiceItem choice = (ChoiceItem)args.GetTarget();
+					ChoiceItem choice = (ChoiceItem)args.Context;
 					string name = ((IMenuCommandInfo)choice).Name;
 					if (name == StringTable.Get(61))
 					{
@@ -96,7 +96,7 @@ namespace CALDANIX.Client
 					}
 					else if (name == StringTable.Get(53))
 					{
-						print = new CeAction((ChoiceItem)args.GetTarget());
+						print = new CeAction((ChoiceItem)args.Context);
 					}
 				}
 				// A result is set only when a handler was chosen; an unknown class id or name
@@ -104,7 +104,7 @@ namespace CALDANIX.Client
 				if (print != null)
 				{
 					print.Attach(owner);
-					args.SetResult(new CommandEventArgs(StringTable.Get(9), print));
+					args.NotifyObservers(new CommandEventArgs(StringTable.Get(9), print));
 				}
 				// Runs on every command 9, whether or not a result was set.
 				args.SetHandled(false);

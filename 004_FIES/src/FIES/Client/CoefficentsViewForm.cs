@@ -3,14 +3,13 @@ using System.Windows.Forms;
 using PriteTra.UI;
 using FIES.Client.DataForms.Financial_Forms.WPF.Controls;
 using VCLib.Client;
-using Financial_Resources;
 
 namespace FIES.Client
 {
   /// <summary>
   /// Plain form that shows the WPF coefficient viewer through an ElementHost.
   /// </summary>
-  public class CoefficentsViewForm : BaseForm
+  public partial class CoefficentsViewForm : BaseForm
   {
     private System.ComponentModel.IContainer components = null;
     private System.Windows.Forms.Integration.ElementHost elementHost1;

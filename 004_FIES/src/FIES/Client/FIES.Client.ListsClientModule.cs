@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using VCLib.Client;
-using VCLib.Entities;
 using FIES.Entities;
 
 using VCLib;
@@ -12,19 +11,13 @@ using VCLib.Expressions;
 
 
 using VCLib.Patterns.Client;
-using VCLib.Patterns.Client.DataGridForm;
-using VCLib.Patterns.Client.DataListForm;
 using VCLib.Patterns.Client.DataEntryForm;
 
 using System.Linq.Expressions;
 using PriteTra.UIControls.GridListControl;
 using PriteTra.UIControls;
-using VCLib.Service;
 using PriteTra.UIControls.Forms;
-using PriteTra.UIControls.Methods;
 using PriteTra.UIControls.Filter;
-using PriteTra.UIControls.Services;
-using PriteTra.UIControls.Actions;
 
 
 namespace FIES.Client

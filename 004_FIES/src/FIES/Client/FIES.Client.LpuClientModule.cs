@@ -2,17 +2,13 @@ using System;
 using System.Windows.Forms;
 
 using VCLib.Client;
-using VCLib.Entities;
 using FIES.Entities;
-using FIES.UIControls;
 
 using VCLib;
 
 using VCLib.Expressions;
 using VCLib.Common;
 using VCLib.Patterns.Client;
-using VCLib.Patterns.Client.DataGridForm;
-using VCLib.Patterns.Client.DataListForm;
 using VCLib.Patterns.Client.DataEntryForm;
 
 using System.Linq.Expressions;

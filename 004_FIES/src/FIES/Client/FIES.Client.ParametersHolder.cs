@@ -1,9 +1,7 @@
 using FIES.Entities;
 using PriteTra.UIControls;
 using VCLib.Client;
-using VCLib.Entities;
 using VCLib.Expressions;
-using IxbeVel.Entities;
 
 
 namespace FIES.Client

@@ -1,18 +1,14 @@
 using System.Windows.Forms;
 
 using VCLib.Client;
-using VCLib.Entities;
 using FIES.Entities;
 
 using VCLib;
 using PriteTra.UIControls.GridListControl;
 using VCLib.Expressions;
 using VCLib.Common;
-using VCLib.Service;
 
 using VCLib.Patterns.Client;
-using VCLib.Patterns.Client.DataGridForm;
-using VCLib.Patterns.Client.DataListForm;
 using VCLib.Patterns.Client.DataEntryForm;
 
 using System.Linq.Expressions;

@@ -1,7 +1,4 @@
-using VCLib.Commads;
 using VCLib.Client;
-using VCLib.Entities;
-using VCLib.Resources;
 
 namespace FIES.Client
 {

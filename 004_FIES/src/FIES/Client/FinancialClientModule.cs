@@ -1,7 +1,5 @@
-using FIES.Resources;
 using PriteTra.UI;
 using VCLib.Client;
-using Financial_Resources;
 
 namespace FIES.Client
 {

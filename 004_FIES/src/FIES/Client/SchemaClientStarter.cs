@@ -1,12 +1,8 @@
 using FIES.Client.PlanForms;
 using System.Windows.Forms;
-using EHR.Client;
 using VCLib.Client;
-using VCLib.Entities;
 using PriteTra.UI;
 using FIES.Entities;
-using FIES.IMCOMTester;
-using IxbeVel.Entities;
 using VCLib.Common;
 using FIES.Client.CustomClasses;
 

@@ -1,7 +1,5 @@
 using VCLib.Client;
-using VCLib.DataObjects;
 using PriteTra.Client;
-using VCLib.Classes.Expressions;
 using VCLib.Expressions;
 
 

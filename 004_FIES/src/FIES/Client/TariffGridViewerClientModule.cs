@@ -2,8 +2,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using VCLib.Client;
 using DevExpress.XtraEditors;
-using VCLib.Entities;
-using VCLib.Classes.Expressions;
 using PriteTra.Client;
 using VCLib.Expressions;
 using VCLib.Controls.MDI;

@@ -1,9 +1,6 @@
 using VCLib.Client;
-using VCLib.DataObjects;
 using PriteTra.Client;
-using VCLib.Classes.Expressions;
 using DevExpress.XtraEditors;
-using VCLib.Entities;
 using System.Diagnostics;
 using VCLib.Expressions;
 using System.Windows.Forms;

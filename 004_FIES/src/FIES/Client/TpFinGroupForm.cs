@@ -8,34 +8,17 @@ using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.ViewInfo;
-using VCLib.Classes.Expressions;
 using VCLib.Client;
-using VCLib.Entities;
-using VCLib.Expressions;
-using PriteTra.Client;
-using PriteTra.Entities;
 using FIES.Client.CustomClasses;
 using Microsoft.SqlServer.Server;
 using PriteTra.UI;
-using FIES.Client.Plan.TP_FIN.MonthlyReports;
-using FIES.Client.Module.Patients;
-using FIES.Client.Plan.TP_FIN.Classes;
-using FIES.CalcSettings;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Views.Card;
-using DevExpress.XtraPivotGrid;
-using DevExpress.XtraPivotGrid.Data;
-using DevExpress.Utils.Win.Hook;
 
 namespace FIES.Client
 {
@@ -45,7 +28,7 @@ namespace FIES.Client
     /// a tree of coefficients. Population and event counts, the base tariff and the three overall
     /// sums are shown alongside.
     /// </summary>
-    public class TpFinGroupForm : FIESDataForm
+    public partial class TpFinGroupForm : FIESDataForm
     {
         /// <summary>
         /// Plan metadata used for the main grid.

@@ -1,20 +1,7 @@
 using System.Windows.Forms;
 using System.Windows;
-using DevExpress.XtraCharts.Wizard;
 using VCLib.Client;
-using VCLib.DataObjects;
-using VCLib.Entities;
-using PriteTra.Client;
-using VCLib.Classes.Expressions;
-using VCLib.Expressions;
-using DevExpress.Utils.Extensions;
-using DevExpress.XtraCharts;
-using FIES.EHR.Client;
-using PriteTra.Entities;
 using DevExpress.XtraBars;
-using DevExpress.XtraChart;
-using DevExpress.XtraReports.UserDesigner.Native;
-using DevExpress.XtraRichEdit.Model;
 using FIES.Client.CustomClasses;
 using Microsoft.SqlServer.Server;
 

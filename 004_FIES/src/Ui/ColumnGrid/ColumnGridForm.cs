@@ -6,6 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using App.Budget.Ui;
 using App.Shortcuts;
+using App.Actions;
+using Protect_System;
+using d3d9f5df1732485dafa3fc5b775ac2cb;
 
 namespace Ui.ColumnGrid {
     /// <summary>
@@ -27,7 +30,7 @@ namespace Ui.ColumnGrid {
         ImageList imageList;
 
         public NodeModel.BudgetNode Root() {
-            return (NodeModel.BudgetNode)base.GetRoot();
+            return (NodeModel.BudgetNode)base.GetEntity();
         }
 
         public ColumnGridForm() {
@@ -52,7 +55,7 @@ namespace Ui.ColumnGrid {
         /// entries. The prefix carries over between passes, so each level's text is built on the
         /// previous level's prefix.
         /// </summary>
-        protected override void PrepareArguments() {
+        protected override void OnInitialize() {
             levelCount = QueryDepth();
             string prefix = string.Empty;
             for (int level = 0; level < levelCount; level++) {
@@ -64,7 +67,7 @@ namespace Ui.ColumnGrid {
                     string.Format(StringTable.Get(707), prefix, StringTable.Get(708), StringTable.Get(709)));
                 levelArguments.Add(argument);
                 argument = TextArgumentFactory.Parse(
-                    string.Format(StringTable.Get(710), prefix, StringTable.Get(708), StringTable.Get(711), NodeKinds.BindingMode.Current));
+                    string.Format(StringTable.Get(710), prefix, StringTable.Get(708), StringTable.Get(711), NodeKinds.BindingMode.CurrentField));
                 levelArguments.Add(argument);
                 argument = TextArgumentFactory.Parse(
                     string.Format(StringTable.Get(712), prefix, StringTable.Get(708), StringTable.Get(713), DataKeys.Value, StringTable.Get(714)));
@@ -78,58 +81,58 @@ namespace Ui.ColumnGrid {
                 NodeModel.BudgetNode.AccountRef,
                 ColumnKeys.Name,
                 Schema.TitleKeys.Title,
-                NodeKinds.BindingMode.Current
+                NodeKinds.BindingMode.CurrentField
             }));
             result.Add(new Collections2.ArgumentList(new NodeFlags.ArgumentValue[] {
-                NodeModel.BudgetNode.Children,
-                NodeModel.BudgetNode.Item,
+                NodeModel.BudgetNode.ChildrenKey,
+                NodeModel.BudgetNode.ItemNodeKey,
                 NodeModel.BudgetNode.Record,
                 DataRecord.Id
             }));
             result.Add(new Collections2.ArgumentList(new NodeFlags.ArgumentValue[] {
-                NodeModel.BudgetNode.Children,
-                NodeModel.BudgetNode.Item,
+                NodeModel.BudgetNode.ChildrenKey,
+                NodeModel.BudgetNode.ItemNodeKey,
                 NodeModel.BudgetNode.Amount
             }));
             result.Add(new Collections2.ArgumentList(new NodeFlags.ArgumentValue[] {
-                NodeModel.BudgetNode.Children,
-                NodeModel.BudgetNode.Item,
+                NodeModel.BudgetNode.ChildrenKey,
+                NodeModel.BudgetNode.ItemNodeKey,
                 NodeModel.BudgetNode.Share
             }));
             result.Add(new Collections2.ArgumentList(new NodeFlags.ArgumentValue[] {
-                NodeModel.BudgetNode.Children,
-                NodeModel.BudgetNode.Item,
+                NodeModel.BudgetNode.ChildrenKey,
+                NodeModel.BudgetNode.ItemNodeKey,
                 NodeModel.BudgetNode.Remark
             }));
             result.Add(new Collections2.ArgumentList(new NodeFlags.ArgumentValue[] {
-                NodeModel.BudgetNode.Children,
-                NodeModel.BudgetNode.Item,
+                NodeModel.BudgetNode.ChildrenKey,
+                NodeModel.BudgetNode.ItemNodeKey,
                 NodeModel.BudgetNode.AccountRef,
                 ColumnKeys.Code
             }));
             result.Add(new Collections2.ArgumentList(new NodeFlags.ArgumentValue[] {
-                NodeModel.BudgetNode.Children,
-                NodeModel.BudgetNode.Item,
+                NodeModel.BudgetNode.ChildrenKey,
+                NodeModel.BudgetNode.ItemNodeKey,
                 NodeModel.BudgetNode.Entry,
                 DataRecord.Id
             }));
             result.Add(new Collections2.ArgumentList(new NodeFlags.ArgumentValue[] {
-                NodeModel.BudgetNode.Children,
-                NodeModel.BudgetNode.Item,
+                NodeModel.BudgetNode.ChildrenKey,
+                NodeModel.BudgetNode.ItemNodeKey,
                 NodeModel.BudgetNode.Entry,
                 DataRecord.Values,
                 DataKeys.Value,
-                NodeKinds.BindingMode.Current
+                NodeKinds.BindingMode.CurrentField
             }));
             result.Add(new Collections2.ArgumentList(new NodeFlags.ArgumentValue[] {
-                NodeModel.BudgetNode.Children,
-                NodeModel.BudgetNode.Item,
+                NodeModel.BudgetNode.ChildrenKey,
+                NodeModel.BudgetNode.ItemNodeKey,
                 NodeModel.BudgetNode.Plan,
                 NodeModel.BudgetNode.Total
             }));
             result.Add(new Collections2.ArgumentList(new NodeFlags.ArgumentValue[] {
-                NodeModel.BudgetNode.Children,
-                NodeModel.BudgetNode.Item,
+                NodeModel.BudgetNode.ChildrenKey,
+                NodeModel.BudgetNode.ItemNodeKey,
                 NodeModel.BudgetNode.AccountRef,
                 ColumnKeys.Name
             }));
@@ -142,7 +145,7 @@ namespace Ui.ColumnGrid {
             loadStopwatch.Stop();
         }
 
-        public override void MeasureLayout() {
+        public override void RefreshState() {
             if (Root() != null) {
                 // If Root() is null, firstLayout stays true and the build is retried on the next
                 // layout pass.
@@ -162,7 +165,7 @@ namespace Ui.ColumnGrid {
             }
             Stopwatch stopwatch = new Stopwatch();
             stopwatch.Start();
-            base.MeasureLayout();
+            base.RefreshState();
             stopwatch.Stop();
         }
 
@@ -231,25 +234,25 @@ namespace Ui.ColumnGrid {
         /// </summary>
         int QueryDepth() {
             ConfigEntry query = new ConfigEntry();
-            ((IParameterStore)query).SetName(StringTable.Get(36));
-            query.Selection = new Aggregates.MaxAggregate((NodeFlags.ArgumentValue)ColumnKeys.Depth);
+            ((IParameterStore)query).SetTableName(StringTable.Get(36));
+            query.Selection = new AggregateExpression((NodeFlags.ArgumentValue)ColumnKeys.Depth);
             Queries.SubQuery source = new Queries.SubQuery();
-            ((IParameterStore)source).SetName(StringTable.Get(36));
+            ((IParameterStore)source).SetTableName(StringTable.Get(36));
             FilterBuilder filter = new FilterBuilder();
             filter.Add(new CommandBinding(
                 new Collections2.ArgumentList((NodeKinds.BindingMode)ColumnKeys.Id),
-                new ValueHolder(((NodeInterop.AccountState)Root().GetOwner()).GetId())));
+                new ValueHolder(((NodeInterop.AccountState)Root().GetOwner()).Key())));
             Collections2.ArgumentList left = new Collections2.ArgumentList((NodeKinds.BindingMode)ColumnKeys.Left);
             Collections2.ArgumentList outerLeft = new Collections2.ArgumentList((NodeKinds.BindingMode)ColumnKeys.Left);
             outerLeft.SetAlias(1);
-            filter.Add(new CommandBinding(left, outerLeft, Operators.CompareOperator.Greater));
+            filter.Add(new CommandBinding(left, outerLeft, CompareOperator.GreaterThan));
             Collections2.ArgumentList right = new Collections2.ArgumentList((NodeKinds.BindingMode)ColumnKeys.Right);
             Collections2.ArgumentList outerRight = new Collections2.ArgumentList((NodeKinds.BindingMode)ColumnKeys.Right);
             outerRight.SetAlias(1);
-            filter.Add(new CommandBinding(right, outerRight, Operators.CompareOperator.Less));
-            ((IParameterStore)source).Source = filter;
-            ((IParameterStore)query).Source = source;
-            ValueTable table = ((IParameterStore)query).Execute();
+            filter.Add(new CommandBinding(right, outerRight, CompareOperator.Less));
+            ((IParameterStore)source).Filter = filter;
+            ((IParameterStore)query).Filter = source;
+            ValueTable table = ((IParameterStore)query).Load();
             object value = table.GetValue(0, 0);
             if (value is System.DBNull)
                 return 0;
@@ -380,8 +383,8 @@ namespace Ui.ColumnGrid {
             //
             base.AutoScaleMode = AutoScaleMode.None;
             base.Controls.Add(mainPanel);
-            base.SetDock(LayoutNamespace.DockMode.Fill);
-            base.SetSizing(SizeNamespace.SizeMode.Default);
+            base.SetDockMode(LayoutNamespace.DockMode.Fill);
+            base.SetSizeMode(SizeNamespace.SizeMode.Default);
             MinimumSize = new System.Drawing.Size(613, 66);
             base.Name = StringTable.Get(720);
             base.Size = new Size(776, 519);

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
+using App.Actions;
 
 namespace Ui.ItemGrid
 {
@@ -12,7 +13,7 @@ namespace Ui.ItemGrid
             get
             {
                 // Throws if the bound object is not a DataContext.
-                return (DataContext)this.BoundObject;
+                return (DataContext)this.GetEntity();
             }
         }
 
@@ -29,7 +30,7 @@ namespace Ui.ItemGrid
         #region 界面关联操作
 
         // 重建数据表
-        protected override void RebuildTable()
+        protected override void BindControls()
         {
         }
 
@@ -89,7 +90,7 @@ namespace Ui.ItemGrid
         }
 
         // 数据集变更
-        public override void PopulateRows()
+        public override void RefreshState()
         {
             // Rows are built only once per set flag. The constructor sets the flag, so the first
             // call builds the rows and later calls skip straight to the base.
@@ -133,7 +134,7 @@ namespace Ui.ItemGrid
                     rowIndex++;
                 }
             }
-            base.PopulateRows();
+            base.RefreshState();
         }
 
         #endregion

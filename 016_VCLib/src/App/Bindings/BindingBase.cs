@@ -126,6 +126,12 @@ namespace App.Bindings
                     state.IsLoaded = true;
                 }
             }
+            OnCurrObjectChanged();
+        }
+
+        /// <summary>Hook: the panel was given its record (SetEntity); by default shows it (RefreshState).</summary>
+        protected virtual void OnCurrObjectChanged()
+        {
             RefreshState();
         }
 

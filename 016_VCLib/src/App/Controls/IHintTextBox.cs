@@ -57,6 +57,11 @@ namespace App.Controls
             EmptyText = hint;
         }
 
+        public void SetNullText(string hint)
+        {
+            EmptyText = hint;
+        }
+
         private void UpdateHint()
         {
             Control edit = ((App.Hosting.IHostEditor)this).EditControl;

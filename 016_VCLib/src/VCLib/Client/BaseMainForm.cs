@@ -40,7 +40,10 @@ namespace VCLib.Client
                 if (choice != null)
                 {
                     menuItem.Name = choice.Name;
-                    menuItem.Click += (sender, e) => Execute(new CommandEventArgs(choice.CommandName, choice));
+                    if (choice.IsDefault)
+                        menuItem.Font = new System.Drawing.Font(menuItem.Font, System.Drawing.FontStyle.Bold);
+                    if (choice.Command)
+                        menuItem.Click += (sender, e) => Execute(new CommandEventArgs(choice.CommandName, choice));
                 }
                 item.DropDownItems.Add(menuItem);
             }

@@ -134,6 +134,16 @@ namespace VCLib.Client
                     button.Click += (sender, e) => RunCommand(item);
                     commandStrip.Items.Add(button);
                 }
+            // The commands of the process modules (ClientContext.ToolCommands) run on a stored record.
+            if (currentInfo != null && !currentInfo.IsNew)
+                lock (ClientContext.TSServer.ToolCommands)
+                    foreach (CommandItem command in ClientContext.TSServer.ToolCommands)
+                    {
+                        CommandItem item = command;
+                        var button = new ToolStripButton(item.Name, item.Image) { Name = item.Name + "Button" };
+                        button.Click += (sender, e) => RunProcess(new VCLib.Common.Process(item.ProcessName, currentInfo));
+                        commandStrip.Items.Add(button);
+                    }
             commandStrip.Visible = commandStrip.Items.Count > 0;
             string status = StatusString;
             statusLabel.Text = status ?? string.Empty;
@@ -150,9 +160,15 @@ namespace VCLib.Client
                 queuedCommands.Enqueue(command);
                 return;
             }
+            RunProcess(command.Process);
+        }
+
+        /// <summary>Runs a process (on the server) and shows the record again; a failure is shown to the user.</summary>
+        private void RunProcess(VCLib.Common.Process process)
+        {
             try
             {
-                command.Process.Run();
+                process.Run();
                 if (currentInfo != null && !currentInfo.IsNew)
                     LoadRecord(currentInfo.GetActual(null));
             }

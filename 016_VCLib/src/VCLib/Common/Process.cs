@@ -44,6 +44,9 @@ namespace VCLib.Common
         /// <summary>The records of the added processes are not moved between processes.</summary>
         public bool DisableMoving { get; set; }
 
+        /// <summary>Whether the client sends the process on to the server (a client process module may keep it on the client).</summary>
+        public bool SendOnServer { get; set; } = true;
+
         /// <summary>The progress (0..100, or -1 when none was given) and the text the last SetProcesStatus reported.</summary>
         public int Progress { get; private set; }
         public string Status { get; private set; }

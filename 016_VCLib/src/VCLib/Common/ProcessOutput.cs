@@ -27,5 +27,14 @@ namespace VCLib.Common
             get { return this[process.Name]; }
             set { this[process.Name] = value; }
         }
+
+        /// <summary>Takes the results of another output (a result of the same name is replaced).</summary>
+        public void Add(ProcessOutput other)
+        {
+            if (other == null)
+                return;
+            foreach (KeyValuePair<string, object> result in other.results)
+                results[result.Key] = result.Value;
+        }
     }
 }

@@ -13,24 +13,8 @@ using NodeModel;
 using NodeKinds;
 using NodeFlags;
 using Collections2;
-using AppConfig;
-using AppServices;
-using AccountModel;
-using DataModel;
-using Navigation;
-using Captions;
-using Arguments;
-using Planning;
-using LineModel;
-using NullableTypes;
-using Criteria;
-using ColumnKeyModel;
-using DocGeneration;
-using PeriodContracts;
-using NumberTypes;
 using LayoutNamespace;
 using SizeNamespace;
-using GridLayout;
 
 namespace App.Budget.Ui
 {
@@ -43,7 +27,7 @@ namespace App.Budget.Ui
         /// </summary>
         public BudgetNode RootNode
         {
-            get { return (BudgetNode)base.Padre; }
+            get { return (BudgetNode)base.GetEntity(); }
         }
 
         #endregion
@@ -79,7 +63,7 @@ namespace App.Budget.Ui
             IEnumerable<Account> cuentas = seccion.Catalog.Accounts;
             // The accounts are read once at construction, without inactive or deleted ones, and
             // ordered by code; the account columns follow this order.
-            this.accounts = cuentas.Where(x => !x.IsInactive && !x.IsDeleted).OrderBy(x => x.Code).ToList();
+            this.accounts = cuentas.Where(x => !x.IsHidden() && !x.IsDeleted()).OrderBy(x => x.Code).ToList();
         }
 
         public BudgetGrid(int columnasBase, int spaciosGrid, int columnasLugar, ColumnGridForm controlPadre) : this()
@@ -90,7 +74,7 @@ namespace App.Budget.Ui
             this.lcontrolpadre = controlPadre;
         }
 
-        public override void RebuildRows()
+        public override void RefreshState()
         {
             if (this.RootNode != null)
             {
@@ -103,14 +87,14 @@ namespace App.Budget.Ui
                     this.InfoManejoControles(this.RootNode, 0, String.Empty);
                 }
             }
-            base.RebuildRows();
+            base.RefreshState();
             foreach (DictionaryEntry item in this.diccControlLugarValor)
             {
                 NavigationTextBox txtTotal = (NavigationTextBox)item.Value;
                 // The record is evaluated again from the box's data context so the colour and
                 // tooltip reflect the current period values.
                 ArgumentList clave = txtTotal.Query.Slice(0, txtTotal.Query.Count - 2);
-                DataRecord registro = (DataRecord)((NavigationContext)clave).Evaluate(txtTotal.DataContext, null);
+                DataRecord registro = (DataRecord)clave.GetValue(txtTotal.DataContext);
                 this.ActualizarTotal(registro, clave);
             }
         }
@@ -165,17 +149,17 @@ namespace App.Budget.Ui
             // level 0 spans columns 0 to 3 and level 1 spans columns 1 to 3.
             table.SetColumnSpan(nombreLugar, this.ctespaciosGrid + 1 - nivel);
             ArgumentList consulta = TextArgumentFactory.Parse(string.Format(StringTable.Get(707), cadenapadre, StringTable.Get(686), StringTable.Get(88)));
-            nombreLugar.RetornarQuery(consulta);
-            this.CrearEventWithEnter(nombreLugar);
+            nombreLugar.SetBinding(consulta);
+            this.RegisterControl(nombreLugar);
 
             //Codigo
             NavigationTextBox txtCodigoLugar = new NavigationTextBox();
             txtCodigoLugar.Dock = DockStyle.Fill;
             txtCodigoLugar.BorderStyle = BorderStyle.FixedSingle;
-            txtCodigoLugar.PermitirEditar = true;
+            txtCodigoLugar.SetReadOnly(false);
             table.Controls.Add(txtCodigoLugar, this.ctespaciosGrid + 2, this.filaLugar);
-            txtCodigoLugar.RetornarQuery(TextArgumentFactory.Parse(string.Format(StringTable.Get(721), cadenapadre, StringTable.Get(722))));
-            this.CrearEventWithEnter(txtCodigoLugar);
+            txtCodigoLugar.SetBinding(TextArgumentFactory.Parse(string.Format(StringTable.Get(721), cadenapadre, StringTable.Get(722))));
+            this.RegisterControl(txtCodigoLugar);
 
             int posicion = 1;
             ArgumentList valorMostrar = TextArgumentFactory.Parse(string.Format(StringTable.Get(721), cadenapadre, StringTable.Get(723)));
@@ -183,11 +167,11 @@ namespace App.Budget.Ui
             {
                 NavigationTextBox txtCuenta = new NavigationTextBox();
                 txtCuenta.Dock = DockStyle.Fill;
-                txtCuenta.PermitirEditar = true;
+                txtCuenta.SetReadOnly(false);
                 txtCuenta.BorderStyle = BorderStyle.FixedSingle;
                 txtCuenta.Font = new Font(this.Font, FontStyle.Bold);
-                txtCuenta.RetornarQuery(valorMostrar.Extend(true, new BindingMode[] { new PlanRow(cuenta.Code) }));
-                this.CrearEventWithEnter(txtCuenta);
+                txtCuenta.SetBinding(valorMostrar.Extend(true, new BindingMode[] { new PlanRow(cuenta.Code) }));
+                this.RegisterControl(txtCuenta);
                 table.Controls.Add(txtCuenta, this.ctespaciosGrid + posicion + 2, this.filaLugar);
                 posicion++;
             }
@@ -213,7 +197,7 @@ namespace App.Budget.Ui
                     // A hidden or null Visible still advances indice, so the index in each query
                     // stays equal to the line's position in Layout.Lines and not to its visible
                     // row.
-                    if (((INullableValue)linea.Visible).IsNull || !linea.Visible.Value)
+                    if (linea.Visible.IsNull() || linea.Visible.Value == false)
                     {
                         indice++;
                         continue;
@@ -231,17 +215,17 @@ namespace App.Budget.Ui
                     // in column ctespaciosGrid. With 3 indent columns at level 1 it covers columns
                     // 2 and 3.
                     this.tbl.SetColumnSpan(info, this.ctespaciosGrid - nivel);
-                    info.RetornarQuery(TextArgumentFactory.Parse(string.Format(StringTable.Get(724), cadenapadre, StringTable.Get(725), indice, StringTable.Get(713), StringTable.Get(726), StringTable.Get(88))));
-                    this.CrearEventWithEnter(info);
+                    info.SetBinding(TextArgumentFactory.Parse(string.Format(StringTable.Get(724), cadenapadre, StringTable.Get(725), indice, StringTable.Get(713), StringTable.Get(726), StringTable.Get(88))));
+                    this.RegisterControl(info);
 
                     //Codigo
                     NavigationTextBox txtcodigo = new NavigationTextBox();
                     txtcodigo.Dock = DockStyle.Fill;
                     txtcodigo.BorderStyle = BorderStyle.FixedSingle;
-                    txtcodigo.PermitirEditar = true;
+                    txtcodigo.SetReadOnly(false);
                     this.tbl.Controls.Add(txtcodigo, this.ctespaciosGrid + 2, this.filaLugar);
-                    txtcodigo.RetornarQuery(TextArgumentFactory.Parse(string.Format(StringTable.Get(727), cadenapadre, StringTable.Get(725), indice, StringTable.Get(709))));
-                    this.CrearEventWithEnter(txtcodigo);
+                    txtcodigo.SetBinding(TextArgumentFactory.Parse(string.Format(StringTable.Get(727), cadenapadre, StringTable.Get(725), indice, StringTable.Get(709))));
+                    this.RegisterControl(txtcodigo);
 
                     ArgumentList valorMostrar = TextArgumentFactory.Parse(string.Format(StringTable.Get(727), cadenapadre, StringTable.Get(725), indice, StringTable.Get(711)));
                     int posicion = 1;
@@ -249,12 +233,12 @@ namespace App.Budget.Ui
                     {
                         NavigationTextBox txtCuenta = new NavigationTextBox();
                         txtCuenta.Dock = DockStyle.Fill;
-                        txtCuenta.PermitirEditar = true;
+                        txtCuenta.SetReadOnly(false);
                         txtCuenta.BorderStyle = BorderStyle.FixedSingle;
                         txtCuenta.Font = new Font(this.Font, FontStyle.Bold);
                         this.tbl.Controls.Add(txtCuenta, this.ctespaciosGrid + posicion + 2, this.filaLugar);
-                        txtCuenta.RetornarQuery(valorMostrar.Extend(true, new BindingMode[] { new PlanRow(cuenta.Code) }));
-                        this.CrearEventWithEnter(txtCuenta);
+                        txtCuenta.SetBinding(valorMostrar.Extend(true, new BindingMode[] { new PlanRow(cuenta.Code) }));
+                        this.RegisterControl(txtCuenta);
                         posicion++;
                     }
                     indice++;
@@ -278,7 +262,7 @@ namespace App.Budget.Ui
                 int indice = 0;
                 foreach (LineEntry linea in this.RootNode.Budget.Schema.Layout.Lines)
                 {
-                    if (((INullableValue)linea.Visible).IsNull || !linea.Visible.Value)
+                    if (linea.Visible.IsNull() || linea.Visible.Value == false)
                     {
                         indice++;
                         continue;
@@ -292,8 +276,8 @@ namespace App.Budget.Ui
                     info.Margin = new Padding(1);
                     this.tbl.Controls.Add(info, nivel + 1, this.filaLugar);
                     this.tbl.SetColumnSpan(info, this.ctespaciosGrid - nivel);
-                    info.RetornarQuery(TextArgumentFactory.Parse(string.Format(StringTable.Get(724), cadenapadre, StringTable.Get(708), indice, StringTable.Get(713), StringTable.Get(726), StringTable.Get(88))));
-                    this.CrearEventWithEnter(info);
+                    info.SetBinding(TextArgumentFactory.Parse(string.Format(StringTable.Get(724), cadenapadre, StringTable.Get(708), indice, StringTable.Get(713), StringTable.Get(726), StringTable.Get(88))));
+                    this.RegisterControl(info);
 
                     Panel panelAviso = new Panel();
                     panelAviso.Dock = DockStyle.Fill;
@@ -315,7 +299,7 @@ namespace App.Budget.Ui
                     txtTotal.Dock = DockStyle.Fill;
                     txtTotal.BorderStyle = BorderStyle.FixedSingle;
                     txtTotal.BackColor = SystemColors.ControlLightLight;
-                    txtTotal.PermitirEditar = true;
+                    txtTotal.SetReadOnly(false);
                     // The button's Tag carries its total box, so Exclam_Click can show that box's
                     // tooltip.
                     exclam.Tag = txtTotal;
@@ -323,8 +307,8 @@ namespace App.Budget.Ui
                     panelAviso.Controls.Add(exclam);
                     this.tbl.Controls.Add(panelAviso, this.ctespaciosGrid + 1, this.filaLugar);
                     this.tbl.Controls.Add(txtTotal, this.ctespaciosGrid + 2, this.filaLugar);
-                    txtTotal.RetornarQuery(TextArgumentFactory.Parse(string.Format(StringTable.Get(727), cadenapadre, StringTable.Get(708), indice, StringTable.Get(709))));
-                    this.CrearEventWithEnter(txtTotal);
+                    txtTotal.SetBinding(TextArgumentFactory.Parse(string.Format(StringTable.Get(727), cadenapadre, StringTable.Get(708), indice, StringTable.Get(709))));
+                    this.RegisterControl(txtTotal);
                     // The total box is registered under its query minus the last two arguments, as
                     // a string; RebuildRows and the account-cell handler rebuild this key to find
                     // the box again.
@@ -340,9 +324,9 @@ namespace App.Budget.Ui
                         txtcodigoextra.BackColor = SystemColors.ControlLightLight;
                         // Only account cells on item lines recompute their line's total when they
                         // change.
-                        txtcodigoextra.CambioValor += new EventHandler(this.txtcodigoextra_CambioValor);
-                        txtcodigoextra.RetornarQuery(valorMostrar.Extend(true, new BindingMode[] { new PlanRow(cuenta.Code) }));
-                        this.CrearEventWithEnter(txtcodigoextra);
+                        txtcodigoextra.AddChangedHandler(new EventHandler(this.txtcodigoextra_CambioValor));
+                        txtcodigoextra.SetBinding(valorMostrar.Extend(true, new BindingMode[] { new PlanRow(cuenta.Code) }));
+                        this.RegisterControl(txtcodigoextra);
                         this.tbl.Controls.Add(txtcodigoextra, this.ctespaciosGrid + posicion + 2, this.filaLugar);
                         posicion++;
                     }
@@ -359,7 +343,7 @@ namespace App.Budget.Ui
                 // ResumeLayout.
                 this.tbl.SuspendLayout();
                 this.AgregarFilasNodo(this.RootNode, 0, String.Empty);
-                ((DocGenerator)this).RebuildRows();
+                ((DocGenerator)this).RefreshState();
                 // The 30 added to the table's preferred height leaves room for the 26-pixel title
                 // strip docked above it.
                 this.lcontrolpadre.SetRowHeight(this, this.tbl.PreferredSize.Height + 30F);
@@ -372,7 +356,7 @@ namespace App.Budget.Ui
                 // totals are recomputed until the rows are added again.
                 this.tbl.SuspendLayout();
                 this.LimpiarDatosTbl();
-                ((DocGenerator)this).RebuildRows();
+                ((DocGenerator)this).RefreshState();
                 this.AgregarFilasNodo(this.RootNode, 0, String.Empty);
                 this.lcontrolpadre.ResetRowHeight(this);
                 this.tbl.ResumeLayout(true);
@@ -404,14 +388,14 @@ namespace App.Budget.Ui
             // added by Extend, so dropping three arguments here instead of two is meant to give
             // the same key that was stored for the line's total box.
             ArgumentList clave = txt.Query.Slice(0, txt.Query.Count - 3);
-            DataRecord registro = (DataRecord)((NavigationContext)clave).Evaluate(txt.DataContext, null);
+            DataRecord registro = (DataRecord)clave.GetValue(txt.DataContext);
             this.ActualizarTotal(registro, clave);
-            ((DocGenerator)this).RebuildRows();
+            ((DocGenerator)this).RefreshState();
         }
 
         private void ActualizarTotal(DataRecord registro, ArgumentList clave)
         {
-            IPeriodValues periodos = registro.Periods;
+            PeriodTotals periodos = registro.Totals;
             // Null periods count as zero. Example: periods 100 and 50 with the rest null give 150;
             // a total of 200 turns the box pink with a difference of 50.
             int suma = this.ValorEntero(periodos.Period1) + this.ValorEntero(periodos.Period2) + this.ValorEntero(periodos.Period3)
@@ -422,7 +406,7 @@ namespace App.Budget.Ui
             // null from the Hashtable.
             NavigationTextBox txtTotal = (NavigationTextBox)this.diccControlLugarValor[clave.ToString()];
             // A null total is treated as zero.
-            decimal total = !((INullableValue)registro.Total).IsNull ? registro.Total.Value : 0m;
+            decimal total = registro.Total.Value ?? 0m;
             // The integer sum is compared with a decimal total, so a total of 150.5 against a sum
             // of 150 counts as a mismatch with a difference of 0.5.
             if ((decimal)suma != total)
@@ -452,10 +436,10 @@ namespace App.Budget.Ui
             this.toolTip1.SetToolTip(txtTotal, mensaje);
         }
 
-        private int ValorEntero(IntValue valor)
+        private int ValorEntero(PeriodValue valor)
         {
             // A null period counts as zero in the sum.
-            return ((INullableValue)valor).IsNull ? 0 : valor.Value;
+            return (int)valor.Value;
         }
 
         void EventoCellPaint(object sender, TableLayoutCellPaintEventArgs e)
@@ -555,8 +539,8 @@ namespace App.Budget.Ui
             // 
             this.Controls.Add(this.panelControl);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.LayoutDock = DockMode.None;
-            this.SizingMode = SizingMode.None;
+            this.SetDockMode(DockMode.None);
+            this.SetSizeMode(SizeMode.None);
             this.MinimumSize = new System.Drawing.Size(20, 20);
             this.Name = StringTable.Get(733);
             this.Size = new System.Drawing.Size(20, 20);

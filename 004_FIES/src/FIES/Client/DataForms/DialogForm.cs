@@ -3,28 +3,15 @@ using System.Windows.Forms;
 using VCLib.Client;
 using FIES.Entities;
 using PriteTra.Expression;
-using PriteTra.UI.Report;
 using FIES.Client.PlanForms;
 using FIES.Client.Handlers;
-using VCLib.CrossReference;
-using FIES.Client.Managers;
-using VCLib.Entities;
-using VCLib.Reflection;
 using VCLib.Interfaces;
-using VCLib.Expressions;
-using PriteTra.Core;
 using PriteTra.Expression;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors;
 using PriteTra.UI;
 using PriteTraE = PriteTra.Expression;
-using DevExpress.XtraTab.ViewInfo;
 using FIES.Client.CustomClasses;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors.Design;
-using DevExpress.XtraTab;
-using DevExpress.XtraBars.Ribbon;
-using FIES.Client.CustomForms;
 using DevExpress.XtraEditors.Controls;
 
 namespace FIES.Client.DataForms
@@ -32,7 +19,7 @@ namespace FIES.Client.DataForms
     /// <summary>
     /// Base dialog with OK and Cancel buttons; content goes into main_panel.
     /// </summary>
-    public class DialogForm : Form
+    public partial class DialogForm : Form
     {
         private IContainer components;
         private Panel bottom_panel;

@@ -1,12 +1,7 @@
 using FIES.Entities;
 using VCLib.Client;
-using VCLib.Entities;
-using VCLib.Reflection;
 using System.Windows.Forms;
-using VCLib.CrossReference;
-using DevExpress.LookAndFeel.Design;
 using FIES.Client.Operations;
-using IxbeVel.Entities;
 using FIES.Client.DataForms;
 
 namespace FIES.Client.Handlers

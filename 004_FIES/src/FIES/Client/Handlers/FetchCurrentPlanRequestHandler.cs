@@ -2,9 +2,6 @@ using System.Windows.Forms;
 using FIES.Client.Managers;
 using FIES.Entities;
 using VCLib.Client;
-using VCLib.CrossReference;
-using VCLib.Entities;
-using VCLib.Reflection;
 using FIES.Client.PlanForms;
 
 namespace FIES.Client.Handlers

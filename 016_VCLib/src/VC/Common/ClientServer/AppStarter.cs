@@ -44,6 +44,7 @@ namespace VC.Common.ClientServer
 
         public void Shutdown()
         {
+            Modules?.Shutdown();
             for (int i = steps.Count - 1; i >= 0; i--)
                 steps[i].Shutdown();
         }

@@ -1,24 +1,14 @@
 using System.ComponentModel;
 using FIES.Client.CustomClasses;
-using FIES.Client.Localization;
-using FIES.Client.PrintForms.Financial_Report;
-using FIES.Logic;
-using PriteTra.Data.MetaDatabase.BaseStructure;
-using PriteTra.Data.SqlClient;
-using PriteTra.Metadata;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using VCLib.Client;
 using VCLib.Common;
 using FIES.Entities;
 using PriteTra.Expression;
-using VCLib.Expressions;
 using PriteTra.Interfaces;
-using VCLib.Entities;
-using IxbeVel.Entities;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a client module that handles the actions run on the records it serves.
+/// </summary>
+public interface IEntityActionHandler
+{
+}
