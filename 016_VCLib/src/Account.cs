@@ -21,6 +21,51 @@ public class Account : AccountState
         return (AccountState)GetFields()[StateKey.Column].Value;
     }
 
+    public static BindingMode CodeKey { get; } = new BindingMode("Code");
+    public static BindingMode HiddenKey { get; } = new BindingMode("IsHidden");
+    public static BindingMode DeletedKey { get; } = new BindingMode("IsDeleted");
+    public static BindingMode OrderKey { get; } = new BindingMode("Order");
+
+    /// <summary>The value of a column of the account; null when the account's data object has no such column.</summary>
+    private object ColumnValue(BindingMode key)
+    {
+        return GetFields().Contains(key.Column) ? GetFields()[key.Column].Value : null;
+    }
+
+    /// <summary>The account's code (its Code column).</summary>
+    public string Code
+    {
+        get { object value = ColumnValue(CodeKey); return value == null ? null : Convert.ToString(value); }
+    }
+
+    /// <summary>The account's title (its Title column).</summary>
+    public string GetTitle()
+    {
+        object value = ColumnValue(TitleKey);
+        return value == null ? GetDisplayText() : Convert.ToString(value);
+    }
+
+    /// <summary>True when the account is hidden from lists (inactive).</summary>
+    public bool IsHidden()
+    {
+        object value = ColumnValue(HiddenKey);
+        return value != null && Convert.ToBoolean(value);
+    }
+
+    /// <summary>True when the account is marked deleted.</summary>
+    public bool IsDeleted()
+    {
+        object value = ColumnValue(DeletedKey);
+        return value != null && Convert.ToBoolean(value);
+    }
+
+    /// <summary>The account's place in lists (its Order column; 0 when empty).</summary>
+    public int GetOrder()
+    {
+        object value = ColumnValue(OrderKey);
+        return value == null ? 0 : Convert.ToInt32(value);
+    }
+
     protected Account(string dataName) : base(dataName)
     {
     }

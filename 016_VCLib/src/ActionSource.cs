@@ -23,6 +23,28 @@ public class ActionSource : NodeInterop.AccountState
     {
     }
 
+    public static BindingMode ItemsField { get; } = new BindingMode("Items");
+    public static BindingMode PeriodField { get; } = new BindingMode("Period");
+    public static BindingMode PlanField { get; } = new BindingMode("Plan");
+
+    /// <summary>The items (rows) of the plan (PlanMonthRecord).</summary>
+    public PlanValueSmoSet GetItems()
+    {
+        return (PlanValueSmoSet)GetFields()[ItemsField.Column];
+    }
+
+    /// <summary>The period the plan is made for (null: none picked).</summary>
+    public EntityFactories.EntityRecord GetPeriod()
+    {
+        return (EntityFactories.EntityRecord)GetFields()[PeriodField.Column].Value;
+    }
+
+    /// <summary>The plan the record is a version of (null: none picked).</summary>
+    public EntityFactories.EntityRecord GetPlan()
+    {
+        return (EntityFactories.EntityRecord)GetFields()[PlanField.Column].Value;
+    }
+
     /// <summary>The key of the plan's name column.</summary>
     public static BindingMode NameField { get; } = new BindingMode("Name");
 

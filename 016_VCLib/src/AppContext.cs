@@ -83,6 +83,16 @@ public class AppContext
             return types.TryGetValue(DataSourceProvider.NormalizeName(dataName), out type) ? type : null;
     }
 
+    /// <summary>The data name a record class is registered for (null: none).</summary>
+    public string FindDataName(Type type)
+    {
+        lock (types)
+            foreach (KeyValuePair<string, Type> pair in types)
+                if (pair.Value == type)
+                    return pair.Key;
+        return null;
+    }
+
     /// <summary>An unbound record of the class registered for the data name.</summary>
     public EntityRecord CreatePrototype(string dataName)
     {

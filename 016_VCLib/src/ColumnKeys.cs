@@ -30,6 +30,12 @@ public class ColumnKeys : NodeInterop.AccountState
     public static BindingMode DepthField { get; } = new BindingMode("Depth");
     public static BindingMode GroupField { get; } = new BindingMode("Group");
     public static BindingMode TemplateKey { get; } = new BindingMode("Template");
+    public static BindingMode Name { get { return NameKey; } }
+    public static BindingMode Id { get { return IdField; } }
+    public static BindingMode Depth { get { return DepthField; } }
+    /// <summary>The bounds of a record in a nested-set tree.</summary>
+    public static BindingMode Left { get; } = new BindingMode(ConfigSection.LeftIndexField);
+    public static BindingMode Right { get; } = new BindingMode(ConfigSection.RightIndexField);
 
     /// <summary>The sub-items of the item.</summary>
     public PlanValueSmoSet SubItems()

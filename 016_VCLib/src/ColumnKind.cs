@@ -12,6 +12,8 @@ using NodeKinds;
 public class ColumnKind : NodeInterop.AccountState
 {
     public static BindingMode BSName { get; } = new BindingMode("Name");
+    /// <summary>The column's value itself (an option of a binding path).</summary>
+    public static NodeFlags.BindingOption Value { get; } = new NodeFlags.BindingOption("Value");
     public static BindingMode BSShortName { get; } = new BindingMode("ShortName");
     public static BindingMode BSFullName { get; } = new BindingMode("FullName");
     public static BindingMode BSArabicFullName { get; } = new BindingMode("ArabicFullName");

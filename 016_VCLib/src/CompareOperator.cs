@@ -18,4 +18,5 @@ public sealed class CompareOperator
     public static CompareOperator In { get; } = new CompareOperator(OperatorKind.In, false);
     public static CompareOperator NotIn { get; } = new CompareOperator(OperatorKind.In, true);
     public static CompareOperator GreaterThan { get; } = new CompareOperator(OperatorKind.Greater, false);
+    public static CompareOperator Less { get; } = new CompareOperator(OperatorKind.Less, false);
 }

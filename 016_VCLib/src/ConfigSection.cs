@@ -131,6 +131,17 @@ public class ConfigSection
         return GetFields().GetField(definition.GetPrimaryKey().Name);
     }
 
+    /// <summary>The stored records of the section as accounts.</summary>
+    public AccountCatalog GetCollection()
+    {
+        return new AccountCatalog(this);
+    }
+
+    public AccountCatalog Catalog
+    {
+        get { return GetCollection(); }
+    }
+
     public override bool Equals(object obj)
     {
         var other = obj as ConfigSection;

@@ -14,6 +14,7 @@ public class DataKeys : NodeInterop.AccountState
     /// <summary>The link to the line entry (LineEntry) the key stands for.</summary>
     public static BindingMode ValueField { get; } = new BindingMode("Value");
     public static BindingMode Entry { get { return ValueField; } }
+    public static BindingMode Value { get { return ValueField; } }
 
     protected DataKeys(string dataName) : base(dataName)
     {

@@ -17,6 +17,16 @@ public class DataRecord : NodeInterop.AccountState
     /// <summary>The link to the key (DataKeys) the record holds the value of.</summary>
     public static BindingMode KeyField { get; } = new BindingMode("Key");
     public static BindingMode Line { get { return KeyField; } }
+    public static BindingMode Id { get; } = new BindingMode("Id");
+    /// <summary>The record's values (its lines).</summary>
+    public static new BindingMode Values { get { return LinesKey; } }
+    public static BindingMode TotalKey { get; } = new BindingMode("Total");
+
+    /// <summary>The record's total over all periods.</summary>
+    public Amount Total
+    {
+        get { return (Amount)GetFields()[TotalKey.Column]; }
+    }
 
     /// <summary>Makes the record the record of the key.</summary>
     public void Assign(DataKeys key)

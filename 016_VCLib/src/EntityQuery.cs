@@ -16,6 +16,11 @@ public class EntityQuery : DataQuery, IParameterStore
     private readonly List<ArgumentValue> order = new List<ArgumentValue>();
     private BindingResult selection = new BindingResult();
 
+    /// <summary>A query whose data object is named later (IParameterStore.SetTableName).</summary>
+    public EntityQuery()
+    {
+    }
+
     public EntityQuery(string dataName) : base(dataName)
     {
     }
@@ -52,6 +57,15 @@ public class EntityQuery : DataQuery, IParameterStore
     }
 
     /// <summary>The keys (columns, references, child sets) read with each record.</summary>
+    /// <summary>Sets the keys read with each record (as SetIncludes).</summary>
+    public void SetSelection(BindingResult selection)
+    {
+        SetIncludes(selection);
+    }
+
+    /// <summary>True: each record once in the result (a record joined in twice is dropped).</summary>
+    public bool Distinct { get; set; }
+
     public BindingResult GetSelection()
     {
         return selection;
@@ -122,6 +136,8 @@ public class EntityQuery : DataQuery, IParameterStore
                 ReadAhead(record, key);
             if (ReadOnly && record is NodeInterop.AccountState)
                 ((NodeInterop.AccountState)record).IsReadOnly = true;
+            if (Distinct && result.Exists(r => EntityRecord.AreEqual(r, record)))
+                continue;
             result.Add(record);
         }
         return result;
@@ -130,6 +146,9 @@ public class EntityQuery : DataQuery, IParameterStore
     /// <summary>Reads a key of the selection for the record (and, for a path that starts with a depth, for the records below it).</summary>
     private void ReadAhead(EntityRecord record, ArgumentValue key)
     {
+        // BindingMode.Everything alone names the record's own columns, which are read with it.
+        if (NodeKinds.BindingMode.Everything.Equals(key))
+            return;
         var path = key as Collections2.ArgumentList;
         var depth = path != null && path.GetCount() > 1 ? path.Items[0] as DepthArgument : null;
         if (depth == null)

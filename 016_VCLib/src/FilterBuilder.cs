@@ -41,6 +41,14 @@ public class FilterBuilder : App.Contexts.NavigationContext
         return group;
     }
 
+    /// <summary>True when the record meets the filter (every condition, or any with Or; an empty filter: true).</summary>
+    public override object Evaluate(EntityFactories.EntityRecord record, object context)
+    {
+        if (items.Count == 0)
+            return true;
+        return Kind == ParameterKind.Or ? items.Exists(c => Holds(c, record)) : items.TrueForAll(c => Holds(c, record));
+    }
+
     /// <summary>Sets how the conditions are joined (all, or any).</summary>
     public void SetKind(ParameterKind kind)
     {

@@ -11,8 +11,8 @@ public class IndexProvider : CriterionList
     }
 
     /// <summary>The path of the column at the index.</summary>
-    public ArgumentValue GetPath(int index)
+    public Collections2.ArgumentList GetPath(int index)
     {
-        return this[index];
+        return this[index] as Collections2.ArgumentList ?? new Collections2.ArgumentList(this[index]);
     }
 }

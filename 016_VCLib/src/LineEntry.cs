@@ -15,6 +15,15 @@ public class LineEntry : NodeInterop.AccountState
     public static BindingMode PositionField { get; } = new BindingMode("Position");
     public static BindingMode Order { get { return PositionField; } }
     public static BindingMode DefinitionKey { get; } = new BindingMode("Definition");
+    public static BindingMode VisibleKey { get; } = new BindingMode("Visible");
+    /// <summary>The key the lines are shown in the order of (their position).</summary>
+    public static BindingMode SortIndex { get { return PositionField; } }
+
+    /// <summary>Whether the line is shown (an empty value counts as not set).</summary>
+    public FlagValue Visible
+    {
+        get { return (FlagValue)GetFields()[VisibleKey.Column]; }
+    }
 
     /// <summary>The definition of the entry (its caption).</summary>
     public App.Model.EntryDefinition Definition()

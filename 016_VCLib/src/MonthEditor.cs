@@ -25,6 +25,7 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
     private ArgumentValue displayKey;
     private NodeCollections.BindingResult displayColumns;
     private App.Contexts.NavigationContext criteria;
+    private CommandBinding choiceFilter;
     private DataContext session;
 
     public event EventHandler ValueChanged;
@@ -35,7 +36,7 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
         lookupButton.Dock = DockStyle.Right;
         lookupButton.Width = 22;
         lookupButton.TabStop = false;
-        lookupButton.Click += (sender, e) => OnRaisedGuarded(sender, e);
+        lookupButton.Click += (sender, e) => { ButtonClicked?.Invoke(this, EventArgs.Empty); OnRaisedGuarded(sender, e); };
         editBox.Dock = DockStyle.Fill;
         editBox.TextChanged += (sender, e) => { if (!showing) textModified = true; };
         editBox.Leave += OnEditBoxLeave;
@@ -61,6 +62,11 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
     {
         this.key = key;
         RefreshView();
+    }
+
+    public void SetBindingPath(ArgumentValue key)
+    {
+        SetBindingMode(key);
     }
 
     public void SetBinding(ArgumentValue key)
@@ -175,6 +181,49 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
         SetAccount(record, false);
     }
 
+    /// <summary>The picked record as a client record (null: none, or not a client record).</summary>
+    public NodeInterop.AccountState GetSelectedValue()
+    {
+        return GetValue() as NodeInterop.AccountState;
+    }
+
+    /// <summary>Raised when the lookup button is clicked, before the lookup runs.</summary>
+    public event EventHandler ButtonClicked;
+
+    public void AddButtonClickedHandler(EventHandler handler)
+    {
+        ButtonClicked += handler;
+    }
+
+    /// <summary>The text of the lookup button.</summary>
+    public string ButtonText
+    {
+        get { return lookupButton.Text; }
+        set { lookupButton.Text = value; }
+    }
+
+    /// <summary>A locked editor lets nothing be picked (as SetReadOnly).</summary>
+    public void SetLocked(bool locked)
+    {
+        SetReadOnly(locked);
+    }
+
+    /// <summary>Offers only the given records (null: all records meeting the filter); a picked record not among them is cleared.</summary>
+    public void SetChoices(EntityCollection choices)
+    {
+        if (choices == null)
+        {
+            choiceFilter = null;
+            return;
+        }
+        var keys = new System.Collections.ArrayList();
+        foreach (EntityRecord choice in choices)
+            keys.Add(choice.PrimaryKey);
+        choiceFilter = new CommandBinding(NodeInterop.AccountState.KeyColumn, new ValueHolder(keys), CompareOperator.In);
+        if (value != null && !keys.Contains(value.PrimaryKey))
+            SetAccount(null, false);
+    }
+
     public void AddSelectionChangedHandler(EventHandler handler)
     {
         AddValueChanged(handler);
@@ -237,6 +286,12 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
         dataName = EntityRecord.GetDefinition(id).Name;
     }
 
+    /// <summary>The data object the records are picked from, by its number (as SetTypeId).</summary>
+    public void SetEntityIndex(int id)
+    {
+        SetTypeId(id);
+    }
+
     public string GetDataName()
     {
         if (!string.IsNullOrEmpty(dataName))
@@ -293,6 +348,17 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
         return criteria;
     }
 
+    /// <summary>The filter and the choices given (SetChoices) together.</summary>
+    private App.Contexts.NavigationContext GetOfferedCriteria()
+    {
+        if (choiceFilter == null)
+            return criteria;
+        var offered = new FilterBuilder();
+        offered.Add(criteria);
+        offered.Add(choiceFilter);
+        return offered;
+    }
+
     /// <summary>The button or F3: looks up, and logs what fails.</summary>
     protected virtual void OnRaisedGuarded(object sender, EventArgs e)
     {
@@ -327,7 +393,7 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
         if (displayKey != null)
         {
             var filter = new FilterBuilder();
-            filter.Add(criteria);
+            filter.Add(GetOfferedCriteria());
             filter.Add(new CommandBinding(displayKey, new ValueHolder(text)));
             var query = new EntityQuery(name, filter) { Top = 2 };
             App.Collections.AccountStateCollection found = query.Execute();
@@ -339,7 +405,7 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
         }
         var choice = new ChoiceItem();
         ((IMenuCommandInfo)choice).Name = name;
-        choice.Criteria = criteria;
+        choice.Criteria = GetOfferedCriteria();
         choice.SelectedValue = value;
         choice.IsLookup = true;
         choice.Result = new NodeCollections.BindingResult();

@@ -30,6 +30,18 @@ public partial class NumericSpin : ControlItem
         Minimum = minimum;
     }
 
+    /// <summary>The path the box is bound by (its binding key as a path; null when unbound).</summary>
+    public Collections2.ArgumentList Query
+    {
+        get { return bindingKey == null ? null : bindingKey as Collections2.ArgumentList ?? new Collections2.ArgumentList(bindingKey); }
+    }
+
+    /// <summary>The record the box's path starts at.</summary>
+    public EntityRecord DataContext
+    {
+        get { return boundItem; }
+    }
+
     public ArgumentValue GetBindingKey()
     {
         return bindingKey;

@@ -162,6 +162,18 @@ public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
     }
 
     /// <summary>Sorts the children ascending by the values at the keys, the first key first (empty values first).</summary>
+    /// <summary>The set as it is shown: its records in the set's order (SetOrder sorts it).</summary>
+    public PlanValueSmoSet GetView()
+    {
+        return this;
+    }
+
+    /// <summary>Puts the records in the order of the keys (Sort).</summary>
+    public void SetOrder(CriterionList keys)
+    {
+        Sort(keys);
+    }
+
     public void Sort(CriterionList keys)
     {
         var ordered = Items.OrderBy(record => 0);

@@ -12,6 +12,23 @@ public class TableLayoutGrid : TableLayoutPanel
         DoubleBuffered = true;
     }
 
+    private int updateDepth;
+
+    /// <summary>Holds the layout while rows and boxes are added; EndUpdate lays the table out once.</summary>
+    public void BeginUpdate()
+    {
+        if (updateDepth++ == 0)
+            SuspendLayout();
+    }
+
+    public void EndUpdate()
+    {
+        if (updateDepth == 0)
+            return;
+        if (--updateDepth == 0)
+            ResumeLayout(true);
+    }
+
     public TableLayoutGrid(IContainer container) : this()
     {
         if (container != null)

@@ -9,6 +9,9 @@ public class ValueFormat : NodeInterop.AccountState
 {
     public static BindingMode NameField { get; } = new BindingMode("Name");
     public static BindingMode IsActiveField { get; } = new BindingMode("IsActive");
+    public static BindingMode OrderKey { get; } = new BindingMode("Order");
+    /// <summary>The value shown as a number (an option of a binding path).</summary>
+    public static NodeFlags.BindingOption Number { get; } = new NodeFlags.BindingOption("Number");
 
         protected ValueFormat(string dataName) : base(dataName)
         {

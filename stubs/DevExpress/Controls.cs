@@ -64,7 +64,7 @@ namespace DevExpress.XtraEditors.Repository
 namespace DevExpress.XtraGrid
 {
     /// <summary>A grid of rows: a list view whose columns are the view's columns.</summary>
-    public class GridControl : ListView
+    public partial class GridControl : ListView
     {
     }
 }
@@ -72,7 +72,7 @@ namespace DevExpress.XtraGrid
 namespace DevExpress.XtraGrid.Columns
 {
     /// <summary>A column of a grid view.</summary>
-    public class GridColumn : ColumnHeader
+    public partial class GridColumn : ColumnHeader
     {
     }
 }

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace DevExpress.Utils
 {
     /// <summary>Shows tool tips over the controls and grid cells of a form.</summary>
-    public class ToolTipController : ToolTip
+    public partial class ToolTipController : ToolTip
     {
     }
 }

@@ -23,7 +23,7 @@ namespace DevExpress.XtraEditors
 namespace DevExpress.XtraEditors.Controls
 {
     /// <summary>A button shown inside a button editor.</summary>
-    public class EditorButton
+    public partial class EditorButton
     {
         /// <summary>The text on the button.</summary>
         public string Caption { get; set; }
@@ -33,7 +33,7 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     /// <summary>The buttons of a button editor, left to right.</summary>
-    public class EditorButtonCollection : Collection<EditorButton>
+    public partial class EditorButtonCollection : Collection<EditorButton>
     {
     }
 
@@ -55,7 +55,7 @@ namespace DevExpress.XtraEditors.Controls
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>The settings of an editor that a grid column uses for its cells.</summary>
-    public class RepositoryItem : Component
+    public partial class RepositoryItem : Component
     {
     }
 
@@ -65,7 +65,7 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     /// <summary>A text editor of grid cells with buttons beside the text.</summary>
-    public class RepositoryItemButtonEdit : RepositoryItemTextEdit
+    public partial class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
         /// <summary>The buttons beside the text.</summary>
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();

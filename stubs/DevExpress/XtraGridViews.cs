@@ -9,14 +9,14 @@ using DevExpress.XtraGrid.Columns;
 namespace DevExpress.XtraGrid.Views.Base
 {
     /// <summary>A view of a grid control: the component that lays out the grid's rows.</summary>
-    public class BaseView : Component
+    public partial class BaseView : Component
     {
         /// <summary>The grid control that shows this view.</summary>
         public GridControl GridControl { get; set; }
     }
 
     /// <summary>A view of rows and columns.</summary>
-    public class ColumnView : BaseView
+    public partial class ColumnView : BaseView
     {
     }
 
@@ -24,7 +24,7 @@ namespace DevExpress.XtraGrid.Views.Base
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 
     /// <summary>The cell being drawn: where, with what, and whether the handler drew it itself.</summary>
-    public class RowCellCustomDrawEventArgs : EventArgs
+    public partial class RowCellCustomDrawEventArgs : EventArgs
     {
         public RowCellCustomDrawEventArgs(Graphics graphics, Rectangle bounds, int rowHandle, GridColumn column, object cellValue)
         {
@@ -63,12 +63,12 @@ namespace DevExpress.XtraGrid.Views.Base
 namespace DevExpress.XtraGrid.Views.Grid
 {
     /// <summary>A table of rows and columns.</summary>
-    public class GridView : DevExpress.XtraGrid.Views.Base.ColumnView
+    public partial class GridView : DevExpress.XtraGrid.Views.Base.ColumnView
     {
     }
 
     /// <summary>How a grid view shows itself (group panel, indicator, lines).</summary>
-    public class GridOptionsView
+    public partial class GridOptionsView
     {
     }
 }
@@ -76,7 +76,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 namespace DevExpress.XtraGrid.Views.BandedGrid
 {
     /// <summary>A header over a group of columns of a banded view.</summary>
-    public class GridBand
+    public partial class GridBand
     {
         /// <summary>The text of the header.</summary>
         public string Caption { get; set; }
@@ -86,15 +86,15 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     }
 
     /// <summary>A column of a banded view.</summary>
-    public class BandedGridColumn : GridColumn
+    public partial class BandedGridColumn : GridColumn
     {
     }
 
     /// <summary>A grid view whose columns stand under bands.</summary>
-    public class BandedGridView : DevExpress.XtraGrid.Views.Grid.GridView
+    public partial class BandedGridView : DevExpress.XtraGrid.Views.Grid.GridView
     {
         /// <summary>The bands, left to right.</summary>
-        public Collection<GridBand> Bands { get; } = new Collection<GridBand>();
+        public GridBandCollection Bands { get; } = new GridBandCollection();
     }
 
     /// <summary>A banded view whose cells may span several lines.</summary>

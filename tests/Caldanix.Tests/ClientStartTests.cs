@@ -46,6 +46,9 @@ namespace Caldanix.Tests
                     Assert.True(ModuleAvailability.IsModuleActive(Type.GetType("FIES.Client.DictionariesClientModule, Fies.Client", true)));
                     Assert.True(ModuleAvailability.IsModuleActive(Type.GetType("CALDANIX.Client.SmartOperatorClientModule, Fies.Client", true)));
                     Assert.False(ModuleAvailability.IsModuleActive(Type.GetType("FIES.Client.ClosedDataEditorClientModule, Fies.Client", true)));
+                    Assert.True(ModuleAvailability.IsModuleActive(Type.GetType("FIES.Client.TfomsClientModule, Fies.Client", true)));
+                    // The IxbeVel module starter registers the xml export module, which is created like the others.
+                    Assert.True(ModuleAvailability.IsModuleActive(Type.GetType("EntityDataExport.XmlExportModule, Fies.Client", true)));
                     // Their menus run up to the first hidden string, which is not shipped.
                     listener.Flush();
                     Assert.Contains("DictionariesClientModule", log.ToString());

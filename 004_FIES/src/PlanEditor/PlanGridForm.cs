@@ -23,9 +23,20 @@ using BindingMode = NodeKinds.BindingMode;
 using BindingResult = NodeCollections.BindingResult;
 using DockMode = LayoutNamespace.DockMode;
 using SizeMode = SizeNamespace.SizeMode;
+using App.Actions;
+using CompositeKeys;
+using App.Contexts;
+using d3d9f5df1732485dafa3fc5b775ac2cb;
+using PlanGrid;
+using ColumnKinds = ActionSource;
+using MonthValue = Fields.IntegerField;
+using MonthlyRecordBase = NodeInterop.AccountState;
 
 namespace PlanEditor
 {
+	using SettingKeys = PlanGrid.FillMethod;
+	using ValueHolder = Fields.DataField;
+	using Resources = FIES.Client.Properties.Resources;
 	/// <summary>
 	/// A form that edits the items of a plan in a banded grid.
 	/// </summary>
@@ -349,7 +360,7 @@ namespace PlanEditor
 			EntityQuery query = new EntityQuery("Group");
 			query.Distinct = true;
 			query.SetSelection(new BindingResult((BindingMode)BindingMode.Everything));
-			((IParameterStore)query).SetOrderBy((ArgumentValue)PlanParameter.OrderField);
+			((IParameterStore)query).AddOrderBy((ArgumentValue)PlanParameter.OrderField);
 			EntityCollection parameters = query.Execute();
 			foreach (PlanParameter parameter in parameters)
 			{
@@ -412,7 +423,7 @@ namespace PlanEditor
 					band.Columns.Add(bandColumn);
 				}
 			}
-			foreach (KeyValuePair<string, GridColumnMetadata> column in this.metadata.monthmetadata.GetColumns())
+			foreach (KeyValuePair<string, GridColumnMetadata> column in this.metadata.MonthMetadata.Columns)
 			{
 				GridColumn monthColumn = new GridColumn();
 				monthColumn.AppearanceHeader.Options.UseTextOptions = true;
@@ -587,8 +598,8 @@ namespace PlanEditor
 							foreach (PlanFieldKey value in proxy.PlanItem.GetValues())
 							{
 								CompositeKey key = new CompositeKey();
-								key.Parts().Add(((AccountState)fillMethod).GetId());
-								key.Parts().Add(((AccountState)value.GetParameter()).GetId());
+								key.GetKeys().Add(((AccountState)fillMethod).GetId());
+								key.GetKeys().Add(((AccountState)value.GetParameter()).GetId());
 								if (!totals.ContainsKey(key))
 								{
 									totals[key] = 0;
@@ -607,8 +618,8 @@ namespace PlanEditor
 					foreach (RuleRequirement requirement in rule.GetRequirements())
 					{
 						CompositeKey key = new CompositeKey();
-						key.Parts().Add(((AccountState)requirement.GetFillMethod()).GetId());
-						key.Parts().Add(((AccountState)requirement.GetParameter()).GetId());
+						key.GetKeys().Add(((AccountState)requirement.GetFillMethod()).GetId());
+						key.GetKeys().Add(((AccountState)requirement.GetParameter()).GetId());
 						// A requirement is checked only when it has an amount and some matching
 						// item has a value for its parameter. A total that differs, whether above
 						// or below, flags values.
@@ -653,9 +664,9 @@ namespace PlanEditor
 		/// <returns>
 		/// The binding result of the base class extended with the plan paths.
 		/// </returns>
-		public override BindingResult CreateSourceFilter(ActionContext context)
+		public override BindingResult BuildNode(ActionContext context)
 		{
-			BindingResult result = base.CreateSourceFilter(context);
+			BindingResult result = base.BuildNode(context);
 			result.Include(new ArgumentList(new ArgumentValue[2] { ColumnKinds.ItemsField, BindingMode.Everything }));
 			result.Include(new ArgumentList(new ArgumentValue[3] { ColumnKinds.ItemsField, PlanMonthRecord.ValuesField, BindingMode.Everything }));
 			result.Include(new ArgumentList(new ArgumentValue[4] { ColumnKinds.ItemsField, PlanMonthRecord.ValuesField, PlanFieldKey.ParameterField, PlanParameter.DefaultAmountField }));
@@ -680,7 +691,7 @@ namespace PlanEditor
 			{
 				if (this.firstShow)
 				{
-					((MonthEditor)this.lookupPlan).SetLocked(!FIES.Client.LocalAdminClientModule.IsRegistered());
+					((MonthEditor)this.lookupPlan).SetLocked(!CALDANIX.Client.LocalAdminClientModule.IsRegistered());
 					this.firstShow = false;
 
 					//  BUILDING VARIABLE COLUMNS
@@ -721,7 +732,7 @@ namespace PlanEditor
 					// non-zero.
 					if (!((ValueHolder)current.GetDefaultAmount()).IsNull() && current.GetDefaultAmount().IsNonZero())
 					{
-						value.SetMonths((MonthlyRecordBase)((AccountState)value).Context.Create(545, true));
+						value.SetMonths((MonthlyRecordBase)((AccountState)value).GetContext().Create(545, true));
 					}
 				}
 			}
@@ -789,7 +800,7 @@ namespace PlanEditor
 		{
 			// Unsaved work must be saved before navigating. Answering No, or a failed save, keeps
 			// the user on this form.
-			if (this.HasChanges() || ((AccountState)GetPlanModel()).IsDirty() || ((AccountState)GetPlanModel()).IsNew())
+			if (this.HasChanges() || ((AccountState)GetPlanModel()).IsChanged() || ((AccountState)GetPlanModel()).IsNew)
 			{
 				if (MessageBox.Show(this, "Wprowadzone dane zostaną utracone, czy kontynuować?", "Potwierdzenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
@@ -803,7 +814,7 @@ namespace PlanEditor
 					return;
 				}
 			}
-			ModuleNavigator.Open(((AccountState)GetPlanModel()).GetKey(), false, "5");
+			ModuleNavigator.Open(((AccountState)GetPlanModel()).Key(), false, "5");
 		}
 
 		private void OnDetailsClick(object sender, EventArgs e)
@@ -1028,7 +1039,7 @@ namespace PlanEditor
 
 		private void OnPeriodsClick(object sender, EventArgs e)
 		{
-			if (this.HasChanges() || ((AccountState)GetPlanModel()).IsDirty() || ((AccountState)GetPlanModel()).IsNew())
+			if (this.HasChanges() || ((AccountState)GetPlanModel()).IsChanged() || ((AccountState)GetPlanModel()).IsNew)
 			{
 				if (MessageBox.Show(this, "Wprowadzone dane zostaną utracone, czy kontynuować?", "Potwierdzenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
@@ -1042,7 +1053,7 @@ namespace PlanEditor
 					return;
 				}
 			}
-			ModuleNavigator.Open(((AccountState)GetPlanModel()).GetKey(), false, "5");
+			ModuleNavigator.Open(((AccountState)GetPlanModel()).Key(), false, "5");
 		}
 
 		private void OnFindClick(object sender, EventArgs e)
@@ -1086,7 +1097,7 @@ namespace PlanEditor
 			{
 				((ColumnKinds)GetPlanModel()).GetItems().Remove((AccountState)proxy.PlanItem);
 				this.MarkChanged();
-				base.RefreshControls();
+				base.RefreshBindings();
 			}
 		}
 

@@ -9,10 +9,6 @@ using LayoutNamespace;
 using NodeFlags;
 using Protect_System;
 using SizeNamespace;
-using b4b6b866c8fe44eea88ed0dfc3b826a1;
-using b989ba78be9c40fb85661a32be511a2b;
-using __na051139ab9bbfca6a23e05d2;
-using __nfdb01a08635f417b35eb5221;
 
 #endregion
 
@@ -24,7 +20,7 @@ namespace Toolbar
         {
             // A direct cast, so a Record that is not a DisplayFormat throws InvalidCastException;
             // null passes through.
-            get { return (DisplayFormat) base.Record; }
+            get { return (DisplayFormat) base.GetEntity(); }
         }
         
         public ToolbarView()
@@ -39,33 +35,33 @@ namespace Toolbar
         /// Boxes are registered in layout column order (1 to 12), not in the order of their numeric
         /// suffixes.
         /// </summary>
-        protected override void CreateGrid()
+        protected override void BindControls()
         {
-            navigationGrid.SetArguments(new ArgumentList(new ArgumentValue[] { DisplayFormat.TransactionId, ValueFormat.TransactionStatus }));
+            navigationGrid.SetBinding(new ArgumentList(new ArgumentValue[] { DisplayFormat.FormatKey, ValueFormat.NameField }));
             RegisterControl(navigationGrid);
-            tradebookGrid1.SetKeyColumn(TransactionDS.vwsLanguagePairing2);
+            tradebookGrid1.SetBinding(DisplayFormat.January);
             RegisterControl(tradebookGrid1);
-            tradebookGrid2.SetKeyColumn(TransactionDS.vwsTransactionType);
+            tradebookGrid2.SetBinding(DisplayFormat.February);
             RegisterControl(tradebookGrid2);
-            tradebookGrid3.SetKeyColumn(TransactionDS.vwsCurrency1);
+            tradebookGrid3.SetBinding(DisplayFormat.March);
             RegisterControl(tradebookGrid3);
-            tradebookGrid4.SetKeyColumn(TransactionDS.vwsCurrency2);
+            tradebookGrid4.SetBinding(DisplayFormat.April);
             RegisterControl(tradebookGrid4);
-            tradebookGrid5.SetKeyColumn(TransactionDS.vwsCustomer);
+            tradebookGrid5.SetBinding(DisplayFormat.May);
             RegisterControl(tradebookGrid5);
-            tradebookGrid6.SetKeyColumn(TransactionDS.vwsTranslator);
+            tradebookGrid6.SetBinding(DisplayFormat.June);
             RegisterControl(tradebookGrid6);
-            tradebookGrid8.SetKeyColumn(TransactionDS.vwsTranslationCompany);
+            tradebookGrid8.SetBinding(DisplayFormat.July);
             RegisterControl(tradebookGrid8);
-            tradebookGrid9.SetKeyColumn(TransactionDS.vwsCIFTTransactionStatus);
+            tradebookGrid9.SetBinding(DisplayFormat.August);
             RegisterControl(tradebookGrid9);
-            tradebookGrid20.SetKeyColumn(TransactionDS.vwsCIFPartner);
+            tradebookGrid20.SetBinding(DisplayFormat.September);
             RegisterControl(tradebookGrid20);
-            tradebookGrid7.SetKeyColumn(TransactionDS.vwsSalesPersonUser);
+            tradebookGrid7.SetBinding(DisplayFormat.October);
             RegisterControl(tradebookGrid7);
-            tradebookGrid16.SetKeyColumn(TransactionDS.vwsClassification);
+            tradebookGrid16.SetBinding(DisplayFormat.November);
             RegisterControl(tradebookGrid16);
-            tradebookGrid21.SetKeyColumn(TransactionDS.vwsSSStatus);
+            tradebookGrid21.SetBinding(DisplayFormat.December);
             RegisterControl(tradebookGrid21);
         }
         
@@ -74,9 +70,9 @@ namespace Toolbar
         /// The one-time setup runs only on the first load; isLoad is cleared first, so later
         /// OnLoaded calls skip it.
         /// </summary>
-        public override void OnLoaded()
+        public override void RefreshState()
         {
-            base.OnLoaded();
+            base.RefreshState();
             if (this.isLoad == true)
             {
                 this.isLoad = false;
@@ -161,72 +157,72 @@ namespace Toolbar
             // 
             this.tradebookGrid1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tradebookGrid1.Name = "tradebookGrid1";
-            this.tradebookGrid1.AddNavigated(new System.EventHandler(this.OnGridNavigated));
+            this.tradebookGrid1.AddChangedHandler(new System.EventHandler(this.OnGridNavigated));
             // 
             // tradebookGrid2
             // 
             this.tradebookGrid2.Name = "tradebookGrid2";
-            this.tradebookGrid2.AddNavigated(new System.EventHandler(this.OnGridNavigated));
+            this.tradebookGrid2.AddChangedHandler(new System.EventHandler(this.OnGridNavigated));
             this.tradebookGrid2.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // tradebookGrid3
             // 
             this.tradebookGrid3.Name = "tradebookGrid3";
-            this.tradebookGrid3.AddNavigated(new System.EventHandler(this.OnGridNavigated));
+            this.tradebookGrid3.AddChangedHandler(new System.EventHandler(this.OnGridNavigated));
             this.tradebookGrid3.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // tradebookGrid4
             // 
             this.tradebookGrid4.Name = "tradebookGrid4";
-            this.tradebookGrid4.AddNavigated(new System.EventHandler(this.OnGridNavigated));
+            this.tradebookGrid4.AddChangedHandler(new System.EventHandler(this.OnGridNavigated));
             this.tradebookGrid4.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // tradebookGrid5
             // 
             this.tradebookGrid5.Name = "tradebookGrid5";
-            this.tradebookGrid5.AddNavigated(new System.EventHandler(this.OnGridNavigated));
+            this.tradebookGrid5.AddChangedHandler(new System.EventHandler(this.OnGridNavigated));
             this.tradebookGrid5.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // tradebookGrid6
             // 
             this.tradebookGrid6.Name = "tradebookGrid6";
-            this.tradebookGrid6.AddNavigated(new System.EventHandler(this.OnGridNavigated));
+            this.tradebookGrid6.AddChangedHandler(new System.EventHandler(this.OnGridNavigated));
             this.tradebookGrid6.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // tradebookGrid8
             // 
             this.tradebookGrid8.Name = "t24F0475627014eca901256c413310dE";
-            this.tradebookGrid8.AddNavigated(new System.EventHandler(this.OnGridNavigated));
+            this.tradebookGrid8.AddChangedHandler(new System.EventHandler(this.OnGridNavigated));
             this.tradebookGrid8.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // tradebookGrid9
             // 
             this.tradebookGrid9.Name = "tradebookGrid9";
-            this.tradebookGrid9.AddNavigated(new System.EventHandler(this.OnGridNavigated));
+            this.tradebookGrid9.AddChangedHandler(new System.EventHandler(this.OnGridNavigated));
             this.tradebookGrid9.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // tradebookGrid20
             // 
             this.tradebookGrid20.Name = "tradebookGrid20";
-            this.tradebookGrid20.AddNavigated(new System.EventHandler(this.OnGridNavigated));
+            this.tradebookGrid20.AddChangedHandler(new System.EventHandler(this.OnGridNavigated));
             this.tradebookGrid20.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // tradebookGrid7
             // 
             this.tradebookGrid7.Name = "tradebookGrid7";
-            this.tradebookGrid7.AddNavigated(new System.EventHandler(this.OnGridNavigated));
+            this.tradebookGrid7.AddChangedHandler(new System.EventHandler(this.OnGridNavigated));
             this.tradebookGrid7.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // tradebookGrid16
             // 
             this.tradebookGrid16.Name = "tradebookGrid16";
-            this.tradebookGrid16.AddNavigated(new System.EventHandler(this.OnGridNavigated));
+            this.tradebookGrid16.AddChangedHandler(new System.EventHandler(this.OnGridNavigated));
             this.tradebookGrid16.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // tradebookGrid21
             // 
             this.tradebookGrid21.Name = "tradebookGrid21";
-            this.tradebookGrid21.AddNavigated(new System.EventHandler(this.OnGridNavigated));
+            this.tradebookGrid21.AddChangedHandler(new System.EventHandler(this.OnGridNavigated));
             this.tradebookGrid21.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // ToolbarView
@@ -255,7 +251,7 @@ namespace Toolbar
            if (base.GetSelectedPage() != null && base.GetSelectedPage() is PageBinding)
             {
                 var selectedForm = base.GetSelectedPage() as PageBinding;
-                selectedForm.OnLoaded();
+                selectedForm.RefreshState();
             }
         }
     }

@@ -37,6 +37,29 @@ namespace Collections2
             get { return items.AsReadOnly(); }
         }
 
+        public int Count
+        {
+            get { return items.Count; }
+        }
+
+        /// <summary>The part of the path of count keys from start.</summary>
+        public ArgumentList Slice(int start, int count)
+        {
+            return new ArgumentList(items.GetRange(start, count).ToArray());
+        }
+
+        /// <summary>The path followed by the keys (at its end, or before it when atEnd is false).</summary>
+        public ArgumentList Extend(bool atEnd, params ArgumentValue[] keys)
+        {
+            var all = new List<ArgumentValue>();
+            if (!atEnd)
+                all.AddRange(keys);
+            all.AddRange(items);
+            if (atEnd)
+                all.AddRange(keys);
+            return new ArgumentList(all.ToArray());
+        }
+
         public int GetCount()
         {
             return items.Count;
@@ -44,6 +67,9 @@ namespace Collections2
 
         public override ConfigOption ToOption()
         {
+            // A closing Cascade (BindingMode.Everything) asks for the whole record at the path: the path reads that record.
+            if (items.Count > 1 && NodeKinds.BindingMode.Cascade.Equals(items[items.Count - 1]))
+                return new ArgumentList(items.Take(items.Count - 1).ToArray()) { ownerQueryLevel = ownerQueryLevel }.ToOption();
             if (ownerQueryLevel > 0)
                 return new PriteTra.Expression.Path(items.Select(i => i.ToOption()).ToArray()) { OwnerQueryLevel = ownerQueryLevel };
             if (items.Count == 1)
@@ -73,6 +99,16 @@ namespace Collections2
         public override string ToString()
         {
             return string.Join(".", items.Select(i => i.ToString()));
+        }
+
+        /// <summary>The path followed by the keys of the other paths: a new path when asNew, else this one lengthened.</summary>
+        public ArgumentList Combine(bool asNew, params ArgumentList[] others)
+        {
+            ArgumentList result = asNew ? new ArgumentList(this) { ownerQueryLevel = ownerQueryLevel } : this;
+            foreach (ArgumentList other in others)
+                if (other != null)
+                    result.items.AddRange(other.items);
+            return result;
         }
 
         /// <summary>Shortens the path to its first count keys.</summary>

@@ -47,6 +47,12 @@ namespace DataAccess
             return record;
         }
 
+        /// <summary>A new record of the data object with the given number (ObjectDefinition.Id).</summary>
+        public EntityRecord Create(int classId, bool initialize)
+        {
+            return Create(DataSourceProvider.GetInstance().GetDefinition(classId).Name, initialize);
+        }
+
         /// <summary>The stored record with this key, or null when there is none.</summary>
         public EntityRecord Find(string dataName, object primaryKey)
         {

@@ -23,5 +23,22 @@ namespace Fields
         {
             return Value ?? 0;
         }
+
+        /// <summary>The value, or 0 when the column is null (as AsInt).</summary>
+        public int GetNumber()
+        {
+            return AsInt();
+        }
+
+        public void SetNumber(int number)
+        {
+            Value = number;
+        }
+
+        /// <summary>True when the value is set and not 0.</summary>
+        public bool IsNonZero()
+        {
+            return AsInt() != 0;
+        }
     }
 }

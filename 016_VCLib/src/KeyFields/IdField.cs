@@ -17,5 +17,11 @@ namespace KeyFields
         {
             return Value == null ? Guid.Empty : (Guid)Value;
         }
+
+        /// <summary>The key as a Guid (as GuidValue).</summary>
+        public Guid GetGuid()
+        {
+            return GuidValue();
+        }
     }
 }

@@ -33,6 +33,12 @@ namespace NodeCollections
                 items.Add(value);
         }
 
+        /// <summary>Adds a path (as Add).</summary>
+        public void Include(Collections2.ArgumentList path)
+        {
+            Add(path);
+        }
+
         public void AddField(ArgumentValue value)
         {
             Add(value);

@@ -42,6 +42,11 @@ namespace NodeKinds
 
         /// <summary>Ends a load path (RecordLoader.Include): the record at the path is read with its child sets.</summary>
         public static BindingMode Cascade { get; } = new BindingMode("Cascade");
+        /// <summary>The value is shown and not written back (an option of a binding path).</summary>
+        public static NodeFlags.BindingOption OneWay { get; } = new NodeFlags.BindingOption("OneWay");
+
+        /// <summary>The same as Cascade (the name the plan grid uses): a path ending in it reads the record it reaches whole; alone, the record's columns.</summary>
+        public static BindingMode Everything { get { return Cascade; } }
 
         public override bool Equals(object obj)
         {

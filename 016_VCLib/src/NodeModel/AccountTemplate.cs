@@ -22,6 +22,12 @@ namespace NodeModel
             return (PlanValueSmoSet)GetFields()[ColumnsKey.Column];
         }
 
+        /// <summary>The lines of the layout (LineEntry): the template's columns.</summary>
+        public PlanValueSmoSet Lines
+        {
+            get { return Columns(); }
+        }
+
         protected AccountTemplate(string dataName) : base(dataName)
         {
         }

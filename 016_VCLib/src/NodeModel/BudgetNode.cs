@@ -39,6 +39,18 @@ namespace NodeModel
 
         [NonSerialized]
         private NodeStore store;
+        public static BindingMode AccountRef { get { return AccountKey; } }
+        public static BindingMode OrderField { get { return OrderKey; } }
+        /// <summary>Keys of a node's item: its record, amount, share, remark, entry, plan and total.</summary>
+        public static BindingMode Record { get; } = new BindingMode("Record");
+        public static BindingMode Amount { get; } = new BindingMode("Amount");
+        public static BindingMode Share { get; } = new BindingMode("Share");
+        public static BindingMode Remark { get; } = new BindingMode("Remark");
+        public static BindingMode Entry { get; } = new BindingMode("Entry");
+        public static BindingMode Plan { get; } = new BindingMode("Plan");
+        public static BindingMode Total { get; } = new BindingMode("Total");
+        public static BindingMode Period { get; } = new BindingMode("Period");
+
 
         /// <summary>The node that owns this one (null for a top node).</summary>
         public BudgetNode Owner
@@ -117,6 +129,55 @@ namespace NodeModel
         public PlanValueSmoSet Values()
         {
             return Records;
+        }
+
+        /// <summary>The node's entries (a child set of BudgetNode).</summary>
+        public PlanValueSmoSet GetEntries()
+        {
+            return (PlanValueSmoSet)GetFields()[EntriesKey.Column];
+        }
+
+        /// <summary>The child nodes (Children).</summary>
+        public PlanValueSmoSet SubNodes
+        {
+            get { return Children; }
+        }
+
+        /// <summary>The node's items: its budget records (Records).</summary>
+        public PlanValueSmoSet Items
+        {
+            get { return Records; }
+        }
+
+        /// <summary>The node that owns this one (Owner).</summary>
+        public BudgetNode GetOwner()
+        {
+            return Owner;
+        }
+
+        /// <summary>The budget the node belongs to: the top node of its tree.</summary>
+        public BudgetNode Budget
+        {
+            get
+            {
+                BudgetNode top = this;
+                for (BudgetNode owner = Owner; owner != null && owner != top; owner = owner.Owner)
+                    top = owner;
+                return top;
+            }
+        }
+
+        /// <summary>The value columns of the node's table (GetSchema).</summary>
+        public BudgetSchema Schema
+        {
+            get { return GetSchema(); }
+        }
+
+        /// <summary>The lines of the node's layout (its schema's lines; null without a schema).</summary>
+        public PlanValueSmoSet GetLines()
+        {
+            BudgetSchema schema = GetSchema();
+            return schema == null ? null : schema.Layout.Lines;
         }
 
         public PlanValueSmoSet GetChildren()

@@ -20,6 +20,12 @@ namespace NodeModel
         }
 
         /// <summary>The value columns (LineEntry records).</summary>
+        /// <summary>The layout of the schema's table: its template, whose columns are the lines.</summary>
+        public AccountTemplate Layout
+        {
+            get { return template; }
+        }
+
         public PlanValueSmoSet GetFields()
         {
             return template.Columns();

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using App.Actions;
+using Protect_System;
 
 namespace Ui.ItemGrid
 {
@@ -116,7 +117,7 @@ namespace Ui.ItemGrid
                     SplitPanels.SplitRatioPanel thread1 = new SplitPanels.SplitRatioPanel();
                     // The panel binds by position, so the index is read after any AddNew.
                     int nodeIndex = this.Context.GetItemNodes().IndexOf(thread);
-                    thread1.Bind(new Collections2.ArgumentList(new NodeFlags.ArgumentValue[]
+                    thread1.SetBinding(new Collections2.ArgumentList(new NodeFlags.ArgumentValue[]
                         {
                             DataContext.Self,
                             new IndexArgument(nodeIndex)

@@ -411,6 +411,50 @@ namespace App.Bindings
             bindingKey = key;
         }
 
+        private IActionHandler owner;
+
+        /// <summary>Gives the panel the panel or window that shows it.</summary>
+        public void SetOwner(IActionHandler handler)
+        {
+            owner = handler;
+        }
+
+        public IActionHandler GetOwner()
+        {
+            return owner;
+        }
+
+        /// <summary>Binds the panel's controls now (BindControls), before a record is set.</summary>
+        public void Initialize()
+        {
+            EnsureControlsBound();
+        }
+
+        /// <summary>The page selected in the tab control the panel sits in (the panel on that tab), or null outside one.</summary>
+        public Control GetSelectedPage()
+        {
+            for (Control parent = Parent; parent != null; parent = parent.Parent)
+            {
+                var tabs = parent as TabControl;
+                if (tabs == null)
+                    continue;
+                TabPage page = tabs.SelectedTab;
+                if (page == null)
+                    return null;
+                foreach (Control control in page.Controls)
+                    if (control is BindingBase)
+                        return control;
+                return page;
+            }
+            return null;
+        }
+
+        /// <summary>Shows the record at the panel's binding key (SetBinding) of the given record.</summary>
+        public void SetSource(EntityRecord source)
+        {
+            ((ControlItem)this).SetItem(source);
+        }
+
         NodeFlags.ArgumentValue ControlItem.GetBindingKey()
         {
             return bindingKey;
@@ -473,10 +517,28 @@ namespace App.Bindings
             if (form == hostForm)
                 return;
             if (hostForm != null)
+            {
                 hostForm.FormClosing -= OnHostFormClosing;
+                hostForm.Shown -= OnHostFormShown;
+            }
             hostForm = form;
             if (hostForm != null)
+            {
                 hostForm.FormClosing += OnHostFormClosing;
+                hostForm.Shown += OnHostFormShown;
+            }
+        }
+
+        private void OnHostFormShown(object sender, EventArgs e)
+        {
+            OnShown();
+        }
+
+        /// <summary>Hook: the window that shows the panel was shown; by default the first control that takes the focus gets it.</summary>
+        public virtual void OnShown()
+        {
+            if (!ContainsFocus)
+                SelectNextControl(null, true, true, true, false);
         }
 
         private void OnHostFormClosing(object sender, FormClosingEventArgs e)

@@ -41,7 +41,7 @@ namespace PriteTra.Expression
         /// <summary>The column segments (an EntityName at the start is left out).</summary>
         public List<ConfigOption> Columns
         {
-            get { return segments.Where(s => !(s is EntityName)).ToList(); }
+            get { return segments.Where(s => !(s is EntityName) && !(s is PathOption) && !(s is IndexSegment)).ToList(); }
         }
 
         public EntityName Root
@@ -92,6 +92,8 @@ namespace PriteTra.Expression
                 return null;
             if (index == segments.Count)
                 return record;
+            if (segments[index] is PathOption)
+                return Walk(record, index + 1, tree);
             var entity = segments[index] as EntityName;
             if (entity != null)
                 return EntityRecord.IsAncestorOf(DataSources.DataSourceProvider.GetInstance().FindDefinition(entity.DataName), record.Description, false) ? Walk(record, index + 1, tree) : null;
@@ -108,6 +110,9 @@ namespace PriteTra.Expression
                 Lexem filter = tree == null ? null : tree.FindFilter(new Path(segments.Take(index + 1).ToArray()));
                 if (filter != null)
                     set.LoadFiltered(filter);
+                var position = index + 1 < segments.Count ? segments[index + 1] as IndexSegment : null;
+                if (position != null)
+                    return position.Index < set.Count ? Walk(set[position.Index], index + 2, tree) : null;
                 if (index == segments.Count - 1)
                     return new EntityCollection(set);
                 return set.Select(child => Walk(child, index + 1, tree)).ToList();

@@ -6,7 +6,7 @@ using FIES.Entities;
 
 namespace FIES.Client.CustomClasses
 {
-    public class BandList : List<Band>
+    public partial class BandList : List<Band>
     {
         /// <summary>
         /// A band held by the list itself, apart from its items; null by default.

@@ -20,7 +20,7 @@ namespace FIES.Client.CustomClasses
     /// Internal button edit whose drag, drop, text entry, open-object and modal switches all start
     /// false.
     /// </summary>
-    internal class FIESRepositoryItemButtonEdit : RepositoryItemButtonEdit
+    internal partial class FIESRepositoryItemButtonEdit : RepositoryItemButtonEdit
     {
         public bool UseFrontPercent = false;
         private bool canDrag = false;

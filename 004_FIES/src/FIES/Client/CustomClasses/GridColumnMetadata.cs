@@ -17,7 +17,7 @@ namespace FIES.Client.CustomClasses
     /// Per-column settings; Mandatory, ReadOnly, Hide and OutValue all start false, and EntityIndex
     /// starts at 0.
     /// </summary>
-    public class GridColumnMetadata
+    public partial class GridColumnMetadata
     {
         public Type ComparatorType { get; set; }
         public string FieldName { get; set; }

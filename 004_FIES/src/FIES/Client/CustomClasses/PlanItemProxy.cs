@@ -11,7 +11,7 @@ namespace FIES.Client.CustomClasses
     /// <summary>
     /// Plan item proxy that keeps parameter lists for the item and for its per-insurer split.
     /// </summary>
-    public class PlanItemProxy : PlanItemProxyBase
+    public partial class PlanItemProxy : PlanItemProxyBase
     {
         #region Поля
         bool _isConditional;

@@ -9,7 +9,7 @@ namespace FIES.Client.CustomClasses
     /// <summary>
     /// Метаданные плана
     /// </summary>
-    public class PlanMetadata : IPlanMetadata
+    public partial class PlanMetadata : IPlanMetadata
     {
         #region Поля
         /// <summary>

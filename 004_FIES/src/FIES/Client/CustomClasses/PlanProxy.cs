@@ -77,7 +77,7 @@ namespace FIES.Client.CustomClasses
     /// <summary>
     /// Describes one plan value error, with its tariff name, parent value and percent.
     /// </summary>
-    public class PlanValueError
+    public partial class PlanValueError
     {
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace FIES.Client.CustomClasses
     /// <summary>
     /// Proxy that wraps one plan value together with its item and parameter.
     /// </summary>
-    public class PlanValueProxy : PlanProxy
+    public partial class PlanValueProxy : PlanProxy
     {
         #region Поля
 

@@ -19,7 +19,7 @@ namespace FIES.Client.CustomClasses
     /// Builds proxy types at run time; the System.Reflection.Emit import points to dynamic type
     /// emission.
     /// </summary>
-    public class ProxyGenerator
+    public partial class ProxyGenerator
     {
         #region Поля
         static List<string> _stringPropertyEntityIndexes;
