@@ -50,6 +50,17 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
         get { return editBox; }
     }
 
+    /// <summary>The edit box and the button are laid out in the editor itself: it is both containers.</summary>
+    Control App.Hosting.IHostEditor.__n4bcd179041c0f200678fc9c5
+    {
+        get { return this; }
+    }
+
+    Control App.Hosting.IHostEditor.a4ff46488b6f4559a04f36952673dcae
+    {
+        get { return this; }
+    }
+
     /// <summary>The lookup button.</summary>
     protected Button LookupButton
     {
@@ -418,6 +429,17 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
             SetAccount(picked, false);
         else
             ShowValue();
+    }
+
+    /// <summary>
+    /// Hook: the text in the box was changed by code (not typed); looks it up again as when the
+    /// user leaves the box, so the picked record follows the text.
+    /// </summary>
+    protected virtual void OnRefresh()
+    {
+        textModified = false;
+        if (!readOnly)
+            ProcessLookup();
     }
 
     private void OnEditBoxLeave(object sender, EventArgs e)

@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using Protect_System;
-using __ndb63d799961d6ea8152fd235;
-using __ne80fbfc7f84a1709a2810663;
+using App.Hosting;
 
 namespace Transliteration
 {
-    public class LayoutTransliterator : MonthEditor, __na9ed49e400af5591913cd5c5.fa5102e5a2e04546a77e2f40697c8d93
+    public class LayoutTransliterator : MonthEditor, IControlBuscableRapido
     {
         /// <summary>
         /// Карта подстановок для перевода из RU на EN в случае проблем с клавиатурой.
@@ -47,9 +46,9 @@ namespace Transliteration
         /// </summary>
         private object SearchResult()
         {
-            ((Control)((IHostEditor)this).__na806f84a7fc2f2a967e85265).Text = PrepareFrindlyText(((Control)((IHostEditor)this).__na806f84a7fc2f2a967e85265).Text);
+            ((Control)((IHostEditor)this).EditControl).Text = PrepareFrindlyText(((Control)((IHostEditor)this).EditControl).Text);
             OnRefresh();
-            return e76ae1b3a4fc4df59cdcd0a5161f5db0();
+            return GetValue();
         }
 
         protected override void OnRefresh()
