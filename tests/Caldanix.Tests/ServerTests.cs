@@ -1,3 +1,4 @@
+extern alias client;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -71,7 +72,7 @@ namespace Caldanix.Tests
         }
 
         [Fact]
-        public void QueriesTakeTheServersCurrentTime()
+        public void ClientQueriesTakeTheServersCurrentTimeAndTheUsersOrganisation()
         {
             var remote = (IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem"));
             var context = new DataContext(remote);
@@ -83,12 +84,54 @@ namespace Caldanix.Tests
             future.SetFieldValue(new Schema.FieldDescriptor("PRNAME"), "future");
             future.SetFieldValue(new Schema.FieldDescriptor("DATEBEG"), DateTime.Now.AddDays(1));
             context.Save(future);
+            EntityRecord mo = context.Create("FIES.MO", false);
+            mo.SetFieldValue(new Schema.FieldDescriptor("NAM_MOP"), "Clinic 7");
+            context.Save(mo);
+            context.Save(context.Create("FIES.MO", false));
+            string login = "operator-" + Guid.NewGuid().ToString("N");
+            EntityRecord user = context.Create("VCLib.BASE_USERS", false);
+            user.SetFieldValue(User.LoginField, login);
+            context.Save(user);
+            EntityRecord fiesUser = context.Create("FIES.USERS", false);
+            fiesUser.SetFieldValue(new Schema.FieldDescriptor("UsersID"), user.PrimaryKey);
+            fiesUser.SetFieldValue(App.Users.Users2.MoKey, mo);
+            context.Save(fiesUser);
 
-            var request = new DataRequest("FIES.V002_PROFILE", new BinaryExpression(new Schema.FieldDescriptor("DATEBEG"),
-                new AttributeName("CURRENT_DATETIME"), OperatorKind.LessOrEqual));
-            request.Fields.Add(new Schema.FieldDescriptor("PRNAME"));
-            List<object[]> rows = remote.Execute(request);
-            Assert.Equal(new[] { "past" }, rows.ConvertAll(r => (string)r[0]));
+            // The client signs in, and its parameters holder is initialised as the module catalog does.
+            ClientContext.TSServer.SetServerAddress("127.0.0.1", server.Port.ToString());
+            ClientContext.TSServer.Connect(login);
+            try
+            {
+                new client::FIES.Client.ParametersHolder().Initialize(null, new System.Collections.Hashtable());
+                var request = new DataRequest("FIES.V002_PROFILE", new BinaryExpression(new Schema.FieldDescriptor("DATEBEG"),
+                    client::FIES.Client.ParametersHolder.StepCurrentDatetime, OperatorKind.LessOrEqual));
+                request.Fields.Add(new Schema.FieldDescriptor("PRNAME"));
+                Assert.Equal(new[] { "past" }, DataContext.Current.Provider.Execute(request).ConvertAll(r => (string)r[0]));
+
+                var mine = new DataRequest("FIES.MO", new BinaryExpression(new Schema.FieldDescriptor("MoID"), client::FIES.Client.ParametersHolder.StepCurrentMo));
+                mine.Fields.Add(new Schema.FieldDescriptor("NAM_MOP"));
+                Assert.Equal(new[] { "Clinic 7" }, DataContext.Current.Provider.Execute(mine).ConvertAll(r => (string)r[0]));
+            }
+            finally
+            {
+                VCLib.SDProcessing.SessionContext.SetCurrentObject(null);
+                ClientContext.TSServer.Disconnect();
+                server.Connect();
+            }
+        }
+
+        [Fact]
+        public void AGeneratedIntegerKeyIsGivenOnInsert()
+        {
+            var context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
+            EntityRecord first = context.Create("FIES.WEB_STATISTICS_PATH", false);
+            first.SetFieldValue(new Schema.FieldDescriptor("Route"), "/plans");
+            context.Save(first);
+            EntityRecord second = context.Create("FIES.WEB_STATISTICS_PATH", false);
+            context.Save(second);
+            Assert.IsType<int>(first.PrimaryKey);
+            Assert.Equal((int)first.PrimaryKey + 1, second.PrimaryKey);
+            Assert.Equal("/plans", context.Find("FIES.WEB_STATISTICS_PATH", first.PrimaryKey).GetFieldValue(new Schema.FieldDescriptor("Route")));
         }
 
         [Fact]

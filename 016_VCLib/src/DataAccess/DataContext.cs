@@ -86,7 +86,9 @@ namespace DataAccess
             RuleSet rules = record.CheckRules(new RoleContext());
             if (!rules.IsValid)
                 throw new ValidationFailedException(rules);
-            Provider.Save(record);
+            object key = Provider.Save(record);
+            if (record.PrimaryKey == null)
+                record.GetFields()[record.Description.KeyName].RawValue = key;
             MarkSaved(record);
         }
 

@@ -19,7 +19,7 @@ namespace DataAccess
         List<object[]> Execute(DataRequest request);
 
         /// <summary>Writes the record and its changed child sets; returns the key it got.</summary>
-        void Save(EntityRecord record);
+        object Save(EntityRecord record);
 
         void Delete(EntityRecord record);
     }

@@ -163,13 +163,13 @@ namespace DataAccess
             return true;
         }
 
-        public void Save(EntityRecord record)
+        public object Save(EntityRecord record)
         {
             var current = (NpgsqlTransaction)VCLib.Common.TransactionManager.Current;
             if (current != null)
             {
                 SaveRecord(current.Connection, current, record);
-                return;
+                return record.PrimaryKey;
             }
             using (NpgsqlConnection connection = Open())
             using (NpgsqlTransaction transaction = connection.BeginTransaction())
@@ -177,6 +177,7 @@ namespace DataAccess
                 SaveRecord(connection, transaction, record);
                 transaction.Commit();
             }
+            return record.PrimaryKey;
         }
 
         public void Delete(EntityRecord record)
@@ -203,7 +204,7 @@ namespace DataAccess
                 if (field.Definition.Computed && field.Definition.IsStored)
                     GC.KeepAlive(field.Value);
             foreach (DataField field in record.GetFields())
-                if (field.Definition.IsStored && (record.IsNew || field.IsChanged) && !(record.IsNew && field.IsNull() && field.Definition.Kind == FieldKind.Id))
+                if (field.Definition.IsStored && (record.IsNew || field.IsChanged) && !(record.IsNew && field.IsNull() && (field.Definition.Kind == FieldKind.Id || field.Definition.Generated)))
                     values.Add(field);
             using (var command = new NpgsqlCommand { Connection = connection, Transaction = transaction })
             {

@@ -25,6 +25,8 @@ namespace DataObjects
         public string Caption;
         /// <summary>A hidden column is not shown in lists.</summary>
         public bool Hidden;
+        /// <summary>An integer key column whose value the database gives on insert (an identity column).</summary>
+        public bool Generated;
         public int Length = -1;
         public ObjectDefinition Owner;
 
@@ -152,7 +154,7 @@ namespace DataObjects
         int ColumnInfo.GetLength() { return Length; }
         int ColumnInfo.GetPrecision() { return -1; }
         int ColumnInfo.GetScale() { return -1; }
-        bool ColumnInfo.IsIdentity() { return Kind == FieldKind.Id && Owner.KeyType == typeof(int); }
+        bool ColumnInfo.IsIdentity() { return (Kind == FieldKind.Id || Generated) && Owner.KeyType == typeof(int); }
         object ColumnInfo.GetDefaultValue() { return null; }
 
         /// <summary>The column type in the Databases XML (001) that the SQL dialects map.</summary>

@@ -97,6 +97,7 @@ namespace DataSources
                     field.LinkField = fieldNode.HasAttribute("Link") ? fieldNode.GetAttribute("Link") : null;
                     field.Required = fieldNode.GetAttribute("Required") == "1";
                     field.Hidden = fieldNode.GetAttribute("Hidden") == "1";
+                    field.Generated = fieldNode.GetAttribute("Generated") == "1";
                     field.Computed = fieldNode.GetAttribute("Computed") == "1";
                     field.Stored = fieldNode.GetAttribute("Stored") != "0";
                     field.Values = fieldNode.HasAttribute("Values") ? fieldNode.GetAttribute("Values") : null;

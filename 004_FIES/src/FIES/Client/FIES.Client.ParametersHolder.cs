@@ -10,15 +10,15 @@ namespace FIES.Client
     /// Query parameters registered once, when the type is first used; the string names must match
     /// those the server expects.
     /// </summary>
-    public class ParametersHolder : ClientEntitiesService
+    public partial class ParametersHolder : ClientEntitiesService
     {
         /// <summary>
         /// дата и время сервера
         /// </summary>
-        public static readonly QueryParameter StepCurrentDatetime = QueryManager.RegistryParameter(SERVER_TYPE, "STEP_CURRENTDATETIME", TChangeType.NotChanged, 0, LanguageManager.GetTranslation("Текущая дата"));
+        public static readonly QueryParameter StepCurrentDatetime = QueryManager.RegistryParameter(SERVER_TYPE, "CURRENT_DATETIME", TChangeType.NotChanged, 0, LanguageManager.GetTranslation("Текущая дата"));
         /// <summary>
         /// текущая оганизация (для оператора)
         /// </summary>
-        public static readonly QueryParameter StepCurrentMo = QueryManager.RegistryParameter(SERVER_TYPE, "STEP_CURRENTMO", TChangeType.NotChanged, 0, LanguageManager.GetTranslation("Текущая организация"));
+        public static readonly QueryParameter StepCurrentMo = QueryManager.RegistryParameter(SERVER_TYPE, "CURRENT_MO", TChangeType.NotChanged, 0, LanguageManager.GetTranslation("Текущая организация"));
     }
 }

@@ -45,9 +45,10 @@ namespace VCLib.Server
             return DataContext.Current.Provider.Execute(request);
         }
 
-        public void Save(EntityRecord record)
+        public object Save(EntityRecord record)
         {
             Manager.Run(new Process("Save", record));
+            return record.PrimaryKey;
         }
 
         public void Delete(EntityRecord record)
