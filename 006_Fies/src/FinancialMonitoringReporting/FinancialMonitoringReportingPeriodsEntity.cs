@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using System.Data;
 namespace FinancialMonitoringReporting {
     [Serializable()]
-    public class FinancialMonitoringReportingPeriodsEntity : App.Records.PersistentRecord {
+    public partial class FinancialMonitoringReportingPeriodsEntity : App.Records.PersistentRecord {
         /// <summary>
         /// Binds the record to the FIES.FINANCIAL_MONITORING_REPORTING_PERIODS data name used by
         /// CreateRecord and FindRecord.

@@ -35,6 +35,11 @@ namespace FIES.Server
             Register(typeof(FinancialPlanClosing.FinancialPlanCloseProcess));
             Register(typeof(CorrectionRequests.CorrectiveRequestBuilder));
             Register(typeof(App.ObjectDescriptionProcesses.ObjectDescriptionProcess));
+            // The closing settings of the monitoring periods are read on first use.
+            ProcessManager.RegisterHolder(FinancialMonitoringPeriods.MonitoringPeriodHolder.HolderKey, typeof(FinancialMonitoringPeriods.MonitoringPeriodHolder), HolderScope.Proxy);
+            ProcessManager.RegisterHolder(App.CloseFinancialMonitoring.CloseFinancialMonitoringPeriodHandler.HandlerDescriptor, typeof(App.CloseFinancialMonitoring.CloseFinancialMonitoringPeriodHandler));
+            Register(typeof(FinancialMonitoringPeriods.MonitoringPeriodStatusProcessHandler));
+            Register(typeof(PayListItems.PayListItemProcess));
         }
 
         private void Register(Type type)
