@@ -13,7 +13,24 @@ public class SessionProvider
         get { return instance; }
     }
 
-    public EntityRecord CurrentUser { get; set; }
+    [System.ThreadStatic]
+    private static EntityRecord callUser;
+
+    private EntityRecord user;
+
+    /// <summary>The user of the call being served on this thread (the server sets it from the process it runs), else the one set here.</summary>
+    public EntityRecord CurrentUser
+    {
+        get { return callUser ?? user; }
+        set { user = value; }
+    }
+
+    /// <summary>The user of the call this server thread serves (null when none); Process.User of the call.</summary>
+    public EntityRecord CallUser
+    {
+        get { return callUser; }
+        set { callUser = value; }
+    }
 
     /// <summary>True when the signed-in user belongs to the group of that name (PermissionRoles).</summary>
     public bool HasRole(string role)

@@ -1,0 +1,8 @@
+namespace VCLib.Common
+{
+    /// <summary>An import that loads its sources into the database when told to.</summary>
+    public interface IImportRunner
+    {
+        void Load();
+    }
+}
