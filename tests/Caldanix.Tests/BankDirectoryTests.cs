@@ -68,8 +68,8 @@ namespace Caldanix.Tests
                 "FROM \"FIES\".\"PAY_LIST_ITEM\" i JOIN \"FIES\".\"PAYMENT_ORDER\" o ON o.\"PaymentOrderID\" = i.\"PaymentOrder\" ORDER BY o.\"Number\"");
             Assert.Equal(2, items.Count);
             Assert.Equal(new object[] { 2026, 3, 1234.5m, 2, mo.PrimaryKey.ToString(), user.PrimaryKey.ToString(), "40702810000000000001",
-                new DateTime(2026, 3, 15), "17", "Поликлиника 1", 1234.5m, "Оплата за март", true }, items[0].Select(Plain));
-            Assert.Equal(new object[] { 2026, 4, 10m, "18", DBNull.Value }, new[] { items[1][0], items[1][1], items[1][2], items[1][8], items[1][9] }.Select(Plain));
+                new DateTime(2026, 3, 15), "17", "Поликлиника 1", 1234.5m, "Оплата за март", true }, items[0]);
+            Assert.Equal(new object[] { 2026, 4, 10m, "18", DBNull.Value }, new[] { items[1][0], items[1][1], items[1][2], items[1][8], items[1][9] });
         }
 
         [Fact]
@@ -78,9 +78,9 @@ namespace Caldanix.Tests
             EntityRecord user = Record("FIES.USERS");
             var notDbf = Assert.Throws<ProcessException>(() => RunAs(user, new Process("LoadPayListItemProcess", Encoding.ASCII.GetBytes("ACCOUNT;SUM\n1;2\n"))));
             Assert.Contains("no DBF table", notDbf.Message);
-            var memo = Assert.ThrowsAny<Exception>(() => RunAs(user, new Process("LoadPayListItemProcess", Dbf(new[] { "NOTE:M:10" }))));
+            var memo = Assert.Throws<ProcessException>(() => RunAs(user, new Process("LoadPayListItemProcess", Dbf(new[] { "NOTE:M:10" }))));
             Assert.Contains("field NOTE is of the type M", memo.Message);
-            var unknown = Assert.ThrowsAny<Exception>(() => RunAs(user, new Process("LoadPayListItemProcess",
+            var unknown = Assert.Throws<ProcessException>(() => RunAs(user, new Process("LoadPayListItemProcess",
                 Dbf(new[] { "ACCOUNT:C:20", "DATE:D:8", "SUM:N:15:2", "NUMBER:C:10", "RECEIVER:C:40", "PURPOSE:C:60" },
                     new object[] { "40702810999999999999", new DateTime(2026, 3, 15), 5m, "99", null, null }))));
             Assert.Contains("40702810999999999999", unknown.Message);
@@ -109,7 +109,7 @@ namespace Caldanix.Tests
             var dbf = new Process("NSIUpdateProcess", update);
             dbf.SetParameterValue("Content", Dbf(new[] { "KOD:C:3" }, new object[] { "643" }));
             dbf.SetParameterValue("Filename", "O001.dbf");
-            Assert.Contains("DBF", Assert.ThrowsAny<Exception>(() => dbf.Run()).Message);
+            Assert.Equal("Загрузка DBF файлов не реализована!", Assert.Throws<Exception>(() => dbf.Run()).Message);
         }
 
         EntityRecord Record(string dataName, params object[] fieldsAndValues)
@@ -132,11 +132,6 @@ namespace Caldanix.Tests
             {
                 SessionProvider.Instance.CurrentUser = null;
             }
-        }
-
-        static object Plain(object value)
-        {
-            return value is double ? (object)Convert.ToInt32(value) : value;
         }
 
         List<object[]> Rows(string sql)
