@@ -40,6 +40,7 @@ namespace FIES.Server
             ProcessManager.RegisterHolder(App.CloseFinancialMonitoring.CloseFinancialMonitoringPeriodHandler.HandlerDescriptor, typeof(App.CloseFinancialMonitoring.CloseFinancialMonitoringPeriodHandler));
             Register(typeof(FinancialMonitoringPeriods.MonitoringPeriodStatusProcessHandler));
             Register(typeof(PayListItems.PayListItemProcess));
+            Register(typeof(BankDirectory.BankDirectoryProcess));
         }
 
         private void Register(Type type)
