@@ -32,6 +32,12 @@ public static class RecordKeyExtensions
         return filter;
     }
 
+    /// <summary>Saves the record through its data context after checking its rules.</summary>
+    public static bool Save(this EntityRecord record)
+    {
+        return Save(record, true);
+    }
+
     /// <summary>Saves the record through its data context; with validate, a record that breaks its rules is not saved (false).</summary>
     public static bool Save(this EntityRecord record, bool validate)
     {

@@ -16,7 +16,7 @@ namespace TpCostFapCalculations {
     /// Расчёт нормативов по источникам
     /// <br/>(Таблица БД FIES.TP_COST_FAP_CALCULATION)</summary>
     [global::System.SerializableAttribute()]
-    public class TpCostFapCalculationEntity : PersistentRecord {
+    public partial class TpCostFapCalculationEntity : PersistentRecord {
         
         /// <summary>
         /// Имя ключа внешней таблицы

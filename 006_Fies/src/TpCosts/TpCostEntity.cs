@@ -24,7 +24,7 @@ namespace TpCosts {
     /// Затраты согласно Территориальной программе
     /// <br/>(Таблица БД FIES.TP_COST)</summary>
     [global::System.SerializableAttribute()]
-    public class TpCostEntity : PersistentRecord {
+    public partial class TpCostEntity : PersistentRecord {
         
         /// <summary>
         /// Имя ключа внешней таблицы

@@ -11,22 +11,22 @@ namespace SectionDependencies
     {
         private static readonly KeyedLock<Guid> Locks = new KeyedLock<Guid>();
 
-        public override List<ProcessDescriptor> GetPreDependencies()
+        public override List<ProcessDescriptor> GetProcesses()
         {
-            List<ProcessDescriptor> result = base.GetPreDependencies();
+            List<ProcessDescriptor> result = base.GetProcesses();
             result.Add(new ProcessDescriptor("RecalculateSectionsDependSettings", null));
             result.Add(new ProcessDescriptor("EnsureActualDependecyGraph", "FIES.PLAN_PERIOD"));
             return result;
         }
 
-        public override List<ProcessDescriptor> GetPostDependencies()
+        public override List<ProcessDescriptor> GetSubscriptions()
         {
-            List<ProcessDescriptor> result = base.GetPostDependencies();
+            List<ProcessDescriptor> result = base.GetSubscriptions();
             result.Add(new ProcessDescriptor("KERNEL_INSERT", "FIES.SECTION_DEPEND_SETTINGS"));
             return result;
         }
 
-        public override void OnProcessStateChanged(ActionMode curState, Process currentProcess, ProcessOutput leftProcessOutput)
+        public override void HandleStage(ActionMode curState, Process currentProcess, ProcessOutput leftProcessOutput)
         {
             if (curState == ActionMode.ProcessingComplete)
             {
@@ -36,7 +36,7 @@ namespace SectionDependencies
                 OnComplete?.Invoke();
             }
 
-            base.OnProcessStateChanged(curState, currentProcess, leftProcessOutput);
+            base.HandleStage(curState, currentProcess, leftProcessOutput);
         }
 
         private static AttributeName GetValueAttribute(ResultDescription descr)
@@ -44,7 +44,7 @@ namespace SectionDependencies
             return new AttributeName(((FieldDescription)descr.GetField()).GetColumnName());
         }
 
-        public override void ProcessSectionDependencies(Process currentProcess, ProcessOutput leftProcessOutput)
+        public override void ExecuteProcess(Process currentProcess, ProcessOutput leftProcessOutput)
         {
             var name = currentProcess.Name;
             if (name == "EnsureActualDependecyGraph")

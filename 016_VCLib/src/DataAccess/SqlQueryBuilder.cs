@@ -149,7 +149,7 @@ namespace DataAccess
         /// Ties the records of a sub-query to the outer record through the path: a child set at its
         /// end gives the children's link to the set's owner, a link the referenced record's key.
         /// </summary>
-        private static string PathLink(Path path, Scope scope, Scope inner)
+        private string PathLink(Path path, Scope scope, Scope inner)
         {
             Scope owner = ScopeOf(path, scope);
             List<ConfigOption> columns = path.Columns;
@@ -273,9 +273,10 @@ namespace DataAccess
         }
 
         /// <summary>The SQL of the column at the end of the path, joining the links on the way.</summary>
-        private static string Column(Path path, Scope scope, bool keyOfLast)
+        private string Column(Path path, Scope scope, bool keyOfLast)
         {
             List<string> names = path.GetNames(scope.Definition);
+            List<ConfigOption> columns = path.Columns;
             string alias = scope.Alias;
             ObjectDefinition definition = scope.Definition;
             string prefix = "";
@@ -283,19 +284,37 @@ namespace DataAccess
             {
                 FieldDefinition link = definition.GetField(names[i]);
                 ObjectDefinition target = DataSourceProvider.GetInstance().GetDefinition(link.Target);
-                prefix += "/" + names[i];
+                string function = FunctionCall(columns[i], link, definition, alias);
+                prefix += "/" + names[i] + (function == null ? "" : "(" + string.Join(",", ((Schema.FieldDescriptor)columns[i]).Arguments) + ")");
                 Tuple<string, ObjectDefinition> joined;
                 if (!scope.JoinAliases.TryGetValue(prefix, out joined))
                 {
                     joined = Tuple.Create(scope.Alias + "_" + scope.JoinAliases.Count, target);
                     scope.JoinAliases[prefix] = joined;
-                    scope.Joins.Add(string.Format("LEFT JOIN {0} {1} ON {1}.{2} = {3}.{4}", SqlDataProvider.TableName(target), joined.Item1,
-                        SqlDataProvider.Quote(target.KeyName), alias, SqlDataProvider.Quote(link.Name)));
+                    scope.Joins.Add(string.Format("LEFT JOIN {0} {1} ON {1}.{2} = {3}", SqlDataProvider.TableName(target), joined.Item1,
+                        SqlDataProvider.Quote(target.KeyName), function ?? alias + "." + SqlDataProvider.Quote(link.Name)));
                 }
                 alias = joined.Item1;
                 definition = target;
             }
+            if (names.Count > 0)
+            {
+                string function = FunctionCall(columns[names.Count - 1], definition.FindField(names[names.Count - 1]), definition, alias);
+                if (function != null)
+                    return function;
+            }
             return alias + "." + SqlDataProvider.Quote(names.Count == 0 ? definition.KeyName : names[names.Count - 1]);
+        }
+
+        /// <summary>A column read with arguments: its function called with the record's key and the arguments; else null.</summary>
+        private string FunctionCall(ConfigOption column, FieldDefinition field, ObjectDefinition definition, string alias)
+        {
+            var keyed = column as Schema.FieldDescriptor;
+            if (keyed == null || keyed.Arguments == null || field == null || field.Function == null)
+                return null;
+            var arguments = new List<string> { alias + "." + SqlDataProvider.Quote(definition.KeyName) };
+            arguments.AddRange(keyed.Arguments.Select(a => Parameter(Lexem.EvaluateOption(a, null, null))));
+            return field.Function + "(" + string.Join(", ", arguments) + ")";
         }
 
         private static string Operator(OperatorKind kind)

@@ -26,6 +26,11 @@ namespace DataObjects
         /// <summary>A hidden column is not shown in lists.</summary>
         public bool Hidden;
         public int Length = -1;
+        /// <summary>
+        /// For a column read with arguments (not stored): the database function that gives its value
+        /// from the record's key and the arguments (for a link, the key of the referenced record).
+        /// </summary>
+        public string Function;
         public ObjectDefinition Owner;
 
         public bool IsStored

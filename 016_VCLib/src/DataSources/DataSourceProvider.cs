@@ -101,6 +101,7 @@ namespace DataSources
                     field.Stored = fieldNode.GetAttribute("Stored") != "0";
                     field.Values = fieldNode.HasAttribute("Values") ? fieldNode.GetAttribute("Values") : null;
                     field.Caption = fieldNode.HasAttribute("Caption") ? fieldNode.GetAttribute("Caption") : null;
+                    field.Function = fieldNode.HasAttribute("Function") ? fieldNode.GetAttribute("Function") : null;
                     if (fieldNode.HasAttribute("Length"))
                         field.Length = int.Parse(fieldNode.GetAttribute("Length"));
                     definition.AddField(field);

@@ -429,6 +429,13 @@ namespace EntityFactories
             SetAttributes(LoadTree());
         }
 
+        /// <summary>Locks (true) or unlocks every field of the record, as the client's editors show it.</summary>
+        public void SetReadOnly(bool readOnly)
+        {
+            foreach (DataField field in GetFields())
+                field.SetLocked(readOnly);
+        }
+
         /// <summary>Marks every field of the record changed (true) or unchanged, as just loaded (false).</summary>
         public void SetChanges(bool changed)
         {

@@ -35,6 +35,7 @@ namespace FIES.Server
             Register(typeof(FinancialPlanClosing.FinancialPlanCloseProcess));
             Register(typeof(CorrectionRequests.CorrectiveRequestBuilder));
             Register(typeof(App.ObjectDescriptionProcesses.ObjectDescriptionProcess));
+            Register(typeof(App.FundingProcesses.FapFundingProcess));
         }
 
         private void Register(Type type)

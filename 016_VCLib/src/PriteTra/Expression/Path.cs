@@ -102,6 +102,15 @@ namespace PriteTra.Expression
                 return record;
             if (ExpressionType.EntityType.Equals(column))
                 return record.Description.GetId();
+            var keyed = column as Schema.FieldDescriptor;
+            if (keyed != null && keyed.Arguments != null && !record.IsNew)
+            {
+                // A column read with arguments is computed by the database: the rest of the path is read there.
+                var request = new DataRequest(record.GetDataName(), new BinaryExpression(ExpressionType.IdField, new ArrayValue(record.PrimaryKey)));
+                request.Fields.Add(new Path(segments.Skip(index).ToArray()));
+                List<object[]> rows = request.Execute();
+                return rows.Count == 0 || rows[0][0] is DBNull ? null : rows[0][0];
+            }
             string name = column != null ? column.GetColumnName(record.Description) : ((PathSegment)segments[index]).Name;
             DataField field = record.GetFields()[name];
             var set = field as PlanValueSmoSet;

@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using DataAccess;
+using EntityFactories;
+using Npgsql;
+using VCLib.Common;
+using Xunit;
+
+namespace Caldanix.Tests
+{
+    /// <summary>
+    /// The FAP funding refresh of a TP cost record and the section dependency settings, run by the
+    /// running server's handlers as a client sends them.
+    /// </summary>
+    public class FundingAndSectionTests : IClassFixture<RunningServer>
+    {
+        readonly RunningServer server;
+        readonly DataContext context;
+
+        public FundingAndSectionTests(RunningServer server)
+        {
+            this.server = server;
+            server.Connect();
+            // The records go to the server as their FIES classes, as the client sends them.
+            FiesTypeRegistration.FiesTypeRegistry.RegisterEntityTypes(AppContext.GetInstance());
+            context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
+        }
+
+        static Schema.FieldDescriptor F(string name)
+        {
+            return new Schema.FieldDescriptor(name);
+        }
+
+        EntityRecord Save(string dataName, params object[] columnsAndValues)
+        {
+            EntityRecord record = context.Create(dataName, false);
+            for (int i = 0; i < columnsAndValues.Length; i += 2)
+                record.SetFieldValue(F((string)columnsAndValues[i]), columnsAndValues[i + 1]);
+            context.Save(record);
+            return record;
+        }
+
+        List<object[]> Rows(string sql, params object[] values)
+        {
+            var config = new XmlDocument();
+            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
+            string connectionString = ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString");
+            var rows = new List<object[]>();
+            using (var connection = new NpgsqlConnection(connectionString))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                connection.Open();
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("p" + i, values[i]);
+                using (NpgsqlDataReader reader = command.ExecuteReader())
+                    while (reader.Read())
+                    {
+                        var row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        rows.Add(row);
+                    }
+            }
+            return rows;
+        }
+
+        /// <summary>A plan period of the year, an MO linked to it and the FAP funding norms of the year by population.</summary>
+        EntityRecord[] FapSetting(int year)
+        {
+            EntityRecord period = Save("FIES.PLAN_PERIOD", "Year", year);
+            EntityRecord mo = Save("FIES.MO", "NAM_MOP", "ЦРБ " + year);
+            Save("FIES.PLAN_PERIOD_MO_LINK", "PlanPeriod", period, "Mo", mo);
+            Save("FIES.FAP_FUNDING", "PopulationSizeBegin", 100, "PopulationSizeEnd", 900, "FundingAmount", 1200000m,
+                "DateBegin", new DateTime(year, 1, 1), "DateEnd", new DateTime(year, 12, 31));
+            Save("FIES.FAP_FUNDING", "PopulationSizeBegin", 901, "PopulationSizeEnd", 1500, "FundingAmount", 1900000m,
+                "DateBegin", new DateTime(year, 1, 1), "DateEnd", new DateTime(year, 12, 31));
+            return new[] { period, mo };
+        }
+
+        List<object[]> FapRows(EntityRecord tpCost)
+        {
+            return Rows("SELECT \"Name\", \"ValueSum\" FROM \"FIES\".\"TP_COST_FAP_CALCULATION\" WHERE \"TpCost\" = @p0 ORDER BY \"Name\"", tpCost.PrimaryKey);
+        }
+
+        [Fact]
+        public void RefreshFapListFillsTheRowsFromTheFapsOfTheOrganisationWithTheirFundingForThePeriod()
+        {
+            EntityRecord[] setting = FapSetting(2031);
+            Save("FIES.MO_DEPARTMENT", "Name", "ФАП Березовка", "DepartmentType", 0, "PeopleCount", 650, "Mo", setting[1]);
+            Save("FIES.MO_DEPARTMENT", "Name", "ФАП Липовка", "DepartmentType", 0, "PeopleCount", 1200, "Mo", setting[1]);
+            EntityRecord tpCost = Save("FIES.TP_COST", "PlanPeriod", setting[0], "Organization", setting[1]);
+
+            new Process("RefreshFapListProcess", tpCost).Run();
+
+            List<object[]> rows = FapRows(tpCost);
+            Assert.Equal(new[] { "ФАП Березовка", "ФАП Липовка" }, rows.Select(r => (string)r[0]));
+            Assert.Equal(new[] { 1200000m, 1900000m }, rows.Select(r => (decimal)r[1]));
+        }
+
+        [Fact]
+        public void RefreshFapListLeavesOutDepartmentsWithoutFundingOrOfAnotherKindAndReplacesTheOldRows()
+        {
+            EntityRecord[] setting = FapSetting(2032);
+            EntityRecord other = FapSetting(2033)[1];
+            Save("FIES.MO_DEPARTMENT", "Name", "ФАП Дубки", "DepartmentType", 0, "PeopleCount", 300, "Mo", setting[1]);
+            // No norm holds 40 people; a polyclinic is no FAP; a FAP of another organisation.
+            Save("FIES.MO_DEPARTMENT", "Name", "ФАП Хутор", "DepartmentType", 0, "PeopleCount", 40, "Mo", setting[1]);
+            Save("FIES.MO_DEPARTMENT", "Name", "Поликлиника", "DepartmentType", 1, "PeopleCount", 300, "Mo", setting[1]);
+            Save("FIES.MO_DEPARTMENT", "Name", "ФАП Чужой", "DepartmentType", 0, "PeopleCount", 300, "Mo", other);
+            EntityRecord tpCost = Save("FIES.TP_COST", "PlanPeriod", setting[0], "Organization", setting[1]);
+
+            new Process("RefreshFapListProcess", tpCost).Run();
+            new Process("RefreshFapListProcess", tpCost).Run();
+
+            List<object[]> rows = FapRows(tpCost);
+            Assert.Equal(new[] { "ФАП Дубки" }, rows.Select(r => (string)r[0]));
+            Assert.Equal(1200000m, (decimal)rows[0][1]);
+        }
+    }
+}
