@@ -18,6 +18,16 @@ public class ExpressionList : List<ConfigOption>
     {
     }
 
+    public ExpressionList(IEnumerable<ConfigOption> items) : base(items)
+    {
+    }
+
+    /// <summary>A single element (a column, a count) as the list of one, as where a request's fields are given.</summary>
+    public static implicit operator ExpressionList(ConfigOption item)
+    {
+        return new ExpressionList(new[] { item });
+    }
+
     /// <summary>The value of every element for the record.</summary>
     public object Evaluate(object target, System.Collections.Hashtable parameters)
     {

@@ -118,5 +118,85 @@ namespace Caldanix.Tests
             Assert.Equal(new[] { "ФАП Дубки" }, rows.Select(r => (string)r[0]));
             Assert.Equal(1200000m, (decimal)rows[0][1]);
         }
+
+        static readonly object sectionsLock = new object();
+        static bool sectionsSaved;
+
+        /// <summary>The sections the settings depend on, in their order: the conditions, the type and the profile of care.</summary>
+        void Sections()
+        {
+            lock (sectionsLock)
+            {
+                if (sectionsSaved)
+                    return;
+                Save("FIES.PLAN_SECTION", "Name", "Условия оказания", "SectionAlias", "MedicalTerms", "SectionLevel", 1, "SectionDependType", 0);
+                Save("FIES.PLAN_SECTION", "Name", "Вид помощи", "SectionAlias", "MedicalType", "SectionLevel", 2, "SectionDependType", 0);
+                Save("FIES.PLAN_SECTION", "Name", "Профиль", "SectionAlias", "Profile", "SectionLevel", 3, "SectionDependType", 0);
+                sectionsSaved = true;
+            }
+        }
+
+        /// <summary>The settings of the period as "terms/type/profile" names ("-" for none), sorted.</summary>
+        List<string> Settings(EntityRecord period)
+        {
+            return Rows("SELECT COALESCE(t.\"UMPNAME\", '-') || '/' || COALESCE(y.\"VMPNAME\", '-') || '/' || COALESCE(p.\"PRNAME\", '-') " +
+                "FROM \"FIES\".\"SECTION_DEPEND_SETTINGS\" s LEFT JOIN \"FIES\".\"V006_MEDICAL_TERMS\" t ON t.\"MedicalTermsID\" = s.\"MedicalTerms\" " +
+                "LEFT JOIN \"FIES\".\"V008_MEDICAL_TYPE\" y ON y.\"MedicalTypeID\" = s.\"MedicalType\" LEFT JOIN \"FIES\".\"V002_PROFILE\" p ON p.\"ProfileID\" = s.\"Profile\" " +
+                "WHERE s.\"PlanPeriod\" = @p0", period.PrimaryKey).Select(r => (string)r[0]).OrderBy(t => t, StringComparer.Ordinal).ToList();
+        }
+
+        [Fact]
+        public void RecalculateSectionsDependSettingsAddsTheMissingUpperLevelsOfTheDependencyGraphOnce()
+        {
+            Sections();
+            EntityRecord period = Save("FIES.PLAN_PERIOD", "Year", 2040);
+            EntityRecord day = Save("FIES.V006_MEDICAL_TERMS", "UMPNAME", "Дневной стационар");
+            EntityRecord special = Save("FIES.V008_MEDICAL_TYPE", "VMPNAME", "Специализированная");
+            EntityRecord cardio = Save("FIES.V002_PROFILE", "PRNAME", "Кардиология");
+            EntityRecord neuro = Save("FIES.V002_PROFILE", "PRNAME", "Неврология");
+            Save("FIES.SECTION_DEPEND_SETTINGS", "PlanPeriod", period, "MedicalTerms", day, "MedicalType", special, "Profile", cardio);
+            Save("FIES.SECTION_DEPEND_SETTINGS", "PlanPeriod", period, "MedicalTerms", day, "MedicalType", special, "Profile", neuro);
+
+            new Process("RecalculateSectionsDependSettings").Run();
+            new Process("RecalculateSectionsDependSettings").Run();
+
+            Assert.Equal(new[] { "Дневной стационар/-/-", "Дневной стационар/Специализированная/-",
+                "Дневной стационар/Специализированная/Кардиология", "Дневной стационар/Специализированная/Неврология" }, Settings(period));
+        }
+
+        [Fact]
+        public void EnsureActualDependecyGraphCopiesTheSettingsOfTheLatestEarlierPeriodToAPeriodWithout()
+        {
+            Sections();
+            EntityRecord older = Save("FIES.PLAN_PERIOD", "Year", 2060);
+            EntityRecord latest = Save("FIES.PLAN_PERIOD", "Year", 2061);
+            EntityRecord period = Save("FIES.PLAN_PERIOD", "Year", 2062);
+            EntityRecord round = Save("FIES.V006_MEDICAL_TERMS", "UMPNAME", "Круглосуточный стационар");
+            EntityRecord high = Save("FIES.V008_MEDICAL_TYPE", "VMPNAME", "Высокотехнологичная");
+            EntityRecord surgery = Save("FIES.V002_PROFILE", "PRNAME", "Хирургия");
+            Save("FIES.SECTION_DEPEND_SETTINGS", "PlanPeriod", older, "MedicalTerms", round);
+            Save("FIES.SECTION_DEPEND_SETTINGS", "PlanPeriod", latest, "MedicalTerms", round);
+            Save("FIES.SECTION_DEPEND_SETTINGS", "PlanPeriod", latest, "MedicalTerms", round, "MedicalType", high, "Profile", surgery);
+
+            new Process("EnsureActualDependecyGraph", period).Run();
+
+            Assert.Equal(new[] { "Круглосуточный стационар/-/-", "Круглосуточный стационар/Высокотехнологичная/Хирургия" }, Settings(period));
+        }
+
+        [Fact]
+        public void EnsureActualDependecyGraphCopiesNothingToAPeriodThatHasSettings()
+        {
+            Sections();
+            EntityRecord earlier = Save("FIES.PLAN_PERIOD", "Year", 2070);
+            EntityRecord period = Save("FIES.PLAN_PERIOD", "Year", 2071);
+            EntityRecord home = Save("FIES.V006_MEDICAL_TERMS", "UMPNAME", "Амбулаторно");
+            EntityRecord other = Save("FIES.V006_MEDICAL_TERMS", "UMPNAME", "Вне медицинской организации");
+            Save("FIES.SECTION_DEPEND_SETTINGS", "PlanPeriod", earlier, "MedicalTerms", other);
+            Save("FIES.SECTION_DEPEND_SETTINGS", "PlanPeriod", period, "MedicalTerms", home);
+
+            new Process("EnsureActualDependecyGraph", period).Run();
+
+            Assert.Equal(new[] { "Амбулаторно/-/-" }, Settings(period));
+        }
     }
 }

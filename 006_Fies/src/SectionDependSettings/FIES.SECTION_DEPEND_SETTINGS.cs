@@ -8,7 +8,7 @@ namespace SectionDependSettings {
     /// The static methods below build the query filter that selects these records.
     /// </summary>
     [Serializable()]
-    public class DependencyResolver : App.Records.PersistentRecord {
+    public partial class DependencyResolver : App.Records.PersistentRecord {
         
         public static readonly Schema.FieldDescriptor SectionDependSettingsIdKey = new Schema.FieldDescriptor("SectionDependSettingsID");
 

@@ -2,11 +2,29 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using DataAccess;
 using PriteTra.Expression;
 using VCLib.Common;
+using PlanEntity = EntityFactories.EntityRecord;
+using SettingsRecord = SectionDependSettings.DependencyResolver;
+using DataSession = Fies.PlanPeriods.PlanContext;
+using ExpressionFactory = Fies.Planning.PeriodCache;
+using ProposalQuery = QueryCommand;
+using EntityChange = AttributeSet;
+using EntityRequest = DataQuery;
+using AttributeName = Schema.FieldDescriptor;
+using FieldDescription = DataObjects.FieldDefinition;
+using ConditionGroup = DependencyBuilder;
+using CommandParameter = BinaryExpression;
+using ValueExpression = ArrayValue;
+using LogicalOperator = QueryOperator;
+using ComparisonOperator = OperatorKind;
 
 namespace SectionDependencies
 {
+    using PathSegment = ConfigOption;
+    using EntityQuery = DataRequest;
+
     public sealed class SectionDependencyProcess : ProcessBase
     {
         private static readonly KeyedLock<Guid> Locks = new KeyedLock<Guid>();
@@ -63,7 +81,7 @@ namespace SectionDependencies
                     var rqs = new EntityQuery("FIES.SECTION_DEPEND_SETTINGS",
                         new CommandParameter(SettingsRecord.OwnerField, new ValueExpression(session.GetOwner().GetId())))
                     {
-                        MaxRecordsCount = 1,
+                        Top = 1,
                         IsolationLevel = IsolationLevel.ReadUncommitted,
                         Fields = new CountExpression(),
                     };
@@ -86,11 +104,11 @@ namespace SectionDependencies
 
                     var periodQuery = new EntityQuery("FIES.PLAN_PERIOD", periodFilter)
                     {
-                        MaxRecordsCount = 1,
+                        Top = 1,
                         IsolationLevel = IsolationLevel.ReadUncommitted,
                         Fields = DataSession.KeyColumn,
                     };
-                    periodQuery.AddOrder(DataSession.TimestampColumn, true);
+                    periodQuery.AddSort(DataSession.TimestampColumn, true);
 
                     var periods = periodQuery.Execute();
                     // With no such period the owner filter stays null, so settings without an
@@ -101,7 +119,7 @@ namespace SectionDependencies
                         periodId = new ValueExpression(lastPeriodId);
                     }
 
-                    var description = PlanEntity.GetEntityDescription("FIES.SECTION_DEPEND_SETTINGS");
+                    var description = PlanEntity.GetSectionByName("FIES.SECTION_DEPEND_SETTINGS");
                     var settingsQuery = new EntityQuery("FIES.SECTION_DEPEND_SETTINGS",
                         new CommandParameter(SettingsRecord.OwnerField, periodId))
                     {
@@ -114,7 +132,7 @@ namespace SectionDependencies
                     // above zero.
                     if (counts.Count > 0 && counts.GetValue(0, 0) is int totalCount && totalCount > 0)
                     {
-                        var depends = ExpressionFactory.GetDependencyPaths("FIES.SECTION_DEPEND_SETTINGS", true, ExpressionFactory.DependencyKind.Default);
+                        var depends = ExpressionFactory.GetParameterPaths("FIES.SECTION_DEPEND_SETTINGS", true, ExpressionFactory.ItemFlags.None);
                         var fields = new ExpressionList();
                         var positions = new Dictionary<Path, int>();
                         // Each dependency adds three columns in a fixed order: the path, its value
@@ -146,7 +164,7 @@ namespace SectionDependencies
                                 var values = new object[idr.FieldCount];
                                 idr.GetValues(values);
 
-                                var record = (SettingsRecord)PlanEntity.CreateObject("FIES.SECTION_DEPEND_SETTINGS", true);
+                                var record = (SettingsRecord)DataContext.Current.Create("FIES.SECTION_DEPEND_SETTINGS", true);
                                 record.SetOwner(session);
 
                                 bool skip = false;
@@ -169,7 +187,7 @@ namespace SectionDependencies
                                         object oValueToSave = values[positions[valuePath]];
                                         if (oValueToSave != null && !(oValueToSave is DBNull))
                                         {
-                                            record.SetValue(dpath, record.GetValueConverter().Convert(maxLength, oValueToSave));
+                                            record.SetFieldValue(dpath, record.GetValueConverter().Convert(maxLength, oValueToSave));
                                             continue;
                                         }
                                     }
@@ -214,9 +232,9 @@ namespace SectionDependencies
 
             if (name == "RecalculateSectionsDependSettings")
             {
-                var depends = ExpressionFactory.GetDependencyPaths("FIES.SECTION_DEPEND_SETTINGS", true, ExpressionFactory.DependencyKind.Default);
+                var depends = ExpressionFactory.GetParameterPaths("FIES.SECTION_DEPEND_SETTINGS", true, ExpressionFactory.ItemFlags.None);
                 var dependExpressionsResults = new Dictionary<Path, ResultDescription>(depends.Count);
-                var description = PlanEntity.GetEntityDescription("FIES.SECTION_DEPEND_SETTINGS");
+                var description = PlanEntity.GetSectionByName("FIES.SECTION_DEPEND_SETTINGS");
                 foreach (Path dpath in depends)
                 {
                     var descr = ((Lexem)dpath).GetResultDescription(description);
@@ -237,18 +255,18 @@ namespace SectionDependencies
                 }
 
                 rcrds.Fields = SettingsRecord.PrimaryKeyField;
-                rcrds.Filter = incompleteFilter;
+                rcrds.Condition = incompleteFilter;
 
                 var rslt = rcrds.Execute();
                 if (rslt.Count > 0)
                 {
                     EntityStore.ExecuteAll(rslt.Select(values =>
-                        UpdateProcessFactory.Create(PlanEntity.GetObject("FIES.SECTION_DEPEND_SETTINGS", values[0]))), false);
+                        UpdateProcessFactory.Create(DataContext.Current.Find("FIES.SECTION_DEPEND_SETTINGS", values[0]))), false);
                 }
 
                 // The extra null entry runs the same pass for records with no owner period;
                 // period?.PrimaryKey then filters on a null owner and SetOwner is skipped.
-                foreach (DataSession period in new EntityRequest("FIES.PLAN_PERIOD").LoadAll().Concat<PlanEntity>(new DataSession[1]))
+                foreach (DataSession period in new EntityRequest("FIES.PLAN_PERIOD").Execute().Concat<PlanEntity>(new DataSession[1]))
                 {
                     var groupFields = new ExpressionList();
                     // Levels stop one short of the full depth, so prefixes of length 1 to
@@ -313,7 +331,7 @@ namespace SectionDependencies
 
                                 for (int j = 0; j <= level; j++)
                                 {
-                                    record.SetValue(depends[j], callback.ConvertValue(dependExpressionsResults[depends[j]].Name, row[j]));
+                                    record.SetFieldValue(depends[j], callback.ConvertValue(dependExpressionsResults[depends[j]].Name, row[j]));
                                 }
 
                                 newProcesses.Add(ResultFactory.CreateSaveProcess(record));

@@ -249,7 +249,15 @@ namespace DataAccess
             var coalesce = value as CoalesceParameter;
             if (coalesce != null)
                 return "COALESCE(" + string.Join(", ", coalesce.Items.Select(i => Value(i, scope))) + ")";
+            if (value is CountExpression)
+                return "CAST(COUNT(*) AS integer)";
             var path = value as Path;
+            if (path != null && path.Columns.Count > 1 && EntityFactories.EntityRecord.MaxLength.Equals(path.Columns[path.Columns.Count - 1]))
+            {
+                // The declared length of the column before it, a constant of the metadata.
+                var column = new Path(path.Columns.Take(path.Columns.Count - 1).ToArray());
+                return "CAST(" + Parameter(column.GetResultDescription(ScopeOf(path, scope).Definition).Column.Length) + " AS integer)";
+            }
             if (path != null)
                 return Column(path, ScopeOf(path, scope), false);
             if (value is ExpressionType)

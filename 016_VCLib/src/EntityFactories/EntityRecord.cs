@@ -429,6 +429,41 @@ namespace EntityFactories
             SetAttributes(LoadTree());
         }
 
+        /// <summary>
+        /// In a path after a column: the declared length of that column (metadata Length, -1 when
+        /// unlimited), as the database reads it.
+        /// </summary>
+        public static readonly ExpressionType MaxLength = new Schema.FieldDescriptor("@MaxLength");
+
+        /// <summary>The converter that fits values into the record's columns.</summary>
+        public ValueConverter GetValueConverter()
+        {
+            return ValueConverter.Instance;
+        }
+
+        /// <summary>Marks the columns (and the columns at the ends of the paths) of the set changed, so that a save writes them.</summary>
+        public void AddChange(AttributeSet columns)
+        {
+            foreach (PriteTra.Expression.Path path in columns.Paths)
+            {
+                List<ConfigOption> steps = path.Columns;
+                var record = this;
+                for (int i = 0; i < steps.Count - 1 && record != null; i++)
+                    record = record.GetFieldValue(steps[i]) as EntityRecord;
+                if (record != null)
+                    record.GetFields()[((ExpressionType)steps[steps.Count - 1]).GetColumnName(record.Description)].SetChanged(true);
+            }
+        }
+
+        [NonSerialized]
+        private bool silent;
+
+        /// <summary>A silent record reports no changes (HasChanges), so nothing of it is written; SetSilent(false) reports them again.</summary>
+        public void SetSilent(bool silent)
+        {
+            this.silent = silent;
+        }
+
         /// <summary>Locks (true) or unlocks every field of the record, as the client's editors show it.</summary>
         public void SetReadOnly(bool readOnly)
         {
@@ -458,6 +493,8 @@ namespace EntityFactories
         /// <summary>True when a field of the record was changed since it was read; with includeChildren, also a record of a loaded child set.</summary>
         public bool HasChanges(bool includeChildren)
         {
+            if (silent)
+                return false;
             foreach (DataField field in GetFields())
             {
                 var set = field as PlanValueSmoSet;

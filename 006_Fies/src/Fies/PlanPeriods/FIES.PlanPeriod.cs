@@ -22,7 +22,7 @@ namespace Fies.PlanPeriods
 	/// </list></para>
 	/// </summary>
 	[Serializable]
-	public class PlanContext : PersistentRecord
+	public partial class PlanContext : PersistentRecord
 	{
 		/// <summary>
 		/// Constructor

@@ -36,6 +36,7 @@ namespace FIES.Server
             Register(typeof(CorrectionRequests.CorrectiveRequestBuilder));
             Register(typeof(App.ObjectDescriptionProcesses.ObjectDescriptionProcess));
             Register(typeof(App.FundingProcesses.FapFundingProcess));
+            Register(typeof(SectionDependencies.SectionDependencyProcess));
         }
 
         private void Register(Type type)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 
 namespace PriteTra.Expression
 {
@@ -16,6 +17,18 @@ namespace PriteTra.Expression
         public Lexem Clone()
         {
             return (Lexem)MemberwiseClone();
+        }
+
+        /// <summary>What the expression (a path) gives when it is read on the data object: the column it ends at.</summary>
+        public global::ResultDescription GetResultDescription(DataObjects.ObjectDefinition definition)
+        {
+            var path = this as Path;
+            if (path == null)
+                throw new NotSupportedException("Only a path describes its result: " + this);
+            List<string> names = path.GetNames(definition);
+            for (int i = 0; i < names.Count - 1; i++)
+                definition = DataSources.DataSourceProvider.GetInstance().GetDefinition(definition.GetField(names[i]).Target);
+            return new global::ResultDescription(definition.GetField(names[names.Count - 1]));
         }
 
         /// <summary>The plain value of an evaluation result: the key of a record, the value of a constant (ArrayValue), else the value.</summary>
