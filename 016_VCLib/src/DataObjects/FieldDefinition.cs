@@ -28,6 +28,11 @@ namespace DataObjects
         /// <summary>An integer key column whose value the database gives on insert (an identity column).</summary>
         public bool Generated;
         public int Length = -1;
+        /// <summary>
+        /// For a column read with arguments (not stored): the database function that gives its value
+        /// from the record's key and the arguments (for a link, the key of the referenced record).
+        /// </summary>
+        public string Function;
         public ObjectDefinition Owner;
 
         public bool IsStored

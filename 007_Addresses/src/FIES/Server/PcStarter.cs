@@ -41,6 +41,8 @@ namespace FIES.Server
             Register(typeof(FinancialMonitoringPeriods.MonitoringPeriodStatusProcessHandler));
             Register(typeof(PayListItems.PayListItemProcess));
             Register(typeof(BankDirectory.BankDirectoryProcess));
+            Register(typeof(App.FundingProcesses.FapFundingProcess));
+            Register(typeof(SectionDependencies.SectionDependencyProcess));
         }
 
         private void Register(Type type)
