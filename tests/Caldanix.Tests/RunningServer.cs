@@ -23,7 +23,12 @@ namespace Caldanix.Tests
         readonly Process service;
         readonly string connectionString;
 
-        public RunningServer()
+        public RunningServer() : this(null)
+        {
+        }
+
+        /// <summary>A server whose ServerApp.exe.config is changed by the caller before the start.</summary>
+        internal RunningServer(Action<XmlDocument> configure)
         {
             Folder = TestSettings.NewTempDirectory();
             string bin = Path.Combine(TestSettings.RepoRoot, "bin");
@@ -43,6 +48,8 @@ namespace Caldanix.Tests
             ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).SetAttribute("connectionString", connectionString);
             ((XmlElement)config.SelectSingleNode("//appSettings/add[@key='UpdateFolder']")).SetAttribute("value", UpdateFolder);
             ((XmlElement)config.SelectSingleNode("//channel[@ref='tcp']")).SetAttribute("port", Port.ToString());
+            if (configure != null)
+                configure(config);
             config.Save(Path.Combine(Folder, "ServerApp.exe.config"));
 
             EventLogFolder = Path.Combine(Folder, "eventlog");
@@ -106,7 +113,7 @@ namespace Caldanix.Tests
             SqlDialect.CreateDialect("POSTGRE").DropDatabase(connectionString);
         }
 
-        static int FreePort()
+        public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
