@@ -17,7 +17,7 @@ public class ArrayValue : Lexem
     {
     }
 
-    public object Value { get; private set; }
+    public object Value { get; protected set; }
 
     public override object Evaluate(object target, Hashtable parameters)
     {

@@ -110,6 +110,18 @@ public class AttributeSet
             root.paths.Add(full);
     }
 
+    /// <summary>Adds a column of the record (as Add).</summary>
+    public void Select(ConfigOption attribute)
+    {
+        Add(attribute);
+    }
+
+    /// <summary>Adds a path through the record's links and child sets (as AddPath).</summary>
+    public void Include(Path path)
+    {
+        AddPath(path);
+    }
+
     /// <summary>Adds the attribute and marks it as one that must be filled in.</summary>
     public void AddRequired(ConfigOption attribute)
     {

@@ -29,6 +29,14 @@ public class DataQuery : ExpressionHolder
         EntityName = DataSources.DataSourceProvider.NormalizeName(entityName);
     }
 
+    /// <summary>The attributes read with the records (made on first use): Select a column, Include a path.</summary>
+    public AttributeSet From()
+    {
+        if (Attributes == null)
+            SetAttributes(new AttributeSet());
+        return Attributes;
+    }
+
     public EntityCollection Execute()
     {
         return new EntityCollection(Context.Select(this));

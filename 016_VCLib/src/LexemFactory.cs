@@ -7,7 +7,8 @@ using PriteTra.Expression;
 /// Reads the text form of expressions and conditions stored in the records: paths
 /// (Column.Column…), numbers, 'strings', true, false, null, + - * /, comparisons
 /// (= &lt;&gt; != &lt; &lt;= &gt; &gt;=, in (…)), and, or, not, parentheses and the date functions
-/// Year(x), Month(x), Day(x). An empty text gives null.
+/// Year(x), Month(x), Day(x), and @Name for a parameter whose value is set before the expression
+/// runs (QueryParameter). An empty text gives null.
 /// </summary>
 public static class LexemFactory
 {
@@ -182,6 +183,8 @@ public static class LexemFactory
                 Expect(")");
                 return new ListValue(part, argument);
             }
+            if (token.StartsWith("@") && token != "@Id")
+                return new QueryParameter(token.Substring(1));
             var segments = new List<ConfigOption> { Segment(token) };
             while (Accept("."))
             {

@@ -24,6 +24,15 @@ public class ValueTable : IEnumerable<object[]>
         return rows[row][column];
     }
 
+    /// <summary>The value at the row and column, or null when the table has fewer rows (a DBNull as null).</summary>
+    public object GetResult(int row, int column)
+    {
+        if (row >= rows.Count)
+            return null;
+        object value = rows[row][column];
+        return value is System.DBNull ? null : value;
+    }
+
     public IEnumerator<object[]> GetEnumerator()
     {
         return rows.GetEnumerator();

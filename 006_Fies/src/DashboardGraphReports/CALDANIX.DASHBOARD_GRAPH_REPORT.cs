@@ -7,7 +7,7 @@ namespace DashboardGraphReports
     /// must be changed together.
     /// </summary>
     [System.Serializable()]
-    public class DashboardGraphReportEntity : App.Records.PersistentRecord
+    public partial class DashboardGraphReportEntity : App.Records.PersistentRecord
     {
         
         public DashboardGraphReportEntity() : 

@@ -6,7 +6,7 @@ namespace DashboardGraphs
     /// descriptors below.
     /// </summary>
     [System.Serializable()]
-    public class DashboardGraphsLinkEntity : App.Records.PersistentRecord
+    public partial class DashboardGraphsLinkEntity : App.Records.PersistentRecord
     {
         
         public DashboardGraphsLinkEntity() : 

@@ -6,16 +6,29 @@ using System.Linq;
 using System.Xml.Linq;
 using VCLib.Common;
 using VCLib.Server;
+using DashboardGraphReport = DashboardGraphReports.DashboardGraphReportEntity;
+using GraphReportLink = DashboardGraphs.DashboardGraphsLinkEntity;
+using ReportAccess = Caldanix.Dashboard.GraphReportUsersGroupLink.DashboardGraphReportUsersGroupLinkEntity;
+using GraphReportColumn = Caldanix.Dashboard.GraphTableColumn.DashboardGraphTableColumnEntity;
+using IFieldDefinition = LookupKey;
+using EntityRequest = DataQuery;
+using CommandParameter = BinaryExpression;
+using ValueExpression = ArrayValue;
+using ExpressionLink = ExpressionRequest;
+using ExpressionParser = LexemFactory;
+using SessionContext = SessionProvider;
+using IUserContext = SessionProvider;
 
 namespace GraphReports
 {
+  using PathSegment = ConfigOption;
   public sealed class GraphReportProcess : ProcessBase
   {
     private ProcessContext _objectModel;
 
-    public override IList<IFieldDefinition> GetRequiredItems()
+    public override IList<IFieldDefinition> GetDependencies()
     {
-      var items = base.GetRequiredItems();
+      var items = base.GetDependencies();
       items.Add(ReportUser.Definition);
       return items;
     }
@@ -23,18 +36,18 @@ namespace GraphReports
     public override void Initialize(ProcessContext context)
     {
       base.Initialize(context);
-      _objectModel = context.GetObjectModel().GetSubContext(ReportUser.Definition);
+      _objectModel = context.GetContext(ReportUser.Definition);
     }
 
-    public override List<ProcessDescriptor> GetProcessDescriptors()
+    public override List<ProcessDescriptor> GetProcesses()
     {
-      var descriptors = base.GetProcessDescriptors();
+      var descriptors = base.GetProcesses();
       descriptors.Add(new ProcessDescriptor("GetUserGraphicReports", (string)null));
       descriptors.Add(new ProcessDescriptor("GetGraphReportData", typeof(string).FullName));
       return descriptors;
     }
 
-    public override void Execute(Process p, ProcessOutput o)
+    public override void ExecuteProcess(Process p, ProcessOutput o)
     {
       switch (p.Name)
       {
@@ -49,7 +62,7 @@ namespace GraphReports
 
     private void GetUserGraphicReports(Process p, ProcessOutput o)
     {
-      var accessLevel = _objectModel.Path<ReportUser>().GetAccessLevelIds((IUserContext)SessionContext.GetCurrent(), false);
+      var accessLevel = _objectModel.GetHolder<ReportUser>().GetAccessLevelIds((IUserContext)SessionContext.GetCurrent(), false);
 
       var reportQuery = new EntityRequest("FIES.DASHBOARD_GRAPH_REPORT");
       reportQuery.From().Select(DashboardGraphReport.NAME);
@@ -61,14 +74,14 @@ namespace GraphReports
       reportQuery.From().Include(new Path(new PathSegment[] { DashboardGraphReport.REPORT_USERS, ReportAccess.ACCESS_LEVEL }));
       var result = reportQuery.Execute();
 
-      o[p] = result.OfType<DashboardGraphReport>().Where(e => e.GetReportUsers().OfType<ReportAccess>().Any(rr => accessLevel.Contains(rr.GetAccessLevel().GetId().AsGuid()))).ToList();
-      o["reportsToExlude"] = result.OfType<DashboardGraphReport>().Where(e => !e.GetReportUsers().OfType<ReportAccess>().Any(rr => accessLevel.Contains(rr.GetAccessLevel().GetId().AsGuid()))).Select(e => e.GetGuid().AsGuid()).ToList();
+      o[p] = result.OfType<DashboardGraphReport>().Where(e => e.UsersGroupLinks().OfType<ReportAccess>().Any(rr => accessLevel.Contains((Guid)rr.UsersGroup.PrimaryKey))).ToList();
+      o["reportsToExlude"] = result.OfType<DashboardGraphReport>().Where(e => !e.UsersGroupLinks().OfType<ReportAccess>().Any(rr => accessLevel.Contains((Guid)rr.UsersGroup.PrimaryKey))).Select(e => e.DashboardGraphReportId().GuidValue()).ToList();
     }
 
     private void GetGraphReportData(Process p, ProcessOutput o)
     {
       var id = p.Object as string;
-      var parameters = p.GetParameter("parameters") as Dictionary<string, object>;
+      var parameters = p.GetParameterValue("parameters") as Dictionary<string, object>;
 
       var query = new EntityRequest("FIES.DASHBOARD_GRAPH_REPORT", new CommandParameter(DashboardGraphReport.GUID, new ValueExpression(id)));
 
@@ -79,7 +92,7 @@ namespace GraphReports
 
       var result = (DashboardGraphReport)query.Execute()[0];
 
-      string expression = result.GetQuery().AsString();
+      string expression = result.ValueLexem().GetText();
       var iRequest = new ExpressionRequest();
       ((ExpressionLink)iRequest).SetSource("FIES.PROGRAM_SETTINGS");
       var lexem = (Lexem)ExpressionParser.Parse(expression);
@@ -107,7 +120,7 @@ namespace GraphReports
 
       var graphData = new XDocument(
         new XElement("Graph",
-          new XElement("TableColumns", string.Join(",", result.GetColumns().OfType<GraphReportColumn>().OrderBy(e => e.GetColumnOrder().AsInt32()).ThenBy(e => e.GetTitle().AsString()).Select(e => e.GetTitle().AsString()))),
+          new XElement("TableColumns", string.Join(",", result.TableColumns().OfType<GraphReportColumn>().OrderBy(e => e.PositionIndex.AsInt()).ThenBy(e => e.Name.GetText()).Select(e => e.Name.GetText()))),
           XElement.Parse(resultXml)));
 
       o[p] = graphData.ToString();

@@ -140,6 +140,9 @@ namespace DataAccess
             }
             else if (constant == null)
                 result = leftSql + (comparison.Kind == OperatorKind.NotEqual ? " IS NOT NULL" : " IS NULL");
+            else if (constant is string && (comparison.Kind == OperatorKind.Equal || comparison.Kind == OperatorKind.NotEqual))
+                // A key or a number given as text is compared as text.
+                result = "CAST(" + leftSql + " AS text) " + Operator(comparison.Kind) + " " + Value(comparison.Right, scope);
             else
                 result = leftSql + " " + Operator(comparison.Kind) + " " + Value(comparison.Right, scope);
             return comparison.Negate ? "NOT (" + result + ")" : result;

@@ -35,6 +35,9 @@ namespace FIES.Server
             Register(typeof(FinancialPlanClosing.FinancialPlanCloseProcess));
             Register(typeof(CorrectionRequests.CorrectiveRequestBuilder));
             Register(typeof(App.ObjectDescriptionProcesses.ObjectDescriptionProcess));
+            // The access levels of the users, which the graph report process reads.
+            ProcessManager.RegisterHolder(ReportUser.Definition, typeof(ReportUser));
+            Register(typeof(GraphReports.GraphReportProcess));
         }
 
         private void Register(Type type)

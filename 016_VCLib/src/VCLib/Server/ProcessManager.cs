@@ -120,7 +120,8 @@ namespace VCLib.Server
         private void Execute(Process process, ProcessOutput output, List<Tuple<Process, List<ProcessBase>>> done)
         {
             var record = process.Object as EntityRecord;
-            string dataName = record == null ? null : DataSources.DataSourceProvider.NormalizeName(record.GetDataName());
+            // A process on another object (a key, a text) is bound to the type of its object.
+            string dataName = record == null ? process.Object?.GetType().FullName : DataSources.DataSourceProvider.NormalizeName(record.GetDataName());
             string kernel = KernelOperation(process.Name, record);
             bool writes = kernel != null && process.Name.StartsWith("KERNEL_", StringComparison.Ordinal);
             var names = new List<string> { process.Name };

@@ -24,7 +24,7 @@ namespace Caldanix.Dashboard.GraphReportUsersGroupLink{
 /// name given in the public constructor.
 /// </summary>
 [Serializable]
-public class DashboardGraphReportUsersGroupLinkEntity :PersistentRecord {
+public partial class DashboardGraphReportUsersGroupLinkEntity :PersistentRecord {
 
     public DashboardGraphReportUsersGroupLinkEntity():base("CALDANIX.DASHBOARD_GRAPH_REPORT_USERS_GROUP_LINK"){}
 

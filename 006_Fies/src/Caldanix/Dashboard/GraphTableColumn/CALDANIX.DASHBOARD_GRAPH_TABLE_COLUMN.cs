@@ -25,7 +25,7 @@ namespace Caldanix.Dashboard.GraphTableColumn{
 ///</summary>
 
 [Serializable]
-public class DashboardGraphTableColumnEntity :PersistentRecord {
+public partial class DashboardGraphTableColumnEntity :PersistentRecord {
 
     /// <summary>
     /// The data name passed here selects the stored table for records made with the public

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using DataAccess;
+using EntityFactories;
+using VCLib.Common;
+using Xunit;
+
+namespace Caldanix.Tests
+{
+    /// <summary>
+    /// The dashboard graph reports and the LPU settings refresh on the running server: the
+    /// processes sent over remoting, the records saved through it.
+    /// </summary>
+    public class GraphReportTests : IClassFixture<RunningServer>
+    {
+        readonly RunningServer server;
+        readonly DataContext context;
+
+        public GraphReportTests(RunningServer server)
+        {
+            this.server = server;
+            server.Connect();
+            context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
+        }
+
+        EntityRecord Save(string dataName, params object[] columnsAndValues)
+        {
+            EntityRecord record = context.Create(dataName, false);
+            for (int i = 0; i < columnsAndValues.Length; i += 2)
+                record.SetFieldValue(new Schema.FieldDescriptor((string)columnsAndValues[i]), columnsAndValues[i + 1]);
+            context.Save(record);
+            return record;
+        }
+
+        EntityRecord Report(string name, string query, EntityRecord group)
+        {
+            EntityRecord report = Save("FIES.DASHBOARD_GRAPH_REPORT", "Name", name, "GraphDataName", name, "ValueLexem", query);
+            Save("FIES.DASHBOARD_GRAPH_REPORT_USERS_GROUP_LINK", "DashboardGraphReport", report, "UsersGroup", group);
+            return report;
+        }
+
+        [Fact]
+        public void UserGraphicReportsAreThoseOfTheUsersAccessLevel()
+        {
+            EntityRecord planners = Save("VCLib.BASE_USERS_GROUPS", "Name", "Planners");
+            EntityRecord auditors = Save("VCLib.BASE_USERS_GROUPS", "Name", "Auditors");
+            EntityRecord planner = Save("VCLib.BASE_USERS", "Login", "planner", "UsersGroup", planners);
+            EntityRecord auditor = Save("VCLib.BASE_USERS", "Login", "auditor", "UsersGroup", auditors);
+            EntityRecord plan = Report("Plan", "'<GraphDataRoot/>'", planners);
+            EntityRecord audit = Report("Audit", "'<GraphDataRoot/>'", auditors);
+
+            try
+            {
+                SessionProvider.Instance.CurrentUser = planner;
+                var process = new Process("GetUserGraphicReports");
+                ProcessOutput output = process.Run();
+                Assert.Equal(new[] { "Plan" }, ((IEnumerable<EntityRecord>)output[process]).Select(r => r.GetFieldValue(new Schema.FieldDescriptor("Name"))));
+                Assert.Contains((Guid)audit.PrimaryKey, (List<Guid>)output["reportsToExlude"]);
+                Assert.DoesNotContain((Guid)plan.PrimaryKey, (List<Guid>)output["reportsToExlude"]);
+
+                SessionProvider.Instance.CurrentUser = auditor;
+                output = process.Run();
+                Assert.DoesNotContain((Guid)plan.PrimaryKey, ((IEnumerable<EntityRecord>)output[process]).Select(r => (Guid)r.PrimaryKey));
+                Assert.Contains((Guid)plan.PrimaryKey, (List<Guid>)output["reportsToExlude"]);
+            }
+            finally
+            {
+                SessionProvider.Instance.CurrentUser = null;
+            }
+        }
+
+        [Fact]
+        public void GraphReportDataRunsTheStoredQueryWithItsParameters()
+        {
+            EntityRecord everyone = Save("VCLib.BASE_USERS_GROUPS", "Name", "Everyone");
+            EntityRecord report = Report("Totals", "@Rows", everyone);
+            Save("FIES.DASHBOARD_GRAPH_TABLE_COLUMN", "Name", "Sum", "PositionIndex", 2, "DashboardGraphReport", report);
+            Save("FIES.DASHBOARD_GRAPH_TABLE_COLUMN", "Name", "Month", "PositionIndex", 1, "DashboardGraphReport", report);
+
+            var refused = new Process("GetGraphReportData", report.PrimaryKey.ToString());
+            Assert.Contains("You should specify required parameters for this graph", Assert.ThrowsAny<Exception>(() => refused.Run()).Message);
+
+            var process = new Process("GetGraphReportData", report.PrimaryKey.ToString());
+            process.SetParameterValue("parameters", new Dictionary<string, object> { { "Rows", "<GraphDataRoot><Row>5</Row></GraphDataRoot>" } });
+            // The query is read over the program settings: without a settings row it gives nothing.
+            Assert.Empty(XDocument.Parse((string)process.Run()[process]).Root.Element("GraphDataRoot").Nodes());
+
+            Save("FIES.PROGRAM_SETTINGS", "IsMeeting", true);
+            XElement graph = XDocument.Parse((string)process.Run()[process]).Root;
+            Assert.Equal("Month,Sum", graph.Element("TableColumns").Value);
+            Assert.Equal("5", graph.Element("GraphDataRoot").Element("Row").Value);
+        }
+    }
+}
