@@ -92,5 +92,65 @@ namespace Caldanix.Tests
             Assert.Equal("Month,Sum", graph.Element("TableColumns").Value);
             Assert.Equal("5", graph.Element("GraphDataRoot").Element("Row").Value);
         }
+
+        [Fact]
+        public void AnEhrProviderSavedOnTheServerGoesThroughTheLpuSettingsRefresh()
+        {
+            // The reference book versions are the EHR providers: their class and metadata are the server assembly's.
+            EhrServices.ServiceRegistrar.Register(null);
+            EntityRecord book = Save("EHR.EHR_RUS_REF_BOOKS", "Code", "F002", "CurrVersion", "1.1");
+            EntityRecord stored = context.Find("EHR.EHR_RUS_REF_BOOKS", book.PrimaryKey);
+            Assert.Equal("1.1", stored.GetFieldValue(new Schema.FieldDescriptor("CurrVersion")));
+        }
+    }
+
+    /// <summary>
+    /// The LPU settings refresh in the server core of this process, where the LPU settings holder
+    /// can be looked at: the FIES and EHR components registered as the server registers them.
+    /// </summary>
+    public class LpuSettingsRefreshTests : IClassFixture<FiesDatabase>, IDisposable
+    {
+        readonly VCLib.Server.ServerStarter starter = new VCLib.Server.ServerStarter(true);
+        readonly DataContext context;
+
+        public LpuSettingsRefreshTests(FiesDatabase database)
+        {
+            DatabaseAccess.ConnectionString = database.Provider.ConnectionString;
+            // The EHR tables come from the metadata of the server assembly.
+            EhrServices.ServiceRegistrar.Register(starter.ProcessManager);
+            database.Provider.CreateMissingTables();
+            context = DataContext.Current;
+            new FIES.Server.PcStarter(starter).RegisterComponents();
+            Process.Runner = starter.ProcessManager;
+            starter.ProcessManager.Start();
+        }
+
+        public void Dispose()
+        {
+            starter.Stop();
+        }
+
+        Process Save(string dataName, string column, object value)
+        {
+            EntityRecord record = context.Create(dataName, false);
+            record.SetFieldValue(new Schema.FieldDescriptor(column), value);
+            var process = new Process("Save", record);
+            process.Run();
+            return process;
+        }
+
+        [Fact]
+        public void SavingAnEhrProviderRefreshesTheLpuSettingsHolderOncePerHeadProcess()
+        {
+            var holder = (App.Settings.ProgramSettingsHolder)starter.ProcessManager.GetComponent(new LookupKey("FIES", "ProgramSettingsHolder"));
+            Assert.Empty(holder.GetItems());
+            Save("FIES.PROGRAM_SETTINGS", "IsMeeting", true);
+            Assert.Null(Save("FIES.COUNTRY", "Name", "Elsewhere").GetParameterValue("Refreshed"));
+            Assert.Empty(holder.GetItems());
+
+            Process save = Save("EHR.EHR_RUS_REF_BOOKS", "Code", "F003");
+            Assert.Equal(true, save.GetParameterValue("Refreshed"));
+            Assert.True(holder.CurrentSettings.IsMeeting().IsTrue());
+        }
     }
 }

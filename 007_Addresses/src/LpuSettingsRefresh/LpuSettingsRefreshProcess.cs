@@ -3,6 +3,10 @@ using EHR.Entities;
 using EHR.Server;
 using VCLib.Common;
 using VCLib.Server;
+using IFieldDefinition = LookupKey;
+using EntityChange = AttributeSet;
+using PlanEntity = EHR.Entities.EhrObject;
+using RequestState = ProgramSettings.ProgramSettingsEntity;
 
 namespace LpuSettingsRefresh
 {
@@ -19,9 +23,9 @@ namespace LpuSettingsRefresh
         /// Добавление к формулам из NSI - формулы, контекст имен которых определен результатом расчета по схеме 
         /// NSI_LPU_ID                                    
         /// </summary>
-        public override IList<IFieldDefinition> GetRequiredAttributes()
+        public override IList<IFieldDefinition> GetDependencies()
         {
-            IList<IFieldDefinition> ret = base.GetRequiredAttributes();
+            IList<IFieldDefinition> ret = base.GetDependencies();
             ret.Add(Commands2.LpuNsiFormula);
             return ret;
         }
@@ -32,15 +36,15 @@ namespace LpuSettingsRefresh
         /// <summary>
         /// Здесь вычисляется ключ настроек ЛПУ
         /// </summary>
-        public override void SetEntity(ProcessContext outputList)
+        public override void Initialize(ProcessContext outputList)
         {
-            base.SetEntity(outputList);
+            base.Initialize(outputList);
             // Caches the calculated LpuNsiFormula column that GetRequiredAttributes added, for use
             // during refresh.
-            m_LpuSetting = outputList.GetColumnHolders().GetCalcedColumn(Commands2.LpuNsiFormula);
+            m_LpuSetting = outputList.GetContext(Commands2.LpuNsiFormula);
         }
 
-        protected override void RefreshLpuSettings(ActionMode result, Process process, ProcessOutput output)
+        public override void HandleStage(ActionMode result, Process process, ProcessOutput output)
         {
             var lpuEhrData = process.GetHeadProcess().Object as IEhrProvider;
 
@@ -51,12 +55,12 @@ namespace LpuSettingsRefresh
                 // Set before the reload starts, so a reload that throws is not retried for the
                 // same head process.
                 process.GetHeadProcess().SetParameterValue("Refreshed", true);
-                ((ProcessHolderBase)HolderServer.GetInstance()).
-                  GetPhysicalConfigHolder().RefreshLpuSettingsHolder();
+                m_LpuSetting.GetHolder<ProcessBase>().
+                  ExecuteProcess(new Process("RefreshLpuSettingsHolder"), output);
 
                 // m_LpuSetting is assigned only in SetEntity, so SetEntity must run before the
                 // first refresh.
-                foreach (LpuEhrObject lpuObject in m_LpuSetting.Objects<Commands2>().Values())
+                foreach (LpuEhrObject lpuObject in LpuEhrObject.GetObjects(m_LpuSetting))
                 {
                     // Only objects whose facility is a RequestState and whose stored provider has
                     // the same attributes as the head object get their holder data reset.
@@ -70,14 +74,14 @@ namespace LpuSettingsRefresh
             }
 
             // The base refresh always runs, whether or not the reload above happened.
-            base.RefreshLpuSettings(result, process, output);
+            base.HandleStage(result, process, output);
         }
 
-        protected override EntityChange BuildSelectExpression()
+        protected override EntityChange CreateFilter()
         {
-            EntityChange ret = base.BuildSelectExpression();
+            EntityChange ret = base.CreateFilter();
             // Source is added on top of the base columns.
-            ret.AddColumn(ColumnRef.Source);
+            ret.Add(ExpressionType.All);
             return ret;
         }
 

@@ -11,10 +11,11 @@ namespace EHR.Entities
     /// A downloaded version of a reference book (EHR.EHR_RUS_REF_BOOKS): its code, name, version,
     /// OID, the data object that holds its entries (Entities) and its additional parameters (one
     /// row per CDA document type the book is used for). Its static columns are also used as the
-    /// Code / Name columns of other EHR objects.
+    /// Code / Name columns of other EHR objects. A book version is an EHR provider: the EHR
+    /// provider holder keeps the versions, and the LPU settings are reread when one is saved.
     /// </summary>
     [Serializable]
-    public class EhrColumns : EhrObject
+    public class EhrColumns : EhrObject, IEhrProvider
     {
         public static readonly FieldDescriptor EhrRusRefBooksID = new FieldDescriptor("EhrRusRefBooksID");
         public static readonly FieldDescriptor Code = new FieldDescriptor("Code");

@@ -49,6 +49,23 @@ namespace EHR.Entities
             get { return (Guid)PrimaryKey; }
         }
 
+        /// <summary>The key of the record as text (null while it has none).</summary>
+        public string GetKey()
+        {
+            return PrimaryKey == null ? null : PrimaryKey.ToString();
+        }
+
+        /// <summary>True when both records are there, of one data object, and every column of theirs holds the same value.</summary>
+        public static bool HasSameAttributes(EhrObject first, EhrObject second)
+        {
+            if (first == null || second == null || first.Description != second.Description)
+                return false;
+            foreach (FieldDefinition field in first.Description.GetColumns())
+                if (!Equals(first.GetFields()[field.Name].Value, second.GetFields()[field.Name].Value))
+                    return false;
+            return true;
+        }
+
         /// <summary>The entity of a tree row (EHR.EHR_RUS_TREE): the number of the data object it stands for.</summary>
         public int? Eentity_id
         {

@@ -38,6 +38,7 @@ namespace FIES.Server
             // The access levels of the users, which the graph report process reads.
             ProcessManager.RegisterHolder(ReportUser.Definition, typeof(ReportUser));
             Register(typeof(GraphReports.GraphReportProcess));
+            Register(typeof(LpuSettingsRefresh.LpuSettingsRefreshProcess));
         }
 
         private void Register(Type type)
