@@ -1,35 +1,51 @@
+using System;
+using System.Runtime.Remoting.Messaging;
 using EntityFactories;
 
 /// <summary>
 /// The session of this process: the record of the signed-in user (set at login on the client,
-/// per call on the server), null when nobody is signed in.
+/// per call on the server), null when nobody is signed in. The user set on a thread travels with
+/// that thread's calls to the server in the call context.
 /// </summary>
 public class SessionProvider
 {
     private static readonly SessionProvider instance = new SessionProvider();
+
+    [Serializable]
+    private class UserSlot : ILogicalThreadAffinative
+    {
+        public EntityRecord User;
+    }
+
+    private const string Slot = "SessionProvider.CurrentUser";
+
+    private EntityRecord currentUser;
 
     public static SessionProvider Instance
     {
         get { return instance; }
     }
 
-    [System.ThreadStatic]
-    private static EntityRecord callUser;
-
-    private EntityRecord user;
-
-    /// <summary>The user of the call being served on this thread (the server sets it from the process it runs), else the one set here.</summary>
-    public EntityRecord CurrentUser
+    /// <summary>The session of this process (as Instance).</summary>
+    public static SessionProvider GetCurrent()
     {
-        get { return callUser ?? user; }
-        set { user = value; }
+        return instance;
     }
 
-    /// <summary>The user of the call this server thread serves (null when none); Process.User of the call.</summary>
-    public EntityRecord CallUser
+    public EntityRecord CurrentUser
     {
-        get { return callUser; }
-        set { callUser = value; }
+        get
+        {
+            if (currentUser != null)
+                return currentUser;
+            var slot = CallContext.GetData(Slot) as UserSlot;
+            return slot == null ? null : slot.User;
+        }
+        set
+        {
+            currentUser = value;
+            CallContext.SetData(Slot, value == null ? null : new UserSlot { User = value });
+        }
     }
 
     /// <summary>True when the signed-in user belongs to the group of that name (PermissionRoles).</summary>

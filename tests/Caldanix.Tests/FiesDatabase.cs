@@ -19,6 +19,8 @@ namespace Caldanix.Tests
         {
             FiesTypeRegistration.FiesTypeRegistry.RegisterEntityTypes(AppContext.GetInstance());
             AppContext.GetInstance().IsTestMode = true;
+            // The server assembly's metadata (the EHR records) is read with the rest.
+            GC.KeepAlive(typeof(FIES.Server.PcStarter));
             Provider = new SqlDataProvider(database.ConnectionString);
             Provider.CreateMissingTables();
             DataContext.Current = new DataContext(Provider);

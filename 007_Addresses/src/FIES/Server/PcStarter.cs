@@ -43,6 +43,10 @@ namespace FIES.Server
             Register(typeof(BankDirectory.BankDirectoryProcess));
             Register(typeof(App.FundingProcesses.FapFundingProcess));
             Register(typeof(SectionDependencies.SectionDependencyProcess));
+            // The access levels of the users, which the graph report process reads.
+            ProcessManager.RegisterHolder(ReportUser.Definition, typeof(ReportUser));
+            Register(typeof(GraphReports.GraphReportProcess));
+            Register(typeof(LpuSettingsRefresh.LpuSettingsRefreshProcess));
         }
 
         private void Register(Type type)

@@ -25,19 +25,9 @@ namespace VCLib.Server
             }
         }
 
-        /// <summary>Runs the process as the user that sent it (SessionProvider.CurrentUser for the call).</summary>
         public ProcessOutput Run(Process process)
         {
-            EntityRecord previous = SessionProvider.Instance.CallUser;
-            SessionProvider.Instance.CallUser = process.User;
-            try
-            {
-                return Manager.Run(process);
-            }
-            finally
-            {
-                SessionProvider.Instance.CallUser = previous;
-            }
+            return Manager.Run(process);
         }
 
         public Dictionary<string, object> Load(ObjectDefinition definition, object key)
