@@ -3,8 +3,10 @@ using EntityFactories;
 
 /// <summary>
 /// A list of records: a query's result, a child set's records, the records the user picked in a
-/// selection dialog (in the order picked).
+/// selection dialog (in the order picked). It travels by value over remoting with the record
+/// whose child set holds it.
 /// </summary>
+[System.Serializable]
 public class EntityCollection : List<EntityRecord>
 {
     public EntityCollection()

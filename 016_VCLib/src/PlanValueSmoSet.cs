@@ -106,9 +106,10 @@ public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
     }
 
     /// <summary>
-    /// Deletes every record of the set now, through its data context (in the running transaction
-    /// when there is one); the loaded child sets of each record are deleted before it. The set is
-    /// empty afterwards.
+    /// Deletes every record of the set now, through its data context, or in the running
+    /// transaction as a "Delete" process of the record (so that the server's handlers run their
+    /// cascades for it too); the loaded child sets of each record are deleted before it. The set
+    /// is empty afterwards.
     /// </summary>
     public void Delete()
     {
@@ -120,7 +121,10 @@ public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
                 if (set != null && set.IsLoaded && !set.Definition.Computed)
                     set.Delete();
             }
-            child.GetContext().Delete(child);
+            if (VCLib.Common.Process.Runner != null && VCLib.Common.TransactionManager.Current != null)
+                new VCLib.Common.Process("Delete", child).Run();
+            else
+                child.GetContext().Delete(child);
             Items.Remove(child);
         }
     }

@@ -142,10 +142,15 @@ namespace VCLib.Common
 
         public object[] Indication { get; private set; }
 
+        /// <summary>The signed-in user that ran the process (set by Run); the server serves the call as this user.</summary>
+        public EntityFactories.EntityRecord User { get; set; }
+
         public ProcessOutput Run()
         {
             if (Runner == null)
                 throw new InvalidOperationException("No server is connected to run the process " + Name);
+            if (User == null)
+                User = SessionProvider.Instance.CurrentUser;
             return Runner.Run(this);
         }
 

@@ -146,6 +146,8 @@ namespace VCLib.Server
 
             foreach (ProcessBase runner in runners)
                 runner.ConfigureProcess(process, output);
+            Process head = process.GetHeadProcess();
+            int queued = head.Children.Count;
             Notify(ActionMode.Prepare, process, output, followers);
             var none = System.Threading.CancellationToken.None;
             if (kernel != null || process.Name == ProcedureProcess || process.GetHeadProcess().NeedTransaction)
@@ -165,7 +167,13 @@ namespace VCLib.Server
                 if (writes)
                     DataContext.Current.Delete(record);
                 else
+                {
+                    // The cascades its followers queued on the transaction process (stored
+                    // procedures deleting the dependent rows) run before the record is deleted.
+                    for (int i = queued; i < head.Children.Count; i++)
+                        Execute(head.Children[i], output, done);
                     Execute(new Process("KERNEL_DELETE", record) { Parent = process }, output, done);
+                }
             }
             else if (process.Name == ProcedureProcess)
                 output[process] = RunProcedure(process);
@@ -173,7 +181,8 @@ namespace VCLib.Server
                 runner.ExecuteProcess(process, output);
             Notify(ActionMode.Runned, process, output, followers);
             for (int i = 0; i < process.Children.Count; i++)
-                Execute(process.Children[i], output, done);
+                if (!done.Any(d => d.Item1 == process.Children[i]))
+                    Execute(process.Children[i], output, done);
             Notify(ActionMode.Executed, process, output, followers);
             done.Add(Tuple.Create(process, followers));
         }

@@ -25,9 +25,19 @@ namespace VCLib.Server
             }
         }
 
+        /// <summary>Runs the process as the user that sent it (SessionProvider.CurrentUser for the call).</summary>
         public ProcessOutput Run(Process process)
         {
-            return Manager.Run(process);
+            EntityRecord previous = SessionProvider.Instance.CallUser;
+            SessionProvider.Instance.CallUser = process.User;
+            try
+            {
+                return Manager.Run(process);
+            }
+            finally
+            {
+                SessionProvider.Instance.CallUser = previous;
+            }
         }
 
         public Dictionary<string, object> Load(ObjectDefinition definition, object key)
