@@ -31,17 +31,17 @@ END
 $$ LANGUAGE plpgsql;
 
 -- The rows of the financial plan closing "ID": its items with their closed coefficients,
--- values, months and month tariffs.
+-- values, month tariffs and months (the months an item links to, deleted after the item).
 CREATE OR REPLACE FUNCTION sp_DeleteTpFinClose("ID" uuid) RETURNS void AS $$
 BEGIN
-    DELETE FROM "FIES"."TP_FIN_CLOSED_COEF" WHERE "TpFinCloseItem" IN
-        (SELECT "TpFinCloseItemID" FROM "FIES"."TP_FIN_CLOSE_ITEM" WHERE "TpFinClose" = $1);
-    DELETE FROM "FIES"."TP_FIN_CLOSED_VALUE" WHERE "TpFinCloseItem" IN
-        (SELECT "TpFinCloseItemID" FROM "FIES"."TP_FIN_CLOSE_ITEM" WHERE "TpFinClose" = $1);
-    DELETE FROM "FIES"."TP_FIN_CLOSED_MONTH_TARIFS" WHERE "TpFinCloseItem" IN
-        (SELECT "TpFinCloseItemID" FROM "FIES"."TP_FIN_CLOSE_ITEM" WHERE "TpFinClose" = $1);
-    DELETE FROM "FIES"."TP_FIN_CLOSED_MONTHS" WHERE "TpFinCloseItem" IN
-        (SELECT "TpFinCloseItemID" FROM "FIES"."TP_FIN_CLOSE_ITEM" WHERE "TpFinClose" = $1);
-    DELETE FROM "FIES"."TP_FIN_CLOSE_ITEM" WHERE "TpFinClose" = $1;
+    CREATE TEMP TABLE del_close_items ON COMMIT DROP AS
+        SELECT "TpFinCloseItemID" AS id, "TpFinClosedMonths" AS months FROM "FIES"."TP_FIN_CLOSE_ITEM" WHERE "TpFinClose" = $1;
+    DELETE FROM "FIES"."TP_FIN_CLOSED_COEF" WHERE "TpFinCloseItem" IN (SELECT id FROM del_close_items);
+    DELETE FROM "FIES"."TP_FIN_CLOSED_VALUE" WHERE "TpFinCloseItem" IN (SELECT id FROM del_close_items);
+    DELETE FROM "FIES"."TP_FIN_CLOSED_MONTH_TARIFS" WHERE "TpFinCloseItem" IN (SELECT id FROM del_close_items);
+    DELETE FROM "FIES"."TP_FIN_CLOSE_ITEM" WHERE "TpFinCloseItemID" IN (SELECT id FROM del_close_items);
+    DELETE FROM "FIES"."TP_FIN_CLOSED_MONTHS" WHERE "TpFinCloseItem" IN (SELECT id FROM del_close_items)
+        OR "MonthValuesID" IN (SELECT months FROM del_close_items);
+    DROP TABLE del_close_items;
 END
 $$ LANGUAGE plpgsql;

@@ -99,10 +99,104 @@ namespace Caldanix.Tests
             var kept = Assert.ThrowsAny<Exception>(() => context.Delete(closed));
 
             Assert.Contains("Фин план закрыт, удаление запрещено", kept.Message);
-            Assert.Equal(new[] { 200 }, Rows("SELECT \"PeopleCount\" FROM \"FIES\".\"TP_FIN\"").Select(r => (int)r[0]));
+            Assert.Equal(new[] { 200 }, Rows("SELECT \"PeopleCount\" FROM \"FIES\".\"TP_FIN\" WHERE \"PeopleCount\" IN (100, 200)").Select(r => (int)r[0]));
             Assert.Equal(1L, Count("TP_FIN_GROUP", "\"TpFin\" = '" + closed.PrimaryKey + "'"));
-            foreach (string table in new[] { "TP_FIN_GROUP_COEF", "TP_FIN_GROUP_COEF_SUBITEM", "TP_FIN_GROUP_AGE_GROUP", "TP_FIN_ITEM", "TP_FIN_ITEM_TARIF" })
-                Assert.Equal(0L, Count(table, "true"));
+            Assert.Equal(0L, Count("TP_FIN_GROUP", "\"TpFinGroupID\" = '" + group.PrimaryKey + "'"));
+            foreach (string table in new[] { "TP_FIN_GROUP_COEF", "TP_FIN_GROUP_AGE_GROUP", "TP_FIN_ITEM" })
+                Assert.Equal(0L, Count(table, "\"TpFinGroup\" = '" + group.PrimaryKey + "'"));
+            Assert.Equal(0L, Count("TP_FIN_GROUP_COEF_SUBITEM", "\"TpFinGroupCoef\" = '" + coefficient.PrimaryKey + "'"));
+            Assert.Equal(0L, Count("TP_FIN_ITEM_TARIF", "\"TpFinItem\" = '" + item.PrimaryKey + "'"));
+        }
+
+        [Fact]
+        public void ClosingAFinancialPlanWritesAClosingItemWithItsMonthsAndTariffsPerMatchingPlanRowAndDeletingItRemovesThem()
+        {
+            EntityRecord mo = Record("FIES.MO", "NAM_MOP", "Поликлиника 3");
+            EntityRecord section = Section();
+            EntityRecord type = Record("FIES.TP_FIN_TYPE", "Name", "Поликлиника", "PlanSection", section, "CalcType", 0, "NeedAgeSplit", false);
+            EntityRecord plan = Record("FIES.TP_FIN", "PeopleCount", 300);
+            EntityRecord group = Record("FIES.TP_FIN_GROUP", "TpFin", plan, "TpFinTypeLink", Record("FIES.TP_FIN_TYPE_LINK", "TpFinType", type));
+            EntityRecord item = Record("FIES.TP_FIN_ITEM", "TpFinGroup", group, "DictionaryID", mo.PrimaryKey.ToString(), "Name", "Поликлиника 3");
+            EntityRecord request = Request(Record("FIES.USERS", "Mo", mo), 0);
+            request.SetFieldValue(new Schema.FieldDescriptor("Mo"), mo);
+            context.Save(request);
+            EntityRecord planRow = Key(request);
+            planRow.SetFieldValue(new Schema.FieldDescriptor("Mo"), mo);
+            context.Save(planRow);
+            EntityRecord planItem = Record("FIES.PLAN_ITEM", "Plan", planRow, "Mo", mo.PrimaryKey.ToString());
+            EntityRecord value = Record("FIES.PLAN_VALUE", "PlanItem", planItem, "Value", 10m);
+            value.SetFieldValue(new Schema.FieldDescriptor("PlanItemMonthValues"), Record("FIES.PLAN_ITEM_MONTH_VALUES", "PlanValue", value, "January", 2.5m));
+            context.Save(value);
+            var closing = (TpFinCloseModels.TpFinCloseEntity)Record("FIES.TP_FIN_CLOSE", "TpFin", plan);
+
+            // The rows of the section: the item's section column, the plan's organisation, the
+            // January volume and the tariff of the month that multiplies it.
+            var rows = new DataRequest("FIES.PLAN_VALUE", null)
+            {
+                Fields = new ExpressionList
+                {
+                    Column("PlanItem", "Mo"), Column("PlanItem", "Plan", "Mo"), Column("Value"), Column("PlanItemMonthValues", "January")
+                }
+            };
+            TpFinClose.TpFinCloseService.RunTpFinClose(closing,
+                new Dictionary<Guid, DataRequest> { { (Guid)group.PrimaryKey, rows } },
+                new Dictionary<Guid, TpFinClose.TpFinCloseService.TpFinIndexMap>
+                {
+                    { (Guid)group.PrimaryKey, new TpFinClose.TpFinCloseService.TpFinIndexMap(new List<int>(), new Dictionary<int, string> { { 2, "January" } }, new Dictionary<Guid, int> { { Guid.Empty, 3 } }) }
+                });
+
+            var closed = Rows("SELECT \"TpFinCloseItemID\"::text, \"Mo\"::text, \"TpFinItem\"::text, \"CloseVolume\", \"CloseSum\", \"CloseTarif\" FROM \"FIES\".\"TP_FIN_CLOSE_ITEM\" WHERE \"TpFinClose\" = '" + closing.PrimaryKey + "'");
+            Assert.Equal(new object[] { mo.PrimaryKey.ToString(), item.PrimaryKey.ToString(), 10m, 25m, 2.5m }, closed.Single().Skip(1));
+            string closedItem = (string)closed[0][0];
+            long months = Count("TP_FIN_CLOSED_MONTHS", "true");
+            Assert.Equal(new object[] { 25m }, Rows("SELECT m.\"January\" FROM \"FIES\".\"TP_FIN_CLOSED_MONTHS\" m JOIN \"FIES\".\"TP_FIN_CLOSE_ITEM\" i ON i.\"TpFinClosedMonths\" = m.\"MonthValuesID\" WHERE i.\"TpFinCloseItemID\" = '" + closedItem + "'").Single());
+            Assert.Equal(new object[] { 2.5m }, Rows("SELECT \"January\" FROM \"FIES\".\"TP_FIN_CLOSED_MONTH_TARIFS\" WHERE \"TpFinCloseItem\" = '" + closedItem + "'").Single());
+
+            context.Delete(closing);
+            Assert.Equal(0L, Count("TP_FIN_CLOSE_ITEM", "\"TpFinCloseItemID\" = '" + closedItem + "'"));
+            Assert.Equal(months - 1, Count("TP_FIN_CLOSED_MONTHS", "true"));
+            Assert.Equal(0L, Count("TP_FIN_CLOSED_MONTH_TARIFS", "\"TpFinCloseItem\" = '" + closedItem + "'"));
+        }
+
+        [Fact]
+        public void ClosingStopsWhenASectionQueryHasNoOrganisationColumnOrItsGroupIsMissing()
+        {
+            Section();
+            EntityRecord plan = Record("FIES.TP_FIN", "PeopleCount", 400);
+            EntityRecord group = Record("FIES.TP_FIN_GROUP", "TpFin", plan);
+            var closing = (TpFinCloseModels.TpFinCloseEntity)Record("FIES.TP_FIN_CLOSE", "TpFin", plan);
+            var map = new TpFinClose.TpFinCloseService.TpFinIndexMap(new List<int>(), new Dictionary<int, string>(), new Dictionary<Guid, int>());
+            var rows = new DataRequest("FIES.PLAN_VALUE", null) { Fields = new ExpressionList { Column("Value") } };
+
+            foreach (var attempt in new[] { Tuple.Create((Guid)group.PrimaryKey, "Не удалось найти ссылку на медицинскую организацию"),
+                Tuple.Create(Guid.NewGuid(), "В хранилище обрабатываемого объекта не найдена \"Группа финансового плана\"") })
+            {
+                var stopped = Assert.ThrowsAny<Exception>(() => TpFinClose.TpFinCloseService.RunTpFinClose(closing,
+                    new Dictionary<Guid, DataRequest> { { attempt.Item1, rows } },
+                    new Dictionary<Guid, TpFinClose.TpFinCloseService.TpFinIndexMap> { { attempt.Item1, map } }));
+                Assert.Equal("Ошибка выполнения процесса утверждения финансового плана", stopped.Message);
+                Assert.StartsWith(attempt.Item2, stopped.InnerException.Message);
+            }
+            Assert.Equal(0L, Count("TP_FIN_CLOSE_ITEM", "\"TpFinClose\" = '" + closing.PrimaryKey + "'"));
+        }
+
+        /// <summary>
+        /// The plan section the financial plan's groups are keyed by (its alias names the column
+        /// that plan items and closing items share) and the period January; the server reads the
+        /// sections once, so they are made before the first closing.
+        /// </summary>
+        EntityRecord Section()
+        {
+            EntityRecord section = context.SelectBy("FIES.PLAN_SECTION", "SectionAlias", "Mo").FirstOrDefault();
+            if (section != null)
+                return section;
+            Record("FIES.PERIOD_SECTION", "Name", "Январь", "PeriodAlias", "January", "Periods", 1, "DateBegin", new DateTime(2000, 1, 1));
+            return Record("FIES.PLAN_SECTION", "Name", "Организация", "SectionAlias", "Mo", "SectionLevel", 1);
+        }
+
+        static PriteTra.Expression.Path Column(params string[] names)
+        {
+            return new PriteTra.Expression.Path(names.Select(n => (ConfigOption)new Schema.FieldDescriptor(n)).ToArray());
         }
 
         /// <summary>A plan request, stored with the plan row of its key that its items refer to.</summary>

@@ -86,6 +86,14 @@ namespace DataAccess
             RuleSet rules = record.CheckRules(new RoleContext());
             if (!rules.IsValid)
                 throw new ValidationFailedException(rules);
+            // A new record that a link of this one holds is saved first: the row the link points
+            // at must exist.
+            foreach (DataField field in record.GetFields())
+            {
+                var link = field as Fields.LinkField;
+                if (link != null && link.HeldTarget != null && link.HeldTarget != record && link.HeldTarget.IsNew)
+                    Save(link.HeldTarget);
+            }
             Provider.Save(record);
             MarkSaved(record);
         }

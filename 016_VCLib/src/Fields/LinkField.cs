@@ -35,6 +35,12 @@ namespace Fields
             }
         }
 
+        /// <summary>The referenced record when it is held here (set or loaded), else null; loads nothing.</summary>
+        internal EntityRecord HeldTarget
+        {
+            get { return target; }
+        }
+
         internal override object RawValue
         {
             get { return key == null && target != null ? target.PrimaryKey : key; }
