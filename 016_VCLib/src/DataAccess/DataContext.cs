@@ -94,7 +94,9 @@ namespace DataAccess
                 if (link != null && link.HeldTarget != null && link.HeldTarget != record && link.HeldTarget.IsNew)
                     Save(link.HeldTarget);
             }
-            Provider.Save(record);
+            object key = Provider.Save(record);
+            if (record.PrimaryKey == null)
+                record.GetFields()[record.Description.KeyName].RawValue = key;
             MarkSaved(record);
         }
 

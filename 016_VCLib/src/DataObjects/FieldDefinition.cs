@@ -25,7 +25,14 @@ namespace DataObjects
         public string Caption;
         /// <summary>A hidden column is not shown in lists.</summary>
         public bool Hidden;
+        /// <summary>An integer key column whose value the database gives on insert (an identity column).</summary>
+        public bool Generated;
         public int Length = -1;
+        /// <summary>
+        /// For a column read with arguments (not stored): the database function that gives its value
+        /// from the record's key and the arguments (for a link, the key of the referenced record).
+        /// </summary>
+        public string Function;
         public ObjectDefinition Owner;
 
         public bool IsStored
@@ -152,7 +159,7 @@ namespace DataObjects
         int ColumnInfo.GetLength() { return Length; }
         int ColumnInfo.GetPrecision() { return -1; }
         int ColumnInfo.GetScale() { return -1; }
-        bool ColumnInfo.IsIdentity() { return Kind == FieldKind.Id && Owner.KeyType == typeof(int); }
+        bool ColumnInfo.IsIdentity() { return (Kind == FieldKind.Id || Generated) && Owner.KeyType == typeof(int); }
         object ColumnInfo.GetDefaultValue() { return null; }
 
         /// <summary>The column type in the Databases XML (001) that the SQL dialects map.</summary>
