@@ -70,7 +70,8 @@ namespace Caldanix.Tests
             Record("FIES.PLAN_ITEM", "Plan", Key(sent));
             Record("FIES.PLAN_ITEM", "Plan", Key(editing));
 
-            foreach (var attempt in new[] { Tuple.Create(author, sent), Tuple.Create(stranger, editing), Tuple.Create((EntityRecord)null, editing) })
+            // The call without a user comes after one of the author's: it is not served as the author.
+            foreach (var attempt in new[] { Tuple.Create(author, sent), Tuple.Create((EntityRecord)null, editing), Tuple.Create(stranger, editing) })
             {
                 var kept = Assert.ThrowsAny<Exception>(() => DeleteAs(attempt.Item1, attempt.Item2));
                 Assert.Contains("Заявку можно удалять только на стадии редактирования или вы должны быть пользователем организации - автора!", kept.Message);
