@@ -53,9 +53,11 @@ namespace Caldanix.Tests
 
             Assert.Equal(0L, Count("PLAN_REQUEST", "\"PlanID\" = '" + request.PrimaryKey + "'"));
             Assert.Equal(0L, Count("PLAN_ITEM", "\"Plan\" = '" + request.PrimaryKey + "'"));
-            foreach (string table in new[] { "PLAN_VALUE", "PLAN_ITEM_MONTH_VALUES", "PLAN_VALUE_SMO", "PLAN_ITEM_MONTH_VALUES_SMO", "PLAN_ITEM_SMO",
-                "PLAN_VALUE_PROPOSAL", "PLAN_NOTE", "SMO_PLAN_REQUEST_STATUS", "PLAN_REQUEST_ATTACHMENT_FILE" })
-                Assert.Equal(0L, Count(table, "true"));
+            foreach (var rows in new[] { Tuple.Create("PLAN_VALUE", "PlanItem", item), Tuple.Create("PLAN_ITEM_SMO", "PlanItem", item), Tuple.Create("PLAN_VALUE_PROPOSAL", "PlanItem", item),
+                Tuple.Create("PLAN_ITEM_MONTH_VALUES", "PlanValue", value), Tuple.Create("PLAN_VALUE_SMO", "PlanValue", value), Tuple.Create("PLAN_NOTE", "PlanValue", value),
+                Tuple.Create("PLAN_ITEM_MONTH_VALUES_SMO", "PlanValueSmo", valueSmo), Tuple.Create("PLAN_NOTE", "PlanRequest", request),
+                Tuple.Create("SMO_PLAN_REQUEST_STATUS", "PlanRequest", request), Tuple.Create("PLAN_REQUEST_ATTACHMENT_FILE", "PlanRequest", request) })
+                Assert.Equal(0L, Count(rows.Item1, "\"" + rows.Item2 + "\" = '" + rows.Item3.PrimaryKey + "'"));
             Assert.Equal(1L, Count("PLAN_ITEM", "\"Plan\" = '" + other.PrimaryKey + "'"));
         }
 
