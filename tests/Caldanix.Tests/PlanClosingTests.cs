@@ -1,0 +1,270 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using DataAccess;
+using EntityFactories;
+using Npgsql;
+using VCLib.Common;
+using Xunit;
+
+namespace Caldanix.Tests
+{
+    /// <summary>
+    /// Plan deletion and the financial plan closing on the running server: records deleted through
+    /// the client's remote data context, the closing process sent by TpFinCloseService.
+    /// </summary>
+    public class PlanClosingTests : IClassFixture<RunningServer>
+    {
+        readonly RunningServer server;
+        readonly DataContext context;
+
+        public PlanClosingTests(RunningServer server)
+        {
+            this.server = server;
+            server.Connect();
+            // As on a client: the records are of their FIES classes.
+            FiesTypeRegistration.FiesTypeRegistry.RegisterEntityTypes(AppContext.GetInstance());
+            context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
+        }
+
+        [Fact]
+        public void DeletingAPlanRequestOfTheUsersOrganisationDeletesItsItemsValuesAndRequestRows()
+        {
+            EntityRecord mo = Record("FIES.MO", "NAM_MOP", "Поликлиника 1");
+            EntityRecord author = Record("FIES.USERS", "Mo", mo);
+            EntityRecord request = Request(author, 0);
+            EntityRecord other = Request(author, 0);
+            EntityRecord item = Record("FIES.PLAN_ITEM", "Plan", Key(request));
+            Record("FIES.PLAN_NOTE", "PlanRequest", request, "NoteText", "к заявке");
+            EntityRecord value = Record("FIES.PLAN_VALUE", "PlanItem", item);
+            Record("FIES.PLAN_ITEM_MONTH_VALUES", "PlanValue", value);
+            EntityRecord valueSmo = Record("FIES.PLAN_VALUE_SMO", "PlanValue", value);
+            Record("FIES.PLAN_ITEM_MONTH_VALUES_SMO", "PlanValueSmo", valueSmo);
+            Record("FIES.PLAN_ITEM_SMO", "PlanItem", item);
+            Record("FIES.PLAN_VALUE_PROPOSAL", "PlanItem", item);
+            Record("FIES.PLAN_NOTE", "PlanValue", value, "NoteText", "к значению");
+            Record("FIES.SMO_PLAN_REQUEST_STATUS", "PlanRequest", request);
+            Record("FIES.PLAN_REQUEST_ATTACHMENT_FILE", "PlanRequest", request);
+            Record("FIES.PLAN_ITEM", "Plan", Key(other));
+
+            DeleteAs(author, request);
+
+            Assert.Equal(0L, Count("PLAN_REQUEST", "\"PlanID\" = '" + request.PrimaryKey + "'"));
+            Assert.Equal(0L, Count("PLAN_ITEM", "\"Plan\" = '" + request.PrimaryKey + "'"));
+            foreach (var rows in new[] { Tuple.Create("PLAN_VALUE", "PlanItem", item), Tuple.Create("PLAN_ITEM_SMO", "PlanItem", item), Tuple.Create("PLAN_VALUE_PROPOSAL", "PlanItem", item),
+                Tuple.Create("PLAN_ITEM_MONTH_VALUES", "PlanValue", value), Tuple.Create("PLAN_VALUE_SMO", "PlanValue", value), Tuple.Create("PLAN_NOTE", "PlanValue", value),
+                Tuple.Create("PLAN_ITEM_MONTH_VALUES_SMO", "PlanValueSmo", valueSmo), Tuple.Create("PLAN_NOTE", "PlanRequest", request),
+                Tuple.Create("SMO_PLAN_REQUEST_STATUS", "PlanRequest", request), Tuple.Create("PLAN_REQUEST_ATTACHMENT_FILE", "PlanRequest", request) })
+                Assert.Equal(0L, Count(rows.Item1, "\"" + rows.Item2 + "\" = '" + rows.Item3.PrimaryKey + "'"));
+            Assert.Equal(1L, Count("PLAN_ITEM", "\"Plan\" = '" + other.PrimaryKey + "'"));
+        }
+
+        [Fact]
+        public void APlanRequestIsKeptPastItsEditingStageOrFromAnotherOrganisationsUser()
+        {
+            EntityRecord mo = Record("FIES.MO", "NAM_MOP", "Поликлиника 1");
+            EntityRecord author = Record("FIES.USERS", "Mo", mo);
+            EntityRecord stranger = Record("FIES.USERS", "Mo", Record("FIES.MO", "NAM_MOP", "Поликлиника 2"));
+            EntityRecord sent = Request(author, 1);
+            EntityRecord editing = Request(author, 0);
+            Record("FIES.PLAN_ITEM", "Plan", Key(sent));
+            Record("FIES.PLAN_ITEM", "Plan", Key(editing));
+
+            // The call without a user comes after one of the author's: it is not served as the author.
+            foreach (var attempt in new[] { Tuple.Create(author, sent), Tuple.Create((EntityRecord)null, editing), Tuple.Create(stranger, editing) })
+            {
+                var kept = Assert.ThrowsAny<Exception>(() => DeleteAs(attempt.Item1, attempt.Item2));
+                Assert.Contains("Заявку можно удалять только на стадии редактирования или вы должны быть пользователем организации - автора!", kept.Message);
+            }
+            string keys = string.Format("('{0}', '{1}')", sent.PrimaryKey, editing.PrimaryKey);
+            Assert.Equal(2L, Count("PLAN_REQUEST", "\"PlanID\" IN " + keys));
+            Assert.Equal(2L, Count("PLAN_ITEM", "\"Plan\" IN " + keys));
+        }
+
+        [Fact]
+        public void DeletingAFinancialPlanDeletesItsGroupsWithTheirCoefficientsItemsAndTariffsUnlessItIsClosed()
+        {
+            EntityRecord plan = Record("FIES.TP_FIN", "PeopleCount", 100);
+            EntityRecord group = Record("FIES.TP_FIN_GROUP", "TpFin", plan);
+            EntityRecord coefficient = Record("FIES.TP_FIN_GROUP_COEF", "TpFinGroup", group);
+            Record("FIES.TP_FIN_GROUP_COEF_SUBITEM", "TpFinGroupCoef", coefficient);
+            Record("FIES.TP_FIN_GROUP_AGE_GROUP", "TpFinGroup", group);
+            EntityRecord item = Record("FIES.TP_FIN_ITEM", "TpFinGroup", group);
+            Record("FIES.TP_FIN_ITEM_TARIF", "TpFinItem", item);
+            EntityRecord closed = Record("FIES.TP_FIN", "PeopleCount", 200);
+            Record("FIES.TP_FIN_GROUP", "TpFin", closed);
+            closed.SetFieldValue(new Schema.FieldDescriptor("TpFinClose"), Record("FIES.TP_FIN_CLOSE", "TpFin", closed));
+            context.Save(closed);
+
+            context.Delete(plan);
+            var kept = Assert.ThrowsAny<Exception>(() => context.Delete(closed));
+
+            Assert.Contains("Фин план закрыт, удаление запрещено", kept.Message);
+            Assert.Equal(new[] { 200 }, Rows("SELECT \"PeopleCount\" FROM \"FIES\".\"TP_FIN\" WHERE \"PeopleCount\" IN (100, 200)").Select(r => (int)r[0]));
+            Assert.Equal(1L, Count("TP_FIN_GROUP", "\"TpFin\" = '" + closed.PrimaryKey + "'"));
+            Assert.Equal(0L, Count("TP_FIN_GROUP", "\"TpFinGroupID\" = '" + group.PrimaryKey + "'"));
+            foreach (string table in new[] { "TP_FIN_GROUP_COEF", "TP_FIN_GROUP_AGE_GROUP", "TP_FIN_ITEM" })
+                Assert.Equal(0L, Count(table, "\"TpFinGroup\" = '" + group.PrimaryKey + "'"));
+            Assert.Equal(0L, Count("TP_FIN_GROUP_COEF_SUBITEM", "\"TpFinGroupCoef\" = '" + coefficient.PrimaryKey + "'"));
+            Assert.Equal(0L, Count("TP_FIN_ITEM_TARIF", "\"TpFinItem\" = '" + item.PrimaryKey + "'"));
+        }
+
+        [Fact]
+        public void ClosingAFinancialPlanWritesAClosingItemWithItsMonthsAndTariffsPerMatchingPlanRowAndDeletingItRemovesThem()
+        {
+            EntityRecord mo = Record("FIES.MO", "NAM_MOP", "Поликлиника 3");
+            EntityRecord section = Section();
+            EntityRecord type = Record("FIES.TP_FIN_TYPE", "Name", "Поликлиника", "PlanSection", section, "CalcType", 0, "NeedAgeSplit", false);
+            EntityRecord plan = Record("FIES.TP_FIN", "PeopleCount", 300);
+            EntityRecord group = Record("FIES.TP_FIN_GROUP", "TpFin", plan, "TpFinTypeLink", Record("FIES.TP_FIN_TYPE_LINK", "TpFinType", type));
+            EntityRecord item = Record("FIES.TP_FIN_ITEM", "TpFinGroup", group, "DictionaryID", mo.PrimaryKey.ToString(), "Name", "Поликлиника 3");
+            EntityRecord request = Request(Record("FIES.USERS", "Mo", mo), 0);
+            request.SetFieldValue(new Schema.FieldDescriptor("Mo"), mo);
+            context.Save(request);
+            EntityRecord planRow = Key(request);
+            planRow.SetFieldValue(new Schema.FieldDescriptor("Mo"), mo);
+            context.Save(planRow);
+            EntityRecord planItem = Record("FIES.PLAN_ITEM", "Plan", planRow, "Mo", mo.PrimaryKey.ToString());
+            EntityRecord value = Record("FIES.PLAN_VALUE", "PlanItem", planItem, "Value", 10m);
+            value.SetFieldValue(new Schema.FieldDescriptor("PlanItemMonthValues"), Record("FIES.PLAN_ITEM_MONTH_VALUES", "PlanValue", value, "January", 2.5m));
+            context.Save(value);
+            var closing = (TpFinCloseModels.TpFinCloseEntity)Record("FIES.TP_FIN_CLOSE", "TpFin", plan);
+
+            // The rows of the section: the item's section column, the plan's organisation, the
+            // January volume and the tariff of the month that multiplies it.
+            var rows = new DataRequest("FIES.PLAN_VALUE", null)
+            {
+                Fields = new ExpressionList
+                {
+                    Column("PlanItem", "Mo"), Column("PlanItem", "Plan", "Mo"), Column("Value"), Column("PlanItemMonthValues", "January")
+                }
+            };
+            TpFinClose.TpFinCloseService.RunTpFinClose(closing,
+                new Dictionary<Guid, DataRequest> { { (Guid)group.PrimaryKey, rows } },
+                new Dictionary<Guid, TpFinClose.TpFinCloseService.TpFinIndexMap>
+                {
+                    { (Guid)group.PrimaryKey, new TpFinClose.TpFinCloseService.TpFinIndexMap(new List<int>(), new Dictionary<int, string> { { 2, "January" } }, new Dictionary<Guid, int> { { Guid.Empty, 3 } }) }
+                });
+
+            var closed = Rows("SELECT \"TpFinCloseItemID\"::text, \"Mo\"::text, \"TpFinItem\"::text, \"CloseVolume\", \"CloseSum\", \"CloseTarif\" FROM \"FIES\".\"TP_FIN_CLOSE_ITEM\" WHERE \"TpFinClose\" = '" + closing.PrimaryKey + "'");
+            Assert.Equal(new object[] { mo.PrimaryKey.ToString(), item.PrimaryKey.ToString(), 10m, 25m, 2.5m }, closed.Single().Skip(1));
+            string closedItem = (string)closed[0][0];
+            long months = Count("TP_FIN_CLOSED_MONTHS", "true");
+            Assert.Equal(new object[] { 25m }, Rows("SELECT m.\"January\" FROM \"FIES\".\"TP_FIN_CLOSED_MONTHS\" m JOIN \"FIES\".\"TP_FIN_CLOSE_ITEM\" i ON i.\"TpFinClosedMonths\" = m.\"MonthValuesID\" WHERE i.\"TpFinCloseItemID\" = '" + closedItem + "'").Single());
+            Assert.Equal(new object[] { 2.5m }, Rows("SELECT \"January\" FROM \"FIES\".\"TP_FIN_CLOSED_MONTH_TARIFS\" WHERE \"TpFinCloseItem\" = '" + closedItem + "'").Single());
+
+            context.Delete(closing);
+            Assert.Equal(0L, Count("TP_FIN_CLOSE_ITEM", "\"TpFinCloseItemID\" = '" + closedItem + "'"));
+            Assert.Equal(months - 1, Count("TP_FIN_CLOSED_MONTHS", "true"));
+            Assert.Equal(0L, Count("TP_FIN_CLOSED_MONTH_TARIFS", "\"TpFinCloseItem\" = '" + closedItem + "'"));
+        }
+
+        [Fact]
+        public void ClosingStopsWhenASectionQueryHasNoOrganisationColumnOrItsGroupIsMissing()
+        {
+            Section();
+            EntityRecord plan = Record("FIES.TP_FIN", "PeopleCount", 400);
+            EntityRecord group = Record("FIES.TP_FIN_GROUP", "TpFin", plan);
+            var closing = (TpFinCloseModels.TpFinCloseEntity)Record("FIES.TP_FIN_CLOSE", "TpFin", plan);
+            var map = new TpFinClose.TpFinCloseService.TpFinIndexMap(new List<int>(), new Dictionary<int, string>(), new Dictionary<Guid, int>());
+            var rows = new DataRequest("FIES.PLAN_VALUE", null) { Fields = new ExpressionList { Column("Value") } };
+
+            foreach (var attempt in new[] { Tuple.Create((Guid)group.PrimaryKey, "Не удалось найти ссылку на медицинскую организацию"),
+                Tuple.Create(Guid.NewGuid(), "В хранилище обрабатываемого объекта не найдена \"Группа финансового плана\"") })
+            {
+                var stopped = Assert.ThrowsAny<Exception>(() => TpFinClose.TpFinCloseService.RunTpFinClose(closing,
+                    new Dictionary<Guid, DataRequest> { { attempt.Item1, rows } },
+                    new Dictionary<Guid, TpFinClose.TpFinCloseService.TpFinIndexMap> { { attempt.Item1, map } }));
+                Assert.Equal("Ошибка выполнения процесса утверждения финансового плана", stopped.Message);
+                Assert.StartsWith(attempt.Item2, stopped.InnerException.Message);
+            }
+            Assert.Equal(0L, Count("TP_FIN_CLOSE_ITEM", "\"TpFinClose\" = '" + closing.PrimaryKey + "'"));
+        }
+
+        /// <summary>
+        /// The plan section the financial plan's groups are keyed by (its alias names the column
+        /// that plan items and closing items share) and the period January; the server reads the
+        /// sections once, so they are made before the first closing.
+        /// </summary>
+        EntityRecord Section()
+        {
+            EntityRecord section = context.SelectBy("FIES.PLAN_SECTION", "SectionAlias", "Mo").FirstOrDefault();
+            if (section != null)
+                return section;
+            Record("FIES.PERIOD_SECTION", "Name", "Январь", "PeriodAlias", "January", "Periods", 1, "DateBegin", new DateTime(2000, 1, 1));
+            return Record("FIES.PLAN_SECTION", "Name", "Организация", "SectionAlias", "Mo", "SectionLevel", 1);
+        }
+
+        static PriteTra.Expression.Path Column(params string[] names)
+        {
+            return new PriteTra.Expression.Path(names.Select(n => (ConfigOption)new Schema.FieldDescriptor(n)).ToArray());
+        }
+
+        /// <summary>A plan request, stored with the plan row of its key that its items refer to.</summary>
+        EntityRecord Request(EntityRecord author, int yearStatus)
+        {
+            var request = (PlanRequests.PlanRequestEntity)context.Create("CALDANIX.PLAN_REQUEST", true);
+            request.SetFieldValue(new Schema.FieldDescriptor("CreatorUser"), author);
+            request.YearStatus().SetValue(yearStatus);
+            context.Save(request);
+            Record("FIES.PLAN", "PlanID", request.PrimaryKey);
+            return request;
+        }
+
+        /// <summary>A link to the plan row of the request.</summary>
+        EntityRecord Key(EntityRecord request)
+        {
+            return context.Find("FIES.PLAN", request.PrimaryKey);
+        }
+
+        EntityRecord Record(string dataName, params object[] fieldsAndValues)
+        {
+            EntityRecord record = context.Create(dataName, false);
+            for (int i = 0; i < fieldsAndValues.Length; i += 2)
+                record.SetFieldValue(new Schema.FieldDescriptor((string)fieldsAndValues[i]), fieldsAndValues[i + 1]);
+            context.Save(record);
+            return record;
+        }
+
+        void DeleteAs(EntityRecord user, EntityRecord record)
+        {
+            SessionProvider.Instance.CurrentUser = user;
+            try
+            {
+                context.Delete(record);
+            }
+            finally
+            {
+                SessionProvider.Instance.CurrentUser = null;
+            }
+        }
+
+        long Count(string table, string condition)
+        {
+            return (long)Rows(string.Format("SELECT count(*) FROM \"FIES\".\"{0}\" WHERE {1}", table, condition))[0][0];
+        }
+
+        List<object[]> Rows(string sql)
+        {
+            var config = new XmlDocument();
+            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
+            string connection = ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString");
+            var rows = new List<object[]>();
+            using (var db = new NpgsqlConnection(connection))
+            {
+                db.Open();
+                using (var command = new NpgsqlCommand(sql, db))
+                using (var reader = command.ExecuteReader())
+                    while (reader.Read())
+                    {
+                        var row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        rows.Add(row);
+                    }
+            }
+            return rows;
+        }
+    }
+}
