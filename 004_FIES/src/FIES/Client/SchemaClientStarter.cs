@@ -11,7 +11,7 @@ namespace FIES.Client
   /// <summary>
   /// Registers the client under the FIES schema name.
   /// </summary>
-  public class SchemaClientStarter : SchemaClientStarter<SchemaClientStarter>
+  public partial class SchemaClientStarter : SchemaClientStarter<SchemaClientStarter>
   {
     public const string SchemaName = "FIES";
 
