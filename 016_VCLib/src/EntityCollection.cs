@@ -5,6 +5,7 @@ using EntityFactories;
 /// A list of records: a query's result, a child set's records, the records the user picked in a
 /// selection dialog (in the order picked).
 /// </summary>
+[System.Serializable]
 public class EntityCollection : List<EntityRecord>
 {
     public EntityCollection()

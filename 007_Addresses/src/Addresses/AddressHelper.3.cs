@@ -6,7 +6,6 @@ using ExpressionLink = ExpressionHolder;
 using CommandParameter = BinaryExpression;
 using ColumnRef = ExpressionType;
 using ValueExpression = ArrayValue;
-using CompareOperator = OperatorKind;
 using EntityRequest = DataQuery;
 using EntityChange = AttributeSet;
 using PathCollection = ExpressionList;
@@ -22,6 +21,7 @@ using ExpressionFactory = Fies.Planning.PeriodCache;
 namespace Addresses
 {
     using PathSegment = ConfigOption;
+    using CompareOperator = OperatorKind;
     internal partial class AddressHelper : ProcessBase
     {
 		/// <summary>

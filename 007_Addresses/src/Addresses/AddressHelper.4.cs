@@ -7,6 +7,7 @@ using EstimateSet = PlanValueSmos.PlanValueSmo;
 using EstimateStatus = PlanParameters.ParameterDefinition;
 using ColumnCatalog = Fies.MonthValues.MonthValueCollection;
 using ExpressionFactory = Fies.Planning.PeriodCache;
+using PlanItem = AddressModel.AddressEntity;
 
 namespace Addresses
 {
@@ -61,28 +62,28 @@ namespace Addresses
             {
                 return true;
             }
-            return item.Fields()[PlanItem.CountryKey].IsModified() ||
-                item.Fields()[PlanItem.RegionKey].IsModified() ||
-                item.Fields()[PlanItem.CityKey].IsModified() ||
-                item.Fields()[PlanItem.StreetKey].IsModified() ||
-                item.Fields()[PlanItem.HouseKey].IsModified() ||
-                item.Fields()[PlanItem.DistrictKey].IsModified() ||
-                item.Fields()[PlanItem.ZoneKey].IsModified();
+            return item.GetFields()[PlanItem.HouseKey].IsChanged ||
+                item.GetFields()[PlanItem.BlockKey].IsChanged ||
+                item.GetFields()[PlanItem.FlatKey].IsChanged ||
+                item.GetFields()[PlanItem.ZipCodeKey].IsChanged ||
+                item.GetFields()[PlanItem.FreeAddressStringKey].IsChanged ||
+                item.GetFields()[PlanItem.CityKey].IsChanged ||
+                item.GetFields()[PlanItem.StreetKey].IsChanged;
         }
 
         public static string BuildItemKey(PlanItem item)
         {
             // Each part is separated by "~@|~@", so parts that hold ordinary punctuation don't run
-            // into each other. The order is fixed: country, region, city, street, house, district,
-            // zone. Two items with the same parts give the same key.
+            // into each other. The order is fixed: house, block, flat, zip code, address line, city,
+            // street. Two items with the same parts give the same key.
             return string.Format("{0}~@|~@{1}~@|~@{2}~@|~@{3}~@|~@{4}~@|~@{5}~@|~@{6}",
-                item.Country().AsText(),
-                item.Region().AsText(),
-                item.City().AsText(),
-                item.Street().AsText(),
-                item.House().AsText(),
-                item.District() == null ? string.Empty : item.District().DistrictRecord().Id().ToString(),
-                item.Zone() == null ? string.Empty : item.Zone().ZoneRecord().Id().ToString()
+                item.House.GetText(),
+                item.Block.GetText(),
+                item.Flat.GetText(),
+                item.ZipCode.GetText(),
+                item.FreeAddressString.GetText(),
+                item.City == null ? string.Empty : item.City.PrimaryKey.ToString(),
+                item.Street == null ? string.Empty : item.Street.PrimaryKey.ToString()
             );
         }
     }

@@ -34,10 +34,24 @@ namespace DataObjects
         public Type KeyType = typeof(Guid);
         public readonly List<FieldDefinition> Fields = new List<FieldDefinition>();
 
-        /// <summary>The data object this one derives from; null (no object of the metadata derives from another).</summary>
+        /// <summary>
+        /// The data object this one derives from: the nearest one whose record class is a base class
+        /// of this one's (FIES.KOSGU's record derives from FIES.DICTIONARY_BASE's); null when none is.
+        /// </summary>
         public ObjectDefinition LinkParent
         {
-            get { return null; }
+            get
+            {
+                AppContext app = AppContext.GetInstance();
+                Type type = app == null ? null : app.FindType(Name);
+                for (Type baseType = type == null ? null : type.BaseType; baseType != null; baseType = baseType.BaseType)
+                {
+                    string parent = app.FindDataName(baseType);
+                    if (parent != null)
+                        return DataSources.DataSourceProvider.GetInstance().FindDefinition(parent);
+                }
+                return null;
+            }
         }
 
         public void AddField(FieldDefinition field)

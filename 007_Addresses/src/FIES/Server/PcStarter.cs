@@ -35,6 +35,9 @@ namespace FIES.Server
             Register(typeof(FinancialPlanClosing.FinancialPlanCloseProcess));
             Register(typeof(CorrectionRequests.CorrectiveRequestBuilder));
             Register(typeof(App.ObjectDescriptionProcesses.ObjectDescriptionProcess));
+            // The save command the save rules reach the schemes through, to tell clients of changed records.
+            ProcessManager.RegisterHolder(VCLib.Common.Commands2.Save, typeof(VCLib.Common.Commands2));
+            Register(typeof(Addresses.AddressHelper));
         }
 
         private void Register(Type type)
