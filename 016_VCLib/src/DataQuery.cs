@@ -29,6 +29,17 @@ public class DataQuery : ExpressionHolder
         EntityName = DataSources.DataSourceProvider.NormalizeName(entityName);
     }
 
+    /// <summary>The columns the query reads (its attributes, made on first use).</summary>
+    public AttributeSet Columns
+    {
+        get
+        {
+            if (Attributes == null)
+                SetAttributes(new AttributeSet());
+            return Attributes;
+        }
+    }
+
     public EntityCollection Execute()
     {
         return new EntityCollection(Context.Select(this));

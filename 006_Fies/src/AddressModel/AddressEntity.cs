@@ -19,7 +19,7 @@ namespace AddressModel
 	/// Адрес (FIES.ADDRESS)
 	/// </summary>
 	[Serializable()]
-	public class AddressEntity : PersistentRecord
+	public partial class AddressEntity : PersistentRecord
 	{
         #region Поля
 		

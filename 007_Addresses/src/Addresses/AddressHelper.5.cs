@@ -1,11 +1,21 @@
 using CALDANIX.Entities;
-using CALDANIX.Entities.Helpers;
+using ADDRESS = AddressModel.AddressEntity;
 using System;
 using System.Collections;
-using VCLib.Entities;
+using BOROUGH = CityModel.CityEntity;
+using COUNTY = Address.Streets.Street;
+using EntityChange = AttributeSet;
+using ConditionGroup = DependencyBuilder;
+using CommandParameter = BinaryExpression;
+using ValueExpression = ArrayValue;
+using EntityRequest = DataQuery;
+using FieldList = EntityCollection;
 
 namespace Addresses
 {
+    using PathSegment = ConfigOption;
+    using ParameterValue = ItemReference;
+
     /// <summary>
     /// Resolves addresses against matching local CALDANIX.ADDRESS records
     /// </summary>

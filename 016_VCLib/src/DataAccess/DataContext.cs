@@ -48,6 +48,12 @@ namespace DataAccess
         }
 
         /// <summary>A new record of the data object with the given number (ObjectDefinition.Id).</summary>
+        /// <summary>A new record of the data object in this context (as Create).</summary>
+        public EntityRecord New(string dataName, bool initialize)
+        {
+            return Create(dataName, initialize);
+        }
+
         public EntityRecord Create(int classId, bool initialize)
         {
             return Create(DataSourceProvider.GetInstance().GetDefinition(classId).Name, initialize);

@@ -291,6 +291,12 @@ namespace EntityFactories
             return IsNew ? this : (dataContext ?? GetContext()).Find(dataName, PrimaryKey);
         }
 
+        /// <summary>The record as the context (null: the running one) holds it: itself while new, else read there.</summary>
+        public EntityRecord GetLocal(DataContext dataContext)
+        {
+            return GetActual(dataContext ?? DataContext.Current);
+        }
+
         /// <summary>A copy of the record: same class, key, values and context (child sets are not copied).</summary>
         public EntityRecord SimpleClone()
         {
