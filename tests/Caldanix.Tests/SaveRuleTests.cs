@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using DataAccess;
 using EntityFactories;
@@ -89,6 +90,47 @@ namespace Caldanix.Tests
             EntityRecord plan = Saved("FIES.PLAN", "Mo", mo);
             EntityRecord item = Saved("FIES.PLAN_ITEM", "Plan", plan);
             Assert.Equal("460001", Scalar("select \"Mo\" from \"FIES\".\"PLAN_ITEM\" where \"PlanItemID\" = @p0", item.PrimaryKey));
+        }
+
+        /// <summary>
+        /// A stored plan request of a new period with one item per status given; the request is a
+        /// plan (its row in FIES.PLAN has its key), which its items refer to.
+        /// </summary>
+        EntityRecord StoredRequest(params int[] itemStatuses)
+        {
+            EntityRecord period = Saved("FIES.PLAN_PERIOD", "Year", DateTime.Now.Year + 1);
+            EntityRecord plan = Saved("FIES.PLAN", "PlanPeriod", period);
+            EntityRecord request = New("FIES.PLAN_REQUEST", "PlanID", plan.PrimaryKey, "PlanPeriod", period);
+            foreach (int status in itemStatuses)
+                ((Caldanix.Planning2.ItemNames)request).GetPlanItems().AddNew().SetFieldValue(new Schema.FieldDescriptor("Status"), status);
+            context.Save(request);
+            return request;
+        }
+
+        [Fact]
+        public void ASentRequestIsDatedAndItsItemsSent()
+        {
+            EntityRecord request = StoredRequest(0, 2);
+            var send = new Process("Save", request);
+            send.SetParameterValue("SendPlanRequest", true);
+            send.Run();
+            Assert.InRange((DateTime)Scalar("select \"RequestTime\" from \"FIES\".\"PLAN_REQUEST\" where \"PlanID\" = @p0", request.PrimaryKey), DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+            Assert.Equal("1,2", Scalar("select string_agg(\"Status\"::text, ',' order by \"Status\") from \"FIES\".\"PLAN_ITEM\" where \"Plan\" = @p0", request.PrimaryKey));
+        }
+
+        [Fact]
+        public void ARequestWhoseMonthsMissTheYearIsNotSentToTheFund()
+        {
+            EntityRecord request = StoredRequest(0);
+            EntityRecord months = Saved("FIES.PLAN_ITEM_MONTH_VALUES", "January", 60m, "February", 30m);
+            EntityRecord parameter = Saved("FIES.PLAN_PARAMETER", "Name", "Visits", "ParameterType", 1);
+            EntityRecord item = ((Caldanix.Planning2.ItemNames)context.Find("FIES.PLAN_REQUEST", request.PrimaryKey)).GetPlanItems().OfType<EntityRecord>().Single();
+            Saved("FIES.PLAN_VALUE", "PlanItem", item, "PlanParameter", parameter, "PlanItemMonthValues", months, "Value", 100m);
+            var send = new Process("Save", context.Find("FIES.PLAN_REQUEST", request.PrimaryKey));
+            send.SetParameterValue("TFOMSSendPlanRequest", true);
+            var refused = Assert.Throws<ProcessException>(() => send.Run());
+            Assert.Equal("Все суммы по месяцам должны совпадать с годовыми значениями!", refused.Message);
+            Assert.Equal(DBNull.Value, Scalar("select \"RequestTime\" from \"FIES\".\"PLAN_REQUEST\" where \"PlanID\" = @p0", request.PrimaryKey));
         }
     }
 }
