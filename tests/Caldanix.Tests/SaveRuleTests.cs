@@ -43,6 +43,11 @@ namespace Caldanix.Tests
             return record;
         }
 
+        static object Key(EntityRecord record, string link)
+        {
+            return ((EntityRecord)record.GetFieldValue(new Schema.FieldDescriptor(link))).PrimaryKey;
+        }
+
         /// <summary>One value from the server's database.</summary>
         object Scalar(string sql, params object[] values)
         {
@@ -131,6 +136,39 @@ namespace Caldanix.Tests
             var refused = Assert.Throws<ProcessException>(() => send.Run());
             Assert.Equal("Все суммы по месяцам должны совпадать с годовыми значениями!", refused.Message);
             Assert.Equal(DBNull.Value, Scalar("select \"RequestTime\" from \"FIES\".\"PLAN_REQUEST\" where \"PlanID\" = @p0", request.PrimaryKey));
+        }
+
+        /// <summary>The program settings with the way correction requests are made from a protocol (0: values copied to proposals, 1: correction requests).</summary>
+        void CorrectionCreationType(int type)
+        {
+            foreach (EntityRecord settings in context.Select(new DataQuery("FIES.PROGRAM_SETTINGS")))
+                context.Delete(settings);
+            Saved("FIES.PROGRAM_SETTINGS", "PlanRequestCorrectCreationType", type);
+            new Process("RefreshLpuSettingsHolder").Run();
+        }
+
+        /// <summary>A request's item with a value of the parameter, stored.</summary>
+        EntityRecord StoredValue(EntityRecord request, decimal value)
+        {
+            EntityRecord parameter = Saved("FIES.PLAN_PARAMETER", "Name", "Visits", "ParameterType", 1);
+            EntityRecord item = ((Caldanix.Planning2.ItemNames)context.Find("FIES.PLAN_REQUEST", request.PrimaryKey)).GetPlanItems().OfType<EntityRecord>().Single();
+            return Saved("FIES.PLAN_VALUE", "PlanItem", item, "PlanParameter", parameter, "Value", value);
+        }
+
+        [Fact]
+        public void AnAppliedProtocolCopiesItsRequestsValuesToProposalsOnce()
+        {
+            CorrectionCreationType(0);
+            EntityRecord request = StoredRequest(0);
+            EntityRecord value = StoredValue(request, 100m);
+            // Made without defaults: those come from the client's program settings.
+            EntityRecord protocol = context.Create("FIES.MEETING_PROTOCOL_ON_REQUEST", false);
+            protocol.SetFieldValue(new Schema.FieldDescriptor("IsApply"), true);
+            ((PlanValueSmoSet)protocol.GetFields()["RequestsInProtocol"]).AddNew().SetFieldValue(new Schema.FieldDescriptor("PlanRequest"), request);
+            context.Save(protocol);
+            context.Save(context.Find("FIES.MEETING_PROTOCOL_ON_REQUEST", protocol.PrimaryKey));
+            Assert.Equal("100.0000000000", Scalar("select string_agg(\"Value\"::text, ',') from \"FIES\".\"PLAN_VALUE_PROPOSAL\" where \"PlanItem\" = @p0 and \"PlanParameter\" = @p1",
+                Key(value, "PlanItem"), Key(value, "PlanParameter")));
         }
     }
 }
