@@ -81,7 +81,9 @@ public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
     public void Add(EntityRecord child)
     {
         child.GetFields()[Definition.LinkField].SetValue(Owner);
-        Items.Add(child);
+        // A record the set holds already (one AddNew made) stays in it once.
+        if (!Items.Any(r => ReferenceEquals(r, child)))
+            Items.Add(child);
         IsChanged = true;
     }
 

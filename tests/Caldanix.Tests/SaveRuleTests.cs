@@ -97,19 +97,26 @@ namespace Caldanix.Tests
             Assert.Equal("460001", Scalar("select \"Mo\" from \"FIES\".\"PLAN_ITEM\" where \"PlanItemID\" = @p0", item.PrimaryKey));
         }
 
-        /// <summary>
-        /// A stored plan request of a new period with one item per status given; the request is a
-        /// plan (its row in FIES.PLAN has its key), which its items refer to.
-        /// </summary>
+        /// <summary>A stored plan request of a new period with one item per status given.</summary>
         EntityRecord StoredRequest(params int[] itemStatuses)
         {
             EntityRecord period = Saved("FIES.PLAN_PERIOD", "Year", DateTime.Now.Year + 1);
-            EntityRecord plan = Saved("FIES.PLAN", "PlanPeriod", period);
-            EntityRecord request = New("FIES.PLAN_REQUEST", "PlanID", plan.PrimaryKey, "PlanPeriod", period);
+            EntityRecord request = New("FIES.PLAN_REQUEST", "PlanPeriod", period, "Mo", Saved("FIES.MO", "MoCode", "460002"));
             foreach (int status in itemStatuses)
                 ((Caldanix.Planning2.ItemNames)request).GetPlanItems().AddNew().SetFieldValue(new Schema.FieldDescriptor("Status"), status);
             context.Save(request);
             return request;
+        }
+
+        [Fact]
+        public void InsurerMonthValuesAddUpToTheirInsurerValue()
+        {
+            EntityRecord share = Saved("FIES.PLAN_VALUE_SMO", "Value", 1m);
+            EntityRecord months = New("FIES.PLAN_ITEM_MONTH_VALUES_SMO", "PlanValueSmo", share);
+            foreach (Schema.FieldDescriptor month in Fies.Planning.PeriodCache.GetMonthKeys())
+                months.SetFieldValue(month, month.Name == "January" ? 10m : month.Name == "February" ? 20m : month.Name == "March" ? 30m : 0m);
+            context.Save(months);
+            Assert.Equal(60m, Scalar("select \"Value\" from \"FIES\".\"PLAN_VALUE_SMO\" where \"PlanValueSmoID\" = @p0", share.PrimaryKey));
         }
 
         [Fact]
@@ -147,12 +154,16 @@ namespace Caldanix.Tests
             new Process("RefreshLpuSettingsHolder").Run();
         }
 
-        /// <summary>A request's item with a value of the parameter, stored.</summary>
+        /// <summary>A request's item with a value of a parameter split by months (all of it in January), stored.</summary>
         EntityRecord StoredValue(EntityRecord request, decimal value)
         {
-            EntityRecord parameter = Saved("FIES.PLAN_PARAMETER", "Name", "Visits", "ParameterType", 1);
+            EntityRecord parameter = Saved("FIES.PLAN_PARAMETER", "Name", "Visits", "ParameterType", 1, "IsMonthSplit", true);
             EntityRecord item = ((Caldanix.Planning2.ItemNames)context.Find("FIES.PLAN_REQUEST", request.PrimaryKey)).GetPlanItems().OfType<EntityRecord>().Single();
-            return Saved("FIES.PLAN_VALUE", "PlanItem", item, "PlanParameter", parameter, "Value", value);
+            EntityRecord months = New("FIES.PLAN_ITEM_MONTH_VALUES");
+            foreach (Schema.FieldDescriptor month in Fies.Planning.PeriodCache.GetMonthKeys())
+                months.SetFieldValue(month, month.Name == "January" ? value : 0m);
+            context.Save(months);
+            return Saved("FIES.PLAN_VALUE", "PlanItem", item, "PlanParameter", parameter, "Value", value, "PlanItemMonthValues", months);
         }
 
         [Fact]
@@ -169,6 +180,39 @@ namespace Caldanix.Tests
             context.Save(context.Find("FIES.MEETING_PROTOCOL_ON_REQUEST", protocol.PrimaryKey));
             Assert.Equal("100.0000000000", Scalar("select string_agg(\"Value\"::text, ',') from \"FIES\".\"PLAN_VALUE_PROPOSAL\" where \"PlanItem\" = @p0 and \"PlanParameter\" = @p1",
                 Key(value, "PlanItem"), Key(value, "PlanParameter")));
+        }
+
+        [Fact]
+        public void AnAppliedProtocolScalesAnAgreedRequestIntoACorrectionRequest()
+        {
+            CorrectionCreationType(1);
+            EntityRecord request = StoredRequest(0);
+            EntityRecord value = StoredValue(request, 100m);
+            EntityRecord agreed = context.Find("FIES.PLAN_REQUEST", request.PrimaryKey);
+            agreed.SetFieldValue(new Schema.FieldDescriptor("PeriodStatus"), 5);
+            context.Save(agreed);
+            // One insurer takes the whole of every month of the request's organization.
+            // (Saved as a process: the group's own rules read the plan sections, which only the server can.)
+            EntityRecord coefficients = New("FIES.SMO_COEF_GROUP", "DateStart", new DateTime(2000, 1, 1), "Mo", agreed.GetFieldValue(new Schema.FieldDescriptor("Mo")), "PlanPeriod", agreed.GetFieldValue(new Schema.FieldDescriptor("PlanPeriod")));
+            EntityRecord insurerShares = ((PlanValueSmoSet)coefficients.GetFields()["SmoCoefMonthValues"]).AddNew();
+            insurerShares.SetFieldValue(new Schema.FieldDescriptor("Smo"), Saved("FIES.SMO", "OGRN", "1027700000001"));
+            foreach (Schema.FieldDescriptor month in Fies.Planning.PeriodCache.GetMonthKeys())
+                insurerShares.SetFieldValue(month, 100m);
+            new Process("Save", coefficients).Run();
+            EntityRecord protocol = context.Create("FIES.MEETING_PROTOCOL_ON_REQUEST", false);
+            protocol.SetFieldValue(new Schema.FieldDescriptor("IsApply"), true);
+            EntityRecord department = ((PlanValueSmoSet)protocol.GetFields()["RequestsInProtocol"]).AddNew();
+            department.SetFieldValue(new Schema.FieldDescriptor("PlanRequest"), agreed);
+            context.Save(protocol);
+            EntityRecord resolution = New("FIES.MEETING_RESOLVE", "RequestInProtocol", department, "PlanParameter", value.GetFieldValue(new Schema.FieldDescriptor("PlanParameter")), "OldValue", 100m, "Value", 80m);
+            context.Save(resolution);
+
+            context.Save(context.Find("FIES.MEETING_PROTOCOL_ON_REQUEST", protocol.PrimaryKey));
+
+            Assert.Equal("1,5,5", Scalar("select concat_ws(',', \"CorrectionType\", \"YearStatus\", \"PeriodStatus\") from \"FIES\".\"PLAN_REQUEST_CORRECT\""));
+            Assert.Equal("2:80.0000000000:2", Scalar("select concat_ws(':', i.\"Status\", v.\"Value\", v.\"TfomsStatus\") from \"FIES\".\"PLAN_VALUE\" v join \"FIES\".\"PLAN_ITEM\" i on i.\"PlanItemID\" = v.\"PlanItem\" join \"FIES\".\"PLAN_REQUEST_CORRECT\" c on c.\"PlanID\" = i.\"Plan\""));
+            Assert.Equal(100m, Scalar("select \"Value\" from \"FIES\".\"PLAN_VALUE\" where \"PlanValueID\" = @p0", value.PrimaryKey));
+            Assert.Equal(80m, Scalar("select m.\"January\" from \"FIES\".\"PLAN_VALUE_SMO\" s join \"FIES\".\"PLAN_ITEM_MONTH_VALUES_SMO\" m on m.\"MonthValuesID\" = s.\"PlanItemMonthValuesSmo\" join \"FIES\".\"PLAN_VALUE\" v on v.\"PlanValueID\" = s.\"PlanValue\" where v.\"PlanValueID\" <> @p0", value.PrimaryKey));
         }
     }
 }

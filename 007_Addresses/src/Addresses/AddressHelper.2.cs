@@ -434,10 +434,11 @@ namespace Addresses {
                                                     foreach (EntityRecord smo in smos) {
                                                         PrimaryKeyFilter smoFilter = new PrimaryKeyFilter();
                                                         smoFilter.entity = smo;
-                                                        EstimateSet pv3 = pv.GetPlanValueSmos().OfType<EstimateSet>().FirstOrDefault(smoFilter.HasSameName);
+                                                        EstimateSet pv3 = pv.GetPlanValueSmos().OfType<EstimateSet>().Union(pv.PlanValueSmos).FirstOrDefault(smoFilter.HasSameName);
                                                         if (pv3 is null) {
                                                             pv3 = PlanEntity.Create("FIES.PLAN_VALUE_SMO", true) as EstimateSet;
                                                             ((PlanEntity)pv3).ResetId();
+                                                            pv3.SetSmo(((PlanEntity)smoFilter.entity).SimpleClone() as InsurerRegistry.InsuranceOrgRef);
                                                             pv3.SetPlanItemMonthValuesSmo(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as SmoMonthValues);
                                                             ((PlanEntity)pv3.GetPlanItemMonthValuesSmo()).ResetId();
                                                             pv.PlanValueSmos.Add(pv3);

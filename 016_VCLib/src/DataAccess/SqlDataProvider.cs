@@ -195,7 +195,42 @@ namespace DataAccess
             }
         }
 
+        [ThreadStatic]
+        private static List<EntityRecord> saving;
+
+        /// <summary>
+        /// Writes the record with its child sets, and the records its links reach that are new (made
+        /// with it, as a save rule's copy is: written first, so that it can refer to them) or that
+        /// were read and changed while it was saved (a save rule's total: written after it).
+        /// </summary>
         private static void SaveRecord(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord record)
+        {
+            if (saving == null)
+                saving = new List<EntityRecord>();
+            saving.Add(record);
+            try
+            {
+                List<EntityRecord> linked = record.GetFields().OfType<LinkField>().Select(l => l.Target)
+                    .Where(t => t != null && !saving.Any(s => ReferenceEquals(s, t))).ToList();
+                foreach (EntityRecord target in linked.Where(t => t.IsNew))
+                    SaveLinked(connection, transaction, target);
+                WriteRecord(connection, transaction, record);
+                foreach (EntityRecord target in linked.Where(t => !t.IsNew && t.IsChanged()))
+                    SaveLinked(connection, transaction, target);
+            }
+            finally
+            {
+                saving.Remove(record);
+            }
+        }
+
+        private static void SaveLinked(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord target)
+        {
+            SaveRecord(connection, transaction, target);
+            target.Attach(target.GetContext(), true);
+        }
+
+        private static void WriteRecord(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord record)
         {
             ObjectDefinition definition = record.Description;
             var values = new List<DataField>();
@@ -225,6 +260,7 @@ namespace DataAccess
                     command.ExecuteNonQuery();
                 }
             }
+            SaveBaseRows(connection, transaction, record, values);
             foreach (DataField field in record.GetFields())
             {
                 var set = field as PlanValueSmoSet;
@@ -240,6 +276,30 @@ namespace DataAccess
             }
         }
 
+        /// <summary>
+        /// A record of a data object that derives from another (a plan request is a plan) has a row
+        /// with its key in the table of each data object it derives from, holding the columns they
+        /// share, so that references to the base (a plan item's plan) find it.
+        /// </summary>
+        private static void SaveBaseRows(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord record, List<DataField> values)
+        {
+            for (ObjectDefinition parent = record.Description.LinkParent; parent != null; parent = parent.LinkParent)
+            {
+                List<DataField> shared = values.Where(v => v.Name != record.Description.KeyName && parent.FindField(v.Name) != null && parent.FindField(v.Name).IsStored).ToList();
+                using (var command = new NpgsqlCommand { Connection = connection, Transaction = transaction })
+                {
+                    command.Parameters.AddWithValue("key", record.PrimaryKey);
+                    for (int i = 0; i < shared.Count; i++)
+                        command.Parameters.AddWithValue("p" + i, shared[i].RawValue ?? DBNull.Value);
+                    command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2}) ON CONFLICT ({3}) DO {4}", TableName(parent),
+                        string.Join(", ", new[] { Quote(parent.KeyName) }.Concat(shared.Select(v => Quote(v.Name)))),
+                        string.Join(", ", new[] { "@key" }.Concat(shared.Select((v, i) => "@p" + i))), Quote(parent.KeyName),
+                        shared.Count == 0 ? "NOTHING" : "UPDATE SET " + string.Join(", ", shared.Select((v, i) => Quote(v.Name) + " = @p" + i)));
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
         private static void DeleteRecord(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord record)
         {
             ObjectDefinition definition = record.Description;
@@ -248,6 +308,12 @@ namespace DataAccess
                 command.Parameters.AddWithValue("key", record.PrimaryKey);
                 command.ExecuteNonQuery();
             }
+            for (ObjectDefinition parent = definition.LinkParent; parent != null; parent = parent.LinkParent)
+                using (var command = new NpgsqlCommand(string.Format("DELETE FROM {0} WHERE {1} = @key", TableName(parent), Quote(parent.KeyName)), connection, transaction))
+                {
+                    command.Parameters.AddWithValue("key", record.PrimaryKey);
+                    command.ExecuteNonQuery();
+                }
         }
 
         internal static string ColumnList(ObjectDefinition definition)

@@ -35,8 +35,9 @@ namespace DataObjects
         public readonly List<FieldDefinition> Fields = new List<FieldDefinition>();
 
         /// <summary>
-        /// The data object this one derives from: the nearest one whose record class is a base class
-        /// of this one's (FIES.KOSGU's record derives from FIES.DICTIONARY_BASE's); null when none is.
+        /// The data object this one derives from: the nearest one with the same key whose record
+        /// class is a base class of this one's (FIES.KOSGU's record derives from FIES.DICTIONARY_BASE's,
+        /// a plan request's from a plan's); null when none is.
         /// </summary>
         public ObjectDefinition LinkParent
         {
@@ -47,8 +48,9 @@ namespace DataObjects
                 for (Type baseType = type == null ? null : type.BaseType; baseType != null; baseType = baseType.BaseType)
                 {
                     string parent = app.FindDataName(baseType);
-                    if (parent != null)
-                        return DataSources.DataSourceProvider.GetInstance().FindDefinition(parent);
+                    ObjectDefinition definition = parent == null ? null : DataSources.DataSourceProvider.GetInstance().FindDefinition(parent);
+                    if (definition != null && string.Equals(definition.KeyName, KeyName, StringComparison.OrdinalIgnoreCase))
+                        return definition;
                 }
                 return null;
             }
