@@ -37,6 +37,12 @@ public class DataQuery : ExpressionHolder
         return Attributes;
     }
 
+    /// <summary>The columns the query reads (as From()).</summary>
+    public AttributeSet Columns
+    {
+        get { return From(); }
+    }
+
     public EntityCollection Execute()
     {
         return new EntityCollection(Context.Select(this));

@@ -36,7 +36,7 @@ namespace Caldanix.Tests
             EntityRecord author = Record("FIES.USERS", "Mo", mo);
             EntityRecord request = Request(author, 0);
             EntityRecord other = Request(author, 0);
-            EntityRecord item = Record("FIES.PLAN_ITEM", "Plan", Key(request));
+            EntityRecord item = Record("FIES.PLAN_ITEM", "Plan", request);
             Record("FIES.PLAN_NOTE", "PlanRequest", request, "NoteText", "к заявке");
             EntityRecord value = Record("FIES.PLAN_VALUE", "PlanItem", item);
             Record("FIES.PLAN_ITEM_MONTH_VALUES", "PlanValue", value);
@@ -47,7 +47,7 @@ namespace Caldanix.Tests
             Record("FIES.PLAN_NOTE", "PlanValue", value, "NoteText", "к значению");
             Record("FIES.SMO_PLAN_REQUEST_STATUS", "PlanRequest", request);
             Record("FIES.PLAN_REQUEST_ATTACHMENT_FILE", "PlanRequest", request);
-            Record("FIES.PLAN_ITEM", "Plan", Key(other));
+            Record("FIES.PLAN_ITEM", "Plan", other);
 
             DeleteAs(author, request);
 
@@ -69,8 +69,8 @@ namespace Caldanix.Tests
             EntityRecord stranger = Record("FIES.USERS", "Mo", Record("FIES.MO", "NAM_MOP", "Поликлиника 2"));
             EntityRecord sent = Request(author, 1);
             EntityRecord editing = Request(author, 0);
-            Record("FIES.PLAN_ITEM", "Plan", Key(sent));
-            Record("FIES.PLAN_ITEM", "Plan", Key(editing));
+            Record("FIES.PLAN_ITEM", "Plan", sent);
+            Record("FIES.PLAN_ITEM", "Plan", editing);
 
             // The call without a user comes after one of the author's: it is not served as the author.
             foreach (var attempt in new[] { Tuple.Create(author, sent), Tuple.Create((EntityRecord)null, editing), Tuple.Create(stranger, editing) })
@@ -121,12 +121,11 @@ namespace Caldanix.Tests
             EntityRecord group = Record("FIES.TP_FIN_GROUP", "TpFin", plan, "TpFinTypeLink", Record("FIES.TP_FIN_TYPE_LINK", "TpFinType", type));
             EntityRecord item = Record("FIES.TP_FIN_ITEM", "TpFinGroup", group, "DictionaryID", mo.PrimaryKey.ToString(), "Name", "Поликлиника 3");
             EntityRecord request = Request(Record("FIES.USERS", "Mo", mo), 0);
-            request.SetFieldValue(new Schema.FieldDescriptor("Mo"), mo);
-            context.Save(request);
-            EntityRecord planRow = Key(request);
-            planRow.SetFieldValue(new Schema.FieldDescriptor("Mo"), mo);
-            context.Save(planRow);
-            EntityRecord planItem = Record("FIES.PLAN_ITEM", "Plan", planRow, "Mo", mo.PrimaryKey.ToString());
+            // The section column is the item's Mo: the organisation's key (a new item's Mo is first
+            // its plan's MO code, by the save rule).
+            EntityRecord planItem = Record("FIES.PLAN_ITEM", "Plan", request);
+            planItem.SetFieldValue(new Schema.FieldDescriptor("Mo"), mo.PrimaryKey.ToString());
+            context.Save(planItem);
             EntityRecord value = Record("FIES.PLAN_VALUE", "PlanItem", planItem, "Value", 10m);
             value.SetFieldValue(new Schema.FieldDescriptor("PlanItemMonthValues"), Record("FIES.PLAN_ITEM_MONTH_VALUES", "PlanValue", value, "January", 2.5m));
             context.Save(value);
@@ -202,21 +201,15 @@ namespace Caldanix.Tests
             return new PriteTra.Expression.Path(names.Select(n => (ConfigOption)new Schema.FieldDescriptor(n)).ToArray());
         }
 
-        /// <summary>A plan request, stored with the plan row of its key that its items refer to.</summary>
+        /// <summary>A plan request of the author's organisation (its save writes the plan row of its key that its items refer to).</summary>
         EntityRecord Request(EntityRecord author, int yearStatus)
         {
             var request = (PlanRequests.PlanRequestEntity)context.Create("CALDANIX.PLAN_REQUEST", true);
             request.SetFieldValue(new Schema.FieldDescriptor("CreatorUser"), author);
+            request.SetFieldValue(new Schema.FieldDescriptor("Mo"), author.GetFieldValue(new Schema.FieldDescriptor("Mo")));
             request.YearStatus().SetValue(yearStatus);
             context.Save(request);
-            Record("FIES.PLAN", "PlanID", request.PrimaryKey);
             return request;
-        }
-
-        /// <summary>A link to the plan row of the request.</summary>
-        EntityRecord Key(EntityRecord request)
-        {
-            return context.Find("FIES.PLAN", request.PrimaryKey);
         }
 
         EntityRecord Record(string dataName, params object[] fieldsAndValues)

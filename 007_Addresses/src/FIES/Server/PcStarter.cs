@@ -47,6 +47,9 @@ namespace FIES.Server
             ProcessManager.RegisterHolder(ReportUser.Definition, typeof(ReportUser));
             Register(typeof(GraphReports.GraphReportProcess));
             Register(typeof(LpuSettingsRefresh.LpuSettingsRefreshProcess));
+            // The save command the save rules reach the schemes through, to tell clients of changed records.
+            ProcessManager.RegisterHolder(VCLib.Common.Commands2.Save, typeof(VCLib.Common.Commands2));
+            Register(typeof(Addresses.AddressHelper));
         }
 
         private void Register(Type type)
