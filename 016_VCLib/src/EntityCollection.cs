@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using EntityFactories;
 
@@ -5,6 +6,7 @@ using EntityFactories;
 /// A list of records: a query's result, a child set's records, the records the user picked in a
 /// selection dialog (in the order picked).
 /// </summary>
+[Serializable]
 public class EntityCollection : List<EntityRecord>
 {
     public EntityCollection()

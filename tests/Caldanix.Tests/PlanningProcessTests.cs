@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DataAccess;
+using EntityFactories;
+using FiesPlanItems;
+using Fies.PlanPeriods;
+using InsurerRegistry;
+using MonthValues;
+using PlanParameters;
+using PlanRequests;
+using PlanValues;
+using PlanValueSmos;
+using VCLib.Common;
+using Xunit;
+
+namespace Caldanix.Tests
+{
+    /// <summary>
+    /// The planning processes on the running server (C8 SMO negotiation, C9 correction requests
+    /// from a meeting protocol, C15 plan recalculation), sent as the client sends them.
+    /// </summary>
+    public class PlanningProcessTests : IClassFixture<RunningServer>
+    {
+        static readonly string[] Months = { "January", "February", "March", "April", "May", "June", "July", "August", "September", "October", "November", "December" };
+        readonly RunningServer server;
+        readonly IDataProvider remote;
+        readonly DataContext context;
+
+        public PlanningProcessTests(RunningServer server)
+        {
+            this.server = server;
+            server.Connect();
+            FiesTypeRegistration.FiesTypeRegistry.RegisterEntityTypes(AppContext.GetInstance());
+            remote = (IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem"));
+            context = new DataContext(remote);
+        }
+
+        T Create<T>(string dataName) where T : EntityRecord
+        {
+            return (T)context.Create(dataName, true);
+        }
+
+        static void SetMonths(EntityRecord values, decimal january)
+        {
+            foreach (string month in Months)
+                values.SetFieldValue(new Schema.FieldDescriptor(month), month == "January" ? january : 0m);
+        }
+
+        /// <summary>The fields of the stored rows whose link field holds the record's key.</summary>
+        List<object[]> Rows(string dataName, string link, EntityRecord owner, params string[] fields)
+        {
+            var request = new DataRequest(dataName, new BinaryExpression(new Schema.FieldDescriptor(link), new ArrayValue(owner.PrimaryKey)));
+            foreach (string field in fields)
+                request.Fields.Add(new Schema.FieldDescriptor(field));
+            return remote.Execute(request);
+        }
+
+        /// <summary>A saved plan request with one plan item whose one value (100 in January) is shared 40/60 by two insurers.</summary>
+        PlanRequestEntity SavedRequest(decimal secondShare, out InsuranceOrgRef first, out InsuranceOrgRef second, out PlanValue value)
+        {
+            var period = Create<PlanContext>("FIES.PLAN_PERIOD");
+            period.Year.SetValue(DateTime.Now.Year);
+            context.Save(period);
+            var parameter = Create<ParameterDefinition>("FIES.PLAN_PARAMETER");
+            parameter.GetParameterType().SetValue(1);
+            context.Save(parameter);
+            first = Create<InsuranceOrgRef>("FIES.SMO");
+            context.Save(first);
+            second = Create<InsuranceOrgRef>("FIES.SMO");
+            context.Save(second);
+
+            // The metadata has no base objects: the request's plan items link to FIES.PLAN, so the
+            // request's base row is stored there under the same key.
+            var plan = Create<EntityRecord>("FIES.PLAN");
+            context.Save(plan);
+            var request = Create<PlanRequestEntity>("FIES.PLAN_REQUEST");
+            request.GetFields()["PlanID"].SetValue(plan.PrimaryKey);
+            request.SetPlanPeriod(period);
+            context.Save(request);
+            var item = Create<PathSegments>("FIES.PLAN_ITEM");
+            item.GetFields()[PathSegments.PlanColumn].SetValue(request);
+            value = (PlanValue)item.PlanValues.AddNew();
+            value.SetPlanParameter(parameter);
+            var year = (PlanItemMonthValues)context.Create("FIES.PLAN_ITEM_MONTH_VALUES", true);
+            SetMonths(year, 100m);
+            context.Save(year);
+            value.SetPlanItemMonthValues(year);
+            foreach (var share in new[] { Tuple.Create(first, 40m), Tuple.Create(second, secondShare) })
+            {
+                var smoValue = (PlanValueSmo)value.GetPlanValueSmos().AddNew();
+                smoValue.SetSmo(share.Item1);
+                var months = (MonthValueSmos.PlanItemMonthValues)context.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true);
+                SetMonths(months, share.Item2);
+                context.Save(months);
+                smoValue.SetPlanItemMonthValuesSmo(months);
+            }
+            context.Save(item);
+            return (PlanRequestEntity)context.Find("FIES.PLAN_REQUEST", request.PrimaryKey);
+        }
+
+        [Fact]
+        public void SmoNegotiationRowsAreCreatedAndSent()
+        {
+            InsuranceOrgRef first, second;
+            PlanValue value;
+            PlanRequestEntity request = SavedRequest(60m, out first, out second, out value);
+
+            var create = new Process("PlanValueSmoNegotiationCreateProcess", request);
+            create.SetParameterValue("SmoListParameter", new List<EntityRecord> { first, second });
+            create.Run();
+
+            List<object[]> statuses = Rows("FIES.SMO_PLAN_REQUEST_STATUS", "PlanRequest", request, "SmoPlanRequestStatusID", "Smo", "Status");
+            Assert.Equal(new[] { first.PrimaryKey, second.PrimaryKey }.OrderBy(k => k), statuses.Select(r => r[1]).OrderBy(k => k));
+            List<object[]> itemSmos = Rows("FIES.PLAN_ITEM_SMO", "PlanItem", value.GetPlanItem(), "PlanItemSmoID", "SmoPlanRequestStatus");
+            Assert.Equal(statuses.Select(r => r[0]).OrderBy(k => k), itemSmos.Select(r => r[1]).OrderBy(k => k));
+            List<object[]> shares = Rows("FIES.PLAN_VALUE_SMO", "PlanValue", value, "PlanItemSmo");
+            Assert.Equal(itemSmos.Select(r => r[0]).OrderBy(k => k), shares.Select(r => r[0]).OrderBy(k => k));
+
+            // Run again, create adds nothing; send marks the insurers' entries as sent (status 1).
+            create.Run();
+            Assert.Equal(2, Rows("FIES.SMO_PLAN_REQUEST_STATUS", "PlanRequest", request, "Smo").Count);
+            request = (PlanRequestEntity)context.Find("FIES.PLAN_REQUEST", request.PrimaryKey);
+            var send = new Process("PlanValueSmoNegotiationSendProcess", request);
+            send.SetParameterValue("SmoListParameter", request.SmoPlanRequestStatuses());
+            send.Run();
+            Assert.All(Rows("FIES.SMO_PLAN_REQUEST_STATUS", "PlanRequest", request, "Status"), r => Assert.Equal(1, Convert.ToInt32(r[0])));
+        }
+
+        [Fact]
+        public void SmoSharesThatDoNotAddUpToTheYearValuesStopTheNegotiation()
+        {
+            InsuranceOrgRef first, second;
+            PlanValue value;
+            PlanRequestEntity request = SavedRequest(50m, out first, out second, out value);
+
+            var create = new Process("PlanValueSmoNegotiationCreateProcess", request);
+            create.SetParameterValue("SmoListParameter", new List<EntityRecord> { first, second });
+            ProcessOutput output = create.Run();
+
+            var message = (MessageBoxArgs)((Process)output[create]).Object;
+            Assert.Equal("Все суммы по месяцам должны совпадать с годовыми значениями!", message.Message);
+            Assert.Empty(Rows("FIES.SMO_PLAN_REQUEST_STATUS", "PlanRequest", request, "Smo"));
+        }
+    }
+}
