@@ -41,10 +41,25 @@ namespace Caldanix.Tests
             return (T)context.Create(dataName, true);
         }
 
-        static void SetMonths(EntityRecord values, decimal january)
+        /// <summary>The month column of today (the period the SMO values are checked for).</summary>
+        static string ThisMonth
+        {
+            get { return Months[DateTime.Now.Month - 1]; }
+        }
+
+        static void SetMonths(EntityRecord values, decimal thisMonth)
         {
             foreach (string month in Months)
-                values.SetFieldValue(new Schema.FieldDescriptor(month), month == "January" ? january : 0m);
+                values.SetFieldValue(new Schema.FieldDescriptor(month), month == ThisMonth ? thisMonth : 0m);
+        }
+
+        EntityRecord Saved(string dataName, params object[] fieldsAndValues)
+        {
+            EntityRecord record = context.Create(dataName, true);
+            for (int i = 0; i < fieldsAndValues.Length; i += 2)
+                record.SetFieldValue(new Schema.FieldDescriptor((string)fieldsAndValues[i]), fieldsAndValues[i + 1]);
+            context.Save(record);
+            return record;
         }
 
         /// <summary>The fields of the stored rows whose link field holds the record's key.</summary>
@@ -56,7 +71,7 @@ namespace Caldanix.Tests
             return remote.Execute(request);
         }
 
-        /// <summary>A saved plan request with one plan item whose one value (100 in January) is shared 40/60 by two insurers.</summary>
+        /// <summary>A saved plan request with one plan item whose one value (100 this month) is shared by two insurers (40 and the second share).</summary>
         PlanRequestEntity SavedRequest(decimal secondShare, out InsuranceOrgRef first, out InsuranceOrgRef second, out PlanValue value)
         {
             var period = Create<PlanContext>("FIES.PLAN_PERIOD");
@@ -64,6 +79,7 @@ namespace Caldanix.Tests
             context.Save(period);
             var parameter = Create<ParameterDefinition>("FIES.PLAN_PARAMETER");
             parameter.GetParameterType().SetValue(1);
+            parameter.GetName().SetValue("Посещения");
             context.Save(parameter);
             first = Create<InsuranceOrgRef>("FIES.SMO");
             context.Save(first);
@@ -77,6 +93,7 @@ namespace Caldanix.Tests
             var request = Create<PlanRequestEntity>("FIES.PLAN_REQUEST");
             request.GetFields()["PlanID"].SetValue(plan.PrimaryKey);
             request.SetPlanPeriod(period);
+            request.SetMo((Fies.Organizations.AccountInfo)Saved("FIES.MO", "NAM_MOP", "Поликлиника 1"));
             context.Save(request);
             var item = Create<PathSegments>("FIES.PLAN_ITEM");
             item.GetFields()[PathSegments.PlanColumn].SetValue(request);
@@ -125,6 +142,24 @@ namespace Caldanix.Tests
             send.SetParameterValue("SmoListParameter", request.SmoPlanRequestStatuses());
             send.Run();
             Assert.All(Rows("FIES.SMO_PLAN_REQUEST_STATUS", "PlanRequest", request, "Status"), r => Assert.Equal(1, Convert.ToInt32(r[0])));
+        }
+
+        [Fact]
+        public void SmoValuesInARequestAreCheckedAgainstTheFactsOfThisMonth()
+        {
+            InsuranceOrgRef first, second;
+            PlanValue value;
+            PlanRequestEntity request = SavedRequest(60m, out first, out second, out value);
+            EntityRecord section = Saved("FIES.PERIOD_SECTION", "PeriodAlias", ThisMonth, "Name", "Текущий месяц", "DateBegin", DateTime.Today.AddYears(-1));
+            foreach (var fact in new[] { Tuple.Create(first, 45m), Tuple.Create(second, 50m) })
+                Saved("FIES.FACT_ITEM", "FactYear", DateTime.Now.Year, "Mo", request.GetMo(), "PeriodSection", section,
+                    "Smo", fact.Item1, "PlanParameter", value.GetPlanParameter(), "Value", fact.Item2);
+
+            var validate = new Process("ValidateSmoValuesInRequest", request);
+            validate.SetParameterValue("sections", new ExpressionList());
+            ProcessOutput output = validate.Run();
+
+            Assert.Equal("Посещения\t" + first.PrimaryKey + "\tфакт: 45.00, \tплан: 40.00", output[validate]);
         }
 
         [Fact]

@@ -149,7 +149,7 @@ namespace DataAccess
         /// Ties the records of a sub-query to the outer record through the path: a child set at its
         /// end gives the children's link to the set's owner, a link the referenced record's key.
         /// </summary>
-        private static string PathLink(Path path, Scope scope, Scope inner)
+        private string PathLink(Path path, Scope scope, Scope inner)
         {
             Scope owner = ScopeOf(path, scope);
             List<ConfigOption> columns = path.Columns;
@@ -273,7 +273,7 @@ namespace DataAccess
         }
 
         /// <summary>The SQL of the column at the end of the path, joining the links on the way.</summary>
-        private static string Column(Path path, Scope scope, bool keyOfLast)
+        private string Column(Path path, Scope scope, bool keyOfLast)
         {
             List<string> names = path.GetNames(scope.Definition);
             string alias = scope.Alias;
@@ -289,13 +289,29 @@ namespace DataAccess
                 {
                     joined = Tuple.Create(scope.Alias + "_" + scope.JoinAliases.Count, target);
                     scope.JoinAliases[prefix] = joined;
-                    scope.Joins.Add(string.Format("LEFT JOIN {0} {1} ON {1}.{2} = {3}.{4}", SqlDataProvider.TableName(target), joined.Item1,
-                        SqlDataProvider.Quote(target.KeyName), alias, SqlDataProvider.Quote(link.Name)));
+                    scope.Joins.Add(string.Format("LEFT JOIN {0} {1} ON {1}.{2} = {3}", SqlDataProvider.TableName(target), joined.Item1,
+                        SqlDataProvider.Quote(target.KeyName), link.IsStored ? alias + "." + SqlDataProvider.Quote(link.Name) : Version(link, path.Columns[i] as Schema.FieldDescriptor, alias, definition)));
                 }
                 alias = joined.Item1;
                 definition = target;
             }
             return alias + "." + SqlDataProvider.Quote(names.Count == 0 ? definition.KeyName : names[names.Count - 1]);
+        }
+
+        /// <summary>
+        /// The key a version link of the record leads to: the newest later version (a record whose
+        /// link column holds the record's key) dated on or before the date argument (today without
+        /// one), else the record itself.
+        /// </summary>
+        private string Version(FieldDefinition link, Schema.FieldDescriptor segment, string alias, ObjectDefinition definition)
+        {
+            var later = new Scope { Definition = definition, Alias = "t" + aliasCount++ };
+            string date = Column(new Path(link.VersionDate.Split('.').Select(n => (ConfigOption)new Schema.FieldDescriptor(n)).ToArray()), later, false);
+            string asOf = segment != null && segment.Arguments != null && segment.Arguments.Count > 0 ? Value(segment.Arguments[0], later) : Parameter(DateTime.Today);
+            string key = alias + "." + SqlDataProvider.Quote(definition.KeyName);
+            return string.Format("COALESCE((SELECT {0}.{1} FROM {2} {0} {3} WHERE {0}.{4} = CAST({5} AS text) AND ({6} IS NULL OR {6} <= {7}) ORDER BY {6} DESC NULLS LAST LIMIT 1), {5})",
+                later.Alias, SqlDataProvider.Quote(definition.KeyName), SqlDataProvider.TableName(definition), string.Join(" ", later.Joins),
+                SqlDataProvider.Quote(link.LinkField), key, date, asOf);
         }
 
         private static string Operator(OperatorKind kind)

@@ -14,8 +14,14 @@ namespace DataObjects
         public FieldKind Kind;
         /// <summary>Data name of the referenced object (Link) or of the child objects (Set).</summary>
         public string Target;
-        /// <summary>For a Set: the Link column of the child that points back to the owner.</summary>
+        /// <summary>
+        /// For a Set: the Link column of the child that points back to the owner. For a computed
+        /// Link to its own object (a version link): the column of a later version that holds the
+        /// key of the version it replaces.
+        /// </summary>
         public string LinkField;
+        /// <summary>For a version link: the path (names joined by dots) of the date a version takes effect on.</summary>
+        public string VersionDate;
         public bool Required;
         /// <summary>The record computes the value (its CalculateParameter hook) each time it is read.</summary>
         public bool Computed;

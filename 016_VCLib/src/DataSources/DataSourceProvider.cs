@@ -95,6 +95,7 @@ namespace DataSources
                     field.Kind = (FieldKind)Enum.Parse(typeof(FieldKind), fieldNode.GetAttribute("Kind"));
                     field.Target = fieldNode.HasAttribute("Target") ? NormalizeName(fieldNode.GetAttribute("Target")) : null;
                     field.LinkField = fieldNode.HasAttribute("Link") ? fieldNode.GetAttribute("Link") : null;
+                    field.VersionDate = fieldNode.HasAttribute("VersionDate") ? fieldNode.GetAttribute("VersionDate") : null;
                     field.Required = fieldNode.GetAttribute("Required") == "1";
                     field.Hidden = fieldNode.GetAttribute("Hidden") == "1";
                     field.Computed = fieldNode.GetAttribute("Computed") == "1";
