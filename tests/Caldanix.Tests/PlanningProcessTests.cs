@@ -20,7 +20,7 @@ namespace Caldanix.Tests
     /// The planning processes on the running server (C8 SMO negotiation, C9 correction requests
     /// from a meeting protocol, C15 plan recalculation), sent as the client sends them.
     /// </summary>
-    public class PlanningProcessTests : IClassFixture<RunningServer>
+    public class PlanningProcessTests : IClassFixture<RunningServer>, IDisposable
     {
         static readonly string[] Months = { "January", "February", "March", "April", "May", "June", "July", "August", "September", "October", "November", "December" };
         readonly RunningServer server;
@@ -34,6 +34,17 @@ namespace Caldanix.Tests
             FiesTypeRegistration.FiesTypeRegistry.RegisterEntityTypes(AppContext.GetInstance());
             remote = (IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem"));
             context = new DataContext(remote);
+            // As on a client: the records' rules read through the server.
+            DataContext.Current = context;
+            // The periods of the year (a section per month column, numbered 1 to 12), as the server's database holds them.
+            if (remote.Execute(new DataRequest("FIES.PERIOD_SECTION", null) { Fields = new ExpressionList(new[] { new Schema.FieldDescriptor("PeriodAlias") }) }).Count == 0)
+                for (int month = 1; month <= 12; month++)
+                    Saved("FIES.PERIOD_SECTION", "PeriodAlias", Months[month - 1], "Periods", month, "Name", Months[month - 1], "DateBegin", new DateTime(2000, 1, 1));
+        }
+
+        public void Dispose()
+        {
+            DataContext.Current = null;
         }
 
         T Create<T>(string dataName) where T : EntityRecord
@@ -81,19 +92,18 @@ namespace Caldanix.Tests
             parameter.GetParameterType().SetValue(1);
             parameter.GetName().SetValue("Посещения");
             context.Save(parameter);
-            first = Create<InsuranceOrgRef>("FIES.SMO");
-            context.Save(first);
-            second = Create<InsuranceOrgRef>("FIES.SMO");
-            context.Save(second);
+            first = (InsuranceOrgRef)Saved("FIES.SMO", "OGRN", Guid.NewGuid().ToString("N"), "NAM_SMOK", "СМО 1");
+            second = (InsuranceOrgRef)Saved("FIES.SMO", "OGRN", Guid.NewGuid().ToString("N"), "NAM_SMOK", "СМО 2");
 
             // The metadata has no base objects: the request's plan items link to FIES.PLAN, so the
             // request's base row is stored there under the same key.
-            var plan = Create<EntityRecord>("FIES.PLAN");
-            context.Save(plan);
+            EntityRecord mo = Saved("FIES.MO", "NAM_MOP", "Поликлиника 1");
+            EntityRecord plan = Saved("FIES.PLAN", "PlanPeriod", period, "Mo", mo, "DocumentDate", DateTime.Today.AddDays(-1));
             var request = Create<PlanRequestEntity>("FIES.PLAN_REQUEST");
             request.GetFields()["PlanID"].SetValue(plan.PrimaryKey);
             request.SetPlanPeriod(period);
-            request.SetMo((Fies.Organizations.AccountInfo)Saved("FIES.MO", "NAM_MOP", "Поликлиника 1"));
+            request.SetMo((Fies.Organizations.AccountInfo)mo);
+            request.SetFieldValue(new Schema.FieldDescriptor("DocumentDate"), DateTime.Today.AddDays(-1));
             context.Save(request);
             var item = Create<PathSegments>("FIES.PLAN_ITEM");
             item.GetFields()[PathSegments.PlanColumn].SetValue(request);
@@ -145,12 +155,42 @@ namespace Caldanix.Tests
         }
 
         [Fact]
+        public void CurrentPlanSmoValuesAreRecalculatedFromTheInsurersCoefficients()
+        {
+            InsuranceOrgRef first, second;
+            PlanValue value;
+            PlanRequestEntity request = SavedRequest(60m, out first, out second, out value);
+            // The insurers' coefficients (percent per month, 100 in all): the first insurer now takes the whole value.
+            EntityRecord group = context.Create("FIES.SMO_COEF_GROUP", true);
+            group.SetFieldValue(new Schema.FieldDescriptor("DateStart"), DateTime.Today.AddYears(-1));
+            group.SetFieldValue(new Schema.FieldDescriptor("Mo"), request.GetMo());
+            group.SetFieldValue(new Schema.FieldDescriptor("PlanPeriod"), request.GetPlanPeriod());
+            foreach (var coefficient in new[] { Tuple.Create(first, 100m), Tuple.Create(second, 0m) })
+            {
+                EntityRecord months = ((PlanValueSmoSet)group.GetFields()["SmoCoefMonthValues"]).AddNew();
+                foreach (string month in Months)
+                    months.SetFieldValue(new Schema.FieldDescriptor(month), coefficient.Item2);
+                months.SetFieldValue(new Schema.FieldDescriptor("Smo"), coefficient.Item1);
+            }
+            context.Save(group);
+
+            new Process("RecalculateCurrentPlanSmoValuesProcess", new[] { request.PrimaryKey.ToString() }).Run();
+
+            var shares = new Dictionary<object, decimal>();
+            foreach (object[] row in Rows("FIES.PLAN_VALUE_SMO", "PlanValue", value, "Smo", "PlanItemMonthValuesSmo"))
+                shares[row[0]] = (decimal)context.Find("FIES.PLAN_ITEM_MONTH_VALUES_SMO", row[1]).GetFieldValue(new Schema.FieldDescriptor(ThisMonth));
+            Assert.Equal(100m, shares[first.PrimaryKey]);
+            Assert.Equal(0m, shares[second.PrimaryKey]);
+        }
+
+        [Fact]
         public void SmoValuesInARequestAreCheckedAgainstTheFactsOfThisMonth()
         {
             InsuranceOrgRef first, second;
             PlanValue value;
             PlanRequestEntity request = SavedRequest(60m, out first, out second, out value);
-            EntityRecord section = Saved("FIES.PERIOD_SECTION", "PeriodAlias", ThisMonth, "Name", "Текущий месяц", "DateBegin", DateTime.Today.AddYears(-1));
+            EntityRecord section = context.Find("FIES.PERIOD_SECTION", remote.Execute(new DataRequest("FIES.PERIOD_SECTION",
+                new BinaryExpression(new Schema.FieldDescriptor("PeriodAlias"), new ArrayValue(ThisMonth))) { Fields = new ExpressionList(new ConfigOption[] { ExpressionType.IdField }) })[0][0]);
             foreach (var fact in new[] { Tuple.Create(first, 45m), Tuple.Create(second, 50m) })
                 Saved("FIES.FACT_ITEM", "FactYear", DateTime.Now.Year, "Mo", request.GetMo(), "PeriodSection", section,
                     "Smo", fact.Item1, "PlanParameter", value.GetPlanParameter(), "Value", fact.Item2);

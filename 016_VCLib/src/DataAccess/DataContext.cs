@@ -127,6 +127,8 @@ namespace DataAccess
         private void MarkSaved(EntityRecord record)
         {
             record.Attach(this, true);
+            foreach (EntityRecord owned in SqlDataProvider.OwnedRecords(record))
+                owned.Attach(this, true);
             foreach (DataField field in record.GetFields())
             {
                 var set = field as PlanValueSmoSet;

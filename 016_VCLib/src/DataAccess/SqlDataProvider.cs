@@ -198,6 +198,9 @@ namespace DataAccess
         private static void SaveRecord(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord record)
         {
             ObjectDefinition definition = record.Description;
+            foreach (EntityRecord owned in OwnedRecords(record))
+                if (owned.IsNew || owned.IsChanged())
+                    SaveRecord(connection, transaction, owned);
             var values = new List<DataField>();
             foreach (DataField field in record.GetFields())
                 if (field.Definition.Computed && field.Definition.IsStored)
@@ -237,6 +240,21 @@ namespace DataAccess
                     child.GetFields()[set.Definition.LinkField].RawValue = record.PrimaryKey;
                     SaveRecord(connection, transaction, child);
                 }
+            }
+        }
+
+        /// <summary>
+        /// The records the record's links hold that belong to it: their object links back to the
+        /// record's object (as month values to their plan value). They are saved with the record,
+        /// before it, as its row refers to them.
+        /// </summary>
+        internal static IEnumerable<EntityRecord> OwnedRecords(EntityRecord record)
+        {
+            foreach (DataField field in record.GetFields())
+            {
+                EntityRecord owned = field is LinkField && field.Definition.IsStored ? ((LinkField)field).Loaded : null;
+                if (owned != null && owned.Description.Fields.Any(f => f.Kind == FieldKind.Link && f.Target == record.Description.Name))
+                    yield return owned;
             }
         }
 

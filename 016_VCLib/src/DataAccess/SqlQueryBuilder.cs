@@ -135,6 +135,9 @@ namespace DataAccess
             {
                 if (comparison.Right is DataRequest)
                     result = leftSql + " IN (" + SubRequest((DataRequest)comparison.Right, scope) + ")";
+                else if (((IEnumerable)constant).Cast<object>().Select(v => Lexem.AsValue(v)).FirstOrDefault() is string)
+                    // Keys given as text (e.g. ids a client sends as strings) compare with the column as text.
+                    result = "CAST(" + leftSql + " AS text) = ANY(" + ArrayParameter(constant) + ")";
                 else
                     result = leftSql + " = ANY(" + ArrayParameter(constant) + ")";
             }

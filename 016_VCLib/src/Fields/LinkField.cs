@@ -35,6 +35,12 @@ namespace Fields
             }
         }
 
+        /// <summary>The referenced record when it is read or set already, else null (nothing is loaded).</summary>
+        internal EntityRecord Loaded
+        {
+            get { return target; }
+        }
+
         internal override object RawValue
         {
             get { return key == null && target != null ? target.PrimaryKey : key; }

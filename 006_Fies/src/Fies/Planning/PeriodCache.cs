@@ -17,7 +17,8 @@ namespace Fies.Planning
     {
         public static void AllocatePlanItemValues(PathSegments segments, Dictionary<CompositeKey, decimal[]> periodValues, bool recalculate, bool force = false, Func<object, InsuranceOrgRef> getSource = null)
         {
-            Func<object, InsuranceOrgRef> resolve = x => getSource == null ? (InsuranceOrgRef)x : getSource(x);
+            var found = new Dictionary<object, InsuranceOrgRef>();
+            Func<object, InsuranceOrgRef> resolve = x => getSource == null ? x as InsuranceOrgRef ?? SmoByOgrn(x, found) : getSource(x);
             // Takes the distinct organisations from key position 0; the order of this list sets
             // the order in which shares are taken from remaining.
             List<InsuranceOrgRef> smos = periodValues.Keys.Select(key => key.GetKeys()[0]).Distinct().Select(resolve).ToList();
