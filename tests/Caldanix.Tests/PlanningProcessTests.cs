@@ -95,12 +95,8 @@ namespace Caldanix.Tests
             first = (InsuranceOrgRef)Saved("FIES.SMO", "OGRN", Guid.NewGuid().ToString("N"), "NAM_SMOK", "СМО 1");
             second = (InsuranceOrgRef)Saved("FIES.SMO", "OGRN", Guid.NewGuid().ToString("N"), "NAM_SMOK", "СМО 2");
 
-            // The metadata has no base objects: the request's plan items link to FIES.PLAN, so the
-            // request's base row is stored there under the same key.
             EntityRecord mo = Saved("FIES.MO", "NAM_MOP", "Поликлиника 1");
-            EntityRecord plan = Saved("FIES.PLAN", "PlanPeriod", period, "Mo", mo, "DocumentDate", DateTime.Today.AddDays(-1));
             var request = Create<PlanRequestEntity>("FIES.PLAN_REQUEST");
-            request.GetFields()["PlanID"].SetValue(plan.PrimaryKey);
             request.SetPlanPeriod(period);
             request.SetMo((Fies.Organizations.AccountInfo)mo);
             request.SetFieldValue(new Schema.FieldDescriptor("DocumentDate"), DateTime.Today.AddDays(-1));

@@ -201,31 +201,40 @@ namespace DataAccess
             foreach (EntityRecord owned in OwnedRecords(record))
                 if (owned.IsNew || owned.IsChanged())
                     SaveRecord(connection, transaction, owned);
-            var values = new List<DataField>();
             foreach (DataField field in record.GetFields())
                 if (field.Definition.Computed && field.Definition.IsStored)
                     GC.KeepAlive(field.Value);
-            foreach (DataField field in record.GetFields())
-                if (field.Definition.IsStored && (record.IsNew || field.IsChanged) && !(record.IsNew && field.IsNull() && field.Definition.Kind == FieldKind.Id))
-                    values.Add(field);
-            using (var command = new NpgsqlCommand { Connection = connection, Transaction = transaction })
+            // A derived object's record is a row of each object it derives from (their columns,
+            // the same key) and one of its own; the first ancestor's insert gives the key.
+            var tables = new List<ObjectDefinition>();
+            for (ObjectDefinition table = definition; table != null; table = table.LinkParent)
+                tables.Insert(0, table);
+            foreach (ObjectDefinition table in tables)
             {
-                for (int i = 0; i < values.Count; i++)
-                    command.Parameters.AddWithValue("p" + i, values[i].RawValue ?? DBNull.Value);
-                if (record.IsNew)
+                var values = new List<DataField>();
+                foreach (DataField field in record.GetFields())
+                    if (field.Definition.IsStored && table.FindField(field.Name) != null && table.FindField(field.Name).IsStored
+                        && (record.IsNew || field.IsChanged) && !(record.IsNew && field.IsNull() && field.Definition.Kind == FieldKind.Id))
+                        values.Add(field);
+                using (var command = new NpgsqlCommand { Connection = connection, Transaction = transaction })
                 {
-                    command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2}) RETURNING {3}", TableName(definition),
-                        string.Join(", ", values.Select(v => Quote(v.Name))), string.Join(", ", values.Select((v, i) => "@p" + i)), Quote(definition.KeyName));
-                    if (values.Count == 0)
-                        command.CommandText = string.Format("INSERT INTO {0} DEFAULT VALUES RETURNING {1}", TableName(definition), Quote(definition.KeyName));
-                    record.GetFields()[definition.KeyName].RawValue = command.ExecuteScalar();
-                }
-                else if (values.Count > 0)
-                {
-                    command.Parameters.AddWithValue("key", record.PrimaryKey);
-                    command.CommandText = string.Format("UPDATE {0} SET {1} WHERE {2} = @key", TableName(definition),
-                        string.Join(", ", values.Select((v, i) => Quote(v.Name) + " = @p" + i)), Quote(definition.KeyName));
-                    command.ExecuteNonQuery();
+                    for (int i = 0; i < values.Count; i++)
+                        command.Parameters.AddWithValue("p" + i, values[i].RawValue ?? DBNull.Value);
+                    if (record.IsNew)
+                    {
+                        command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2}) RETURNING {3}", TableName(table),
+                            string.Join(", ", values.Select(v => Quote(v.Name))), string.Join(", ", values.Select((v, i) => "@p" + i)), Quote(table.KeyName));
+                        if (values.Count == 0)
+                            command.CommandText = string.Format("INSERT INTO {0} DEFAULT VALUES RETURNING {1}", TableName(table), Quote(table.KeyName));
+                        record.GetFields()[definition.KeyName].RawValue = command.ExecuteScalar();
+                    }
+                    else if (values.Count > 0)
+                    {
+                        command.Parameters.AddWithValue("key", record.PrimaryKey);
+                        command.CommandText = string.Format("UPDATE {0} SET {1} WHERE {2} = @key", TableName(table),
+                            string.Join(", ", values.Select((v, i) => Quote(v.Name) + " = @p" + i)), Quote(table.KeyName));
+                        command.ExecuteNonQuery();
+                    }
                 }
             }
             foreach (DataField field in record.GetFields())
@@ -260,12 +269,13 @@ namespace DataAccess
 
         private static void DeleteRecord(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord record)
         {
-            ObjectDefinition definition = record.Description;
-            using (var command = new NpgsqlCommand(string.Format("DELETE FROM {0} WHERE {1} = @key", TableName(definition), Quote(definition.KeyName)), connection, transaction))
-            {
-                command.Parameters.AddWithValue("key", record.PrimaryKey);
-                command.ExecuteNonQuery();
-            }
+            // The rows of the objects it derives from go with it.
+            for (ObjectDefinition definition = record.Description; definition != null; definition = definition.LinkParent)
+                using (var command = new NpgsqlCommand(string.Format("DELETE FROM {0} WHERE {1} = @key", TableName(definition), Quote(definition.KeyName)), connection, transaction))
+                {
+                    command.Parameters.AddWithValue("key", record.PrimaryKey);
+                    command.ExecuteNonQuery();
+                }
         }
 
         internal static string ColumnList(ObjectDefinition definition)

@@ -34,10 +34,13 @@ namespace DataObjects
         public Type KeyType = typeof(Guid);
         public readonly List<FieldDefinition> Fields = new List<FieldDefinition>();
 
-        /// <summary>The data object this one derives from; null (no object of the metadata derives from another).</summary>
+        /// <summary>The data name of the object this one derives from (metadata attribute Base), or null.</summary>
+        public string BaseName;
+
+        /// <summary>The data object this one derives from, or null.</summary>
         public ObjectDefinition LinkParent
         {
-            get { return null; }
+            get { return BaseName == null ? null : DataSources.DataSourceProvider.GetInstance().GetDefinition(BaseName); }
         }
 
         public void AddField(FieldDefinition field)
