@@ -81,7 +81,9 @@ public class PlanValueSmoSet : Fields.DataField, IEnumerable<EntityRecord>
     public void Add(EntityRecord child)
     {
         child.GetFields()[Definition.LinkField].SetValue(Owner);
-        Items.Add(child);
+        // A record already in the set stays there once.
+        if (!Items.Contains(child))
+            Items.Add(child);
         IsChanged = true;
     }
 

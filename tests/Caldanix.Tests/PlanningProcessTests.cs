@@ -92,10 +92,10 @@ namespace Caldanix.Tests
             parameter.GetParameterType().SetValue(1);
             parameter.GetName().SetValue("Посещения");
             context.Save(parameter);
-            first = (InsuranceOrgRef)Saved("FIES.SMO", "OGRN", Guid.NewGuid().ToString("N"), "NAM_SMOK", "СМО 1");
-            second = (InsuranceOrgRef)Saved("FIES.SMO", "OGRN", Guid.NewGuid().ToString("N"), "NAM_SMOK", "СМО 2");
+            first = (InsuranceOrgRef)Saved("FIES.SMO", "OGRN", Guid.NewGuid().ToString("N"), "SMOCOD", "1" + Guid.NewGuid().ToString("N").Substring(0, 4), "NAM_SMOK", "СМО 1", "IsActive", true);
+            second = (InsuranceOrgRef)Saved("FIES.SMO", "OGRN", Guid.NewGuid().ToString("N"), "SMOCOD", "2" + Guid.NewGuid().ToString("N").Substring(0, 4), "NAM_SMOK", "СМО 2", "IsActive", true);
 
-            EntityRecord mo = Saved("FIES.MO", "NAM_MOP", "Поликлиника 1");
+            EntityRecord mo = Saved("FIES.MO", "NAM_MOP", "Поликлиника 1", "NAM_MOK", "Поликлиника 1", "MoCode", "101");
             var request = Create<PlanRequestEntity>("FIES.PLAN_REQUEST");
             request.SetPlanPeriod(period);
             request.SetMo((Fies.Organizations.AccountInfo)mo);
@@ -105,6 +105,7 @@ namespace Caldanix.Tests
             item.GetFields()[PathSegments.PlanColumn].SetValue(request);
             value = (PlanValue)item.PlanValues.AddNew();
             value.SetPlanParameter(parameter);
+            value.GetValue().SetValue(100m);
             var year = (PlanItemMonthValues)context.Create("FIES.PLAN_ITEM_MONTH_VALUES", true);
             SetMonths(year, 100m);
             context.Save(year);
@@ -148,6 +149,38 @@ namespace Caldanix.Tests
             send.SetParameterValue("SmoListParameter", request.SmoPlanRequestStatuses());
             send.Run();
             Assert.All(Rows("FIES.SMO_PLAN_REQUEST_STATUS", "PlanRequest", request, "Status"), r => Assert.Equal(1, Convert.ToInt32(r[0])));
+        }
+
+        [Fact]
+        public void AMeetingProtocolOnOrganisationsGivesACorrectionRequestWithTheDecidedValues()
+        {
+            InsuranceOrgRef first, second;
+            PlanValue value;
+            PlanRequestEntity request = SavedRequest(60m, out first, out second, out value);
+            // Without the defaults hook (it reads the client's program settings holder).
+            EntityRecord protocol = context.Create("FIES.MEETING_PROTOCOL_ON_MO", false);
+            protocol.SetFieldValue(new Schema.FieldDescriptor("PlanPeriod"), request.GetPlanPeriod());
+            protocol.SetFieldValue(new Schema.FieldDescriptor("MeetingDate"), DateTime.Today);
+            protocol.SetFieldValue(new Schema.FieldDescriptor("ProtocolNumber"), "7");
+            protocol.SetFieldValue(new Schema.FieldDescriptor("IsApply"), true);
+            EntityRecord mo = ((PlanValueSmoSet)protocol.GetFields()["MoInProtocols"]).AddNew();
+            mo.SetFieldValue(new Schema.FieldDescriptor("Mo"), request.GetMo());
+            // The meeting decides 150 for the year instead of the 100 requested.
+            EntityRecord resolve = ((PlanValueSmoSet)mo.GetFields()["MeetingResolves"]).AddNew();
+            resolve.SetFieldValue(new Schema.FieldDescriptor("PlanParameter"), value.GetPlanParameter());
+            resolve.SetFieldValue(new Schema.FieldDescriptor("Value"), 150m);
+            context.Save(protocol);
+
+            new Process("CreateCorrectRequestsFromServer", context.Find("FIES.MEETING_PROTOCOL_ON_MO", protocol.PrimaryKey)).Run();
+
+            object correction = Rows("FIES.PROTOCOL_REQUEST_RESULT", "MeetingProtocol", protocol, "PlanRequest").Single()[0];
+            EntityRecord stored = context.Find("FIES.PLAN_REQUEST_CORRECT", correction);
+            Assert.Equal(1, Convert.ToInt32(stored.GetFieldValue(new Schema.FieldDescriptor("CorrectionType"))));
+            Assert.Equal("Корректирующая заявка по результатам протокола №7 от " + DateTime.Today.ToString("dd.MM.yyyy"), stored.GetFieldValue(new Schema.FieldDescriptor("Comment")));
+            EntityRecord item = ((PlanValueSmoSet)stored.GetFields()["PlanItems"]).Single();
+            Assert.Equal(2, Convert.ToInt32(item.GetFieldValue(new Schema.FieldDescriptor("Status"))));
+            Assert.Equal(150m, ((PlanValueSmoSet)item.GetFields()["PlanValues"]).Single().GetFieldValue(new Schema.FieldDescriptor("Value")));
+            Assert.Equal(100m, context.Find("FIES.PLAN_VALUE", value.PrimaryKey).GetFieldValue(new Schema.FieldDescriptor("Value")));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DataObjects;
 using DataSources;
 using EntityFactories;
@@ -126,9 +127,9 @@ namespace DataAccess
 
         private void MarkSaved(EntityRecord record)
         {
+            foreach (EntityRecord linked in SqlDataProvider.LinkedRecordsToSave(record).ToList())
+                linked.Attach(this, true);
             record.Attach(this, true);
-            foreach (EntityRecord owned in SqlDataProvider.OwnedRecords(record))
-                owned.Attach(this, true);
             foreach (DataField field in record.GetFields())
             {
                 var set = field as PlanValueSmoSet;

@@ -197,10 +197,39 @@ namespace DataAccess
 
         private static void SaveRecord(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord record)
         {
+            if (!Saving.Add(record))
+                return;
+            try
+            {
+                foreach (EntityRecord linked in LinkedRecordsToSave(record))
+                    SaveRecord(connection, transaction, linked);
+                WriteRecord(connection, transaction, record);
+            }
+            finally
+            {
+                Saving.Remove(record);
+            }
+        }
+
+        /// <summary>The records being saved on this thread (a record a new link leads back to is not saved twice).</summary>
+        [ThreadStatic]
+        private static HashSet<EntityRecord> savingRecords;
+
+        private static HashSet<EntityRecord> Saving
+        {
+            get { return savingRecords ?? (savingRecords = new HashSet<EntityRecord>(ReferenceComparer.Instance)); }
+        }
+
+        private sealed class ReferenceComparer : IEqualityComparer<EntityRecord>
+        {
+            public static readonly ReferenceComparer Instance = new ReferenceComparer();
+            public bool Equals(EntityRecord x, EntityRecord y) { return ReferenceEquals(x, y); }
+            public int GetHashCode(EntityRecord record) { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(record); }
+        }
+
+        private static void WriteRecord(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord record)
+        {
             ObjectDefinition definition = record.Description;
-            foreach (EntityRecord owned in OwnedRecords(record))
-                if (owned.IsNew || owned.IsChanged())
-                    SaveRecord(connection, transaction, owned);
             foreach (DataField field in record.GetFields())
                 if (field.Definition.Computed && field.Definition.IsStored)
                     GC.KeepAlive(field.Value);
@@ -253,17 +282,17 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// The records the record's links hold that belong to it: their object links back to the
-        /// record's object (as month values to their plan value). They are saved with the record,
-        /// before it, as its row refers to them.
+        /// The records the record's links hold that are saved with it, before it (its row refers
+        /// to them): new ones, and changed ones that belong to it (their object links back to the
+        /// record's object, as month values to their plan value).
         /// </summary>
-        internal static IEnumerable<EntityRecord> OwnedRecords(EntityRecord record)
+        internal static IEnumerable<EntityRecord> LinkedRecordsToSave(EntityRecord record)
         {
             foreach (DataField field in record.GetFields())
             {
-                EntityRecord owned = field is LinkField && field.Definition.IsStored ? ((LinkField)field).Loaded : null;
-                if (owned != null && owned.Description.Fields.Any(f => f.Kind == FieldKind.Link && f.Target == record.Description.Name))
-                    yield return owned;
+                EntityRecord linked = field is LinkField && field.Definition.IsStored ? ((LinkField)field).Loaded : null;
+                if (linked != null && (linked.IsNew || linked.IsChanged() && linked.Description.Fields.Any(f => f.Kind == FieldKind.Link && f.Target == record.Description.Name)))
+                    yield return linked;
             }
         }
 
