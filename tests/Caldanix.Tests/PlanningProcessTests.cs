@@ -151,12 +151,9 @@ namespace Caldanix.Tests
             Assert.All(Rows("FIES.SMO_PLAN_REQUEST_STATUS", "PlanRequest", request, "Status"), r => Assert.Equal(1, Convert.ToInt32(r[0])));
         }
 
-        [Fact]
-        public void AMeetingProtocolOnOrganisationsGivesACorrectionRequestWithTheDecidedValues()
+        /// <summary>A saved meeting protocol on the request's organisation (number 7, today) deciding the year's value of the plan value's parameter.</summary>
+        EntityRecord SavedProtocol(PlanRequestEntity request, PlanValue value, decimal decided)
         {
-            InsuranceOrgRef first, second;
-            PlanValue value;
-            PlanRequestEntity request = SavedRequest(60m, out first, out second, out value);
             // Without the defaults hook (it reads the client's program settings holder).
             EntityRecord protocol = context.Create("FIES.MEETING_PROTOCOL_ON_MO", false);
             protocol.SetFieldValue(new Schema.FieldDescriptor("PlanPeriod"), request.GetPlanPeriod());
@@ -165,11 +162,21 @@ namespace Caldanix.Tests
             protocol.SetFieldValue(new Schema.FieldDescriptor("IsApply"), true);
             EntityRecord mo = ((PlanValueSmoSet)protocol.GetFields()["MoInProtocols"]).AddNew();
             mo.SetFieldValue(new Schema.FieldDescriptor("Mo"), request.GetMo());
-            // The meeting decides 150 for the year instead of the 100 requested.
             EntityRecord resolve = ((PlanValueSmoSet)mo.GetFields()["MeetingResolves"]).AddNew();
             resolve.SetFieldValue(new Schema.FieldDescriptor("PlanParameter"), value.GetPlanParameter());
-            resolve.SetFieldValue(new Schema.FieldDescriptor("Value"), 150m);
+            resolve.SetFieldValue(new Schema.FieldDescriptor("Value"), decided);
             context.Save(protocol);
+            return protocol;
+        }
+
+        [Fact]
+        public void AMeetingProtocolOnOrganisationsGivesACorrectionRequestWithTheDecidedValues()
+        {
+            InsuranceOrgRef first, second;
+            PlanValue value;
+            PlanRequestEntity request = SavedRequest(60m, out first, out second, out value);
+            // The meeting decides 150 for the year instead of the 100 requested.
+            EntityRecord protocol = SavedProtocol(request, value, 150m);
 
             new Process("CreateCorrectRequestsFromServer", context.Find("FIES.MEETING_PROTOCOL_ON_MO", protocol.PrimaryKey)).Run();
 
@@ -181,6 +188,67 @@ namespace Caldanix.Tests
             Assert.Equal(2, Convert.ToInt32(item.GetFieldValue(new Schema.FieldDescriptor("Status"))));
             Assert.Equal(150m, ((PlanValueSmoSet)item.GetFields()["PlanValues"]).Single().GetFieldValue(new Schema.FieldDescriptor("Value")));
             Assert.Equal(100m, context.Find("FIES.PLAN_VALUE", value.PrimaryKey).GetFieldValue(new Schema.FieldDescriptor("Value")));
+        }
+
+        [Fact]
+        public void AProtocolNotAppliedBuildsNoRequestAndARerunMayNotDeleteTheRequestsOfAnotherOrganisation()
+        {
+            InsuranceOrgRef first, second;
+            PlanValue value;
+            PlanRequestEntity request = SavedRequest(60m, out first, out second, out value);
+            EntityRecord protocol = SavedProtocol(request, value, 150m);
+            EntityRecord stored = context.Find("FIES.MEETING_PROTOCOL_ON_MO", protocol.PrimaryKey);
+            stored.SetFieldValue(new Schema.FieldDescriptor("IsApply"), false);
+            context.Save(stored);
+            new Process("CreateCorrectRequestsFromServer", context.Find("FIES.MEETING_PROTOCOL_ON_MO", protocol.PrimaryKey)).Run();
+            Assert.Empty(Rows("FIES.PROTOCOL_REQUEST_RESULT", "MeetingProtocol", protocol, "PlanRequest"));
+
+            stored = context.Find("FIES.MEETING_PROTOCOL_ON_MO", protocol.PrimaryKey);
+            stored.SetFieldValue(new Schema.FieldDescriptor("IsApply"), true);
+            context.Save(stored);
+            new Process("CreateCorrectRequestsFromServer", context.Find("FIES.MEETING_PROTOCOL_ON_MO", protocol.PrimaryKey)).Run();
+            object built = Rows("FIES.PROTOCOL_REQUEST_RESULT", "MeetingProtocol", protocol, "PlanRequest").Single()[0];
+
+            // A rerun deletes the requests built before; they are past editing (status 5), and
+            // nobody of their organisation runs it.
+            var rerun = new Process("CreateCorrectRequestsFromServer", context.Find("FIES.MEETING_PROTOCOL_ON_MO", protocol.PrimaryKey));
+            var refused = Assert.Throws<Exception>(() => rerun.Run());
+            Assert.Equal("Заявку можно удалять только на стадии редактирования или вы должны быть пользователем организации - автора!", refused.Message);
+            Assert.Equal(built, Rows("FIES.PROTOCOL_REQUEST_RESULT", "MeetingProtocol", protocol, "PlanRequest").Single()[0]);
+            Assert.NotNull(context.Find("FIES.PLAN_REQUEST_CORRECT", built));
+        }
+
+        [Fact]
+        public void PlanItemValuesAreRebuiltForTheActiveParameters()
+        {
+            EntityRecord period = Saved("FIES.PLAN_PERIOD", "Year", DateTime.Now.Year);
+            EntityRecord mo = Saved("FIES.MO", "NAM_MOP", "Поликлиника 2", "NAM_MOK", "Поликлиника 2", "MoCode", "102");
+            EntityRecord retired = Saved("FIES.PLAN_PARAMETER", "Name", "Койко-дни", "ParameterType", 1, "IsActive", false);
+            EntityRecord active = Saved("FIES.PLAN_PARAMETER", "Name", "Обращения", "ParameterType", 1, "IsActive", true, "IsMonthSplit", true);
+            EntityRecord request = Saved("FIES.PLAN_REQUEST", "PlanPeriod", period, "Mo", mo, "DocumentDate", DateTime.Today);
+            EntityRecord item = Saved("FIES.PLAN_ITEM", "Plan", request);
+            Saved("FIES.PLAN_VALUE", "PlanItem", item, "PlanParameter", retired, "Value", 5m);
+
+            var recalculate = new Process("RecalculatePlanItemValuesProcess");
+            recalculate.SetParameterValue("UIListActiveFilter", new BinaryExpression(new Schema.FieldDescriptor("PlanID"), new ArrayValue(request.PrimaryKey)));
+            recalculate.Run();
+
+            object[] rebuilt = Rows("FIES.PLAN_VALUE", "PlanItem", item, "PlanParameter", "PlanItemMonthValues").Single();
+            Assert.Equal(active.PrimaryKey, rebuilt[0]);
+            Assert.NotNull(rebuilt[1]);
+        }
+
+        [Fact]
+        public void ARequestThatCannotBeRecalculatedStopsTheRecalculationWithItsNumber()
+        {
+            // Neither dated nor of a plan period: its start date is not known.
+            EntityRecord request = Saved("FIES.PLAN_REQUEST", "Mo", Saved("FIES.MO", "NAM_MOP", "Поликлиника 3", "NAM_MOK", "Поликлиника 3", "MoCode", "103"), "CreateDate", null, "DocumentDate", null);
+
+            var recalculate = new Process("RecalculatePlanItemValuesProcess");
+            recalculate.SetParameterValue("UIListActiveFilter", new BinaryExpression(new Schema.FieldDescriptor("PlanID"), new ArrayValue(request.PrimaryKey)));
+            var refused = Assert.Throws<ProcessException>(() => recalculate.Run());
+
+            Assert.Equal("Ошибка при обработке заявки с идентификатором \"" + request.PrimaryKey + "\" (1/1)", refused.Message);
         }
 
         [Fact]

@@ -139,7 +139,7 @@ namespace VCLib.Server
                 if (runs || component.GetSubscriptions().Any(d => names.Any(n => Matches(d, n, dataName))))
                     followers.Add(component);
             }
-            if (runners.Count == 0 && kernel == null && process.Name != ProcedureProcess)
+            if (runners.Count == 0 && kernel == null && process.Name != ProcedureProcess && process.Name != BlankProcess)
                 throw new ProcessException("No server component runs the process " + process.Name);
             foreach (ProcessBase follower in followers)
                 (follower as ProcessHolderBase)?.Load();
@@ -177,6 +177,9 @@ namespace VCLib.Server
             Notify(ActionMode.Executed, process, output, followers);
             done.Add(Tuple.Create(process, followers));
         }
+
+        /// <summary>A process that does nothing itself: it carries the processes added to it, run in one transaction.</summary>
+        internal const string BlankProcess = "BLANK_PROCESS";
 
         /// <summary>The process DataProcessFactory.CreateProcedure makes: its Object names the stored procedure.</summary>
         internal const string ProcedureProcess = "KERNEL_PROCEDURE";
