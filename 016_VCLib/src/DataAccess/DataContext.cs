@@ -127,8 +127,10 @@ namespace DataAccess
 
         private void MarkSaved(EntityRecord record)
         {
-            foreach (EntityRecord linked in SqlDataProvider.LinkedRecordsToSave(record).ToList())
-                linked.Attach(this, true);
+            // Only the database provider saves them with the record (over remoting a link sends its key alone).
+            if (Provider is SqlDataProvider)
+                foreach (EntityRecord linked in SqlDataProvider.LinkedRecordsToSave(record).ToList())
+                    linked.Attach(this, true);
             record.Attach(this, true);
             foreach (DataField field in record.GetFields())
             {
