@@ -135,6 +135,9 @@ namespace DataAccess
             {
                 if (comparison.Right is DataRequest)
                     result = leftSql + " IN (" + SubRequest((DataRequest)comparison.Right, scope) + ")";
+                else if (((IEnumerable)constant).Cast<object>().Select(v => Lexem.AsValue(v)).FirstOrDefault() is string)
+                    // Keys given as text (e.g. ids a client sends as strings) compare with the column as text.
+                    result = "CAST(" + leftSql + " AS text) = ANY(" + ArrayParameter(constant) + ")";
                 else
                     result = leftSql + " = ANY(" + ArrayParameter(constant) + ")";
             }
@@ -303,7 +306,7 @@ namespace DataAccess
                     joined = Tuple.Create(scope.Alias + "_" + scope.JoinAliases.Count, target);
                     scope.JoinAliases[prefix] = joined;
                     scope.Joins.Add(string.Format("LEFT JOIN {0} {1} ON {1}.{2} = {3}", SqlDataProvider.TableName(target), joined.Item1,
-                        SqlDataProvider.Quote(target.KeyName), function ?? alias + "." + SqlDataProvider.Quote(link.Name)));
+                        SqlDataProvider.Quote(target.KeyName), function ?? (link.IsStored ? alias + "." + SqlDataProvider.Quote(link.Name) : Version(link, path.Columns[i] as Schema.FieldDescriptor, alias, definition))));
                 }
                 alias = joined.Item1;
                 definition = target;
@@ -326,6 +329,22 @@ namespace DataAccess
             var arguments = new List<string> { alias + "." + SqlDataProvider.Quote(definition.KeyName) };
             arguments.AddRange(keyed.Arguments.Select(a => Parameter(Lexem.EvaluateOption(a, null, null))));
             return field.Function + "(" + string.Join(", ", arguments) + ")";
+        }
+
+        /// <summary>
+        /// The key a version link of the record leads to: the newest later version (a record whose
+        /// link column holds the record's key) dated on or before the date argument (today without
+        /// one), else the record itself.
+        /// </summary>
+        private string Version(FieldDefinition link, Schema.FieldDescriptor segment, string alias, ObjectDefinition definition)
+        {
+            var later = new Scope { Definition = definition, Alias = "t" + aliasCount++ };
+            string date = Column(new Path(link.VersionDate.Split('.').Select(n => (ConfigOption)new Schema.FieldDescriptor(n)).ToArray()), later, false);
+            string asOf = segment != null && segment.Arguments != null && segment.Arguments.Count > 0 ? Value(segment.Arguments[0], later) : Parameter(DateTime.Today);
+            string key = alias + "." + SqlDataProvider.Quote(definition.KeyName);
+            return string.Format("COALESCE((SELECT {0}.{1} FROM {2} {0} {3} WHERE {0}.{4} = CAST({5} AS text) AND ({6} IS NULL OR {6} <= {7}) ORDER BY {6} DESC NULLS LAST LIMIT 1), {5})",
+                later.Alias, SqlDataProvider.Quote(definition.KeyName), SqlDataProvider.TableName(definition), string.Join(" ", later.Joins),
+                SqlDataProvider.Quote(link.LinkField), key, date, asOf);
         }
 
         private static string Operator(OperatorKind kind)
