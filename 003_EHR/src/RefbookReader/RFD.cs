@@ -7,7 +7,7 @@ using CsvUtilities;
 
 namespace RefbookReader
 {
-	internal class DelimitedFileReader : IDisposable
+	public class DelimitedFileReader : IDisposable
 	{
 		readonly TextReader reader;
 		Dictionary<int, string> Structure;

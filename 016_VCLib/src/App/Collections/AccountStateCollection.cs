@@ -5,6 +5,7 @@ namespace App.Collections
     /// <summary>
     /// Records a query or a chooser gave, in their order.
     /// </summary>
+    [System.Serializable]
     public class AccountStateCollection : EntityCollection
     {
         /// <summary>The record at the index (a client record class: NodeInterop.AccountState).</summary>

@@ -1,0 +1,293 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using DataAccess;
+using EHR.Entities;
+using EHR.Entities.MessageObjects;
+using EntityFactories;
+using Npgsql;
+using Xunit;
+using Process = VCLib.Common.Process;
+
+namespace Caldanix.Tests
+{
+    /// <summary>
+    /// The stand-in NSI service (stubs/NsiService, started as the README says, on a free port) and
+    /// a running server whose endpoint "SOAPServPortType" points at it. The EHR holders read the
+    /// loaded books when the server starts, so a first server loads the insurers book (two
+    /// versions) and the document types book from the stand-in and is given the dependency row of
+    /// an attribute and the additional parameter of the insurers book, as a client gives them;
+    /// the tests run on a second server started on a copy of that database.
+    /// </summary>
+    public sealed class EhrServer : IDisposable
+    {
+        public const string InsurersOid = "1.2.643.5.1.13.13.99.2.366";
+        public const string DocumentTypesOid = "1.2.643.5.1.13.13.99.2.195";
+
+        readonly System.Diagnostics.Process nsi;
+        readonly RunningServer loader;
+
+        public EhrServer()
+        {
+            string address = "http://127.0.0.1:" + RunningServer.FreePort() + "/nsi";
+            nsi = System.Diagnostics.Process.Start(new ProcessStartInfo("mono", Path.Combine(TestSettings.RepoRoot, "bin", "NsiService.exe") + " " + address) { UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.StartsWith("NSI service listening", nsi.StandardOutput.ReadLine());
+            // The EHR record classes, so that the records the server sends back are of them here too.
+            EhrServices.ServiceRegistrar.Register(null);
+
+            loader = new RunningServer(config => PointAtNsi(config, address));
+            Connect(loader);
+            Load("EHR.EHR_RUS_MDN366", InsurersOid, "1.1");
+            Versions = new[] { Load("EHR.EHR_RUS_MDN366", InsurersOid, null) };
+            Load("EHR.EHR_RUS", DocumentTypesOid, null);
+            EntityRecord entity = Save("VCLib.ENTITIES", "EntityID", EntityRecord.GetSectionByName("FIES.MO").GetId(), "Name", "FIES.MO");
+            EntityRecord attribute = Save("EHR.EHR_ATTRIBUTE", "Code", "INSURER", "Name", "Страховая организация");
+            EntityRecord book = Save("EHR.EHR_REF_BOOK", "RefCode", "EHR.EHR_RUS_MDN366", "Reference", "MDN366", "Oid", InsurersOid);
+            Save("EHR.EHR_REFERENCE", "Entity", entity, "Attribute", attribute, "PId", book, "RefId", book);
+            EntityRecord unloaded = Save("EHR.EHR_REF_BOOK", "RefCode", "EHR.EHR_RUS_F032", "Reference", "F032");
+            Save("EHR.EHR_REFERENCE", "Entity", entity, "Attribute", "LICENCE", "PId", unloaded, "RefId", null);
+            EntityRecord consultation = Context.Find("EHR.EHR_RUS", Rows("select \"EhrRusID\" from \"EHR\".\"EHR_RUS\" where \"IdEHR\" = 75").Single()[0]);
+            EntityRecord parameter = Save("EHR.ADDITIONAL_EHR_REF_BOOKS_PARAMS", "EhrRef", Context.Find("EHR.EHR_RUS_REF_BOOKS", Versions[0]), "DocumentType", consultation);
+            Save("EHR.ADDITIONAL_EHR_REF_BOOKS_FIELDS", "AdditionalParams", parameter, "FieldNumber", 4, "FieldValue", "Страховщик пациента");
+            loader.Stop();
+            Npgsql.NpgsqlConnection.ClearAllPools();
+
+            string copyOf = ConnectionString;
+            Server = new RunningServer(config =>
+            {
+                PointAtNsi(config, address);
+                string database = new NpgsqlConnectionStringBuilder(((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString")).Database;
+                using (var connection = new NpgsqlConnection(new NpgsqlConnectionStringBuilder(copyOf) { Database = "postgres" }.ConnectionString))
+                {
+                    connection.Open();
+                    new NpgsqlCommand("create database \"" + database + "\" template \"" + new NpgsqlConnectionStringBuilder(copyOf).Database + "\"", connection).ExecuteNonQuery();
+                }
+            });
+            Connect(Server);
+        }
+
+        static void PointAtNsi(XmlDocument config, string address)
+        {
+            ((XmlElement)config.SelectSingleNode("//client/endpoint[@name='SOAPServPortType']")).SetAttribute("address", address);
+        }
+
+        void Connect(RunningServer server)
+        {
+            server.Connect();
+            Context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
+            var config = new XmlDocument();
+            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
+            ConnectionString = ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString");
+        }
+
+        public RunningServer Server { get; private set; }
+        public DataContext Context { get; private set; }
+        public string ConnectionString { get; private set; }
+        /// <summary>The newest version of the insurers book (1.2).</summary>
+        public Guid[] Versions { get; private set; }
+
+        /// <summary>Loads a version of a book from the NSI service on the server (the newest one without a version); gives the id of the version.</summary>
+        public Guid Load(string entity, string oid, string version)
+        {
+            var load = new Process("LoadRefBookProcess");
+            load.SetParameterValue("EhrEntity", entity);
+            load.SetParameterValue("OID", oid);
+            if (version != null)
+                load.SetParameterValue("CurrVersion", version);
+            return (Guid)load.Run()[load];
+        }
+
+        public EntityRecord Save(string dataName, params object[] columnsAndValues)
+        {
+            EntityRecord record = Context.Create(dataName, false);
+            for (int i = 0; i < columnsAndValues.Length; i += 2)
+            {
+                object value = columnsAndValues[i + 1];
+                if (value is string && (string)columnsAndValues[i] == "Attribute")
+                    value = Save("EHR.EHR_ATTRIBUTE", "Code", value);
+                record.SetFieldValue(new Schema.FieldDescriptor((string)columnsAndValues[i]), value);
+            }
+            Context.Save(record);
+            return record;
+        }
+
+        public List<object[]> Rows(string sql, params object[] values)
+        {
+            var rows = new List<object[]>();
+            using (var connection = new NpgsqlConnection(ConnectionString))
+            {
+                connection.Open();
+                using (var command = new NpgsqlCommand(sql, connection))
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        command.Parameters.AddWithValue("p" + i, values[i]);
+                    using (var reader = command.ExecuteReader())
+                        while (reader.Read())
+                        {
+                            var row = new object[reader.FieldCount];
+                            reader.GetValues(row);
+                            rows.Add(row);
+                        }
+                }
+            }
+            return rows;
+        }
+
+        public void Dispose()
+        {
+            Process.Runner = null;
+            if (Server != null)
+                Server.Dispose();
+            loader.Dispose();
+            nsi.Kill();
+            nsi.WaitForExit();
+        }
+    }
+
+    /// <summary>
+    /// The EHR reference books on the running server: each process of the EHR plug-in sent over
+    /// remoting as a client sends it, on the books loaded from the stand-in NSI service.
+    /// </summary>
+    public class EhrTests : IClassFixture<EhrServer>
+    {
+        readonly EhrServer ehr;
+
+        public EhrTests(EhrServer ehr)
+        {
+            this.ehr = ehr;
+        }
+
+        static Process Run(string name, params object[] parametersAndValues)
+        {
+            var process = new Process(name);
+            for (int i = 0; i < parametersAndValues.Length; i += 2)
+                process.SetParameterValue((string)parametersAndValues[i], parametersAndValues[i + 1]);
+            process.SetDataValue("output", process.Run());
+            return process;
+        }
+
+        static object Result(Process process)
+        {
+            return ((VCLib.Common.ProcessOutput)process.GetDataValue("output"))[process];
+        }
+
+        [Fact]
+        public void ABookLoadedFromTheNsiServiceLandsInTheTables()
+        {
+            Guid id = ehr.Load("EHR.EHR_RUS", EhrServer.DocumentTypesOid, null);
+            Assert.Equal(new object[] { "EHR_RUS", "3.4", EhrServer.DocumentTypesOid, true, "EHR.EHR_RUS" },
+                ehr.Rows("select b.\"Code\", b.\"CurrVersion\", b.\"OID\", b.\"isActual\", e.\"Name\" from \"EHR\".\"EHR_RUS_REF_BOOKS\" b join \"VCLib\".\"ENTITIES\" e on e.\"EntityID\" = b.\"Entities\" where b.\"EhrRusRefBooksID\" = @p0", id).Single());
+            Assert.Equal(new[] { "75 Протокол консультации", "76 Направление на госпитализацию" },
+                ehr.Rows("select \"CodeEHR\" || ' ' || \"NameEHR\" from \"EHR\".\"EHR_RUS\" where \"EhrRusRefBooks\" = @p0 order by \"IdEHR\"", id).Select(r => (string)r[0]));
+
+            // A version read from a CSV file of the book (RefbookReader) instead of the service.
+            var file = new Process("LoadRefBookProcess");
+            file.SetParameterValue("EhrEntity", "EHR.EHR_RUS");
+            file.SetParameterValue("FileName", Path.Combine(TestSettings.RepoRoot, "003_EHR", "samples", "doctypes.csv"));
+            file.SetParameterValue("CurrVersion", "3.3");
+            Guid fromFile = (Guid)file.Run()[file];
+            Assert.Equal(new[] { "75|Протокол консультации", "77|Выписной эпикриз; стационар", "|Справка" },
+                ehr.Rows("select coalesce(\"CodeEHR\", '') || '|' || \"NameEHR\" from \"EHR\".\"EHR_RUS\" where \"EhrRusRefBooks\" = @p0 order by \"IdEHR\"", fromFile).Select(r => (string)r[0]));
+
+            // A version the service does not hold (it answers with a fault): nothing is loaded.
+            Assert.ThrowsAny<Exception>(() => ehr.Load("EHR.EHR_RUS", EhrServer.DocumentTypesOid, "3.5"));
+            Assert.Empty(ehr.Rows("select 1 from \"EHR\".\"EHR_RUS_REF_BOOKS\" where \"CurrVersion\" = '3.5'"));
+        }
+    
+        [Fact]
+        public void TheBookCacheGivesABooksRowAndItsRowForADocumentType()
+        {
+            var asked = new List<RequestedEhrDictionary>
+            {
+                new RequestedEhrDictionary { EhrCode = "MDN366" },
+                new RequestedEhrDictionary { EhrCode = "MDN366", DocumentType = "75" },
+                new RequestedEhrDictionary { EhrCode = "MDN366", DocumentType = "76" },
+            };
+            var rows = (List<EhrRefBooks>)Result(Run("GetRefBooksProcess", "ListOfDictionaries", asked));
+            Assert.Equal(new object[] { "MDN366", EhrServer.InsurersOid, "1.2", null }, new object[] { rows[0].Code, rows[0].CodeSystem, rows[0].CurrVersion, rows[0].DisplayName });
+            Assert.Equal(new object[] { "MDN366", "1.2", "Страховщик пациента", "75" }, new object[] { rows[1].Code, rows[1].CurrVersion, rows[1].DisplayName, rows[1].CDADocumentType });
+            Assert.Null(rows[2]);
+
+            var single = (EhrRefBooks)Result(Run("GetRefBooksProcess", "CodeEHR", "MDN366", "CDADocumentType", "75"));
+            Assert.Equal("Страховщик пациента", single.DisplayName);
+            Assert.Equal("1.2", Result(Run("GetRefBookLatestVersionProcess", "CodeEHR", "MDN366")));
+            Assert.Null(Result(Run("GetRefBookLatestVersionProcess", "CodeEHR", "F032")));
+        }
+
+        [Fact]
+        public void DependencyLookupsGiveTheLoadedBookOfAnAttributeAndItsEntries()
+        {
+            Process check = Run("CheckRecordExist", "entity", "FIES.MO", "attribute", "INSURER");
+            Assert.Equal("MDN366", Result(check));
+            Assert.Equal(EhrServer.InsurersOid, ((VCLib.Common.ProcessOutput)check.GetDataValue("output"))["oid"]);
+            Assert.Equal(ehr.Versions[0], Result(Run("CheckRecordExist", "entity", "FIES.MO", "attribute", "INSURER", "outEhrRusRefBook", true)));
+
+            var entry = (AttributeValue)Result(Run("GetEhrProcess", "entity", "FIES.MO", "attribute", "INSURER", "code", "01003"));
+            Assert.Equal("СМО Забота", entry.GetFieldValue(AttributeValue.NameEhr));
+            Assert.Equal(3, ((List<EntityRecord>)Result(Run("GetEhrProcess", "entity", "FIES.MO", "attribute", "INSURER"))).Count);
+
+            Assert.Contains("Загрузите справочник с кодом: RUS_F032", Assert.ThrowsAny<Exception>(() => Run("CheckRecordExist", "entity", "FIES.MO", "attribute", "LICENCE")).Message);
+            Assert.Contains("не заведена запись", Assert.ThrowsAny<Exception>(() => Run("GetEhrProcess", "entity", "FIES.MO", "attribute", "ADDRESS")).Message);
+        }
+
+        [Fact]
+        public void EntriesComeByOidVersionAndColumnAndTheLatestDownloadedVersionIsKnown()
+        {
+            Assert.Equal("1.2", Result(Run("GetLatestDownloadedVersionDictionaryProcess", "EhrEntity", "EHR.EHR_RUS_MDN366")));
+            var older = (AttributeValue)Result(Run("GetEhrItemProcess", "OID", EhrServer.InsurersOid, "CurrVersion", "1.1", "Column", "CodeEHR", "Value", "01002"));
+            Assert.Equal("СМО Здоровье", older.GetFieldValue(AttributeValue.NameEhr));
+            var latest = (AttributeValue)Result(Run("GetEhrForClientProcess", "OID", EhrServer.InsurersOid, "Column", "CodeEHR", "Value", "01002"));
+            Assert.Equal("СМО Здоровье-Плюс", latest.GetFieldValue(AttributeValue.NameEhr));
+
+            Assert.ThrowsAny<Exception>(() => Run("GetEhrItemProcess", "OID", EhrServer.InsurersOid, "CurrVersion", "1.1", "Column", "CodeEHR", "Value", "01003"));
+            Assert.ThrowsAny<Exception>(() => Run("GetEhrItemProcess", "OID", EhrServer.InsurersOid, "CurrVersion", "2.0", "Column", "CodeEHR", "Value", "01001"));
+        }
+
+        [Fact]
+        public void TheInsurerOfACodeIsItsLastModifiedEntry()
+        {
+            var insurer = (AttributeValue)Result(Run("GetEhrRusMdn366ByCodeProcess", "SmoCode", "01002"));
+            Assert.Equal("СМО Здоровье-Плюс", insurer.GetFieldValue(AttributeValue.NameEhr));
+            Assert.Null(Result(Run("GetEhrRusMdn366ByCodeProcess", "SmoCode", "99999")));
+        }
+
+        [Fact]
+        public void TheCopyScriptInsertsTheVersionAndItsEntries()
+        {
+            Process script = Run("EHRDictionaryScriptInsertProcess", "EhrRusRefBooksID", ehr.Versions[0]);
+            string text = (string)((VCLib.Common.ProcessOutput)script.GetDataValue("output"))["result"];
+            Assert.Contains("e.EntName = 'EHR_RUS_MDN366'", text);
+            Assert.Contains("select newid(), 'MDN366', 'MDN366', '1.2', ", text);
+            // The entries of the version: the first names the columns of the temporary table, the others follow it.
+            Assert.Contains("'01001' as CodeEHR", text);
+            Assert.Contains("select @EhrRusRefBooksID, NEWID(), @EntityID, 3, '01003', 'СМО Забота'", text);
+            Assert.Contains("insert into EHR.T_EHR_RUS (EhrRusRefBooks, EhrRusID, type_, IdEHR, CodeEHR, NameEHR)", text);
+        }
+
+        [Fact]
+        public void SavingTreeRowsRunsTheRecalculationOncePerHeadProcess()
+        {
+            EntityRecord first = ehr.Context.Create("EHR.EHR_RUS_TREE", false);
+            first.SetFieldValue(EhrObject.EentityIdColumn, 7);
+            EntityRecord second = ehr.Context.Create("EHR.EHR_RUS_TREE", false);
+            second.SetFieldValue(EhrObject.EentityIdColumn, 8);
+            var save = new Process("Save", first);
+            save.Add(new Process("Save", second));
+            save.Run();
+            Assert.Equal(new object[] { 7, 8 }, ehr.Rows("select \"Eentity_id\" from \"EHR\".\"EHR_RUS_TREE\" order by 1").Select(r => r[0]));
+        }
+
+        [Fact]
+        public void DeletingABooksParameterDeletesTheBookVersionItBelongsTo()
+        {
+            EntityRecord version = ehr.Save("EHR.EHR_RUS_REF_BOOKS", "Code", "F011", "CurrVersion", "1.0");
+            EntityRecord parameter = ehr.Save("EHR.ADDITIONAL_EHR_REF_BOOKS_PARAMS", "EhrRef", version);
+            new Process("Delete", parameter).Run();
+            Assert.Empty(ehr.Rows("select 1 from \"EHR\".\"ADDITIONAL_EHR_REF_BOOKS_PARAMS\" where \"AdditionalEhrRefBooksParamsID\" = @p0", parameter.PrimaryKey));
+            Assert.Empty(ehr.Rows("select 1 from \"EHR\".\"EHR_RUS_REF_BOOKS\" where \"EhrRusRefBooksID\" = @p0", version.PrimaryKey));
+        }
+    }
+}
