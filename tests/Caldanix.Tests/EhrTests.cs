@@ -34,39 +34,61 @@ namespace Caldanix.Tests
         {
             string address = "http://127.0.0.1:" + RunningServer.FreePort() + "/nsi";
             nsi = System.Diagnostics.Process.Start(new ProcessStartInfo("mono", Path.Combine(TestSettings.RepoRoot, "bin", "NsiService.exe") + " " + address) { UseShellExecute = false, RedirectStandardOutput = true });
-            Assert.StartsWith("NSI service listening", nsi.StandardOutput.ReadLine());
+            try
+            {
+                Assert.StartsWith("NSI service listening", nsi.StandardOutput.ReadLine());
+                loader = Prepare(address);
+            }
+            catch
+            {
+                nsi.Kill();
+                throw;
+            }
+        }
+
+        RunningServer Prepare(string address)
+        {
             // The EHR record classes, so that the records the server sends back are of them here too.
             EhrServices.ServiceRegistrar.Register(null);
 
-            loader = new RunningServer(config => PointAtNsi(config, address));
-            Connect(loader);
-            Load("EHR.EHR_RUS_MDN366", InsurersOid, "1.1");
-            Versions = new[] { Load("EHR.EHR_RUS_MDN366", InsurersOid, null) };
-            Load("EHR.EHR_RUS", DocumentTypesOid, null);
-            EntityRecord entity = Save("VCLib.ENTITIES", "EntityID", EntityRecord.GetSectionByName("FIES.MO").GetId(), "Name", "FIES.MO");
-            EntityRecord attribute = Save("EHR.EHR_ATTRIBUTE", "Code", "INSURER", "Name", "Страховая организация");
-            EntityRecord book = Save("EHR.EHR_REF_BOOK", "RefCode", "EHR.EHR_RUS_MDN366", "Reference", "MDN366", "Oid", InsurersOid);
-            Save("EHR.EHR_REFERENCE", "Entity", entity, "Attribute", attribute, "PId", book, "RefId", book);
-            EntityRecord unloaded = Save("EHR.EHR_REF_BOOK", "RefCode", "EHR.EHR_RUS_F032", "Reference", "F032");
-            Save("EHR.EHR_REFERENCE", "Entity", entity, "Attribute", "LICENCE", "PId", unloaded, "RefId", null);
-            EntityRecord consultation = Context.Find("EHR.EHR_RUS", Rows("select \"EhrRusID\" from \"EHR\".\"EHR_RUS\" where \"IdEHR\" = 75").Single()[0]);
-            EntityRecord parameter = Save("EHR.ADDITIONAL_EHR_REF_BOOKS_PARAMS", "EhrRef", Context.Find("EHR.EHR_RUS_REF_BOOKS", Versions[0]), "DocumentType", consultation);
-            Save("EHR.ADDITIONAL_EHR_REF_BOOKS_FIELDS", "AdditionalParams", parameter, "FieldNumber", 4, "FieldValue", "Страховщик пациента");
-            loader.Stop();
-            Npgsql.NpgsqlConnection.ClearAllPools();
-
-            string copyOf = ConnectionString;
-            Server = new RunningServer(config =>
+            var loader = new RunningServer(config => PointAtNsi(config, address));
+            try
             {
-                PointAtNsi(config, address);
-                string database = new NpgsqlConnectionStringBuilder(((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString")).Database;
-                using (var connection = new NpgsqlConnection(new NpgsqlConnectionStringBuilder(copyOf) { Database = "postgres" }.ConnectionString))
+                Connect(loader);
+                Load("EHR.EHR_RUS_MDN366", InsurersOid, "1.1");
+                InsurersVersion = Load("EHR.EHR_RUS_MDN366", InsurersOid, null);
+                Load("EHR.EHR_RUS", DocumentTypesOid, null);
+                EntityRecord entity = Save("VCLib.ENTITIES", "EntityID", EntityRecord.GetSectionByName("FIES.MO").GetId(), "Name", "FIES.MO");
+                EntityRecord attribute = Save("EHR.EHR_ATTRIBUTE", "Code", "INSURER", "Name", "Страховая организация");
+                EntityRecord book = Save("EHR.EHR_REF_BOOK", "RefCode", "EHR.EHR_RUS_MDN366", "Reference", "MDN366", "Oid", InsurersOid);
+                Save("EHR.EHR_REFERENCE", "Entity", entity, "Attribute", attribute, "PId", book, "RefId", book);
+                EntityRecord unloaded = Save("EHR.EHR_REF_BOOK", "RefCode", "EHR.EHR_RUS_F032", "Reference", "F032");
+                Save("EHR.EHR_REFERENCE", "Entity", entity, "Attribute", Save("EHR.EHR_ATTRIBUTE", "Code", "LICENCE"), "PId", unloaded);
+                EntityRecord consultation = Context.Find("EHR.EHR_RUS", Rows("select \"EhrRusID\" from \"EHR\".\"EHR_RUS\" where \"IdEHR\" = 75").Single()[0]);
+                EntityRecord parameter = Save("EHR.ADDITIONAL_EHR_REF_BOOKS_PARAMS", "EhrRef", Context.Find("EHR.EHR_RUS_REF_BOOKS", InsurersVersion), "DocumentType", consultation);
+                Save("EHR.ADDITIONAL_EHR_REF_BOOKS_FIELDS", "AdditionalParams", parameter, "FieldNumber", 4, "FieldValue", "Страховщик пациента");
+                loader.Stop();
+                Npgsql.NpgsqlConnection.ClearAllPools();
+
+                string copyOf = ConnectionString;
+                Server = new RunningServer(config =>
                 {
-                    connection.Open();
-                    new NpgsqlCommand("create database \"" + database + "\" template \"" + new NpgsqlConnectionStringBuilder(copyOf).Database + "\"", connection).ExecuteNonQuery();
-                }
-            });
-            Connect(Server);
+                    PointAtNsi(config, address);
+                    string database = new NpgsqlConnectionStringBuilder(((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString")).Database;
+                    using (var connection = new NpgsqlConnection(new NpgsqlConnectionStringBuilder(copyOf) { Database = "postgres" }.ConnectionString))
+                    {
+                        connection.Open();
+                        new NpgsqlCommand("create database \"" + database + "\" template \"" + new NpgsqlConnectionStringBuilder(copyOf).Database + "\"", connection).ExecuteNonQuery();
+                    }
+                });
+                Connect(Server);
+            }
+            catch
+            {
+                loader.Dispose();
+                throw;
+            }
+            return loader;
         }
 
         static void PointAtNsi(XmlDocument config, string address)
@@ -87,7 +109,7 @@ namespace Caldanix.Tests
         public DataContext Context { get; private set; }
         public string ConnectionString { get; private set; }
         /// <summary>The newest version of the insurers book (1.2).</summary>
-        public Guid[] Versions { get; private set; }
+        public Guid InsurersVersion { get; private set; }
 
         /// <summary>Loads a version of a book from the NSI service on the server (the newest one without a version); gives the id of the version.</summary>
         public Guid Load(string entity, string oid, string version)
@@ -104,12 +126,7 @@ namespace Caldanix.Tests
         {
             EntityRecord record = Context.Create(dataName, false);
             for (int i = 0; i < columnsAndValues.Length; i += 2)
-            {
-                object value = columnsAndValues[i + 1];
-                if (value is string && (string)columnsAndValues[i] == "Attribute")
-                    value = Save("EHR.EHR_ATTRIBUTE", "Code", value);
-                record.SetFieldValue(new Schema.FieldDescriptor((string)columnsAndValues[i]), value);
-            }
+                record.SetFieldValue(new Schema.FieldDescriptor((string)columnsAndValues[i]), columnsAndValues[i + 1]);
             Context.Save(record);
             return record;
         }
@@ -160,18 +177,19 @@ namespace Caldanix.Tests
             this.ehr = ehr;
         }
 
-        static Process Run(string name, params object[] parametersAndValues)
+        static Process Make(string name, params object[] parametersAndValues)
         {
             var process = new Process(name);
             for (int i = 0; i < parametersAndValues.Length; i += 2)
                 process.SetParameterValue((string)parametersAndValues[i], parametersAndValues[i + 1]);
-            process.SetDataValue("output", process.Run());
             return process;
         }
 
-        static object Result(Process process)
+        /// <summary>Runs the process on the server; gives its result.</summary>
+        static object Ask(string name, params object[] parametersAndValues)
         {
-            return ((VCLib.Common.ProcessOutput)process.GetDataValue("output"))[process];
+            Process process = Make(name, parametersAndValues);
+            return process.Run()[process];
         }
 
         [Fact]
@@ -184,11 +202,8 @@ namespace Caldanix.Tests
                 ehr.Rows("select \"CodeEHR\" || ' ' || \"NameEHR\" from \"EHR\".\"EHR_RUS\" where \"EhrRusRefBooks\" = @p0 order by \"IdEHR\"", id).Select(r => (string)r[0]));
 
             // A version read from a CSV file of the book (RefbookReader) instead of the service.
-            var file = new Process("LoadRefBookProcess");
-            file.SetParameterValue("EhrEntity", "EHR.EHR_RUS");
-            file.SetParameterValue("FileName", Path.Combine(TestSettings.RepoRoot, "003_EHR", "samples", "doctypes.csv"));
-            file.SetParameterValue("CurrVersion", "3.3");
-            Guid fromFile = (Guid)file.Run()[file];
+            var fromFile = (Guid)Ask("LoadRefBookProcess", "EhrEntity", "EHR.EHR_RUS", "CurrVersion", "3.3",
+                "FileName", Path.Combine(TestSettings.RepoRoot, "003_EHR", "samples", "doctypes.csv"));
             Assert.Equal(new[] { "75|Протокол консультации", "77|Выписной эпикриз; стационар", "|Справка" },
                 ehr.Rows("select coalesce(\"CodeEHR\", '') || '|' || \"NameEHR\" from \"EHR\".\"EHR_RUS\" where \"EhrRusRefBooks\" = @p0 order by \"IdEHR\"", fromFile).Select(r => (string)r[0]));
 
@@ -196,7 +211,7 @@ namespace Caldanix.Tests
             Assert.ThrowsAny<Exception>(() => ehr.Load("EHR.EHR_RUS", EhrServer.DocumentTypesOid, "3.5"));
             Assert.Empty(ehr.Rows("select 1 from \"EHR\".\"EHR_RUS_REF_BOOKS\" where \"CurrVersion\" = '3.5'"));
         }
-    
+
         [Fact]
         public void TheBookCacheGivesABooksRowAndItsRowForADocumentType()
         {
@@ -206,59 +221,59 @@ namespace Caldanix.Tests
                 new RequestedEhrDictionary { EhrCode = "MDN366", DocumentType = "75" },
                 new RequestedEhrDictionary { EhrCode = "MDN366", DocumentType = "76" },
             };
-            var rows = (List<EhrRefBooks>)Result(Run("GetRefBooksProcess", "ListOfDictionaries", asked));
+            var rows = (List<EhrRefBooks>)Ask("GetRefBooksProcess", "ListOfDictionaries", asked);
             Assert.Equal(new object[] { "MDN366", EhrServer.InsurersOid, "1.2", null }, new object[] { rows[0].Code, rows[0].CodeSystem, rows[0].CurrVersion, rows[0].DisplayName });
             Assert.Equal(new object[] { "MDN366", "1.2", "Страховщик пациента", "75" }, new object[] { rows[1].Code, rows[1].CurrVersion, rows[1].DisplayName, rows[1].CDADocumentType });
             Assert.Null(rows[2]);
 
-            var single = (EhrRefBooks)Result(Run("GetRefBooksProcess", "CodeEHR", "MDN366", "CDADocumentType", "75"));
+            var single = (EhrRefBooks)Ask("GetRefBooksProcess", "CodeEHR", "MDN366", "CDADocumentType", "75");
             Assert.Equal("Страховщик пациента", single.DisplayName);
-            Assert.Equal("1.2", Result(Run("GetRefBookLatestVersionProcess", "CodeEHR", "MDN366")));
-            Assert.Null(Result(Run("GetRefBookLatestVersionProcess", "CodeEHR", "F032")));
+            Assert.Equal("1.2", Ask("GetRefBookLatestVersionProcess", "CodeEHR", "MDN366"));
+            Assert.Null(Ask("GetRefBookLatestVersionProcess", "CodeEHR", "F032"));
         }
 
         [Fact]
         public void DependencyLookupsGiveTheLoadedBookOfAnAttributeAndItsEntries()
         {
-            Process check = Run("CheckRecordExist", "entity", "FIES.MO", "attribute", "INSURER");
-            Assert.Equal("MDN366", Result(check));
-            Assert.Equal(EhrServer.InsurersOid, ((VCLib.Common.ProcessOutput)check.GetDataValue("output"))["oid"]);
-            Assert.Equal(ehr.Versions[0], Result(Run("CheckRecordExist", "entity", "FIES.MO", "attribute", "INSURER", "outEhrRusRefBook", true)));
+            Process check = Make("CheckRecordExist", "entity", "FIES.MO", "attribute", "INSURER");
+            VCLib.Common.ProcessOutput output = check.Run();
+            Assert.Equal("MDN366", output[check]);
+            Assert.Equal(EhrServer.InsurersOid, output["oid"]);
+            Assert.Equal(ehr.InsurersVersion, Ask("CheckRecordExist", "entity", "FIES.MO", "attribute", "INSURER", "outEhrRusRefBook", true));
 
-            var entry = (AttributeValue)Result(Run("GetEhrProcess", "entity", "FIES.MO", "attribute", "INSURER", "code", "01003"));
+            var entry = (AttributeValue)Ask("GetEhrProcess", "entity", "FIES.MO", "attribute", "INSURER", "code", "01003");
             Assert.Equal("СМО Забота", entry.GetFieldValue(AttributeValue.NameEhr));
-            Assert.Equal(3, ((List<EntityRecord>)Result(Run("GetEhrProcess", "entity", "FIES.MO", "attribute", "INSURER"))).Count);
+            Assert.Equal(3, ((List<EntityRecord>)Ask("GetEhrProcess", "entity", "FIES.MO", "attribute", "INSURER")).Count);
 
-            Assert.Contains("Загрузите справочник с кодом: RUS_F032", Assert.ThrowsAny<Exception>(() => Run("CheckRecordExist", "entity", "FIES.MO", "attribute", "LICENCE")).Message);
-            Assert.Contains("не заведена запись", Assert.ThrowsAny<Exception>(() => Run("GetEhrProcess", "entity", "FIES.MO", "attribute", "ADDRESS")).Message);
+            Assert.Contains("Загрузите справочник с кодом: RUS_F032", Assert.ThrowsAny<Exception>(() => Ask("CheckRecordExist", "entity", "FIES.MO", "attribute", "LICENCE")).Message);
+            Assert.Contains("не заведена запись", Assert.ThrowsAny<Exception>(() => Ask("GetEhrProcess", "entity", "FIES.MO", "attribute", "ADDRESS")).Message);
         }
 
         [Fact]
         public void EntriesComeByOidVersionAndColumnAndTheLatestDownloadedVersionIsKnown()
         {
-            Assert.Equal("1.2", Result(Run("GetLatestDownloadedVersionDictionaryProcess", "EhrEntity", "EHR.EHR_RUS_MDN366")));
-            var older = (AttributeValue)Result(Run("GetEhrItemProcess", "OID", EhrServer.InsurersOid, "CurrVersion", "1.1", "Column", "CodeEHR", "Value", "01002"));
+            Assert.Equal("1.2", Ask("GetLatestDownloadedVersionDictionaryProcess", "EhrEntity", "EHR.EHR_RUS_MDN366"));
+            var older = (AttributeValue)Ask("GetEhrItemProcess", "OID", EhrServer.InsurersOid, "CurrVersion", "1.1", "Column", "CodeEHR", "Value", "01002");
             Assert.Equal("СМО Здоровье", older.GetFieldValue(AttributeValue.NameEhr));
-            var latest = (AttributeValue)Result(Run("GetEhrForClientProcess", "OID", EhrServer.InsurersOid, "Column", "CodeEHR", "Value", "01002"));
+            var latest = (AttributeValue)Ask("GetEhrForClientProcess", "OID", EhrServer.InsurersOid, "Column", "CodeEHR", "Value", "01002");
             Assert.Equal("СМО Здоровье-Плюс", latest.GetFieldValue(AttributeValue.NameEhr));
 
-            Assert.ThrowsAny<Exception>(() => Run("GetEhrItemProcess", "OID", EhrServer.InsurersOid, "CurrVersion", "1.1", "Column", "CodeEHR", "Value", "01003"));
-            Assert.ThrowsAny<Exception>(() => Run("GetEhrItemProcess", "OID", EhrServer.InsurersOid, "CurrVersion", "2.0", "Column", "CodeEHR", "Value", "01001"));
+            Assert.ThrowsAny<Exception>(() => Ask("GetEhrItemProcess", "OID", EhrServer.InsurersOid, "CurrVersion", "1.1", "Column", "CodeEHR", "Value", "01003"));
+            Assert.ThrowsAny<Exception>(() => Ask("GetEhrItemProcess", "OID", EhrServer.InsurersOid, "CurrVersion", "2.0", "Column", "CodeEHR", "Value", "01001"));
         }
 
         [Fact]
         public void TheInsurerOfACodeIsItsLastModifiedEntry()
         {
-            var insurer = (AttributeValue)Result(Run("GetEhrRusMdn366ByCodeProcess", "SmoCode", "01002"));
+            var insurer = (AttributeValue)Ask("GetEhrRusMdn366ByCodeProcess", "SmoCode", "01002");
             Assert.Equal("СМО Здоровье-Плюс", insurer.GetFieldValue(AttributeValue.NameEhr));
-            Assert.Null(Result(Run("GetEhrRusMdn366ByCodeProcess", "SmoCode", "99999")));
+            Assert.Null(Ask("GetEhrRusMdn366ByCodeProcess", "SmoCode", "99999"));
         }
 
         [Fact]
         public void TheCopyScriptInsertsTheVersionAndItsEntries()
         {
-            Process script = Run("EHRDictionaryScriptInsertProcess", "EhrRusRefBooksID", ehr.Versions[0]);
-            string text = (string)((VCLib.Common.ProcessOutput)script.GetDataValue("output"))["result"];
+            string text = (string)Make("EHRDictionaryScriptInsertProcess", "EhrRusRefBooksID", ehr.InsurersVersion).Run()["result"];
             Assert.Contains("e.EntName = 'EHR_RUS_MDN366'", text);
             Assert.Contains("select newid(), 'MDN366', 'MDN366', '1.2', ", text);
             // The entries of the version: the first names the columns of the temporary table, the others follow it.
@@ -268,8 +283,9 @@ namespace Caldanix.Tests
         }
 
         [Fact]
-        public void SavingTreeRowsRunsTheRecalculationOncePerHeadProcess()
+        public void SavingTreeRowsStartsTheRecalculationOfTheirEntity()
         {
+            // The rows inserted in one head process start "RecalculateEHREntity" once, in the save's transaction.
             EntityRecord first = ehr.Context.Create("EHR.EHR_RUS_TREE", false);
             first.SetFieldValue(EhrObject.EentityIdColumn, 7);
             EntityRecord second = ehr.Context.Create("EHR.EHR_RUS_TREE", false);
