@@ -230,6 +230,16 @@ namespace Caldanix.Tests
             Assert.Equal("Страховщик пациента", single.DisplayName);
             Assert.Equal("1.2", Ask("GetRefBookLatestVersionProcess", "CodeEHR", "MDN366"));
             Assert.Null(Ask("GetRefBookLatestVersionProcess", "CodeEHR", "F032"));
+
+            // A version saved on the running server joins the cache, and its rows follow its changes.
+            EntityRecord added = ehr.Save("EHR.EHR_RUS_REF_BOOKS", "Code", "F012", "Name", "Тарифы", "CurrVersion", "2.1", "OID", "1.2.643.5.1.13.13.99.2.12");
+            Assert.Equal("Тарифы", ((EhrRefBooks)Ask("GetRefBooksProcess", "CodeEHR", "F012")).CodeSystemName);
+            added.SetFieldValue(EhrColumns.Name, "Тарифы ОМС");
+            added.SetFieldValue(EhrColumns.CurrVersion, "2.2");
+            ehr.Context.Save(added);
+            EhrRefBooks changed = (EhrRefBooks)Ask("GetRefBooksProcess", "CodeEHR", "F012");
+            Assert.Equal(new[] { "Тарифы ОМС", "2.2" }, new[] { changed.CodeSystemName, changed.CurrVersion });
+            Assert.Equal("2.2", Ask("GetRefBookLatestVersionProcess", "CodeEHR", "F012"));
         }
 
         [Fact]
