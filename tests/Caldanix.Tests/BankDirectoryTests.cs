@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Xml;
 using DataAccess;
 using EntityFactories;
-using Npgsql;
 using VCLib.Common;
 using Xunit;
 
@@ -45,7 +43,7 @@ namespace Caldanix.Tests
 
             new Process("UPDATE_BANK_INFO").Run();
 
-            var banks = Rows("SELECT \"BankID\"::text, \"BIC\", \"KS\", \"Name\", \"ShortName\", \"City\", \"Idx\", \"CreateDate\", \"EditDate\" FROM \"FIES\".\"BANK\" ORDER BY \"BIC\"");
+            var banks = server.Rows("SELECT \"BankID\"::text, \"BIC\", \"KS\", \"Name\", \"ShortName\", \"City\", \"Idx\", \"CreateDate\", \"EditDate\" FROM \"FIES\".\"BANK\" ORDER BY \"BIC\"");
             Assert.Equal(2, banks.Count);
             Assert.Equal(new object[] { "040349602", "30101810100000000602", "Банк два", DBNull.Value, "Краснодар", "350000", DBNull.Value, new DateTime(2020, 5, 6) }, banks[0].Skip(1));
             Assert.Equal(new object[] { known.PrimaryKey.ToString(), "044525225", "30101810400000000225", "Банк один", "Один", "Москва", DBNull.Value, new DateTime(2001, 2, 3), DBNull.Value }, banks[1]);
@@ -63,7 +61,7 @@ namespace Caldanix.Tests
 
             RunAs(user, new Process("LoadPayListItemProcess", file));
 
-            var items = Rows("SELECT i.\"Y\", i.\"M\", i.\"Value\", i.\"PaymentSource\", i.\"Mo\"::text, i.\"Users\"::text, i.\"BankAccount\", " +
+            var items = server.Rows("SELECT i.\"Y\", i.\"M\", i.\"Value\", i.\"PaymentSource\", i.\"Mo\"::text, i.\"Users\"::text, i.\"BankAccount\", " +
                 "o.\"OrderDate\", o.\"Number\", o.\"PaymentReceiver\", o.\"PaymentSum\", o.\"Purpose\", o.\"PayListItem\" = i.\"PayListItemID\" " +
                 "FROM \"FIES\".\"PAY_LIST_ITEM\" i JOIN \"FIES\".\"PAYMENT_ORDER\" o ON o.\"PaymentOrderID\" = i.\"PaymentOrder\" ORDER BY o.\"Number\"");
             Assert.Equal(2, items.Count);
@@ -84,7 +82,7 @@ namespace Caldanix.Tests
                 Dbf(new[] { "ACCOUNT:C:20", "DATE:D:8", "SUM:N:15:2", "NUMBER:C:10", "RECEIVER:C:40", "PURPOSE:C:60" },
                     new object[] { "40702810999999999999", new DateTime(2026, 3, 15), 5m, "99", null, null }))));
             Assert.Contains("40702810999999999999", unknown.Message);
-            Assert.Empty(Rows("SELECT 1 FROM \"FIES\".\"PAYMENT_ORDER\" WHERE \"Number\" = '99'"));
+            Assert.Empty(server.Rows("SELECT 1 FROM \"FIES\".\"PAYMENT_ORDER\" WHERE \"Number\" = '99'"));
         }
 
         [Fact]
@@ -101,7 +99,7 @@ namespace Caldanix.Tests
             process.SetParameterValue("Filename", "O001.xml");
             process.Run();
 
-            var rows = Rows("SELECT \"KOD\", \"NAME11\", \"ALFA2\", \"DATA_UPD\" FROM \"FIES\".\"O001_OKSM\" ORDER BY \"KOD\"");
+            var rows = server.Rows("SELECT \"KOD\", \"NAME11\", \"ALFA2\", \"DATA_UPD\" FROM \"FIES\".\"O001_OKSM\" ORDER BY \"KOD\"");
             Assert.Equal(new object[] { "004", "Афганистан", "AF", DBNull.Value }, rows[0]);
             Assert.Equal(new object[] { "643", "Российская Федерация", "RU", new DateTime(2020, 2, 1) }, rows[1]);
             Assert.Equal(2, rows.Count);
@@ -132,27 +130,6 @@ namespace Caldanix.Tests
             {
                 SessionProvider.Instance.CurrentUser = null;
             }
-        }
-
-        List<object[]> Rows(string sql)
-        {
-            var config = new XmlDocument();
-            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
-            string connection = ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString");
-            var rows = new List<object[]>();
-            using (var db = new NpgsqlConnection(connection))
-            {
-                db.Open();
-                using (var command = new NpgsqlCommand(sql, db))
-                using (var reader = command.ExecuteReader())
-                    while (reader.Read())
-                    {
-                        var row = new object[reader.FieldCount];
-                        reader.GetValues(row);
-                        rows.Add(row);
-                    }
-            }
-            return rows;
         }
 
         /// <summary>A dBASE III table in code page 866 with fields "NAME:TYPE:LENGTH[:DECIMALS]".</summary>

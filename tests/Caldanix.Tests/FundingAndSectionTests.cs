@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Xml;
 using DataAccess;
 using EntityFactories;
-using Npgsql;
 using VCLib.Common;
 using Xunit;
 
@@ -43,29 +40,6 @@ namespace Caldanix.Tests
             return record;
         }
 
-        List<object[]> Rows(string sql, params object[] values)
-        {
-            var config = new XmlDocument();
-            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
-            string connectionString = ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString");
-            var rows = new List<object[]>();
-            using (var connection = new NpgsqlConnection(connectionString))
-            using (var command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                for (int i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("p" + i, values[i]);
-                using (NpgsqlDataReader reader = command.ExecuteReader())
-                    while (reader.Read())
-                    {
-                        var row = new object[reader.FieldCount];
-                        reader.GetValues(row);
-                        rows.Add(row);
-                    }
-            }
-            return rows;
-        }
-
         /// <summary>A plan period of the year, an MO linked to it and the FAP funding norms of the year by population.</summary>
         EntityRecord[] FapSetting(int year)
         {
@@ -81,7 +55,7 @@ namespace Caldanix.Tests
 
         List<object[]> FapRows(EntityRecord tpCost)
         {
-            return Rows("SELECT \"Name\", \"ValueSum\" FROM \"FIES\".\"TP_COST_FAP_CALCULATION\" WHERE \"TpCost\" = @p0 ORDER BY \"Name\"", tpCost.PrimaryKey);
+            return server.Rows("SELECT \"Name\", \"ValueSum\" FROM \"FIES\".\"TP_COST_FAP_CALCULATION\" WHERE \"TpCost\" = @p0 ORDER BY \"Name\"", tpCost.PrimaryKey);
         }
 
         [Fact]
@@ -139,7 +113,7 @@ namespace Caldanix.Tests
         /// <summary>The settings of the period as "terms/type/profile" names ("-" for none), sorted.</summary>
         List<string> Settings(EntityRecord period)
         {
-            return Rows("SELECT COALESCE(t.\"UMPNAME\", '-') || '/' || COALESCE(y.\"VMPNAME\", '-') || '/' || COALESCE(p.\"PRNAME\", '-') " +
+            return server.Rows("SELECT COALESCE(t.\"UMPNAME\", '-') || '/' || COALESCE(y.\"VMPNAME\", '-') || '/' || COALESCE(p.\"PRNAME\", '-') " +
                 "FROM \"FIES\".\"SECTION_DEPEND_SETTINGS\" s LEFT JOIN \"FIES\".\"V006_MEDICAL_TERMS\" t ON t.\"MedicalTermsID\" = s.\"MedicalTerms\" " +
                 "LEFT JOIN \"FIES\".\"V008_MEDICAL_TYPE\" y ON y.\"MedicalTypeID\" = s.\"MedicalType\" LEFT JOIN \"FIES\".\"V002_PROFILE\" p ON p.\"ProfileID\" = s.\"Profile\" " +
                 "WHERE s.\"PlanPeriod\" = @p0", period.PrimaryKey).Select(r => (string)r[0]).OrderBy(t => t, StringComparer.Ordinal).ToList();

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Xml;
 using DataAccess;
 using EntityFactories;
-using Npgsql;
 using VCLib.Common;
 using Xunit;
 
@@ -102,7 +99,7 @@ namespace Caldanix.Tests
             var kept = Assert.ThrowsAny<Exception>(() => context.Delete(closed));
 
             Assert.Contains("Фин план закрыт, удаление запрещено", kept.Message);
-            Assert.Equal(new[] { 200 }, Rows("SELECT \"PeopleCount\" FROM \"FIES\".\"TP_FIN\" WHERE \"PeopleCount\" IN (100, 200)").Select(r => (int)r[0]));
+            Assert.Equal(new[] { 200 }, server.Rows("SELECT \"PeopleCount\" FROM \"FIES\".\"TP_FIN\" WHERE \"PeopleCount\" IN (100, 200)").Select(r => (int)r[0]));
             Assert.Equal(1L, Count("TP_FIN_GROUP", "\"TpFin\" = '" + closed.PrimaryKey + "'"));
             Assert.Equal(0L, Count("TP_FIN_GROUP", "\"TpFinGroupID\" = '" + group.PrimaryKey + "'"));
             foreach (string table in new[] { "TP_FIN_GROUP_COEF", "TP_FIN_GROUP_AGE_GROUP", "TP_FIN_ITEM" })
@@ -147,12 +144,12 @@ namespace Caldanix.Tests
                     { (Guid)group.PrimaryKey, new TpFinClose.TpFinCloseService.TpFinIndexMap(new List<int>(), new Dictionary<int, string> { { 2, "January" } }, new Dictionary<Guid, int> { { Guid.Empty, 3 } }) }
                 });
 
-            var closed = Rows("SELECT \"TpFinCloseItemID\"::text, \"Mo\"::text, \"TpFinItem\"::text, \"CloseVolume\", \"CloseSum\", \"CloseTarif\" FROM \"FIES\".\"TP_FIN_CLOSE_ITEM\" WHERE \"TpFinClose\" = '" + closing.PrimaryKey + "'");
+            var closed = server.Rows("SELECT \"TpFinCloseItemID\"::text, \"Mo\"::text, \"TpFinItem\"::text, \"CloseVolume\", \"CloseSum\", \"CloseTarif\" FROM \"FIES\".\"TP_FIN_CLOSE_ITEM\" WHERE \"TpFinClose\" = '" + closing.PrimaryKey + "'");
             Assert.Equal(new object[] { mo.PrimaryKey.ToString(), item.PrimaryKey.ToString(), 10m, 25m, 2.5m }, closed.Single().Skip(1));
             string closedItem = (string)closed[0][0];
             long months = Count("TP_FIN_CLOSED_MONTHS", "true");
-            Assert.Equal(new object[] { 25m }, Rows("SELECT m.\"January\" FROM \"FIES\".\"TP_FIN_CLOSED_MONTHS\" m JOIN \"FIES\".\"TP_FIN_CLOSE_ITEM\" i ON i.\"TpFinClosedMonths\" = m.\"MonthValuesID\" WHERE i.\"TpFinCloseItemID\" = '" + closedItem + "'").Single());
-            Assert.Equal(new object[] { 2.5m }, Rows("SELECT \"January\" FROM \"FIES\".\"TP_FIN_CLOSED_MONTH_TARIFS\" WHERE \"TpFinCloseItem\" = '" + closedItem + "'").Single());
+            Assert.Equal(new object[] { 25m }, server.Rows("SELECT m.\"January\" FROM \"FIES\".\"TP_FIN_CLOSED_MONTHS\" m JOIN \"FIES\".\"TP_FIN_CLOSE_ITEM\" i ON i.\"TpFinClosedMonths\" = m.\"MonthValuesID\" WHERE i.\"TpFinCloseItemID\" = '" + closedItem + "'").Single());
+            Assert.Equal(new object[] { 2.5m }, server.Rows("SELECT \"January\" FROM \"FIES\".\"TP_FIN_CLOSED_MONTH_TARIFS\" WHERE \"TpFinCloseItem\" = '" + closedItem + "'").Single());
 
             context.Delete(closing);
             Assert.Equal(0L, Count("TP_FIN_CLOSE_ITEM", "\"TpFinCloseItemID\" = '" + closedItem + "'"));
@@ -236,28 +233,8 @@ namespace Caldanix.Tests
 
         long Count(string table, string condition)
         {
-            return (long)Rows(string.Format("SELECT count(*) FROM \"FIES\".\"{0}\" WHERE {1}", table, condition))[0][0];
+            return (long)server.Rows(string.Format("SELECT count(*) FROM \"FIES\".\"{0}\" WHERE {1}", table, condition))[0][0];
         }
 
-        List<object[]> Rows(string sql)
-        {
-            var config = new XmlDocument();
-            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
-            string connection = ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString");
-            var rows = new List<object[]>();
-            using (var db = new NpgsqlConnection(connection))
-            {
-                db.Open();
-                using (var command = new NpgsqlCommand(sql, db))
-                using (var reader = command.ExecuteReader())
-                    while (reader.Read())
-                    {
-                        var row = new object[reader.FieldCount];
-                        reader.GetValues(row);
-                        rows.Add(row);
-                    }
-            }
-            return rows;
-        }
     }
 }

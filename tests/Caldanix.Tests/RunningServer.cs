@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -103,6 +104,27 @@ namespace Caldanix.Tests
                 ChannelServices.RegisterChannel(new TcpChannel(new Hashtable { { "name", "client" }, { "port", 0 }, { "bindTo", "127.0.0.1" } }, null,
                     new BinaryServerFormatterSinkProvider { TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full }), false);
             VCLib.Common.Process.Runner = (VCLib.Common.IProcessRunner)Activator.GetObject(typeof(VCLib.Server.RemoteService), Url("VCLib.rem"));
+        }
+
+        /// <summary>The rows a query gives on the server's database (its values are the parameters @p0, @p1, …).</summary>
+        public List<object[]> Rows(string sql, params object[] values)
+        {
+            var rows = new List<object[]>();
+            using (var connection = new Npgsql.NpgsqlConnection(connectionString))
+            using (var command = new Npgsql.NpgsqlCommand(sql, connection))
+            {
+                connection.Open();
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("p" + i, values[i]);
+                using (Npgsql.NpgsqlDataReader reader = command.ExecuteReader())
+                    while (reader.Read())
+                    {
+                        var row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        rows.Add(row);
+                    }
+            }
+            return rows;
         }
 
         public void Dispose()

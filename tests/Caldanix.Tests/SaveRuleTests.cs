@@ -1,10 +1,8 @@
 using System;
-using System.IO;
+using System.Collections.Generic;
 using System.Linq;
-using System.Xml;
 using DataAccess;
 using EntityFactories;
-using Npgsql;
 using VCLib.Common;
 using Xunit;
 
@@ -51,17 +49,8 @@ namespace Caldanix.Tests
         /// <summary>One value from the server's database.</summary>
         object Scalar(string sql, params object[] values)
         {
-            var config = new XmlDocument();
-            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
-            string connectionString = ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString");
-            using (var connection = new NpgsqlConnection(connectionString))
-            using (var command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                for (int i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("p" + i, values[i]);
-                return command.ExecuteScalar();
-            }
+            List<object[]> rows = server.Rows(sql, values);
+            return rows.Count == 0 ? null : rows[0][0];
         }
 
         [Fact]
