@@ -1,0 +1,114 @@
+extern alias client;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using DataAccess;
+using EntityFactories;
+using Npgsql;
+using Xunit;
+
+namespace Caldanix.Tests
+{
+    /// <summary>
+    /// The client's windows behind the modules' commands, opened as their commands open them for a
+    /// record of the running server: a record editor found by its data name, a panel that a module
+    /// opens by class code. Each shows the record's fields, keeps the record's rules and saves
+    /// through the server.
+    /// </summary>
+    public class ClientWindowTests : IClassFixture<RunningServer>
+    {
+        readonly RunningServer server;
+
+        public ClientWindowTests(RunningServer server)
+        {
+            this.server = server;
+        }
+
+        DataContext Connect()
+        {
+            server.Connect();
+            var context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
+            DataContext.Current = context;
+            // The client's schema starter registers the record classes, as the module catalog initialises it.
+            new client::FIES.Client.SchemaClientStarter().Initialize(null, new System.Collections.Hashtable());
+            return context;
+        }
+
+        [Fact]
+        public void TheEditorOfARecordIsFoundByItsDataNameRefusesABrokenRuleAndSaves()
+        {
+            DataContext context = Connect();
+            EntityRecord holiday = context.Create("FIES.WORKER_HOLIDAY", true);
+            holiday.SetFieldValue(new Schema.FieldDescriptor("BeginDate"), new DateTime(2026, 3, 1));
+            holiday.SetFieldValue(new Schema.FieldDescriptor("EndDate"), new DateTime(2026, 3, 10));
+            context.Save(holiday);
+            EntityRecord stored = context.Find("FIES.WORKER_HOLIDAY", holiday.PrimaryKey);
+
+            var messages = new List<string>();
+            using (var form = VCLib.Client.VCLibDataForm.CreateFor(stored))
+            using (var closer = CloseMessageBoxes(messages))
+            {
+                Assert.IsType<client::FIES.Client.WorkerHolidayForm>(form);
+                form.Show();
+                Application.DoEvents();
+                var begin = (PriteTra.UI.VCLibDateBox)form.Controls.Find("BeginDateFIESDateBox3", true).Single();
+                var end = (PriteTra.UI.VCLibDateBox)form.Controls.Find("EndDateFIESDateBox3", true).Single();
+                Assert.Equal(new DateTime(2026, 3, 10), end.Date);
+
+                // A holiday that begins after its end is refused: the form stays, the row keeps its dates.
+                begin.Date = new DateTime(2026, 3, 20);
+                form.FormClosingAction(true);
+                Assert.NotEqual(DialogResult.OK, form.DialogResult);
+                Assert.Single(messages);
+                Assert.Contains("Отпуск должен начинаться до окончания", form.Record.CheckRules(null).ToString());
+                Assert.Equal(new DateTime(2026, 3, 1), Rows("SELECT \"BeginDate\" FROM \"FIES\".\"WORKER_HOLIDAY\" WHERE \"WorkerHolidayID\" = '" + holiday.PrimaryKey + "'")[0][0]);
+
+                end.Date = new DateTime(2026, 3, 31);
+                form.FormClosingAction(true);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            object[] row = Rows("SELECT \"BeginDate\", \"EndDate\" FROM \"FIES\".\"WORKER_HOLIDAY\" WHERE \"WorkerHolidayID\" = '" + holiday.PrimaryKey + "'")[0];
+            Assert.Equal(new object[] { new DateTime(2026, 3, 20), new DateTime(2026, 3, 31) }, row);
+        }
+
+        /// <summary>Closes each message box the window shows, keeping its text.</summary>
+        static IDisposable CloseMessageBoxes(List<string> messages)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    messages.Add(string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)) + " " + box.Text);
+                    box.Close();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        List<object[]> Rows(string sql)
+        {
+            var config = new XmlDocument();
+            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
+            string connection = ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString");
+            var rows = new List<object[]>();
+            using (var db = new NpgsqlConnection(connection))
+            {
+                db.Open();
+                using (var command = new NpgsqlCommand(sql, db))
+                using (var reader = command.ExecuteReader())
+                    while (reader.Read())
+                    {
+                        var row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        rows.Add(row);
+                    }
+            }
+            return rows;
+        }
+    }
+}
