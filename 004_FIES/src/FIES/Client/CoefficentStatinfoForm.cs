@@ -13,7 +13,7 @@ namespace FIES.Client
   /// Data form for coefficient statistics: case count plus links to coefficient, plan period and
   /// clinic.
   /// </summary>
-  public class CoefficentStatinfoForm : FIESDataForm
+  public partial class CoefficentStatinfoForm : FIESDataForm
   {
     private System.ComponentModel.IContainer components = null;
     /// <summary>

@@ -12,7 +12,7 @@ namespace FIES.Client
   /// Data form for a coefficient: value, percent, rounding, dates, condition filter and list of
   /// sub-coefficients.
   /// </summary>
-  public class CoefficientForm : FIESDataForm
+  public partial class CoefficientForm : FIESDataForm
   {
     private bool firstrefresh;
     /// <summary>

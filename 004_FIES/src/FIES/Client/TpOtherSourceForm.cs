@@ -12,7 +12,7 @@ namespace FIES.Client
 	/// Form for another source of funds: sum, volume, description, cost item, type and a flag for
 	/// intergovernmental transfers.
 	/// </summary>
-	public class TpOtherSourceForm : FIESDataForm
+	public partial class TpOtherSourceForm : FIESDataForm
 	{
 		/// <summary>
 		/// The cost item currently chosen, kept so it does not have to be looked up again from the
