@@ -24,6 +24,9 @@ public class AppContext
         RegisterType("VCLib.CHANGE_TYPE", typeof(ChangeTypeFields.ChangeTypeField));
         RegisterType("VCLib.VALIDATION_CONDITION", typeof(ParameterValue));
         RegisterType("VCLib.BASE_USERS_GROUPS", typeof(UserGroups.UsersGroupRef));
+        RegisterType("VCLib.THREE_PANEL_EVENTS", typeof(ThreePanelEvents));
+        RegisterType("VCLib.FIVE_PANEL_EVENTS", typeof(FivePanelEvents));
+        RegisterType("VCLib.PATH_KEYS", typeof(PathKeys));
     }
 
     /// <summary>True in the server process (set by the server host).</summary>

@@ -74,6 +74,45 @@ namespace Caldanix.Tests
             Assert.Equal(new object[] { new DateTime(2026, 3, 20), new DateTime(2026, 3, 31) }, row);
         }
 
+        [Fact]
+        public void ThePanelOfAClassCodeOpensForARecordOfTheServerRefusesABrokenRuleAndSaves()
+        {
+            DataContext context = Connect();
+            EntityRecord key = context.Create(512, true);
+            key.SetFieldValue(new Schema.FieldDescriptor("Name"), "first");
+            context.Save(key);
+            var stored = (NodeInterop.AccountState)context.Find("VCLib.PATH_KEYS", key.PrimaryKey);
+            Assert.Equal(512, stored.EntityClass.Code);
+
+            // The dictionaries module opens the window of the record's class code, bound to the record.
+            var module = (ClientModuleBase)Activator.CreateInstance(Type.GetType("FIES.Client.DictionariesClientModule, Fies.Client", true), true);
+            var command = new CommandEventArgs("ViewEntityDetail", stored);
+            object window = null;
+            command.Observers += (sender, answer) => window = answer.Context;
+            module.ExecuteCommand(command, Contexts.CommandContext.Default);
+            Assert.False(command.ContinueProcessing);
+            var panel = Assert.IsType<client::PathSettingsDialogs.PathEntryPanel>(window);
+
+            using (var host = new Form())
+            {
+                panel.Dock = DockStyle.Fill;
+                host.Controls.Add(panel);
+                host.Show();
+                Application.DoEvents();
+                var name = (TextBox)panel.Controls.Find("Name", true).Single();
+                Assert.Equal("first", name.Text);
+
+                // The name is required: an empty one is refused and the row keeps its name.
+                name.Text = "";
+                Assert.False(panel.SaveChanges());
+                Assert.Equal("first", Rows("SELECT \"Name\" FROM \"VCLib\".\"PATH_KEYS\" WHERE \"PathKeysID\" = '" + key.PrimaryKey + "'")[0][0]);
+
+                name.Text = "second";
+                Assert.True(panel.SaveChanges());
+            }
+            Assert.Equal("second", Rows("SELECT \"Name\" FROM \"VCLib\".\"PATH_KEYS\" WHERE \"PathKeysID\" = '" + key.PrimaryKey + "'")[0][0]);
+        }
+
         /// <summary>Closes each message box the window shows, keeping its text.</summary>
         static IDisposable CloseMessageBoxes(List<string> messages)
         {

@@ -17,6 +17,8 @@ namespace DataSources
         private static readonly DataSourceProvider instance = new DataSourceProvider();
         private readonly Dictionary<string, ObjectDefinition> byName = new Dictionary<string, ObjectDefinition>(StringComparer.OrdinalIgnoreCase);
         private readonly List<ObjectDefinition> byId = new List<ObjectDefinition>();
+        private readonly Dictionary<int, ObjectDefinition> byNumber = new Dictionary<int, ObjectDefinition>();
+        private int lastNumber;
         private readonly HashSet<string> loadedAssemblies = new HashSet<string>();
 
         public static DataSourceProvider GetInstance()
@@ -62,9 +64,10 @@ namespace DataSources
 
         public ObjectDefinition GetDefinition(int id)
         {
-            if (id < 1 || id > byId.Count)
+            ObjectDefinition definition;
+            if (!byNumber.TryGetValue(id, out definition))
                 throw new KeyNotFoundException("No metadata for the data object number " + id);
-            return byId[id - 1];
+            return definition;
         }
 
         public void Load(string path)
@@ -82,7 +85,9 @@ namespace DataSources
                 string name = NormalizeName(node.GetAttribute("Name"));
                 if (byName.ContainsKey(name))
                     continue;
-                var definition = new ObjectDefinition(name, byId.Count + 1);
+                // A data object is numbered in the order it is read, unless it has its own number
+                // (the client records that are reached by their class code).
+                var definition = new ObjectDefinition(name, node.HasAttribute("Id") ? int.Parse(node.GetAttribute("Id")) : ++lastNumber);
                 definition.KeyName = node.GetAttribute("Key");
                 if (node.GetAttribute("KeyType") == "Int")
                     definition.KeyType = typeof(int);
@@ -109,6 +114,7 @@ namespace DataSources
                 }
                 byName[name] = definition;
                 byId.Add(definition);
+                byNumber[definition.Id] = definition;
             }
         }
 
