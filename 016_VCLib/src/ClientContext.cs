@@ -28,6 +28,9 @@ public class ClientContext
     /// <summary>The user connection registered with the server, or null.</summary>
     public UserConnection Connection { get; private set; }
 
+    /// <summary>The signed-in user (VCLib.BASE_USERS), or null; the session's CurrentUser from the sign-in on.</summary>
+    public User User { get; private set; }
+
     public void SetServerAddress(string host, string port)
     {
         Host = host;
@@ -53,6 +56,8 @@ public class ClientContext
             var connection = new UserConnection((Guid)user.GetFields()[User.UserIdField.Name].RawValue);
             new Process("REGISTER_USER", connection).Run();
             Connection = connection;
+            User = (User)user;
+            SessionProvider.Instance.CurrentUser = user;
         }
         catch (Exception ex) when (ex is SocketException || ex is RemotingException)
         {
@@ -87,5 +92,8 @@ public class ClientContext
             return;
         new Process("UNREGISTER_USER", Connection).Run();
         Connection = null;
+        if (SessionProvider.Instance.CurrentUser == User)
+            SessionProvider.Instance.CurrentUser = null;
+        User = null;
     }
 }

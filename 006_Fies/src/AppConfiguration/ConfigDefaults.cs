@@ -35,7 +35,7 @@ namespace AppConfiguration
         /// </summary>
         public static Users2 CurrentUser
         {
-            get { return (Users2)SessionProvider.Instance.CurrentUser; }
+            get { return Users2Session.Of(SessionProvider.Instance.CurrentUser); }
         }
 
         public static Fies.Organizations.AccountInfo CurrentUserAccount
@@ -44,7 +44,7 @@ namespace AppConfiguration
             {
                 // These return null when no user is signed in, as well as when the user has no
                 // organisation of that kind.
-                var tUser = (Users2)SessionProvider.Instance.CurrentUser;
+                var tUser = CurrentUser;
                 if (tUser != null && tUser.MedicalOrganization() != null)
                     return tUser.MedicalOrganization();
                 return null;
@@ -55,7 +55,7 @@ namespace AppConfiguration
         {
             get
             {
-                var tUser = (Users2)SessionProvider.Instance.CurrentUser;
+                var tUser = CurrentUser;
                 if (tUser != null && tUser.InsuranceOrganization() != null)
                     return tUser.InsuranceOrganization();
                 return null;

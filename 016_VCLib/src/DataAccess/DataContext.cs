@@ -115,6 +115,10 @@ namespace DataAccess
 
         internal EntityRecord Materialize(ObjectDefinition definition, Dictionary<string, object> values)
         {
+            // A row read as a kind of the data object becomes a record of that kind.
+            object kind;
+            if (values.TryGetValue(SqlDataProvider.KindKey, out kind) && kind is int)
+                definition = DataSourceProvider.GetInstance().GetDefinition((int)kind);
             EntityRecord record = AppContext.GetInstance().CreatePrototype(definition.Name).CallCreateInstance(definition, this, values[definition.KeyName]);
             foreach (FieldDefinition field in definition.GetColumns())
             {

@@ -30,6 +30,38 @@ namespace DataAccess
             return Quote(definition.Schema) + "." + Quote(definition.Table);
         }
 
+        /// <summary>The table of a data object under the alias, joined with the tables of the data objects it is a kind of (aliases alias_b1, alias_b2, …).</summary>
+        public static string From(ObjectDefinition definition, string alias)
+        {
+            var sql = new System.Text.StringBuilder(TableName(definition)).Append(' ').Append(alias);
+            int depth = 0;
+            for (ObjectDefinition parent = definition.LinkParent; parent != null; parent = parent.LinkParent)
+                sql.AppendFormat(" JOIN {0} {1}_b{2} ON {1}_b{2}.{3} = {1}.{4}", TableName(parent), alias, ++depth, Quote(parent.KeyName), Quote(definition.KeyName));
+            return sql.ToString();
+        }
+
+        /// <summary>A column of a data object read through From: in the table of the definition that stores it.</summary>
+        public static string ColumnOf(ObjectDefinition definition, string alias, string column)
+        {
+            ObjectDefinition storing = definition.GetStoringDefinition(column);
+            int depth = 0;
+            for (ObjectDefinition current = definition; current != storing; current = current.LinkParent)
+                depth++;
+            return (depth == 0 ? alias : alias + "_b" + depth) + "." + Quote(column);
+        }
+
+        /// <summary>The row a kind of the data object has for the row's key (with its own columns, "@EntityType" its number), or the row itself.</summary>
+        private Dictionary<string, object> AsKind(ObjectDefinition definition, Dictionary<string, object> row)
+        {
+            foreach (ObjectDefinition kind in definition.GetKinds())
+            {
+                Dictionary<string, object> kindRow = Load(kind, row[definition.KeyName]);
+                if (kindRow != null)
+                    return kindRow;
+            }
+            return row;
+        }
+
         public static string Quote(string name)
         {
             return "\"" + name.Replace("\"", "\"\"") + "\"";
@@ -85,13 +117,17 @@ namespace DataAccess
 
         public Dictionary<string, object> Load(ObjectDefinition definition, object key)
         {
-            string sql = string.Format("SELECT {0} FROM {1} WHERE {2} = @key", ColumnList(definition), TableName(definition), Quote(definition.KeyName));
+            string sql = string.Format("SELECT {0} FROM {1} WHERE t.{2} = @key", ColumnList(definition), From(definition, "t"), Quote(definition.KeyName));
+            Dictionary<string, object> row;
             using (NpgsqlConnection connection = Open())
             using (var command = new NpgsqlCommand(sql, connection))
             {
                 command.Parameters.AddWithValue("key", key);
-                return ReadRows(command).FirstOrDefault();
+                row = ReadRows(command).FirstOrDefault();
             }
+            if (row != null && definition.LinkParent != null && !row.ContainsKey(KindKey))
+                row[KindKey] = definition.Id;
+            return row == null ? null : AsKind(definition, row);
         }
 
         public List<Dictionary<string, object>> Select(DataQuery query)
@@ -103,7 +139,8 @@ namespace DataAccess
                 command.Transaction = transaction;
                 List<Dictionary<string, object>> rows = ReadRows(command);
                 transaction.Commit();
-                return rows;
+                ObjectDefinition definition = DataSources.DataSourceProvider.GetInstance().GetDefinition(query.EntityName);
+                return definition.GetKinds().Count == 0 ? rows : rows.Select(row => AsKind(definition, row)).ToList();
             }
         }
 
@@ -199,6 +236,13 @@ namespace DataAccess
         private static void SaveRecord(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord record)
         {
             ObjectDefinition definition = record.Description;
+            // A new record a link holds is written before the record that refers to it.
+            foreach (DataField field in record.GetFields())
+            {
+                var link = field as Fields.LinkField;
+                if (link != null && link.Definition.IsStored && link.HeldRecord != null && link.HeldRecord.IsNew)
+                    SaveRecord(connection, transaction, link.HeldRecord);
+            }
             var values = new List<DataField>();
             foreach (DataField field in record.GetFields())
                 if (field.Definition.Computed && field.Definition.IsStored)
@@ -206,25 +250,36 @@ namespace DataAccess
             foreach (DataField field in record.GetFields())
                 if (field.Definition.IsStored && (record.IsNew || field.IsChanged) && !(record.IsNew && field.IsNull() && (field.Definition.Kind == FieldKind.Id || field.Definition.Generated)))
                     values.Add(field);
+            // A kind is written to its bases' tables first (their columns), then to its own table
+            // (its key and its own columns).
+            bool isNew = record.IsNew;
+            ObjectDefinition entity = definition;
+            foreach (ObjectDefinition table in Lineage(entity))
+            {
+                definition = table;
+                List<DataField> columns = values.Where(v => entity.GetStoringDefinition(v.Name) == table).ToList();
+                if (isNew && table != entity.GetStoringDefinition(entity.KeyName))
+                    columns.Insert(0, record.GetFields()[entity.KeyName]);
             using (var command = new NpgsqlCommand { Connection = connection, Transaction = transaction })
             {
-                for (int i = 0; i < values.Count; i++)
-                    command.Parameters.AddWithValue("p" + i, values[i].RawValue ?? DBNull.Value);
-                if (record.IsNew)
+                for (int i = 0; i < columns.Count; i++)
+                    command.Parameters.AddWithValue("p" + i, columns[i].RawValue ?? DBNull.Value);
+                if (isNew)
                 {
                     command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2}) RETURNING {3}", TableName(definition),
-                        string.Join(", ", values.Select(v => Quote(v.Name))), string.Join(", ", values.Select((v, i) => "@p" + i)), Quote(definition.KeyName));
-                    if (values.Count == 0)
+                        string.Join(", ", columns.Select(v => Quote(v.Name))), string.Join(", ", columns.Select((v, i) => "@p" + i)), Quote(definition.KeyName));
+                    if (columns.Count == 0)
                         command.CommandText = string.Format("INSERT INTO {0} DEFAULT VALUES RETURNING {1}", TableName(definition), Quote(definition.KeyName));
-                    record.GetFields()[definition.KeyName].RawValue = command.ExecuteScalar();
+                    record.GetFields()[entity.KeyName].RawValue = command.ExecuteScalar();
                 }
-                else if (values.Count > 0)
+                else if (columns.Count > 0)
                 {
                     command.Parameters.AddWithValue("key", record.PrimaryKey);
                     command.CommandText = string.Format("UPDATE {0} SET {1} WHERE {2} = @key", TableName(definition),
-                        string.Join(", ", values.Select((v, i) => Quote(v.Name) + " = @p" + i)), Quote(definition.KeyName));
+                        string.Join(", ", columns.Select((v, i) => Quote(v.Name) + " = @p" + i)), Quote(definition.KeyName));
                     command.ExecuteNonQuery();
                 }
+            }
             }
             foreach (DataField field in record.GetFields())
             {
@@ -243,7 +298,8 @@ namespace DataAccess
 
         private static void DeleteRecord(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord record)
         {
-            ObjectDefinition definition = record.Description;
+            // A kind's own row goes first, then its bases' rows.
+            foreach (ObjectDefinition definition in Enumerable.Reverse(Lineage(record.Description)))
             using (var command = new NpgsqlCommand(string.Format("DELETE FROM {0} WHERE {1} = @key", TableName(definition), Quote(definition.KeyName)), connection, transaction))
             {
                 command.Parameters.AddWithValue("key", record.PrimaryKey);
@@ -253,7 +309,19 @@ namespace DataAccess
 
         internal static string ColumnList(ObjectDefinition definition)
         {
-            return string.Join(", ", definition.GetColumns().Select(c => Quote(c.Name)));
+            return string.Join(", ", definition.GetColumns().Select(c => ColumnOf(definition, "t", c.Name)));
+        }
+
+        /// <summary>The row's entry naming the kind of data object it was read as (its number).</summary>
+        public const string KindKey = "@EntityType";
+
+        /// <summary>The data object and the ones it is a kind of, the uppermost first.</summary>
+        private static List<ObjectDefinition> Lineage(ObjectDefinition definition)
+        {
+            var lineage = new List<ObjectDefinition>();
+            for (ObjectDefinition current = definition; current != null; current = current.LinkParent)
+                lineage.Insert(0, current);
+            return lineage;
         }
 
         internal static List<Dictionary<string, object>> ReadRows(NpgsqlCommand command)

@@ -38,7 +38,7 @@ namespace DataAccess
         public NpgsqlCommand BuildSelect(DataQuery query)
         {
             Scope scope = NewScope(query.EntityName, null);
-            string columns = string.Join(", ", scope.Definition.GetColumns().Select(c => scope.Alias + "." + SqlDataProvider.Quote(c.Name)));
+            string columns = string.Join(", ", scope.Definition.GetColumns().Select(c => SqlDataProvider.ColumnOf(scope.Definition, scope.Alias, c.Name)));
             command.CommandText = Select(scope, (query.IsDistinct ? "DISTINCT " : "") + columns, query);
             return command;
         }
@@ -59,7 +59,7 @@ namespace DataAccess
             string where = condition == null ? null : Condition(condition, scope);
             string group = query.GroupBy == null ? "" : string.Join(", ", query.GroupBy.Select(g => Value(g, scope)));
             string order = string.Join(", ", query.Ordering.Select(o => Value(o.Key, scope) + (o.Value ? " DESC" : "")));
-            var sql = new StringBuilder("SELECT ").Append(columns).Append(" FROM ").Append(SqlDataProvider.TableName(scope.Definition)).Append(' ').Append(scope.Alias);
+            var sql = new StringBuilder("SELECT ").Append(columns).Append(" FROM ").Append(SqlDataProvider.From(scope.Definition, scope.Alias));
             foreach (string join in scope.Joins)
                 sql.Append(' ').Append(join);
             if (!string.IsNullOrEmpty(where))
@@ -106,7 +106,7 @@ namespace DataAccess
                 string where = exists.Condition == null ? null : Condition(exists.Condition, inner);
                 if (exists.Path != null)
                     where = PathLink(exists.Path, scope, inner) + (string.IsNullOrEmpty(where) ? "" : " AND " + where);
-                var sql = new StringBuilder(exists.Negate ? "NOT EXISTS (SELECT 1 FROM " : "EXISTS (SELECT 1 FROM ").Append(SqlDataProvider.TableName(inner.Definition)).Append(' ').Append(inner.Alias);
+                var sql = new StringBuilder(exists.Negate ? "NOT EXISTS (SELECT 1 FROM " : "EXISTS (SELECT 1 FROM ").Append(SqlDataProvider.From(inner.Definition, inner.Alias));
                 foreach (string join in inner.Joins)
                     sql.Append(' ').Append(join);
                 if (!string.IsNullOrEmpty(where))
@@ -164,7 +164,7 @@ namespace DataAccess
             if (last.Kind == FieldKind.Set)
             {
                 string ownerKey = Column(new Path(columns.Take(columns.Count - 1).Concat(new ConfigOption[] { ExpressionType.IdField }).ToArray()), owner, true);
-                return inner.Alias + "." + SqlDataProvider.Quote(last.LinkField) + " = " + ownerKey;
+                return SqlDataProvider.ColumnOf(inner.Definition, inner.Alias, last.LinkField) + " = " + ownerKey;
             }
             return inner.Alias + "." + SqlDataProvider.Quote(inner.Definition.KeyName) + " = " + Column(path, owner, false);
         }
@@ -214,10 +214,10 @@ namespace DataAccess
             Scope inner = NewScope(set.Target, scope);
             var rest = new BinaryExpression(new Path(columns.Skip(setIndex + 1).ToArray()), comparison.Right, comparison.Kind);
             string restSql = columns.Count > setIndex + 1 ? Comparison(rest, inner) : "TRUE";
-            var sql = new StringBuilder("EXISTS (SELECT 1 FROM ").Append(SqlDataProvider.TableName(inner.Definition)).Append(' ').Append(inner.Alias);
+            var sql = new StringBuilder("EXISTS (SELECT 1 FROM ").Append(SqlDataProvider.From(inner.Definition, inner.Alias));
             foreach (string join in inner.Joins)
                 sql.Append(' ').Append(join);
-            sql.Append(" WHERE ").Append(inner.Alias).Append('.').Append(SqlDataProvider.Quote(set.LinkField)).Append(" = ").Append(ownerKey);
+            sql.Append(" WHERE ").Append(SqlDataProvider.ColumnOf(inner.Definition, inner.Alias, set.LinkField)).Append(" = ").Append(ownerKey);
             sql.Append(" AND ").Append(restSql).Append(')');
             return comparison.Negate ? "NOT " + sql : sql.ToString();
         }
@@ -302,8 +302,8 @@ namespace DataAccess
                 {
                     joined = Tuple.Create(scope.Alias + "_" + scope.JoinAliases.Count, target);
                     scope.JoinAliases[prefix] = joined;
-                    scope.Joins.Add(string.Format("LEFT JOIN {0} {1} ON {1}.{2} = {3}", SqlDataProvider.TableName(target), joined.Item1,
-                        SqlDataProvider.Quote(target.KeyName), function ?? alias + "." + SqlDataProvider.Quote(link.Name)));
+                    scope.Joins.Add(string.Format("LEFT JOIN {0} ON {1}.{2} = {3}", target.LinkParent == null ? SqlDataProvider.From(target, joined.Item1) : "(" + SqlDataProvider.From(target, joined.Item1) + ")", joined.Item1,
+                        SqlDataProvider.Quote(target.KeyName), function ?? SqlDataProvider.ColumnOf(definition, alias, link.Name)));
                 }
                 alias = joined.Item1;
                 definition = target;
@@ -314,7 +314,7 @@ namespace DataAccess
                 if (function != null)
                     return function;
             }
-            return alias + "." + SqlDataProvider.Quote(names.Count == 0 ? definition.KeyName : names[names.Count - 1]);
+            return SqlDataProvider.ColumnOf(definition, alias, names.Count == 0 ? definition.KeyName : names[names.Count - 1]);
         }
 
         /// <summary>A column read with arguments: its function called with the record's key and the arguments; else null.</summary>

@@ -34,10 +34,29 @@ namespace DataObjects
         public Type KeyType = typeof(Guid);
         public readonly List<FieldDefinition> Fields = new List<FieldDefinition>();
 
-        /// <summary>The data object this one derives from; null (no object of the metadata derives from another).</summary>
+        /// <summary>The data name of the data object this one is a kind of (the metadata's Base), or null.</summary>
+        public string BaseName { get; set; }
+
+        /// <summary>
+        /// The data object this one is a kind of, or null. A kind's table holds its key and its own
+        /// columns; the columns it shares with the base stay in the base's table.
+        /// </summary>
         public ObjectDefinition LinkParent
         {
-            get { return null; }
+            get { return BaseName == null ? null : DataSources.DataSourceProvider.GetInstance().GetDefinition(BaseName); }
+        }
+
+        /// <summary>The data objects that are kinds of this one (directly).</summary>
+        public List<ObjectDefinition> GetKinds()
+        {
+            return DataSources.DataSourceProvider.GetInstance().GetDefinitions().Where(d => d.BaseName == Name).ToList();
+        }
+
+        /// <summary>The definition (this one or an ancestor) whose table stores the column: the uppermost one that has it.</summary>
+        public ObjectDefinition GetStoringDefinition(string columnName)
+        {
+            ObjectDefinition parent = LinkParent;
+            return parent != null && parent.FindField(columnName) != null ? parent.GetStoringDefinition(columnName) : this;
         }
 
         public void AddField(FieldDefinition field)
@@ -96,7 +115,7 @@ namespace DataObjects
         #region The metadata contracts of 001 ChangeXmlBuilder
 
         bool TableInfo.IsDbTable() { return true; }
-        TableInfo TableInfo.GetBaseTable() { return null; }
+        TableInfo TableInfo.GetBaseTable() { return LinkParent; }
         TableMap TableInfo.GetTableMap() { return this; }
         ColumnInfo TableInfo.GetKeyColumn() { return GetPrimaryKey(); }
 

@@ -84,6 +84,7 @@ namespace DataSources
                     continue;
                 var definition = new ObjectDefinition(name, byId.Count + 1);
                 definition.KeyName = node.GetAttribute("Key");
+                definition.BaseName = node.HasAttribute("Base") ? NormalizeName(node.GetAttribute("Base")) : null;
                 if (node.GetAttribute("KeyType") == "Int")
                     definition.KeyType = typeof(int);
                 else if (node.GetAttribute("KeyType") == "String")

@@ -35,6 +35,12 @@ namespace Fields
             }
         }
 
+        /// <summary>The referenced record the field holds, without loading it (null when only its key is known).</summary>
+        internal EntityRecord HeldRecord
+        {
+            get { return target; }
+        }
+
         internal override object RawValue
         {
             get { return key == null && target != null ? target.PrimaryKey : key; }
