@@ -165,7 +165,7 @@ namespace Caldanix.Tests
         [Fact]
         public void SyncedClockKeepsTheServersTime()
         {
-            // A server three hours east of this process.
+            // A server whose clock is three hours ahead of UTC.
             string zone = Environment.GetEnvironmentVariable("TZ");
             Environment.SetEnvironmentVariable("TZ", "Etc/GMT-3");
             RunningServer east;
@@ -195,7 +195,6 @@ namespace Caldanix.Tests
                 finally
                 {
                     AppContext.GetInstance().IsTestMode = testMode;
-                    server.Connect();
                 }
             }
         }
