@@ -137,6 +137,22 @@ namespace Caldanix.Tests
             Assert.Null(root.Elements().Single(e => e != written).Attribute("TransferDate"));
         }
 
+        [Fact]
+        public void ExportWritesAKindWithItsBaseColumnsAndUsersByLogin()
+        {
+            EntityRecord anna = Save("VCLib.BASE_USERS", "Login", "anna.export");
+            EntityRecord text = Save("IxbeVel.CHAT_TEXT_MESSAGE", "UserFrom", anna, "MessageText", "Hi", "MessageTime", new DateTime(2026, 4, 1, 10, 30, 0));
+
+            var process = new Process("EntityDataExportProcess", new List<ItemReference> { text.KernelId });
+            XElement written = XDocument.Load(new MemoryStream((byte[])process.Run()[process])).Root.Elements().Single();
+
+            Assert.Equal("IxbeVel.CHAT_TEXT_MESSAGE", written.Name.LocalName);
+            Assert.Equal("Hi", (string)written.Attribute("MessageText"));
+            Assert.Equal("anna.export", (string)written.Attribute("UserFrom"));
+            Assert.Equal("20260401", (string)written.Attribute("MessageTime"));
+            Assert.Null(written.Attribute("UserTo"));
+        }
+
         static void AnswerSaveDialog(string file)
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
