@@ -59,8 +59,9 @@ namespace Caldanix.Tests
         [Fact]
         public void TwoClientsExchangeTextAndAFileWithHistoryAndReadStatus()
         {
-            Save("VCLib.BASE_USERS", "Login", "anna", "Name", "Anna");
-            Save("VCLib.BASE_USERS", "Login", "boris", "Name", "Boris");
+            EntityRecord annaRecord = Save("VCLib.BASE_USERS", "Login", "anna", "Name", "Anna");
+            EntityRecord borisRecord = Save("VCLib.BASE_USERS", "Login", "boris", "Name", "Boris");
+            Save("IxbeVel.CHAT_PINNED_USER", "Users", annaRecord, "PinnedUser", borisRecord);
             ClientContext anna = SignIn("anna"), boris = SignIn("boris");
             try
             {
@@ -69,6 +70,8 @@ namespace Caldanix.Tests
                 Assert.Equal("Anna", annaUser.Name);
                 ChatUser seen = ((List<ChatUser>)Chat(anna, "GetUsersProcess", null)).Single(u => u.UserID == borisUser.UserID);
                 Assert.True(seen.IsOnline);
+                // Anna pinned Boris: he comes first.
+                Assert.Equal(DateTime.MaxValue, seen.LastMessageTime);
 
                 Chat(anna, "SendMessageProcess", new ChatMessage { MessageID = Guid.NewGuid(), Text = "Hello", UserFrom = annaUser, UserTo = borisUser });
                 Chat(anna, "SendMessageProcess", new ChatMessage { MessageID = Guid.NewGuid(), File = new ChatFile { Name = "plan.txt", Content = new byte[] { 1, 2, 3 } }, UserFrom = annaUser, UserTo = borisUser });
@@ -140,8 +143,9 @@ namespace Caldanix.Tests
         [Fact]
         public void ExportWritesAKindWithItsBaseColumnsAndUsersByLogin()
         {
-            EntityRecord anna = Save("VCLib.BASE_USERS", "Login", "anna.export");
-            EntityRecord text = Save("IxbeVel.CHAT_TEXT_MESSAGE", "UserFrom", anna, "MessageText", "Hi", "MessageTime", new DateTime(2026, 4, 1, 10, 30, 0));
+            EntityRecord anna = Save("VCLib.BASE_USERS", "Login", "anna.export", "Name", "Anna E.");
+            EntityRecord boris = Save("VCLib.BASE_USERS", "Login", "boris.export", "Name", "Boris E.");
+            EntityRecord text = Save("IxbeVel.CHAT_TEXT_MESSAGE", "UserFrom", anna, "UserTo", boris, "MessageText", "Hi", "MessageTime", new DateTime(2026, 4, 1, 10, 30, 0));
 
             var process = new Process("EntityDataExportProcess", new List<ItemReference> { text.KernelId });
             XElement written = XDocument.Load(new MemoryStream((byte[])process.Run()[process])).Root.Elements().Single();
@@ -150,7 +154,8 @@ namespace Caldanix.Tests
             Assert.Equal("Hi", (string)written.Attribute("MessageText"));
             Assert.Equal("anna.export", (string)written.Attribute("UserFrom"));
             Assert.Equal("20260401", (string)written.Attribute("MessageTime"));
-            Assert.Null(written.Attribute("UserTo"));
+            Assert.Equal("boris.export", (string)written.Attribute("UserTo"));
+            Assert.Null(written.Attribute("ChatGroup"));
         }
 
         static void AnswerSaveDialog(string file)
