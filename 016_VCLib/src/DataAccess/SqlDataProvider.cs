@@ -86,12 +86,31 @@ namespace DataAccess
         public Dictionary<string, object> Load(ObjectDefinition definition, object key)
         {
             string sql = string.Format("SELECT {0} FROM {1} WHERE {2} = @key", ColumnList(definition), TableName(definition), Quote(definition.KeyName));
+            Dictionary<string, object> row;
             using (NpgsqlConnection connection = Open())
             using (var command = new NpgsqlCommand(sql, connection))
             {
                 command.Parameters.AddWithValue("key", key);
-                return ReadRows(command).FirstOrDefault();
+                row = ReadRows(command).FirstOrDefault();
             }
+            if (row != null && definition.LinkParent != null)
+                row[KindKey] = definition.Id;
+            return row == null ? null : AsKind(definition, row);
+        }
+
+        /// <summary>The row's entry naming the kind of data object it was read as (its number).</summary>
+        public const string KindKey = "@EntityType";
+
+        /// <summary>The row a kind of the data object has for the row's key (read as that kind), or the row itself.</summary>
+        private Dictionary<string, object> AsKind(ObjectDefinition definition, Dictionary<string, object> row)
+        {
+            foreach (ObjectDefinition kind in definition.GetKinds())
+            {
+                Dictionary<string, object> kindRow = Load(kind, row[definition.KeyName]);
+                if (kindRow != null)
+                    return kindRow;
+            }
+            return row;
         }
 
         public List<Dictionary<string, object>> Select(DataQuery query)
@@ -103,7 +122,8 @@ namespace DataAccess
                 command.Transaction = transaction;
                 List<Dictionary<string, object>> rows = ReadRows(command);
                 transaction.Commit();
-                return rows;
+                ObjectDefinition definition = DataSources.DataSourceProvider.GetInstance().GetDefinition(query.EntityName);
+                return definition.GetKinds().Count == 0 ? rows : rows.Select(row => AsKind(definition, row)).ToList();
             }
         }
 

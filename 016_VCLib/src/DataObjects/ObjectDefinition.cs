@@ -56,6 +56,12 @@ namespace DataObjects
             }
         }
 
+        /// <summary>The data objects that derive from this one directly (its kinds).</summary>
+        public List<ObjectDefinition> GetKinds()
+        {
+            return DataSources.DataSourceProvider.GetInstance().GetDefinitions().Where(d => d.LinkParent == this).ToList();
+        }
+
         public void AddField(FieldDefinition field)
         {
             field.Owner = this;
