@@ -27,6 +27,15 @@ public class AppContext
         RegisterType("VCLib.THREE_PANEL_EVENTS", typeof(ThreePanelEvents));
         RegisterType("VCLib.FIVE_PANEL_EVENTS", typeof(FivePanelEvents));
         RegisterType("VCLib.PATH_KEYS", typeof(PathKeys));
+        RegisterType("VCLib.PLAN_GRID", typeof(ActionSource));
+        RegisterType("VCLib.PLAN_GRID_ITEM", typeof(PlanGrid.PlanMonthRecord));
+        RegisterType("VCLib.PLAN_GRID_VALUE", typeof(PlanGrid.PlanFieldKey));
+        RegisterType("VCLib.PLAN_GRID_MONTHS", typeof(PlanGrid.MonthlyValues));
+        RegisterType("Group", typeof(PlanGrid.PlanParameter));
+        RegisterType("GroupSection", typeof(PlanGrid.PlanFilterRule));
+        RegisterType("VCLib.RULE_REQUIREMENT", typeof(PlanGrid.RuleRequirement));
+        RegisterType("VCLib.FILL_METHOD", typeof(PlanGrid.FillMethod));
+        RegisterType("VCLib.PLAN_SECTION", typeof(PlanGrid.SectionDefinition));
     }
 
     /// <summary>True in the server process (set by the server host).</summary>

@@ -10,7 +10,9 @@ using NodeFlags;
 /// <summary>
 /// A query for the records of a data object (DataQuery) that meet a filter, read on the server in
 /// the query's order (at most Top of them); the keys of the selection are read with them.
+/// The query goes to the server by value.
 /// </summary>
+[Serializable]
 public class EntityQuery : DataQuery, IParameterStore
 {
     private readonly List<ArgumentValue> order = new List<ArgumentValue>();
