@@ -753,7 +753,7 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         /// <summary>The member of the row the column shows.</summary>
-        public string FieldName { get; set; }
+        public string FieldName { get; set; } = string.Empty;
 
         public bool Visible { get; set; }
 
