@@ -1204,7 +1204,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>What is at the point of the grid: a cell (its row and column) or nothing.</summary>
         public GridHitInfo CalcHitInfo(Point point)
         {
-            var info = new GridHitInfo();
+            var info = new GridHitInfo { View = this };
             if (GridControl == null)
                 return info;
             ListViewHitTestInfo hit = GridControl.HitTest(point);
@@ -1235,7 +1235,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     }
 
     /// <summary>The element at a point of a grid view: its kind, row and column.</summary>
-    public class GridHitInfo
+    public partial class GridHitInfo
     {
         public GridHitTest HitTest { get; internal set; } = GridHitTest.None;
         public int RowHandle { get; internal set; } = GridControl.InvalidRowHandle;

@@ -15,7 +15,7 @@ namespace App.Bindings
     /// the user enters goes into the record (the panel is then changed), and SaveChanges checks
     /// the record's rules and saves it through its data context (on the client: the server).
     /// </summary>
-    public class BindingBase : UserControl, DocGenerator, ControlItem, IActionHandler
+    public class BindingBase : DocGenerator, ControlItem, IActionHandler
     {
         protected ErrorProvider errorProvider;
         private readonly List<ControlItem> controls = new List<ControlItem>();
@@ -206,7 +206,7 @@ namespace App.Bindings
         }
 
         /// <summary>Hook: shows the record's values in the bound controls.</summary>
-        public virtual void RefreshState()
+        public override void RefreshState()
         {
             EnsureControlsBound();
             foreach (ControlItem control in controls)

@@ -13,6 +13,13 @@ namespace FIES.Client.CustomClasses
             set { BaseObject = value; }
         }
 
+        /// <summary>The type of the column's cells (as ComparatorType).</summary>
+        public System.Type ColumnType
+        {
+            get { return ComparatorType; }
+            set { ComparatorType = value; }
+        }
+
         /// <summary>The grid column made for the settings (as GridColumn).</summary>
         public GridColumn RealColumn
         {

@@ -6,7 +6,7 @@ namespace FIES.Client.CustomClasses
     /// <summary>
     /// A cell value that pairs a new value with an optional old one, plus font style and colour.
     /// </summary>
-    public class ValueObject
+    public partial class ValueObject
     {
         #region ПОЛЯ
         /// <summary>

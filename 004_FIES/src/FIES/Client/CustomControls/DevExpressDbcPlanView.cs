@@ -43,7 +43,7 @@ namespace FIES.Client.CustomControls {
         /// <summary>
         /// Carries the column name and its metadata to ColumnCreated handlers.
         /// </summary>
-        public class ColumnCreatedEventArgs : EventArgs {
+        public partial class ColumnCreatedEventArgs : EventArgs {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             private String _columnName;
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]

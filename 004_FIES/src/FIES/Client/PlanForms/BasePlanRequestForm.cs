@@ -26,7 +26,7 @@ namespace FIES.Client.PlanForms
   /// Common base for plan request forms. It covers month steps, limits, meeting results and
   /// distribution by SMO.
   /// </summary>
-  public abstract class BasePlanRequestForm : FIESDataForm
+  public abstract partial class BasePlanRequestForm : FIESDataForm
   {
     /// <summary>
     /// Fixed description text for approved requests.

@@ -19,6 +19,7 @@ using VCLib.Client.GenericEntities;
 using FIES.Client.ProxyClasses;
 using FIES.Client.CustomControls;
 using System.ComponentModel;
+using ParameterBase = PlanParameters.ParameterDefinition;
 
 namespace FIES.Client.PlanForms
 {

@@ -1,0 +1,236 @@
+extern alias client;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using DataAccess;
+using EntityFactories;
+using Npgsql;
+using VCLib.Client;
+using Xunit;
+using PlanForms = client::FIES.Client.PlanForms;
+using ValueObject = client::FIES.Client.CustomClasses.ValueObject;
+
+namespace Caldanix.Tests
+{
+    /// <summary>
+    /// The plan request windows of the client for requests of the running server: the
+    /// organisation's request opened as the editor of its data object, the fund's and ministry's
+    /// review of it, and the local admin's script generation over the DocGenerator views.
+    /// </summary>
+    public class PlanRequestWindowTests : IClassFixture<RunningServer>
+    {
+        readonly RunningServer server;
+        readonly DataContext context;
+
+        public PlanRequestWindowTests(RunningServer server)
+        {
+            this.server = server;
+            server.Connect();
+            FiesTypeRegistration.FiesTypeRegistry.RegisterEntityTypes(AppContext.GetInstance());
+            context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
+        }
+
+        [Fact]
+        public void TheOrganisationsRequestOpensAsItsEditorShowsItsCardAndValuesAndSavesTheirChanges()
+        {
+            EntityRecord mo = Record("FIES.MO", "NAM_MOP", "Поликлиника 7");
+            EntityRecord request = Request(mo, "Заявка на год");
+            EntityRecord visits = Record("FIES.PLAN_PARAMETER", "Name", "Посещения", "ParameterType", 1);
+            EntityRecord item = Record("FIES.PLAN_ITEM", "Plan", Key(request));
+            EntityRecord value = Record("FIES.PLAN_VALUE", "PlanItem", item, "PlanParameter", visits, "Value", 10m);
+
+            using (VCLibDataForm form = VCLibDataForm.CreateFor(context.Find("FIES.PLAN_REQUEST", request.PrimaryKey)))
+            {
+                Assert.Equal("PlanRequestMOForm", form.GetType().Name);
+                form.Show();
+                Application.DoEvents();
+                TextBox description = Find<TextBox>(form, "descrTextBox");
+                Assert.Equal("Заявка на год", description.Text);
+                Assert.True(EntityRecord.AreEqual(mo, Find<PriteTra.UI.LinkBox>(form, "moLinkBox").Value));
+                PlanForms.PlanRequestRow row = ((PlanForms.BasePlanRequestForm)form).Rows.Single();
+                string column = "Q_" + visits.PrimaryKey.ToString().Replace("-", string.Empty);
+                Assert.Equal(10m, ((ValueObject)row.GetType().GetProperty(column).GetValue(row)).NewValue);
+
+                description.Text = "Заявка на год, уточнённая";
+                row.GetType().GetProperty(column).SetValue(row, 12m);
+                form.FormClosingAction(true);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+
+            Assert.Equal("Заявка на год, уточнённая", Rows("SELECT \"RequestDescription\" FROM \"FIES\".\"PLAN_REQUEST\" WHERE \"PlanID\" = '" + request.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(12m, Rows("SELECT \"Value\" FROM \"FIES\".\"PLAN_VALUE\" WHERE \"PlanValueID\" = '" + value.PrimaryKey + "'").Single()[0]);
+        }
+
+        [Fact]
+        public void TheReviewTotalsTheValuesAppliesCheckedRowsAndRejectsARowWithANoteThatMustHaveItsText()
+        {
+            EntityRecord mo = Record("FIES.MO", "NAM_MOP", "Поликлиника 8");
+            EntityRecord request = Request(mo, "Заявка на рассмотрении");
+            EntityRecord visits = Record("FIES.PLAN_PARAMETER", "Name", "Посещения", "ParameterType", 1);
+            EntityRecord first = Record("FIES.PLAN_ITEM", "Plan", Key(request));
+            EntityRecord second = Record("FIES.PLAN_ITEM", "Plan", Key(request));
+            EntityRecord firstValue = Record("FIES.PLAN_VALUE", "PlanItem", first, "PlanParameter", visits, "Value", 10m, "TfomsStatus", 1);
+            EntityRecord secondValue = Record("FIES.PLAN_VALUE", "PlanItem", second, "PlanParameter", visits, "Value", 5m, "TfomsStatus", 1);
+            Type reviewType = typeof(PlanForms.BasePlanRequestForm).Assembly.GetType("FIES.Client.PlanForms.PlanRequestTfomsOrMZForm");
+
+            var messages = new List<string>();
+            using (var form = (PlanForms.BasePlanRequestForm)Activator.CreateInstance(reviewType))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                form.LoadRecord(context.Find("FIES.PLAN_REQUEST", request.PrimaryKey));
+                form.Show();
+                Application.DoEvents();
+                ToolStrip toolbar = Find<ToolStrip>(form, "toolStrip1");
+                Assert.DoesNotContain(toolbar.Items.Cast<ToolStripItem>(), i => i.Name == "addStripButton" || i.Name == "deleteStripButton");
+                var grid = Find<DevExpress.XtraGrid.GridControl>(form, "gctrl");
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+                string column = "Q_" + visits.PrimaryKey.ToString().Replace("-", string.Empty);
+                Assert.Equal(15m, view.Columns.Single(c => c.FieldName == column).Summary.Single().SummaryValue);
+
+                toolbar.Items["checkAllStripButton"].PerformClick();
+                toolbar.Items["applyStripButton"].PerformClick();
+                toolbar.Items["uncheckAllItemStripButton"].PerformClick();
+                Assert.All(form.Rows, r => Assert.Equal(2, r.Status));
+
+                // The note window is modal: OK without a text is refused by the note's rule (the
+                // message is closed), then the text is written and OK stores the note.
+                int step = 0;
+                timer.Tick += (sender, e) =>
+                {
+                    Form message = Application.OpenForms.Cast<Form>().Concat(new[] { Form.ActiveForm })
+                        .FirstOrDefault(f => f != null && f.GetType().Name.Contains("MessageBox"));
+                    Form note = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "PlanNoteForm");
+                    if (message != null)
+                    {
+                        // The message box draws its text itself: it is read from the box's own fields.
+                        messages.Add(string.Join(" ", message.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(message))));
+                        message.Close();
+                    }
+                    else if (note != null && step == 0)
+                    {
+                        step = 1;
+                        note.BeginInvoke((Action)(() => Find<Button>(note, "okButton").PerformClick()));
+                    }
+                    else if (note != null && step == 1 && messages.Count > 0)
+                    {
+                        step = 2;
+                        Find<TextBox>(note, "noteTextBox").Text = "Объёмы выше прошлогодних";
+                        note.BeginInvoke((Action)(() => Find<Button>(note, "okButton").PerformClick()));
+                    }
+                };
+                timer.Start();
+                int row = form.Rows.ToList().FindIndex(r => EntityRecord.AreEqual(r.PlanItem, first));
+                System.Drawing.Rectangle cell = grid.Items[row].Bounds;
+                Cursor.Position = grid.PointToScreen(new System.Drawing.Point(cell.Left + 5, cell.Top + cell.Height / 2));
+                var buttons = (DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)grid.RepositoryItems[0];
+                buttons.PerformClick(buttons.Buttons[2]);
+                timer.Stop();
+
+                Assert.Equal(2, step);
+                Assert.Single(messages);
+                Assert.Contains("NoteText", messages[0]);
+                Assert.Equal(3, form.Rows.Single(r => EntityRecord.AreEqual(r.PlanItem, first)).Status);
+                form.FormClosingAction(true);
+            }
+
+            Assert.Equal(3, Rows("SELECT \"TfomsStatus\" FROM \"FIES\".\"PLAN_VALUE\" WHERE \"PlanValueID\" = '" + firstValue.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(2, Rows("SELECT \"TfomsStatus\" FROM \"FIES\".\"PLAN_VALUE\" WHERE \"PlanValueID\" = '" + secondValue.PrimaryKey + "'").Single()[0]);
+            object[] note = Rows("SELECT \"NoteText\", \"PlanItem\"::text, \"PlanNoteID\"::text FROM \"FIES\".\"PLAN_NOTE\" WHERE \"PlanRequest\" = '" + request.PrimaryKey + "'").Single();
+            Assert.Equal(new object[] { "Объёмы выше прошлогодних", first.PrimaryKey.ToString() }, note.Take(2));
+            Assert.Equal(note[2], Rows("SELECT \"PlanNote\"::text FROM \"FIES\".\"PLAN_ITEM\" WHERE \"PlanItemID\" = '" + first.PrimaryKey + "'").Single()[0]);
+        }
+
+        [Fact]
+        public void ScriptGenerationFindsTheDocGeneratorViewsOfTheClientAndThePlatform()
+        {
+            var client = typeof(PlanForms.BasePlanRequestForm).Assembly;
+            var platform = System.Reflection.Assembly.GetAssembly(typeof(DocGenerator));
+            // Under Mono the client's WPF views do not load: the types that do are searched.
+            List<Type> types = Loadable(client).Concat(Loadable(platform)).Where(t => t.IsSubclassOf(typeof(DocGenerator))).ToList();
+
+            Assert.Contains(typeof(App.Bindings.BindingBase), types);
+            Assert.Contains(client.GetType("App.Budget.Ui.BudgetGrid"), types);
+            Assert.Contains(client.GetType("ItemAllocation.AllocationForm"), types);
+            Assert.DoesNotContain(typeof(DocGenerator), types);
+
+            // As the generation writes them: a view with a record gives its table's scripts.
+            var ids = new Dictionary<string, int>();
+            var panel = new App.Bindings.RecordFieldsPanel();
+            panel.SetEntity(context.Create("FIES.PLAN_NOTE", false));
+            string script = SummaryWriter.GetTableScript(panel, ids);
+            Assert.Contains("PLAN_NOTE", script);
+            Assert.Contains("NoteText", SummaryWriter.GetServerFileScript(panel));
+            Assert.Contains("FIES.PLAN_NOTE", ids.Keys);
+        }
+
+        static IEnumerable<Type> Loadable(System.Reflection.Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (System.Reflection.ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(t => t != null);
+            }
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return parent.Controls.Find(name, true).OfType<T>().Single();
+        }
+
+        /// <summary>A plan request of the organisation, stored with the plan row of its key that its items refer to.</summary>
+        EntityRecord Request(EntityRecord mo, string description)
+        {
+            EntityRecord request = context.Create("CALDANIX.PLAN_REQUEST", true);
+            request.SetFieldValue(new Schema.FieldDescriptor("CreatorUser"), Record("FIES.USERS", "Mo", mo));
+            request.SetFieldValue(new Schema.FieldDescriptor("Mo"), mo);
+            request.SetFieldValue(new Schema.FieldDescriptor("RequestDescription"), description);
+            request.SetFieldValue(new Schema.FieldDescriptor("YearStatus"), 1);
+            context.Save(request);
+            Record("FIES.PLAN", "PlanID", request.PrimaryKey);
+            return request;
+        }
+
+        /// <summary>A link to the plan row of the request.</summary>
+        EntityRecord Key(EntityRecord request)
+        {
+            return context.Find("FIES.PLAN", request.PrimaryKey);
+        }
+
+        EntityRecord Record(string dataName, params object[] fieldsAndValues)
+        {
+            EntityRecord record = context.Create(dataName, false);
+            for (int i = 0; i < fieldsAndValues.Length; i += 2)
+                record.SetFieldValue(new Schema.FieldDescriptor((string)fieldsAndValues[i]), fieldsAndValues[i + 1]);
+            context.Save(record);
+            return record;
+        }
+
+        List<object[]> Rows(string sql)
+        {
+            var config = new XmlDocument();
+            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
+            string connection = ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString");
+            var rows = new List<object[]>();
+            using (var db = new NpgsqlConnection(connection))
+            {
+                db.Open();
+                using (var command = new NpgsqlCommand(sql, db))
+                using (var reader = command.ExecuteReader())
+                    while (reader.Read())
+                    {
+                        var row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        rows.Add(row);
+                    }
+            }
+            return rows;
+        }
+    }
+}
