@@ -30,6 +30,8 @@ namespace Caldanix.Tests
             this.server = server;
             server.Connect();
             FiesTypeRegistration.FiesTypeRegistry.RegisterEntityTypes(AppContext.GetInstance());
+            // As on a client, whose start loads the assemblies of its windows.
+            System.Reflection.Assembly.Load(typeof(PlanForms.BasePlanRequestForm).Assembly.GetName());
             context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
         }
 
@@ -142,6 +144,33 @@ namespace Caldanix.Tests
             object[] note = Rows("SELECT \"NoteText\", \"PlanItem\"::text, \"PlanNoteID\"::text FROM \"FIES\".\"PLAN_NOTE\" WHERE \"PlanRequest\" = '" + request.PrimaryKey + "'").Single();
             Assert.Equal(new object[] { "Объёмы выше прошлогодних", first.PrimaryKey.ToString() }, note.Take(2));
             Assert.Equal(note[2], Rows("SELECT \"PlanNote\"::text FROM \"FIES\".\"PLAN_ITEM\" WHERE \"PlanItemID\" = '" + first.PrimaryKey + "'").Single()[0]);
+        }
+
+        [Fact]
+        public void AnInsurersStatusOfARequestOpensAsItsEditorWithTheRequestsCardAndIsAppliedAndSaved()
+        {
+            EntityRecord mo = Record("FIES.MO", "NAM_MOP", "Поликлиника 9");
+            EntityRecord request = Request(mo, "Заявка для страховщика");
+            EntityRecord visits = Record("FIES.PLAN_PARAMETER", "Name", "Посещения", "ParameterType", 1);
+            Record("FIES.PLAN_VALUE", "PlanItem", Record("FIES.PLAN_ITEM", "Plan", Key(request)), "PlanParameter", visits, "Value", 7m);
+            EntityRecord status = Record("FIES.SMO_PLAN_REQUEST_STATUS", "PlanRequest", request, "Smo", Record("FIES.SMO"), "Status", 1);
+
+            using (VCLibDataForm form = VCLibDataForm.CreateFor(context.Find("FIES.SMO_PLAN_REQUEST_STATUS", status.PrimaryKey)))
+            {
+                Assert.Equal("SmoPlanRequestStatusForm", form.GetType().Name);
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal("Заявка для страховщика", Find<TextBox>(form, "descrTextBox").Text);
+                var grid = Find<DevExpress.XtraGrid.GridControl>(form, "gctrl");
+                Assert.Equal("7", grid.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Last().Text);
+
+                Find<ToolStrip>(form, "toolStrip1").Items["applyStripButton"].PerformClick();
+                form.FormClosingAction(true);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+
+            Assert.Equal(2, Rows("SELECT \"Status\" FROM \"FIES\".\"SMO_PLAN_REQUEST_STATUS\" WHERE \"SmoPlanRequestStatusID\" = '" + status.PrimaryKey + "'").Single()[0]);
+            Assert.Equal("Заявка для страховщика", Rows("SELECT \"RequestDescription\" FROM \"FIES\".\"PLAN_REQUEST\" WHERE \"PlanID\" = '" + request.PrimaryKey + "'").Single()[0]);
         }
 
         [Fact]

@@ -26,7 +26,7 @@ namespace FIES.Client.PlanForms
     /// <summary>
     /// Form that shows the status of plan requests per insurer, with year and MO filters.
     /// </summary>
-    public class SmoPlanRequestStatusForm : FIESDataForm
+    public partial class SmoPlanRequestStatusForm : FIESDataForm
     {
         #region Поля
         private CustomClasses.PlanMetadata _metadata;
