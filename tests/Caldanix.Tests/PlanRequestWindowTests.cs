@@ -178,8 +178,10 @@ namespace Caldanix.Tests
         {
             var client = typeof(PlanForms.BasePlanRequestForm).Assembly;
             var platform = System.Reflection.Assembly.GetAssembly(typeof(DocGenerator));
-            // Under Mono the client's WPF views do not load: the types that do are searched.
-            List<Type> types = Loadable(client).Concat(Loadable(platform)).Where(t => t.IsSubclassOf(typeof(DocGenerator))).ToList();
+            // Under Mono the client's WPF views do not load: the types that do are searched, by
+            // their base classes (IsSubclassOf of a class), without loading a window that hosts WPF,
+            // which would then stay unloadable in this process.
+            List<Type> types = Loadable(client).Concat(Loadable(platform)).Where(IsDocGenerator).ToList();
 
             Assert.Contains(typeof(App.Bindings.BindingBase), types);
             Assert.Contains(client.GetType("App.Budget.Ui.BudgetGrid"), types);
@@ -194,6 +196,14 @@ namespace Caldanix.Tests
             Assert.Contains("PLAN_NOTE", script);
             Assert.Contains("NoteText", SummaryWriter.GetServerFileScript(panel));
             Assert.Contains("FIES.PLAN_NOTE", ids.Keys);
+        }
+
+        static bool IsDocGenerator(Type type)
+        {
+            for (Type t = type.BaseType; t != null; t = t.BaseType)
+                if (t == typeof(DocGenerator))
+                    return true;
+            return false;
         }
 
         static IEnumerable<Type> Loadable(System.Reflection.Assembly assembly)

@@ -98,6 +98,7 @@ namespace FIES.Client.CustomControls {
             mainGridView.Columns.Clear();
             valuesBand.Columns.Clear();
             categoryBand.Columns.Clear();
+            commentgridBand.Columns.Clear();
             bool onApproval = (viewMode & PlanViewMode.OnApproval) == PlanViewMode.OnApproval;
             CheckedColumn.Visible = onApproval;
             if (onApproval) {
