@@ -174,6 +174,37 @@ namespace Caldanix.Tests
         }
 
         [Fact]
+        public void TheRequestsSplitSettingsOpenFromItsWindowAndStoreTheirMonths()
+        {
+            EntityRecord request = Request(Record("FIES.MO", "NAM_MOP", "Поликлиника 10"), "Заявка с распределением");
+
+            using (VCLibDataForm form = VCLibDataForm.CreateFor(context.Find("FIES.PLAN_REQUEST", request.PrimaryKey)))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                form.Show();
+                Application.DoEvents();
+                // The settings window is modal: a month is written in its row and OK stores it.
+                bool done = false;
+                timer.Tick += (sender, e) =>
+                {
+                    var settings = (PlanForms.SplitSettingsForm)Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is PlanForms.SplitSettingsForm);
+                    if (settings == null || done)
+                        return;
+                    done = true;
+                    object row = settings.Rows.Single();
+                    row.GetType().GetProperty("January").SetValue(row, 30m);
+                    settings.BeginInvoke((Action)(() => Find<Button>(settings, "okButton").PerformClick()));
+                };
+                timer.Start();
+                Find<ToolStrip>(form, "toolStrip1").Items["splitSettingsButton"].PerformClick();
+                timer.Stop();
+                Assert.True(done);
+            }
+
+            Assert.Equal(30m, Rows("SELECT \"January\" FROM \"FIES\".\"SPLIT_SETTINGS\" WHERE \"PlanRequest\" = '" + request.PrimaryKey + "'").Single()[0]);
+        }
+
+        [Fact]
         public void ScriptGenerationFindsTheDocGeneratorViewsOfTheClientAndThePlatform()
         {
             var client = typeof(PlanForms.BasePlanRequestForm).Assembly;

@@ -28,6 +28,7 @@ namespace FIES.Client.PlanForms
         /// <summary>The records the form makes besides its request (notes), in the request's data context.</summary>
         protected PlanDataStore mainDataStore;
         private string requestCardCaption;
+        private EntityRecord splitSettings;
 
         protected BasePlanRequestForm()
         {
@@ -38,6 +39,7 @@ namespace FIES.Client.PlanForms
             uncheckAllItemStripButton.Click += (sender, e) => CheckAll(false);
             applyStripButton.Click += (sender, e) => SetCheckedStatus(StatusApplied);
             unlockStripButton.Click += (sender, e) => SetCheckedStatus(StatusOnReview);
+            splitSettingsButton.Click += (sender, e) => ShowSplitSettings();
         }
 
         /// <summary>The request the form shows.</summary>
@@ -83,6 +85,7 @@ namespace FIES.Client.PlanForms
         {
             base.LoadRecord(record);
             mainDataStore = new PlanDataStore(record.GetContext());
+            splitSettings = null;
             firstrefresh = true;
             InitGrid();
             RefreshGridControl();
@@ -145,6 +148,28 @@ namespace FIES.Client.PlanForms
             }
             row.SetStatus(status);
             view.RefreshData();
+        }
+
+        /// <summary>
+        /// Opens the request's split settings (the first of them, else new ones for the request)
+        /// in their window, which saves them.
+        /// </summary>
+        private void ShowSplitSettings()
+        {
+            if (PlanRequest == null || PlanRequest.IsNew)
+                return;
+            EntityRecord settings = splitSettings ?? PlanRequest.SplitSettings().FirstOrDefault();
+            VCTouchedValue value;
+            if (settings == null)
+            {
+                value = (VCTouchedValue)mainDataStore.GetAllData("FIES.SPLIT_SETTINGS", true);
+                value.Record.GetFields()["PlanRequest"].SetValue(PlanRequest);
+            }
+            else
+                value = new VCTouchedValue(settings);
+            // New settings stored by their window are the request's settings from then on.
+            if (value.GetStaticData(true, RequestCardCaption, this, null) != null)
+                splitSettings = value.Record;
         }
 
         private void CheckAll(bool check)

@@ -38,7 +38,7 @@ namespace FIES.Client.PlanForms
     /// Form for setting how plan volumes are split among insurers, checking the totals against the
     /// limits.
     /// </summary>
-    public class SplitSettingsForm : FIESDataForm
+    public partial class SplitSettingsForm : FIESDataForm
     {
         #region ПОЛЯ
         /// <summary>
