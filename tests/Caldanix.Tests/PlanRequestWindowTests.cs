@@ -205,6 +205,45 @@ namespace Caldanix.Tests
         }
 
         [Fact]
+        public void ThePeriodsSectionDependencyTreeAddsAndDeletesSettingsThatTheServerCompletes()
+        {
+            Record("FIES.PLAN_SECTION", "Name", "Условия оказания", "SectionAlias", "MedicalTerms", "SectionLevel", 1, "SectionDependType", 0);
+            Record("FIES.PLAN_SECTION", "Name", "Вид помощи", "SectionAlias", "MedicalType", "SectionLevel", 2, "SectionDependType", 0);
+            Record("FIES.PLAN_SECTION", "Name", "Профиль", "SectionAlias", "Profile", "SectionLevel", 3, "SectionDependType", 0);
+            EntityRecord period = Record("FIES.PLAN_PERIOD", "Year", 2045);
+            EntityRecord day = Record("FIES.V006_MEDICAL_TERMS", "UMPNAME", "Дневной стационар");
+            EntityRecord special = Record("FIES.V008_MEDICAL_TYPE", "VMPNAME", "Специализированная");
+            EntityRecord cardio = Record("FIES.V002_PROFILE", "PRNAME", "Кардиология");
+            EntityRecord neuro = Record("FIES.V002_PROFILE", "PRNAME", "Неврология");
+            Record("FIES.SECTION_DEPEND_SETTINGS", "PlanPeriod", period, "MedicalTerms", day, "MedicalType", special, "Profile", cardio);
+
+            using (var form = new PlanForms.SectionsDependSettingsForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                Find<PriteTra.UI.LinkBox>(form, "periodLinkBox").Value = period;
+                Find<Button>(form, "searchButton").PerformClick();
+                var tree = Find<TreeView>(form, "tree");
+                TreeNode type = tree.Nodes[0].Nodes.Cast<TreeNode>().Single().Nodes.Cast<TreeNode>().Single();
+                Assert.True(EntityRecord.AreEqual(special, (EntityRecord)type.Tag));
+                Assert.True(EntityRecord.AreEqual(cardio, (EntityRecord)type.Nodes.Cast<TreeNode>().Single().Tag));
+
+                ToolStrip toolbar = Find<ToolStrip>(form, "toolStrip1");
+                tree.SelectedNode = type;
+                toolbar.Items["addAllButton"].PerformClick();
+                tree.SelectedNode = type.Nodes.Cast<TreeNode>().Single(n => EntityRecord.AreEqual(cardio, (EntityRecord)n.Tag));
+                toolbar.Items["delButton"].PerformClick();
+                toolbar.Items["saveButton"].PerformClick();
+            }
+
+            var settings = Rows("SELECT COALESCE(t.\"UMPNAME\", '-') || '/' || COALESCE(y.\"VMPNAME\", '-') || '/' || COALESCE(p.\"PRNAME\", '-') " +
+                "FROM \"FIES\".\"SECTION_DEPEND_SETTINGS\" s LEFT JOIN \"FIES\".\"V006_MEDICAL_TERMS\" t ON t.\"MedicalTermsID\" = s.\"MedicalTerms\" " +
+                "LEFT JOIN \"FIES\".\"V008_MEDICAL_TYPE\" y ON y.\"MedicalTypeID\" = s.\"MedicalType\" LEFT JOIN \"FIES\".\"V002_PROFILE\" p ON p.\"ProfileID\" = s.\"Profile\" " +
+                "WHERE s.\"PlanPeriod\" = '" + period.PrimaryKey + "'").Select(r => (string)r[0]).OrderBy(t => t, StringComparer.Ordinal);
+            Assert.Equal(new[] { "Дневной стационар/-/-", "Дневной стационар/Специализированная/-", "Дневной стационар/Специализированная/Неврология" }, settings);
+        }
+
+        [Fact]
         public void ScriptGenerationFindsTheDocGeneratorViewsOfTheClientAndThePlatform()
         {
             var client = typeof(PlanForms.BasePlanRequestForm).Assembly;

@@ -15,7 +15,7 @@ namespace FIES.Client.PlanForms
   /// Tree editor for linking plan sections across plans. Its layout is auto-saved under the form
   /// name.
   /// </summary>
-  public class SectionsDependSettingsForm : BaseForm
+  public partial class SectionsDependSettingsForm : BaseForm
   {
     #region overrides
     public override string AutoSaveIdentefierInDB
