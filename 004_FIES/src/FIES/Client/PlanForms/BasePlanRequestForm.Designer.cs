@@ -241,6 +241,7 @@ namespace FIES.Client.PlanForms
             // 
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.toolStrip1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStrip1.ImageList = this.imageList1;
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.printStripButton,
