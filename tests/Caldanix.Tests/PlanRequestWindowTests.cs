@@ -58,12 +58,17 @@ namespace Caldanix.Tests
 
                 description.Text = "Заявка на год, уточнённая";
                 row.GetType().GetProperty(column).SetValue(row, 12m);
+                Find<ToolStrip>(form, "toolStrip1").Items["addStripButton"].PerformClick();
+                PlanForms.PlanRequestRow added = ((PlanForms.BasePlanRequestForm)form).Rows.Single(r => r.PlanItem.IsNew);
+                Assert.Equal(0m, ((ValueObject)added.GetType().GetProperty(column).GetValue(added)).NewValue);
+                added.GetType().GetProperty(column).SetValue(added, 3m);
                 form.FormClosingAction(true);
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
 
             Assert.Equal("Заявка на год, уточнённая", Rows("SELECT \"RequestDescription\" FROM \"FIES\".\"PLAN_REQUEST\" WHERE \"PlanID\" = '" + request.PrimaryKey + "'").Single()[0]);
             Assert.Equal(12m, Rows("SELECT \"Value\" FROM \"FIES\".\"PLAN_VALUE\" WHERE \"PlanValueID\" = '" + value.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(new object[] { 3m, 12m }, Rows("SELECT v.\"Value\" FROM \"FIES\".\"PLAN_VALUE\" v JOIN \"FIES\".\"PLAN_ITEM\" i ON i.\"PlanItemID\" = v.\"PlanItem\" WHERE i.\"Plan\" = '" + request.PrimaryKey + "' ORDER BY 1").Select(r => r[0]));
         }
 
         [Fact]

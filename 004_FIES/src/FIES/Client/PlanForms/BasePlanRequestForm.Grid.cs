@@ -40,6 +40,9 @@ namespace FIES.Client.PlanForms
             applyStripButton.Click += (sender, e) => SetCheckedStatus(StatusApplied);
             unlockStripButton.Click += (sender, e) => SetCheckedStatus(StatusOnReview);
             splitSettingsButton.Click += (sender, e) => ShowSplitSettings();
+            addStripButton.Click += (sender, e) => AddItem();
+            deleteStripButton.Click += (sender, e) => DeleteItem();
+            printStripButton.Click += (sender, e) => planRequestView.gctrl.ShowRibbonPrintPreview();
         }
 
         /// <summary>The request the form shows.</summary>
@@ -148,6 +151,31 @@ namespace FIES.Client.PlanForms
             }
             row.SetStatus(status);
             view.RefreshData();
+        }
+
+        /// <summary>Adds an item to the request with a value of each parameter of the grid (none yet: 0).</summary>
+        private void AddItem()
+        {
+            if (PlanRequest == null)
+                return;
+            var item = (PlanItem)PlanRequest.GetPlanItems().AddNew();
+            foreach (ParameterBase parameter in _metadata.Parameters)
+            {
+                var value = (PlanValue)item.PlanValues.AddNew();
+                value.SetPlanParameter(parameter);
+                value.GetValue().SetValue(0m);
+            }
+            RefreshGridControl();
+        }
+
+        /// <summary>Removes the item of the chosen row from the request; it is deleted when the request is saved.</summary>
+        private void DeleteItem()
+        {
+            var row = planRequestView.CurrentView.GetFocusedRow() as PlanRequestRow;
+            if (PlanRequest == null || row == null)
+                return;
+            PlanRequest.GetPlanItems().Remove(row.PlanItem);
+            RefreshGridControl();
         }
 
         /// <summary>
