@@ -84,9 +84,15 @@ namespace PriteTra.UI
             }
         }
 
-        /// <summary>The records offered for choice; by default every stored record of the link's target.</summary>
+        /// <summary>The data object whose records a box bound to no field offers (DataContext.Current: the server on a client).</summary>
+        [DefaultValue(null)]
+        public string DataName { get; set; }
+
+        /// <summary>The records offered for choice; by default every stored record of the link's target (of DataName for a box bound to no field).</summary>
         protected virtual List<EntityRecord> GetChoices()
         {
+            if (!connector.IsBound && DataName != null)
+                return new DataQuery(DataName).Execute();
             return connector.GetChoices();
         }
 

@@ -25,7 +25,7 @@ namespace FIES.Client.PlanForms
         /// <summary>The status of a rejected value (with a note).</summary>
         public const int StatusRejected = 3;
 
-        /// <summary>The records the form makes besides its request (notes), in the request's data context.</summary>
+        /// <summary>The records the form makes besides its request (notes, split settings), in the request's data context.</summary>
         protected PlanDataStore mainDataStore;
         private string requestCardCaption;
         private EntityRecord splitSettings;
@@ -63,7 +63,7 @@ namespace FIES.Client.PlanForms
             get
             {
                 if (requestCardCaption == null && PlanRequest != null)
-                                    {
+                {
                     EntityRecord mo = PlanRequest.GetFields()["Mo"].Value as EntityRecord;
                     requestCardCaption = string.Format("Заявка {0} № {1} от {2:d}", mo == null ? string.Empty : mo.GetDisplayText(), PlanRequest.GetFields()["Number"].Value, PlanRequest.GetFields()["DocumentDate"].Value);
                 }

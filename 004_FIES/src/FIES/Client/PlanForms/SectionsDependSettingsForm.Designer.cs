@@ -285,6 +285,7 @@ namespace FIES.Client.PlanForms
             // 
             this.periodLinkBox.Name = "periodLinkBox";
             this.periodLinkBox.Size = new System.Drawing.Size(300, 23);
+            this.periodLinkBox.DataName = "FIES.PLAN_PERIOD";
             // 
             // searchButton
             // 
