@@ -249,6 +249,35 @@ namespace Caldanix.Tests
         }
 
         [Fact]
+        public void APeriodsLimitsShowByLimitTypeKeepTheFilteredOrganisationAndAreStoredBySave()
+        {
+            EntityRecord period = Record("FIES.PLAN_PERIOD", "Year", 2046);
+            EntityRecord volume = Record("FIES.PLAN_LIMIT_TYPE", "Name", "Предельный объём", "DisplayOrder", 1);
+            EntityRecord first = Record("FIES.MO", "NAM_MOP", "Поликлиника 11");
+            EntityRecord firstLimits = Record("FIES.PLAN_ITEM_LIMITS", "Mo", first, "PlanPeriod", period);
+            Record("FIES.PLAN_ITEM_LIMITS", "Mo", Record("FIES.MO", "NAM_MOP", "Поликлиника 12"), "PlanPeriod", period);
+            EntityRecord limit = Record("FIES.LIMIT_VALUE", "PlanItemLimits", firstLimits, "PlanLimitType", volume, "LimitValue", 100m);
+            string column = "L_" + volume.PrimaryKey.ToString().Replace("-", string.Empty) + "_0";
+
+            using (var form = new PlanForms.PlanLimitsForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                Find<PriteTra.UI.LinkBox>(form, "periodLinkBox").Value = period;
+                Find<Button>(form, "showAllBtn").PerformClick();
+                Assert.Equal(2, form.Rows.Count);
+                Find<PriteTra.UI.LinkBox>(form, "moFilterBox").Value = first;
+                object row = form.Rows.Single();
+                Assert.Equal(100m, row.GetType().GetProperty(column).GetValue(row));
+
+                row.GetType().GetProperty(column).SetValue(row, 120m);
+                Find<ToolStrip>(form, "toolbar").Items["СохранитьCommand"].PerformClick();
+            }
+
+            Assert.Equal(120m, Rows("SELECT \"LimitValue\" FROM \"FIES\".\"LIMIT_VALUE\" WHERE \"LimitValueID\" = '" + limit.PrimaryKey + "'").Single()[0]);
+        }
+
+        [Fact]
         public void ScriptGenerationFindsTheDocGeneratorViewsOfTheClientAndThePlatform()
         {
             var client = typeof(PlanForms.BasePlanRequestForm).Assembly;
