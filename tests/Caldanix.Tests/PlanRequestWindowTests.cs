@@ -41,7 +41,7 @@ namespace Caldanix.Tests
             EntityRecord mo = Record("FIES.MO", "NAM_MOP", "Поликлиника 7");
             EntityRecord request = Request(mo, "Заявка на год");
             EntityRecord visits = Record("FIES.PLAN_PARAMETER", "Name", "Посещения", "ParameterType", 1);
-            EntityRecord item = Record("FIES.PLAN_ITEM", "Plan", Key(request));
+            EntityRecord item = Record("FIES.PLAN_ITEM", "Plan", request);
             EntityRecord value = Record("FIES.PLAN_VALUE", "PlanItem", item, "PlanParameter", visits, "Value", 10m);
 
             using (VCLibDataForm form = VCLibDataForm.CreateFor(context.Find("FIES.PLAN_REQUEST", request.PrimaryKey)))
@@ -77,8 +77,8 @@ namespace Caldanix.Tests
             EntityRecord mo = Record("FIES.MO", "NAM_MOP", "Поликлиника 8");
             EntityRecord request = Request(mo, "Заявка на рассмотрении");
             EntityRecord visits = Record("FIES.PLAN_PARAMETER", "Name", "Посещения", "ParameterType", 1);
-            EntityRecord first = Record("FIES.PLAN_ITEM", "Plan", Key(request));
-            EntityRecord second = Record("FIES.PLAN_ITEM", "Plan", Key(request));
+            EntityRecord first = Record("FIES.PLAN_ITEM", "Plan", request);
+            EntityRecord second = Record("FIES.PLAN_ITEM", "Plan", request);
             EntityRecord firstValue = Record("FIES.PLAN_VALUE", "PlanItem", first, "PlanParameter", visits, "Value", 10m, "TfomsStatus", 1);
             EntityRecord secondValue = Record("FIES.PLAN_VALUE", "PlanItem", second, "PlanParameter", visits, "Value", 5m, "TfomsStatus", 1);
             Type reviewType = typeof(PlanForms.BasePlanRequestForm).Assembly.GetType("FIES.Client.PlanForms.PlanRequestTfomsOrMZForm");
@@ -157,7 +157,7 @@ namespace Caldanix.Tests
             EntityRecord mo = Record("FIES.MO", "NAM_MOP", "Поликлиника 9");
             EntityRecord request = Request(mo, "Заявка для страховщика");
             EntityRecord visits = Record("FIES.PLAN_PARAMETER", "Name", "Посещения", "ParameterType", 1);
-            Record("FIES.PLAN_VALUE", "PlanItem", Record("FIES.PLAN_ITEM", "Plan", Key(request)), "PlanParameter", visits, "Value", 7m);
+            Record("FIES.PLAN_VALUE", "PlanItem", Record("FIES.PLAN_ITEM", "Plan", request), "PlanParameter", visits, "Value", 7m);
             EntityRecord status = Record("FIES.SMO_PLAN_REQUEST_STATUS", "PlanRequest", request, "Smo", Record("FIES.SMO"), "Status", 1);
 
             using (VCLibDataForm form = VCLibDataForm.CreateFor(context.Find("FIES.SMO_PLAN_REQUEST_STATUS", status.PrimaryKey)))
@@ -327,7 +327,7 @@ namespace Caldanix.Tests
             return parent.Controls.Find(name, true).OfType<T>().Single();
         }
 
-        /// <summary>A plan request of the organisation, stored with the plan row of its key that its items refer to.</summary>
+        /// <summary>A plan request of the organisation (its save writes the plan row of its key that its items refer to).</summary>
         EntityRecord Request(EntityRecord mo, string description)
         {
             EntityRecord request = context.Create("CALDANIX.PLAN_REQUEST", true);
@@ -336,14 +336,7 @@ namespace Caldanix.Tests
             request.SetFieldValue(new Schema.FieldDescriptor("RequestDescription"), description);
             request.SetFieldValue(new Schema.FieldDescriptor("YearStatus"), 1);
             context.Save(request);
-            Record("FIES.PLAN", "PlanID", request.PrimaryKey);
             return request;
-        }
-
-        /// <summary>A link to the plan row of the request.</summary>
-        EntityRecord Key(EntityRecord request)
-        {
-            return context.Find("FIES.PLAN", request.PrimaryKey);
         }
 
         EntityRecord Record(string dataName, params object[] fieldsAndValues)
