@@ -62,6 +62,71 @@ namespace Caldanix.Tests
             Assert.Equal(45m, Rows("SELECT \"March\" FROM \"FIES\".\"EXTERNAL_PLAN_SUM_VALUE\" WHERE \"MonthValuesID\" = '" + value.PrimaryKey + "'").Single()[0]);
         }
 
+        [Fact]
+        public void AnOrganisationsParameterShowsItsItemsValuesByAgeGroupAndIsSavedWithThemOnlyWithASection()
+        {
+            EntityRecord section = Record("FIES.PLAN_SECTION", "Name", "Профиль", "SectionAlias", "Profile", "SectionLevel", 1, "SectionDependType", 0);
+            EntityRecord adults = Record("FIES.AGE_GROUP", "Name", "Взрослые");
+            EntityRecord beds = Record("FIES.MO_PARAMETER_VALUE_TYPE", "Name", "Число коек", "AgeGroup", adults, "ValueType", 1);
+            EntityRecord mo = Record("FIES.MO", "NAM_MOP", "Поликлиника 15");
+            EntityRecord parameter = context.Create("FIES.MO_PARAMETER", false);
+            parameter.SetFieldValue(new Schema.FieldDescriptor("Name"), "Коечный фонд");
+            ((PlanValueSmoSet)parameter.GetFields()["MoParameterSections"]).AddNew().SetFieldValue(new Schema.FieldDescriptor("PlanSection"), section);
+            ((PlanValueSmoSet)parameter.GetFields()["MoParameterMoParameterValueTypes"]).AddNew().SetFieldValue(new Schema.FieldDescriptor("MoParameterValueType"), beds);
+            context.Save(parameter);
+            EntityRecord item = Record("FIES.MO_PARAMETER_ITEM", "MoParameter", parameter, "Mo", mo, "DateBegin", new DateTime(2047, 1, 1));
+            EntityRecord value = Record("FIES.MO_PARAMETER_VALUE_FLOAT", "MoParameterItem", item, "MoParameterValueType", beds, "Value", 10m);
+            string column = "P_" + beds.PrimaryKey.ToString().Replace("-", string.Empty);
+            // The parameter loses its section: its rule refuses the save until it has one again.
+            Rows("DELETE FROM \"FIES\".\"MO_PARAMETER_SECTION\" WHERE \"MoParameter\" = '" + parameter.PrimaryKey + "' RETURNING 1");
+
+            var messages = new List<string>();
+            using (var form = new PlanForms.MoParametersForm())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    Form message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                    if (message == null)
+                        return;
+                    messages.Add(string.Join(" ", message.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(message))));
+                    message.Close();
+                };
+                timer.Start();
+                form.Show();
+                Application.DoEvents();
+                var parameterBox = Find<PriteTra.UI.LinkBox>(form, "moParameterLinkBox");
+                parameterBox.Value = parameter;
+                object row = form.Rows.Single();
+                Assert.Equal(10m, row.GetType().GetProperty(column).GetValue(row));
+                Assert.Equal("Взрослые", Find<DevExpress.XtraGrid.GridControl>(form, "gctrl").MainView is DevExpress.XtraGrid.Views.BandedGrid.AdvBandedGridView view
+                    ? view.Bands.Cast<DevExpress.XtraGrid.Views.BandedGrid.GridBand>().Single(b => b.Columns.Any(c => c.FieldName == column)).Caption : null);
+                row.GetType().GetProperty(column).SetValue(row, 12m);
+                ToolStrip toolbar = Find<ToolStrip>(form, "toolbar");
+                toolbar.Items["СохранитьCommand"].PerformClick();
+                Assert.Contains("Выберите как минимум один раздел", Assert.Single(messages));
+
+                Record("FIES.MO_PARAMETER_SECTION", "MoParameter", parameter, "PlanSection", section);
+                parameterBox.Value = null;
+                parameterBox.Value = parameter;
+                row = form.Rows.Single();
+                row.GetType().GetProperty(column).SetValue(row, 12m);
+                row.GetType().GetProperty("DateEnd").SetValue(row, new DateTime(2047, 12, 31));
+                Find<LinkLabel>(form, "addlink").GetType().GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(Find<LinkLabel>(form, "addlink"), new object[] { new LinkLabelLinkClickedEventArgs(null) });
+                object added = form.Rows.Last();
+                added.GetType().GetProperty("DateBegin").SetValue(added, new DateTime(2048, 1, 1));
+                toolbar.Items["СохранитьCommand"].PerformClick();
+                timer.Stop();
+                Assert.Single(messages);
+            }
+
+            Assert.Equal(12m, Rows("SELECT \"Value\" FROM \"FIES\".\"MO_PARAMETER_VALUE_FLOAT\" WHERE \"MoParameterValueID\" = '" + value.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(new object[] { new DateTime(2047, 1, 1), new DateTime(2048, 1, 1) }, Rows("SELECT \"DateBegin\" FROM \"FIES\".\"MO_PARAMETER_ITEM\" WHERE \"MoParameter\" = '" + parameter.PrimaryKey + "' ORDER BY 1").Select(r => r[0]));
+            Assert.Equal(new DateTime(2047, 12, 31), Rows("SELECT \"DateEnd\" FROM \"FIES\".\"MO_PARAMETER_ITEM\" WHERE \"MoParameterItemID\" = '" + item.PrimaryKey + "'").Single()[0]);
+        }
+
         static T Find<T>(Control parent, string name) where T : Control
         {
             return parent.Controls.Find(name, true).OfType<T>().Single();

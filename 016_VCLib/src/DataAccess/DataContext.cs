@@ -124,8 +124,8 @@ namespace DataAccess
         {
             // A row read as a kind of the data object becomes a record of that kind.
             object kind;
-            if (values.TryGetValue(SqlDataProvider.KindKey, out kind) && kind is int)
-                definition = DataSourceProvider.GetInstance().GetDefinition((int)kind);
+            if (values.TryGetValue(SqlDataProvider.KindKey, out kind) && kind is string)
+                definition = DataSourceProvider.GetInstance().GetDefinition((string)kind);
             EntityRecord record = AppContext.GetInstance().CreatePrototype(definition.Name).CallCreateInstance(definition, this, values[definition.KeyName]);
             foreach (FieldDefinition field in definition.GetColumns())
             {

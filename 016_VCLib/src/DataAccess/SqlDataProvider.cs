@@ -94,11 +94,11 @@ namespace DataAccess
                 row = ReadRows(command).FirstOrDefault();
             }
             if (row != null && definition.LinkParent != null)
-                row[KindKey] = definition.Id;
+                row[KindKey] = definition.Name;
             return row == null ? null : AsKind(definition, row);
         }
 
-        /// <summary>The row's entry naming the kind of data object it was read as (its number).</summary>
+        /// <summary>The row's entry naming the kind of data object it was read as (its data name: the numbers of data objects differ between the server and a client reading more metadata).</summary>
         public const string KindKey = "@EntityType";
 
         /// <summary>The row a kind of the data object has for the row's key (read as that kind), or the row itself.</summary>
