@@ -63,11 +63,22 @@ public class AttributeSet
         return root.filters.TryGetValue(new Path(prefix, path), out filter) ? filter : null;
     }
 
-    /// <summary>The filter set on the node at the path from the root of the whole set, or null.</summary>
+    /// <summary>The filter set on the node at the path from this node (the root of the whole set, or a subset's node), or null.</summary>
     internal Lexem FindFilter(Path path)
     {
         Lexem filter;
-        return root.filters.Count > 0 && root.filters.TryGetValue(path, out filter) ? filter : null;
+        return root.filters.Count > 0 && root.filters.TryGetValue(new Path(prefix, path), out filter) ? filter : null;
+    }
+
+    /// <summary>The paths under this node, from it (for the whole set: every path).</summary>
+    internal IEnumerable<Path> LocalPaths
+    {
+        get
+        {
+            int depth = prefix.Columns.Count;
+            return root.paths.Where(p => p.Columns.Count > depth && p.Columns.Take(depth).SequenceEqual(prefix.Columns))
+                .Select(p => depth == 0 ? p : new Path(p.Columns.Skip(depth).ToArray())).ToList();
+        }
     }
 
     private readonly List<KeyValuePair<ConfigOption, bool>> ordering = new List<KeyValuePair<ConfigOption, bool>>();

@@ -8,8 +8,10 @@ using System.Xml;
 using DataAccess;
 using EntityFactories;
 using Npgsql;
+using VCLib.Client;
 using Xunit;
 using PlanForms = client::FIES.Client.PlanForms;
+using ValueObject = client::FIES.Client.CustomClasses.ValueObject;
 
 namespace Caldanix.Tests
 {
@@ -17,7 +19,7 @@ namespace Caldanix.Tests
     /// The plan period windows of the client for records of the running server: the external plan
     /// sums, the organisations' parameters and the copy of a plan request.
     /// </summary>
-    public class PlanRequestFormsTests : IClassFixture<RunningServer>
+    public class PlanRequestFormsTests : IClassFixture<RunningServer>, IDisposable
     {
         readonly RunningServer server;
         readonly DataContext context;
@@ -29,6 +31,13 @@ namespace Caldanix.Tests
             FiesTypeRegistration.FiesTypeRegistry.RegisterEntityTypes(AppContext.GetInstance());
             System.Reflection.Assembly.Load(typeof(PlanForms.BasePlanRequestForm).Assembly.GetName());
             context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
+            // As on a client: the shared planning helpers read through the server.
+            DataContext.Current = context;
+        }
+
+        public void Dispose()
+        {
+            DataContext.Current = null;
         }
 
         [Fact]
@@ -127,9 +136,77 @@ namespace Caldanix.Tests
             Assert.Equal(new DateTime(2047, 12, 31), Rows("SELECT \"DateEnd\" FROM \"FIES\".\"MO_PARAMETER_ITEM\" WHERE \"MoParameterItemID\" = '" + item.PrimaryKey + "'").Single()[0]);
         }
 
+        [Fact]
+        public void SeveralItemsAreAddedToARequestAsCopiesOfTheOrganisationsItemsCheckedInTheCopyWindowAndSavedWithIt()
+        {
+            EntityRecord mo = Record("FIES.MO", "NAM_MOP", "Поликлиника 16");
+            EntityRecord lastYear = Record("FIES.PLAN_PERIOD", "Year", 2049);
+            EntityRecord thisYear = Record("FIES.PLAN_PERIOD", "Year", 2050);
+            EntityRecord visits = Record("FIES.PLAN_PARAMETER", "Name", "Посещения", "ParameterType", 1, "IsActive", true);
+            EntityRecord source = Request(mo, lastYear, "Заявка прошлого года");
+            EntityRecord sourceItem = Record("FIES.PLAN_ITEM", "Plan", source);
+            Record("FIES.PLAN_VALUE", "PlanItem", sourceItem, "PlanParameter", visits, "Value", 10m);
+            Record("FIES.PLAN_VALUE", "PlanItem", Record("FIES.PLAN_ITEM", "Plan", source), "PlanParameter", visits, "Value", 4m);
+            EntityRecord request = Request(mo, thisYear, "Заявка на год");
+            string column = "Q_" + visits.PrimaryKey.ToString().Replace("-", string.Empty);
+
+            // The copy keeps the values of the parameters that the item's sections call for: the
+            // parameter is called for by every section (any value). As on a client started now,
+            // the planning caches read this server's sections and parameters.
+            foreach (EntityRecord section in context.Select(new DataQuery("FIES.PLAN_SECTION")))
+                Record("FIES.PLAN_PARAMETR_SECTION", "PlanParameter", visits, "PlanSection", section);
+            Fies.Planning.PeriodCache.ClearCaches();
+            Fies.Planning.PeriodCache.ResetParameterDefinitions();
+
+            int shown = 0;
+            using (VCLibDataForm form = VCLibDataForm.CreateFor(context.Find("FIES.PLAN_REQUEST", request.PrimaryKey)))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                form.Show();
+                Application.DoEvents();
+                // The copy window is modal: the last year's items are shown, the item is checked and OK copies it.
+                timer.Tick += (sender, e) =>
+                {
+                    var copy = (PlanForms.PlanRequestCopyForm)Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is PlanForms.PlanRequestCopyForm);
+                    if (copy == null || shown > 0)
+                        return;
+                    shown = copy.Rows.Count + 1;
+                    Find<PriteTra.UI.LinkBox>(copy, "periodLinkBox").Value = lastYear;
+                    shown += copy.Rows.Count * 10;
+                    ((PlanForms.PlanRequestCopyRow)copy.Rows.Single(r => sourceItem.PrimaryKey.Equals(((PlanForms.PlanRequestCopyRow)r).Id))).Checked = true;
+                    copy.BeginInvoke((Action)(() => Find<Button>(copy, "okButton").PerformClick()));
+                };
+                timer.Start();
+                Find<ToolStrip>(form, "toolStrip1").Items["multiAddStripButton"].PerformClick();
+                timer.Stop();
+                Assert.Equal(21, shown);
+                PlanForms.PlanRequestRow row = ((PlanForms.BasePlanRequestForm)form).Rows.Single();
+                Assert.Equal(10m, ((ValueObject)row.GetType().GetProperty(column).GetValue(row)).NewValue);
+                row.GetType().GetProperty(column).SetValue(row, 11m);
+                form.FormClosingAction(true);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+
+            Assert.Equal(11m, Rows("SELECT v.\"Value\" FROM \"FIES\".\"PLAN_VALUE\" v JOIN \"FIES\".\"PLAN_ITEM\" i ON i.\"PlanItemID\" = v.\"PlanItem\" WHERE i.\"Plan\" = '" + request.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(new object[] { 4m, 10m }, Rows("SELECT v.\"Value\" FROM \"FIES\".\"PLAN_VALUE\" v JOIN \"FIES\".\"PLAN_ITEM\" i ON i.\"PlanItemID\" = v.\"PlanItem\" WHERE i.\"Plan\" = '" + source.PrimaryKey + "' ORDER BY 1").Select(r => r[0]));
+        }
+
         static T Find<T>(Control parent, string name) where T : Control
         {
             return parent.Controls.Find(name, true).OfType<T>().Single();
+        }
+
+        /// <summary>A plan request of the organisation for the period (its save writes the plan row of its key that its items refer to).</summary>
+        EntityRecord Request(EntityRecord mo, EntityRecord period, string description)
+        {
+            EntityRecord request = context.Create("CALDANIX.PLAN_REQUEST", true);
+            request.SetFieldValue(new Schema.FieldDescriptor("CreatorUser"), Record("FIES.USERS", "Mo", mo));
+            request.SetFieldValue(new Schema.FieldDescriptor("Mo"), mo);
+            request.SetFieldValue(new Schema.FieldDescriptor("PlanPeriod"), period);
+            request.SetFieldValue(new Schema.FieldDescriptor("RequestDescription"), description);
+            request.SetFieldValue(new Schema.FieldDescriptor("YearStatus"), 1);
+            context.Save(request);
+            return request;
         }
 
         EntityRecord Record(string dataName, params object[] fieldsAndValues)

@@ -410,7 +410,8 @@ namespace EntityFactories
         /// </summary>
         public void SetAttributes(AttributeSet attributes)
         {
-            foreach (PriteTra.Expression.Path path in new List<PriteTra.Expression.Path>(attributes.Paths))
+            // A subset (AttributeSet.GetSubset) reads the paths under its node, from this record.
+            foreach (PriteTra.Expression.Path path in attributes.LocalPaths)
                 path.Read(this, attributes);
         }
 

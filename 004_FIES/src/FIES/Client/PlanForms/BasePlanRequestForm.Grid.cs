@@ -41,6 +41,7 @@ namespace FIES.Client.PlanForms
             unlockStripButton.Click += (sender, e) => SetCheckedStatus(StatusOnReview);
             splitSettingsButton.Click += (sender, e) => ShowSplitSettings();
             addStripButton.Click += (sender, e) => AddItem();
+            multiAddStripButton.Click += (sender, e) => CopyItems();
             deleteStripButton.Click += (sender, e) => DeleteItem();
             printStripButton.Click += (sender, e) => planRequestView.gctrl.ShowRibbonPrintPreview();
         }
@@ -151,6 +152,24 @@ namespace FIES.Client.PlanForms
             }
             row.SetStatus(status);
             view.RefreshData();
+        }
+
+        /// <summary>
+        /// Adds copies of plan items to the request: the items of its organisation checked in the
+        /// copy window (of the request's period or another), with their values.
+        /// </summary>
+        private void CopyItems()
+        {
+            if (PlanRequest == null)
+                return;
+            using (var form = new PlanRequestCopyForm(PlanRequest.GetMo(), PlanRequest.GetPlanPeriod()))
+            {
+                if (form.ShowDialog(this) != System.Windows.Forms.DialogResult.OK || form.SelectedRows.Count == 0)
+                    return;
+                Fies.Planning.PeriodCache.CopyPlanItems(PlanRequest, form.SelectedRows);
+            }
+            InitGrid();
+            RefreshGridControl();
         }
 
         /// <summary>Adds an item to the request with a value of each parameter of the grid (none yet: 0).</summary>
