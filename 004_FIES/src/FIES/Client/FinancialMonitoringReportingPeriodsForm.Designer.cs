@@ -6,6 +6,7 @@ namespace FIES.Client
         public FinancialMonitoringReportingPeriodsForm()
         {
             InitializeComponent();
+            contextCommands = _commands;
         }
 
         protected override void Dispose(bool disposing)

@@ -24,7 +24,7 @@ namespace VCLib.Client
         protected DbControllers dbcControllers;
         /// <summary>The record the form edits.</summary>
         protected EntityRecord currentInfo;
-        /// <summary>The commands of the form's toolbar.</summary>
+        /// <summary>The commands of the form's toolbar: the record's own, set when it is loaded.</summary>
         protected CommandsCollection _commands = new CommandsCollection();
         /// <summary>Other data sources the form edits with its record (saved or dropped with it).</summary>
         protected List<object> _additionalDataSources = new List<object>();
@@ -112,7 +112,21 @@ namespace VCLib.Client
         {
             currentInfo = record;
             dbcControllers.Bind(record);
+            DefineRecordCommands();
             RefreshCommands();
+        }
+
+        /// <summary>The window's commands (_commands): those of the record's toolbar commands that run a process.</summary>
+        private void DefineRecordCommands()
+        {
+            _commands.Clear();
+            if (currentInfo == null)
+                return;
+            var builder = new Commands.CommandBuilder();
+            currentInfo.DefineCommands(builder, currentInfo, "Form", Contexts.CommandContext.FormToolbar);
+            foreach (CommandItem command in builder)
+                if (command.Process != null)
+                    _commands.Add(command);
         }
 
         /// <summary>Shows the record's values again (after a command changed it).</summary>
@@ -155,6 +169,9 @@ namespace VCLib.Client
         {
             if (command.Process == null)
                 return;
+            // A command whose process names no object runs on the window's record.
+            if (command.Process.Object == null)
+                command.Process.Object = currentInfo;
             if (this is IQueuedCommands)
             {
                 queuedCommands.Enqueue(command);
