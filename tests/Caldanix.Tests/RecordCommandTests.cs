@@ -83,7 +83,9 @@ namespace Caldanix.Tests
                     form.Show();
                     Application.DoEvents();
                     var strip = (ToolStrip)form.Controls.Find("commandStrip", true).Single();
-                    string[] captions = strip.Items.Cast<ToolStripItem>().Where(i => i.Enabled).Select(i => i.Text).ToArray();
+                    // The process modules' commands (ClientContext.ToolCommands) follow the record's.
+                    string[] captions = strip.Items.Cast<ToolStripItem>().Where(i => i.Enabled).Select(i => i.Text)
+                        .Except(ClientContext.TSServer.ToolCommands.Select(c => c.Name)).ToArray();
                     ((ToolStripButton)strip.Items[command + "Button"]).PerformClick();
                     beforeOk();
                     form.FormClosingAction(true);
