@@ -27,6 +27,9 @@ public class AppContext
         RegisterType("VCLib.THREE_PANEL_EVENTS", typeof(ThreePanelEvents));
         RegisterType("VCLib.FIVE_PANEL_EVENTS", typeof(FivePanelEvents));
         RegisterType("VCLib.PATH_KEYS", typeof(PathKeys));
+        RegisterType("VCLib.EXCHANGE", typeof(ColumnKeys));
+        RegisterType("VCLib.EXCHANGE_ITEM", typeof(DataKeys));
+        RegisterType("VCLib.LINE_ENTRY", typeof(LineEntry));
         RegisterType("VCLib.PLAN_GRID", typeof(ActionSource));
         RegisterType("VCLib.PLAN_GRID_ITEM", typeof(PlanGrid.PlanMonthRecord));
         RegisterType("VCLib.PLAN_GRID_VALUE", typeof(PlanGrid.PlanFieldKey));

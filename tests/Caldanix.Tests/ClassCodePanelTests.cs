@@ -1,0 +1,84 @@
+extern alias client;
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using DataAccess;
+using EntityFactories;
+using Npgsql;
+using Xunit;
+
+namespace Caldanix.Tests
+{
+    /// <summary>
+    /// The panels the dictionaries module opens by the class code of a record of the running
+    /// server: each shows the record's columns and saves a changed one through the server.
+    /// </summary>
+    public class ClassCodePanelTests : IClassFixture<RunningServer>
+    {
+        readonly RunningServer server;
+
+        public ClassCodePanelTests(RunningServer server)
+        {
+            this.server = server;
+        }
+
+        [Fact]
+        public void ThePanelOfEachClassCodeOpensForAStoredRecordAndSavesAChangedColumn()
+        {
+            server.Connect();
+            var context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
+            DataContext.Current = context;
+            new client::FIES.Client.SchemaClientStarter().Initialize(null, new System.Collections.Hashtable());
+            var module = (ClientModuleBase)Activator.CreateInstance(Type.GetType("FIES.Client.DictionariesClientModule, Fies.Client", true), true);
+
+            // Class code, data name, the column changed, the box bound to it, the panel's class.
+            var panels = new[]
+            {
+                new { Code = 502, Table = "EXCHANGE", Column = "ExchangeCode", Box = "tBoxExchangeCode", Panel = typeof(client::App.Forms3.MainForm) },
+            };
+            foreach (var p in panels)
+            {
+                EntityRecord record = context.Create(p.Code, true);
+                record.SetFieldValue(new Schema.FieldDescriptor(p.Column), "first");
+                context.Save(record);
+                var stored = (NodeInterop.AccountState)context.Find("VCLib." + p.Table, record.PrimaryKey);
+                Assert.Equal(p.Code, stored.EntityClass.Code);
+
+                var command = new CommandEventArgs("ViewEntityDetail", stored);
+                object window = null;
+                command.Observers += (sender, answer) => window = answer.Context;
+                module.ExecuteCommand(command, Contexts.CommandContext.Default);
+                Assert.IsType(p.Panel, window);
+                var panel = (App.Bindings.BindingBase)window;
+
+                using (var host = new Form())
+                {
+                    panel.Dock = DockStyle.Fill;
+                    host.Controls.Add(panel);
+                    host.Show();
+                    Application.DoEvents();
+                    var box = (TextBox)panel.Controls.Find(p.Box, true).Single();
+                    Assert.Equal("first", box.Text);
+                    box.Text = "second";
+                    Assert.True(panel.SaveChanges());
+                }
+                Assert.Equal("second", Value("SELECT \"" + p.Column + "\" FROM \"VCLib\".\"" + p.Table + "\" WHERE \"" + p.Table.Substring(0, 1) + p.Table.Substring(1).ToLowerInvariant() + "ID\" = '" + record.PrimaryKey + "'"));
+            }
+        }
+
+        object Value(string sql)
+        {
+            var config = new XmlDocument();
+            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
+            string connection = ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString");
+            using (var db = new NpgsqlConnection(connection))
+            {
+                db.Open();
+                using (var command = new NpgsqlCommand(sql, db))
+                    return command.ExecuteScalar();
+            }
+        }
+    }
+}
