@@ -1,12 +1,10 @@
 extern alias client;
 using System;
-using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml;
 using DataAccess;
 using EntityFactories;
-using Npgsql;
 using Xunit;
 
 namespace Caldanix.Tests
@@ -70,15 +68,8 @@ namespace Caldanix.Tests
 
         object Value(string sql)
         {
-            var config = new XmlDocument();
-            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
-            string connection = ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString");
-            using (var db = new NpgsqlConnection(connection))
-            {
-                db.Open();
-                using (var command = new NpgsqlCommand(sql, db))
-                    return command.ExecuteScalar();
-            }
+            List<object[]> rows = server.Rows(sql);
+            return rows.Count == 0 ? null : rows[0][0];
         }
     }
 }

@@ -1,13 +1,10 @@
 extern alias client;
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml;
 using DataAccess;
 using EntityFactories;
-using Npgsql;
 using Xunit;
 
 namespace Caldanix.Tests
@@ -64,13 +61,13 @@ namespace Caldanix.Tests
                 Assert.NotEqual(DialogResult.OK, form.DialogResult);
                 Assert.Single(messages);
                 Assert.Contains("Отпуск должен начинаться до окончания", form.Record.CheckRules(null).ToString());
-                Assert.Equal(new DateTime(2026, 3, 1), Rows("SELECT \"BeginDate\" FROM \"FIES\".\"WORKER_HOLIDAY\" WHERE \"WorkerHolidayID\" = '" + holiday.PrimaryKey + "'")[0][0]);
+                Assert.Equal(new DateTime(2026, 3, 1), server.Rows("SELECT \"BeginDate\" FROM \"FIES\".\"WORKER_HOLIDAY\" WHERE \"WorkerHolidayID\" = '" + holiday.PrimaryKey + "'")[0][0]);
 
                 end.Date = new DateTime(2026, 3, 31);
                 form.FormClosingAction(true);
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
-            object[] row = Rows("SELECT \"BeginDate\", \"EndDate\" FROM \"FIES\".\"WORKER_HOLIDAY\" WHERE \"WorkerHolidayID\" = '" + holiday.PrimaryKey + "'")[0];
+            object[] row = server.Rows("SELECT \"BeginDate\", \"EndDate\" FROM \"FIES\".\"WORKER_HOLIDAY\" WHERE \"WorkerHolidayID\" = '" + holiday.PrimaryKey + "'")[0];
             Assert.Equal(new object[] { new DateTime(2026, 3, 20), new DateTime(2026, 3, 31) }, row);
         }
 
@@ -105,12 +102,12 @@ namespace Caldanix.Tests
                 // The name is required: an empty one is refused and the row keeps its name.
                 name.Text = "";
                 Assert.False(panel.SaveChanges());
-                Assert.Equal("first", Rows("SELECT \"Name\" FROM \"VCLib\".\"PATH_KEYS\" WHERE \"PathKeysID\" = '" + key.PrimaryKey + "'")[0][0]);
+                Assert.Equal("first", server.Rows("SELECT \"Name\" FROM \"VCLib\".\"PATH_KEYS\" WHERE \"PathKeysID\" = '" + key.PrimaryKey + "'")[0][0]);
 
                 name.Text = "second";
                 Assert.True(panel.SaveChanges());
             }
-            Assert.Equal("second", Rows("SELECT \"Name\" FROM \"VCLib\".\"PATH_KEYS\" WHERE \"PathKeysID\" = '" + key.PrimaryKey + "'")[0][0]);
+            Assert.Equal("second", server.Rows("SELECT \"Name\" FROM \"VCLib\".\"PATH_KEYS\" WHERE \"PathKeysID\" = '" + key.PrimaryKey + "'")[0][0]);
         }
 
         /// <summary>Closes each message box the window shows, keeping its text.</summary>
@@ -127,27 +124,6 @@ namespace Caldanix.Tests
             };
             timer.Start();
             return timer;
-        }
-
-        List<object[]> Rows(string sql)
-        {
-            var config = new XmlDocument();
-            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
-            string connection = ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString");
-            var rows = new List<object[]>();
-            using (var db = new NpgsqlConnection(connection))
-            {
-                db.Open();
-                using (var command = new NpgsqlCommand(sql, db))
-                using (var reader = command.ExecuteReader())
-                    while (reader.Read())
-                    {
-                        var row = new object[reader.FieldCount];
-                        reader.GetValues(row);
-                        rows.Add(row);
-                    }
-            }
-            return rows;
         }
     }
 }

@@ -1,13 +1,10 @@
 extern alias client;
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml;
 using DataAccess;
 using EntityFactories;
-using Npgsql;
 using VCLib.Client;
 using Xunit;
 using PlanForms = client::FIES.Client.PlanForms;
@@ -68,7 +65,7 @@ namespace Caldanix.Tests
                 Find<ToolStrip>(form, "toolbar").Items["СохранитьCommand"].PerformClick();
             }
 
-            Assert.Equal(45m, Rows("SELECT \"March\" FROM \"FIES\".\"EXTERNAL_PLAN_SUM_VALUE\" WHERE \"MonthValuesID\" = '" + value.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(45m, server.Rows("SELECT \"March\" FROM \"FIES\".\"EXTERNAL_PLAN_SUM_VALUE\" WHERE \"MonthValuesID\" = '" + value.PrimaryKey + "'").Single()[0]);
         }
 
         [Fact]
@@ -87,7 +84,7 @@ namespace Caldanix.Tests
             EntityRecord value = Record("FIES.MO_PARAMETER_VALUE_FLOAT", "MoParameterItem", item, "MoParameterValueType", beds, "Value", 10m);
             string column = "P_" + beds.PrimaryKey.ToString().Replace("-", string.Empty);
             // The parameter loses its section: its rule refuses the save until it has one again.
-            Rows("DELETE FROM \"FIES\".\"MO_PARAMETER_SECTION\" WHERE \"MoParameter\" = '" + parameter.PrimaryKey + "' RETURNING 1");
+            server.Rows("DELETE FROM \"FIES\".\"MO_PARAMETER_SECTION\" WHERE \"MoParameter\" = '" + parameter.PrimaryKey + "' RETURNING 1");
 
             var messages = new List<string>();
             using (var form = new PlanForms.MoParametersForm())
@@ -131,9 +128,9 @@ namespace Caldanix.Tests
                 Assert.Single(messages);
             }
 
-            Assert.Equal(12m, Rows("SELECT \"Value\" FROM \"FIES\".\"MO_PARAMETER_VALUE_FLOAT\" WHERE \"MoParameterValueID\" = '" + value.PrimaryKey + "'").Single()[0]);
-            Assert.Equal(new object[] { new DateTime(2047, 1, 1), new DateTime(2048, 1, 1) }, Rows("SELECT \"DateBegin\" FROM \"FIES\".\"MO_PARAMETER_ITEM\" WHERE \"MoParameter\" = '" + parameter.PrimaryKey + "' ORDER BY 1").Select(r => r[0]));
-            Assert.Equal(new DateTime(2047, 12, 31), Rows("SELECT \"DateEnd\" FROM \"FIES\".\"MO_PARAMETER_ITEM\" WHERE \"MoParameterItemID\" = '" + item.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(12m, server.Rows("SELECT \"Value\" FROM \"FIES\".\"MO_PARAMETER_VALUE_FLOAT\" WHERE \"MoParameterValueID\" = '" + value.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(new object[] { new DateTime(2047, 1, 1), new DateTime(2048, 1, 1) }, server.Rows("SELECT \"DateBegin\" FROM \"FIES\".\"MO_PARAMETER_ITEM\" WHERE \"MoParameter\" = '" + parameter.PrimaryKey + "' ORDER BY 1").Select(r => r[0]));
+            Assert.Equal(new DateTime(2047, 12, 31), server.Rows("SELECT \"DateEnd\" FROM \"FIES\".\"MO_PARAMETER_ITEM\" WHERE \"MoParameterItemID\" = '" + item.PrimaryKey + "'").Single()[0]);
         }
 
         [Fact]
@@ -187,8 +184,8 @@ namespace Caldanix.Tests
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
 
-            Assert.Equal(11m, Rows("SELECT v.\"Value\" FROM \"FIES\".\"PLAN_VALUE\" v JOIN \"FIES\".\"PLAN_ITEM\" i ON i.\"PlanItemID\" = v.\"PlanItem\" WHERE i.\"Plan\" = '" + request.PrimaryKey + "'").Single()[0]);
-            Assert.Equal(new object[] { 4m, 10m }, Rows("SELECT v.\"Value\" FROM \"FIES\".\"PLAN_VALUE\" v JOIN \"FIES\".\"PLAN_ITEM\" i ON i.\"PlanItemID\" = v.\"PlanItem\" WHERE i.\"Plan\" = '" + source.PrimaryKey + "' ORDER BY 1").Select(r => r[0]));
+            Assert.Equal(11m, server.Rows("SELECT v.\"Value\" FROM \"FIES\".\"PLAN_VALUE\" v JOIN \"FIES\".\"PLAN_ITEM\" i ON i.\"PlanItemID\" = v.\"PlanItem\" WHERE i.\"Plan\" = '" + request.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(new object[] { 4m, 10m }, server.Rows("SELECT v.\"Value\" FROM \"FIES\".\"PLAN_VALUE\" v JOIN \"FIES\".\"PLAN_ITEM\" i ON i.\"PlanItemID\" = v.\"PlanItem\" WHERE i.\"Plan\" = '" + source.PrimaryKey + "' ORDER BY 1").Select(r => r[0]));
         }
 
         static T Find<T>(Control parent, string name) where T : Control
@@ -216,27 +213,6 @@ namespace Caldanix.Tests
                 record.SetFieldValue(new Schema.FieldDescriptor((string)fieldsAndValues[i]), fieldsAndValues[i + 1]);
             context.Save(record);
             return record;
-        }
-
-        List<object[]> Rows(string sql)
-        {
-            var config = new XmlDocument();
-            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
-            string connection = ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString");
-            var rows = new List<object[]>();
-            using (var db = new NpgsqlConnection(connection))
-            {
-                db.Open();
-                using (var command = new NpgsqlCommand(sql, db))
-                using (var reader = command.ExecuteReader())
-                    while (reader.Read())
-                    {
-                        var row = new object[reader.FieldCount];
-                        reader.GetValues(row);
-                        rows.Add(row);
-                    }
-            }
-            return rows;
         }
     }
 }

@@ -1,13 +1,10 @@
 extern alias client;
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml;
 using DataAccess;
 using EntityFactories;
-using Npgsql;
 using VCLib.Client;
 using Xunit;
 using PlanForms = client::FIES.Client.PlanForms;
@@ -66,9 +63,9 @@ namespace Caldanix.Tests
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
 
-            Assert.Equal("Заявка на год, уточнённая", Rows("SELECT \"RequestDescription\" FROM \"FIES\".\"PLAN_REQUEST\" WHERE \"PlanID\" = '" + request.PrimaryKey + "'").Single()[0]);
-            Assert.Equal(12m, Rows("SELECT \"Value\" FROM \"FIES\".\"PLAN_VALUE\" WHERE \"PlanValueID\" = '" + value.PrimaryKey + "'").Single()[0]);
-            Assert.Equal(new object[] { 3m, 12m }, Rows("SELECT v.\"Value\" FROM \"FIES\".\"PLAN_VALUE\" v JOIN \"FIES\".\"PLAN_ITEM\" i ON i.\"PlanItemID\" = v.\"PlanItem\" WHERE i.\"Plan\" = '" + request.PrimaryKey + "' ORDER BY 1").Select(r => r[0]));
+            Assert.Equal("Заявка на год, уточнённая", server.Rows("SELECT \"RequestDescription\" FROM \"FIES\".\"PLAN_REQUEST\" WHERE \"PlanID\" = '" + request.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(12m, server.Rows("SELECT \"Value\" FROM \"FIES\".\"PLAN_VALUE\" WHERE \"PlanValueID\" = '" + value.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(new object[] { 3m, 12m }, server.Rows("SELECT v.\"Value\" FROM \"FIES\".\"PLAN_VALUE\" v JOIN \"FIES\".\"PLAN_ITEM\" i ON i.\"PlanItemID\" = v.\"PlanItem\" WHERE i.\"Plan\" = '" + request.PrimaryKey + "' ORDER BY 1").Select(r => r[0]));
         }
 
         [Fact]
@@ -144,11 +141,11 @@ namespace Caldanix.Tests
                 form.FormClosingAction(true);
             }
 
-            Assert.Equal(3, Rows("SELECT \"TfomsStatus\" FROM \"FIES\".\"PLAN_VALUE\" WHERE \"PlanValueID\" = '" + firstValue.PrimaryKey + "'").Single()[0]);
-            Assert.Equal(2, Rows("SELECT \"TfomsStatus\" FROM \"FIES\".\"PLAN_VALUE\" WHERE \"PlanValueID\" = '" + secondValue.PrimaryKey + "'").Single()[0]);
-            object[] note = Rows("SELECT \"NoteText\", \"PlanItem\"::text, \"PlanNoteID\"::text FROM \"FIES\".\"PLAN_NOTE\" WHERE \"PlanRequest\" = '" + request.PrimaryKey + "'").Single();
+            Assert.Equal(3, server.Rows("SELECT \"TfomsStatus\" FROM \"FIES\".\"PLAN_VALUE\" WHERE \"PlanValueID\" = '" + firstValue.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(2, server.Rows("SELECT \"TfomsStatus\" FROM \"FIES\".\"PLAN_VALUE\" WHERE \"PlanValueID\" = '" + secondValue.PrimaryKey + "'").Single()[0]);
+            object[] note = server.Rows("SELECT \"NoteText\", \"PlanItem\"::text, \"PlanNoteID\"::text FROM \"FIES\".\"PLAN_NOTE\" WHERE \"PlanRequest\" = '" + request.PrimaryKey + "'").Single();
             Assert.Equal(new object[] { "Объёмы выше прошлогодних", first.PrimaryKey.ToString() }, note.Take(2));
-            Assert.Equal(note[2], Rows("SELECT \"PlanNote\"::text FROM \"FIES\".\"PLAN_ITEM\" WHERE \"PlanItemID\" = '" + first.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(note[2], server.Rows("SELECT \"PlanNote\"::text FROM \"FIES\".\"PLAN_ITEM\" WHERE \"PlanItemID\" = '" + first.PrimaryKey + "'").Single()[0]);
         }
 
         [Fact]
@@ -174,8 +171,8 @@ namespace Caldanix.Tests
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
 
-            Assert.Equal(2, Rows("SELECT \"Status\" FROM \"FIES\".\"SMO_PLAN_REQUEST_STATUS\" WHERE \"SmoPlanRequestStatusID\" = '" + status.PrimaryKey + "'").Single()[0]);
-            Assert.Equal("Заявка для страховщика", Rows("SELECT \"RequestDescription\" FROM \"FIES\".\"PLAN_REQUEST\" WHERE \"PlanID\" = '" + request.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(2, server.Rows("SELECT \"Status\" FROM \"FIES\".\"SMO_PLAN_REQUEST_STATUS\" WHERE \"SmoPlanRequestStatusID\" = '" + status.PrimaryKey + "'").Single()[0]);
+            Assert.Equal("Заявка для страховщика", server.Rows("SELECT \"RequestDescription\" FROM \"FIES\".\"PLAN_REQUEST\" WHERE \"PlanID\" = '" + request.PrimaryKey + "'").Single()[0]);
         }
 
         [Fact]
@@ -206,7 +203,7 @@ namespace Caldanix.Tests
                 Assert.True(done);
             }
 
-            Assert.Equal(30m, Rows("SELECT \"January\" FROM \"FIES\".\"SPLIT_SETTINGS\" WHERE \"PlanRequest\" = '" + request.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(30m, server.Rows("SELECT \"January\" FROM \"FIES\".\"SPLIT_SETTINGS\" WHERE \"PlanRequest\" = '" + request.PrimaryKey + "'").Single()[0]);
         }
 
         [Fact]
@@ -241,7 +238,7 @@ namespace Caldanix.Tests
                 toolbar.Items["saveButton"].PerformClick();
             }
 
-            var settings = Rows("SELECT COALESCE(t.\"UMPNAME\", '-') || '/' || COALESCE(y.\"VMPNAME\", '-') || '/' || COALESCE(p.\"PRNAME\", '-') " +
+            var settings = server.Rows("SELECT COALESCE(t.\"UMPNAME\", '-') || '/' || COALESCE(y.\"VMPNAME\", '-') || '/' || COALESCE(p.\"PRNAME\", '-') " +
                 "FROM \"FIES\".\"SECTION_DEPEND_SETTINGS\" s LEFT JOIN \"FIES\".\"V006_MEDICAL_TERMS\" t ON t.\"MedicalTermsID\" = s.\"MedicalTerms\" " +
                 "LEFT JOIN \"FIES\".\"V008_MEDICAL_TYPE\" y ON y.\"MedicalTypeID\" = s.\"MedicalType\" LEFT JOIN \"FIES\".\"V002_PROFILE\" p ON p.\"ProfileID\" = s.\"Profile\" " +
                 "WHERE s.\"PlanPeriod\" = '" + period.PrimaryKey + "'").Select(r => (string)r[0]).OrderBy(t => t, StringComparer.Ordinal);
@@ -274,7 +271,7 @@ namespace Caldanix.Tests
                 Find<ToolStrip>(form, "toolbar").Items["СохранитьCommand"].PerformClick();
             }
 
-            Assert.Equal(120m, Rows("SELECT \"LimitValue\" FROM \"FIES\".\"LIMIT_VALUE\" WHERE \"LimitValueID\" = '" + limit.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(120m, server.Rows("SELECT \"LimitValue\" FROM \"FIES\".\"LIMIT_VALUE\" WHERE \"LimitValueID\" = '" + limit.PrimaryKey + "'").Single()[0]);
         }
 
         [Fact]
@@ -346,27 +343,6 @@ namespace Caldanix.Tests
                 record.SetFieldValue(new Schema.FieldDescriptor((string)fieldsAndValues[i]), fieldsAndValues[i + 1]);
             context.Save(record);
             return record;
-        }
-
-        List<object[]> Rows(string sql)
-        {
-            var config = new XmlDocument();
-            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
-            string connection = ((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString");
-            var rows = new List<object[]>();
-            using (var db = new NpgsqlConnection(connection))
-            {
-                db.Open();
-                using (var command = new NpgsqlCommand(sql, db))
-                using (var reader = command.ExecuteReader())
-                    while (reader.Read())
-                    {
-                        var row = new object[reader.FieldCount];
-                        reader.GetValues(row);
-                        rows.Add(row);
-                    }
-            }
-            return rows;
         }
     }
 }

@@ -1,15 +1,12 @@
 extern alias client;
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml;
 using CreateMonitoringPeriodProcesses;
 using DataAccess;
 using EntityFactories;
 using FinancialMonitoringReporting;
-using Npgsql;
 using VCLib.Client;
 using Xunit;
 
@@ -42,10 +39,10 @@ namespace Caldanix.Tests
 
             string[] toolbar = RunFromWindow(SignInUser(mo), period, "Отправить период на рассмотрение", () =>
                 // The command waits for the window's OK.
-                Assert.Equal(new[] { "0" }, Rows("SELECT \"Status\"::text FROM \"FIES\".\"FINANCIAL_MONITORING_REPORTING_PERIODS\" WHERE \"Mo\" = @key", mo)));
+                Assert.Equal(new[] { "0" }, Rows("SELECT \"Status\"::text FROM \"FIES\".\"FINANCIAL_MONITORING_REPORTING_PERIODS\" WHERE \"Mo\" = @p0", mo)));
 
             Assert.Equal(new[] { "Отправить период на рассмотрение", "Вернуть период в открытые" }, toolbar);
-            Assert.Equal(new[] { "1" }, Rows("SELECT \"Status\"::text FROM \"FIES\".\"FINANCIAL_MONITORING_REPORTING_PERIODS\" WHERE \"Mo\" = @key", mo));
+            Assert.Equal(new[] { "1" }, Rows("SELECT \"Status\"::text FROM \"FIES\".\"FINANCIAL_MONITORING_REPORTING_PERIODS\" WHERE \"Mo\" = @p0", mo));
             Assert.Equal(new[] { "1:1" }, History(period));
         }
 
@@ -60,7 +57,7 @@ namespace Caldanix.Tests
             Assert.Equal(new[] { "2" }, History(period).Select(h => h.Substring(2)));
 
             RunFromWindow(SignInUser(mo), period, "Отправить период на рассмотрение", () => { });
-            Assert.Equal("2", Rows("SELECT \"Status\"::text FROM \"FIES\".\"FINANCIAL_MONITORING_REPORTING_PERIODS\" WHERE \"FinancialMonitoringReportingPeriodsID\" = @key", period)[0]);
+            Assert.Equal("2", Rows("SELECT \"Status\"::text FROM \"FIES\".\"FINANCIAL_MONITORING_REPORTING_PERIODS\" WHERE \"FinancialMonitoringReportingPeriodsID\" = @p0", period)[0]);
             Assert.Equal(new[] { "1:2" }, History(period));
         }
 
@@ -156,26 +153,12 @@ namespace Caldanix.Tests
         List<string> History(EntityRecord period)
         {
             return Rows("SELECT \"HistoryId\" || ':' || \"Status\" FROM \"FIES\".\"FINANCIAL_MONITORING_REPORTING_PERIODS_HISTORY\" " +
-                "WHERE \"FinancialMonitoringReportingPeriodsID\" = @key ORDER BY 1", period);
+                "WHERE \"FinancialMonitoringReportingPeriodsID\" = @p0 ORDER BY 1", period);
         }
 
         List<string> Rows(string sql, EntityRecord key)
         {
-            var config = new XmlDocument();
-            config.Load(Path.Combine(server.Folder, "ServerApp.exe.config"));
-            var rows = new List<string>();
-            using (var connection = new NpgsqlConnection(((XmlElement)config.SelectSingleNode("//connectionStrings/add[@name='FIES']")).GetAttribute("connectionString")))
-            {
-                connection.Open();
-                using (var command = new NpgsqlCommand(sql, connection))
-                {
-                    command.Parameters.AddWithValue("key", key.PrimaryKey);
-                    using (NpgsqlDataReader reader = command.ExecuteReader())
-                        while (reader.Read())
-                            rows.Add(reader.GetString(0));
-                }
-            }
-            return rows;
+            return server.Rows(sql, key.PrimaryKey).ConvertAll(r => (string)r[0]);
         }
     }
 }
