@@ -72,6 +72,38 @@ namespace Caldanix.Tests
         }
 
         [Fact]
+        public void AKindWithoutAnEditorOfItsOwnOpensInTheEditorOfTheDataObjectItDerivesFrom()
+        {
+            DataContext context = Connect();
+            EntityRecord member = context.Create("FIES.MEETING_MEMBER", true);
+            member.SetFieldValue(new Schema.FieldDescriptor("LastName"), "Петрова");
+            context.Save(member);
+            EntityRecord protocol = context.Create("FIES.MEETING_PROTOCOL_ON_MO", false);
+            protocol.SetFieldValue(new Schema.FieldDescriptor("Number"), 7);
+            context.Save(protocol);
+            EntityRecord link = context.Create("FIES.PROTOCOL_MEMBER", true);
+            link.SetFieldValue(new Schema.FieldDescriptor("MeetingProtocol"), protocol);
+            link.SetFieldValue(new Schema.FieldDescriptor("MeetingMember"), member);
+            context.Save(link);
+            EntityRecord stored = context.Find("FIES.MEETING_PROTOCOL_ON_MO", protocol.PrimaryKey);
+
+            using (var form = VCLib.Client.VCLibDataForm.CreateFor(stored))
+            {
+                Assert.IsType<client::FIES.Client.BaseMeetingProtocolForm>(form);
+                form.Show();
+                Application.DoEvents();
+                var members = (ListView)form.Controls.Find("ProtocolMembersDbcListView2", true).Single();
+                Assert.Single(members.Items);
+                var number = (TextBox)form.Controls.Find("NumberDbcTextBox", true).Single();
+                Assert.Equal("7", number.Text);
+                number.Text = "8";
+                form.FormClosingAction(true);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Assert.Equal(8, server.Rows("SELECT \"Number\" FROM \"FIES\".\"MEETING_PROTOCOL\" WHERE \"MeetingProtocolID\" = @p0", protocol.PrimaryKey)[0][0]);
+        }
+
+        [Fact]
         public void ThePanelOfAClassCodeOpensForARecordOfTheServerRefusesABrokenRuleAndSaves()
         {
             DataContext context = Connect();

@@ -16,7 +16,7 @@ namespace FIES.Client {
     /// Data form for a meeting protocol; all state below is fields, and the readonly collections
     /// are assigned once and only ever mutated, never replaced.
     /// </summary>
-    public class BaseMeetingProtocolForm : FIESDataForm
+    public partial class BaseMeetingProtocolForm : FIESDataForm
     {
         /// <summary>
         /// A fixed tag string, kept as a constant so every use of it compares against one value.

@@ -296,6 +296,12 @@ namespace VCLib.Client
         public static VCLibDataForm CreateFor(EntityRecord record)
         {
             Type type = FindFormType(record.GetDataName());
+            // A kind without a form of its own opens in the form of the data object it derives from.
+            for (DataObjects.ObjectDefinition definition = DataSourceProvider.GetInstance().FindDefinition(record.GetDataName()); type == null && definition != null; )
+            {
+                definition = definition.LinkParent;
+                type = definition == null ? null : FindFormType(definition.Name);
+            }
             if (type == null)
                 return null;
             var form = (VCLibDataForm)Activator.CreateInstance(type);
