@@ -112,11 +112,7 @@ namespace Caldanix.Tests
 
         EntityRecord Record(string dataName, params object[] fieldsAndValues)
         {
-            EntityRecord record = context.Create(dataName, false);
-            for (int i = 0; i < fieldsAndValues.Length; i += 2)
-                record.SetFieldValue(new Schema.FieldDescriptor((string)fieldsAndValues[i]), fieldsAndValues[i + 1]);
-            context.Save(record);
-            return record;
+            return context.Saved(dataName, false, fieldsAndValues);
         }
 
         static void RunAs(EntityRecord user, Process process)

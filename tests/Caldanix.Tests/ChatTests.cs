@@ -32,11 +32,7 @@ namespace Caldanix.Tests
 
         EntityRecord Save(string dataName, params object[] columnsAndValues)
         {
-            EntityRecord record = context.Create(dataName, false);
-            for (int i = 0; i < columnsAndValues.Length; i += 2)
-                record.SetFieldValue(new Schema.FieldDescriptor((string)columnsAndValues[i]), columnsAndValues[i + 1]);
-            context.Save(record);
-            return record;
+            return context.Saved(dataName, false, columnsAndValues);
         }
 
         ClientContext SignIn(string login)

@@ -96,8 +96,12 @@ namespace Caldanix.Tests
             ((XmlElement)config.SelectSingleNode("//client/endpoint[@name='SOAPServPortType']")).SetAttribute("address", address);
         }
 
+        /// <summary>The server the context is connected to (the loader, then the copy).</summary>
+        RunningServer connected;
+
         void Connect(RunningServer server)
         {
+            connected = server;
             server.Connect();
             Context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
             var config = new XmlDocument();
@@ -124,33 +128,12 @@ namespace Caldanix.Tests
 
         public EntityRecord Save(string dataName, params object[] columnsAndValues)
         {
-            EntityRecord record = Context.Create(dataName, false);
-            for (int i = 0; i < columnsAndValues.Length; i += 2)
-                record.SetFieldValue(new Schema.FieldDescriptor((string)columnsAndValues[i]), columnsAndValues[i + 1]);
-            Context.Save(record);
-            return record;
+            return Context.Saved(dataName, false, columnsAndValues);
         }
 
         public List<object[]> Rows(string sql, params object[] values)
         {
-            var rows = new List<object[]>();
-            using (var connection = new NpgsqlConnection(ConnectionString))
-            {
-                connection.Open();
-                using (var command = new NpgsqlCommand(sql, connection))
-                {
-                    for (int i = 0; i < values.Length; i++)
-                        command.Parameters.AddWithValue("p" + i, values[i]);
-                    using (var reader = command.ExecuteReader())
-                        while (reader.Read())
-                        {
-                            var row = new object[reader.FieldCount];
-                            reader.GetValues(row);
-                            rows.Add(row);
-                        }
-                }
-            }
-            return rows;
+            return connected.Rows(sql, values);
         }
 
         public void Dispose()

@@ -26,18 +26,9 @@ namespace Caldanix.Tests
             context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
         }
 
-        static Schema.FieldDescriptor F(string name)
-        {
-            return new Schema.FieldDescriptor(name);
-        }
-
         EntityRecord Save(string dataName, params object[] columnsAndValues)
         {
-            EntityRecord record = context.Create(dataName, false);
-            for (int i = 0; i < columnsAndValues.Length; i += 2)
-                record.SetFieldValue(F((string)columnsAndValues[i]), columnsAndValues[i + 1]);
-            context.Save(record);
-            return record;
+            return context.Saved(dataName, false, columnsAndValues);
         }
 
         /// <summary>A plan period of the year, an MO linked to it and the FAP funding norms of the year by population.</summary>

@@ -27,11 +27,7 @@ namespace Caldanix.Tests
 
         EntityRecord Save(string dataName, params object[] columnsAndValues)
         {
-            EntityRecord record = context.Create(dataName, false);
-            for (int i = 0; i < columnsAndValues.Length; i += 2)
-                record.SetFieldValue(new Schema.FieldDescriptor((string)columnsAndValues[i]), columnsAndValues[i + 1]);
-            context.Save(record);
-            return record;
+            return context.Saved(dataName, false, columnsAndValues);
         }
 
         EntityRecord Report(string name, string query, EntityRecord group)

@@ -66,11 +66,7 @@ namespace Caldanix.Tests
 
         EntityRecord Saved(string dataName, params object[] fieldsAndValues)
         {
-            EntityRecord record = context.Create(dataName, true);
-            for (int i = 0; i < fieldsAndValues.Length; i += 2)
-                record.SetFieldValue(new Schema.FieldDescriptor((string)fieldsAndValues[i]), fieldsAndValues[i + 1]);
-            context.Save(record);
-            return record;
+            return context.Saved(dataName, true, fieldsAndValues);
         }
 
         /// <summary>The fields of the stored rows whose link field holds the record's key.</summary>

@@ -150,4 +150,24 @@ namespace Caldanix.Tests
                 process.WaitForExit();
         }
     }
+
+    /// <summary>The tests' records: a new record of a data object with its fields set by name (name, value, …).</summary>
+    static class TestRecords
+    {
+        public static EntityFactories.EntityRecord New(this DataAccess.DataContext context, string dataName, bool initialize, params object[] fieldsAndValues)
+        {
+            EntityFactories.EntityRecord record = context.Create(dataName, initialize);
+            for (int i = 0; i < fieldsAndValues.Length; i += 2)
+                record.SetFieldValue(new Schema.FieldDescriptor((string)fieldsAndValues[i]), fieldsAndValues[i + 1]);
+            return record;
+        }
+
+        /// <summary>A new record with its fields set, saved through the context.</summary>
+        public static EntityFactories.EntityRecord Saved(this DataAccess.DataContext context, string dataName, bool initialize, params object[] fieldsAndValues)
+        {
+            EntityFactories.EntityRecord record = New(context, dataName, initialize, fieldsAndValues);
+            context.Save(record);
+            return record;
+        }
+    }
 }

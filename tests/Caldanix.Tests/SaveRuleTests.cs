@@ -28,17 +28,12 @@ namespace Caldanix.Tests
 
         EntityRecord New(string dataName, params object[] columnsAndValues)
         {
-            EntityRecord record = context.Create(dataName, true);
-            for (int i = 0; i < columnsAndValues.Length; i += 2)
-                record.SetFieldValue(new Schema.FieldDescriptor((string)columnsAndValues[i]), columnsAndValues[i + 1]);
-            return record;
+            return context.New(dataName, true, columnsAndValues);
         }
 
         EntityRecord Saved(string dataName, params object[] columnsAndValues)
         {
-            EntityRecord record = New(dataName, columnsAndValues);
-            context.Save(record);
-            return record;
+            return context.Saved(dataName, true, columnsAndValues);
         }
 
         static object Key(EntityRecord record, string link)
