@@ -297,11 +297,9 @@ namespace VCLib.Client
         {
             Type type = FindFormType(record.GetDataName());
             // A kind without a form of its own opens in the form of the data object it derives from.
-            for (DataObjects.ObjectDefinition definition = DataSourceProvider.GetInstance().FindDefinition(record.GetDataName()); type == null && definition != null; )
-            {
-                definition = definition.LinkParent;
-                type = definition == null ? null : FindFormType(definition.Name);
-            }
+            DataObjects.ObjectDefinition definition = DataSourceProvider.GetInstance().FindDefinition(record.GetDataName());
+            while (type == null && (definition = definition?.LinkParent) != null)
+                type = FindFormType(definition.Name);
             if (type == null)
                 return null;
             var form = (VCLibDataForm)Activator.CreateInstance(type);
