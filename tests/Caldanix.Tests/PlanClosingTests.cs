@@ -111,21 +111,26 @@ namespace Caldanix.Tests
         [Fact]
         public void ClosingAFinancialPlanWritesAClosingItemWithItsMonthsAndTariffsPerMatchingPlanRowAndDeletingItRemovesThem()
         {
-            EntityRecord mo = Record("FIES.MO", "NAM_MOP", "Поликлиника 3");
             EntityRecord section = Section();
             EntityRecord type = Record("FIES.TP_FIN_TYPE", "Name", "Поликлиника", "PlanSection", section, "CalcType", 0, "NeedAgeSplit", false);
             EntityRecord plan = Record("FIES.TP_FIN", "PeopleCount", 300);
             EntityRecord group = Record("FIES.TP_FIN_GROUP", "TpFin", plan, "TpFinTypeLink", Record("FIES.TP_FIN_TYPE_LINK", "TpFinType", type));
-            EntityRecord item = Record("FIES.TP_FIN_ITEM", "TpFinGroup", group, "DictionaryID", mo.PrimaryKey.ToString(), "Name", "Поликлиника 3");
-            EntityRecord request = Request(Record("FIES.USERS", "Mo", mo), 0);
-            // The section column is the item's Mo: the organisation's key (a new item's Mo is first
-            // its plan's MO code, by the save rule).
-            EntityRecord planItem = Record("FIES.PLAN_ITEM", "Plan", request);
-            planItem.SetFieldValue(new Schema.FieldDescriptor("Mo"), mo.PrimaryKey.ToString());
-            context.Save(planItem);
-            EntityRecord value = Record("FIES.PLAN_VALUE", "PlanItem", planItem, "Value", 10m);
-            value.SetFieldValue(new Schema.FieldDescriptor("PlanItemMonthValues"), Record("FIES.PLAN_ITEM_MONTH_VALUES", "PlanValue", value, "January", 2.5m));
-            context.Save(value);
+            // Two organisations, each an item of the group and a plan row of its own request.
+            var items = new Dictionary<string, EntityRecord>();
+            foreach (string name in new[] { "Поликлиника 3", "Поликлиника 4" })
+            {
+                EntityRecord mo = Record("FIES.MO", "NAM_MOP", name);
+                items[mo.PrimaryKey.ToString()] = Record("FIES.TP_FIN_ITEM", "TpFinGroup", group, "DictionaryID", mo.PrimaryKey.ToString(), "Name", name);
+                EntityRecord request = Request(Record("FIES.USERS", "Mo", mo), 0);
+                // The section column is the item's Mo: the organisation's key (a new item's Mo is first
+                // its plan's MO code, by the save rule).
+                EntityRecord planItem = Record("FIES.PLAN_ITEM", "Plan", request);
+                planItem.SetFieldValue(new Schema.FieldDescriptor("Mo"), mo.PrimaryKey.ToString());
+                context.Save(planItem);
+                EntityRecord value = Record("FIES.PLAN_VALUE", "PlanItem", planItem, "Value", 10m);
+                value.SetFieldValue(new Schema.FieldDescriptor("PlanItemMonthValues"), Record("FIES.PLAN_ITEM_MONTH_VALUES", "PlanValue", value, "January", 2.5m));
+                context.Save(value);
+            }
             var closing = (TpFinCloseModels.TpFinCloseEntity)Record("FIES.TP_FIN_CLOSE", "TpFin", plan);
 
             // The rows of the section: the item's section column, the plan's organisation, the
@@ -145,16 +150,20 @@ namespace Caldanix.Tests
                 });
 
             var closed = server.Rows("SELECT \"TpFinCloseItemID\"::text, \"Mo\"::text, \"TpFinItem\"::text, \"CloseVolume\", \"CloseSum\", \"CloseTarif\" FROM \"FIES\".\"TP_FIN_CLOSE_ITEM\" WHERE \"TpFinClose\" = '" + closing.PrimaryKey + "'");
-            Assert.Equal(new object[] { mo.PrimaryKey.ToString(), item.PrimaryKey.ToString(), 10m, 25m, 2.5m }, closed.Single().Skip(1));
-            string closedItem = (string)closed[0][0];
+            Assert.Equal(items.Keys.OrderBy(k => k), closed.Select(r => (string)r[1]).OrderBy(k => k));
             long months = Count("TP_FIN_CLOSED_MONTHS", "true");
-            Assert.Equal(new object[] { 25m }, server.Rows("SELECT m.\"January\" FROM \"FIES\".\"TP_FIN_CLOSED_MONTHS\" m JOIN \"FIES\".\"TP_FIN_CLOSE_ITEM\" i ON i.\"TpFinClosedMonths\" = m.\"MonthValuesID\" WHERE i.\"TpFinCloseItemID\" = '" + closedItem + "'").Single());
-            Assert.Equal(new object[] { 2.5m }, server.Rows("SELECT \"January\" FROM \"FIES\".\"TP_FIN_CLOSED_MONTH_TARIFS\" WHERE \"TpFinCloseItem\" = '" + closedItem + "'").Single());
+            foreach (object[] row in closed)
+            {
+                Assert.Equal(new object[] { items[(string)row[1]].PrimaryKey.ToString(), 10m, 25m, 2.5m }, row.Skip(2));
+                Assert.Equal(new object[] { 25m }, server.Rows("SELECT m.\"January\" FROM \"FIES\".\"TP_FIN_CLOSED_MONTHS\" m JOIN \"FIES\".\"TP_FIN_CLOSE_ITEM\" i ON i.\"TpFinClosedMonths\" = m.\"MonthValuesID\" WHERE i.\"TpFinCloseItemID\" = '" + row[0] + "'").Single());
+                Assert.Equal(new object[] { 2.5m }, server.Rows("SELECT \"January\" FROM \"FIES\".\"TP_FIN_CLOSED_MONTH_TARIFS\" WHERE \"TpFinCloseItem\" = '" + row[0] + "'").Single());
+            }
 
             context.Delete(closing);
-            Assert.Equal(0L, Count("TP_FIN_CLOSE_ITEM", "\"TpFinCloseItemID\" = '" + closedItem + "'"));
-            Assert.Equal(months - 1, Count("TP_FIN_CLOSED_MONTHS", "true"));
-            Assert.Equal(0L, Count("TP_FIN_CLOSED_MONTH_TARIFS", "\"TpFinCloseItem\" = '" + closedItem + "'"));
+            Assert.Equal(0L, Count("TP_FIN_CLOSE_ITEM", "\"TpFinClose\" = '" + closing.PrimaryKey + "'"));
+            Assert.Equal(months - 2, Count("TP_FIN_CLOSED_MONTHS", "true"));
+            foreach (object[] row in closed)
+                Assert.Equal(0L, Count("TP_FIN_CLOSED_MONTH_TARIFS", "\"TpFinCloseItem\" = '" + row[0] + "'"));
         }
 
         [Fact]

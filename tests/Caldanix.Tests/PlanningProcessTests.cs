@@ -78,8 +78,8 @@ namespace Caldanix.Tests
             return remote.Execute(request);
         }
 
-        /// <summary>A saved plan request with one plan item whose one value (100 this month) is shared by two insurers (40 and the second share).</summary>
-        PlanRequestEntity SavedRequest(decimal secondShare, out InsuranceOrgRef first, out InsuranceOrgRef second, out PlanValue value)
+        /// <summary>A saved plan request with plan items (one unless told) whose one value each (100 this month) is shared by two insurers (40 and the second share); value is the first item's.</summary>
+        PlanRequestEntity SavedRequest(decimal secondShare, out InsuranceOrgRef first, out InsuranceOrgRef second, out PlanValue value, int items = 1)
         {
             var period = Create<PlanContext>("FIES.PLAN_PERIOD");
             period.Year.SetValue(DateTime.Now.Year);
@@ -97,25 +97,30 @@ namespace Caldanix.Tests
             request.SetMo((Fies.Organizations.AccountInfo)mo);
             request.SetFieldValue(new Schema.FieldDescriptor("DocumentDate"), DateTime.Today.AddDays(-1));
             context.Save(request);
-            var item = Create<PathSegments>("FIES.PLAN_ITEM");
-            item.GetFields()[PathSegments.PlanColumn].SetValue(request);
-            value = (PlanValue)item.PlanValues.AddNew();
-            value.SetPlanParameter(parameter);
-            value.GetValue().SetValue(100m);
-            var year = (PlanItemMonthValues)context.Create("FIES.PLAN_ITEM_MONTH_VALUES", true);
-            SetMonths(year, 100m);
-            context.Save(year);
-            value.SetPlanItemMonthValues(year);
-            foreach (var share in new[] { Tuple.Create(first, 40m), Tuple.Create(second, secondShare) })
+            value = null;
+            for (int i = 0; i < items; i++)
             {
-                var smoValue = (PlanValueSmo)value.GetPlanValueSmos().AddNew();
-                smoValue.SetSmo(share.Item1);
-                var months = (MonthValueSmos.PlanItemMonthValues)context.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true);
-                SetMonths(months, share.Item2);
-                context.Save(months);
-                smoValue.SetPlanItemMonthValuesSmo(months);
+                var item = Create<PathSegments>("FIES.PLAN_ITEM");
+                item.GetFields()[PathSegments.PlanColumn].SetValue(request);
+                var itemValue = (PlanValue)item.PlanValues.AddNew();
+                itemValue.SetPlanParameter(parameter);
+                itemValue.GetValue().SetValue(100m);
+                var year = (PlanItemMonthValues)context.Create("FIES.PLAN_ITEM_MONTH_VALUES", true);
+                SetMonths(year, 100m);
+                context.Save(year);
+                itemValue.SetPlanItemMonthValues(year);
+                foreach (var share in new[] { Tuple.Create(first, 40m), Tuple.Create(second, secondShare) })
+                {
+                    var smoValue = (PlanValueSmo)itemValue.GetPlanValueSmos().AddNew();
+                    smoValue.SetSmo(share.Item1);
+                    var months = (MonthValueSmos.PlanItemMonthValues)context.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true);
+                    SetMonths(months, share.Item2);
+                    context.Save(months);
+                    smoValue.SetPlanItemMonthValuesSmo(months);
+                }
+                context.Save(item);
+                value = value ?? itemValue;
             }
-            context.Save(item);
             return (PlanRequestEntity)context.Find("FIES.PLAN_REQUEST", request.PrimaryKey);
         }
 
@@ -124,7 +129,7 @@ namespace Caldanix.Tests
         {
             InsuranceOrgRef first, second;
             PlanValue value;
-            PlanRequestEntity request = SavedRequest(60m, out first, out second, out value);
+            PlanRequestEntity request = SavedRequest(60m, out first, out second, out value, 2);
 
             var create = new Process("PlanValueSmoNegotiationCreateProcess", request);
             create.SetParameterValue("SmoListParameter", new List<EntityRecord> { first, second });
@@ -132,6 +137,11 @@ namespace Caldanix.Tests
 
             List<object[]> statuses = Rows("FIES.SMO_PLAN_REQUEST_STATUS", "PlanRequest", request, "SmoPlanRequestStatusID", "Smo", "Status");
             Assert.Equal(new[] { first.PrimaryKey, second.PrimaryKey }.OrderBy(k => k), statuses.Select(r => r[1]).OrderBy(k => k));
+            // One item share per plan item and insurer.
+            List<object> items = Rows("FIES.PLAN_ITEM", "Plan", request, "PlanItemID").Select(r => r[0]).OrderBy(k => k).ToList();
+            Assert.Equal(2, items.Count);
+            foreach (object[] status in statuses)
+                Assert.Equal(items, Rows("FIES.PLAN_ITEM_SMO", "SmoPlanRequestStatus", context.Find("FIES.SMO_PLAN_REQUEST_STATUS", status[0]), "PlanItem").Select(r => r[0]).OrderBy(k => k));
             List<object[]> itemSmos = Rows("FIES.PLAN_ITEM_SMO", "PlanItem", value.GetPlanItem(), "PlanItemSmoID", "SmoPlanRequestStatus");
             Assert.Equal(statuses.Select(r => r[0]).OrderBy(k => k), itemSmos.Select(r => r[1]).OrderBy(k => k));
             List<object[]> shares = Rows("FIES.PLAN_VALUE_SMO", "PlanValue", value, "PlanItemSmo");
@@ -220,18 +230,45 @@ namespace Caldanix.Tests
             EntityRecord period = Saved("FIES.PLAN_PERIOD", "Year", DateTime.Now.Year);
             EntityRecord mo = Saved("FIES.MO", "NAM_MOP", "Поликлиника 2", "NAM_MOK", "Поликлиника 2", "MoCode", "102");
             EntityRecord retired = Saved("FIES.PLAN_PARAMETER", "Name", "Койко-дни", "ParameterType", 1, "IsActive", false);
-            EntityRecord active = Saved("FIES.PLAN_PARAMETER", "Name", "Обращения", "ParameterType", 1, "IsActive", true, "IsMonthSplit", true);
+            EntityRecord active = Saved("FIES.PLAN_PARAMETER", "Name", "Обращения", "ParameterType", 1, "IsActive", true, "IsMonthSplit", true, "EditMonthInProtocol", false);
+            EntityRecord added = Saved("FIES.PLAN_PARAMETER", "Name", "Вызовы", "ParameterType", 1, "IsActive", true, "IsMonthSplit", true, "EditMonthInProtocol", false);
             EntityRecord request = Saved("FIES.PLAN_REQUEST", "PlanPeriod", period, "Mo", mo, "DocumentDate", DateTime.Today);
             EntityRecord item = Saved("FIES.PLAN_ITEM", "Plan", request);
             Saved("FIES.PLAN_VALUE", "PlanItem", item, "PlanParameter", retired, "Value", 5m);
+            // A value of the active parameter with no month values yet.
+            Saved("FIES.PLAN_VALUE", "PlanItem", item, "PlanParameter", active, "Value", 100m);
+            // The insurers' coefficients for the organisation: 60 and 40 percent a month.
+            EntityRecord group = context.Create("FIES.SMO_COEF_GROUP", true);
+            group.SetFieldValue(new Schema.FieldDescriptor("DateStart"), DateTime.Today.AddYears(-1));
+            group.SetFieldValue(new Schema.FieldDescriptor("Mo"), mo);
+            group.SetFieldValue(new Schema.FieldDescriptor("PlanPeriod"), period);
+            foreach (decimal percent in new[] { 60m, 40m })
+            {
+                EntityRecord coefficients = ((PlanValueSmoSet)group.GetFields()["SmoCoefMonthValues"]).AddNew();
+                foreach (string month in Months)
+                    coefficients.SetFieldValue(new Schema.FieldDescriptor(month), percent);
+                coefficients.SetFieldValue(new Schema.FieldDescriptor("Smo"), Saved("FIES.SMO", "OGRN", Guid.NewGuid().ToString("N"), "SMOCOD", Guid.NewGuid().ToString("N").Substring(0, 5), "NAM_SMOK", "СМО " + percent, "IsActive", true));
+            }
+            context.Save(group);
 
             var recalculate = new Process("RecalculatePlanItemValuesProcess");
             recalculate.SetParameterValue("UIListActiveFilter", new BinaryExpression(new Schema.FieldDescriptor("PlanID"), new ArrayValue(request.PrimaryKey)));
             recalculate.Run();
 
-            object[] rebuilt = Rows("FIES.PLAN_VALUE", "PlanItem", item, "PlanParameter", "PlanItemMonthValues").Single();
-            Assert.Equal(active.PrimaryKey, rebuilt[0]);
-            Assert.NotNull(rebuilt[1]);
+            // A value per active parameter, its months as DistributeAmount spreads its value, and
+            // a share of this month's value for each insurer, in its month row.
+            List<object[]> rebuilt = Rows("FIES.PLAN_VALUE", "PlanItem", item, "PlanParameter", "PlanItemMonthValues", "Value", "PlanValueID");
+            Assert.Equal(new[] { active.PrimaryKey, added.PrimaryKey }.OrderBy(k => k), rebuilt.Select(r => r[0]).OrderBy(k => k));
+            foreach (object[] value in rebuilt)
+            {
+                var expected = new decimal[12];
+                Fies.Planning.PeriodCache.DistributeAmount(Convert.ToDecimal(value[2] ?? 0m), expected, null, 0);
+                EntityRecord months = context.Find("FIES.PLAN_ITEM_MONTH_VALUES", value[1]);
+                Assert.Equal(expected, Months.Select(m => Convert.ToDecimal(months.GetFieldValue(new Schema.FieldDescriptor(m)))));
+                List<object[]> shares = Rows("FIES.PLAN_VALUE_SMO", "PlanValue", context.Find("FIES.PLAN_VALUE", value[3]), "PlanItemMonthValuesSmo");
+                Assert.Equal(2, shares.Count);
+                Assert.All(shares, r => Assert.NotNull(context.Find("FIES.PLAN_ITEM_MONTH_VALUES_SMO", r[0]).GetFieldValue(new Schema.FieldDescriptor(ThisMonth))));
+            }
         }
 
         [Fact]

@@ -137,7 +137,8 @@ namespace DataAccess
             return record;
         }
 
-        private void MarkSaved(EntityRecord record)
+        /// <summary>The record and the records of its loaded child sets are stored now, but for those still being written (pending).</summary>
+        internal void MarkSaved(EntityRecord record, Func<EntityRecord, bool> pending = null)
         {
             record.Attach(this, true);
             foreach (DataField field in record.GetFields())
@@ -147,7 +148,8 @@ namespace DataAccess
                 {
                     set.Removed.Clear();
                     foreach (EntityRecord child in set)
-                        MarkSaved(child);
+                        if (pending == null || !pending(child))
+                            MarkSaved(child, pending);
                 }
             }
         }

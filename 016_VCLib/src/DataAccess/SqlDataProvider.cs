@@ -248,7 +248,8 @@ namespace DataAccess
         private static void SaveLinked(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord target)
         {
             SaveRecord(connection, transaction, target);
-            target.Attach(target.GetContext(), true);
+            // Its child rows were written with it, but for one still being saved (the record whose link led here).
+            target.GetContext().MarkSaved(target, child => saving.Any(s => ReferenceEquals(s, child)));
         }
 
         private static void WriteRecord(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord record)
