@@ -8,7 +8,7 @@ using NodeKinds;
 /// As data object number 511 it is the second level of the key tree (App.Ui.FilterForm): its parent is a first-level record (ThreePanelEvents, 510).
 /// </summary>
 [Serializable]
-public class FivePanelEvents : EntityFactories.EntityRecord
+public class FivePanelEvents : NodeInterop.AccountState
 {
     public static BindingMode MobileNumber { get; } = new BindingMode("MobileNumber");
     public static BindingMode SenderID { get; } = new BindingMode("SenderID");

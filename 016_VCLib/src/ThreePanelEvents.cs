@@ -8,7 +8,7 @@ using NodeKinds;
 /// end of its period.
 /// </summary>
 [Serializable]
-public class ThreePanelEvents : EntityFactories.EntityRecord
+public class ThreePanelEvents : NodeInterop.AccountState
 {
     public static BindingMode Line { get; } = new BindingMode("Line");
     public static BindingMode StartPeriod { get; } = new BindingMode("StartPeriod");

@@ -66,6 +66,24 @@ namespace Caldanix.Tests
             }
         }
 
+        [Fact]
+        public void ThePanelsOfClassCodes510And511StopAtTheHiddenStringsOfTheirDesignerHalves()
+        {
+            server.Connect();
+            var context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
+            DataContext.Current = context;
+            var module = (ClientModuleBase)Activator.CreateInstance(Type.GetType("FIES.Client.DictionariesClientModule, Fies.Client", true), true);
+            foreach (var p in new[] { new { Table = "THREE_PANEL_EVENTS", Panel = "Panels.Three.ThreeFieldPanel.InitializeComponent" }, new { Table = "FIVE_PANEL_EVENTS", Panel = "Panels.Five.FiveFieldPanel.InitializeComponent" } })
+            {
+                EntityRecord record = context.Saved("VCLib." + p.Table, true);
+                // The record read from the server is one the module takes by its class code; the panel's own designer half needs a hidden string.
+                var command = new CommandEventArgs("ViewEntityDetail", context.Find("VCLib." + p.Table, record.PrimaryKey));
+                Exception stop = Assert.ThrowsAny<Exception>(() => module.ExecuteCommand(command, Contexts.CommandContext.Default));
+                Assert.Contains("Fies.Client_HiddenStrings", stop.ToString());
+                Assert.Contains(p.Panel, stop.StackTrace);
+            }
+        }
+
         object Value(string sql)
         {
             List<object[]> rows = server.Rows(sql);
