@@ -9,7 +9,8 @@ using NodeFlags;
 /// A lookup editor: a box that holds a record picked from a data object (by default the target
 /// of the link column it is bound to). Typing text and leaving the box looks the text up in the
 /// display column; the button (or F3) opens the chooser. The picked record is written into the
-/// link column of the bound record.
+/// link column of the bound record. Bound to a text column (no data object to pick from), the
+/// box shows and writes that text.
 /// </summary>
 public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
 {
@@ -38,7 +39,7 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
         lookupButton.TabStop = false;
         lookupButton.Click += (sender, e) => { ButtonClicked?.Invoke(this, EventArgs.Empty); OnRaisedGuarded(sender, e); };
         editBox.Dock = DockStyle.Fill;
-        editBox.TextChanged += (sender, e) => { if (!showing) textModified = true; };
+        editBox.TextChanged += OnEditBoxTextChanged;
         editBox.Leave += OnEditBoxLeave;
         Controls.Add(editBox);
         Controls.Add(lookupButton);
@@ -256,7 +257,7 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
     /// <summary>True when the text is the picked record's (or both are empty).</summary>
     public bool IsValueValid()
     {
-        return value == null ? GetText().Trim().Length == 0 : GetText() == Display(value);
+        return value == null ? GetText().Trim().Length == 0 || HoldsText() : GetText() == Display(value);
     }
 
     private void ShowValue()
@@ -264,7 +265,7 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
         showing = true;
         try
         {
-            editBox.Text = value == null ? string.Empty : Display(value);
+            editBox.Text = value != null ? Display(value) : HoldsText() ? Convert.ToString(key.GetValue(dataSource)) : string.Empty;
             textModified = false;
         }
         finally
@@ -440,6 +441,23 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
         textModified = false;
         if (!readOnly)
             ProcessLookup();
+    }
+
+    /// <summary>True when the box is bound to a text column: it holds the text, not a record.</summary>
+    protected bool HoldsText()
+    {
+        return key != null && dataSource != null && string.IsNullOrEmpty(GetDataName());
+    }
+
+    private void OnEditBoxTextChanged(object sender, EventArgs e)
+    {
+        if (showing)
+            return;
+        textModified = true;
+        if (!HoldsText())
+            return;
+        key.SetValue(dataSource, editBox.Text.Length == 0 ? null : editBox.Text);
+        ValueChanged?.Invoke(this, EventArgs.Empty);
     }
 
     private void OnEditBoxLeave(object sender, EventArgs e)

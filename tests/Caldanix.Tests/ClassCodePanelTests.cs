@@ -67,6 +67,39 @@ namespace Caldanix.Tests
         }
 
         [Fact]
+        public void TheLookupBoxesOfClassCode502BoundToTextColumnsShowAndSaveTheirText()
+        {
+            server.Connect();
+            var context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
+            DataContext.Current = context;
+            var module = (ClientModuleBase)Activator.CreateInstance(Type.GetType("FIES.Client.DictionariesClientModule, Fies.Client", true), true);
+            EntityRecord record = context.Saved("VCLib.EXCHANGE", true, "Description", "first exchange", "WebUrl", "http://127.0.0.1/first");
+            var command = new CommandEventArgs("ViewEntityDetail", context.Find("VCLib.EXCHANGE", record.PrimaryKey));
+            object window = null;
+            command.Observers += (sender, answer) => window = answer.Context;
+            module.ExecuteCommand(command, Contexts.CommandContext.Default);
+            var panel = Assert.IsType<client::App.Forms3.MainForm>(window);
+
+            using (var host = new Form())
+            {
+                panel.Dock = DockStyle.Fill;
+                host.Controls.Add(panel);
+                host.Show();
+                Application.DoEvents();
+                var description = (MonthEditor)panel.Controls.Find("tBoxDescription", true).Single();
+                var url = (MonthEditor)panel.Controls.Find("tBoxUrl", true).Single();
+                Assert.Equal("first exchange", description.GetText());
+                Assert.Equal("http://127.0.0.1/first", url.GetText());
+                // Typed text is the columns' new value: it is no record to be found, and the panel saves it.
+                ((App.Hosting.IHostEditor)description).EditControl.Text = "second exchange";
+                ((App.Hosting.IHostEditor)url).EditControl.Text = "http://127.0.0.1/second";
+                Assert.True(panel.SaveChanges());
+            }
+            Assert.Equal(new object[] { "second exchange", "http://127.0.0.1/second" },
+                server.Rows("SELECT \"Description\", \"WebUrl\" FROM \"VCLib\".\"EXCHANGE\" WHERE \"ExchangeID\" = @p0", record.PrimaryKey)[0]);
+        }
+
+        [Fact]
         public void ThePanelsOfClassCodes510And511StopAtTheHiddenStringsOfTheirDesignerHalves()
         {
             server.Connect();

@@ -74,7 +74,7 @@ namespace App.Controls
             set { LookupButton.Visible = value; }
         }
 
-        /// <summary>The start a dropped text must have (null or empty: any text); a dropped text is looked up.</summary>
+        /// <summary>The start a dropped text must have (null or empty: any text); a dropped text is looked up, or kept as the text of a text column.</summary>
         public string DragDropStartString { get; set; }
 
         public override bool AllowDrop
@@ -108,7 +108,8 @@ namespace App.Controls
             if (text == null)
                 return;
             ((App.Hosting.IHostEditor)this).EditControl.Text = text;
-            OnRaisedGuarded(this, EventArgs.Empty);
+            if (!HoldsText())
+                OnRaisedGuarded(this, EventArgs.Empty);
         }
 
         #endregion
