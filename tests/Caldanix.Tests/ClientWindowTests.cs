@@ -104,6 +104,30 @@ namespace Caldanix.Tests
         }
 
         [Fact]
+        public void ANewMeetingProtocolOfEachKindTakesItsDefaultsOnTheClientOpensInItsEditorAndSaves()
+        {
+            DataContext context = Connect();
+            context.Saved("FIES.PROGRAM_SETTINGS", true, "ProtocolValueSource", 1);
+            foreach (string kind in new[] { "FIES.MEETING_PROTOCOL", "FIES.MEETING_PROTOCOL_ON_MO", "FIES.MEETING_PROTOCOL_ON_REQUEST" })
+            {
+                // The defaults read the program settings of the server through the holder the schema starter registered.
+                EntityRecord protocol = context.Create(kind, true);
+                using (var form = VCLib.Client.VCLibDataForm.CreateFor(protocol))
+                {
+                    Assert.IsType<client::FIES.Client.BaseMeetingProtocolForm>(form);
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.NotEqual("", ((TextBox)form.Controls.Find("NumberDbcTextBox", true).Single()).Text);
+                    form.FormClosingAction(true);
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+                object[] row = server.Rows("SELECT \"Number\", \"ProtocolNumber\", \"ProtocolValueSource\" FROM \"FIES\".\"MEETING_PROTOCOL\" WHERE \"MeetingProtocolID\" = @p0", protocol.PrimaryKey)[0];
+                Assert.Equal(Convert.ToString(row[0]), row[1]);
+                Assert.Equal(1, row[2]);
+            }
+        }
+
+        [Fact]
         public void ThePanelOfAClassCodeOpensForARecordOfTheServerRefusesABrokenRuleAndSaves()
         {
             DataContext context = Connect();
