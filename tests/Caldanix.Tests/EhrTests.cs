@@ -196,6 +196,30 @@ namespace Caldanix.Tests
         }
 
         [Fact]
+        public void ALoadedVersionRefreshesTheProgramSettingsAsTheVersionsSaveDoes()
+        {
+            // The FIES records, as the client makes them.
+            FiesTypeRegistration.FiesTypeRegistry.RegisterEntityTypes(AppContext.GetInstance());
+            // A saved version makes the settings holder read the settings: an applied protocol changes nothing (2).
+            EntityRecord settings = ehr.Save("FIES.PROGRAM_SETTINGS", "PlanRequestCorrectCreationType", 2);
+            ehr.Save("EHR.EHR_RUS_REF_BOOKS", "Code", "F013", "CurrVersion", "1.0");
+            // Then they copy an applied protocol's values to proposals (0), which the holder answers once a loaded version refreshed it.
+            settings.SetFieldValue(new Schema.FieldDescriptor("PlanRequestCorrectCreationType"), 0);
+            ehr.Context.Save(settings);
+            ehr.Load("EHR.EHR_RUS", EhrServer.DocumentTypesOid, "3.4");
+
+            EntityRecord request = ehr.Context.New("FIES.PLAN_REQUEST", true, "PlanPeriod", ehr.Save("FIES.PLAN_PERIOD", "Year", 2030), "Mo", ehr.Save("FIES.MO", "MoCode", "460009"));
+            EntityRecord item = ((Caldanix.Planning2.ItemNames)request).GetPlanItems().AddNew();
+            ehr.Context.Save(request);
+            ehr.Save("FIES.PLAN_VALUE", "PlanItem", item, "PlanParameter", ehr.Save("FIES.PLAN_PARAMETER", "Name", "Visits", "ParameterType", 1), "Value", 100m);
+            EntityRecord protocol = ehr.Context.New("FIES.MEETING_PROTOCOL_ON_REQUEST", false, "IsApply", true);
+            ((PlanValueSmoSet)protocol.GetFields()["RequestsInProtocol"]).AddNew().SetFieldValue(new Schema.FieldDescriptor("PlanRequest"), request);
+            ehr.Context.Save(protocol);
+            ehr.Context.Save(ehr.Context.Find("FIES.MEETING_PROTOCOL_ON_REQUEST", protocol.PrimaryKey));
+            Assert.Equal(new object[] { 100m }, ehr.Rows("select \"Value\" from \"FIES\".\"PLAN_VALUE_PROPOSAL\" where \"PlanItem\" = @p0", item.PrimaryKey).Select(r => r[0]));
+        }
+
+        [Fact]
         public void TheBookCacheGivesABooksRowAndItsRowForADocumentType()
         {
             var asked = new List<RequestedEhrDictionary>

@@ -83,6 +83,8 @@ namespace Ehr.RefBooks
             book.GetFields()[EhrColumns.Oid].SetValue(oid);
             book.GetFields()[EhrColumns.isActual].SetValue(true);
             book.GetFields()[EhrColumns.Entities].SetValue(GetEntityRow(process, definition));
+            // The load is a process on the version, as its save is (LpuSettingsRefreshProcess reads the head process's object).
+            process.Object = book;
             process.Add(new Process("Save", book));
 
             foreach (Map row in rows)
