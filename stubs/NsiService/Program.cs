@@ -16,7 +16,8 @@ using ws.rosminzdrav.nsi;
 
 namespace NsiService
 {
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+    // Mono's host answers a FaultException of an operation with its text only when exception details go with faults.
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, IncludeExceptionDetailInFaults = true)]
     public class RefbookService : SOAPServPortType
     {
         readonly Dictionary<string, XElement> books = new Dictionary<string, XElement>();

@@ -190,8 +190,9 @@ namespace Caldanix.Tests
             Assert.Equal(new[] { "75|Протокол консультации", "77|Выписной эпикриз; стационар", "|Справка" },
                 ehr.Rows("select coalesce(\"CodeEHR\", '') || '|' || \"NameEHR\" from \"EHR\".\"EHR_RUS\" where \"EhrRusRefBooks\" = @p0 order by \"IdEHR\"", fromFile).Select(r => (string)r[0]));
 
-            // A version the service does not hold (it answers with a fault): nothing is loaded.
-            Assert.ThrowsAny<Exception>(() => ehr.Load("EHR.EHR_RUS", EhrServer.DocumentTypesOid, "3.5"));
+            // A version the service does not hold: the load ends with the service's message, and nothing is loaded.
+            Assert.Equal("Версия 3.5 справочника " + EhrServer.DocumentTypesOid + " не найдена",
+                Assert.Throws<VCLib.Common.ProcessException>(() => ehr.Load("EHR.EHR_RUS", EhrServer.DocumentTypesOid, "3.5")).Message);
             Assert.Empty(ehr.Rows("select 1 from \"EHR\".\"EHR_RUS_REF_BOOKS\" where \"CurrVersion\" = '3.5'"));
         }
 

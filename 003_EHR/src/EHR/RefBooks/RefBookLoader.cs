@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.ServiceModel;
 using System.Text;
 using DataObjects;
 using EHR.Entities;
@@ -116,6 +117,13 @@ namespace Ehr.RefBooks
                 Map[] rows = client.getRefbook(userKey, oid, version) ?? new Map[0];
                 client.Close();
                 return rows;
+            }
+            catch (FaultException fault)
+            {
+                // The service refused (an unknown book or version): the load ends with its message.
+                client.Abort();
+                process.Abort(fault.Message);
+                throw;
             }
             catch
             {
