@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.ServiceModel;
 using System.Text;
 using DataObjects;
 using EHR.Entities;
@@ -83,6 +84,8 @@ namespace Ehr.RefBooks
             book.GetFields()[EhrColumns.Oid].SetValue(oid);
             book.GetFields()[EhrColumns.isActual].SetValue(true);
             book.GetFields()[EhrColumns.Entities].SetValue(GetEntityRow(process, definition));
+            // The load is a process on the version, as its save is (LpuSettingsRefreshProcess reads the head process's object).
+            process.Object = book;
             process.Add(new Process("Save", book));
 
             foreach (Map row in rows)
@@ -114,6 +117,13 @@ namespace Ehr.RefBooks
                 Map[] rows = client.getRefbook(userKey, oid, version) ?? new Map[0];
                 client.Close();
                 return rows;
+            }
+            catch (FaultException fault)
+            {
+                // The service refused (an unknown book or version): the load ends with its message.
+                client.Abort();
+                process.Abort(fault.Message);
+                throw;
             }
             catch
             {
