@@ -296,8 +296,11 @@ namespace Caldanix.Tests
             Assert.Contains("select newid(), 'MDN366', 'MDN366', '1.2', ", text);
             // The entries of the version: the first names the columns of the temporary table, the others follow it.
             Assert.Contains("'01001' as CodeEHR", text);
-            Assert.Contains("select @EhrRusRefBooksID, NEWID(), @EntityID, 3, '01003', 'СМО Забота'", text);
+            // The entries carry the book's own columns after the base book's, each once, and no bare key value.
+            Assert.Contains("select @EhrRusRefBooksID, NEWID(), @EntityID, 3, '01003', 'СМО Забота', '01003', 20260601.0000000000" + Environment.NewLine, text);
+            Assert.Equal(1, text.Split(new[] { " as CodeEHR" }, StringSplitOptions.None).Length - 1);
             Assert.Contains("insert into EHR.T_EHR_RUS (EhrRusRefBooks, EhrRusID, type_, IdEHR, CodeEHR, NameEHR)", text);
+            Assert.Contains("insert into EHR.EHR_RUS_MDN366 (EhrRusID, smocod, selfdatetimelastmodified)", text);
         }
 
         [Fact]

@@ -30,6 +30,14 @@ namespace DataAccess
             return Quote(definition.Schema) + "." + Quote(definition.Table);
         }
 
+        /// <summary>What the data object's rows are read from: its table, joined with its Base's by the key (the Base's table holds the inherited columns).</summary>
+        public static string Source(ObjectDefinition definition)
+        {
+            if (definition.BaseName == null)
+                return TableName(definition);
+            return string.Format("(SELECT * FROM {0} JOIN {1} b USING ({2}))", TableName(definition), Source(definition.LinkParent), Quote(definition.KeyName));
+        }
+
         public static string Quote(string name)
         {
             return "\"" + name.Replace("\"", "\"\"") + "\"";
@@ -85,7 +93,7 @@ namespace DataAccess
 
         public Dictionary<string, object> Load(ObjectDefinition definition, object key)
         {
-            string sql = string.Format("SELECT {0} FROM {1} WHERE {2} = @key", ColumnList(definition), TableName(definition), Quote(definition.KeyName));
+            string sql = string.Format("SELECT {0} FROM {1} t WHERE {2} = @key", ColumnList(definition), Source(definition), Quote(definition.KeyName));
             Dictionary<string, object> row;
             using (NpgsqlConnection connection = Open())
             using (var command = new NpgsqlCommand(sql, connection))
@@ -262,27 +270,33 @@ namespace DataAccess
             foreach (DataField field in record.GetFields())
                 if (field.Definition.IsStored && (record.IsNew || field.IsChanged) && !(record.IsNew && field.IsNull() && (field.Definition.Kind == FieldKind.Id || field.Definition.Generated)))
                     values.Add(field);
+            // A base row stands before the row that refers to it by its key (a key the database gives comes after).
+            bool baseRowsFirst = record.PrimaryKey != null;
+            if (baseRowsFirst)
+                SaveBaseRows(connection, transaction, record, values);
+            List<DataField> own = values.Where(v => v.Definition.Owner == definition).ToList();
             using (var command = new NpgsqlCommand { Connection = connection, Transaction = transaction })
             {
-                for (int i = 0; i < values.Count; i++)
-                    command.Parameters.AddWithValue("p" + i, values[i].RawValue ?? DBNull.Value);
+                for (int i = 0; i < own.Count; i++)
+                    command.Parameters.AddWithValue("p" + i, own[i].RawValue ?? DBNull.Value);
                 if (record.IsNew)
                 {
                     command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2}) RETURNING {3}", TableName(definition),
-                        string.Join(", ", values.Select(v => Quote(v.Name))), string.Join(", ", values.Select((v, i) => "@p" + i)), Quote(definition.KeyName));
-                    if (values.Count == 0)
+                        string.Join(", ", own.Select(v => Quote(v.Name))), string.Join(", ", own.Select((v, i) => "@p" + i)), Quote(definition.KeyName));
+                    if (own.Count == 0)
                         command.CommandText = string.Format("INSERT INTO {0} DEFAULT VALUES RETURNING {1}", TableName(definition), Quote(definition.KeyName));
                     record.GetFields()[definition.KeyName].RawValue = command.ExecuteScalar();
                 }
-                else if (values.Count > 0)
+                else if (own.Count > 0)
                 {
                     command.Parameters.AddWithValue("key", record.PrimaryKey);
                     command.CommandText = string.Format("UPDATE {0} SET {1} WHERE {2} = @key", TableName(definition),
-                        string.Join(", ", values.Select((v, i) => Quote(v.Name) + " = @p" + i)), Quote(definition.KeyName));
+                        string.Join(", ", own.Select((v, i) => Quote(v.Name) + " = @p" + i)), Quote(definition.KeyName));
                     command.ExecuteNonQuery();
                 }
             }
-            SaveBaseRows(connection, transaction, record, values);
+            if (!baseRowsFirst)
+                SaveBaseRows(connection, transaction, record, values);
             foreach (DataField field in record.GetFields())
             {
                 var set = field as PlanValueSmoSet;

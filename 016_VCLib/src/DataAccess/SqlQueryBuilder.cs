@@ -59,7 +59,7 @@ namespace DataAccess
             string where = condition == null ? null : Condition(condition, scope);
             string group = query.GroupBy == null ? "" : string.Join(", ", query.GroupBy.Select(g => Value(g, scope)));
             string order = string.Join(", ", query.Ordering.Select(o => Value(o.Key, scope) + (o.Value ? " DESC" : "")));
-            var sql = new StringBuilder("SELECT ").Append(columns).Append(" FROM ").Append(SqlDataProvider.TableName(scope.Definition)).Append(' ').Append(scope.Alias);
+            var sql = new StringBuilder("SELECT ").Append(columns).Append(" FROM ").Append(SqlDataProvider.Source(scope.Definition)).Append(' ').Append(scope.Alias);
             foreach (string join in scope.Joins)
                 sql.Append(' ').Append(join);
             if (!string.IsNullOrEmpty(where))
@@ -106,7 +106,7 @@ namespace DataAccess
                 string where = exists.Condition == null ? null : Condition(exists.Condition, inner);
                 if (exists.Path != null)
                     where = PathLink(exists.Path, scope, inner) + (string.IsNullOrEmpty(where) ? "" : " AND " + where);
-                var sql = new StringBuilder(exists.Negate ? "NOT EXISTS (SELECT 1 FROM " : "EXISTS (SELECT 1 FROM ").Append(SqlDataProvider.TableName(inner.Definition)).Append(' ').Append(inner.Alias);
+                var sql = new StringBuilder(exists.Negate ? "NOT EXISTS (SELECT 1 FROM " : "EXISTS (SELECT 1 FROM ").Append(SqlDataProvider.Source(inner.Definition)).Append(' ').Append(inner.Alias);
                 foreach (string join in inner.Joins)
                     sql.Append(' ').Append(join);
                 if (!string.IsNullOrEmpty(where))
@@ -217,7 +217,7 @@ namespace DataAccess
             Scope inner = NewScope(set.Target, scope);
             var rest = new BinaryExpression(new Path(columns.Skip(setIndex + 1).ToArray()), comparison.Right, comparison.Kind);
             string restSql = columns.Count > setIndex + 1 ? Comparison(rest, inner) : "TRUE";
-            var sql = new StringBuilder("EXISTS (SELECT 1 FROM ").Append(SqlDataProvider.TableName(inner.Definition)).Append(' ').Append(inner.Alias);
+            var sql = new StringBuilder("EXISTS (SELECT 1 FROM ").Append(SqlDataProvider.Source(inner.Definition)).Append(' ').Append(inner.Alias);
             foreach (string join in inner.Joins)
                 sql.Append(' ').Append(join);
             sql.Append(" WHERE ").Append(inner.Alias).Append('.').Append(SqlDataProvider.Quote(set.LinkField)).Append(" = ").Append(ownerKey);
@@ -305,7 +305,7 @@ namespace DataAccess
                 {
                     joined = Tuple.Create(scope.Alias + "_" + scope.JoinAliases.Count, target);
                     scope.JoinAliases[prefix] = joined;
-                    scope.Joins.Add(string.Format("LEFT JOIN {0} {1} ON {1}.{2} = {3}", SqlDataProvider.TableName(target), joined.Item1,
+                    scope.Joins.Add(string.Format("LEFT JOIN {0} {1} ON {1}.{2} = {3}", SqlDataProvider.Source(target), joined.Item1,
                         SqlDataProvider.Quote(target.KeyName), function ?? (link.IsStored ? alias + "." + SqlDataProvider.Quote(link.Name) : Version(link, path.Columns[i] as Schema.FieldDescriptor, alias, definition))));
                 }
                 alias = joined.Item1;
@@ -343,7 +343,7 @@ namespace DataAccess
             string asOf = segment != null && segment.Arguments != null && segment.Arguments.Count > 0 ? Value(segment.Arguments[0], later) : Parameter(DateTime.Today);
             string key = alias + "." + SqlDataProvider.Quote(definition.KeyName);
             return string.Format("COALESCE((SELECT {0}.{1} FROM {2} {0} {3} WHERE {0}.{4} = CAST({5} AS text) AND ({6} IS NULL OR {6} <= {7}) ORDER BY {6} DESC NULLS LAST LIMIT 1), {5})",
-                later.Alias, SqlDataProvider.Quote(definition.KeyName), SqlDataProvider.TableName(definition), string.Join(" ", later.Joins),
+                later.Alias, SqlDataProvider.Quote(definition.KeyName), SqlDataProvider.Source(definition), string.Join(" ", later.Joins),
                 SqlDataProvider.Quote(link.LinkField), key, date, asOf);
         }
 

@@ -35,7 +35,13 @@ namespace DataObjects
         public readonly List<FieldDefinition> Fields = new List<FieldDefinition>();
 
         /// <summary>
-        /// The data object this one derives from: the nearest one with the same key whose record
+        /// The data object whose table holds this one's inherited columns (metadata Base: this one's
+        /// table holds its key and its own columns); null when it names none.
+        /// </summary>
+        public string BaseName;
+
+        /// <summary>
+        /// The data object this one derives from: its Base, else the nearest one with the same key whose record
         /// class is a base class of this one's (FIES.KOSGU's record derives from FIES.DICTIONARY_BASE's,
         /// a plan request's from a plan's); null when none is.
         /// </summary>
@@ -43,6 +49,8 @@ namespace DataObjects
         {
             get
             {
+                if (BaseName != null)
+                    return DataSources.DataSourceProvider.GetInstance().GetDefinition(BaseName);
                 AppContext app = AppContext.GetInstance();
                 Type type = app == null ? null : app.FindType(Name);
                 for (Type baseType = type == null ? null : type.BaseType; baseType != null; baseType = baseType.BaseType)
@@ -65,6 +73,12 @@ namespace DataObjects
         public void AddField(FieldDefinition field)
         {
             field.Owner = this;
+            InheritField(field);
+        }
+
+        /// <summary>Adds a column of the Base, which stays its owner's.</summary>
+        public void InheritField(FieldDefinition field)
+        {
             Fields.Add(field);
             byName[field.Name] = field;
         }
@@ -118,7 +132,7 @@ namespace DataObjects
         #region The metadata contracts of 001 ChangeXmlBuilder
 
         bool TableInfo.IsDbTable() { return true; }
-        TableInfo TableInfo.GetBaseTable() { return null; }
+        TableInfo TableInfo.GetBaseTable() { return BaseName == null ? null : LinkParent; }
         TableMap TableInfo.GetTableMap() { return this; }
         ColumnInfo TableInfo.GetKeyColumn() { return GetPrimaryKey(); }
 

@@ -113,6 +113,13 @@ namespace DataSources
                         field.Length = int.Parse(fieldNode.GetAttribute("Length"));
                     definition.AddField(field);
                 }
+                if (node.HasAttribute("Base"))
+                {
+                    definition.BaseName = NormalizeName(node.GetAttribute("Base"));
+                    foreach (FieldDefinition inherited in GetDefinition(definition.BaseName).Fields)
+                        if (definition.FindField(inherited.Name) == null)
+                            definition.InheritField(inherited);
+                }
                 byName[name] = definition;
                 byId.Add(definition);
                 byNumber[definition.Id] = definition;
