@@ -141,7 +141,14 @@ namespace Caldanix.Tests
             EntityRecord thisYear = Record("FIES.PLAN_PERIOD", "Year", 2050);
             EntityRecord visits = Record("FIES.PLAN_PARAMETER", "Name", "Посещения", "ParameterType", 1, "IsActive", true);
             EntityRecord source = Request(mo, lastYear, "Заявка прошлого года");
-            EntityRecord sourceItem = Record("FIES.PLAN_ITEM", "Plan", source);
+            // The plan's sections (the parameter's test may have saved "Profile") and the item's values of them.
+            string[] aliases = { "Profile", "MedicalTerms", "MedicalType" };
+            for (int i = 0; i < aliases.Length; i++)
+                if (context.SelectBy("FIES.PLAN_SECTION", "SectionAlias", aliases[i]).Count == 0)
+                    Record("FIES.PLAN_SECTION", "Name", aliases[i], "SectionAlias", aliases[i], "SectionLevel", i + 1, "SectionDependType", 0);
+            var sections = new object[] { Record("FIES.V002_PROFILE", "PRNAME", "Кардиология"), Record("FIES.V006_MEDICAL_TERMS", "UMPNAME", "Дневной стационар"),
+                Record("FIES.V008_MEDICAL_TYPE", "VMPNAME", "Специализированная") };
+            EntityRecord sourceItem = Record("FIES.PLAN_ITEM", "Plan", source, "Profile", sections[0], "MedicalTerms", sections[1], "MedicalType", sections[2]);
             Record("FIES.PLAN_VALUE", "PlanItem", sourceItem, "PlanParameter", visits, "Value", 10m);
             Record("FIES.PLAN_VALUE", "PlanItem", Record("FIES.PLAN_ITEM", "Plan", source), "PlanParameter", visits, "Value", 4m);
             EntityRecord request = Request(mo, thisYear, "Заявка на год");
@@ -156,6 +163,7 @@ namespace Caldanix.Tests
             Fies.Planning.PeriodCache.ResetParameterDefinitions();
 
             int shown = 0;
+            object[] listed = null;
             using (VCLibDataForm form = VCLibDataForm.CreateFor(context.Find("FIES.PLAN_REQUEST", request.PrimaryKey)))
             using (var timer = new Timer { Interval = 100 })
             {
@@ -170,13 +178,16 @@ namespace Caldanix.Tests
                     shown = copy.Rows.Count + 1;
                     Find<PriteTra.UI.LinkBox>(copy, "periodLinkBox").Value = lastYear;
                     shown += copy.Rows.Count * 10;
-                    ((PlanForms.PlanRequestCopyRow)copy.Rows.Single(r => sourceItem.PrimaryKey.Equals(((PlanForms.PlanRequestCopyRow)r).Id))).Checked = true;
+                    var checkedRow = (PlanForms.PlanRequestCopyRow)copy.Rows.Single(r => sourceItem.PrimaryKey.Equals(((PlanForms.PlanRequestCopyRow)r).Id));
+                    checkedRow.Checked = true;
+                    listed = checkedRow.Cells.Skip(1).Take(3).ToArray();
                     copy.BeginInvoke((Action)(() => Find<Button>(copy, "okButton").PerformClick()));
                 };
                 timer.Start();
                 Find<ToolStrip>(form, "toolStrip1").Items["multiAddStripButton"].PerformClick();
                 timer.Stop();
                 Assert.Equal(21, shown);
+                Assert.Equal(sections, listed);
                 PlanForms.PlanRequestRow row = ((PlanForms.BasePlanRequestForm)form).Rows.Single();
                 Assert.Equal(10m, ((ValueObject)row.GetType().GetProperty(column).GetValue(row)).NewValue);
                 row.GetType().GetProperty(column).SetValue(row, 11m);
@@ -185,6 +196,7 @@ namespace Caldanix.Tests
             }
 
             Assert.Equal(11m, server.Rows("SELECT v.\"Value\" FROM \"FIES\".\"PLAN_VALUE\" v JOIN \"FIES\".\"PLAN_ITEM\" i ON i.\"PlanItemID\" = v.\"PlanItem\" WHERE i.\"Plan\" = '" + request.PrimaryKey + "'").Single()[0]);
+            Assert.Equal(sections.Select(r => ((EntityRecord)r).PrimaryKey), server.Rows("SELECT \"Profile\", \"MedicalTerms\", \"MedicalType\" FROM \"FIES\".\"PLAN_ITEM\" WHERE \"Plan\" = '" + request.PrimaryKey + "'").Single());
             Assert.Equal(new object[] { 4m, 10m }, server.Rows("SELECT v.\"Value\" FROM \"FIES\".\"PLAN_VALUE\" v JOIN \"FIES\".\"PLAN_ITEM\" i ON i.\"PlanItemID\" = v.\"PlanItem\" WHERE i.\"Plan\" = '" + source.PrimaryKey + "' ORDER BY 1").Select(r => r[0]));
         }
 

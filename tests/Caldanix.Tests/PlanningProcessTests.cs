@@ -215,6 +215,35 @@ namespace Caldanix.Tests
         }
 
         [Fact]
+        public void ACorrectionRequestsItemsCarryTheSectionValuesOfThePlanItems()
+        {
+            // The server reads the plan sections once: they are saved on a server of their own
+            // before its first read, and this class's helpers work on it.
+            using (var own = new RunningServer())
+            using (var tests = new PlanningProcessTests(own))
+            {
+                string[] aliases = { "MedicalTerms", "MedicalType", "Profile" };
+                for (int i = 0; i < aliases.Length; i++)
+                    tests.Saved("FIES.PLAN_SECTION", "Name", aliases[i], "SectionAlias", aliases[i], "SectionLevel", i + 1, "SectionDependType", 0);
+                EntityRecord[] sections = { tests.Saved("FIES.V006_MEDICAL_TERMS", "UMPNAME", "Дневной стационар"),
+                    tests.Saved("FIES.V008_MEDICAL_TYPE", "VMPNAME", "Специализированная"), tests.Saved("FIES.V002_PROFILE", "PRNAME", "Кардиология") };
+                InsuranceOrgRef first, second;
+                PlanValue value;
+                PlanRequestEntity request = tests.SavedRequest(60m, out first, out second, out value);
+                EntityRecord item = tests.context.Find("FIES.PLAN_ITEM", value.GetPlanItem().PrimaryKey);
+                for (int i = 0; i < aliases.Length; i++)
+                    item.SetFieldValue(new Schema.FieldDescriptor(aliases[i]), sections[i]);
+                tests.context.Save(item);
+                EntityRecord protocol = tests.SavedProtocol(request, value, 150m);
+
+                new Process("CreateCorrectRequestsFromServer", tests.context.Find("FIES.MEETING_PROTOCOL_ON_MO", protocol.PrimaryKey)).Run();
+
+                object correction = tests.Rows("FIES.PROTOCOL_REQUEST_RESULT", "MeetingProtocol", protocol, "PlanRequest").Single()[0];
+                Assert.Contains(sections.Select(s => s.PrimaryKey).ToArray(), tests.Rows("FIES.PLAN_ITEM", "Plan", tests.context.Find("FIES.PLAN_REQUEST", correction), aliases));
+            }
+        }
+
+        [Fact]
         public void PlanItemValuesAreRebuiltForTheActiveParameters()
         {
             EntityRecord period = Saved("FIES.PLAN_PERIOD", "Year", DateTime.Now.Year);
