@@ -9,14 +9,16 @@ BEGIN
     CREATE TEMP TABLE del_items ON COMMIT DROP AS
         SELECT "PlanItemID" AS id FROM "FIES"."PLAN_ITEM" WHERE "Plan" = $1;
     CREATE TEMP TABLE del_values ON COMMIT DROP AS
-        SELECT "PlanValueID" AS id FROM "FIES"."PLAN_VALUE" WHERE "PlanItem" IN (SELECT id FROM del_items);
-    DELETE FROM "FIES"."PLAN_ITEM_MONTH_VALUES_SMO" WHERE "PlanValueSmo" IN
-        (SELECT "PlanValueSmoID" FROM "FIES"."PLAN_VALUE_SMO" WHERE "PlanValue" IN (SELECT id FROM del_values));
+        SELECT "PlanValueID" AS id, "PlanItemMonthValues" AS months FROM "FIES"."PLAN_VALUE" WHERE "PlanItem" IN (SELECT id FROM del_items);
+    -- The month rows are the ones the values and their SMO splits link to, deleted after them.
+    CREATE TEMP TABLE del_smo_months ON COMMIT DROP AS
+        SELECT "PlanItemMonthValuesSmo" AS months FROM "FIES"."PLAN_VALUE_SMO" WHERE "PlanValue" IN (SELECT id FROM del_values);
     DELETE FROM "FIES"."PLAN_VALUE_SMO" WHERE "PlanValue" IN (SELECT id FROM del_values);
-    DELETE FROM "FIES"."PLAN_ITEM_MONTH_VALUES" WHERE "PlanValue" IN (SELECT id FROM del_values);
+    DELETE FROM "FIES"."PLAN_ITEM_MONTH_VALUES_SMO" WHERE "MonthValuesID" IN (SELECT months FROM del_smo_months);
     DELETE FROM "FIES"."PLAN_NOTE" WHERE "PlanRequest" = $1 OR "PlanItem" IN (SELECT id FROM del_items)
         OR "PlanValue" IN (SELECT id FROM del_values);
     DELETE FROM "FIES"."PLAN_VALUE" WHERE "PlanValueID" IN (SELECT id FROM del_values);
+    DELETE FROM "FIES"."PLAN_ITEM_MONTH_VALUES" WHERE "MonthValuesID" IN (SELECT months FROM del_values);
     DELETE FROM "FIES"."PLAN_VALUE_PROPOSAL" WHERE "PlanItem" IN (SELECT id FROM del_items);
     DELETE FROM "FIES"."PLAN_ITEM_SMO" WHERE "PlanItem" IN (SELECT id FROM del_items);
     DELETE FROM "FIES"."PLAN_ITEM" WHERE "PlanItemID" IN (SELECT id FROM del_items);
@@ -25,6 +27,7 @@ BEGIN
     DELETE FROM "FIES"."SPLIT_SETTINGS" WHERE "PlanRequest" = $1;
     DELETE FROM "FIES"."REQUEST_IN_PROTOCOL" WHERE "PlanRequest" = $1;
     DELETE FROM "FIES"."PROTOCOL_REQUEST_RESULT" WHERE "PlanRequest" = $1;
+    DROP TABLE del_smo_months;
     DROP TABLE del_values;
     DROP TABLE del_items;
 END

@@ -35,10 +35,10 @@ namespace Caldanix.Tests
             EntityRecord other = Request(author, 0);
             EntityRecord item = Record("FIES.PLAN_ITEM", "Plan", request);
             Record("FIES.PLAN_NOTE", "PlanRequest", request, "NoteText", "к заявке");
-            EntityRecord value = Record("FIES.PLAN_VALUE", "PlanItem", item);
-            Record("FIES.PLAN_ITEM_MONTH_VALUES", "PlanValue", value);
-            EntityRecord valueSmo = Record("FIES.PLAN_VALUE_SMO", "PlanValue", value);
-            Record("FIES.PLAN_ITEM_MONTH_VALUES_SMO", "PlanValueSmo", valueSmo);
+            EntityRecord months = Record("FIES.PLAN_ITEM_MONTH_VALUES");
+            EntityRecord value = Record("FIES.PLAN_VALUE", "PlanItem", item, "PlanItemMonthValues", months);
+            EntityRecord smoMonths = Record("FIES.PLAN_ITEM_MONTH_VALUES_SMO");
+            EntityRecord valueSmo = Record("FIES.PLAN_VALUE_SMO", "PlanValue", value, "PlanItemMonthValuesSmo", smoMonths);
             Record("FIES.PLAN_ITEM_SMO", "PlanItem", item);
             Record("FIES.PLAN_VALUE_PROPOSAL", "PlanItem", item);
             Record("FIES.PLAN_NOTE", "PlanValue", value, "NoteText", "к значению");
@@ -46,20 +46,20 @@ namespace Caldanix.Tests
             Record("FIES.PLAN_REQUEST_ATTACHMENT_FILE", "PlanRequest", request);
             Record("FIES.PLAN_ITEM", "Plan", other);
 
-            DeleteAs(author, request);
+            DeleteAs(PlatformUser(author), request);
 
             Assert.Equal(0L, Count("PLAN_REQUEST", "\"PlanID\" = '" + request.PrimaryKey + "'"));
             Assert.Equal(0L, Count("PLAN_ITEM", "\"Plan\" = '" + request.PrimaryKey + "'"));
             foreach (var rows in new[] { Tuple.Create("PLAN_VALUE", "PlanItem", item), Tuple.Create("PLAN_ITEM_SMO", "PlanItem", item), Tuple.Create("PLAN_VALUE_PROPOSAL", "PlanItem", item),
-                Tuple.Create("PLAN_ITEM_MONTH_VALUES", "PlanValue", value), Tuple.Create("PLAN_VALUE_SMO", "PlanValue", value), Tuple.Create("PLAN_NOTE", "PlanValue", value),
-                Tuple.Create("PLAN_ITEM_MONTH_VALUES_SMO", "PlanValueSmo", valueSmo), Tuple.Create("PLAN_NOTE", "PlanRequest", request),
+                Tuple.Create("PLAN_ITEM_MONTH_VALUES", "MonthValuesID", months), Tuple.Create("PLAN_VALUE_SMO", "PlanValue", value), Tuple.Create("PLAN_NOTE", "PlanValue", value),
+                Tuple.Create("PLAN_ITEM_MONTH_VALUES_SMO", "MonthValuesID", smoMonths), Tuple.Create("PLAN_NOTE", "PlanRequest", request),
                 Tuple.Create("SMO_PLAN_REQUEST_STATUS", "PlanRequest", request), Tuple.Create("PLAN_REQUEST_ATTACHMENT_FILE", "PlanRequest", request) })
                 Assert.Equal(0L, Count(rows.Item1, "\"" + rows.Item2 + "\" = '" + rows.Item3.PrimaryKey + "'"));
             Assert.Equal(1L, Count("PLAN_ITEM", "\"Plan\" = '" + other.PrimaryKey + "'"));
         }
 
         [Fact]
-        public void APlanRequestIsKeptPastItsEditingStageOrFromAnotherOrganisationsUser()
+        public void APlanRequestIsKeptPastItsEditingStageOrFromAnotherOrganisationsUserUnlessAnAdministratorDeletesIt()
         {
             EntityRecord mo = Record("FIES.MO", "NAM_MOP", "Поликлиника 1");
             EntityRecord author = Record("FIES.USERS", "Mo", mo);
@@ -70,7 +70,7 @@ namespace Caldanix.Tests
             Record("FIES.PLAN_ITEM", "Plan", editing);
 
             // The call without a user comes after one of the author's: it is not served as the author.
-            foreach (var attempt in new[] { Tuple.Create(author, sent), Tuple.Create((EntityRecord)null, editing), Tuple.Create(stranger, editing) })
+            foreach (var attempt in new[] { Tuple.Create(PlatformUser(author), sent), Tuple.Create((EntityRecord)null, editing), Tuple.Create(PlatformUser(stranger), editing) })
             {
                 var kept = Assert.ThrowsAny<Exception>(() => DeleteAs(attempt.Item1, attempt.Item2));
                 Assert.Contains("Заявку можно удалять только на стадии редактирования или вы должны быть пользователем организации - автора!", kept.Message);
@@ -78,6 +78,9 @@ namespace Caldanix.Tests
             string keys = string.Format("('{0}', '{1}')", sent.PrimaryKey, editing.PrimaryKey);
             Assert.Equal(2L, Count("PLAN_REQUEST", "\"PlanID\" IN " + keys));
             Assert.Equal(2L, Count("PLAN_ITEM", "\"Plan\" IN " + keys));
+
+            DeleteAs(Record("VCLib.BASE_USERS", "Login", "admin", "UsersGroup", Record("VCLib.BASE_USERS_GROUPS", "Name", PermissionRoles.Administrator)), sent);
+            Assert.Equal(0L, Count("PLAN_REQUEST", "\"PlanID\" = '" + sent.PrimaryKey + "'"));
         }
 
         [Fact]
@@ -212,6 +215,12 @@ namespace Caldanix.Tests
         EntityRecord Record(string dataName, params object[] fieldsAndValues)
         {
             return context.Saved(dataName, false, fieldsAndValues);
+        }
+
+        /// <summary>The platform user (VCLib.BASE_USERS) that ClientContext.Connect signs in for the FIES user: the same key.</summary>
+        EntityRecord PlatformUser(EntityRecord fiesUser)
+        {
+            return Record("VCLib.BASE_USERS", "UserID", fiesUser.PrimaryKey, "Login", "user-" + fiesUser.PrimaryKey);
         }
 
         void DeleteAs(EntityRecord user, EntityRecord record)

@@ -62,8 +62,8 @@ namespace PlanProcesses
                                     // matches the author's organization. Any one failing condition
                                     // throws and nothing is queued.
                                     if (obj.YearStatus().AsInt() != 0
-                                        || (object)user.CurrentUser == null
-                                        || !PlanEntity.AreEqual(obj.GetCreatorUser().MedicalOrganization(), ((App.Users.Users2)user.CurrentUser).MedicalOrganization()))
+                                        || (object)AppConfiguration.ConfigDefaults.CurrentUser == null
+                                        || !PlanEntity.AreEqual(obj.GetCreatorUser().MedicalOrganization(), AppConfiguration.ConfigDefaults.CurrentUser.MedicalOrganization()))
                                         throw new Exception("Заявку можно удалять только на стадии редактирования или вы должны быть пользователем организации - автора!");
                                 }
 
