@@ -84,6 +84,22 @@ namespace Caldanix.Tests
         }
 
         [Fact]
+        public void DeletingAnInsurersStatusRowDeletesItsItemSharesAndKeepsTheValuesSharesOutOfTheNegotiation()
+        {
+            EntityRecord request = Request(Record("FIES.USERS", "Mo", Record("FIES.MO", "NAM_MOP", "Поликлиника 4")), 0);
+            EntityRecord item = Record("FIES.PLAN_ITEM", "Plan", request);
+            EntityRecord status = Record("FIES.SMO_PLAN_REQUEST_STATUS", "PlanRequest", request);
+            EntityRecord itemSmo = Record("FIES.PLAN_ITEM_SMO", "PlanItem", item, "SmoPlanRequestStatus", status);
+            EntityRecord valueSmo = Record("FIES.PLAN_VALUE_SMO", "PlanValue", Record("FIES.PLAN_VALUE", "PlanItem", item), "PlanItemSmo", itemSmo);
+
+            context.Delete(status);
+
+            Assert.Equal(0L, Count("SMO_PLAN_REQUEST_STATUS", "\"SmoPlanRequestStatusID\" = '" + status.PrimaryKey + "'"));
+            Assert.Equal(0L, Count("PLAN_ITEM_SMO", "\"SmoPlanRequestStatus\" = '" + status.PrimaryKey + "'"));
+            Assert.Equal(1L, Count("PLAN_VALUE_SMO", "\"PlanValueSmoID\" = '" + valueSmo.PrimaryKey + "' AND \"PlanItemSmo\" IS NULL"));
+        }
+
+        [Fact]
         public void DeletingAFinancialPlanDeletesItsGroupsWithTheirCoefficientsItemsAndTariffsUnlessItIsClosed()
         {
             EntityRecord plan = Record("FIES.TP_FIN", "PeopleCount", 100);

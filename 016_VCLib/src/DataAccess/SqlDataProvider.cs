@@ -71,7 +71,12 @@ namespace DataAccess
                 {
                     var structure = new XmlDocumentWriter();
                     structure.Databases.Add(script);
-                    string sql = SqlDialects.SqlDialect.CreateDialect("POSTGRE").TransformXml(structure.ToXmlDocument());
+                    System.Xml.XmlDocument xml = structure.ToXmlDocument();
+                    // A link's OnDelete rule of the metadata goes on its foreign key.
+                    foreach (FieldDefinition link in DataSources.DataSourceProvider.GetInstance().GetDefinitions().SelectMany(d => d.Fields).Where(f => f.OnDelete != null))
+                        foreach (System.Xml.XmlElement key in xml.SelectNodes(string.Format("//Table[@Schema='{0}' and @Name='{1}']/ForeignKeys/ForeignKey[@Column='{2}']", link.Owner.Schema, link.Owner.Table, link.Name)))
+                            key.SetAttribute("OnDelete", link.OnDelete);
+                    string sql = SqlDialects.SqlDialect.CreateDialect("POSTGRE").TransformXml(xml);
                     using (NpgsqlTransaction transaction = connection.BeginTransaction())
                     using (var command = new NpgsqlCommand(sql, connection, transaction))
                     {

@@ -39,6 +39,8 @@ namespace DataObjects
         /// from the record's key and the arguments (for a link, the key of the referenced record).
         /// </summary>
         public string Function;
+        /// <summary>For a Link: what its foreign key does when the referenced record is deleted ("SetNull" empties it); null for nothing.</summary>
+        public string OnDelete;
         public ObjectDefinition Owner;
 
         public bool IsStored

@@ -109,6 +109,7 @@ namespace DataSources
                     field.Values = fieldNode.HasAttribute("Values") ? fieldNode.GetAttribute("Values") : null;
                     field.Caption = fieldNode.HasAttribute("Caption") ? fieldNode.GetAttribute("Caption") : null;
                     field.Function = fieldNode.HasAttribute("Function") ? fieldNode.GetAttribute("Function") : null;
+                    field.OnDelete = fieldNode.HasAttribute("OnDelete") ? fieldNode.GetAttribute("OnDelete") : null;
                     if (fieldNode.HasAttribute("Length"))
                         field.Length = int.Parse(fieldNode.GetAttribute("Length"));
                     definition.AddField(field);
