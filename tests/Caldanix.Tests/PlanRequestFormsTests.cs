@@ -35,6 +35,9 @@ namespace Caldanix.Tests
         public void Dispose()
         {
             DataContext.Current = null;
+            // The planning caches hold this server's sections: a later reader reads its own.
+            Fies.Planning.PeriodCache.ClearCaches();
+            Fies.Planning.PeriodCache.ResetParameterDefinitions();
         }
 
         [Fact]
