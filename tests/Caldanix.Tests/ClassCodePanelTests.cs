@@ -25,11 +25,9 @@ namespace Caldanix.Tests
         [Fact]
         public void ThePanelOfEachClassCodeOpensForAStoredRecordAndSavesAChangedColumn()
         {
-            server.Connect();
-            var context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
-            DataContext.Current = context;
+            DataContext context;
+            ClientModuleBase module = Dictionaries(out context);
             new client::FIES.Client.SchemaClientStarter().Initialize(null, new System.Collections.Hashtable());
-            var module = (ClientModuleBase)Activator.CreateInstance(Type.GetType("FIES.Client.DictionariesClientModule, Fies.Client", true), true);
 
             // Class code, data name, the column changed, the box bound to it, the panel's class.
             var panels = new[]
@@ -44,10 +42,7 @@ namespace Caldanix.Tests
                 var stored = (NodeInterop.AccountState)context.Find("VCLib." + p.Table, record.PrimaryKey);
                 Assert.Equal(p.Code, stored.EntityClass.Code);
 
-                var command = new CommandEventArgs("ViewEntityDetail", stored);
-                object window = null;
-                command.Observers += (sender, answer) => window = answer.Context;
-                module.ExecuteCommand(command, Contexts.CommandContext.Default);
+                object window = ViewEntityDetail(module, stored);
                 Assert.IsType(p.Panel, window);
                 var panel = (App.Bindings.BindingBase)window;
 
@@ -69,16 +64,10 @@ namespace Caldanix.Tests
         [Fact]
         public void TheLookupBoxesOfClassCode502BoundToTextColumnsShowAndSaveTheirText()
         {
-            server.Connect();
-            var context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
-            DataContext.Current = context;
-            var module = (ClientModuleBase)Activator.CreateInstance(Type.GetType("FIES.Client.DictionariesClientModule, Fies.Client", true), true);
+            DataContext context;
+            ClientModuleBase module = Dictionaries(out context);
             EntityRecord record = context.Saved("VCLib.EXCHANGE", true, "Description", "first exchange", "WebUrl", "http://127.0.0.1/first");
-            var command = new CommandEventArgs("ViewEntityDetail", context.Find("VCLib.EXCHANGE", record.PrimaryKey));
-            object window = null;
-            command.Observers += (sender, answer) => window = answer.Context;
-            module.ExecuteCommand(command, Contexts.CommandContext.Default);
-            var panel = Assert.IsType<client::App.Forms3.MainForm>(window);
+            var panel = Assert.IsType<client::App.Forms3.MainForm>(ViewEntityDetail(module, context.Find("VCLib.EXCHANGE", record.PrimaryKey)));
 
             using (var host = new Form())
             {
@@ -102,19 +91,35 @@ namespace Caldanix.Tests
         [Fact]
         public void ThePanelsOfClassCodes510And511StopAtTheHiddenStringsOfTheirDesignerHalves()
         {
-            server.Connect();
-            var context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
-            DataContext.Current = context;
-            var module = (ClientModuleBase)Activator.CreateInstance(Type.GetType("FIES.Client.DictionariesClientModule, Fies.Client", true), true);
+            DataContext context;
+            ClientModuleBase module = Dictionaries(out context);
             foreach (var p in new[] { new { Table = "THREE_PANEL_EVENTS", Panel = "Panels.Three.ThreeFieldPanel.InitializeComponent" }, new { Table = "FIVE_PANEL_EVENTS", Panel = "Panels.Five.FiveFieldPanel.InitializeComponent" } })
             {
                 EntityRecord record = context.Saved("VCLib." + p.Table, true);
                 // The record read from the server is one the module takes by its class code; the panel's own designer half needs a hidden string.
-                var command = new CommandEventArgs("ViewEntityDetail", context.Find("VCLib." + p.Table, record.PrimaryKey));
-                Exception stop = Assert.ThrowsAny<Exception>(() => module.ExecuteCommand(command, Contexts.CommandContext.Default));
+                Exception stop = Assert.ThrowsAny<Exception>(() => ViewEntityDetail(module, context.Find("VCLib." + p.Table, record.PrimaryKey)));
                 Assert.Contains("Fies.Client_HiddenStrings", stop.ToString());
                 Assert.Contains(p.Panel, stop.StackTrace);
             }
+        }
+
+        /// <summary>The client's dictionaries module, connected to the running server, whose records the context reads.</summary>
+        ClientModuleBase Dictionaries(out DataContext context)
+        {
+            server.Connect();
+            context = new DataContext((IDataProvider)Activator.GetObject(typeof(VCLib.Server.RemoteService), server.Url("VCLib.rem")));
+            DataContext.Current = context;
+            return (ClientModuleBase)Activator.CreateInstance(Type.GetType("FIES.Client.DictionariesClientModule, Fies.Client", true), true);
+        }
+
+        /// <summary>The window the module opens for the record by its class code.</summary>
+        static object ViewEntityDetail(ClientModuleBase module, EntityRecord record)
+        {
+            var command = new CommandEventArgs("ViewEntityDetail", record);
+            object window = null;
+            command.Observers += (sender, answer) => window = answer.Context;
+            module.ExecuteCommand(command, Contexts.CommandContext.Default);
+            return window;
         }
 
         object Value(string sql)
