@@ -245,7 +245,7 @@ namespace DataAccess
             try
             {
                 List<EntityRecord> linked = record.GetFields().OfType<LinkField>().Select(l => l.HeldTarget)
-                    .Where(t => t != null && !saving.Any(s => ReferenceEquals(s, t))).ToList();
+                    .Where(t => t != null && !BeingSaved(t)).ToList();
                 foreach (EntityRecord target in linked.Where(t => t.IsNew))
                     SaveLinked(connection, transaction, target);
                 WriteRecord(connection, transaction, record);
@@ -258,11 +258,17 @@ namespace DataAccess
             }
         }
 
+        /// <summary>True while a save of this very record runs on the thread (its write is that save's).</summary>
+        private static bool BeingSaved(EntityRecord record)
+        {
+            return saving.Any(s => ReferenceEquals(s, record));
+        }
+
         private static void SaveLinked(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord target)
         {
             SaveRecord(connection, transaction, target);
             // Its child rows were written with it, but for one still being saved (the record whose link led here).
-            target.GetContext().MarkSaved(target, child => saving.Any(s => ReferenceEquals(s, child)));
+            target.GetContext().MarkSaved(target, BeingSaved);
         }
 
         private static void WriteRecord(NpgsqlConnection connection, NpgsqlTransaction transaction, EntityRecord record)
@@ -310,7 +316,7 @@ namespace DataAccess
                 foreach (EntityRecord removed in set.Removed)
                     DeleteRecord(connection, transaction, removed);
                 // A child that is being saved already (the record whose link led here) is written by that save.
-                foreach (EntityRecord child in set.Where(c => !saving.Any(s => ReferenceEquals(s, c))))
+                foreach (EntityRecord child in set.Where(c => !BeingSaved(c)))
                 {
                     child.GetFields()[set.Definition.LinkField].RawValue = record.PrimaryKey;
                     SaveRecord(connection, transaction, child);
