@@ -107,10 +107,9 @@ namespace Caldanix.Tests
         public void ANewMeetingProtocolOfEachKindTakesItsDefaultsOnTheClientOpensInItsEditorAndSaves()
         {
             DataContext context = Connect();
-            context.Saved("FIES.PROGRAM_SETTINGS", true, "ProtocolValueSource", 1);
             foreach (string kind in new[] { "FIES.MEETING_PROTOCOL", "FIES.MEETING_PROTOCOL_ON_MO", "FIES.MEETING_PROTOCOL_ON_REQUEST" })
             {
-                // The defaults read the program settings of the server through the holder the schema starter registered.
+                // The defaults read the program settings' record, shipped by the server's start, through the holder the schema starter registered.
                 EntityRecord protocol = context.Create(kind, true);
                 using (var form = VCLib.Client.VCLibDataForm.CreateFor(protocol))
                 {
@@ -123,7 +122,7 @@ namespace Caldanix.Tests
                 }
                 object[] row = server.Rows("SELECT \"Number\", \"ProtocolNumber\", \"ProtocolValueSource\" FROM \"FIES\".\"MEETING_PROTOCOL\" WHERE \"MeetingProtocolID\" = @p0", protocol.PrimaryKey)[0];
                 Assert.Equal(Convert.ToString(row[0]), row[1]);
-                Assert.Equal(1, row[2]);
+                Assert.Equal(server.Rows("SELECT \"ProtocolValueSource\" FROM \"FIES\".\"PROGRAM_SETTINGS\"").Single()[0], row[2]);
             }
         }
 

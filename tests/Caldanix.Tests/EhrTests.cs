@@ -202,7 +202,7 @@ namespace Caldanix.Tests
             // The FIES records, as the client makes them.
             FiesTypeRegistration.FiesTypeRegistry.RegisterEntityTypes(AppContext.GetInstance());
             // A saved version makes the settings holder read the settings: an applied protocol changes nothing (2).
-            EntityRecord settings = ehr.Save("FIES.PROGRAM_SETTINGS", "PlanRequestCorrectCreationType", 2);
+            EntityRecord settings = ehr.Context.ChangedSettings("PlanRequestCorrectCreationType", 2);
             ehr.Save("EHR.EHR_RUS_REF_BOOKS", "Code", "F013", "CurrVersion", "1.0");
             // Then they copy an applied protocol's values to proposals (0), which the holder answers once a loaded version refreshed it.
             settings.SetFieldValue(new Schema.FieldDescriptor("PlanRequestCorrectCreationType"), 0);

@@ -7,9 +7,9 @@ using Xunit;
 namespace Caldanix.Tests
 {
     /// <summary>
-    /// A fresh PostgreSQL database holding every table of the records' metadata (created by the
-    /// platform from the metadata), with the FIES record classes registered and the data context
-    /// of the process pointed at it.
+    /// A fresh PostgreSQL database prepared as the server prepares it at its start (the tables of
+    /// the records' metadata, then the scripts of db/), with the FIES record classes registered and
+    /// the data context of the process pointed at it.
     /// </summary>
     public sealed class FiesDatabase : IDisposable
     {
@@ -22,8 +22,8 @@ namespace Caldanix.Tests
             // The server assembly's metadata (the EHR records) is read with the rest.
             GC.KeepAlive(typeof(FIES.Server.PcStarter));
             Provider = new SqlDataProvider(database.ConnectionString);
-            Provider.CreateMissingTables();
             DataContext.Current = new DataContext(Provider);
+            new VCLib.WebApi.SchemaServerStarter(null).OnBeforeStart();
         }
 
         public SqlDataProvider Provider { get; private set; }

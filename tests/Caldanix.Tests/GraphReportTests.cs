@@ -80,10 +80,7 @@ namespace Caldanix.Tests
 
             var process = new Process("GetGraphReportData", report.PrimaryKey.ToString());
             process.SetParameterValue("parameters", new Dictionary<string, object> { { "Rows", "<GraphDataRoot><Row>5</Row></GraphDataRoot>" } });
-            // The query is read over the program settings: without a settings row it gives nothing.
-            Assert.Empty(XDocument.Parse((string)process.Run()[process]).Root.Element("GraphDataRoot").Nodes());
-
-            Save("FIES.PROGRAM_SETTINGS", "IsMeeting", true);
+            // The query is read over the program settings' record that the server ships.
             XElement graph = XDocument.Parse((string)process.Run()[process]).Root;
             Assert.Equal("Month,Sum", graph.Element("TableColumns").Value);
             Assert.Equal("5", graph.Element("GraphDataRoot").Element("Row").Value);
@@ -139,10 +136,10 @@ namespace Caldanix.Tests
         public void SavingAnEhrProviderRefreshesTheLpuSettingsHolderOncePerHeadProcess()
         {
             var holder = (App.Settings.ProgramSettingsHolder)starter.ProcessManager.GetComponent(new LookupKey("FIES", "ProgramSettingsHolder"));
-            Assert.Empty(holder.GetItems());
-            Save("FIES.PROGRAM_SETTINGS", "IsMeeting", true);
+            Assert.False(holder.CurrentSettings.IsMeeting().IsTrue());
+            context.ChangedSettings("IsMeeting", true);
             Assert.Null(Save("FIES.COUNTRY", "Name", "Elsewhere").GetParameterValue("Refreshed"));
-            Assert.Empty(holder.GetItems());
+            Assert.False(holder.CurrentSettings.IsMeeting().IsTrue());
 
             Process save = Save("EHR.EHR_RUS_REF_BOOKS", "Code", "F003");
             Assert.Equal(true, save.GetParameterValue("Refreshed"));

@@ -169,5 +169,14 @@ namespace Caldanix.Tests
             context.Save(record);
             return record;
         }
+
+        /// <summary>The program settings' record that the server ships, with a column changed and saved through the context.</summary>
+        public static EntityFactories.EntityRecord ChangedSettings(this DataAccess.DataContext context, string column, object value)
+        {
+            EntityFactories.EntityRecord settings = context.Select(new DataQuery("FIES.PROGRAM_SETTINGS")).OfType<EntityFactories.EntityRecord>().Single();
+            settings.SetFieldValue(new Schema.FieldDescriptor(column), value);
+            context.Save(settings);
+            return settings;
+        }
     }
 }

@@ -132,9 +132,7 @@ namespace Caldanix.Tests
         /// <summary>The program settings with the way correction requests are made from a protocol (0: values copied to proposals, 1: correction requests).</summary>
         void CorrectionCreationType(int type)
         {
-            foreach (EntityRecord settings in context.Select(new DataQuery("FIES.PROGRAM_SETTINGS")))
-                context.Delete(settings);
-            Saved("FIES.PROGRAM_SETTINGS", "PlanRequestCorrectCreationType", type);
+            context.ChangedSettings("PlanRequestCorrectCreationType", type);
             new Process("RefreshLpuSettingsHolder").Run();
         }
 

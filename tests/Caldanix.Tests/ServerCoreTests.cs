@@ -41,12 +41,14 @@ namespace Caldanix.Tests
         }
 
         [Fact]
-        public void ProgramSettingsHolderKeepsItsRecordsUntilRefreshed()
+        public void TheProgramSettingsRecordIsShippedOnceAndTheHolderKeepsItUntilRefreshed()
         {
+            // A second start of the server prepares the database again and writes no second record.
+            new VCLib.WebApi.SchemaServerStarter(starter).OnBeforeStart();
             var holder = (App.Settings.ProgramSettingsHolder)starter.ProcessManager.GetComponent(new LookupKey("FIES", "ProgramSettingsHolder"));
-            Assert.Empty(holder.GetItems());
-            Save("FIES.PROGRAM_SETTINGS", "IsMeeting", true);
-            Assert.Empty(holder.GetItems());
+            Assert.False(holder.CurrentSettings.IsMeeting().IsTrue());
+            context.ChangedSettings("IsMeeting", true);
+            Assert.False(holder.CurrentSettings.IsMeeting().IsTrue());
 
             new Process("RefreshLpuSettingsHolder").Run();
             Assert.True(holder.CurrentSettings.IsMeeting().IsTrue());

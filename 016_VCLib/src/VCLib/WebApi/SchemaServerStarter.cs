@@ -10,7 +10,7 @@ namespace VCLib.WebApi
     /// <summary>
     /// The plug-in that brings the database schema up to the metadata before the server starts: the
     /// missing tables are created from the metadata, then the scripts under db/ (next to the
-    /// program, in the order of their names) are run.
+    /// program's assemblies, in the order of their names) are run.
     /// </summary>
     public class SchemaServerStarter : PluginBase
     {
@@ -28,7 +28,7 @@ namespace VCLib.WebApi
             var provider = (SqlDataProvider)DataContext.Current.Provider;
             foreach (string created in provider.CreateMissingTables())
                 AppLogger.Instance.Write("Table created: " + created, SystemCode, LogLevel.Information);
-            string scripts = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "db");
+            string scripts = Path.Combine(Path.GetDirectoryName(typeof(SchemaServerStarter).Assembly.Location), "db");
             if (!Directory.Exists(scripts))
                 return;
             string[] files = Directory.GetFiles(scripts, "*.sql");
