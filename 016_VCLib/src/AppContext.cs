@@ -27,6 +27,7 @@ public class AppContext
         RegisterType("VCLib.THREE_PANEL_EVENTS", typeof(ThreePanelEvents));
         RegisterType("VCLib.FIVE_PANEL_EVENTS", typeof(FivePanelEvents));
         RegisterType("VCLib.PATH_KEYS", typeof(PathKeys));
+        RegisterType("VCLib.MARKET_DATA_CONFIG", typeof(MarketDataConfig));
         RegisterType("VCLib.EXCHANGE", typeof(ColumnKeys));
         RegisterType("VCLib.EXCHANGE_ITEM", typeof(DataKeys));
         RegisterType("VCLib.LINE_ENTRY", typeof(LineEntry));

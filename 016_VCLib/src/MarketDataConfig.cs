@@ -6,9 +6,10 @@ using NodeKinds;
 /// <summary>
 /// The record of a market data setting (shown by App.Dialogs.ConfigDialog): the keys of the
 /// order book instance and of the sending limits (how many at most, in how many milliseconds).
+/// As data object number 521 it is the record the Lpu module opens that dialog for by its class code.
 /// </summary>
 [Serializable]
-public class MarketDataConfig : EntityFactories.EntityRecord
+public class MarketDataConfig : NodeInterop.AccountState
 {
     public static BindingMode InstanceId { get; } = new BindingMode("InstanceId");
     public static BindingMode MaxSend { get; } = new BindingMode("MaxSend");

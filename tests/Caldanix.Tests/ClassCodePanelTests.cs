@@ -103,6 +103,41 @@ namespace Caldanix.Tests
             }
         }
 
+        [Fact]
+        public void TheConfigDialogOfLpuClassCode521ShowsAStoredRecordAndSavesItsChangedValues()
+        {
+            DataContext context;
+            Dictionaries(out context);
+            EntityRecord record = context.Saved("VCLib.MARKET_DATA_CONFIG", true, "InstanceId", "http://127.0.0.1/first", "MaxSend", 20240105, "MaxTimeSpanMs", 20240301);
+            var owner = (NodeInterop.AccountState)context.Find("VCLib.MARKET_DATA_CONFIG", record.PrimaryKey);
+            Assert.Equal(521, owner.ClassInfo.GetId());
+            // The Lpu module compares its command id with a hidden string before its switch by class code.
+            var lpu = (ClientModuleBase)Activator.CreateInstance(Type.GetType("CALDANIX.Client.LpuClientModule, Fies.Client", true), true);
+            Exception stop = Assert.ThrowsAny<Exception>(() => ViewEntityDetail(lpu, owner));
+            Assert.Contains("Fies.Client_HiddenStrings", stop.ToString());
+            Assert.Contains("LpuClientModule.ExecuteCommand", stop.StackTrace);
+
+            // Past it, class 521's case: a new dialog attached to the record.
+            IActionHandler print = new client::App.Dialogs.ConfigDialog();
+            print.Attach(owner);
+            var dialog = (client::App.Dialogs.ConfigDialog)print;
+            using (var host = new Form())
+            {
+                host.Controls.Add(dialog);
+                host.Show();
+                Application.DoEvents();
+                var instance = dialog.Controls.OfType<DropTextBox>().Single();
+                var dates = dialog.Controls.OfType<DatePicker>().ToArray();
+                Assert.Equal("http://127.0.0.1/first", instance.Text);
+                Assert.Equal(new[] { new DateTime(2024, 1, 5), new DateTime(2024, 3, 1) }, dates.Select(d => d.Value.Date));
+                instance.Text = "http://127.0.0.1/second";
+                dates[0].Value = new DateTime(2024, 2, 7);
+                Assert.True(dialog.SaveChanges());
+            }
+            Assert.Equal(new object[] { "http://127.0.0.1/second", 20240207, 20240301 },
+                server.Rows("SELECT \"InstanceId\", \"MaxSend\", \"MaxTimeSpanMs\" FROM \"VCLib\".\"MARKET_DATA_CONFIG\" WHERE \"MarketDataConfigID\" = @p0", record.PrimaryKey)[0]);
+        }
+
         /// <summary>The client's dictionaries module, connected to the running server, whose records the context reads.</summary>
         ClientModuleBase Dictionaries(out DataContext context)
         {
