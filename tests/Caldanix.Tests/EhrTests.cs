@@ -57,7 +57,7 @@ namespace Caldanix.Tests
                 Connect(loader);
                 Load("EHR.EHR_RUS_MDN366", InsurersOid, "1.1");
                 InsurersVersion = Load("EHR.EHR_RUS_MDN366", InsurersOid, null);
-                Load("EHR.EHR_RUS", DocumentTypesOid, null);
+                DocumentTypesVersion = Load("EHR.EHR_RUS", DocumentTypesOid, null);
                 EntityRecord entity = Save("VCLib.ENTITIES", "EntityID", EntityRecord.GetSectionByName("FIES.MO").GetId(), "Name", "FIES.MO");
                 EntityRecord attribute = Save("EHR.EHR_ATTRIBUTE", "Code", "INSURER", "Name", "Страховая организация");
                 EntityRecord book = Save("EHR.EHR_REF_BOOK", "RefCode", "EHR.EHR_RUS_MDN366", "Reference", "MDN366", "Oid", InsurersOid);
@@ -114,6 +114,8 @@ namespace Caldanix.Tests
         public string ConnectionString { get; private set; }
         /// <summary>The newest version of the insurers book (1.2).</summary>
         public Guid InsurersVersion { get; private set; }
+        /// <summary>The version of the document types book (3.4), whose entries are EHR.EHR_RUS itself.</summary>
+        public Guid DocumentTypesVersion { get; private set; }
 
         /// <summary>Loads a version of a book from the NSI service on the server (the newest one without a version); gives the id of the version.</summary>
         public Guid Load(string entity, string oid, string version)
@@ -301,6 +303,18 @@ namespace Caldanix.Tests
             Assert.Equal(1, text.Split(new[] { " as CodeEHR" }, StringSplitOptions.None).Length - 1);
             Assert.Contains("insert into EHR.T_EHR_RUS (EhrRusRefBooks, EhrRusID, type_, IdEHR, CodeEHR, NameEHR)", text);
             Assert.Contains("insert into EHR.EHR_RUS_MDN366 (EhrRusID, smocod, selfdatetimelastmodified)", text);
+        }
+
+        [Fact]
+        public void TheCopyScriptOfABookStoredInTheBaseTableNamesTheFixedColumnsOnceAndInsertsIntoItOnly()
+        {
+            string text = (string)Make("EHRDictionaryScriptInsertProcess", "EhrRusRefBooksID", ehr.DocumentTypesVersion).Run()["result"];
+            Assert.Contains("e.EntName = 'EHR_RUS'", text);
+            Assert.Contains("\t, 75 as IdEHR" + Environment.NewLine + "\t, '75' as CodeEHR" + Environment.NewLine + "\t, 'Протокол консультации' as NameEHR" + Environment.NewLine + "into #", text);
+            Assert.Contains("select @EhrRusRefBooksID, NEWID(), @EntityID, 76, '76', 'Направление на госпитализацию'" + Environment.NewLine, text);
+            Assert.Equal(1, text.Split(new[] { " as type_" }, StringSplitOptions.None).Length - 1);
+            // The version's insert and the entries' insert into EHR.T_EHR_RUS, no other.
+            Assert.Equal(2, text.Split(new[] { "insert into " }, StringSplitOptions.None).Length - 1);
         }
 
         [Fact]

@@ -31,6 +31,8 @@ namespace DataObjects
         public string Caption;
         /// <summary>A hidden column is not shown in lists.</summary>
         public bool Hidden;
+        /// <summary>A column the metadata marks as kept by the program itself (System="1"), not an attribute of the record's own.</summary>
+        public bool SystemColumn;
         /// <summary>An integer key column whose value the database gives on insert (an identity column).</summary>
         public bool Generated;
         public int Length = -1;
@@ -112,10 +114,10 @@ namespace DataObjects
             return Hidden;
         }
 
-        /// <summary>True for a column the platform keeps for itself: the key (the platform adds no other column to a data object).</summary>
+        /// <summary>True for a column the platform keeps for itself: the key, and the columns the metadata marks System.</summary>
         public bool IsSystem()
         {
-            return Kind == FieldKind.Id || IsKey();
+            return Kind == FieldKind.Id || IsKey() || SystemColumn;
         }
 
         /// <summary>What may be done with the column; the platform keeps no per-field rights.</summary>

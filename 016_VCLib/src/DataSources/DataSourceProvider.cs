@@ -103,6 +103,7 @@ namespace DataSources
                     field.VersionDate = fieldNode.HasAttribute("VersionDate") ? fieldNode.GetAttribute("VersionDate") : null;
                     field.Required = fieldNode.GetAttribute("Required") == "1";
                     field.Hidden = fieldNode.GetAttribute("Hidden") == "1";
+                    field.SystemColumn = fieldNode.GetAttribute("System") == "1";
                     field.Generated = fieldNode.GetAttribute("Generated") == "1";
                     field.Computed = fieldNode.GetAttribute("Computed") == "1";
                     field.Stored = fieldNode.GetAttribute("Stored") != "0";
