@@ -107,6 +107,7 @@ namespace Caldanix.Tests
         public void ANewMeetingProtocolOfEachKindTakesItsDefaultsOnTheClientOpensInItsEditorAndSaves()
         {
             DataContext context = Connect();
+            object shipped = server.Rows("SELECT \"ProtocolValueSource\" FROM \"FIES\".\"PROGRAM_SETTINGS\"").Single()[0];
             foreach (string kind in new[] { "FIES.MEETING_PROTOCOL", "FIES.MEETING_PROTOCOL_ON_MO", "FIES.MEETING_PROTOCOL_ON_REQUEST" })
             {
                 // The defaults read the program settings' record, shipped by the server's start, through the holder the schema starter registered.
@@ -122,7 +123,7 @@ namespace Caldanix.Tests
                 }
                 object[] row = server.Rows("SELECT \"Number\", \"ProtocolNumber\", \"ProtocolValueSource\" FROM \"FIES\".\"MEETING_PROTOCOL\" WHERE \"MeetingProtocolID\" = @p0", protocol.PrimaryKey)[0];
                 Assert.Equal(Convert.ToString(row[0]), row[1]);
-                Assert.Equal(server.Rows("SELECT \"ProtocolValueSource\" FROM \"FIES\".\"PROGRAM_SETTINGS\"").Single()[0], row[2]);
+                Assert.Equal(shipped, row[2]);
             }
         }
 
