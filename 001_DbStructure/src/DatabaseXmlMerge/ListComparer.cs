@@ -25,7 +25,7 @@ namespace DatabaseXmlMerge
                     copy.AppendChild(CopyNodeDeep(child, document));
                 }
             }
-            if (source.NodeType == XmlNodeType.CDATA || source.NodeType == XmlNodeType.Text)
+            if (source.NodeType == XmlNodeType.CDATA || source.NodeType == XmlNodeType.Text || source.NodeType == XmlNodeType.Comment)
             {
                 copy.Value = source.Value;
             }
@@ -68,9 +68,17 @@ namespace DatabaseXmlMerge
                     // For example, "Databases/Database/Tables/Table" gives the parent
                     // "Databases/Database/Tables".
                     var parentPath = path.Substring(0, path.LastIndexOf('/'));
-                    target.SelectSingleNode(parentPath).AppendChild(CopyNodeDeep(sourceNode, target));
+                    EnsurePath(target, parentPath).AppendChild(CopyNodeDeep(sourceNode, target));
                 }
             }
+        }
+        private static XmlNode EnsurePath(XmlDocument document, string path)
+        {
+            var node = document.SelectSingleNode(path);
+            if (node != null) { return node; }
+            int index = path.LastIndexOf('/');
+            XmlNode parent = index < 0 ? (XmlNode)document : EnsurePath(document, path.Substring(0, index));
+            return parent.AppendChild(document.CreateElement(path.Substring(index + 1)));
         }
         public static bool AllEqualIgnoreCase(string[] first, string[] second)
         {
