@@ -54,7 +54,7 @@ namespace Caldanix.Tests
             Assert.True(NamedElement.AreEquivalent(first, Key("PK_T", Column("B", "ASC"), Column("A", "ASC"))));
             Assert.False(NamedElement.AreEquivalent(first, Key("PK_T", Column("A", "DESC"), Column("B", "ASC"))));
             Assert.False(NamedElement.AreEquivalent(first, Key("PK_T", Column("A", "ASC"))));
-            Assert.False(NamedElement.AreEquivalent(null, null));
+            Assert.True(NamedElement.AreEquivalent(null, null));
 
             IndexStorage mo = LoadSample().FindTable("fies.MO");
             var unique = new ForeignKeyInfo();

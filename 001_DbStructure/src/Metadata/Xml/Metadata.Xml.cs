@@ -91,8 +91,8 @@ namespace Metadata.Xml
         /// <param name="second">Второй объект</param>
         public static bool AreEquivalent(NamedElement first, NamedElement second)
         {
-            // Two nulls count as not equivalent.
-            if(first == null && second == null) return false;
+            // Two nulls count as equivalent.
+            if(first == null && second == null) return true;
             if(first == null || second == null) return false;
             return first.IsEquivalentTo(second);
         }
