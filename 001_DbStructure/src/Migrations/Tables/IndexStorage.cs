@@ -215,6 +215,14 @@ namespace Migrations.Tables
 					t.UniqueConstraints.Add(constr);
 			}
 
+			xPath="DropForeignKeys/ForeignKey";
+			foreach (XmlNode fkNode in node.SelectNodes(xPath))
+			{
+				var fk=ForeignKey.FromXml(fkNode);
+				if (fk!=null)
+					t.DropForeignKeys.Add(fk);
+			}
+
 			return t;
 		}
 
