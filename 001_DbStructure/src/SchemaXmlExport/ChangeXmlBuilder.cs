@@ -397,8 +397,8 @@ namespace SchemaXmlExport
                 if (attr.GetMapping().GetTableKey().Name != ent.GetName())
                     throw new Exception("Действие не допустимо. Выбраны атрибуты из разных таблиц.");
                 IndexColumn uf = new IndexColumn();
-                // The index column is named after the attribute name, not its mapped column name.
-                uf.SetName(((AttributeBase)attr).GetAttributeName());
+                // The index column is named after the attribute's mapped column name.
+                uf.SetName(attr.GetMapping().GetColumnName());
                 uc.Columns.Add(uf);
             }
             ent.AddIndex(uc);
