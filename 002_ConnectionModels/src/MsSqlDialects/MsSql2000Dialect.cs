@@ -25,7 +25,7 @@
             /// </summary>
             public override string ExistsTemplate() {
                 return
-                "if exists (select * from {0} where DivisionID = {1})\r\n" +
+                "if exists (select * from {0} where {1})\r\n" +
                 "\t{2}\r\n" +
                 "else\r\n" +
                 "\t{3}";
