@@ -172,11 +172,14 @@ namespace SqlDialects
 			}
 			// The resource name is built from the dialect name, so a dialect without an embedded
 			// stylesheet gets a null stream here.
-			Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(string.Format("DBUtils.VCLib.Model.{0}.xslt", dialectName));
 			XslCompiledTransform xslCompiledTransform = new XslCompiledTransform();
-			// Trusted settings allow script and document() inside the stylesheet, and the URL
-			// resolver lets it load external resources.
-			xslCompiledTransform.Load(XmlReader.Create(manifestResourceStream), XsltSettings.TrustedXslt, new XmlUrlResolver());
+			using (Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(string.Format("DBUtils.VCLib.Model.{0}.xslt", dialectName)))
+			using (XmlReader xmlReader = XmlReader.Create(manifestResourceStream))
+			{
+				// Trusted settings allow script and document() inside the stylesheet, and the URL
+				// resolver lets it load external resources.
+				xslCompiledTransform.Load(xmlReader, XsltSettings.TrustedXslt, new XmlUrlResolver());
+			}
 			string result;
 			using (StringWriter stringWriter = new StringWriter(CultureInfo.InvariantCulture))
 			{
