@@ -310,7 +310,7 @@ namespace Caldanix.Tests
         {
             string text = (string)Make("EHRDictionaryScriptInsertProcess", "EhrRusRefBooksID", ehr.DocumentTypesVersion).Run()["result"];
             Assert.Contains("e.EntName = 'EHR_RUS'", text);
-            Assert.Contains("\t, 75 as IdEHR" + Environment.NewLine + "\t, '75' as CodeEHR" + Environment.NewLine + "\t, 'Протокол консультации' as NameEHR" + Environment.NewLine + "into #", text);
+            Assert.Contains("\t, 75 as IdEHR" + Environment.NewLine + "\t, '75' as CodeEHR" + Environment.NewLine + "\t, 'Протокол консультации' as NameEHR" + Environment.NewLine + "into [#EHR_RUS]", text);
             Assert.Contains("select @EhrRusRefBooksID, NEWID(), @EntityID, 76, '76', 'Направление на госпитализацию'" + Environment.NewLine, text);
             Assert.Equal(1, text.Split(new[] { " as type_" }, StringSplitOptions.None).Length - 1);
             // The version's insert and the entries' insert into EHR.T_EHR_RUS, no other.

@@ -2,6 +2,7 @@ namespace Ehr.DictionaryScripts
 {
 	using System;
 	using System.Collections.Generic;
+	using System.Globalization;
 	using System.Linq;
 	using System.Text;
 	using VCLib.Common;
@@ -178,7 +179,7 @@ namespace Ehr.DictionaryScripts
                                     res.Append(0);
                             } 
                             else
-                                res.Append(v[j]);
+                                res.Append(FormatLiteral(v[j]));
                             res.Append(" as ").Append("[").Append(((ColumnRef)a).GetColumnName()).Append("]");
                             j++;
                         }
@@ -186,7 +187,7 @@ namespace Ehr.DictionaryScripts
                         res.AppendLine();
                         // The temp table is named after the reference book Code, which is column 1
                         // of the first query.
-                        res.Append("into #").Append(((List<object[]>)r)[0][1]);
+                        res.Append("into ").Append(TempTableName(((List<object[]>)r)[0][1]));
 
                         first = false;
                         u = true;
@@ -226,7 +227,7 @@ namespace Ehr.DictionaryScripts
                                     res.Append(0);
                             }
                             else
-                                res.Append(v[j]);
+                                res.Append(FormatLiteral(v[j]));
                             j++;
                         }
                     }
@@ -240,7 +241,7 @@ namespace Ehr.DictionaryScripts
                 res.Append("\t, IdEHR").AppendLine();
                 res.Append("\t, CodeEHR").AppendLine();
                 res.Append("\t, NameEHR").AppendLine();
-                res.Append("from #").Append(((List<object[]>)r)[0][1]).Append(" t").AppendLine();
+                res.Append("from ").Append(TempTableName(((List<object[]>)r)[0][1])).Append(" t").AppendLine();
                 // Entries whose IdEHR already exists for this book version are not inserted again.
                 res.Append("where not exists (select * from EHR.T_EHR_RUS er where er.IdEHR = t.IdEHR and er.EhrRusRefBooks = @EhrRusRefBooksID)");
                 res.AppendLine().AppendLine();
@@ -261,18 +262,35 @@ namespace Ehr.DictionaryScripts
                         res.Append("\t").Append(", ").Append("[").Append(((ColumnRef)a).GetColumnName()).Append("]");
                     }
                     res.AppendLine();
-                    res.Append("from #").Append(((List<object[]>)r)[0][1]).Append(" t").AppendLine();
+                    res.Append("from ").Append(TempTableName(((List<object[]>)r)[0][1])).Append(" t").AppendLine();
                     // Only temp rows whose new EhrRusID was actually inserted above get attribute
                     // rows. Skipped duplicates have ids that are not in T_EHR_RUS.
                     res.Append("where exists (select * from EHR.T_EHR_RUS er where er.EhrRusID = t.EhrRusID)");
                     res.AppendLine().AppendLine();
                 }
 
-                res.Append("drop table #").Append(((List<object[]>)r)[0][1]);
+                res.Append("drop table ").Append(TempTableName(((List<object[]>)r)[0][1]));
 
                 // The script is only returned in "result"; nothing here runs it.
                 output["result"] = res.ToString();
             }
+		}
+
+		private static string FormatLiteral(object value)
+		{
+			if (value is DateTime)
+				return "'" + ((DateTime)value).ToString("yyyyMMdd HH:mm:ss.fff", CultureInfo.InvariantCulture) + "'";
+			if (value is Guid)
+				return "'" + ((Guid)value).ToString() + "'";
+			var f = value as IFormattable;
+			if (f != null)
+				return f.ToString(null, CultureInfo.InvariantCulture);
+			return Convert.ToString(value, CultureInfo.InvariantCulture);
+		}
+
+		private static string TempTableName(object code)
+		{
+			return "[#" + Convert.ToString(code, CultureInfo.InvariantCulture).Replace("]", "]]") + "]";
 		}
 	}
 }
