@@ -225,13 +225,21 @@ namespace EhrReferences
                         // A null code always misses in TryGetItem and is never stored by AddItem,
                         // so a "CodeEHR" lookup with a null code goes to the database on every
                         // call.
-                        if (!ewrc.TryGetItem(code, out newRef))
+                        bool found;
+                        lock (_wayCuttingEhrReferenceCache)
+                            found = ewrc.TryGetItem(code, out newRef);
+                        if (!found)
                         {
                             // CreateNewEhrReference returns null when nothing matches, and that
                             // null is cached under the code. Later calls then return null for it
                             // without querying.
                             newRef = CreateNewEhrReference(varCode, processId, refFieldName, code);
-                            ewrc.AddItem(code, newRef);
+                            lock (_wayCuttingEhrReferenceCache)
+                            {
+                                AttributeValue existing;
+                                if (!ewrc.TryGetItem(code, out existing))
+                                    ewrc.AddItem(code, newRef);
+                            }
                         }
                         po[p] = newRef;
                     }
@@ -244,9 +252,8 @@ namespace EhrReferences
                             ReferenceEntry newEwr = GetEREConfigurationStruct(varCode, processId);
                             // An entry created by a by-code lookup has Rows null and non-null
                             // dictionaries, so it is replaced here by a full load. An entry from
-                            // an empty book was built with the default constructor and has every
-                            // field null, so it skips this branch and returns null Rows without
-                            // querying again.
+                            // an empty book also has Rows null and empty dictionaries, so it is
+                            // queried again here.
                             _wayCuttingEhrReferenceCache[processId] = newEwr;
                             po[p] = newEwr.Rows;
                         }
@@ -341,7 +348,7 @@ namespace EhrReferences
                 return new ReferenceEntry(qrsCode, idVar, codeVar);
             }
             else
-                return new ReferenceEntry();
+                return new ReferenceEntry(null, null);
         }
         
         protected override void StoreState(Dictionary<string, object> values)
