@@ -79,6 +79,7 @@ namespace App.AutoComplete
         // handle.
         Thread mvThread = new Thread(new ThreadStart(getDefaultAutocompleteSource_async));
         mvThread.Name = "Getting AccountSource";
+        mvThread.IsBackground = true;
         mvThread.Start();
 
         this.Leave += new EventHandler(HandleLeave);
@@ -189,6 +190,7 @@ namespace App.AutoComplete
                 components.Dispose();
             }
             base.Dispose(disposing);
+            mvGetDefaultAutoCompleteSource.Set();
         }
 
         #region Component Designer generated code
