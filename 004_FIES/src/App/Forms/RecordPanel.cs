@@ -171,7 +171,6 @@ string   childPath = string.Format (StringTable.Get(728),  path,  index);
 AddNodeRow (child, level + 1, childPath, index);
 index++;
 }
-rowIndex++;
 }
 
 private void OnValueChanged (object sender, EventArgs args)
