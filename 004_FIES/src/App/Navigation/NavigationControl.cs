@@ -204,6 +204,8 @@ namespace App.Navigation
             // Kept so the editor filters only narrow this one search and the original criteria are
             // put back at the end.
             App.Contexts.NavigationContext e = GetSearchItem().Criteria;
+            try
+            {
             App.Filtering.FilterBuilder i = BuildSourceList();
             if (i != null)
             {
@@ -247,7 +249,11 @@ namespace App.Navigation
                 }
                 base.RaiseRefresh();
             }
-            GetSearchItem().Criteria = e;
+            }
+            finally
+            {
+                GetSearchItem().Criteria = e;
+            }
         }
 
         private void OnEditControlDoubleClick(object e, EventArgs i)
@@ -267,8 +273,14 @@ namespace App.Navigation
                     if (x != null && x.Save(true))
                     {
                         Workbench.BeginUpdate();
-                        OnValueChanged();
-                        Workbench.EndUpdate();
+                        try
+                        {
+                            OnValueChanged();
+                        }
+                        finally
+                        {
+                            Workbench.EndUpdate();
+                        }
                     }
                 }
             }
