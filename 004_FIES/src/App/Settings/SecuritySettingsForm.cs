@@ -97,8 +97,16 @@ namespace App.Settings
                     this.passwordBox.Enabled = this.confirmBox.Enabled = false;
                     if (!((AccountState)this.CurrentSession).IsReadOnly)
                     {
-                        this.passwordBox.Text = string.Empty;
-                        this.confirmBox.Text = string.Empty;
+                        this.isUpdatingView = true;
+                        try
+                        {
+                            this.passwordBox.Text = string.Empty;
+                            this.confirmBox.Text = string.Empty;
+                        }
+                        finally
+                        {
+                            this.isUpdatingView = false;
+                        }
                     }
                 }
             }
