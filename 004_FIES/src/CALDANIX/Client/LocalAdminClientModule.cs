@@ -79,10 +79,11 @@ namespace CALDANIX.Client
                 if (fb.ShowDialog() == DialogResult.OK)
                 {
                     path = fb.SelectedPath;
-
+                    fb.Dispose();
                 }
                 else
                 {
+                    fb.Dispose();
                     // Cancelling returns before any file is written, but the refresh flag is
                     // already cleared.
                     return;
@@ -97,10 +98,12 @@ namespace CALDANIX.Client
 
                 var types = new List<Type>();
 
-                // File.WriteAllText does not create folders, so both subfolders must already exist
-                // under the chosen path. Existing files of the same name are overwritten.
+                // File.WriteAllText does not create folders, so both subfolders are created under
+                // the chosen path when missing. Existing files of the same name are overwritten.
                 string client = System.IO.Path.Combine(path, StringTable.ars(13));
                 string server = System.IO.Path.Combine(path, StringTable.ars(14));
+                Directory.CreateDirectory(client);
+                Directory.CreateDirectory(server);
 
                 foreach (var t in asm.GetTypes())
                 {
