@@ -58,7 +58,7 @@ namespace CALDANIX.Client
 		}
 		public static bool IsModuleEnabled()
 		{
-			return ModuleAvailability.IsEnabled(typeof(LpuClientModule));
+			return ModuleAvailability.IsEnabled(typeof(MinzdravMainClientModule));
 		}
 		public override void ExecuteCommand(CommandEventArgs args, CommandContext context)
 		{
