@@ -89,7 +89,7 @@ namespace ContentTree
             {
                 wb.Navigate("about:blank");
                 while (wb.IsBusy)
-                    ;
+                    Application.DoEvents();
 
             }
             wb.Document.OpenNew(true);
