@@ -277,6 +277,11 @@ namespace CostAllocation
                 }
             }
 
+            if (record.Lines.Count == 0)
+            {
+                return;
+            }
+
             foreach (KeyValuePair<string, AllocationBucket> pair in buckets)
             {
                 decimal total = (decimal)((IPeriodValues)totals).GetPeriod(pair.Key).Value;
