@@ -352,7 +352,7 @@ namespace DatePickers {
       _sFecha = m_textBox.Text;
       RefreshText( false );
       // _EsValida still holds the result of the last TextChanged parse.
-      string sMsgError = ( !string.IsNullOrEmpty( m_textBox.Text ) && !_EsValida ) ? StringTable.Get( 245 ) : string.Empty;
+      string sMsgError = ( !string.IsNullOrEmpty( _sFecha ) && !_EsValida ) ? StringTable.Get( 245 ) : string.Empty;
       _m_edpFecha.SetError( m_textBox, sMsgError );
      }
     }
@@ -438,7 +438,7 @@ namespace DatePickers {
       } else if ( fecha.Length == 6 ) {
        int i2 = 2;
        // With 6 digits the year is always the last two, e.g. "010224" with "yyyy" yields "24".
-       for ( int i1 = fecha.Length - i2; i1 < format.Length + fecha.Length - i2 - 2; ++i1 ) {
+       for ( int i1 = fecha.Length - i2; i1 < fecha.Length; ++i1 ) {
         strTemp += fecha[i1];
        }
       } else {
@@ -578,7 +578,7 @@ namespace DatePickers {
    _Editado = value;
   }
   [System.ComponentModel.Browsable(true)]
-  [System.ComponentModel.DefaultValue(false)]
+  [System.ComponentModel.DefaultValue(true)]
   public bool UseShortDate {
    get {
     return _IgnorarHoraDefecto;
