@@ -226,6 +226,10 @@ namespace ItemAllocation
       {
         distributeButton.Enabled = false;
       }
+      else
+      {
+        distributeButton.Enabled = true;
+      }
     }
 
     /// <summary>
