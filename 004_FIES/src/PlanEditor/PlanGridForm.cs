@@ -461,7 +461,7 @@ namespace PlanEditor
 			{
 				e.Graphics.FillRectangle(this.fillMethodBrushes[fillMethod.GetKeyRef().GetGuid()], e.Bounds.X + offset, e.Bounds.Y + 6, 2, e.Bounds.Height - 12);
 				SizeF textSize = e.Graphics.MeasureString(fillMethod.GetName().GetText(), e.Appearance.Font);
-				e.Graphics.DrawString(fillMethod.GetName().GetText(), e.Appearance.Font, e.Appearance.GetForeBrush(e.Cache), offset + 10, e.Bounds.Y + (e.Bounds.Height - textSize.Height) / 2f);
+				e.Graphics.DrawString(fillMethod.GetName().GetText(), e.Appearance.Font, e.Appearance.GetForeBrush(e.Cache), e.Bounds.X + offset + 10, e.Bounds.Y + (e.Bounds.Height - textSize.Height) / 2f);
 				offset += 20 + (int)textSize.Width;
 			}
 		}
@@ -861,11 +861,20 @@ namespace PlanEditor
 							}
 							// The units lost to truncation are added back one per month, starting
 							// from January. Continuing the example, 1 remains, so January ends at
-							// 34 and the total is 100.
+							// 34 and the total is 100. A negative remainder is taken back one per
+							// non-empty month in the same order.
 							int remaining = value.PlanValue.GetAmount().GetNumber() - value.PlanValue.GetMonths().GetTotal();
 							foreach (MonthValue month in monthValues)
 							{
-								month.SetNumber(month.GetNumber() + TakeOne(ref remaining));
+								if (remaining < 0 && month.GetNumber() > 0)
+								{
+									month.SetNumber(month.GetNumber() - 1);
+									remaining++;
+								}
+								else
+								{
+									month.SetNumber(month.GetNumber() + TakeOne(ref remaining));
+								}
 							}
 						}
 					}
@@ -962,7 +971,7 @@ namespace PlanEditor
 								Color color = Color.FromArgb(fillMethod.GetColor().GetNumber());
 								toolTipItems.Add(new ToolTipTitleItem()
 								{
-									Text = string.Format("Sposób wypełnienia<br><color='_argb({0},{1},{2},{3})'>&sect;</color>", fillMethod.GetName().GetText(), color.R, color.G, color.B),
+									Text = string.Format("Sposób wypełnienia<br><color='_argb({1},{2},{3},{4})'>&sect;</color> {0}", fillMethod.GetName().GetText(), color.A, color.R, color.G, color.B),
 									AllowHtmlText = DefaultBoolean.True
 								});
 								break;
@@ -972,7 +981,8 @@ namespace PlanEditor
 
 					toolTipItems.Add(new ToolTipItem()
 					{
-						Text = error.ValueError
+						Text = error.ValueError,
+						AllowHtmlText = DefaultBoolean.True
 					});
 					if (!error.IsNoValue)
 					{
@@ -1111,6 +1121,13 @@ namespace PlanEditor
 			if (disposing && (this.components != null))
 			{
 				this.components.Dispose();
+			}
+			if (disposing)
+			{
+				foreach (Brush brush in this.fillMethodBrushes.Values)
+				{
+					brush.Dispose();
+				}
 			}
 			base.Dispose(disposing);
 		}
