@@ -62,7 +62,7 @@ namespace RowEditor
 				if (!scrollBarHidden)
 				{
 					scrollBarHidden = true;
-					scrollBarSpacer.Width = 0;
+					if (scrollBarSpacer != null) scrollBarSpacer.Width = 0;
 				}
 			}
 			else
@@ -70,7 +70,7 @@ namespace RowEditor
 				if (scrollBarHidden)
 				{
 					scrollBarHidden = false;
-					scrollBarSpacer.Width = SystemInformation.VerticalScrollBarWidth;
+					if (scrollBarSpacer != null) scrollBarSpacer.Width = SystemInformation.VerticalScrollBarWidth;
 				}
 			}
 		}
@@ -212,9 +212,9 @@ namespace RowEditor
 			// The last two rows get no grid lines.
 			if (args.Row < this.scrollTable.RowCount - 2)
 			{
-				args.Graphics.DrawLine(new Pen(Color.Black), args.CellBounds.X, args.CellBounds.Y,
+				args.Graphics.DrawLine(Pens.Black, args.CellBounds.X, args.CellBounds.Y,
 				args.CellBounds.X, args.CellBounds.Y + args.CellBounds.Height);
-				args.Graphics.DrawLine(new Pen(Color.Black), args.CellBounds.X, args.CellBounds.Y +
+				args.Graphics.DrawLine(Pens.Black, args.CellBounds.X, args.CellBounds.Y +
 				args.CellBounds.Height, args.CellBounds.X + args.CellBounds.Width, args.CellBounds.Y + args.CellBounds.Height);
 			}
 		}
