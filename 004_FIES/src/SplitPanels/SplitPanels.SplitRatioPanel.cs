@@ -218,7 +218,7 @@ namespace SplitPanels {
             base.RefreshState();
             // Totals are coloured only after the rows exist, so no colour is set before the first
             // build with an item.
-            if (!b0df762bfff14553b99e088893905cbc) {
+            if (!b0df762bfff14553b99e088893905cbc && this.GetItem() != null) {
                 this.HighlightTotals();
             }
         }
