@@ -1187,11 +1187,7 @@ namespace TreeBrowser {
                         NodeInterop.AccountState parentState = (NodeInterop.AccountState)(object)newState.GetValue(rootQuery);
 
                         if (parentState != null) {
-                          Hashtable IdNodes = (Hashtable)nodeMap[parentState.GetTableKey()];
-
-                          if (IdNodes != null) {
-                            newTreeNode = (TreeNode)IdNodes[parentState.GetId()];
-                          }
+                          newTreeNode = (TreeNode)nodeMap[parentState.GetId()];
                         } else {
                           // A record with no parent goes under the fixed root node.
                           newTreeNode = itemTree.Nodes[0];
