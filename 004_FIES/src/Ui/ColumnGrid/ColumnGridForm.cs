@@ -143,6 +143,7 @@ namespace Ui.ColumnGrid {
 
         protected override void OnLoad(EventArgs e) {
             loadStopwatch.Stop();
+            base.OnLoad(e);
         }
 
         public override void RefreshState() {
@@ -294,11 +295,11 @@ namespace Ui.ColumnGrid {
 
         void HeaderGrid_CellPaint(object sender, TableLayoutCellPaintEventArgs e) {
             if (e.Row == 0) {
-                e.Graphics.DrawLine(new Pen(Color.Black, 1f), new System.Drawing.Point(e.CellBounds.X, e.CellBounds.Y + e.CellBounds.Height), new System.Drawing.Point(e.CellBounds.X + e.CellBounds.Width, e.CellBounds.Y + e.CellBounds.Height));
+                e.Graphics.DrawLine(Pens.Black, new System.Drawing.Point(e.CellBounds.X, e.CellBounds.Y + e.CellBounds.Height), new System.Drawing.Point(e.CellBounds.X + e.CellBounds.Width, e.CellBounds.Y + e.CellBounds.Height));
                 // Column 0 gets no left edge. The other cells draw their own left edge, so shared
                 // edges are drawn only once.
                 if (e.Column > 0) {
-                    e.Graphics.DrawLine(new Pen(Color.Black, 1f), new System.Drawing.Point(e.CellBounds.X, e.CellBounds.Y), new System.Drawing.Point(e.CellBounds.X, e.CellBounds.Y + e.CellBounds.Height));
+                    e.Graphics.DrawLine(Pens.Black, new System.Drawing.Point(e.CellBounds.X, e.CellBounds.Y), new System.Drawing.Point(e.CellBounds.X, e.CellBounds.Y + e.CellBounds.Height));
                 }
             }
         }
