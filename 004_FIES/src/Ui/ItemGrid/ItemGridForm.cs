@@ -146,11 +146,11 @@ namespace Ui.ItemGrid
         {
             if (e.Row == 0)
             {
-                e.Graphics.DrawLine(new Pen(Color.Black, 1), new Point(e.CellBounds.X, e.CellBounds.Y + e.CellBounds.Height), new Point(e.CellBounds.X + e.CellBounds.Width, e.CellBounds.Y + e.CellBounds.Height));
+                e.Graphics.DrawLine(Pens.Black, new Point(e.CellBounds.X, e.CellBounds.Y + e.CellBounds.Height), new Point(e.CellBounds.X + e.CellBounds.Width, e.CellBounds.Y + e.CellBounds.Height));
                 // Column 0 gets no left edge, so only lines between header cells are drawn.
                 if (e.Column > 0)
                 {
-                    e.Graphics.DrawLine(new Pen(Color.Black, 1), new Point(e.CellBounds.X, e.CellBounds.Y), new Point(e.CellBounds.X, e.CellBounds.Y + e.CellBounds.Height));
+                    e.Graphics.DrawLine(Pens.Black, new Point(e.CellBounds.X, e.CellBounds.Y), new Point(e.CellBounds.X, e.CellBounds.Y + e.CellBounds.Height));
                 }
             }
         }
@@ -161,7 +161,7 @@ namespace Ui.ItemGrid
             // get no line. With three entries, RowCount is 4, so only rows 0 and 1 are underlined.
             if (e.Row < this.contentTable.RowCount - 2)
             {
-                e.Graphics.DrawLine(new Pen(Color.Black), e.CellBounds.X, e.CellBounds.Y + e.CellBounds.Height, e.CellBounds.X + e.CellBounds.Width, e.CellBounds.Y + e.CellBounds.Height);
+                e.Graphics.DrawLine(Pens.Black, e.CellBounds.X, e.CellBounds.Y + e.CellBounds.Height, e.CellBounds.X + e.CellBounds.Width, e.CellBounds.Y + e.CellBounds.Height);
             }
         }
 
