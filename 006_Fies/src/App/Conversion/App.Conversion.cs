@@ -14,7 +14,10 @@ namespace App.Conversion
         {
             // The cast to T succeeds only when GetActual returns an object of type T or one that
             // converts to it; otherwise ChangeType throws.
-            return (T)Convert.ChangeType(record.GetActual(null), typeof(T));
+            var actual = record.GetActual(null);
+            if (actual is T)
+                return (T)actual;
+            return (T)Convert.ChangeType(actual, typeof(T));
         }
     }
 }
