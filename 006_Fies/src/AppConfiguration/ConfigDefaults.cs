@@ -68,6 +68,7 @@ namespace AppConfiguration
         {
             get
             {
+                lock (SyncPoint)
                 if (_local_City == UninitializedValue)
                 {
                     // The field is set to null before the query runs. If no name is configured,
@@ -108,6 +109,7 @@ namespace AppConfiguration
             get
             {
 
+                lock (SyncPoint)
                 if (_local_Region == UninitializedValue)
                 {
                     _local_Region = null;
@@ -134,6 +136,7 @@ namespace AppConfiguration
         {
             get
             {
+                lock (SyncPoint)
                 if (_local_Street == UninitializedValue)
                 {
                     _local_Street = null;
