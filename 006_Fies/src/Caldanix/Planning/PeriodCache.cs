@@ -242,7 +242,7 @@ namespace Fies.Planning
                 var values = new ExpressionList();
                 // Builds one value per path, in the same order as GetPathsById. The relation being
                 // resolved is set to null, so it is not used to filter itself.
-                foreach (var p in GetPathsById(item.GetObjectIndex(), false, basedRelation))
+                foreach (var p in GetPathsById(item.GetObjectIndex(), includeUndefinedDependency, basedRelation))
                 {
                     if (p.Key == relationId)
                         values.Add(new ArrayValue((ArrayValue)null));
@@ -250,9 +250,8 @@ namespace Fies.Planning
                         values.Add(p.Value);
                 }
 
-                // The evaluated values become Params for BuildLexemById. Here
-                // includeUndefinedDependency is false while BuildLexemById may use true, so the
-                // two orders line up only when both filters select the same relations.
+                // The evaluated values become Params for BuildLexemById. Both use the same
+                // includeUndefinedDependency and basedRelation, so the two orders line up.
                 var Params = ResolveValues((object[])values.Evaluate(item, null), ObjectArrayConverter.Default);
                 return BuildLexemById(item.GetObjectIndex(), Params, relationId, account, context, includeUndefinedDependency, basedRelation);
             }
