@@ -120,6 +120,9 @@ namespace Caldanix.Tests
             Assert.NotEqual(key, new CompositeKey(new object[] { "A", 1, null }));
             var lookup = new Dictionary<CompositeKey, int> { { new CompositeKey(new object[] { "B", 2 }), 7 } };
             Assert.Equal(7, lookup[new CompositeKey(new object[] { "B", 2 })]);
+            // A key equal to another is found under it, also where they differ past their shared null.
+            lookup.Add(key, 3);
+            Assert.Equal(3, lookup[new CompositeKey(new object[] { "A", 1, null, "y" })]);
         }
     }
 }

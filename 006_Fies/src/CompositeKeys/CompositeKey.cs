@@ -74,12 +74,14 @@ namespace CompositeKeys
 
 	    public int GetHashCode(CompositeKey obj)
 	    {
-		    // Seeding with the count separates keys of different lengths. Null positions add
-		    // nothing, and XOR ignores the order of the values.
+		    // Seeding with the count separates keys of different lengths. Only the values
+		    // before the first null count, as CompareKeys checks no further, and XOR ignores
+		    // the order of the values.
 		    int result = obj.GetKeys().Count << 20;
 		    for (int i = 0; i < obj.GetKeys().Count; i++) 
 		    {
-			    if(obj.GetKeys()[i] != null) result ^= obj.GetKeys()[i].GetHashCode();
+			    if(obj.GetKeys()[i] == null) break;
+			    result ^= obj.GetKeys()[i].GetHashCode();
 		    }
 		    return result;
 	    }
