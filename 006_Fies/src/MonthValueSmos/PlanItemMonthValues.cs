@@ -34,9 +34,11 @@ namespace MonthValueSmos
 
                 foreach (FieldDescriptor item in OrderedMonthValues)
                 {
-                    // Each month field is unboxed as decimal, so a null or non-decimal value
-                    // throws here. With no month fields the total is 0.
-                    totalPlanValue += (decimal)Fields[item].Value;
+                    // Each filled month field is unboxed as decimal, so a non-decimal value
+                    // throws here; empty fields are skipped. With no month fields the total is 0.
+                    object monthValue = Fields[item].Value;
+                    if (monthValue != null && !(monthValue is DBNull))
+                        totalPlanValue += (decimal)monthValue;
                 }
 
                 return totalPlanValue;
