@@ -182,10 +182,11 @@ namespace TpFinModels
             // Base initialization runs first, so the two dates set below override anything it
             // assigns.
             base.InitializeDefaults();
-            GetCreateDate().SetValue(AppConfiguration.ConfigDefaults.GetSyncedTime());
+            var syncedTime = AppConfiguration.ConfigDefaults.GetSyncedTime();
+            GetCreateDate().SetValue(syncedTime);
             // Date drops the time part. A synced time of 14:35 gives CreateDate 14:35 and
             // DocumentDate 00:00 of the same day.
-            GetDocumentDate().SetValue(AppConfiguration.ConfigDefaults.GetSyncedTime().Date);
+            GetDocumentDate().SetValue(syncedTime.Date);
         }
 
         #endregion
