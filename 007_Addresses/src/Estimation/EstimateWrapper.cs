@@ -105,7 +105,9 @@ namespace Estimation
             {
                 // The plan path differs by source type, so the path is built per column from the
                 // candidate or estimate-set plan path.
-                param.SetPathValue(new PriteTra.Expression.Path(new PathSegment[] { isCandidate ? CandidateRecord.PlanPath : EstimateSet.PlanPath, c }), budget[c.BudgetFieldName()]);
+                decimal v;
+                if (budget.TryGetValue(c.BudgetFieldName(), out v))
+                    param.SetPathValue(new PriteTra.Expression.Path(new PathSegment[] { isCandidate ? CandidateRecord.PlanPath : EstimateSet.PlanPath, c }), v);
             }
             if (!isCandidate)
             {
