@@ -362,9 +362,9 @@ namespace FinancialPlanClosing
 										decimal? weight = CommissionCalculation.CommissionCalculator.FindRateValue(sprcatalog, measureitem);
 
 										// When the measure has no weight, the coefficiented value
-										// stays zero and no coefficient is recorded, so the
-										// lookups of coefAmountProperties further on assume every
-										// measure receives an entry.
+										// stays zero and a zero coefficient is recorded, so the
+										// lookups of coefAmountProperties further on find an entry
+										// for every measure.
 										if (weight.HasValue)
 										{
 											localcoeficientedvalue = CommissionCalculation.CommissionCalculator.CalculateCommission(weight.Value, localvalue, relmodelitems);
@@ -380,6 +380,10 @@ namespace FinancialPlanClosing
 											{
 												coefAmountProperties[column.Value][row.Key] = Math.Round(localcoeficientedvalue / localvalue, 8, MidpointRounding.AwayFromZero); 
 											}
+										}
+										else
+										{
+											coefAmountProperties[column.Value][row.Key] = decimal.Zero;
 										}
 									}
 
