@@ -71,19 +71,34 @@ namespace Caldanix.Tests
         public void GraphReportDataRunsTheStoredQueryWithItsParameters()
         {
             EntityRecord everyone = Save("VCLib.BASE_USERS_GROUPS", "Name", "Everyone");
+            EntityRecord others = Save("VCLib.BASE_USERS_GROUPS", "Name", "Others");
+            EntityRecord reader = Save("VCLib.BASE_USERS", "Login", "reader", "UsersGroup", everyone);
+            EntityRecord outsider = Save("VCLib.BASE_USERS", "Login", "outsider", "UsersGroup", others);
             EntityRecord report = Report("Totals", "@Rows", everyone);
             Save("FIES.DASHBOARD_GRAPH_TABLE_COLUMN", "Name", "Sum", "PositionIndex", 2, "DashboardGraphReport", report);
             Save("FIES.DASHBOARD_GRAPH_TABLE_COLUMN", "Name", "Month", "PositionIndex", 1, "DashboardGraphReport", report);
 
-            var refused = new Process("GetGraphReportData", report.PrimaryKey.ToString());
-            Assert.Contains("You should specify required parameters for this graph", Assert.ThrowsAny<Exception>(() => refused.Run()).Message);
+            try
+            {
+                SessionProvider.Instance.CurrentUser = reader;
+                var refused = new Process("GetGraphReportData", report.PrimaryKey.ToString());
+                Assert.Contains("You should specify required parameters for this graph", Assert.ThrowsAny<Exception>(() => refused.Run()).Message);
 
-            var process = new Process("GetGraphReportData", report.PrimaryKey.ToString());
-            process.SetParameterValue("parameters", new Dictionary<string, object> { { "Rows", "<GraphDataRoot><Row>5</Row></GraphDataRoot>" } });
-            // The query is read over the program settings' record that the server ships.
-            XElement graph = XDocument.Parse((string)process.Run()[process]).Root;
-            Assert.Equal("Month,Sum", graph.Element("TableColumns").Value);
-            Assert.Equal("5", graph.Element("GraphDataRoot").Element("Row").Value);
+                var process = new Process("GetGraphReportData", report.PrimaryKey.ToString());
+                process.SetParameterValue("parameters", new Dictionary<string, object> { { "Rows", "<GraphDataRoot><Row>5</Row></GraphDataRoot>" } });
+                // The query is read over the program settings' record that the server ships.
+                XElement graph = XDocument.Parse((string)process.Run()[process]).Root;
+                Assert.Equal("Month,Sum", graph.Element("TableColumns").Value);
+                Assert.Equal("5", graph.Element("GraphDataRoot").Element("Row").Value);
+
+                // A user of another group gets no data of the report.
+                SessionProvider.Instance.CurrentUser = outsider;
+                Assert.Contains("not allowed", Assert.ThrowsAny<Exception>(() => process.Run()).Message);
+            }
+            finally
+            {
+                SessionProvider.Instance.CurrentUser = null;
+            }
         }
 
         [Fact]

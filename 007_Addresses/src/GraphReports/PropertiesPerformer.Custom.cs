@@ -89,8 +89,15 @@ namespace GraphReports
       query.From().Select(DashboardGraphReport.TITLE);
       query.From().Include(new Path(new PathSegment[] { DashboardGraphReport.T_COLUMNS, GraphReportColumn.COLUMN_ORDER }));
       query.From().Include(new Path(new PathSegment[] { DashboardGraphReport.T_COLUMNS, GraphReportColumn.TITLE }));
+      query.From().Include(new Path(new PathSegment[] { DashboardGraphReport.REPORT_USERS, ReportAccess.ACCESS_LEVEL }));
 
-      var result = (DashboardGraphReport)query.Execute()[0];
+      var result = query.Execute().OfType<DashboardGraphReport>().FirstOrDefault();
+      if (result == null)
+        throw new ArgumentException("Graph report not found: " + id);
+
+      var accessLevel = _objectModel.GetHolder<ReportUser>().GetAccessLevelIds((IUserContext)SessionContext.GetCurrent(), false);
+      if (!result.UsersGroupLinks().OfType<ReportAccess>().Any(rr => accessLevel.Contains((Guid)rr.UsersGroup.PrimaryKey)))
+        throw new UnauthorizedAccessException("Access to this graph report is not allowed");
 
       string expression = result.ValueLexem().GetText();
       var iRequest = new ExpressionRequest();
