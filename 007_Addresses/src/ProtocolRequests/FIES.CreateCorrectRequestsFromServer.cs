@@ -339,17 +339,20 @@ namespace ProtocolRequests
                                                 // Months already locked by an earlier allocation
                                                 // count as zero here. They are not part of the
                                                 // amount that can be redistributed.
-                                                currentTotal = selected.Sum(t => t.LockedMonths == null || !t.LockedMonths.ContainsKey(monthKey) ? t.GetMonthValues()[monthKey] : decimal.Zero);
+                                                currentTotal = selected.Sum(t => t.GetMonthValues() != null && (t.LockedMonths == null || !t.LockedMonths.ContainsKey(monthKey)) ? t.GetMonthValues()[monthKey] : decimal.Zero);
                                                 // When the month holds nothing yet but the target is
                                                 // non-zero, each selected estimate's annual amount
-                                                // is copied into the month. This gives the scaling
-                                                // below a base to work from.
+                                                // is copied into its unlocked month. This gives the
+                                                // scaling below a base to work from.
                                                 if (currentTotal == 0 && target != 0)
                                                 {
                                                     foreach (EstimateWrapper estimate in selected)
                                                     {
-                                                        currentTotal += estimate.GetAmount();
-                                                        estimate.GetMonthValues()[monthKey] = estimate.GetAmount();
+                                                        if (estimate.GetMonthValues() != null && (estimate.LockedMonths == null || !estimate.LockedMonths.ContainsKey(monthKey)))
+                                                        {
+                                                            currentTotal += estimate.GetAmount();
+                                                            estimate.GetMonthValues()[monthKey] = estimate.GetAmount();
+                                                        }
                                                     }
                                                 }
                                             }
@@ -376,7 +379,7 @@ namespace ProtocolRequests
                                             // target 80; the fixed part is 40, so 40 is left for
                                             // the selected, and each selected value is scaled by
                                             // 40/60.
-                                            decimal fixedTotal = all.Sum(t => byPeriod ? t.GetMonthValues()[monthKey] : t.GetAmount()) - currentTotal;
+                                            decimal fixedTotal = all.Sum(t => byPeriod ? (t.GetMonthValues() == null ? decimal.Zero : t.GetMonthValues()[monthKey]) : t.GetAmount()) - currentTotal;
                                             decimal remaining = target - fixedTotal;
                                             if (currentTotal != remaining)
                                             {
@@ -393,7 +396,7 @@ namespace ProtocolRequests
                                                 decimal roundingDelta = 0;
                                                 foreach (EstimateWrapper estimate in selected)
                                                 {
-                                                    if (!byPeriod || !estimate.LockedMonths.ContainsKey(monthKey))
+                                                    if (!byPeriod || (estimate.GetMonthValues() != null && !estimate.LockedMonths.ContainsKey(monthKey)))
                                                     {
                                                         decimal value = byPeriod ? estimate.GetMonthValues()[monthKey] : estimate.GetAmount();
                                                         // Only positive values are rescaled, so estimates
@@ -444,15 +447,15 @@ namespace ProtocolRequests
                                                                         value += carry;
                                                                         storeValue(estimate, value);
                                                                     }
-
-                                                                    // After a month value changes, the annual amount is
-                                                                    // recomputed from the months so the two stay
-                                                                    // consistent.
-                                                                    if (byPeriod && !estimate.IsLocked && estimate.GetMonthValues() != null)
-                                                                    {
-                                                                        estimate.SetAmount(estimate.GetMonthTotal());
-                                                                    }
                                                                 }
+                                                            }
+
+                                                            // After a month value changes, the annual amount is
+                                                            // recomputed from the months so the two stay
+                                                            // consistent.
+                                                            if (byPeriod && !estimate.IsLocked && estimate.GetMonthValues() != null)
+                                                            {
+                                                                estimate.SetAmount(estimate.GetMonthTotal());
                                                             }
                                                         }
                                                         else if (!byPeriod)
@@ -739,7 +742,7 @@ namespace ProtocolRequests
                 }
 
                 // With nothing in the months, a zero amount zeroes every month. Otherwise every
-                // month gets 1 and is flagged as equalized, so the amount is spread evenly.
+                // unlocked month gets 1 and is flagged as equalized, so the amount is spread evenly.
                 // Example: 120 over 12 months of 1 gives 10 each.
                 if (total <= 0)
                 {
@@ -750,10 +753,16 @@ namespace ProtocolRequests
                     }
                     else
                     {
+                        total -= unlockedTotal;
+                        unlockedTotal = 0;
                         foreach (AttributeName month in ExpressionFactory.GetMonthColumns())
-                            record.GetMonthValues().SetColumnValue((ColumnRef)month, decimal.One);
+                            if (!record.GetMonthValues().LockedPeriods.ContainsKey(month.GetName()))
+                            {
+                                record.GetMonthValues().SetColumnValue((ColumnRef)month, decimal.One);
+                                unlockedTotal++;
+                            }
                         record.GetMonthValues().IsEqualized = true;
-                        total = ExpressionFactory.GetMonthColumns().Count;
+                        total += unlockedTotal;
                     }
                 }
 
