@@ -118,7 +118,7 @@ namespace ServerApp
 				using (StreamWriter sw = new StreamWriter(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "unhandle.log"), true))
 				{
 					sw.WriteLine(DateTime.Now.ToString());
-					sw.WriteLine("Exception stack trace: {0}", e.ToString());
+					sw.WriteLine("Exception stack trace: {0}", (e.ExceptionObject as Exception)?.StackTrace);
 					sw.WriteLine("Exception object: {0}", e.ExceptionObject == null ? "<NULL>" : e.ExceptionObject.ToString());
 					sw.WriteLine("IsTerminating: {0}", e.IsTerminating);
 					sw.Flush();
