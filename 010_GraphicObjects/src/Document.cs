@@ -43,6 +43,8 @@ namespace GraphicObjects
         private int fromPrintPage;
         [ThreadStatic()]
         private int toPrintPage;
+        [ThreadStatic()]
+        private int startPrintPage;
 
         public Document()
         {
@@ -122,6 +124,7 @@ namespace GraphicObjects
                     fromPrintPage = designSurfacePrintDocument.PrinterSettings.FromPage;
                     toPrintPage = designSurfacePrintDocument.PrinterSettings.ToPage;
                 }
+                startPrintPage = fromPrintPage;
                 // Print without showing a print dialog.
                 designSurfacePrintDocument.Print();
             }
@@ -165,6 +168,7 @@ namespace GraphicObjects
                 fromPrintPage = designSurfacePrintDocument.PrinterSettings.FromPage;
                 toPrintPage = designSurfacePrintDocument.PrinterSettings.ToPage;
             }
+            startPrintPage = fromPrintPage;
             LoadPrinterSettings(designSurfacePrintDocument);
             Form f = ppdPreview.FindForm();
             f.Text = "Предпросмотр";
@@ -366,6 +370,11 @@ namespace GraphicObjects
             {
                 e.HasMorePages = true;
                 fromPrintPage = fromPrintPage + 1;
+            }
+            else
+            {
+                // Rewind the cursor so the next render or print starts at the first page again.
+                fromPrintPage = startPrintPage;
             }
         }
     }

@@ -73,6 +73,10 @@ namespace Caldanix.Tests
                 PreviewPageInfo[] pages = ((PreviewPrintController)dialog.Document.PrintController).GetPreviewPageInfo();
                 Assert.Equal(2, pages.Length);
                 Assert.True(Ink(pages[0]).Coloured > 0);
+
+                // Printed again from the preview, the document starts at its first page once more.
+                dialog.Document.Print();
+                Assert.Equal(2, ((PreviewPrintController)dialog.Document.PrintController).GetPreviewPageInfo().Length);
             }
         }
 
