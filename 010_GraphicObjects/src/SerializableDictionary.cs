@@ -37,7 +37,14 @@ namespace GraphicObjects {
             // Steps past the start of the element wrapping this object before reading the inner
             // Dictionary element.
             r.Read();
+            r.MoveToContent();
+            bool isEmptyDictionary = r.IsEmptyElement;
             r.ReadStartElement("Dictionary");
+            if (isEmptyDictionary) {
+                // An empty Dictionary element has no end tag; only the wrapping element remains.
+                r.ReadEndElement();
+                return;
+            }
 
             // MoveToContent below skips whitespace, so the loop stops on the Dictionary end tag.
             while (r.NodeType != XmlNodeType.EndElement) {
