@@ -82,14 +82,14 @@ namespace UpdaterUI
 		{
 			// try release mutex
 			SetStatusText(LocalizedStrings.LocalizedText14());
-			// Asks running instances to close. The loop below shows a modal warning each time a
+			// Asks running instances to close. The loop below shows a modal warning, unless in silent mode, each time a
 			// 5-second wait for the mutex fails, so it only ends once the mutex is acquired.
 			PostMessage(HwndBroadcast, updateMessageId, 0, 0);
 			
 			// wait until mutex has been released
 			do
 			{
-				ShowError(string.Format(LocalizedStrings.LocalizedText10(), instanceName));
+				if (!SuppressMessages) ShowError(string.Format(LocalizedStrings.LocalizedText10(), instanceName));
 			}
 			while (!appMutex.WaitOne(5000, false));
 		}
@@ -111,6 +111,7 @@ namespace UpdaterUI
 			Mutex appMutex = null;
 			CloseHandler finishHandler = null;
 			RemoteUpdater patchProcessor = null;
+			bool mutexOwned = false;
 			try
 			{
                 patchProcessor = new RemoteUpdater(instanceName, GetInstalledVersion()); 
@@ -142,6 +143,7 @@ namespace UpdaterUI
 						// when the application really holds the mutex.
 						if (!appMutex.WaitOne(10, true)) 
 							WaitForOtherInstance(appMutex);
+						mutexOwned = true;
 					} 
 					catch (AbandonedMutexException ex)
 					{
@@ -186,9 +188,13 @@ namespace UpdaterUI
 			{
 			    try 
 			    {
+					if (mutexOwned)
+						appMutex.ReleaseMutex();
 					// Restarts the application only when this thread can acquire the mutex,
 					// meaning no other instance holds it, and a restart path is configured.
-					if ((appMutex != null) && (appMutex.WaitOne(10, false)) && (PriteTra.Update.Client.Configuration.UpdaterExecutable() != null))
+					bool restartAllowed = (appMutex != null) && (appMutex.WaitOne(10, false));
+					if (restartAllowed) appMutex.ReleaseMutex();
+					if (restartAllowed && (PriteTra.Update.Client.Configuration.UpdaterExecutable() != null))
 					{
 						FileInfo uiAssemblyInfo = new FileInfo(PriteTra.Update.Client.Configuration.UpdaterExecutable());
 	    	    		ProcessStartInfo psi = new ProcessStartInfo(PriteTra.Update.Client.Configuration.UpdaterExecutable());
@@ -206,6 +212,11 @@ namespace UpdaterUI
 				catch (Exception exc1)
 				{
 					Trace.WriteLine(string.Format(LocalizedStrings.LocalizedText06(), DateTime.Now.ToString(), exc1.ToString()));
+				}
+				finally
+				{
+					if (appMutex != null)
+						appMutex.Close();
 				}
 			}
 		}
@@ -264,7 +275,7 @@ namespace UpdaterUI
 			catch (Exception exc)
 			{
                 Trace.WriteLine(string.Format(LocalizedStrings.LocalizedText06(), DateTime.Now.ToString(), exc.ToString()));
-                MessageBox.Show(this, LocalizedStrings.LocalizedText05(), exc.ToString());
+                MessageBox.Show(this, string.Format(LocalizedStrings.LocalizedText05(), exc.ToString()), this.Text);
 			}
 		}
 
@@ -279,7 +290,7 @@ namespace UpdaterUI
 			catch (Exception exc)
 			{
 				Trace.WriteLine(string.Format(LocalizedStrings.LocalizedText06(), DateTime.Now.ToString(), exc.ToString()));
-				MessageBox.Show(this, LocalizedStrings.LocalizedText05(), exc.ToString());
+				MessageBox.Show(this, string.Format(LocalizedStrings.LocalizedText05(), exc.ToString()), this.Text);
 			}
 		}
 		
