@@ -39,7 +39,10 @@ namespace Xml
                         backupDirectory, fileName );
 
                     if ( !File.Exists( backupPath ) )
+                    {
+                        Directory.CreateDirectory( Path.GetDirectoryName( backupPath ) );
                         File.Copy( targetPath, backupPath );
+                    }
                 }
 
                 XmlDocument document = new XmlDocument();
