@@ -12,7 +12,7 @@ namespace Clock
         public static System.DateTime GetSyncedNow()
 		{
 			if (AppContext.GetInstance().IsTimeUtc())
-				return System.DateTime.Now;
+				return System.DateTime.UtcNow;
 
 			lock (s_SyncObject)
 			{
