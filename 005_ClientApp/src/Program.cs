@@ -42,7 +42,7 @@ namespace ClientApp
                     // Appends to a log next to the executable, so earlier crashes are kept.
                     using (var sw = new StreamWriter(Path.Combine(Application.StartupPath, "unhandle.log"), true))
                     {
-                        sw.WriteLine("Exception stack trace: {0}", e.ToString());
+                        sw.WriteLine("Exception stack trace: {0}", exception?.StackTrace);
                         sw.WriteLine("Exception object: {0}", e.ExceptionObject == null ? "<NULL>" : exception.ToString());
                         sw.WriteLine("IsTerminating: {0}", e.IsTerminating);
                         sw.Flush();
