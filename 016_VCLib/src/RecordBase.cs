@@ -48,7 +48,6 @@ public class RecordBase : EntityFactories.EntityRecord
     protected FieldCollection ObjectInfo() { return GetFields(); }
     protected FieldCollection Properties() { return GetFields(); }
     protected FieldCollection RawAtomOuter() { return GetFields(); }
-    protected FieldCollection f98ac98e1a62b4d22b3aacaf1792a30d9() { return GetFields(); }
 
     // The data name under the spelling of many record classes.
     public string DataName { get { return GetDataName(); } }

@@ -56,44 +56,44 @@ namespace PlanValueSmos
         }
         public IdField GetPlanValueSmoId()
         {
-            return (IdField)f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanValueSmoID"];
+            return (IdField)GetFields()["PlanValueSmoID"];
         }
 
         public Amount GetValue()
         {
-            return (Amount)f98ac98e1a62b4d22b3aacaf1792a30d9()["Value"];
+            return (Amount)GetFields()["Value"];
         }
 
         public InsuranceOrgRef GetSmo()
         {
-            return (InsuranceOrgRef)f98ac98e1a62b4d22b3aacaf1792a30d9()["Smo"].Value;
+            return (InsuranceOrgRef)GetFields()["Smo"].Value;
         }
 
         public void SetSmo(InsuranceOrgRef value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["Smo"].SetValue(value);
+            GetFields()["Smo"].SetValue(value);
         }
 
         public PlanValue GetPlanValue()
         {
             // Link back to the owning plan value; setting it through the field keeps the reference
             // stored in the PlanValue column.
-            return (PlanValue)f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanValue"].Value;
+            return (PlanValue)GetFields()["PlanValue"].Value;
         }
 
         public void SetPlanValue(PlanValue value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanValue"].SetValue(value);
+            GetFields()["PlanValue"].SetValue(value);
         }
 
         public PlanItemSmoEntity GetPlanItemSmo()
         {
-            return (PlanItemSmoEntity)f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemSmo"].Value;
+            return (PlanItemSmoEntity)GetFields()["PlanItemSmo"].Value;
         }
 
         public void SetPlanItemSmo(PlanItemSmoEntity value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemSmo"].SetValue(value);
+            GetFields()["PlanItemSmo"].SetValue(value);
         }
 
         /// <summary>
@@ -102,12 +102,12 @@ namespace PlanValueSmos
         /// </summary>
         public PlanItemMonthValues GetPlanItemMonthValuesSmo()
         {
-            return (PlanItemMonthValues)f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemMonthValuesSmo"].Value;
+            return (PlanItemMonthValues)GetFields()["PlanItemMonthValuesSmo"].Value;
         }
 
         public void SetPlanItemMonthValuesSmo(PlanItemMonthValues value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemMonthValuesSmo"].SetValue(value);
+            GetFields()["PlanItemMonthValuesSmo"].SetValue(value);
         }
 
 

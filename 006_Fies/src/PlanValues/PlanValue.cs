@@ -75,59 +75,59 @@ namespace PlanValues
         {
             // Field lookup is by name, so each key string must match the column name given in the
             // descriptors below; a misspelt key is not caught at compile time.
-            return (IdField)f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanValueID"];
+            return (IdField)GetFields()["PlanValueID"];
         }
 
         public Amount GetValue()
         {
-            return (Amount)f98ac98e1a62b4d22b3aacaf1792a30d9()["Value"];
+            return (Amount)GetFields()["Value"];
         }
 
         public StatusField GetTfomsStatus()
         {
-            return (StatusField)f98ac98e1a62b4d22b3aacaf1792a30d9()["TfomsStatus"];
+            return (StatusField)GetFields()["TfomsStatus"];
         }
 
         public ParameterDefinition GetPlanParameter()
         {
             // Reference fields return the linked object through Value and are written through the
             // field, not assigned directly.
-            return (ParameterDefinition)f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanParameter"].Value;
+            return (ParameterDefinition)GetFields()["PlanParameter"].Value;
         }
 
         public void SetPlanParameter(ParameterDefinition value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanParameter"].SetValue(value);
+            GetFields()["PlanParameter"].SetValue(value);
         }
 
         public PathSegments GetPlanItem()
         {
-            return (PathSegments)f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItem"].Value;
+            return (PathSegments)GetFields()["PlanItem"].Value;
         }
 
         public void SetPlanItem(PathSegments value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItem"].SetValue(value);
+            GetFields()["PlanItem"].SetValue(value);
         }
 
         public PlanItemMonthValues GetPlanItemMonthValues()
         {
-            return (PlanItemMonthValues)f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemMonthValues"].Value;
+            return (PlanItemMonthValues)GetFields()["PlanItemMonthValues"].Value;
         }
 
         public void SetPlanItemMonthValues(PlanItemMonthValues value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanItemMonthValues"].SetValue(value);
+            GetFields()["PlanItemMonthValues"].SetValue(value);
         }
 
         public PlanNoteEntity GetPlanNote()
         {
-            return (PlanNoteEntity)f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanNote"].Value;
+            return (PlanNoteEntity)GetFields()["PlanNote"].Value;
         }
 
         public void SetPlanNote(PlanNoteEntity value)
         {
-            f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanNote"].SetValue(value);
+            GetFields()["PlanNote"].SetValue(value);
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace PlanValues
         /// </summary>
         public PlanValueSmoSet GetPlanValueSmos()
         {
-            return (PlanValueSmoSet)f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanValueSmos"];
+            return (PlanValueSmoSet)GetFields()["PlanValueSmos"];
         }
 
         /// <summary>

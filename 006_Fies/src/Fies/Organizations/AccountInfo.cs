@@ -78,7 +78,7 @@ namespace Fies.Organizations
                 // Each accessor looks its field up by column name, so the string must match the
                 // matching descriptor in AccountInfo.Keys. The cast throws InvalidCastException if
                 // the column's field is of another type.
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["TF_OKATO"]));
+                return ((TextFields.FolderRef)(this.GetFields()["TF_OKATO"]));
             }
         }
         
@@ -89,7 +89,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["MCOD"]));
+                return ((TextFields.FolderRef)(this.GetFields()["MCOD"]));
             }
         }
         
@@ -100,7 +100,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["NAM_MOP"]));
+                return ((TextFields.FolderRef)(this.GetFields()["NAM_MOP"]));
             }
         }
         
@@ -111,7 +111,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["INN"]));
+                return ((TextFields.FolderRef)(this.GetFields()["INN"]));
             }
         }
 
@@ -122,7 +122,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["OGRN"]));
+                return ((TextFields.FolderRef)(this.GetFields()["OGRN"]));
             }
         }
         
@@ -133,7 +133,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["KPP"]));
+                return ((TextFields.FolderRef)(this.GetFields()["KPP"]));
             }
         }
         
@@ -144,7 +144,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["INDEX_J"]));
+                return ((TextFields.FolderRef)(this.GetFields()["INDEX_J"]));
             }
         }
         
@@ -155,7 +155,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["ADDR_J"]));
+                return ((TextFields.FolderRef)(this.GetFields()["ADDR_J"]));
             }
         }
         
@@ -166,7 +166,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["FAM_RUK"]));
+                return ((TextFields.FolderRef)(this.GetFields()["FAM_RUK"]));
             }
         }
         
@@ -177,7 +177,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["IM_RUK"]));
+                return ((TextFields.FolderRef)(this.GetFields()["IM_RUK"]));
             }
         }
         
@@ -188,7 +188,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["OT_RUK"]));
+                return ((TextFields.FolderRef)(this.GetFields()["OT_RUK"]));
             }
         }
         
@@ -199,7 +199,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["PHONE"]));
+                return ((TextFields.FolderRef)(this.GetFields()["PHONE"]));
             }
         }
         
@@ -210,7 +210,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["FAX"]));
+                return ((TextFields.FolderRef)(this.GetFields()["FAX"]));
             }
         }
         
@@ -221,7 +221,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["E_MAIL"]));
+                return ((TextFields.FolderRef)(this.GetFields()["E_MAIL"]));
             }
         }
 
@@ -232,7 +232,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["MP"]));
+                return ((TextFields.FolderRef)(this.GetFields()["MP"]));
             }
         }
         
@@ -243,7 +243,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WWW"]));
+                return ((TextFields.FolderRef)(this.GetFields()["WWW"]));
             }
         }
         
@@ -254,7 +254,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TimeFields.DateTimeField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["D_BEGIN"]));
+                return ((TimeFields.DateTimeField)(this.GetFields()["D_BEGIN"]));
             }
         }
         
@@ -265,7 +265,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TimeFields.DateTimeField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["D_END"]));
+                return ((TimeFields.DateTimeField)(this.GetFields()["D_END"]));
             }
         }
         
@@ -276,7 +276,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["NAME_E"]));
+                return ((TextFields.FolderRef)(this.GetFields()["NAME_E"]));
             }
         }
         
@@ -287,7 +287,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TimeFields.DateTimeField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["DUVED"]));
+                return ((TimeFields.DateTimeField)(this.GetFields()["DUVED"]));
             }
         }
 
@@ -298,7 +298,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TimeFields.DateTimeField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["D_EDIT"]));
+                return ((TimeFields.DateTimeField)(this.GetFields()["D_EDIT"]));
             }
         }
         
@@ -309,7 +309,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((FlagValue)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["IsActive"]));
+                return ((FlagValue)(this.GetFields()["IsActive"]));
             }
         }
         
@@ -322,7 +322,7 @@ namespace Fies.Organizations
             {
                 // The column is "ShortFIODative" even though the property is ShortFullNameDative.
                 // Keep the column string as it stands.
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["ShortFIODative"]));
+                return ((TextFields.FolderRef)(this.GetFields()["ShortFIODative"]));
             }
         }
         
@@ -333,7 +333,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["MO_NUMBER"]));
+                return ((TextFields.FolderRef)(this.GetFields()["MO_NUMBER"]));
             }
         }
 
@@ -344,7 +344,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["NAM_MOK"]));
+                return ((TextFields.FolderRef)(this.GetFields()["NAM_MOK"]));
             }
         }
         
@@ -357,7 +357,7 @@ namespace Fies.Organizations
             {
                 // The column is spelled "IsFondHolder". Renaming the string to match the property
                 // would look up a column that IsFundHolderKey does not describe.
-                return ((FlagValue)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["IsFondHolder"]));
+                return ((FlagValue)(this.GetFields()["IsFondHolder"]));
             }
         }
 
@@ -370,7 +370,7 @@ namespace Fies.Organizations
             {
                 // The column name "IsUsingDigitalSignature" differs from the property name and
                 // must match UsesDigitalSignatureKey.
-                return ((FlagValue)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["IsUsingDigitalSignature"]));
+                return ((FlagValue)(this.GetFields()["IsUsingDigitalSignature"]));
             }
         }
 
@@ -381,7 +381,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["NAM_MFF"]));
+                return ((TextFields.FolderRef)(this.GetFields()["NAM_MFF"]));
             }
         }
         
@@ -392,7 +392,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((Amount)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["KDsp"]));
+                return ((Amount)(this.GetFields()["KDsp"]));
             }
         }
         
@@ -403,7 +403,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((Amount)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["KDpn"]));
+                return ((Amount)(this.GetFields()["KDpn"]));
             }
         }
         
@@ -414,7 +414,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((Amount)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["KDsi"]));
+                return ((Amount)(this.GetFields()["KDsi"]));
             }
         }
         
@@ -425,7 +425,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((Amount)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["KDzp"]));
+                return ((Amount)(this.GetFields()["KDzp"]));
             }
         }
         
@@ -436,7 +436,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((Amount)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["KDsub"]));
+                return ((Amount)(this.GetFields()["KDsub"]));
             }
         }
         
@@ -447,7 +447,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((Amount)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Longitude"]));
+                return ((Amount)(this.GetFields()["Longitude"]));
             }
         }
         
@@ -458,7 +458,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((Amount)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Latitude"]));
+                return ((Amount)(this.GetFields()["Latitude"]));
             }
         }
         
@@ -469,7 +469,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["MoCode"]));
+                return ((TextFields.FolderRef)(this.GetFields()["MoCode"]));
             }
         }
         
@@ -480,7 +480,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["UIDMO"]));
+                return ((TextFields.FolderRef)(this.GetFields()["UIDMO"]));
             }
         }
         
@@ -491,7 +491,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["IDMO"]));
+                return ((TextFields.FolderRef)(this.GetFields()["IDMO"]));
             }
         }
         
@@ -502,7 +502,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["OKTMO_P"]));
+                return ((TextFields.FolderRef)(this.GetFields()["OKTMO_P"]));
             }
         }
         
@@ -513,7 +513,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["SUBJ"]));
+                return ((TextFields.FolderRef)(this.GetFields()["SUBJ"]));
             }
         }
         
@@ -524,7 +524,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TimeFields.DateTimeField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["D_BEGIN_OMS"]));
+                return ((TimeFields.DateTimeField)(this.GetFields()["D_BEGIN_OMS"]));
             }
         }
         
@@ -535,7 +535,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["PARENT_IDMO"]));
+                return ((TextFields.FolderRef)(this.GetFields()["PARENT_IDMO"]));
             }
         }
         
@@ -546,7 +546,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["PARENT_UIDMO"]));
+                return ((TextFields.FolderRef)(this.GetFields()["PARENT_UIDMO"]));
             }
         }
         
@@ -557,7 +557,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["VID_MO"]));
+                return ((TextFields.FolderRef)(this.GetFields()["VID_MO"]));
             }
         }
 
@@ -568,7 +568,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["OID_MO"]));
+                return ((TextFields.FolderRef)(this.GetFields()["OID_MO"]));
             }
         }
         
@@ -579,7 +579,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["OID_SPMO"]));
+                return ((TextFields.FolderRef)(this.GetFields()["OID_SPMO"]));
             }
         }
         
@@ -590,7 +590,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["GAR_ADDRESS"]));
+                return ((TextFields.FolderRef)(this.GetFields()["GAR_ADDRESS"]));
             }
         }
         
@@ -601,7 +601,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TimeFields.DateTimeField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["DATEBEG"]));
+                return ((TimeFields.DateTimeField)(this.GetFields()["DATEBEG"]));
             }
         }
         
@@ -612,7 +612,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((TimeFields.DateTimeField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["DATEEND"]));
+                return ((TimeFields.DateTimeField)(this.GetFields()["DATEEND"]));
             }
         }
 
@@ -623,7 +623,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((EnumFields.StatusField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["ORG"]));
+                return ((EnumFields.StatusField)(this.GetFields()["ORG"]));
             }
         }
         
@@ -634,7 +634,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((EnumFields.StatusField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["MoOwnershipType"]));
+                return ((EnumFields.StatusField)(this.GetFields()["MoOwnershipType"]));
             }
         }
         
@@ -648,13 +648,13 @@ namespace Fies.Organizations
                 // Linked records are read through Value, unlike the text, date and flag accessors,
                 // which return the field object itself. If Value is null, the cast returns null
                 // instead of throwing.
-                return ((Okopf.O005OkopfEntity)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["OKOPF"].Value));
+                return ((Okopf.O005OkopfEntity)(this.GetFields()["OKOPF"].Value));
             }
             set
             {
                 // Writes go through the field rather than assigning Value directly. The same
                 // pattern is used by every settable link below.
-                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["OKOPF"].SetValue(value);
+                this.GetFields()["OKOPF"].SetValue(value);
             }
         }
         
@@ -665,11 +665,11 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((F007DepartmentEntity)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["VEDPRI"].Value));
+                return ((F007DepartmentEntity)(this.GetFields()["VEDPRI"].Value));
             }
             set
             {
-                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["VEDPRI"].SetValue(value);
+                this.GetFields()["VEDPRI"].SetValue(value);
             }
         }
         
@@ -680,11 +680,11 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((Fies.Type.MoTypeEntity)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["MoType"].Value));
+                return ((Fies.Type.MoTypeEntity)(this.GetFields()["MoType"].Value));
             }
             set
             {
-                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["MoType"].SetValue(value);
+                this.GetFields()["MoType"].SetValue(value);
             }
         }
         
@@ -695,11 +695,11 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((Address.Districts.RajonRtEntity)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Rajonrt"].Value));
+                return ((Address.Districts.RajonRtEntity)(this.GetFields()["Rajonrt"].Value));
             }
             set
             {
-                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Rajonrt"].SetValue(value);
+                this.GetFields()["Rajonrt"].SetValue(value);
             }
         }
         
@@ -712,11 +712,11 @@ namespace Fies.Organizations
             {
                 // The link points to another AccountInfo, so the same class is on both ends of the
                 // "Mo" column.
-                return ((AccountInfo)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Mo"].Value));
+                return ((AccountInfo)(this.GetFields()["Mo"].Value));
             }
             set
             {
-                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Mo"].SetValue(value);
+                this.GetFields()["Mo"].SetValue(value);
             }
         }
 
@@ -729,11 +729,11 @@ namespace Fies.Organizations
             {
                 // This reads the "TfomsBranchMo" column, which matches TfomsBranchMoKey, not
                 // TfomsBranchKey.
-                return ((App.Tfoms.BranchMo.TfomsBranchMoEntity)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["TfomsBranchMo"].Value));
+                return ((App.Tfoms.BranchMo.TfomsBranchMoEntity)(this.GetFields()["TfomsBranchMo"].Value));
             }
             set
             {
-                this.f98ac98e1a62b4d22b3aacaf1792a30d9()["TfomsBranchMo"].SetValue(value);
+                this.GetFields()["TfomsBranchMo"].SetValue(value);
             }
         }
         
@@ -746,7 +746,7 @@ namespace Fies.Organizations
             {
                 // Collections are returned as the field object, not its Value, so callers work
                 // with the set itself.
-                return ((PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["MoLicenses"]));
+                return ((PlanValueSmoSet)(this.GetFields()["MoLicenses"]));
             }
         }
         
@@ -757,7 +757,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Coefficients"]));
+                return ((PlanValueSmoSet)(this.GetFields()["Coefficients"]));
             }
         }
         
@@ -768,7 +768,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["PlanPeriodMoLinks"]));
+                return ((PlanValueSmoSet)(this.GetFields()["PlanPeriodMoLinks"]));
             }
         }
         
@@ -779,7 +779,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["MoDepartments"]));
+                return ((PlanValueSmoSet)(this.GetFields()["MoDepartments"]));
             }
         }
         
@@ -792,7 +792,7 @@ namespace Fies.Organizations
             {
                 // The column name "MoLevelHistorys" is kept as spelled and must match
                 // LevelHistoriesKey.
-                return ((PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["MoLevelHistorys"]));
+                return ((PlanValueSmoSet)(this.GetFields()["MoLevelHistorys"]));
             }
         }
         
@@ -803,7 +803,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["BankAccounts"]));
+                return ((PlanValueSmoSet)(this.GetFields()["BankAccounts"]));
             }
         }
         
@@ -816,7 +816,7 @@ namespace Fies.Organizations
             {
                 // ChildMos reads the "Mos" column. CreateQuery and HasNoChildMos both depend on
                 // this name.
-                return ((PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Mos"]));
+                return ((PlanValueSmoSet)(this.GetFields()["Mos"]));
             }
         }
         
@@ -827,7 +827,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["SmoCoefGroups"]));
+                return ((PlanValueSmoSet)(this.GetFields()["SmoCoefGroups"]));
             }
         }
         
@@ -838,7 +838,7 @@ namespace Fies.Organizations
         {
             get
             {
-                return ((PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["MoFiles"]));
+                return ((PlanValueSmoSet)(this.GetFields()["MoFiles"]));
             }
         }
         #endregion

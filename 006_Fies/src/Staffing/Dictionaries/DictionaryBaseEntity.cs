@@ -52,7 +52,7 @@ namespace Staffing.Dictionaries
 		{
 			get
 			{
-				return ((KeyFields.IdField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["DictionaryBaseID"]));
+				return ((KeyFields.IdField)(this.GetFields()["DictionaryBaseID"]));
 			}
 		}
 		
@@ -60,7 +60,7 @@ namespace Staffing.Dictionaries
 		{
 			get
 			{
-				return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Code"]));
+				return ((TextFields.FolderRef)(this.GetFields()["Code"]));
 			}
 		}
 		
@@ -68,7 +68,7 @@ namespace Staffing.Dictionaries
 		{
 			get
 			{
-				return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Name"]));
+				return ((TextFields.FolderRef)(this.GetFields()["Name"]));
 			}
 		}
 		
@@ -80,7 +80,7 @@ namespace Staffing.Dictionaries
 		{
 			get
 			{
-				return ((TimeFields.DateTimeField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["DateBegin"]));
+				return ((TimeFields.DateTimeField)(this.GetFields()["DateBegin"]));
 			}
 		}
 		
@@ -88,7 +88,7 @@ namespace Staffing.Dictionaries
 		{
 			get
 			{
-				return ((TimeFields.DateTimeField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["DateEnd"]));
+				return ((TimeFields.DateTimeField)(this.GetFields()["DateEnd"]));
 			}
 		}
 		
@@ -96,7 +96,7 @@ namespace Staffing.Dictionaries
 		{
 			get
 			{
-				return ((TimeFields.DateTimeField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["EditDate"]));
+				return ((TimeFields.DateTimeField)(this.GetFields()["EditDate"]));
 			}
 		}
 

@@ -48,7 +48,7 @@ namespace Staffing.WorkerHolidayTransfers
 		{
 			get
 			{
-				return ((KeyFields.IdField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerHolidayTransferID"]));
+				return ((KeyFields.IdField)(this.GetFields()["WorkerHolidayTransferID"]));
 			}
 		}
 		
@@ -60,7 +60,7 @@ namespace Staffing.WorkerHolidayTransfers
 		{
 			get
 			{
-				return ((TimeFields.DateTimeField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["HolidayDate"]));
+				return ((TimeFields.DateTimeField)(this.GetFields()["HolidayDate"]));
 			}
 		}
 		
@@ -68,7 +68,7 @@ namespace Staffing.WorkerHolidayTransfers
 		{
 			get
 			{
-				return ((TimeFields.DateTimeField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["TransferDate"]));
+				return ((TimeFields.DateTimeField)(this.GetFields()["TransferDate"]));
 			}
 		}
 
@@ -81,11 +81,11 @@ namespace Staffing.WorkerHolidayTransfers
 			{
 				// The holiday is read through the field's Value and written through the field's
 				// own method, the same way as WorkerHolidayEntity.Worker.
-				return ((Staffing.WorkerHolidays.WorkerHolidayEntity)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerHoliday"].Value));
+				return ((Staffing.WorkerHolidays.WorkerHolidayEntity)(this.GetFields()["WorkerHoliday"].Value));
 			}
 			set
 			{
-				this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerHoliday"].SetValue(value);
+				this.GetFields()["WorkerHoliday"].SetValue(value);
 			}
 		}
 

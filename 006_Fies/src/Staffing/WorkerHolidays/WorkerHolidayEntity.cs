@@ -48,7 +48,7 @@ namespace Staffing.WorkerHolidays
 		{
 			get
 			{
-				return ((KeyFields.IdField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerHolidayID"]));
+				return ((KeyFields.IdField)(this.GetFields()["WorkerHolidayID"]));
 			}
 		}
 		
@@ -56,7 +56,7 @@ namespace Staffing.WorkerHolidays
 		{
 			get
 			{
-				return ((TimeFields.DateTimeField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["BeginDate"]));
+				return ((TimeFields.DateTimeField)(this.GetFields()["BeginDate"]));
 			}
 		}
 		
@@ -64,7 +64,7 @@ namespace Staffing.WorkerHolidays
 		{
 			get
 			{
-				return ((TimeFields.DateTimeField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["EndDate"]));
+				return ((TimeFields.DateTimeField)(this.GetFields()["EndDate"]));
 			}
 		}
 
@@ -78,11 +78,11 @@ namespace Staffing.WorkerHolidays
 				// Unlike the plain field properties, this returns the referenced entity through
 				// Value. It assigns through the field's own method rather than writing Value
 				// directly.
-				return ((Staffing.Workers.WorkerEntity)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Worker"].Value));
+				return ((Staffing.Workers.WorkerEntity)(this.GetFields()["Worker"].Value));
 			}
 			set
 			{
-				this.f98ac98e1a62b4d22b3aacaf1792a30d9()["Worker"].SetValue(value);
+				this.GetFields()["Worker"].SetValue(value);
 			}
 		}
 		
@@ -90,7 +90,7 @@ namespace Staffing.WorkerHolidays
 		{
 			get
 			{
-				return ((PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerHolidayTransfers"]));
+				return ((PlanValueSmoSet)(this.GetFields()["WorkerHolidayTransfers"]));
 			}
 		}
 

@@ -56,7 +56,7 @@ namespace Staffing.Workers
 		{
 			get
 			{
-				return ((KeyFields.IdField)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerID"]));
+				return ((KeyFields.IdField)(this.GetFields()["WorkerID"]));
 			}
 		}
 		
@@ -64,7 +64,7 @@ namespace Staffing.Workers
 		{
 			get
 			{
-				return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["FirstName"]));
+				return ((TextFields.FolderRef)(this.GetFields()["FirstName"]));
 			}
 		}
 		
@@ -72,7 +72,7 @@ namespace Staffing.Workers
 		{
 			get
 			{
-				return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["LastName"]));
+				return ((TextFields.FolderRef)(this.GetFields()["LastName"]));
 			}
 		}
 		
@@ -80,7 +80,7 @@ namespace Staffing.Workers
 		{
 			get
 			{
-				return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["FatherName"]));
+				return ((TextFields.FolderRef)(this.GetFields()["FatherName"]));
 			}
 		}
 		
@@ -91,7 +91,7 @@ namespace Staffing.Workers
 		{
 			get
 			{
-				return ((TextFields.FolderRef)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["FIO"]));
+				return ((TextFields.FolderRef)(this.GetFields()["FIO"]));
 			}
 		}
 		
@@ -99,7 +99,7 @@ namespace Staffing.Workers
 		{
 			get
 			{
-				return ((PlanValueSmoSet)(this.f98ac98e1a62b4d22b3aacaf1792a30d9()["WorkerHolidays"]));
+				return ((PlanValueSmoSet)(this.GetFields()["WorkerHolidays"]));
 			}
 		}
 
