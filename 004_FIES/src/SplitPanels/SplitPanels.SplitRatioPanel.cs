@@ -22,7 +22,7 @@ namespace SplitPanels {
     public class SplitRatioPanel : PageBinding {
         private Dictionary<PlanRow, NavigationTextBox> editorsByRow;
         private IContainer components;
-        private bool b0df762bfff14553b99e088893905cbc;
+        private bool rowsNotBuilt;
         private TableLayoutPanel layoutPanel;
         private TableLayoutPanel valuesPanel;
         private CaptionLabel captionLabel;
@@ -47,7 +47,7 @@ namespace SplitPanels {
         public SplitRatioPanel() {
             // True means the rows have not been built yet. RefreshLayout builds them once an item
             // is present.
-            b0df762bfff14553b99e088893905cbc = true;
+            rowsNotBuilt = true;
             this.editorsByRow = new Dictionary<PlanRow, NavigationTextBox>();
             this.components = null;
             this.InitializeComponent();
@@ -100,8 +100,8 @@ namespace SplitPanels {
         public override void RefreshState() {
             // The flag is cleared before the rows are built, so they are added only once. Later
             // calls skip straight to the base refresh and the highlighting.
-            if (this.GetItem() != null && b0df762bfff14553b99e088893905cbc) {
-                b0df762bfff14553b99e088893905cbc = false;
+            if (this.GetItem() != null && rowsNotBuilt) {
+                rowsNotBuilt = false;
                 List<ValueFormat> formats = this.LoadRowFormats();
                 Dictionary<int, int> shares = new Dictionary<int, int>();
                 int remainingCount = formats.Count;
@@ -218,7 +218,7 @@ namespace SplitPanels {
             base.RefreshState();
             // Totals are coloured only after the rows exist, so no colour is set before the first
             // build with an item.
-            if (!b0df762bfff14553b99e088893905cbc && this.GetItem() != null) {
+            if (!rowsNotBuilt && this.GetItem() != null) {
                 this.HighlightTotals();
             }
         }
