@@ -16,7 +16,7 @@ using Xunit;
 namespace Caldanix.Tests
 {
     /// <summary>
-    /// The record rules of D7: defaults, validation, computed columns, colours and commands.
+    /// The record rules: defaults, validation, computed columns, colours and commands.
     /// </summary>
     public class FiesRuleTests : IClassFixture<FiesDatabase>
     {

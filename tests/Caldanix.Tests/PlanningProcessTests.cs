@@ -17,8 +17,8 @@ using Xunit;
 namespace Caldanix.Tests
 {
     /// <summary>
-    /// The planning processes on the running server (C8 SMO negotiation, C9 correction requests
-    /// from a meeting protocol, C15 plan recalculation), sent as the client sends them.
+    /// The planning processes on the running server (SMO negotiation, correction requests
+    /// from a meeting protocol, plan recalculation), sent as the client sends them.
     /// </summary>
     public class PlanningProcessTests : IClassFixture<RunningServer>, IDisposable
     {

@@ -23,7 +23,7 @@ using Xunit;
 namespace Caldanix.Tests
 {
     /// <summary>
-    /// The planning maths (C15), commission and rounding (B5) and composite keys (B6).
+    /// The planning maths, commission and rounding, and composite keys.
     /// </summary>
     public class PlanningTests : IClassFixture<FiesDatabase>
     {
