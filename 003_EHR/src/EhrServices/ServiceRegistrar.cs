@@ -15,7 +15,7 @@ namespace EhrServices
             global::AppContext context = global::AppContext.GetInstance();
             context.RegisterType("EHR.EHR_RUS_REF_BOOKS", typeof(EhrColumns));
             context.RegisterType("EHR.ADDITIONAL_EHR_REF_BOOKS_PARAMS", typeof(ReferenceBooksEntity));
-            context.RegisterType("EHR.ADDITIONAL_EHR_REF_BOOKS_FIELDS", typeof(f6292c701712148abaec657e00a2f2765));
+            context.RegisterType("EHR.ADDITIONAL_EHR_REF_BOOKS_FIELDS", typeof(ReferenceBooksFieldRow));
             context.RegisterType("EHR.EHR_REFERENCE", typeof(ReferenceAttribute));
             context.RegisterType("EHR.EHR_ATTRIBUTE", typeof(EhrAttribute));
             context.RegisterType("EHR.EHR_REF_BOOK", typeof(EhrRefBook));

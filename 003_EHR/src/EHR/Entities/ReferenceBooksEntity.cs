@@ -65,7 +65,7 @@ namespace EHR.Entities
             return (EntityRecord)GetFields()[f4501e605b3794ee39ccc754865b9dedb].Value;
         }
 
-        /// <summary>The field rows of the parameter (records of f6292c701712148abaec657e00a2f2765).</summary>
+        /// <summary>The field rows of the parameter (records of ReferenceBooksFieldRow).</summary>
         public PlanValueSmoSet f872de55f8ce1492fab8cf3d851282772()
         {
             return (PlanValueSmoSet)GetFields()[f6fffee27682c4c1993ffeed46d03bd2c];

@@ -78,8 +78,8 @@ namespace Ehr.RefBooks.Holder
                 expressionBuilder.Add(EhrColumns.Oid);
                 expressionBuilder.Add(EhrColumns.Name);
                 expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f4501e605b3794ee39ccc754865b9dedb, AttributeValue.IdEhr }));
-                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f6fffee27682c4c1993ffeed46d03bd2c, f6292c701712148abaec657e00a2f2765.f8214d0cfa1b740e1a8a53658efc00df2 }));
-                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f6fffee27682c4c1993ffeed46d03bd2c, f6292c701712148abaec657e00a2f2765.f48e167281d7d4fcf995d70561792e21f }));
+                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f6fffee27682c4c1993ffeed46d03bd2c, ReferenceBooksFieldRow.FieldNumberColumn }));
+                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f6fffee27682c4c1993ffeed46d03bd2c, ReferenceBooksFieldRow.FieldValueColumn }));
                 query.SetAttributes(expressionBuilder);
 
                 QueryResultList queryResult = query.Execute();
@@ -118,29 +118,29 @@ namespace Ehr.RefBooks.Holder
                     foreach (ReferenceBooksEntity topRow in fut.fced886a74d5e40e09e246d6e41767c00())
                     {
                         EhrRefBooksWithGuid row = new EhrRefBooksWithGuid();
-                        f6292c701712148abaec657e00a2f2765 field;
+                        ReferenceBooksFieldRow field;
                         foreach (var child in topRow.f872de55f8ce1492fab8cf3d851282772())
                         {
-                            field = (f6292c701712148abaec657e00a2f2765)child;
+                            field = (ReferenceBooksFieldRow)child;
                             // The numeric key selects which row property a child field fills; keys
                             // outside 0 to 4 are ignored, and a later child with the same key
                             // overwrites an earlier one.
-                            switch (field.f30c637b111914c788b4e6ca46f3dfb7f().AsInt())
+                            switch (field.GetNumber().AsInt())
                             {
                                 case 0:
-                                    row.Code = field.f49e7259742f545c3b5b0e609ba21880c().Value;
+                                    row.Code = field.GetValue().Value;
                                     break;
                                 case 1:
-                                    row.CodeSystem = field.f49e7259742f545c3b5b0e609ba21880c().Value;
+                                    row.CodeSystem = field.GetValue().Value;
                                     break;
                                 case 2:
-                                    row.CurrVersion = field.f49e7259742f545c3b5b0e609ba21880c().Value;
+                                    row.CurrVersion = field.GetValue().Value;
                                     break;
                                 case 3:
-                                    row.CodeSystemName = field.f49e7259742f545c3b5b0e609ba21880c().Value;
+                                    row.CodeSystemName = field.GetValue().Value;
                                     break;
                                 case 4:
-                                    row.DisplayName = field.f49e7259742f545c3b5b0e609ba21880c().Value;
+                                    row.DisplayName = field.GetValue().Value;
                                     break;
                             }
                         }
@@ -423,8 +423,8 @@ namespace Ehr.RefBooks.Holder
                             expressionBuilder.Add(EhrColumns.CurrVersion);
                             expressionBuilder.Add(EhrColumns.Code);
                             expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f4501e605b3794ee39ccc754865b9dedb, AttributeValue.IdEhr }));
-                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f6fffee27682c4c1993ffeed46d03bd2c, f6292c701712148abaec657e00a2f2765.f8214d0cfa1b740e1a8a53658efc00df2 }));
-                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f6fffee27682c4c1993ffeed46d03bd2c, f6292c701712148abaec657e00a2f2765.f48e167281d7d4fcf995d70561792e21f }));
+                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f6fffee27682c4c1993ffeed46d03bd2c, ReferenceBooksFieldRow.FieldNumberColumn }));
+                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f6fffee27682c4c1993ffeed46d03bd2c, ReferenceBooksFieldRow.FieldValueColumn }));
                             // The same paths as in Initialize are loaded into the entity before
                             // its rows are read, so the children walked below are populated.
                             fut.SetLoadTree(expressionBuilder);
@@ -434,26 +434,26 @@ namespace Ehr.RefBooks.Holder
                             foreach (ReferenceBooksEntity topRow in fut.fced886a74d5e40e09e246d6e41767c00())
                             {
                                 EhrRefBooksWithGuid row = new EhrRefBooksWithGuid();
-                                f6292c701712148abaec657e00a2f2765 field;
+                                ReferenceBooksFieldRow field;
                                 foreach (var child in topRow.f872de55f8ce1492fab8cf3d851282772())
                                 {
-                                    field = (f6292c701712148abaec657e00a2f2765)child;
-                                    switch (field.f30c637b111914c788b4e6ca46f3dfb7f().AsInt())
+                                    field = (ReferenceBooksFieldRow)child;
+                                    switch (field.GetNumber().AsInt())
                                     {
                                         case 0:
-                                            row.Code = field.f49e7259742f545c3b5b0e609ba21880c().Value;
+                                            row.Code = field.GetValue().Value;
                                             break;
                                         case 1:
-                                            row.CodeSystem = field.f49e7259742f545c3b5b0e609ba21880c().Value;
+                                            row.CodeSystem = field.GetValue().Value;
                                             break;
                                         case 2:
-                                            row.CurrVersion = field.f49e7259742f545c3b5b0e609ba21880c().Value;
+                                            row.CurrVersion = field.GetValue().Value;
                                             break;
                                         case 3:
-                                            row.CodeSystemName = field.f49e7259742f545c3b5b0e609ba21880c().Value;
+                                            row.CodeSystemName = field.GetValue().Value;
                                             break;
                                         case 4:
-                                            row.DisplayName = field.f49e7259742f545c3b5b0e609ba21880c().Value;
+                                            row.DisplayName = field.GetValue().Value;
                                             break;
                                     }
                                 }
