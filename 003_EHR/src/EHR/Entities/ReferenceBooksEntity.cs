@@ -21,9 +21,9 @@ namespace EHR.Entities
         /// <summary>The book the parameter belongs to (EHR.EHR_RUS_REF_BOOKS).</summary>
         public static readonly FieldDescriptor EhrRef = new FieldDescriptor("EhrRef");
         /// <summary>The entry of the document-type book (EHR.EHR_RUS) the parameter is for.</summary>
-        public static readonly FieldDescriptor f4501e605b3794ee39ccc754865b9dedb = new FieldDescriptor("DocumentType");
+        public static readonly FieldDescriptor DocumentType = new FieldDescriptor("DocumentType");
         /// <summary>The field rows of the parameter (EHR.ADDITIONAL_EHR_REF_BOOKS_FIELDS).</summary>
-        public static readonly FieldDescriptor f6fffee27682c4c1993ffeed46d03bd2c = new FieldDescriptor("FieldRows");
+        public static readonly FieldDescriptor FieldRows = new FieldDescriptor("FieldRows");
 
         /// <summary>The paths whose records are deleted together with this record (AddDeleteFilter).</summary>
         [NonSerialized]
@@ -60,15 +60,15 @@ namespace EHR.Entities
         }
 
         /// <summary>The entry of the document-type book the parameter is for.</summary>
-        public EntityRecord fafeb2f7657784b64b2874a2494aa3b47()
+        public EntityRecord GetDocumentType()
         {
-            return (EntityRecord)GetFields()[f4501e605b3794ee39ccc754865b9dedb].Value;
+            return (EntityRecord)GetFields()[DocumentType].Value;
         }
 
         /// <summary>The field rows of the parameter (records of ReferenceBooksFieldRow).</summary>
-        public PlanValueSmoSet f872de55f8ce1492fab8cf3d851282772()
+        public PlanValueSmoSet GetFieldRows()
         {
-            return (PlanValueSmoSet)GetFields()[f6fffee27682c4c1993ffeed46d03bd2c];
+            return (PlanValueSmoSet)GetFields()[FieldRows];
         }
 
         /// <summary>

@@ -77,9 +77,9 @@ namespace Ehr.RefBooks.Holder
                 expressionBuilder.Add(EhrColumns.CurrVersion);
                 expressionBuilder.Add(EhrColumns.Oid);
                 expressionBuilder.Add(EhrColumns.Name);
-                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f4501e605b3794ee39ccc754865b9dedb, AttributeValue.IdEhr }));
-                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f6fffee27682c4c1993ffeed46d03bd2c, ReferenceBooksFieldRow.FieldNumberColumn }));
-                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f6fffee27682c4c1993ffeed46d03bd2c, ReferenceBooksFieldRow.FieldValueColumn }));
+                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.DocumentType, AttributeValue.IdEhr }));
+                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.FieldRows, ReferenceBooksFieldRow.FieldNumberColumn }));
+                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.FieldRows, ReferenceBooksFieldRow.FieldValueColumn }));
                 query.SetAttributes(expressionBuilder);
 
                 QueryResultList queryResult = query.Execute();
@@ -119,7 +119,7 @@ namespace Ehr.RefBooks.Holder
                     {
                         EhrRefBooksWithGuid row = new EhrRefBooksWithGuid();
                         ReferenceBooksFieldRow field;
-                        foreach (var child in topRow.f872de55f8ce1492fab8cf3d851282772())
+                        foreach (var child in topRow.GetFieldRows())
                         {
                             field = (ReferenceBooksFieldRow)child;
                             // The numeric key selects which row property a child field fills; keys
@@ -168,7 +168,7 @@ namespace Ehr.RefBooks.Holder
                             row.CodeSystemName = fut.Getname().Value;
                         }
 
-                        var cs = ((AttributeValue)topRow.fafeb2f7657784b64b2874a2494aa3b47())
+                        var cs = ((AttributeValue)topRow.GetDocumentType())
                             .IdEHR.Value;
 
                         // The document type is taken from the top row's attribute value and stored
@@ -422,9 +422,9 @@ namespace Ehr.RefBooks.Holder
                             expressionBuilder.Add(EhrColumns.Oid);
                             expressionBuilder.Add(EhrColumns.CurrVersion);
                             expressionBuilder.Add(EhrColumns.Code);
-                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f4501e605b3794ee39ccc754865b9dedb, AttributeValue.IdEhr }));
-                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f6fffee27682c4c1993ffeed46d03bd2c, ReferenceBooksFieldRow.FieldNumberColumn }));
-                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.f6fffee27682c4c1993ffeed46d03bd2c, ReferenceBooksFieldRow.FieldValueColumn }));
+                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.DocumentType, AttributeValue.IdEhr }));
+                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.FieldRows, ReferenceBooksFieldRow.FieldNumberColumn }));
+                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.FieldRows, ReferenceBooksFieldRow.FieldValueColumn }));
                             // The same paths as in Initialize are loaded into the entity before
                             // its rows are read, so the children walked below are populated.
                             fut.SetLoadTree(expressionBuilder);
@@ -435,7 +435,7 @@ namespace Ehr.RefBooks.Holder
                             {
                                 EhrRefBooksWithGuid row = new EhrRefBooksWithGuid();
                                 ReferenceBooksFieldRow field;
-                                foreach (var child in topRow.f872de55f8ce1492fab8cf3d851282772())
+                                foreach (var child in topRow.GetFieldRows())
                                 {
                                     field = (ReferenceBooksFieldRow)child;
                                     switch (field.GetNumber().AsInt())
@@ -478,7 +478,7 @@ namespace Ehr.RefBooks.Holder
                                     row.CodeSystemName = fut.Getname().Value;
                                 }
 
-                                var cs = ((AttributeValue)topRow.fafeb2f7657784b64b2874a2494aa3b47())
+                                var cs = ((AttributeValue)topRow.GetDocumentType())
                                     .IdEHR.Value;
 
                                 row.CDADocumentType = cs.ToString();
