@@ -28,7 +28,7 @@ namespace EHR.Entities
         /// <summary>Set on the versions that are downloaded for use.</summary>
         public static readonly FieldDescriptor isActual = new FieldDescriptor("isActual");
         /// <summary>The book's additional parameters (EHR.ADDITIONAL_EHR_REF_BOOKS_PARAMS rows whose EhrRef is this book).</summary>
-        public static readonly FieldDescriptor f4b3e88525fd740de9c2033092f43b928 = new FieldDescriptor("AdditionalParams");
+        public static readonly FieldDescriptor AdditionalParams = new FieldDescriptor("AdditionalParams");
 
         public EhrColumns() : base("EHR.EHR_RUS_REF_BOOKS")
         {
@@ -81,9 +81,9 @@ namespace EHR.Entities
         }
 
         /// <summary>The book's additional parameters (ReferenceBooksEntity records).</summary>
-        public PlanValueSmoSet fced886a74d5e40e09e246d6e41767c00()
+        public PlanValueSmoSet GetAdditionalParams()
         {
-            return (PlanValueSmoSet)GetFields()[f4b3e88525fd740de9c2033092f43b928];
+            return (PlanValueSmoSet)GetFields()[AdditionalParams];
         }
     }
 }

@@ -77,9 +77,9 @@ namespace Ehr.RefBooks.Holder
                 expressionBuilder.Add(EhrColumns.CurrVersion);
                 expressionBuilder.Add(EhrColumns.Oid);
                 expressionBuilder.Add(EhrColumns.Name);
-                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.DocumentType, AttributeValue.IdEhr }));
-                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.FieldRows, ReferenceBooksFieldRow.FieldNumberColumn }));
-                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.FieldRows, ReferenceBooksFieldRow.FieldValueColumn }));
+                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.AdditionalParams, ReferenceBooksEntity.DocumentType, AttributeValue.IdEhr }));
+                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.AdditionalParams, ReferenceBooksEntity.FieldRows, ReferenceBooksFieldRow.FieldNumberColumn }));
+                expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.AdditionalParams, ReferenceBooksEntity.FieldRows, ReferenceBooksFieldRow.FieldValueColumn }));
                 query.SetAttributes(expressionBuilder);
 
                 QueryResultList queryResult = query.Execute();
@@ -115,7 +115,7 @@ namespace Ehr.RefBooks.Holder
 
                 foreach (EhrColumns fut in latestVersions.Values)
                 {
-                    foreach (ReferenceBooksEntity topRow in fut.fced886a74d5e40e09e246d6e41767c00())
+                    foreach (ReferenceBooksEntity topRow in fut.GetAdditionalParams())
                     {
                         EhrRefBooksWithGuid row = new EhrRefBooksWithGuid();
                         ReferenceBooksFieldRow field;
@@ -422,16 +422,16 @@ namespace Ehr.RefBooks.Holder
                             expressionBuilder.Add(EhrColumns.Oid);
                             expressionBuilder.Add(EhrColumns.CurrVersion);
                             expressionBuilder.Add(EhrColumns.Code);
-                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.DocumentType, AttributeValue.IdEhr }));
-                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.FieldRows, ReferenceBooksFieldRow.FieldNumberColumn }));
-                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.f4b3e88525fd740de9c2033092f43b928, ReferenceBooksEntity.FieldRows, ReferenceBooksFieldRow.FieldValueColumn }));
+                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.AdditionalParams, ReferenceBooksEntity.DocumentType, AttributeValue.IdEhr }));
+                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.AdditionalParams, ReferenceBooksEntity.FieldRows, ReferenceBooksFieldRow.FieldNumberColumn }));
+                            expressionBuilder.AddPath(new Path(new Expression[] { EhrColumns.AdditionalParams, ReferenceBooksEntity.FieldRows, ReferenceBooksFieldRow.FieldValueColumn }));
                             // The same paths as in Initialize are loaded into the entity before
                             // its rows are read, so the children walked below are populated.
                             fut.SetLoadTree(expressionBuilder);
                             fut.Load(false);
 
                             List<EhrRefBooksWithGuid> refBooksWithGuids = new List<EhrRefBooksWithGuid>();
-                            foreach (ReferenceBooksEntity topRow in fut.fced886a74d5e40e09e246d6e41767c00())
+                            foreach (ReferenceBooksEntity topRow in fut.GetAdditionalParams())
                             {
                                 EhrRefBooksWithGuid row = new EhrRefBooksWithGuid();
                                 ReferenceBooksFieldRow field;
