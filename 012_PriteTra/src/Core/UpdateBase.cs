@@ -19,7 +19,7 @@ using PriteTra.Update.Client;
 using ICSharpCode.SharpZipLib.Zip;
 using Progress;
 using __n0c690e4bc146ca4f57afa197;
-using __n70ba86561eaebceffb070820;
+using Updater;
 
 
 

@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using Contracts;
 using PriteTra.Update.Client;
 using Resources;
-using __n70ba86561eaebceffb070820;
+using Updater;
 
 namespace DatabaseScripts
 {

@@ -10,7 +10,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Drawing;
-using __n70ba86561eaebceffb070820;
+using Updater;
 using Progress;
 using Remote;
 using Resources;

@@ -1,4 +1,4 @@
-namespace __n70ba86561eaebceffb070820
+namespace Updater
 {
     using System;
 
