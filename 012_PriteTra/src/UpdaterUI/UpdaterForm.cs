@@ -82,8 +82,9 @@ namespace UpdaterUI
 		{
 			// try release mutex
 			SetStatusText(LocalizedStrings.LocalizedText14());
-			// Asks running instances to close. The loop below shows a modal warning, unless in silent mode, each time a
-			// 5-second wait for the mutex fails, so it only ends once the mutex is acquired.
+			// Asks running instances to close. The loop below shows a modal warning, unless in
+			// silent mode, each time a 5-second wait for the mutex fails, so it only ends once the
+			// mutex is acquired.
 			PostMessage(HwndBroadcast, updateMessageId, 0, 0);
 			
 			// wait until mutex has been released
