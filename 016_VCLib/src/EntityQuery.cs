@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using App.Collections;
-using d3d9f5df1732485dafa3fc5b775ac2cb;
+using ClientQueries;
 using EntityFactories;
 using NodeCollections;
 using NodeFlags;

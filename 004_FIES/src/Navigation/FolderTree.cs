@@ -12,7 +12,7 @@ using __nf6a90f306500c2d81f1eff46;
 using a0f64621e7994b5ba29fdd7ca135a92e;
 using be61c904f0a54754b5383a15a15be9f7;
 using d301ecac0a054403a1332905c853c459;
-using d3d9f5df1732485dafa3fc5b775ac2cb;
+using ClientQueries;
 using fa92b4e955494b1eaffa953a370bdcb2;
 
 namespace Navigation

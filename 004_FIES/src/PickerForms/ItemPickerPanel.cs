@@ -1,7 +1,7 @@
 using System;
 using App.Actions;
 using App.Shortcuts;
-using d3d9f5df1732485dafa3fc5b775ac2cb;
+using ClientQueries;
 using NodeCollections;
 using Protect_System;
 

@@ -26,7 +26,7 @@ using SizeMode = SizeNamespace.SizeMode;
 using App.Actions;
 using CompositeKeys;
 using App.Contexts;
-using d3d9f5df1732485dafa3fc5b775ac2cb;
+using ClientQueries;
 using PlanGrid;
 using ColumnKinds = ActionSource;
 using MonthValue = Fields.IntegerField;

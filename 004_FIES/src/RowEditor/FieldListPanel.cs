@@ -18,7 +18,7 @@ using VCLib.Client;
 using DevExpress.XtraEditors.Repository;
 using CALDANIX.Entities;
 using App.Actions;
-using d3d9f5df1732485dafa3fc5b775ac2cb;
+using ClientQueries;
 using Queries;
 using ComparisonKind = CompareOperator;
 using SelectionList = App.Collections.AccountStateCollection;

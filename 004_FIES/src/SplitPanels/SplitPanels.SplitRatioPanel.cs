@@ -13,7 +13,7 @@ namespace SplitPanels {
     using NodeModel;
     using Protect_System;
     using Toolbar;
-    using d3d9f5df1732485dafa3fc5b775ac2cb;
+    using ClientQueries;
 
     /// <summary>
     /// Panel with one caption, one row view per value format, and a bottom strip of twelve period

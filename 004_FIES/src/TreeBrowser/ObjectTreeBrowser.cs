@@ -8,7 +8,7 @@ using StateQuery = EntityQuery;
 using StateCollection = App.Collections.AccountStateCollection;
 using ActionContext = App.Actions.ActionContext;
 using NavigationContext = App.Contexts.NavigationContext;
-using IParameterStore = d3d9f5df1732485dafa3fc5b775ac2cb.IParameterStore;
+using IParameterStore = ClientQueries.IParameterStore;
 using FieldCollection = Data.FieldCollection;
 using Protect_System;
 

@@ -1,5 +1,5 @@
 using System;
-using d3d9f5df1732485dafa3fc5b775ac2cb;
+using ClientQueries;
 using NodeFlags;
 
 namespace Queries

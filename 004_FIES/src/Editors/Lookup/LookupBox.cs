@@ -363,7 +363,7 @@ namespace Editors.Lookup
 			eventArgs.GetSelection().AddRange(
 				base.GetSearchItem().Result);
 
-			((d3d9f5df1732485dafa3fc5b775ac2cb.IParameterStore)eventArgs).Top = 2;
+			((ClientQueries.IParameterStore)eventArgs).Top = 2;
 
 			App.Collections.AccountStateCollection result =
 				eventArgs.Execute();

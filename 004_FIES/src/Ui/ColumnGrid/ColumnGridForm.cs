@@ -8,7 +8,7 @@ using App.Budget.Ui;
 using App.Shortcuts;
 using App.Actions;
 using Protect_System;
-using d3d9f5df1732485dafa3fc5b775ac2cb;
+using ClientQueries;
 
 namespace Ui.ColumnGrid {
     /// <summary>

@@ -1,6 +1,6 @@
 using NodeFlags;
 
-namespace d3d9f5df1732485dafa3fc5b775ac2cb
+namespace ClientQueries
 {
     /// <summary>
     /// A query of the client: the data object it reads, its filter and order; Load runs it on the

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using NodeFlags;
 
-namespace d3d9f5df1732485dafa3fc5b775ac2cb
+namespace ClientQueries
 {
     /// <summary>
     /// A query for the values of some columns of a data object (a list of values rather than of
