@@ -33,7 +33,7 @@ namespace Editors.Create
 
 			Attach(
 				successfulOperationControl,
-				f842c7de407a4499a4b27135b9ee8207.__n27e7fa10180750dd33dc19db.__ne42a32f386751bd8e11442e6);
+				NodeKinds.BindingMode.File);
 
 			this.lookupForm =
 				successfulOperationControl;
@@ -42,7 +42,7 @@ namespace Editors.Create
 
 				Attach(
 					lookupControl1,
-					f842c7de407a4499a4b27135b9ee8207.__n27e7fa10180750dd33dc19db.__nd8208cbf8c42960d8b87a780);
+					NodeKinds.BindingMode.Folder);
 
 				lookupControl =
 					lookupControl1;
@@ -88,19 +88,19 @@ namespace Editors.Create
 					MessageBoxIcon.Question) == DialogResult.OK)
 				{
 
-					f842c7de407a4499a4b27135b9ee8207.__n27e7fa10180750dd33dc19db beanRecord =
-						(f842c7de407a4499a4b27135b9ee8207.__n27e7fa10180750dd33dc19db)(object)
+					DataEntry.DataEntryRecord beanRecord =
+						(DataEntry.DataEntryRecord)(object)
 						NodeInterop.AccountState.CreateInstance(
 						515,
 						true);
 
-					beanRecord.__n8d896d7ff2582e10378fda0b(
+					beanRecord.SetUser(
 						(User)(object)
 						((NodeInterop.AccountState)(User)(object)
 						DefaultValues.GetCurrentAccount()).GetReference()
 						);
 
-					beanRecord.e60dfb272137426eb0fa99b138af2f0b(
+					beanRecord.SetFile(
 						(ResourceRoot.ResourceKeys)(object)
 						this.lookupForm.GetValue()
 						);
@@ -108,16 +108,16 @@ namespace Editors.Create
 					// The second source is optional and is copied only when linked.
 					if (this.lookupControl != null) {
 
-						beanRecord.__n812b6ce4091f60e5c3f57c23(
+						beanRecord.SetFolder(
 							(FourPanelEvents)(object)
 							this.lookupControl.GetValue()
 							);
 					}
 
-					beanRecord.__n056b62031e3a867830379996().SetValue(
+					beanRecord.Code().SetValue(
 						Protect_System.StringTable.ars(955));
 
-					beanRecord.__n23cc236682d1274dcc051ffe().SetValue(
+					beanRecord.Name().SetValue(
 						mboxTitle);
 
 					this.SetAccount(
