@@ -46,17 +46,17 @@ public static class MenuRegistrar
             found = Enumerable.Range(0, keys.Count)
                 .Where(i => keys[i].Key == args.CommandName && (keys[i].Value == null || (name != null && keys[i].Value == name)))
                 .Select(i => handlers[i]).Distinct().ToList();
-        Notify(__nd958ef2be934bf0ed268e77b.__ne8c13ea4ebd4ad4cfa59e08f.Executing, args, context);
+        Notify(CommandEvents.CommandEventKind.Executing, args, context);
         foreach (IMenuHost handler in found)
         {
             handler.ExecuteCommand(args, context);
             if (!args.ContinueProcessing)
                 break;
         }
-        Notify(__nd958ef2be934bf0ed268e77b.__ne8c13ea4ebd4ad4cfa59e08f.Executed, args, context);
+        Notify(CommandEvents.CommandEventKind.Executed, args, context);
     }
 
-    private static void Notify(__nd958ef2be934bf0ed268e77b.__ne8c13ea4ebd4ad4cfa59e08f kind, CommandEventArgs args, CommandContext context)
+    private static void Notify(CommandEvents.CommandEventKind kind, CommandEventArgs args, CommandContext context)
     {
         if (ClientModules.ModuleCatalog.Instance == null)
             return;

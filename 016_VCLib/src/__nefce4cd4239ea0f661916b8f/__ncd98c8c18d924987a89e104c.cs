@@ -8,6 +8,6 @@ namespace __nefce4cd4239ea0f661916b8f
     /// </summary>
     public interface __ncd98c8c18d924987a89e104c
     {
-        void ProcessEvent(__nd958ef2be934bf0ed268e77b.__ne8c13ea4ebd4ad4cfa59e08f kind, CommandEventArgs args, CommandContext context);
+        void ProcessEvent(CommandEvents.CommandEventKind kind, CommandEventArgs args, CommandContext context);
     }
 }

@@ -68,11 +68,11 @@ namespace CALDANIX.Client
             }
         }
 
-        public void ProcessEvent(__nd958ef2be934bf0ed268e77b.__ne8c13ea4ebd4ad4cfa59e08f kind, CommandEventArgs args, CommandContext context)
+        public void ProcessEvent(CommandEvents.CommandEventKind kind, CommandEventArgs args, CommandContext context)
         {
             // Only the default event kind is handled, and only for the same command that
             // __nedbedd16297d86fbfdb27ad8 handles.
-            if (kind == default(__nd958ef2be934bf0ed268e77b.__ne8c13ea4ebd4ad4cfa59e08f))
+            if (kind == default(CommandEvents.CommandEventKind))
             {
                 if (args.GetCommandId() == StringTable.ars(9))
                 {

@@ -1,7 +1,7 @@
-namespace __nd958ef2be934bf0ed268e77b
+namespace CommandEvents
 {
     /// <summary>When a command follower (__nefce4cd4239ea0f661916b8f.__ncd98c8c18d924987a89e104c) is told of a command.</summary>
-    public enum __ne8c13ea4ebd4ad4cfa59e08f
+    public enum CommandEventKind
     {
         /// <summary>Before the command's handlers run.</summary>
         Executing = 0,
