@@ -60,7 +60,7 @@ public static class MenuRegistrar
     {
         if (ClientModules.ModuleCatalog.Instance == null)
             return;
-        foreach (var follower in ClientModules.ModuleCatalog.Instance.Modules.OfType<__nefce4cd4239ea0f661916b8f.__ncd98c8c18d924987a89e104c>().ToList())
+        foreach (var follower in ClientModules.ModuleCatalog.Instance.Modules.OfType<CommandFollowers.ICommandFollower>().ToList())
             follower.ProcessEvent(kind, args, context);
     }
 }

@@ -8,7 +8,7 @@ using Contexts;
 
 namespace CALDANIX.Client
 {
-    internal class SupervisorClientModule : ClientModuleBase, IClientModule, __nefce4cd4239ea0f661916b8f.__ncd98c8c18d924987a89e104c, ILpuModule
+    internal class SupervisorClientModule : ClientModuleBase, IClientModule, CommandFollowers.ICommandFollower, ILpuModule
     {
         internal static bool IsRegistered
         {
