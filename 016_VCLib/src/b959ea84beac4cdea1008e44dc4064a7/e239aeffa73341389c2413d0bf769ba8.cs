@@ -4,5 +4,5 @@ namespace b959ea84beac4cdea1008e44dc4064a7
     /// Handles a lookup box's Resolving event: the handler may give the filter the typed text is
     /// looked up with.
     /// </summary>
-    public delegate void e239aeffa73341389c2413d0bf769ba8(object sender, __nf87f53a98b6626e6df5f6c2c.e0db15238c8143efa51c01810f9b250d e);
+    public delegate void e239aeffa73341389c2413d0bf769ba8(object sender, LookupEvents.ResolvingEventArgs e);
 }

@@ -296,7 +296,7 @@ namespace Editors.Lookup
 
 			if (Resolving != null) {
 
-				__nf87f53a98b6626e6df5f6c2c.e0db15238c8143efa51c01810f9b250d e = new __nf87f53a98b6626e6df5f6c2c.e0db15238c8143efa51c01810f9b250d(
+				LookupEvents.ResolvingEventArgs e = new LookupEvents.ResolvingEventArgs(
 					base.afd1d5bb461745ffad5f06d874a9f67f());
 
 				Resolving(
@@ -304,7 +304,7 @@ namespace Editors.Lookup
 					e);
 
 				if (directLookup ||
-					e.c0bf336e0ed84d5e9ca4dd3e73807063() == null) {
+					e.GetFilter() == null) {
 
 					CompleteLookup();
 				}
@@ -331,11 +331,11 @@ namespace Editors.Lookup
 		/// window. Zero or any other count passes null as the new selection.
 		/// </summary>
 		private void LookupWithFilter(
-			__nf87f53a98b6626e6df5f6c2c.e0db15238c8143efa51c01810f9b250d e)
+			LookupEvents.ResolvingEventArgs e)
 		{
 
 			FilterBuilder filter =
-				e.c0bf336e0ed84d5e9ca4dd3e73807063();
+				e.GetFilter();
 
 			// This adds to the builder the Resolving handler returned, so the handler's object is
 			// changed.
@@ -385,7 +385,7 @@ namespace Editors.Lookup
 						this.__nd0265044761e4ab6fd2d2272();
 
 					((IMenuCommandInfo)newItem).Caption =
-						e.__n6969f5a3919eaea31abfec3b();
+						e.GetCaption();
 
 					newItem.Context = filter;
 
