@@ -40,7 +40,7 @@ namespace Editors.Lookup
 
 		public event EventHandler Searched;
 
-		public event b959ea84beac4cdea1008e44dc4064a7.e239aeffa73341389c2413d0bf769ba8 Resolving;
+		public event LookupHandlers.ResolvingEventHandler Resolving;
 
 		#endregion
 

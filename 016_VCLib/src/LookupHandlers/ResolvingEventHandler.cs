@@ -1,8 +1,8 @@
-namespace b959ea84beac4cdea1008e44dc4064a7
+namespace LookupHandlers
 {
     /// <summary>
     /// Handles a lookup box's Resolving event: the handler may give the filter the typed text is
     /// looked up with.
     /// </summary>
-    public delegate void e239aeffa73341389c2413d0bf769ba8(object sender, LookupEvents.ResolvingEventArgs e);
+    public delegate void ResolvingEventHandler(object sender, LookupEvents.ResolvingEventArgs e);
 }
