@@ -52,12 +52,12 @@ public class MonthEditor : UserControl, App.Hosting.IHostEditor, ControlItem
     }
 
     /// <summary>The edit box and the button are laid out in the editor itself: it is both containers.</summary>
-    Control App.Hosting.IHostEditor.__n4bcd179041c0f200678fc9c5
+    Control App.Hosting.IHostEditor.LayoutContainer
     {
         get { return this; }
     }
 
-    Control App.Hosting.IHostEditor.a4ff46488b6f4559a04f36952673dcae
+    Control App.Hosting.IHostEditor.SecondLayoutContainer
     {
         get { return this; }
     }

@@ -79,12 +79,12 @@ namespace Transliteration
 
         private void InitializeComponent()
         {
-            ((IHostEditor)this).__n4bcd179041c0f200678fc9c5.SuspendLayout();
-            ((IHostEditor)this).a4ff46488b6f4559a04f36952673dcae.SuspendLayout();
+            ((IHostEditor)this).LayoutContainer.SuspendLayout();
+            ((IHostEditor)this).SecondLayoutContainer.SuspendLayout();
             SuspendLayout();
             Name = StringTable.ars(194);
-            ((IHostEditor)this).__n4bcd179041c0f200678fc9c5.ResumeLayout(false);
-            ((IHostEditor)this).a4ff46488b6f4559a04f36952673dcae.ResumeLayout(false);
+            ((IHostEditor)this).LayoutContainer.ResumeLayout(false);
+            ((IHostEditor)this).SecondLayoutContainer.ResumeLayout(false);
             ResumeLayout(false);
         }
     }
