@@ -109,7 +109,7 @@ namespace Editors.Lookup
 
 			try {
 
-				if (!__n1d6794ea9658d8a3798681c0()) {
+				if (!IsShowing) {
 
 					MonthEditor fromControl =
 						(MonthEditor)sender;
@@ -297,7 +297,7 @@ namespace Editors.Lookup
 			if (Resolving != null) {
 
 				LookupEvents.ResolvingEventArgs e = new LookupEvents.ResolvingEventArgs(
-					base.afd1d5bb461745ffad5f06d874a9f67f());
+					base.GetText());
 
 				Resolving(
 					this,
@@ -346,13 +346,13 @@ namespace Editors.Lookup
 			}
 
 			EntityQuery eventArgs = new EntityQuery(
-				this.__nd0265044761e4ab6fd2d2272(),
+				this.GetDataName(),
 				filter);
 
-			if (base.b093150ff98e4d9a87f96e2ba02a50ba() != null) {
+			if (base.GetDisplayKey() != null) {
 
 				eventArgs.GetSelection().Add(
-					base.b093150ff98e4d9a87f96e2ba02a50ba());
+					base.GetDisplayKey());
 			}
 			else {
 
@@ -382,7 +382,7 @@ namespace Editors.Lookup
 					ChoiceItem newItem = new ChoiceItem();
 
 					((IMenuCommandInfo)newItem).Name =
-						this.__nd0265044761e4ab6fd2d2272();
+						this.GetDataName();
 
 					((IMenuCommandInfo)newItem).Caption =
 						e.GetCaption();

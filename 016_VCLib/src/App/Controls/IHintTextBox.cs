@@ -149,30 +149,6 @@ namespace App.Controls
             return result;
         }
 
-        /// <summary>True while the box shows its value rather than what the user typed.</summary>
-        protected bool __n1d6794ea9658d8a3798681c0()
-        {
-            return IsShowing;
-        }
-
-        /// <summary>The data object the records are picked from.</summary>
-        protected string __nd0265044761e4ab6fd2d2272()
-        {
-            return GetDataName();
-        }
-
-        /// <summary>The display column (null: none set).</summary>
-        protected ArgumentValue b093150ff98e4d9a87f96e2ba02a50ba()
-        {
-            return GetDisplayKey();
-        }
-
-        /// <summary>The text typed into the box.</summary>
-        protected string afd1d5bb461745ffad5f06d874a9f67f()
-        {
-            return GetText();
-        }
-
         #endregion
     }
 }
