@@ -8,7 +8,7 @@ namespace Editors.Input
 	/// </summary>
 	public class NavigableTextBox
 	:
-		__n5d91e2da4d12462381fdb6bc.bc085f7fbb0649799ad14ff776325a41,
+		SectionTextBoxes.SectionTextBox,
 		INavigableControl
 	{
 
