@@ -15,7 +15,7 @@ namespace Editors.Masked
 	/// </summary>
 	public class SelectOnFocusMaskedBox
 	:
-		e649c98c1dee4f069377c1c5f218b0b8.__n9a01aec42de5c51cede7e759,
+		SectionMaskedBoxes.SectionMaskedTextBox,
 		INavigableControl
 	{
 
