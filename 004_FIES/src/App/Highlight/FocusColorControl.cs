@@ -6,7 +6,7 @@ namespace App.Highlight
     /// <summary>
     /// Represents a text box with focus backcolor style.
     /// </summary>
-    public class FocusColorControl : __nc05ea513df761e0bebe3adbc
+    public class FocusColorControl : HighlightTextBox
     {
         private System.Drawing.Color normalBackColor;
         private System.Drawing.Color focusBackColor;
