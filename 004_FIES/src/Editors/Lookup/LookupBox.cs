@@ -40,7 +40,7 @@ namespace Editors.Lookup
 
 		public event EventHandler Searched;
 
-		public event b959ea84beac4cdea1008e44dc4064a7.e239aeffa73341389c2413d0bf769ba8 Resolving;
+		public event LookupHandlers.ResolvingEventHandler Resolving;
 
 		#endregion
 
@@ -109,7 +109,7 @@ namespace Editors.Lookup
 
 			try {
 
-				if (!__n1d6794ea9658d8a3798681c0()) {
+				if (!IsShowing) {
 
 					MonthEditor fromControl =
 						(MonthEditor)sender;
@@ -296,15 +296,15 @@ namespace Editors.Lookup
 
 			if (Resolving != null) {
 
-				__nf87f53a98b6626e6df5f6c2c.e0db15238c8143efa51c01810f9b250d e = new __nf87f53a98b6626e6df5f6c2c.e0db15238c8143efa51c01810f9b250d(
-					base.afd1d5bb461745ffad5f06d874a9f67f());
+				LookupEvents.ResolvingEventArgs e = new LookupEvents.ResolvingEventArgs(
+					base.GetText());
 
 				Resolving(
 					this,
 					e);
 
 				if (directLookup ||
-					e.c0bf336e0ed84d5e9ca4dd3e73807063() == null) {
+					e.GetFilter() == null) {
 
 					CompleteLookup();
 				}
@@ -331,11 +331,11 @@ namespace Editors.Lookup
 		/// window. Zero or any other count passes null as the new selection.
 		/// </summary>
 		private void LookupWithFilter(
-			__nf87f53a98b6626e6df5f6c2c.e0db15238c8143efa51c01810f9b250d e)
+			LookupEvents.ResolvingEventArgs e)
 		{
 
 			FilterBuilder filter =
-				e.c0bf336e0ed84d5e9ca4dd3e73807063();
+				e.GetFilter();
 
 			// This adds to the builder the Resolving handler returned, so the handler's object is
 			// changed.
@@ -346,13 +346,13 @@ namespace Editors.Lookup
 			}
 
 			EntityQuery eventArgs = new EntityQuery(
-				this.__nd0265044761e4ab6fd2d2272(),
+				this.GetDataName(),
 				filter);
 
-			if (base.b093150ff98e4d9a87f96e2ba02a50ba() != null) {
+			if (base.GetDisplayKey() != null) {
 
 				eventArgs.GetSelection().Add(
-					base.b093150ff98e4d9a87f96e2ba02a50ba());
+					base.GetDisplayKey());
 			}
 			else {
 
@@ -363,7 +363,7 @@ namespace Editors.Lookup
 			eventArgs.GetSelection().AddRange(
 				base.GetSearchItem().Result);
 
-			((d3d9f5df1732485dafa3fc5b775ac2cb.IParameterStore)eventArgs).Top = 2;
+			((ClientQueries.IParameterStore)eventArgs).Top = 2;
 
 			App.Collections.AccountStateCollection result =
 				eventArgs.Execute();
@@ -382,10 +382,10 @@ namespace Editors.Lookup
 					ChoiceItem newItem = new ChoiceItem();
 
 					((IMenuCommandInfo)newItem).Name =
-						this.__nd0265044761e4ab6fd2d2272();
+						this.GetDataName();
 
 					((IMenuCommandInfo)newItem).Caption =
-						e.__n6969f5a3919eaea31abfec3b();
+						e.GetCaption();
 
 					newItem.Context = filter;
 
