@@ -6,7 +6,7 @@ namespace App.Highlight
     /// <summary>
     /// Represents a text box with focus backcolor style.
     /// </summary>
-    public class FocusColorControl : HighlightTextBox
+    public class FocusColorControl : System.Windows.Forms.TextBox
     {
         private System.Drawing.Color normalBackColor;
         private System.Drawing.Color focusBackColor;

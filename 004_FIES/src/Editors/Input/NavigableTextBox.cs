@@ -8,7 +8,7 @@ namespace Editors.Input
 	/// </summary>
 	public class NavigableTextBox
 	:
-		SectionTextBoxes.SectionTextBox,
+		System.Windows.Forms.TextBox,
 		INavigableControl
 	{
 

@@ -15,7 +15,7 @@ namespace Editors.Masked
 	/// </summary>
 	public class SelectOnFocusMaskedBox
 	:
-		SectionMaskedBoxes.SectionMaskedTextBox,
+		System.Windows.Forms.MaskedTextBox,
 		INavigableControl
 	{
 

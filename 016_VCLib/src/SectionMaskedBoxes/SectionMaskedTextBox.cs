@@ -1,9 +1,0 @@
-namespace SectionMaskedBoxes
-{
-    /// <summary>
-    /// The masked text box the section editors (Editors.Masked.SelectOnFocusMaskedBox) build on.
-    /// </summary>
-    public class SectionMaskedTextBox : System.Windows.Forms.MaskedTextBox
-    {
-    }
-}
