@@ -71,7 +71,7 @@ namespace CALDANIX.Client
         public void ProcessEvent(CommandEvents.CommandEventKind kind, CommandEventArgs args, CommandContext context)
         {
             // Only the default event kind is handled, and only for the same command that
-            // __nedbedd16297d86fbfdb27ad8 handles.
+            // ExecuteCommand handles.
             if (kind == default(CommandEvents.CommandEventKind))
             {
                 if (args.GetCommandId() == StringTable.ars(9))
