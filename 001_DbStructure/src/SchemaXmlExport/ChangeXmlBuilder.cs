@@ -13,7 +13,7 @@ using Metadata.Catalog;
 using Metadata.Model;
 using Migrations.Tables;
 using Migrations.Constraints;
-using fb7c07d7c8ea94e69b5b1e7a010c9f475;
+using DbStructure.Tables;
 
 namespace SchemaXmlExport
 {

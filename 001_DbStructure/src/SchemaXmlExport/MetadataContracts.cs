@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using fb7c07d7c8ea94e69b5b1e7a010c9f475;
+using DbStructure.Tables;
 
 namespace SchemaXmlExport
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SchemaXmlExport;
-using fb7c07d7c8ea94e69b5b1e7a010c9f475;
+using DbStructure.Tables;
 
 namespace DataObjects
 {

@@ -165,11 +165,11 @@ namespace Metadata.Model
         /// Получает описание таблицы
         /// </summary>
         /// <param name="key">Объект разбора SQL</param>
-        public IndexStorage FindTable(fb7c07d7c8ea94e69b5b1e7a010c9f475.TableKey key)
+        public IndexStorage FindTable(DbStructure.Tables.TableKey key)
         {
             return FindTableByName(key.Name);
         }
-        public IndexStorage GetOrAddTable(fb7c07d7c8ea94e69b5b1e7a010c9f475.TableKey key)
+        public IndexStorage GetOrAddTable(DbStructure.Tables.TableKey key)
         {
             IndexStorage table;
             // Looks up by key.Name, but a new table is built from key.ShortName and key.Dbo and

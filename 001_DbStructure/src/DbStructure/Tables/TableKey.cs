@@ -1,4 +1,4 @@
-namespace fb7c07d7c8ea94e69b5b1e7a010c9f475
+namespace DbStructure.Tables
 {
     /// <summary>
     /// A table or view of the database: its schema (Dbo) and its name without the schema.
