@@ -44,37 +44,37 @@ namespace Browser
 
         protected override void BindControls()
         {
-            pageSizeBox.Bind((BindingMode)FileRecord.PageSizeKey);
-            RegisterControl((ControlItem)pageSizeBox);
+            pageSizeBox.Bind(FileRecord.PageSizeKey);
+            RegisterControl(pageSizeBox);
 
-            searchBox.Bind((BindingMode)FileRecord.SearchKey);
-            RegisterControl((ControlItem)searchBox);
+            searchBox.Bind(FileRecord.SearchKey);
+            RegisterControl(searchBox);
 
-            optionCheck.Bind((BindingMode)FileRecord.OptionKey);
-            RegisterControl((ControlItem)optionCheck);
+            optionCheck.Bind(FileRecord.OptionKey);
+            RegisterControl(optionCheck);
 
-            categoryBox.Bind((BindingMode)FileRecord.CategoryKey);
-            RegisterControl((ControlItem)categoryBox);
+            categoryBox.Bind(FileRecord.CategoryKey);
+            RegisterControl(categoryBox);
 
-            ((ITextEditor)formPanel).Bind((BindingMode)FileRecord.FormKey);
-            RegisterControl((ControlItem)formPanel);
+            ((ITextEditor)formPanel).Bind(FileRecord.FormKey);
+            RegisterControl(formPanel);
 
-            filterBox.Bind((BindingMode)FileRecord.FilterKey);
-            RegisterControl((ControlItem)filterBox);
+            filterBox.Bind(FileRecord.FilterKey);
+            RegisterControl(filterBox);
 
-            ((IRecordList)itemList).SetSource(new ArgumentList((BindingMode)FileRecord.LinesKey));
+            ((IRecordList)itemList).SetSource(new ArgumentList(FileRecord.LinesKey));
             // The list gets two indexes, one on the account title reached through each line's
             // account and one on the line name.
             IndexProvider indexes = new IndexProvider();
             indexes.Add(new ArgumentList(new ArgumentValue[] { LineItem.AccountKey, Account.TitleKey }));
-            indexes.Add(new ArgumentList((BindingMode)LineItem.NameKey));
+            indexes.Add(new ArgumentList(LineItem.NameKey));
             ((IRecordList)itemList).Indexes = indexes;
             ((IRecordList)itemList).SetFirstLink(firstLink);
             ((IRecordList)itemList).SetLastLink(lastLink);
-            RegisterControl((ControlItem)itemList);
+            RegisterControl(itemList);
 
-            dateBox.Bind((BindingMode)FileRecord.DateKey);
-            RegisterControl((ControlItem)dateBox);
+            dateBox.Bind(FileRecord.DateKey);
+            RegisterControl(dateBox);
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace Browser
                 ((IMenuCommandInfo)picker).Caption = StringTable.Get(57);
                 picker.IsModal = true;
                 picker.MultiSelect = false;
-                picker.Result = new BindingResult((BindingMode)Account.ListKey);
+                picker.Result = new BindingResult(Account.ListKey);
                 Account account = WindowManager.ShowPicker(picker) as Account;
                 // If the account picker is cancelled, nothing is added and e.Handled stays unset.
                 if (account != null)
@@ -114,10 +114,10 @@ namespace Browser
                     if (MessageBox.Show(StringTable.Get(275), StringTable.Get(276), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
                         ChoiceItem statePicker = new ChoiceItem();
-                        ((IMenuCommandInfo)statePicker).Caption = AccountState.FromKind((int)((AccountState)account.GetState()).GetKind()).GetTitle();
+                        ((IMenuCommandInfo)statePicker).Caption = AccountState.FromKind(account.GetState().GetKind()).GetTitle();
                         statePicker.IsModal = true;
                         statePicker.MultiSelect = true;
-                        statePicker.Result = new BindingResult((BindingMode)AccountState.ChildrenKey);
+                        statePicker.Result = new BindingResult(AccountState.ChildrenKey);
                         SelectionCollection states = WindowManager.ShowMultiPicker(statePicker, statePicker.Result);
                         // A cancelled entry picker adds no lines, but the list is still rebuilt,
                         // the change is still signalled and the event is still marked handled.
@@ -126,7 +126,7 @@ namespace Browser
                             foreach (AccountState state in states)
                             {
                                 line = (LineItem)Record.GetLines().AddNew();
-                                line.SetAccount((Account)((AccountState)account).GetAccount());
+                                line.SetAccount((Account)account.GetAccount());
                                 line.Name().SetValue(state.GetName());
                                 line.Amount().SetValue(state.GetAmount());
                             }
@@ -135,7 +135,7 @@ namespace Browser
                     else
                     {
                         line = (LineItem)Record.GetLines().AddNew();
-                        line.SetAccount((Account)((AccountState)account).GetAccount());
+                        line.SetAccount((Account)account.GetAccount());
                     }
                     ((IRecordList)itemList).ClearItems();
                     ((IRecordList)itemList).RefreshState();
@@ -195,52 +195,52 @@ namespace Browser
             statusLabel.TabIndex = 67;
             statusLabel.Text = StringTable.Get(278);
             categoryBox.SetAutoLoad(true);
-            ((System.Windows.Forms.ComboBox)categoryBox).DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            ((System.Windows.Forms.ListControl)categoryBox).FormattingEnabled = true;
-            ((System.Windows.Forms.Control)categoryBox).Location = new System.Drawing.Point(181, 111);
-            ((System.Windows.Forms.Control)categoryBox).Name = StringTable.Get(279);
-            ((System.Windows.Forms.Control)categoryBox).Size = new System.Drawing.Size(205, 21);
-            ((System.Windows.Forms.Control)categoryBox).TabIndex = 65;
+            categoryBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            categoryBox.FormattingEnabled = true;
+            categoryBox.Location = new System.Drawing.Point(181, 111);
+            categoryBox.Name = StringTable.Get(279);
+            categoryBox.Size = new System.Drawing.Size(205, 21);
+            categoryBox.TabIndex = 65;
             categoryBox.AddSelectionChanged(new System.EventHandler(CategoryBox_SelectionChanged));
-            ((System.Windows.Forms.Control)pageSizeBox).Location = new System.Drawing.Point(181, 12);
+            pageSizeBox.Location = new System.Drawing.Point(181, 12);
             pageSizeBox.SetMaximum(new decimal(new int[] { 100, 0, 0, 0 }));
             pageSizeBox.SetMinimum(new decimal(new int[] { 0, 0, 0, 0 }));
-            ((System.Windows.Forms.Control)pageSizeBox).Name = StringTable.Get(280);
-            ((System.Windows.Forms.Control)pageSizeBox).Size = new System.Drawing.Size(76, 20);
-            ((System.Windows.Forms.Control)pageSizeBox).TabIndex = 64;
+            pageSizeBox.Name = StringTable.Get(280);
+            pageSizeBox.Size = new System.Drawing.Size(76, 20);
+            pageSizeBox.TabIndex = 64;
             pageSizeLabel.AutoSize = true;
             pageSizeLabel.Location = new System.Drawing.Point(10, 15);
             pageSizeLabel.Name = StringTable.Get(240);
             pageSizeLabel.Size = new System.Drawing.Size(51, 13);
             pageSizeLabel.TabIndex = 63;
             pageSizeLabel.Text = StringTable.Get(281);
-            ((System.Windows.Forms.Control)optionCheck).AutoSize = true;
-            ((System.Windows.Forms.Control)optionCheck).Location = new System.Drawing.Point(181, 88);
-            ((System.Windows.Forms.Control)optionCheck).Name = StringTable.Get(282);
-            ((System.Windows.Forms.Control)optionCheck).Size = new System.Drawing.Size(144, 17);
-            ((System.Windows.Forms.Control)optionCheck).TabIndex = 62;
-            ((System.Windows.Forms.Control)optionCheck).Text = StringTable.Get(283);
-            ((System.Windows.Forms.ButtonBase)optionCheck).UseVisualStyleBackColor = true;
-            ((System.Windows.Forms.Control)searchBox).Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
-            ((System.Windows.Forms.Control)searchBox).Location = new System.Drawing.Point(181, 38);
-            ((System.Windows.Forms.Control)searchBox).Name = StringTable.Get(284);
-            ((System.Windows.Forms.Control)searchBox).Size = new System.Drawing.Size(409, 20);
-            ((System.Windows.Forms.Control)searchBox).TabIndex = 60;
+            optionCheck.AutoSize = true;
+            optionCheck.Location = new System.Drawing.Point(181, 88);
+            optionCheck.Name = StringTable.Get(282);
+            optionCheck.Size = new System.Drawing.Size(144, 17);
+            optionCheck.TabIndex = 62;
+            optionCheck.Text = StringTable.Get(283);
+            optionCheck.UseVisualStyleBackColor = true;
+            searchBox.Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
+            searchBox.Location = new System.Drawing.Point(181, 38);
+            searchBox.Name = StringTable.Get(284);
+            searchBox.Size = new System.Drawing.Size(409, 20);
+            searchBox.TabIndex = 60;
             searchLabel.AutoSize = true;
             searchLabel.Location = new System.Drawing.Point(10, 41);
             searchLabel.Name = StringTable.Get(237);
             searchLabel.Size = new System.Drawing.Size(141, 13);
             searchLabel.TabIndex = 61;
             searchLabel.Text = StringTable.Get(285);
-            ((System.Windows.Forms.ScrollableControl)formPanel).AutoScroll = true;
-            ((System.Windows.Forms.Control)formPanel).Dock = System.Windows.Forms.DockStyle.Top;
-            ((ITextEditor)formPanel).SetPlaceholder((string)null);
+            formPanel.AutoScroll = true;
+            formPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            ((ITextEditor)formPanel).SetPlaceholder(null);
             ((ITextEditor)formPanel).SetEnabled(true);
-            ((System.Windows.Forms.Control)formPanel).Location = new System.Drawing.Point(3, 3);
-            ((System.Windows.Forms.Control)formPanel).Name = StringTable.Get(286);
+            formPanel.Location = new System.Drawing.Point(3, 3);
+            formPanel.Name = StringTable.Get(286);
             ((IWordWrap)formPanel).SetWordWrap(false);
-            ((System.Windows.Forms.Control)formPanel).Size = new System.Drawing.Size(560, 256);
-            ((System.Windows.Forms.Control)formPanel).TabIndex = 68;
+            formPanel.Size = new System.Drawing.Size(560, 256);
+            formPanel.TabIndex = 68;
             tabs.Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right;
             tabs.Controls.Add(formTab);
             tabs.Controls.Add(listTab);
@@ -284,38 +284,38 @@ namespace Browser
             lastLink.TabStop = true;
             lastLink.Text = StringTable.Get(272);
             ((IRecordList)itemList).SetAllowDelete(false);
-            ((System.Windows.Forms.Control)itemList).Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right;
-            ((System.Windows.Forms.Control)itemList).BackColor = System.Drawing.SystemColors.Info;
+            itemList.Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right;
+            itemList.BackColor = System.Drawing.SystemColors.Info;
             ((IRecordList)itemList).SetAllowEdit(false);
-            ((System.Windows.Forms.ListView)itemList).Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { nameColumn, valueColumn });
+            itemList.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { nameColumn, valueColumn });
             itemList.SetAlternateColor(System.Drawing.SystemColors.Info);
-            ((System.Windows.Forms.Control)itemList).Font = new System.Drawing.Font(StringTable.Get(205), 8.25f);
+            itemList.Font = new System.Drawing.Font(StringTable.Get(205), 8.25f);
             ((IRecordList)itemList).SetEmptyText(StringTable.Get(102));
-            ((System.Windows.Forms.ListView)itemList).FullRowSelect = true;
-            ((System.Windows.Forms.ListView)itemList).GridLines = true;
-            ((System.Windows.Forms.ListView)itemList).HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
-            ((System.Windows.Forms.ListView)itemList).HideSelection = false;
-            ((System.Windows.Forms.Control)itemList).Location = new System.Drawing.Point(6, 23);
-            ((System.Windows.Forms.ListView)itemList).MultiSelect = false;
-            ((System.Windows.Forms.Control)itemList).Name = StringTable.Get(294);
-            ((IRecordList)itemList).SetFilterState((AccountState)null);
-            ((System.Windows.Forms.ListView)itemList).ShowItemToolTips = true;
-            ((System.Windows.Forms.Control)itemList).Size = new System.Drawing.Size(515, 208);
-            ((IRecordList)itemList).SetGroupField((string)null);
-            ((System.Windows.Forms.Control)itemList).TabIndex = 8;
-            ((System.Windows.Forms.ListView)itemList).UseCompatibleStateImageBehavior = false;
-            ((System.Windows.Forms.ListView)itemList).View = System.Windows.Forms.View.Details;
-            ((IRecordList)itemList).SetNavigation((NavigationContext)null);
+            itemList.FullRowSelect = true;
+            itemList.GridLines = true;
+            itemList.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
+            itemList.HideSelection = false;
+            itemList.Location = new System.Drawing.Point(6, 23);
+            itemList.MultiSelect = false;
+            itemList.Name = StringTable.Get(294);
+            ((IRecordList)itemList).SetFilterState(null);
+            itemList.ShowItemToolTips = true;
+            itemList.Size = new System.Drawing.Size(515, 208);
+            ((IRecordList)itemList).SetGroupField(null);
+            itemList.TabIndex = 8;
+            itemList.UseCompatibleStateImageBehavior = false;
+            itemList.View = System.Windows.Forms.View.Details;
+            ((IRecordList)itemList).SetNavigation(null);
             ((IRecordList)itemList).AddItemAdding(new ItemAddingEventHandler(ItemList_ItemAdding));
             nameColumn.Text = StringTable.Get(295);
             nameColumn.Width = 300;
             valueColumn.Text = StringTable.Get(296);
             valueColumn.Width = 200;
-            ((System.Windows.Forms.Control)filterBox).Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
-            ((System.Windows.Forms.Control)filterBox).Location = new System.Drawing.Point(181, 62);
-            ((System.Windows.Forms.Control)filterBox).Name = StringTable.Get(297);
-            ((System.Windows.Forms.Control)filterBox).Size = new System.Drawing.Size(409, 20);
-            ((System.Windows.Forms.Control)filterBox).TabIndex = 70;
+            filterBox.Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
+            filterBox.Location = new System.Drawing.Point(181, 62);
+            filterBox.Name = StringTable.Get(297);
+            filterBox.Size = new System.Drawing.Size(409, 20);
+            filterBox.TabIndex = 70;
             filterLabel.AutoSize = true;
             filterLabel.Location = new System.Drawing.Point(10, 65);
             filterLabel.Name = StringTable.Get(230);
@@ -328,23 +328,23 @@ namespace Browser
             countLabel.Size = new System.Drawing.Size(94, 13);
             countLabel.TabIndex = 72;
             countLabel.Text = StringTable.Get(299);
-            ((System.Windows.Forms.Control)dateBox).Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
-            ((System.Windows.Forms.Control)dateBox).Location = new System.Drawing.Point(365, 12);
-            ((System.Windows.Forms.Control)dateBox).Name = StringTable.Get(300);
-            ((System.Windows.Forms.Control)dateBox).Size = new System.Drawing.Size(225, 20);
-            ((System.Windows.Forms.Control)dateBox).TabIndex = 73;
+            dateBox.Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
+            dateBox.Location = new System.Drawing.Point(365, 12);
+            dateBox.Name = StringTable.Get(300);
+            dateBox.Size = new System.Drawing.Size(225, 20);
+            dateBox.TabIndex = 73;
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            base.Controls.Add((System.Windows.Forms.Control)dateBox);
+            base.Controls.Add(dateBox);
             base.Controls.Add(countLabel);
-            base.Controls.Add((System.Windows.Forms.Control)filterBox);
+            base.Controls.Add(filterBox);
             base.Controls.Add(filterLabel);
             base.Controls.Add(tabs);
             base.Controls.Add(statusLabel);
-            base.Controls.Add((System.Windows.Forms.Control)categoryBox);
-            base.Controls.Add((System.Windows.Forms.Control)pageSizeBox);
+            base.Controls.Add(categoryBox);
+            base.Controls.Add(pageSizeBox);
             base.Controls.Add(pageSizeLabel);
-            base.Controls.Add((System.Windows.Forms.Control)optionCheck);
-            base.Controls.Add((System.Windows.Forms.Control)searchBox);
+            base.Controls.Add(optionCheck);
+            base.Controls.Add(searchBox);
             base.Controls.Add(searchLabel);
             base.SetDockMode(DockMode.None);
             base.SetSizeMode(SizeMode.None);
