@@ -47,70 +47,70 @@ namespace ItemAllocation
     /// </summary>
     protected override void BindControls ()
     {
-      nameTextBox.SetValidationException((BindingMode) ColumnKind.BSName);
+      nameTextBox.SetValidationException(ColumnKind.BSName);
       BindModel(nameTextBox);
 
-      shortNameTextBox.SetValidationException((BindingMode) ColumnKind.BSShortName);
+      shortNameTextBox.SetValidationException(ColumnKind.BSShortName);
       BindModel(shortNameTextBox);
 
-      fullNameTextBox.SetValidationException((BindingMode) ColumnKind.BSFullName);
+      fullNameTextBox.SetValidationException(ColumnKind.BSFullName);
       BindModel(fullNameTextBox);
 
-      arabicFullNameTextBox.SetValidationException((BindingMode) ColumnKind.BSArabicFullName);
+      arabicFullNameTextBox.SetValidationException(ColumnKind.BSArabicFullName);
       BindModel(arabicFullNameTextBox);
 
-      arabicShortNameTextBox.SetValidationException((BindingMode) ColumnKind.BSArabicShortName);
+      arabicShortNameTextBox.SetValidationException(ColumnKind.BSArabicShortName);
       BindModel(arabicShortNameTextBox);
 
-      dashTextBox.SetValidationException((BindingMode) ColumnKind.BSDash);
+      dashTextBox.SetValidationException(ColumnKind.BSDash);
       BindModel(dashTextBox);
 
-      bankAccountNameTextBox.SetValidationException((BindingMode) ColumnKind.BSBankAccountName);
+      bankAccountNameTextBox.SetValidationException(ColumnKind.BSBankAccountName);
       BindModel(bankAccountNameTextBox);
 
-      ibanTextBox.SetValidationException((BindingMode) ColumnKind.BSIBAN);
+      ibanTextBox.SetValidationException(ColumnKind.BSIBAN);
       BindModel(ibanTextBox);
 
-      orgNumberLookupBox.SetValidationException((BindingMode) ColumnKind.BSOrgNumber);
+      orgNumberLookupBox.SetValidationException(ColumnKind.BSOrgNumber);
       BindModel(orgNumberLookupBox);
 
-      licenseNumberLookupBox.SetValidationException((BindingMode) ColumnKind.BSLicenseNumber);
+      licenseNumberLookupBox.SetValidationException(ColumnKind.BSLicenseNumber);
       BindModel(licenseNumberLookupBox);
 
-      categoryComboBox.SetValidationException((BindingMode) ColumnKind.BSCO);
+      categoryComboBox.SetValidationException(ColumnKind.BSCO);
       BindModel(categoryComboBox);
 
-      positionTitleTextBox.SetValidationException((BindingMode) ColumnKind.BSPositionTitle);
+      positionTitleTextBox.SetValidationException(ColumnKind.BSPositionTitle);
       BindModel(positionTitleTextBox);
 
-      approvedByTextBox.SetValidationException((BindingMode) ColumnKind.BSApprovedBy);
+      approvedByTextBox.SetValidationException(ColumnKind.BSApprovedBy);
       BindModel(approvedByTextBox);
 
-      executedByTextBox.SetValidationException((BindingMode) ColumnKind.BSExecutedBy);
+      executedByTextBox.SetValidationException(ColumnKind.BSExecutedBy);
       BindModel(executedByTextBox);
 
-      upperUnitTextBox.SetValidationException((BindingMode) ColumnKind.BSUpperUnit);
+      upperUnitTextBox.SetValidationException(ColumnKind.BSUpperUnit);
       BindModel(upperUnitTextBox);
 
-      arabicFolderLookupBox.SetValidationException((BindingMode) ColumnKind.BSArabicFolderName);
+      arabicFolderLookupBox.SetValidationException(ColumnKind.BSArabicFolderName);
       BindModel(arabicFolderLookupBox);
 
-      latinFolderTextBox.SetValidationException((BindingMode) ColumnKind.BSLatinFolderName);
+      latinFolderTextBox.SetValidationException(ColumnKind.BSLatinFolderName);
       BindModel(latinFolderTextBox);
 
-      maleWordTextBox.SetValidationException((BindingMode) ColumnKind.BSMaleWord);
+      maleWordTextBox.SetValidationException(ColumnKind.BSMaleWord);
       BindModel(maleWordTextBox);
 
-      femaleWordTextBox.SetValidationException((BindingMode) ColumnKind.BSFemaleWord);
+      femaleWordTextBox.SetValidationException(ColumnKind.BSFemaleWord);
       BindModel(femaleWordTextBox);
 
-      locationTextBox.SetValidationException((BindingMode) ColumnKind.BSLocation);
+      locationTextBox.SetValidationException(ColumnKind.BSLocation);
       BindModel(locationTextBox);
 
-      addressTextBox.SetValidationException((BindingMode) ColumnKind.BSAddress);
+      addressTextBox.SetValidationException(ColumnKind.BSAddress);
       BindModel(addressTextBox);
 
-      arabicAddressTextBox.SetValidationException((BindingMode) ColumnKind.BSArabicAddress);
+      arabicAddressTextBox.SetValidationException(ColumnKind.BSArabicAddress);
       BindModel(arabicAddressTextBox);
 
       startDatePicker.SetValidationException(ColumnKind.BSStartDate);
@@ -119,7 +119,7 @@ namespace ItemAllocation
       taxDatePicker.SetValidationException(ColumnKind.BSTaxDate);
       BindModel(taxDatePicker);
 
-      arabicBankNameTextBox.SetValidationException((BindingMode) ColumnKind.BSArabicBankName);
+      arabicBankNameTextBox.SetValidationException(ColumnKind.BSArabicBankName);
       BindModel(arabicBankNameTextBox);
 
       wadDatePicker.SetValidationException(ColumnKind.BSWadDate);
@@ -128,53 +128,53 @@ namespace ItemAllocation
       swiftDatePicker.SetValidationException(ColumnKind.BSSwiftDate);
       BindModel(swiftDatePicker);
 
-      descriptionsListView.SetValidationResult(new ArgumentList((BindingMode) ColumnKind.BSDescriptions));
+      descriptionsListView.SetValidationResult(new ArgumentList(ColumnKind.BSDescriptions));
       descriptionsListView.SetAddLink(descriptionAddLinkLabel);
       descriptionsListView.SetRemoveLink(descriptionRemoveLinkLabel);
 
       BindModel(descriptionsListView);
 
-      signatoriesListView.SetValidationResult(new ArgumentList((BindingMode) ColumnKind.BSSignatories));
+      signatoriesListView.SetValidationResult(new ArgumentList(ColumnKind.BSSignatories));
       signatoriesListView.SetAddLink(signatoryAddLinkLabel);
       signatoriesListView.SetRemoveLink(signatoryRemoveLinkLabel);
 
       BindModel(signatoriesListView);
 
-      folderLookupBox.SetValidationException((BindingMode) ColumnKind.BSArabicFolderName);
+      folderLookupBox.SetValidationException(ColumnKind.BSArabicFolderName);
       BindModel(folderLookupBox);
 
-      isActiveCheckBox.SetValidationException((BindingMode) ColumnKind.BSIsActive);
+      isActiveCheckBox.SetValidationException(ColumnKind.BSIsActive);
       BindModel(isActiveCheckBox);
 
-      parentLookupBox.SetValidationException((BindingMode) ColumnKind.BSParentArabicFolderName);
+      parentLookupBox.SetValidationException(ColumnKind.BSParentArabicFolderName);
       BindModel(parentLookupBox);
 
-      sortOrderTextBox.SetValidationException((BindingMode) ColumnKind.BSSortOrder);
+      sortOrderTextBox.SetValidationException(ColumnKind.BSSortOrder);
       BindModel(sortOrderTextBox);
 
-      noForeignCurrencyCheckBox.SetValidationException((BindingMode) ColumnKind.BSNoForeignCurrencyAllow);
+      noForeignCurrencyCheckBox.SetValidationException(ColumnKind.BSNoForeignCurrencyAllow);
       BindModel(noForeignCurrencyCheckBox);
 
-      mustHaveCashAccountCheckBox.SetValidationException((BindingMode) ColumnKind.BSMustHaveCashAccount);
+      mustHaveCashAccountCheckBox.SetValidationException(ColumnKind.BSMustHaveCashAccount);
       BindModel(mustHaveCashAccountCheckBox);
 
-      ((IBoundGrid) allocationGrid).SetValidationResult(new ArgumentList((BindingMode) ColumnKind.BSAllocations));
+      ((IBoundGrid) allocationGrid).SetValidationResult(new ArgumentList(ColumnKind.BSAllocations));
 
       // Column order sets the grid's column numbers. The company column must stay first, because
       // ApplyToRowButton_Click treats column 0 as non-period.
-      var companyColumn = new DataGridComboColumn((ArgumentValue) new ArgumentList((BindingMode) AllocationItem.CompanyField), StringTable.Get(408), 200, false, new LookupBox());
-      var period01Column = new DataGridComboColumn((ArgumentValue) new ArgumentList((BindingMode) AllocationShares.Period01Field), StringTable.Get(409), 60, false, new NavigationTextBox());
-      var period02Column = new DataGridComboColumn((ArgumentValue) new ArgumentList((BindingMode) AllocationShares.Period02Field), StringTable.Get(410), 60, false, new NavigationTextBox());
-      var period03Column = new DataGridComboColumn((ArgumentValue) new ArgumentList((BindingMode) AllocationShares.Period03Field), StringTable.Get(411), 60, false, new NavigationTextBox());
-      var period04Column = new DataGridComboColumn((ArgumentValue) new ArgumentList((BindingMode) AllocationShares.Period04Field), StringTable.Get(412), 60, false, new NavigationTextBox());
-      var period05Column = new DataGridComboColumn((ArgumentValue) new ArgumentList((BindingMode) AllocationShares.Period05Field), StringTable.Get(413), 60, false, new NavigationTextBox());
-      var period06Column = new DataGridComboColumn((ArgumentValue) new ArgumentList((BindingMode) AllocationShares.Period06Field), StringTable.Get(414), 60, false, new NavigationTextBox());
-      var period07Column = new DataGridComboColumn((ArgumentValue) new ArgumentList((BindingMode) AllocationShares.Period07Field), StringTable.Get(415), 60, false, new NavigationTextBox());
-      var period08Column = new DataGridComboColumn((ArgumentValue) new ArgumentList((BindingMode) AllocationShares.Period08Field), StringTable.Get(416), 60, false, new NavigationTextBox());
-      var period09Column = new DataGridComboColumn((ArgumentValue) new ArgumentList((BindingMode) AllocationShares.Period09Field), StringTable.Get(417), 60, false, new NavigationTextBox());
-      var period10Column = new DataGridComboColumn((ArgumentValue) new ArgumentList((BindingMode) AllocationShares.Period10Field), StringTable.Get(418), 60, false, new NavigationTextBox());
-      var period11Column = new DataGridComboColumn((ArgumentValue) new ArgumentList((BindingMode) AllocationShares.Period11Field), StringTable.Get(419), 60, false, new NavigationTextBox());
-      var period12Column = new DataGridComboColumn((ArgumentValue) new ArgumentList((BindingMode) AllocationShares.Period12Field), StringTable.Get(420), 60, false, new NavigationTextBox());
+      var companyColumn = new DataGridComboColumn(new ArgumentList(AllocationItem.CompanyField), StringTable.Get(408), 200, false, new LookupBox());
+      var period01Column = new DataGridComboColumn(new ArgumentList(AllocationShares.Period01Field), StringTable.Get(409), 60, false, new NavigationTextBox());
+      var period02Column = new DataGridComboColumn(new ArgumentList(AllocationShares.Period02Field), StringTable.Get(410), 60, false, new NavigationTextBox());
+      var period03Column = new DataGridComboColumn(new ArgumentList(AllocationShares.Period03Field), StringTable.Get(411), 60, false, new NavigationTextBox());
+      var period04Column = new DataGridComboColumn(new ArgumentList(AllocationShares.Period04Field), StringTable.Get(412), 60, false, new NavigationTextBox());
+      var period05Column = new DataGridComboColumn(new ArgumentList(AllocationShares.Period05Field), StringTable.Get(413), 60, false, new NavigationTextBox());
+      var period06Column = new DataGridComboColumn(new ArgumentList(AllocationShares.Period06Field), StringTable.Get(414), 60, false, new NavigationTextBox());
+      var period07Column = new DataGridComboColumn(new ArgumentList(AllocationShares.Period07Field), StringTable.Get(415), 60, false, new NavigationTextBox());
+      var period08Column = new DataGridComboColumn(new ArgumentList(AllocationShares.Period08Field), StringTable.Get(416), 60, false, new NavigationTextBox());
+      var period09Column = new DataGridComboColumn(new ArgumentList(AllocationShares.Period09Field), StringTable.Get(417), 60, false, new NavigationTextBox());
+      var period10Column = new DataGridComboColumn(new ArgumentList(AllocationShares.Period10Field), StringTable.Get(418), 60, false, new NavigationTextBox());
+      var period11Column = new DataGridComboColumn(new ArgumentList(AllocationShares.Period11Field), StringTable.Get(419), 60, false, new NavigationTextBox());
+      var period12Column = new DataGridComboColumn(new ArgumentList(AllocationShares.Period12Field), StringTable.Get(420), 60, false, new NavigationTextBox());
       ((IBoundGrid) allocationGrid).AddColumn(companyColumn);
       ((IBoundGrid) allocationGrid).AddColumn(period01Column);
       ((IBoundGrid) allocationGrid).AddColumn(period02Column);
@@ -239,12 +239,12 @@ namespace ItemAllocation
     private void DistributeButton_Click (object sender, EventArgs e)
     {
       var query = new EntityQuery(StringTable.Get(421),
-        (ArgumentValue) new CommandBinding(
-          (ArgumentValue) ValueFormat.IsActiveField,
+         new CommandBinding(
+           ValueFormat.IsActiveField,
           new ValueHolder(1)));
 
       query.SortFields().Add(
-        new ArgumentList((BindingMode) ValueFormat.NameField));
+        new ArgumentList(ValueFormat.NameField));
 
       var companies = query.Fetch();
 
@@ -286,32 +286,32 @@ namespace ItemAllocation
           // Each company gets the same percentage in all twelve periods, so every period splits
           // the same way.
           var percent = shares[index++];
-          ((AllocationShares) row).Period01().
+                    row.Period01().
             SetValue(percent);
-          ((AllocationShares) row).Period02().
+                    row.Period02().
             SetValue(percent);
-          ((AllocationShares) row).Period03().
+                    row.Period03().
             SetValue(percent);
-          ((AllocationShares) row).Period04().
+                    row.Period04().
             SetValue(percent);
-          ((AllocationShares) row).Period05().
+                    row.Period05().
             SetValue(percent);
-          ((AllocationShares) row).Period06().
+                    row.Period06().
             SetValue(percent);
-          ((AllocationShares) row).Period07().
+                    row.Period07().
             SetValue(percent);
-          ((AllocationShares) row).Period08().
+                    row.Period08().
             SetValue(percent);
-          ((AllocationShares) row).Period09().
+                    row.Period09().
             SetValue(percent);
-          ((AllocationShares) row).Period10().
+                    row.Period10().
             SetValue(percent);
-          ((AllocationShares) row).Period11().
+                    row.Period11().
             SetValue(percent);
-          ((AllocationShares) row).Period12().
+                    row.Period12().
             SetValue(percent);
         }
-        ((DocGenerator) this).RefreshState();
+                this.RefreshState();
         // Rows were added outside the bound editors, so the page is flagged as changed here. The
         // refresh just before it disables the distribute button because rows now exist.
         MarkModified();
@@ -347,19 +347,19 @@ namespace ItemAllocation
                     GetRowItem(rowNumber) as
                   AllocationItem;
                 // All twelve periods, including the selected one, receive the same value.
-                var period01 = ((AllocationShares) row).Period01();
-                var period02 = ((AllocationShares) row).Period02();
-                var period03 = ((AllocationShares) row).Period03();
-                var period04 = ((AllocationShares) row).Period04();
-                var period05 = ((AllocationShares) row).Period05();
-                var period06 = ((AllocationShares) row).Period06();
-                var period07 = ((AllocationShares) row).Period07();
-                var period08 = ((AllocationShares) row).Period08();
-                var period09 = ((AllocationShares) row).Period09();
-                var period10 = ((AllocationShares) row).Period10();
-                var period11 = ((AllocationShares) row).Period11();
+                var period01 = row.Period01();
+                var period02 = row.Period02();
+                var period03 = row.Period03();
+                var period04 = row.Period04();
+                var period05 = row.Period05();
+                var period06 = row.Period06();
+                var period07 = row.Period07();
+                var period08 = row.Period08();
+                var period09 = row.Period09();
+                var period10 = row.Period10();
+                var period11 = row.Period11();
 
-                ((AllocationShares) row).Period12().
+                                row.Period12().
                   SetValue(value);
                 period11.SetValue(value);
                 period10.SetValue(value);
