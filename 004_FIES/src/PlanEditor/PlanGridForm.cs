@@ -182,12 +182,12 @@ namespace PlanEditor
 
 		protected override void BindControls()
 		{
-			this.editorName.SetBindingPath((BindingMode)ActionSource.NameField);
-			this.RegisterControl((ControlItem)this.editorName);
-			this.lookupPeriod.SetBindingPath((BindingMode)ColumnKinds.PeriodField);
-			this.RegisterControl((ControlItem)this.lookupPeriod);
-			this.lookupPlan.SetBindingPath((BindingMode)ColumnKinds.PlanField);
-			this.RegisterControl((ControlItem)this.lookupPlan);
+			this.editorName.SetBindingPath(ColumnKinds.NameField);
+			this.RegisterControl(editorName);
+			this.lookupPeriod.SetBindingPath(ColumnKinds.PeriodField);
+			this.RegisterControl(lookupPeriod);
+			this.lookupPlan.SetBindingPath(ColumnKinds.PlanField);
+			this.RegisterControl(lookupPlan);
 			BuildSectionSelectors();
 		}
 
@@ -277,7 +277,7 @@ namespace PlanEditor
 					MonthEditor editor = this.sectionEditors[section.GetKeyRef().GetGuid()];
 					if (editor.GetSelectedValue() != null)
 					{
-						filter.Add(new CommandBinding((ArgumentValue)column.Value.ObjectPath, new ConstantValue(editor.GetSelectedValue())));
+						filter.Add(new CommandBinding(column.Value.ObjectPath, new ConstantValue(editor.GetSelectedValue())));
 						// Every row shown has the selected value in this column, so the column is
 						// hidden while the selector is set.
 						column.Value.RealColumn.Visible = false;
@@ -302,7 +302,7 @@ namespace PlanEditor
 		{
 			this.items.Clear();
 			NavigationContext filter = BuildSectionFilter();
-			foreach (PlanMonthRecord item in ((ColumnKinds)GetPlanModel()).GetItems())
+			foreach (PlanMonthRecord item in GetPlanModel().GetItems())
 			{
 				//      CHECK OF FILTERS
 				if (filter != null && !(bool)filter.Evaluate(item, null))
@@ -359,8 +359,8 @@ namespace PlanEditor
 		{
 			EntityQuery query = new EntityQuery("Group");
 			query.Distinct = true;
-			query.SetSelection(new BindingResult((BindingMode)BindingMode.Everything));
-			((IParameterStore)query).AddOrderBy((ArgumentValue)PlanParameter.OrderField);
+			query.SetSelection(new BindingResult(BindingMode.Everything));
+			((IParameterStore)query).AddOrderBy(PlanParameter.OrderField);
 			EntityCollection parameters = query.Execute();
 			foreach (PlanParameter parameter in parameters)
 			{
@@ -480,7 +480,7 @@ namespace PlanEditor
 		{
 			// Rules are cleared first, so an unset period or plan leaves no rules at all.
 			this.filterRules.Clear();
-			ColumnKinds model = (ColumnKinds)GetPlanModel();
+			ColumnKinds model = GetPlanModel();
 			if (model.GetPeriod() == null || model.GetPlan() == null)
 			{
 				return;
@@ -598,14 +598,14 @@ namespace PlanEditor
 							foreach (PlanFieldKey value in proxy.PlanItem.GetValues())
 							{
 								CompositeKey key = new CompositeKey();
-								key.GetKeys().Add(((AccountState)fillMethod).GetId());
-								key.GetKeys().Add(((AccountState)value.GetParameter()).GetId());
+								key.GetKeys().Add(fillMethod.GetId());
+								key.GetKeys().Add(value.GetParameter().GetId());
 								if (!totals.ContainsKey(key))
 								{
 									totals[key] = 0;
 								}
 
-								totals[key] = totals[key] + (((ValueHolder)value.GetAmount()).IsNull() ? 0 : value.GetAmount().GetNumber());
+								totals[key] = totals[key] + (value.GetAmount().IsNull() ? 0 : value.GetAmount().GetNumber());
 							}
 						}
 					}
@@ -618,20 +618,20 @@ namespace PlanEditor
 					foreach (RuleRequirement requirement in rule.GetRequirements())
 					{
 						CompositeKey key = new CompositeKey();
-						key.GetKeys().Add(((AccountState)requirement.GetFillMethod()).GetId());
-						key.GetKeys().Add(((AccountState)requirement.GetParameter()).GetId());
+						key.GetKeys().Add(requirement.GetFillMethod().GetId());
+						key.GetKeys().Add(requirement.GetParameter().GetId());
 						// A requirement is checked only when it has an amount and some matching
 						// item has a value for its parameter. A total that differs, whether above
 						// or below, flags values.
-						if (!((ValueHolder)requirement.GetAmount()).IsNull() && totals.ContainsKey(key) && requirement.GetAmount().GetNumber() != totals[key])
+						if (!requirement.GetAmount().IsNull() && totals.ContainsKey(key) && requirement.GetAmount().GetNumber() != totals[key])
 						{
 							foreach (PlanItemProxy proxy in matchingItems)
 							{
 								foreach (PlanFieldKey value in proxy.PlanItem.GetValues())
 								{
-									if (((AccountState)value.GetParameter()).GetId().Equals(((AccountState)requirement.GetParameter()).GetId()))
+									if (value.GetParameter().GetId().Equals(requirement.GetParameter().GetId()))
 									{
-										Guid fillMethodId = (Guid)((AccountState)requirement.GetFillMethod()).GetId();
+										Guid fillMethodId = (Guid)requirement.GetFillMethod().GetId();
 										if (!this.valueErrors.ContainsKey(fillMethodId))
 										{
 											this.valueErrors[fillMethodId] = new List<PlanValueError>();
@@ -671,7 +671,7 @@ namespace PlanEditor
 			result.Include(new ArgumentList(new ArgumentValue[3] { ColumnKinds.ItemsField, PlanMonthRecord.ValuesField, BindingMode.Everything }));
 			result.Include(new ArgumentList(new ArgumentValue[4] { ColumnKinds.ItemsField, PlanMonthRecord.ValuesField, PlanFieldKey.ParameterField, PlanParameter.DefaultAmountField }));
 			result.Include(new ArgumentList(new ArgumentValue[4] { ColumnKinds.ItemsField, PlanMonthRecord.ValuesField, PlanFieldKey.MonthsField, BindingMode.Everything }));
-			ArgumentList itemsPath = new ArgumentList((BindingMode)ColumnKinds.ItemsField);
+			ArgumentList itemsPath = new ArgumentList(ColumnKinds.ItemsField);
 			foreach (KeyValuePair<string, GridColumnMetadata> column in this.metadata.GetColumns())
 			{
 				if (column.Value.AttrObject is SectionDefinition)
@@ -691,7 +691,7 @@ namespace PlanEditor
 			{
 				if (this.firstShow)
 				{
-					((MonthEditor)this.lookupPlan).SetLocked(!CALDANIX.Client.LocalAdminClientModule.IsRegistered());
+                    lookupPlan.SetLocked(!CALDANIX.Client.LocalAdminClientModule.IsRegistered());
 					this.firstShow = false;
 
 					//  BUILDING VARIABLE COLUMNS
@@ -724,15 +724,15 @@ namespace PlanEditor
 				PlanParameter current = parameter;
 				// Existence is checked by id, so a parameter that already has a value is never
 				// added twice.
-				if (item.GetValues().FirstOrDefault(existing => ((AccountState)((PlanFieldKey)existing).GetParameter()).GetId().Equals(((AccountState)current).GetId())) == null)
+				if (item.GetValues().FirstOrDefault(existing => ((PlanFieldKey)existing).GetParameter().GetId().Equals(current.GetId())) == null)
 				{
 					PlanFieldKey value = (PlanFieldKey)item.GetValues().AddNew();
-					value.SetParameter((PlanParameter)((AccountState)current).GetReference());
+					value.SetParameter((PlanParameter)current.GetReference());
 					// Months are created only for a parameter whose default amount is set and
 					// non-zero.
-					if (!((ValueHolder)current.GetDefaultAmount()).IsNull() && current.GetDefaultAmount().IsNonZero())
+					if (!current.GetDefaultAmount().IsNull() && current.GetDefaultAmount().IsNonZero())
 					{
-						value.SetMonths((MonthlyRecordBase)((AccountState)value).GetContext().Create(545, true));
+						value.SetMonths((MonthlyRecordBase)value.GetContext().Create(545, true));
 					}
 				}
 			}
@@ -759,7 +759,7 @@ namespace PlanEditor
 			// Null when nothing is focused or a group row is focused. In that case no group values
 			// are copied.
 			PlanItemProxy focusedProxy = (PlanItemProxy)this.bandedGridView.GetRow(this.bandedGridView.FocusedRowHandle);
-			PlanMonthRecord item = (PlanMonthRecord)((ColumnKinds)GetPlanModel()).GetItems().AddNew();
+			PlanMonthRecord item = (PlanMonthRecord)GetPlanModel().GetItems().AddNew();
 			if (focusedProxy != null)
 			{
 				// The new item copies the focused item's values for every grouped column, so it
@@ -768,20 +768,20 @@ namespace PlanEditor
 				{
 					GridColumnMetadata column = focusedProxy.Metadata.GetColumns().First(pair => pair.Value.RealColumn == groupedColumn).Value;
 
-					AccountState groupValue = (AccountState)((AccountState)focusedProxy.PlanItem).GetValue(column.ObjectPath);
-					((AccountState)item).SetValue(column.ObjectPath, groupValue);
+					AccountState groupValue = (AccountState)focusedProxy.PlanItem.GetValue(column.ObjectPath);
+                    item.SetValue(column.ObjectPath, groupValue);
 				}
 			}
 			foreach (KeyValuePair<Guid, MonthEditor> pair in this.sectionEditors)
 			{
 				if (pair.Value.GetSelectedValue() != null)
 				{
-					object current = ((AccountState)item).GetValue(this.sectionPaths[pair.Key]);
+					object current = item.GetValue(this.sectionPaths[pair.Key]);
 					// Selector values fill only paths still empty. Values copied from the grouping
 					// take precedence.
 					if (current == null)
 					{
-						((AccountState)item).SetValue(this.sectionPaths[pair.Key], pair.Value.GetSelectedValue());
+                        item.SetValue(this.sectionPaths[pair.Key], pair.Value.GetSelectedValue());
 					}
 				}
 			}
@@ -800,7 +800,7 @@ namespace PlanEditor
 		{
 			// Unsaved work must be saved before navigating. Answering No, or a failed save, keeps
 			// the user on this form.
-			if (this.HasChanges() || ((AccountState)GetPlanModel()).IsChanged() || ((AccountState)GetPlanModel()).IsNew)
+			if (this.HasChanges() || GetPlanModel().IsChanged() || GetPlanModel().IsNew)
 			{
 				if (MessageBox.Show(this, "Wprowadzone dane zostaną utracone, czy kontynuować?", "Potwierdzenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
@@ -814,7 +814,7 @@ namespace PlanEditor
 					return;
 				}
 			}
-			ModuleNavigator.Open(((AccountState)GetPlanModel()).Key(), false, "5");
+			ModuleNavigator.Open(GetPlanModel().Key(), false, "5");
 		}
 
 		private void OnDetailsClick(object sender, EventArgs e)
@@ -911,7 +911,7 @@ namespace PlanEditor
 
 		private static MonthValue[] GetMonthValues(PlanFieldKey value)
 		{
-			MonthlyValues months = (MonthlyValues)value.GetMonths();
+			MonthlyValues months = value.GetMonths();
 			return new MonthValue[]
 			{
 				months.January(), months.February(), months.March(), months.April(),
@@ -939,7 +939,7 @@ namespace PlanEditor
 
 		private void OnGetActiveObjectInfo(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e)
 		{
-			GridHitInfo hitInfo = ((BandedGridView)this.bandedGridView).CalcHitInfo(e.ControlMousePosition);
+			GridHitInfo hitInfo = bandedGridView.CalcHitInfo(e.ControlMousePosition);
 			if (hitInfo.HitTest != GridHitTest.RowCell)
 			{
 				return;
@@ -1049,7 +1049,7 @@ namespace PlanEditor
 
 		private void OnPeriodsClick(object sender, EventArgs e)
 		{
-			if (this.HasChanges() || ((AccountState)GetPlanModel()).IsChanged() || ((AccountState)GetPlanModel()).IsNew)
+			if (this.HasChanges() || GetPlanModel().IsChanged() || GetPlanModel().IsNew)
 			{
 				if (MessageBox.Show(this, "Wprowadzone dane zostaną utracone, czy kontynuować?", "Potwierdzenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
@@ -1063,7 +1063,7 @@ namespace PlanEditor
 					return;
 				}
 			}
-			ModuleNavigator.Open(((AccountState)GetPlanModel()).Key(), false, "5");
+			ModuleNavigator.Open(GetPlanModel().Key(), false, "5");
 		}
 
 		private void OnFindClick(object sender, EventArgs e)
@@ -1075,7 +1075,7 @@ namespace PlanEditor
 		{
 			// Every value of every item is redistributed evenly, including items hidden by the
 			// section selectors.
-			foreach (PlanMonthRecord item in ((ColumnKinds)GetPlanModel()).GetItems())
+			foreach (PlanMonthRecord item in GetPlanModel().GetItems())
 			{
 				foreach (PlanFieldKey value in item.GetValues())
 				{
@@ -1105,7 +1105,7 @@ namespace PlanEditor
 			PlanItemProxy proxy = e.Row as PlanItemProxy;
 			if (proxy != null)
 			{
-				((ColumnKinds)GetPlanModel()).GetItems().Remove((AccountState)proxy.PlanItem);
+                GetPlanModel().GetItems().Remove(proxy.PlanItem);
 				this.MarkChanged();
 				base.RefreshBindings();
 			}
@@ -1242,9 +1242,9 @@ namespace PlanEditor
 			// 
 			// gridControl
 			// 
-			this.gridControl.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom)
-					| AnchorStyles.Left)
-					| AnchorStyles.Right)));
+			this.gridControl.Anchor = (((AnchorStyles.Top | AnchorStyles.Bottom)
+                    | AnchorStyles.Left)
+                    | AnchorStyles.Right);
 			gridLevelNode1.LevelTemplate = this.gridViewMetadata;
 			gridLevelNode1.RelationName = "GridLevelCatalog";
 			this.gridControl.LevelTree.Nodes.AddRange(new GridLevelNode[] { gridLevelNode1 });
@@ -1319,8 +1319,8 @@ namespace PlanEditor
 			// 
 			// editorName
 			// 
-			this.editorName.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left)
-					| AnchorStyles.Right)));
+			this.editorName.Anchor = ((AnchorStyles.Top | AnchorStyles.Left)
+                    | AnchorStyles.Right);
 			this.editorName.Location = new Point(120, 38);
 			this.editorName.Name = "EditorLEA_Name";
 			this.editorName.Size = new Size(396, 20);
@@ -1338,10 +1338,10 @@ namespace PlanEditor
 			// lookupPlan
 			// 
 			this.lookupPlan.AllowDrop = true;
-			this.lookupPlan.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left)
-					| AnchorStyles.Right)));
+			this.lookupPlan.Anchor = ((AnchorStyles.Top | AnchorStyles.Left)
+                    | AnchorStyles.Right);
 			this.lookupPlan.ButtonText = "";
-			this.lookupPlan.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(204)));
+			this.lookupPlan.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 204);
 			this.lookupPlan.Location = new Point(244, 12);
 			this.lookupPlan.Name = "aTPE_BName";
 			this.lookupPlan.Size = new Size(272, 20);
@@ -1365,9 +1365,9 @@ namespace PlanEditor
 			// 
 			// splitContainerMain
 			// 
-			this.splitContainerMain.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom)
-					| AnchorStyles.Left)
-					| AnchorStyles.Right)));
+			this.splitContainerMain.Anchor = (((AnchorStyles.Top | AnchorStyles.Bottom)
+                    | AnchorStyles.Left)
+                    | AnchorStyles.Right);
 			this.splitContainerMain.Location = new Point(11, 64);
 			this.splitContainerMain.Name = "splMainEdit";
 			this.splitContainerMain.Orientation = Orientation.Horizontal;
@@ -1494,7 +1494,7 @@ namespace PlanEditor
 			// 
 			this.lookupPeriod.AllowDrop = true;
 			this.lookupPeriod.ButtonText = "";
-			this.lookupPeriod.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(204)));
+			this.lookupPeriod.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 204);
 			this.lookupPeriod.Location = new Point(120, 12);
 			this.lookupPeriod.Name = "aOBE_BName";
 			this.lookupPeriod.Size = new Size(88, 20);
@@ -1503,7 +1503,7 @@ namespace PlanEditor
 			// 
 			// buttonMultiselection
 			// 
-			this.buttonMultiselection.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+			this.buttonMultiselection.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 			this.buttonMultiselection.Location = new Point(576, 12);
 			this.buttonMultiselection.Name = "buttonMultiselection";
 			this.buttonMultiselection.Size = new Size(100, 46);
@@ -1514,7 +1514,7 @@ namespace PlanEditor
 			// 
 			// buttonDetails
 			// 
-			this.buttonDetails.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+			this.buttonDetails.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 			this.buttonDetails.ImageIndex = 0;
 			this.buttonDetails.ImageList = this.imageList;
 			this.buttonDetails.Location = new Point(523, 12);
