@@ -57,7 +57,7 @@ namespace Addresses {
                 // A past record of a dictionary based on FIES.DICTIONARY_BASE gets today's date as
                 // its end date when it is saved.
                 if (!(Plan.Description.LinkParent is null) && Plan.Description.LinkParent.Name == "FIES.DICTIONARY_BASE" && Plan.IsPast()) {
-                    Plan.SetFieldValue((ColumnRef)Staffing.Dictionaries.DictionaryBaseEntity.DateEndKey, DateTime.Now.Date);
+                    Plan.SetFieldValue(Staffing.Dictionaries.DictionaryBaseEntity.DateEndKey, DateTime.Now.Date);
                 }
                 switch (Plan.Description.Name) {
                     case "FIES.PLAN_NOTE": {
@@ -65,11 +65,11 @@ namespace Addresses {
                         // A comment that has a value but is empty is stored as an empty string. A
                         // new note first gets its id reset, and the save is then queued as a
                         // create command.
-                        if (!((EntityField)pn.GetNoteText()).IsNull() && pn.GetNoteText().IsEmpty()) {
+                        if (!pn.GetNoteText().IsNull() && pn.GetNoteText().IsEmpty()) {
                             pn.GetNoteText().SetValue(string.Empty);
-                            if (((PlanEntity)pn).IsNew)
-                                ((PlanEntity)pn).ResetId();
-                            Process.Add(new VCLib.Common.Process("Save", (PlanEntity)pn));
+                            if (pn.IsNew)
+                                    pn.ResetId();
+                            Process.Add(new VCLib.Common.Process("Save", pn));
                         }
                         break;
                     }
@@ -86,8 +86,8 @@ namespace Addresses {
                             }
                         }
                         PlanItem request = (PlanItem)Process.Object;
-                        ((PlanEntity)request).SetLoadTree(new EntityChange(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanPeriodColumn, DataSession.PlanPeriodMoLinksField })));
-                        ((PlanEntity)request).Load(false);
+                            request.SetLoadTree(new EntityChange(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanPeriodColumn, DataSession.PlanPeriodMoLinksField })));
+                            request.Load(false);
                         object SendPlanRequestValue = Process.GetParameterValue("SendPlanRequest");
                         object TFOMSSendPlanRequestValue = Process.GetParameterValue("TFOMSSendPlanRequest");
                         bool SendPlanRequest = SendPlanRequestValue != null && (bool)SendPlanRequestValue;
@@ -97,9 +97,9 @@ namespace Addresses {
                             DateTime Now = AppConfiguration.ConfigDefaults.GetSyncedTime();
                             request.GetDocumentDate().SetValue(Now.Date);
                             request.RequestTime().SetValue(Now);
-                            ((PlanEntity)request).SetLoadTree(new EntityChange(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.StatusColumn })));
-                            ((PlanEntity)request).Load(false);
-                            foreach (EntityKey pi in ((PlanRequestBase)request).GetPlanItems()) {
+                                request.SetLoadTree(new EntityChange(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.StatusColumn })));
+                                request.Load(false);
+                            foreach (EntityKey pi in request.GetPlanItems()) {
                                 if (pi.Status.AsInt() != 2) {
                                     pi.Status.SetValue(1);
                                 }
@@ -111,21 +111,21 @@ namespace Addresses {
                             DateTime Now = AppConfiguration.ConfigDefaults.GetSyncedTime();
                             request.GetDocumentDate().SetValue(Now.Date);
                             request.RequestTime().SetValue(Now);
-                            ((PlanEntity)request).SetLoadTree(new EntityChange(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.TfomsStatusColumn })));
-                            ((PlanEntity)request).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn, ColumnRef.All }));
-                            ((PlanEntity)request).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanParameterColumn }));
-                            EntityChange monthBranch = ((PlanEntity)request).LoadTree().GetSubset(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn }));
-                            EntityChange smoBranch = ((PlanEntity)request).LoadTree().GetSubset(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.PlanItemMonthValuesSmoColumn }));
+                                request.SetLoadTree(new EntityChange(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.TfomsStatusColumn })));
+                                request.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn, ColumnRef.All }));
+                                request.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanParameterColumn }));
+                            EntityChange monthBranch = request.LoadTree().GetSubset(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn }));
+                            EntityChange smoBranch = request.LoadTree().GetSubset(new PriteTra.Expression.Path(new PathSegment[] { PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.PlanItemMonthValuesSmoColumn }));
                             // Each month column is loaded for both the record's month values and
                             // its insurer month values.
                             foreach (AttributeName Fk in ColumnCatalog.GetMonthKeys()) {
-                                monthBranch.Add((ColumnRef)Fk);
-                                smoBranch.Add((ColumnRef)Fk);
+                                monthBranch.Add(Fk);
+                                smoBranch.Add(Fk);
                             }
-                            ((PlanEntity)request).Load(false);
-                            foreach (EntityKey pi in ((PlanRequestBase)request).GetPlanItems()) {
+                                request.Load(false);
+                            foreach (EntityKey pi in request.GetPlanItems()) {
                                 foreach (CandidateRecord pv in pi.PlanValues) {
-                                    if (!((EntityField)pv.GetValue()).IsNull()) {
+                                    if (!pv.GetValue().IsNull()) {
                                         if (!(pv.GetPlanItemMonthValues() is null) && pv.GetValue().Value.GetValueOrDefault() != pv.GetPlanItemMonthValues().GetTotalValue()) {
                                             Process.Abort(ExpressionFactory.PickNameByCount("Все суммы по месяцам должны совпадать с годовыми значениями!", "Все суммы по кварталам должны совпадать с годовыми значениями!", "Все суммы по периодам должны совпадать с годовыми значениями!"));
                                         }
@@ -155,33 +155,33 @@ namespace Addresses {
                         if (!notNullCost)
                             break;
                         Plan.SetLoadTree(new EntityChange());
-                        Plan.LoadTree().Add((ColumnRef)SmoMonthValues.PlanValueSmoField);
+                        Plan.LoadTree().Add(SmoMonthValues.PlanValueSmoField);
                         foreach (AttributeName month in months) {
-                            Plan.LoadTree().Add((ColumnRef)month);
+                            Plan.LoadTree().Add(month);
                         }
                         Plan.Load(false);
                         decimal total = 0;
                         foreach (AttributeName month in months) {
-                            total += (decimal)Plan.GetFieldValue((ColumnRef)month);
+                            total += (decimal)Plan.GetFieldValue(month);
                         }
                         Plan.SetFieldValue(new PriteTra.Expression.Path(new PathSegment[] { SmoMonthValues.PlanValueSmoField, EstimateSet.ValueColumn }), total);
                         break;
                     }
                     case "FIES.MEETING_PROTOCOL_ON_REQUEST": {
                         MeetingProtocolOnRequest MP = (MeetingProtocolOnRequest)Plan;
-                        ((PlanEntity)MP).SetLoadTree(new EntityChange((ColumnRef)MeetingProtocolOnRequest.RequestsInProtocolField));
-                        ((PlanEntity)MP).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.RequestsInProtocolField, ProtocolDepartment.PlanRequestField, PlanRequestBase.MoColumn }));
-                        ((PlanEntity)MP).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.RequestsInProtocolField, ProtocolDepartment.PlanRequestField, PlanItem.PeriodStatusField }));
-                        ((PlanEntity)MP).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.RequestsInProtocolField, ProtocolDepartment.MeetingResolvesField, ColumnRef.All }));
+                            MP.SetLoadTree(new EntityChange(MeetingProtocolOnRequest.RequestsInProtocolField));
+                            MP.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.RequestsInProtocolField, ProtocolDepartment.PlanRequestField, PlanRequestBase.MoColumn }));
+                            MP.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.RequestsInProtocolField, ProtocolDepartment.PlanRequestField, PlanItem.PeriodStatusField }));
+                            MP.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.RequestsInProtocolField, ProtocolDepartment.MeetingResolvesField, ColumnRef.All }));
                         PathCollection MRmic = new PathCollection(ExpressionFactory.GetParameterPaths("FIES.MEETING_RESOLVE", false, ExpressionFactory.ItemFlags.None).ToArray());
-                        foreach (PathSegment mmic in (ExpressionList)MRmic) {
-                            ((PlanEntity)MP).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.RequestsInProtocolField, ProtocolDepartment.MeetingResolvesField, mmic }));
+                        foreach (PathSegment mmic in MRmic) {
+                                MP.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { MeetingProtocolOnRequest.RequestsInProtocolField, ProtocolDepartment.MeetingResolvesField, mmic }));
                         }
-                        ((PlanEntity)MP).Load(false);
+                            MP.Load(false);
                         // Distribution by insurer runs only when it is explicitly switched on.
                         // Mode 0 hands the departments' requests to CopyValues and ends
                         // handling; any mode other than 0 or 1 does nothing.
-                        if (((EntityField)((MeetingProtocol)MP).IsApply).IsNull() || !((MeetingProtocol)MP).IsApply.IsTrue())
+                        if (MP.IsApply.IsNull() || !MP.IsApply.IsTrue())
                             break;
                         if (PlanningSettings.Instance.CurrentSettings.PlanRequestCorrectCreationType().AsInt() == 0) {
                             CopyValues(Process, MP.RequestsInProtocol.OfType<ProtocolDepartment>().Select<ProtocolDepartment, PlanItem>(EntitySelectors.Instance.ExtractKey).ToList());
@@ -210,17 +210,17 @@ namespace Addresses {
                             // dated now, using a copy of the source request's period.
                             CorrectionRequest mri = PlanEntity.Create("FIES.PLAN_REQUEST_CORRECT", true) as CorrectionRequest;
                             mri.CorrectionType().SetValue(1);
-                            ((PlanItem)mri).GetDocumentDate().SetValue(dt.Date);
-                            ((PlanItem)mri).RequestTime().SetValue(dt);
-                            ((PlanItem)mri).YearStatus().SetValue(5);
-                            ((PlanItem)mri).PeriodStatus().SetValue(5);
-                            ((PlanRequestBase)mri).SetPlanPeriod(((PlanEntity)((PlanRequestBase)department.PlanRequest).GetPlanPeriod()).SimpleClone() as DataSession);
+                                mri.GetDocumentDate().SetValue(dt.Date);
+                                mri.RequestTime().SetValue(dt);
+                                mri.YearStatus().SetValue(5);
+                                mri.PeriodStatus().SetValue(5);
+                                mri.SetPlanPeriod(department.PlanRequest.GetPlanPeriod().SimpleClone() as DataSession);
                             // Resolutions are grouped by their key values. The amount stays that
                             // of the first resolution in a group, while the resolution used as the
                             // limit key is replaced by each later one, so the last one is used.
                             foreach (PlanEntity resolution in department.MeetingResolves) {
                                 LookupKey resolutionKey = (LookupKey)(object)resolution;
-                                GroupKey groupKey = new GroupKey((IEnumerable<object>)ExpressionFactory.ResolveValues((object[])MRmic.Evaluate(resolutionKey, (Hashtable)null), ExpressionFactory.ObjectArrayConverter.Default));
+                                GroupKey groupKey = new GroupKey(ExpressionFactory.ResolveValues((object[])MRmic.Evaluate(resolutionKey, null), ExpressionFactory.ObjectArrayConverter.Default));
                                 if (!resolutionGroups.TryGetValue(groupKey, out Tuple<LookupKey, decimal> groupEntry)) {
                                     groupEntry = new Tuple<LookupKey, decimal>(resolutionKey, resolutionKey.OldValue().Value.GetValueOrDefault());
                                     resolutionGroups.Add(groupKey, groupEntry);
@@ -228,22 +228,22 @@ namespace Addresses {
                                     resolutionGroups[groupKey] = new Tuple<LookupKey, decimal>(resolutionKey, groupEntry.Item2);
                                 }
                             }
-                            foreach (PriteTra.Expression.Path keyPath in (ExpressionList)itemKeys) {
-                                ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, keyPath }));
+                            foreach (PriteTra.Expression.Path keyPath in itemKeys) {
+                                    department.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, keyPath }));
                             }
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.MoColumn }));
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanPeriodColumn }));
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, ColumnRef.All }));
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.ValueColumn, ColumnRef.All }));
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn }));
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.PlanItemMonthValuesSmoColumn }));
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.SmoColumn }));
-                            ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.ValueColumn }));
+                                department.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.MoColumn }));
+                                department.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanPeriodColumn }));
+                                department.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, ColumnRef.All }));
+                                department.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.ValueColumn, ColumnRef.All }));
+                                department.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn }));
+                                department.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.PlanItemMonthValuesSmoColumn }));
+                                department.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.SmoColumn }));
+                                department.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.ValueColumn }));
                             foreach (AttributeName New in ExpressionFactory.GetMonthKeys()) {
-                                ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn, New }));
-                                ((PlanEntity)department).LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.PlanItemMonthValuesSmoColumn, New }));
+                                    department.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn, New }));
+                                    department.LoadTree().Add(new PriteTra.Expression.Path(new PathSegment[] { ProtocolDepartment.PlanRequestField, PlanRequestBase.PlanItemsColumn, EntityKey.PlanValuesColumn, CandidateRecord.PlanValueSmosColumn, EstimateSet.PlanItemMonthValuesSmoColumn, New }));
                             }
-                            ((PlanEntity)department).Load(false);
+                                department.Load(false);
                             // For a correction request, flagged items are left out of the
                             // distribution and are copied unchanged later.
                             IEnumerable<Tuple<EntityKey, bool>> requestItems = null;
@@ -252,22 +252,22 @@ namespace Addresses {
                                 requestItems = CollectPlanItems(department.PlanRequest);
                                 items = requestItems.Where(EntitySelectors.Instance.IsNotFlagged2).Select<Tuple<EntityKey, bool>, EntityKey>(EntitySelectors.Instance.SelectFirstListItem);
                             } else {
-                                items = ((PlanRequestBase)department.PlanRequest).GetPlanItems().OfType<EntityKey>();
+                                items = department.PlanRequest.GetPlanItems().OfType<EntityKey>();
                             }
-                            Dictionary<GroupKey, decimal[]> coefData = ExpressionFactory.GetSmoothingCoefficients(((PlanRequestBase)department.PlanRequest).GetMo(), ((PlanRequestBase)department.PlanRequest).GetPlanPeriod(), ExpressionFactory.GetEffectiveStartDate((PlanRequestBase)department.PlanRequest));
+                            Dictionary<GroupKey, decimal[]> coefData = ExpressionFactory.GetSmoothingCoefficients(department.PlanRequest.GetMo(), department.PlanRequest.GetPlanPeriod(), ExpressionFactory.GetEffectiveStartDate(department.PlanRequest));
                             // The insurers are the distinct first key values in the coefficient
                             // table.
                             List<EntityRecord> smos = coefData.Keys.Select<GroupKey, object>(EntitySelectors.Instance.GetFirstListItem).Distinct().Select<object, EntityRecord>(EntitySelectors.Instance.ResolveEntity).ToList();
                             indexer.Items = new PathCollection(ExpressionFactory.GetParameterPaths("FIES.SMO_COEF_MONTH_VALUES", false, ExpressionFactory.ItemFlags.None).ToArray());
                             foreach (EntityKey item in items) {
-                                object[] itemValues = ExpressionFactory.ResolveValues((object[])itemKeys.Evaluate(item, (Hashtable)null), ExpressionFactory.ObjectArrayConverter.Default);
+                                object[] itemValues = ExpressionFactory.ResolveValues((object[])itemKeys.Evaluate(item, null), ExpressionFactory.ObjectArrayConverter.Default);
                                 foreach (KeyValuePair<GroupKey, Tuple<LookupKey, decimal>> group in resolutionGroups) {
                                     int valueIndex = 0;
                                     bool matches = true;
                                     // A null part of a group key matches any item value; the index
                                     // still moves on, so the remaining parts stay aligned with the
                                     // item's flattened values.
-                                    foreach (object keyValue in (List<object>)group.Key.GetKeys()) {
+                                    foreach (object keyValue in group.Key.GetKeys()) {
                                         if (keyValue == null) {
                                             valueIndex++;
                                         } else {
@@ -340,7 +340,7 @@ namespace Addresses {
                                             DecimalField amountField = pv.GetValue();
                                             amountField.SetValue(amountField.Value.GetValueOrDefault() * ratio);
                                             if (!(pv.GetPlanParameter().GetRoundSettingsLexem() is null)) {
-                                                object acc = pv.GetPlanParameter().GetRoundSettingsLexem().Evaluate(pv, (Hashtable)null);
+                                                object acc = pv.GetPlanParameter().GetRoundSettingsLexem().Evaluate(pv, null);
                                                 if (acc is int && (int)acc >= 0) {
                                                     // Rounding carries its error forward, so the rounded
                                                     // amounts still add up to the scaled total. With
@@ -364,7 +364,7 @@ namespace Addresses {
                                             }
                                             decimal quarterSum = 0;
                                             foreach (AttributeName Fk in ExpressionFactory.GetMonthKeys()) {
-                                                quarterSum += (decimal)((PlanEntity)pv.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)Fk);
+                                                quarterSum += (decimal)pv.GetPlanItemMonthValues().GetFieldValue(Fk);
                                             }
                                             // When there is no positive monthly split to follow,
                                             // each month is set to one and marked as a
@@ -372,7 +372,7 @@ namespace Addresses {
                                             // example, 1200 over 12 month columns gives 100 each.
                                             if (quarterSum <= 0) {
                                                 foreach (AttributeName Fk in ExpressionFactory.GetMonthKeys()) {
-                                                    ((PlanEntity)pv.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)Fk, decimal.One);
+                                                        pv.GetPlanItemMonthValues().SetFieldValue(Fk, decimal.One);
                                                 }
                                                 pv.GetPlanItemMonthValues().IsActive = true;
                                                 // With placeholder ones, the divisor is the number
@@ -384,20 +384,20 @@ namespace Addresses {
                                             bool roundValue = false;
                                             int accuracy = 0;
                                             if (!(pv.GetPlanParameter().GetRoundSettingsLexem() is null)) {
-                                                object acc = pv.GetPlanParameter().GetRoundSettingsLexem().Evaluate(pv, (Hashtable)null);
+                                                object acc = pv.GetPlanParameter().GetRoundSettingsLexem().Evaluate(pv, null);
                                                 if (acc is int && (int)acc >= 0) {
                                                     roundValue = true;
                                                     accuracy = (int)acc;
                                                 }
                                             }
                                             foreach (AttributeName Fk in ExpressionFactory.GetMonthKeys()) {
-                                                decimal value = (decimal)((PlanEntity)pv.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)Fk);
+                                                decimal value = (decimal)pv.GetPlanItemMonthValues().GetFieldValue(Fk);
                                                 if (value > 0) {
                                                     // The value before rescaling is kept so it can be
                                                     // restored on the source record after the copy is
                                                     // made. A placeholder stores zero, so the even split
                                                     // is not written back.
-                                                    pv.GetPlanItemMonthValues().MonthlyAmounts[(ColumnRef)Fk] = pv.GetPlanItemMonthValues().IsActive ? decimal.Zero : value;
+                                                    pv.GetPlanItemMonthValues().MonthlyAmounts[Fk] = pv.GetPlanItemMonthValues().IsActive ? decimal.Zero : value;
                                                     value *= quarterRatio;
                                                     if (roundValue) {
                                                         decimal roundedValue = Math.Round(value, accuracy, MidpointRounding.AwayFromZero);
@@ -412,7 +412,7 @@ namespace Addresses {
                                                             value += floorRounded;
                                                         }
                                                     }
-                                                    ((PlanEntity)pv.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)Fk, value);
+                                                        pv.GetPlanItemMonthValues().SetFieldValue(Fk, value);
                                                 }
                                             }
                                             // Only coefficient keys that do not conflict with this
@@ -426,7 +426,7 @@ namespace Addresses {
                                                 EstimateSet[] pvs = new EstimateSet[smos.Count];
                                                 int j = 0;
                                                 if (!(pv.GetPlanItemMonthValues() is null)) {
-                                                    decimal sum = (decimal)((PlanEntity)pv.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)month);
+                                                    decimal sum = (decimal)pv.GetPlanItemMonthValues().GetFieldValue(month);
                                                     // Coefficients are read as percentages of the month
                                                     // total. For example, a month of 1000 and a
                                                     // coefficient of 35 give a share of 350.
@@ -437,10 +437,10 @@ namespace Addresses {
                                                         EstimateSet pv3 = pv.GetPlanValueSmos().OfType<EstimateSet>().Union(pv.PlanValueSmos).FirstOrDefault(smoFilter.HasSameName);
                                                         if (pv3 is null) {
                                                             pv3 = PlanEntity.Create("FIES.PLAN_VALUE_SMO", true) as EstimateSet;
-                                                            ((PlanEntity)pv3).ResetId();
-                                                            pv3.SetSmo(((PlanEntity)smoFilter.entity).SimpleClone() as InsurerRegistry.InsuranceOrgRef);
+                                                                pv3.ResetId();
+                                                            pv3.SetSmo(smoFilter.entity.SimpleClone() as InsurerRegistry.InsuranceOrgRef);
                                                             pv3.SetPlanItemMonthValuesSmo(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as SmoMonthValues);
-                                                            ((PlanEntity)pv3.GetPlanItemMonthValuesSmo()).ResetId();
+                                                                pv3.GetPlanItemMonthValuesSmo().ResetId();
                                                             pv.PlanValueSmos.Add(pv3);
                                                         }
                                                         // Among the matching keys for this insurer, the key
@@ -448,7 +448,7 @@ namespace Addresses {
                                                         // first part to the last, is taken as the best
                                                         // match.
                                                         IOrderedEnumerable<GroupKey> orderedKeys = matchingKeys.Where(smoFilter.PrimaryKeyMatches).OrderByDescending<GroupKey, object>(recordContext.keyContext.itemContext.SelectByIndex);
-                                                        for (int keyIndex = ((ExpressionList)recordContext.keyContext.itemContext.Items).Count - 1; keyIndex > 0; keyIndex--) {
+                                                        for (int keyIndex = recordContext.keyContext.itemContext.Items.Count - 1; keyIndex > 0; keyIndex--) {
                                                             IndexAccessor accessor = new IndexAccessor();
                                                             accessor.index = keyIndex;
                                                             orderedKeys = orderedKeys.ThenByDescending<GroupKey, object>(accessor.ItemAt);
@@ -458,7 +458,7 @@ namespace Addresses {
                                                             decimal coef = coefData[bestKey][monthIndex];
                                                             decimal share = coef * percent;
                                                             if (!pv.GetPlanParameter().GetRoundSettings().IsEmpty()) {
-                                                                object digits = pv.GetPlanParameter().GetRoundSettingsLexem().Evaluate(pv, (Hashtable)null);
+                                                                object digits = pv.GetPlanParameter().GetRoundSettingsLexem().Evaluate(pv, null);
                                                                 if (digits is int) {
                                                                     share = Math.Round(share, (int)digits, MidpointRounding.AwayFromZero);
                                                                 }
@@ -472,10 +472,10 @@ namespace Addresses {
                                                             // Existing insurer rows keep their old month value
                                                             // so the source can be restored after copying. New
                                                             // rows have nothing to restore.
-                                                            if (!((PlanEntity)pv3).IsNew) {
-                                                                pv3.GetPlanItemMonthValuesSmo().AmountsByMonth[(ColumnRef)month] = (decimal)((PlanEntity)pv3.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)month);
+                                                            if (!pv3.IsNew) {
+                                                                pv3.GetPlanItemMonthValuesSmo().AmountsByMonth[month] = (decimal)pv3.GetPlanItemMonthValuesSmo().GetFieldValue(month);
                                                             }
-                                                            ((PlanEntity)pv3.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)month, share);
+                                                                pv3.GetPlanItemMonthValuesSmo().SetFieldValue(month, share);
                                                             // The month total is reduced by each share, so that
                                                             // what remains after the loop is the part left over
                                                             // by rounding.
@@ -502,8 +502,8 @@ namespace Addresses {
                                                         }
                                                         EstimateSet target = pvs[j--];
                                                         if (!(target is null)) {
-                                                            decimal targetValue = (decimal)((PlanEntity)target.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)month);
-                                                            ((PlanEntity)target.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)month, targetValue + decimal.One);
+                                                            decimal targetValue = (decimal)target.GetPlanItemMonthValuesSmo().GetFieldValue(month);
+                                                                target.GetPlanItemMonthValuesSmo().SetFieldValue(month, targetValue + decimal.One);
                                                         }
                                                     }
                                                 }
@@ -518,22 +518,22 @@ namespace Addresses {
                                             // zeroed too. Missing insurer rows are created, and
                                             // the new rows are kept in NewSmoValues.
                                             foreach (AttributeName month in months) {
-                                                pv.GetPlanItemMonthValues().MonthlyAmounts[(ColumnRef)month] = (decimal)((PlanEntity)pv.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)month);
-                                                ((PlanEntity)pv.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)month, decimal.Zero);
+                                                pv.GetPlanItemMonthValues().MonthlyAmounts[month] = (decimal)pv.GetPlanItemMonthValues().GetFieldValue(month);
+                                                    pv.GetPlanItemMonthValues().SetFieldValue(month, decimal.Zero);
                                                 foreach (EntityRecord smo in smos) {
                                                     NameMatchFilter smoFilter = new NameMatchFilter();
                                                     smoFilter.name = smo;
                                                     EstimateSet pv3 = pv.GetPlanValueSmos().OfType<EstimateSet>().FirstOrDefault(smoFilter.NameEquals);
                                                     if (pv3 is null) {
                                                         pv3 = new EstimateSet();
-                                                        pv3.SetPlanValue(((PlanEntity)pv).SimpleClone() as CandidateRecord);
+                                                        pv3.SetPlanValue(pv.SimpleClone() as CandidateRecord);
                                                         pv3.SetPlanItemMonthValuesSmo(new SmoMonthValues());
-                                                        pv3.SetSmo(((PlanEntity)smoFilter.name).SimpleClone() as InsurerRegistry.InsuranceOrgRef);
+                                                        pv3.SetSmo(smoFilter.name.SimpleClone() as InsurerRegistry.InsuranceOrgRef);
                                                         pv.PlanValueSmos.Add(pv3);
                                                     } else {
-                                                        pv3.GetPlanItemMonthValuesSmo().AmountsByMonth[(ColumnRef)month] = (decimal)((PlanEntity)pv3.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)month);
+                                                        pv3.GetPlanItemMonthValuesSmo().AmountsByMonth[month] = (decimal)pv3.GetPlanItemMonthValuesSmo().GetFieldValue(month);
                                                     }
-                                                    ((PlanEntity)pv3.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)month, decimal.Zero);
+                                                        pv3.GetPlanItemMonthValuesSmo().SetFieldValue(month, decimal.Zero);
                                                 }
                                             }
                                         }
@@ -550,30 +550,30 @@ namespace Addresses {
                             // to its saved amounts and marked as unchanged, so only the copy
                             // carries the correction.
                             foreach (EntityKey source in items) {
-                                EntityKey copy = ((PlanRequestBase)mri).GetPlanItems().AddNew() as EntityKey;
+                                EntityKey copy = mri.GetPlanItems().AddNew() as EntityKey;
                                 copy.Status.SetValue(2);
                                 foreach (CandidateRecord sourceRecord in source.PlanValues) {
                                     CandidateRecord copyRecord = copy.PlanValues.AddNew() as CandidateRecord;
-                                    copyRecord.SetPlanParameter(((PlanEntity)sourceRecord.GetPlanParameter()).SimpleClone() as EstimateStatus);
+                                    copyRecord.SetPlanParameter(sourceRecord.GetPlanParameter().SimpleClone() as EstimateStatus);
                                     copyRecord.GetTfomsStatus().SetValue(2);
                                     copyRecord.GetValue().SetValue(sourceRecord.GetValue().Value.GetValueOrDefault());
                                     // OriginalAmount is above -1 only when it was set during the
                                     // rescaling above.
                                     if (sourceRecord.PlanAmount > decimal.MinusOne) {
                                         sourceRecord.GetValue().SetValue(sourceRecord.PlanAmount);
-                                        ((EntityField)sourceRecord.GetValue()).SetChanged(false);
+                                            sourceRecord.GetValue().SetChanged(false);
                                     }
                                     // Month and insurer values are copied only for sections that
                                     // have monthly distribution enabled.
-                                    if (!((EntityField)sourceRecord.GetPlanParameter().GetIsMonthSplit()).IsNull() && sourceRecord.GetPlanParameter().GetIsMonthSplit().IsTrue()) {
+                                    if (!sourceRecord.GetPlanParameter().GetIsMonthSplit().IsNull() && sourceRecord.GetPlanParameter().GetIsMonthSplit().IsTrue()) {
                                         copyRecord.SetPlanItemMonthValues((MonthValuesEntity)(object)PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES", true));
                                         foreach (AttributeName Fk in ExpressionFactory.GetMonthKeys()) {
-                                            ((PlanEntity)copyRecord.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)Fk, ((PlanEntity)sourceRecord.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)Fk));
+                                                copyRecord.GetPlanItemMonthValues().SetFieldValue(Fk, sourceRecord.GetPlanItemMonthValues().GetFieldValue(Fk));
                                             // Month values that were rescaled get their earlier
                                             // value back, and the cell is marked as unchanged.
-                                            if (sourceRecord.GetPlanItemMonthValues().MonthlyAmounts.TryGetValue((ColumnRef)Fk, out decimal vv)) {
-                                                ((PlanEntity)sourceRecord.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)Fk, vv);
-                                                (((PlanEntity)sourceRecord.GetPlanItemMonthValues()).GetFields()[Fk] as ValueCell).SetChanged(false);
+                                            if (sourceRecord.GetPlanItemMonthValues().MonthlyAmounts.TryGetValue(Fk, out decimal vv)) {
+                                                    sourceRecord.GetPlanItemMonthValues().SetFieldValue(Fk, vv);
+                                                    sourceRecord.GetPlanItemMonthValues().GetFields()[Fk].SetChanged(false);
                                             }
                                             foreach (EntityRecord smo in smos) {
                                                 NameEqualityFilter smoFilter = new NameEqualityFilter();
@@ -586,18 +586,18 @@ namespace Addresses {
                                                 if (copyEstimate is null) {
                                                     copyEstimate = copyRecord.GetPlanValueSmos().AddNew() as EstimateSet;
                                                     copyEstimate.SetPlanItemMonthValuesSmo(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as SmoMonthValues);
-                                                    copyEstimate.SetSmo(((PlanEntity)smoFilter.label).SimpleClone() as InsurerRegistry.InsuranceOrgRef);
-                                                    copyEstimate.SetPlanItemSmo((PlanSection)null);
+                                                    copyEstimate.SetSmo(smoFilter.label.SimpleClone() as InsurerRegistry.InsuranceOrgRef);
+                                                    copyEstimate.SetPlanItemSmo(null);
                                                     copyEstimate.GetValue().SetValue(sourceEstimate.GetValue().Value.GetValueOrDefault());
                                                 }
-                                                ((PlanEntity)copyEstimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)Fk, ((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)Fk));
+                                                    copyEstimate.GetPlanItemMonthValuesSmo().SetFieldValue(Fk, sourceEstimate.GetPlanItemMonthValuesSmo().GetFieldValue(Fk));
                                                 // The earlier insurer value is restored when one was
                                                 // recorded; every insurer cell is then marked as
                                                 // unchanged either way.
-                                                if (sourceEstimate.GetPlanItemMonthValuesSmo().AmountsByMonth.TryGetValue((ColumnRef)Fk, out decimal vv2)) {
-                                                    ((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)Fk, vv2);
+                                                if (sourceEstimate.GetPlanItemMonthValuesSmo().AmountsByMonth.TryGetValue(Fk, out decimal vv2)) {
+                                                        sourceEstimate.GetPlanItemMonthValuesSmo().SetFieldValue(Fk, vv2);
                                                 }
-                                                (((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).GetFields()[Fk] as ValueCell).SetChanged(false);
+                                                    sourceEstimate.GetPlanItemMonthValuesSmo().GetFields()[Fk].SetChanged(false);
                                             }
                                         }
                                     }
@@ -611,26 +611,26 @@ namespace Addresses {
                                         sourceRecord.GetPlanItemMonthValues().IsActive = false;
                                     }
                                 }
-                                foreach (PriteTra.Expression.Path p in (ExpressionList)itemKeys) {
-                                    ((PlanEntity)copy).SetFieldValue(p, ((PlanEntity)source).GetFieldValue(p));
+                                foreach (PriteTra.Expression.Path p in itemKeys) {
+                                        copy.SetFieldValue(p, source.GetFieldValue(p));
                                 }
-                                ((PlanRequestBase)mri).GetPlanItems().Add((PlanEntity)copy);
+                                    mri.GetPlanItems().Add(copy);
                             }
                             // Flagged items from a correction request are copied as they are,
                             // keeping their own statuses and values, without any rescaling.
                             if (requestItems != null) {
                                 foreach (EntityKey source in requestItems.Where(EntitySelectors.Instance.GetFlag).Select<Tuple<EntityKey, bool>, EntityKey>(EntitySelectors.Instance.GetKey)) {
-                                    EntityKey copy = ((PlanRequestBase)mri).GetPlanItems().AddNew() as EntityKey;
+                                    EntityKey copy = mri.GetPlanItems().AddNew() as EntityKey;
                                     copy.Status.SetValue(source.Status.AsInt());
                                     foreach (CandidateRecord sourceRecord in source.PlanValues) {
                                         CandidateRecord copyRecord = copy.PlanValues.AddNew() as CandidateRecord;
-                                        copyRecord.SetPlanParameter(((PlanEntity)sourceRecord.GetPlanParameter()).SimpleClone() as EstimateStatus);
+                                        copyRecord.SetPlanParameter(sourceRecord.GetPlanParameter().SimpleClone() as EstimateStatus);
                                         copyRecord.GetTfomsStatus().SetValue(sourceRecord.GetTfomsStatus().AsInt());
                                         copyRecord.GetValue().SetValue(sourceRecord.GetValue().Value.GetValueOrDefault());
-                                        if (!((EntityField)sourceRecord.GetPlanParameter().GetIsMonthSplit()).IsNull() && sourceRecord.GetPlanParameter().GetIsMonthSplit().IsTrue()) {
+                                        if (!sourceRecord.GetPlanParameter().GetIsMonthSplit().IsNull() && sourceRecord.GetPlanParameter().GetIsMonthSplit().IsTrue()) {
                                             copyRecord.SetPlanItemMonthValues((MonthValuesEntity)(object)PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES", true));
                                             foreach (AttributeName Fk in ExpressionFactory.GetMonthKeys()) {
-                                                ((PlanEntity)copyRecord.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)Fk, ((PlanEntity)sourceRecord.GetPlanItemMonthValues())?.GetFieldValue((ColumnRef)Fk));
+                                                    copyRecord.GetPlanItemMonthValues().SetFieldValue(Fk, ((PlanEntity)sourceRecord.GetPlanItemMonthValues())?.GetFieldValue(Fk));
                                                 foreach (EntityRecord smo in smos) {
                                                     TitleEqualityFilter smoFilter = new TitleEqualityFilter();
                                                     smoFilter.title = smo;
@@ -640,31 +640,31 @@ namespace Addresses {
                                                         if (copyEstimate is null) {
                                                             copyEstimate = copyRecord.GetPlanValueSmos().AddNew() as EstimateSet;
                                                             copyEstimate.SetPlanItemMonthValuesSmo(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as SmoMonthValues);
-                                                            copyEstimate.SetSmo(((PlanEntity)smoFilter.title).SimpleClone() as InsurerRegistry.InsuranceOrgRef);
-                                                            copyEstimate.SetPlanItemSmo((PlanSection)null);
+                                                            copyEstimate.SetSmo(smoFilter.title.SimpleClone() as InsurerRegistry.InsuranceOrgRef);
+                                                            copyEstimate.SetPlanItemSmo(null);
                                                             copyEstimate.GetValue().SetValue(sourceEstimate.GetValue().Value.GetValueOrDefault());
                                                         }
-                                                        ((PlanEntity)copyEstimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)Fk, ((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)Fk));
+                                                            copyEstimate.GetPlanItemMonthValuesSmo().SetFieldValue(Fk, sourceEstimate.GetPlanItemMonthValuesSmo().GetFieldValue(Fk));
                                                     }
                                                 }
                                             }
                                         }
                                     }
-                                    foreach (PriteTra.Expression.Path p in (ExpressionList)itemKeys) {
-                                        ((PlanEntity)copy).SetFieldValue(p, ((PlanEntity)source).GetFieldValue(p));
+                                    foreach (PriteTra.Expression.Path p in itemKeys) {
+                                            copy.SetFieldValue(p, source.GetFieldValue(p));
                                     }
-                                    ((PlanRequestBase)mri).GetPlanItems().Add((PlanEntity)copy);
+                                        mri.GetPlanItems().Add(copy);
                                 }
                             }
                             // The correction request is saved as part of this process, after the
                             // protocol.
-                            Process.Add(new VCLib.Common.Process("Save", (PlanEntity)mri));
+                            Process.Add(new VCLib.Common.Process("Save", mri));
                         }
                         break;
                     }
                     case "FIES.PLAN_ITEM": {
                         EntityKey planItem = (EntityKey)Plan;
-                        if (((PlanEntity)planItem).IsNew) {
+                        if (planItem.IsNew) {
                             // A new plan item takes its code from the region of the request's
                             // organization.
                             planItem.Mo.SetValue(planItem.Plan.GetMo().MoCode.GetText());
@@ -680,7 +680,7 @@ namespace Addresses {
                     case "FIES.TP_COST": {
                         FundingRecord tpCost = (FundingRecord)Plan;
                         // Funding rows are seeded only when a cost record is first created.
-                        if (!((PlanEntity)tpCost).IsNew)
+                        if (!tpCost.IsNew)
                             break;
                         // The attribute is keyed by this record's funding code. The query picks
                         // the departments linked to the record's period whose department type and
@@ -690,28 +690,28 @@ namespace Addresses {
                         ConditionGroup conditions = new ConditionGroup();
                         ConditionClause periodClause = new ConditionClause();
                         periodClause.SetPath(new PriteTra.Expression.Path(new PathSegment[] { FieldDefinition.MunicipalityColumn, Fies.Organizations.AccountInfo.PlanPeriodMoLinksKey }));
-                        ((ExpressionLink)periodClause).SetSource("FIES.PLAN_PERIOD_MO_LINK");
-                        ((ExpressionLink)periodClause).Condition = new CommandParameter(new PriteTra.Expression.Path((ColumnRef)Fies.PlanPeriodMoLinks.PlanPeriodMoLinkEntity.ParentPlanPeriodField), (PathSegment)new ItemReference((PlanEntity)tpCost.PlanPeriod, (string)null));
-                        conditions.Add((PathSegment)periodClause);
-                        conditions.Add((PathSegment)new CommandParameter(new PriteTra.Expression.Path((ColumnRef)FieldDefinition.DepartmentTypeColumn), (PathSegment)new ValueExpression((object)0)));
-                        conditions.Add((PathSegment)new CommandParameter(new PriteTra.Expression.Path((ColumnRef)FieldDefinition.FapFundingColumn), new ValueExpression((ValueExpression)null), true));
-                        conditions.Add((PathSegment)new CommandParameter(fundingAttribute, new ValueExpression((ValueExpression)null), true));
-                        EntityChange loadTree = new EntityChange((ColumnRef)FieldDefinition.FapFundingColumn);
+                            periodClause.SetSource("FIES.PLAN_PERIOD_MO_LINK");
+                            periodClause.Condition = new CommandParameter(new PriteTra.Expression.Path(Fies.PlanPeriodMoLinks.PlanPeriodMoLinkEntity.ParentPlanPeriodField), new ItemReference(tpCost.PlanPeriod, null));
+                        conditions.Add(periodClause);
+                        conditions.Add(new CommandParameter(new PriteTra.Expression.Path(FieldDefinition.DepartmentTypeColumn), new ValueExpression(0)));
+                        conditions.Add(new CommandParameter(new PriteTra.Expression.Path(FieldDefinition.FapFundingColumn), new ValueExpression(null), true));
+                        conditions.Add(new CommandParameter(fundingAttribute, new ValueExpression(null), true));
+                        EntityChange loadTree = new EntityChange(FieldDefinition.FapFundingColumn);
                         loadTree.Add(new PriteTra.Expression.Path(new PathSegment[] { fundingAttribute, new AttributeName("Value") }));
-                        EntityRequest departmentRequest = new EntityRequest("FIES.MO_DEPARTMENT", (PriteTra.Expression.Lexem)conditions);
+                        EntityRequest departmentRequest = new EntityRequest("FIES.MO_DEPARTMENT", conditions);
                         departmentRequest.SetAttributes(loadTree);
                         foreach (FieldDefinition moDepartment in departmentRequest.Execute()) {
                             FundingRow row = (FundingRow)tpCost.TpCostFapCalculationList.AddNew();
                             row.MoDepartment = moDepartment;
                             row.PopulationSize.SetValue(moDepartment.PeopleCount.Value);
-                            row.ValueSum.SetValue((decimal)((PlanEntity)moDepartment).GetFieldValue(new PriteTra.Expression.Path(new PathSegment[] { fundingAttribute, new AttributeName("Value") })));
+                            row.ValueSum.SetValue((decimal)moDepartment.GetFieldValue(new PriteTra.Expression.Path(new PathSegment[] { fundingAttribute, new AttributeName("Value") })));
                         }
                         break;
                     }
                     case "FIES.PLAN_SECTION": {
                         SectionEntity ffc1 = (SectionEntity)Plan;
-                        ((PlanEntity)ffc1).SetLoadTree(new EntityChange((ColumnRef)SectionEntity.PlanParametrSectionsKey));
-                        ((PlanEntity)ffc1).Load(false);
+                            ffc1.SetLoadTree(new EntityChange(SectionEntity.PlanParametrSectionsKey));
+                            ffc1.Load(false);
                         // Sections of kind 0 always have their flags set to 15 on save.
                         if (ffc1.SectionDependType().AsInt() == 0) {
                             ffc1.VisibilityFlags().SetValue(15);
