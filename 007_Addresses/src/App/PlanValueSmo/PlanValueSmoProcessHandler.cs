@@ -73,35 +73,35 @@ namespace App.PlanValueSmo
             {
                 // An insurer that already has a plan entry on this object is skipped, so running
                 // create again adds no duplicates.
-                if (thisObject.SmoPlanRequestStatuses().FindByKey((PlanEntity)smo, new Path((ExpressionType)SmoPlanRequestStatusEntity.SmoColumn)) == null)
+                if (thisObject.SmoPlanRequestStatuses().FindByKey(smo, new Path(SmoPlanRequestStatusEntity.SmoColumn)) == null)
                 {
                     var planSmo = (SmoPlanRequestStatusEntity)thisObject.SmoPlanRequestStatuses().AddNew();
                     planSmo.Smo = (InsurerRegistry.InsuranceOrgRef)smo;
-                    transaction.Add(new VCLib.Common.Process("Save", (PlanEntity)planSmo));
+                    transaction.Add(new VCLib.Common.Process("Save", planSmo));
 
-                    foreach (FiesPlanItems.PathSegments planValue in ((PlanItem)thisObject).GetPlanItems())
+                    foreach (FiesPlanItems.PathSegments planValue in thisObject.GetPlanItems())
                     {
                         foreach (global::PlanValueSmos.PlanValueSmo item in planValue.PlanValueSmos)
                         {
                             // Only plan lines whose contract insurer has the same primary key as
                             // the current insurer are attached to its entry.
-                            if (PlanEntity.AreEqual((PlanEntity)smo, (PlanEntity)item.GetSmo()))
+                            if (PlanEntity.AreEqual(smo, item.GetSmo()))
                             {
-                                var planItemSmo = (PlanItemSmoModel.PlanItemSmoEntity)planSmo.PlanItemSmos.FindByKey((PlanEntity)planValue, new Path((ExpressionType)PlanItemSmoModel.PlanItemSmoEntity.PlanItemField));
+                                var planItemSmo = (PlanItemSmoModel.PlanItemSmoEntity)planSmo.PlanItemSmos.FindByKey(planValue, new Path(PlanItemSmoModel.PlanItemSmoEntity.PlanItemField));
                                 // One item per plan value per insurer: the item is created on
                                 // first use, and every matching line for that plan value is
                                 // appended to it.
                                 if (planItemSmo == null)
                                 {
-                                    planItemSmo = (PlanItemSmoModel.PlanItemSmoEntity)((PlanEntity)planSmo).GetContext().Create("FIES.PLAN_ITEM_SMO", true);
+                                    planItemSmo = (PlanItemSmoModel.PlanItemSmoEntity)planSmo.GetContext().Create("FIES.PLAN_ITEM_SMO", true);
                                     planItemSmo.SetPlanItem(planValue);
 
-                                    planSmo.PlanItemSmos.Add((PlanEntity)planItemSmo);
-                                    transaction.Add(new VCLib.Common.Process("Save", (PlanEntity)planItemSmo));
+                                    planSmo.PlanItemSmos.Add(planItemSmo);
+                                    transaction.Add(new VCLib.Common.Process("Save", planItemSmo));
 
                                 }
-                                planItemSmo.GetPlanValueSmos().Add((PlanEntity)item);
-                                transaction.Add(new VCLib.Common.Process("Save", (PlanEntity)item));
+                                planItemSmo.GetPlanValueSmos().Add(item);
+                                transaction.Add(new VCLib.Common.Process("Save", item));
 
                             }
                         }
@@ -122,7 +122,7 @@ namespace App.PlanValueSmo
                 // Status id 1 is set on each selected entry and queued in the transaction; entries
                 // are not checked for a prior status.
                 smo.Status.SetValue(1);
-                transaction.Add(new VCLib.Common.Process("Save", (PlanEntity)smo));
+                transaction.Add(new VCLib.Common.Process("Save", smo));
             }
         }
 
@@ -144,23 +144,23 @@ namespace App.PlanValueSmo
             // send, so both casts are tried.
             if (thisObject != null && (smo != null || smo2 != null))
             {
-                ((PlanEntity)thisObject).SetLoadTree(new AttributeSet());
-                ((PlanEntity)thisObject).LoadTree().AddPath(new Path(new PathSegment[] { PlanItem.SmoPlanRequestStatusesField, SmoPlanRequestStatusEntity.SmoColumn }));
-                ((PlanEntity)thisObject).LoadTree().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.SmoColumn }));
-                ((PlanEntity)thisObject).LoadTree().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanItemMonthValuesColumn, ExpressionType.AllColumns }));
-                ((PlanEntity)thisObject).LoadTree().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn, ExpressionType.AllColumns }));
-                AttributeSet yearValues = ((PlanEntity)thisObject).LoadTree().GetSubset(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanItemMonthValuesColumn }));
-                AttributeSet itemValues = ((PlanEntity)thisObject).LoadTree().GetSubset(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn }));
+                thisObject.SetLoadTree(new AttributeSet());
+                thisObject.LoadTree().AddPath(new Path(new PathSegment[] { PlanItem.SmoPlanRequestStatusesField, SmoPlanRequestStatusEntity.SmoColumn }));
+                thisObject.LoadTree().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.SmoColumn }));
+                thisObject.LoadTree().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanItemMonthValuesColumn, ExpressionType.AllColumns }));
+                thisObject.LoadTree().AddPath(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn, ExpressionType.AllColumns }));
+                AttributeSet yearValues = thisObject.LoadTree().GetSubset(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanItemMonthValuesColumn }));
+                AttributeSet itemValues = thisObject.LoadTree().GetSubset(new Path(new PathSegment[] { PlanItem.PlanItemsColumn, FiesPlanItems.PathSegments.PlanValuesColumn, global::PlanValues.PlanValue.PlanValueSmosColumn, global::PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn }));
                 // Every month column is added explicitly to both nodes, so the values read below
                 // are loaded in the same Load call.
                 foreach (AttributeName month in months)
                 {
-                    yearValues.Add((ExpressionType)month);
-                    itemValues.Add((ExpressionType)month);
+                    yearValues.Add(month);
+                    itemValues.Add(month);
                 }
-                ((PlanEntity)thisObject).Load(false, true);
+                thisObject.Load(false, true);
 
-                foreach (FiesPlanItems.PathSegments planValue in ((PlanItem)thisObject).GetPlanItems())
+                foreach (FiesPlanItems.PathSegments planValue in thisObject.GetPlanItems())
                 {
                     foreach (global::PlanValues.PlanValue category in planValue.PlanValues)
                     {
@@ -170,11 +170,11 @@ namespace App.PlanValueSmo
                         {
                             foreach (AttributeName month in months)
                             {
-                                var yearValue = (decimal)((PlanEntity)category.GetPlanItemMonthValues()).GetFieldValue((ExpressionType)month);
+                                var yearValue = (decimal)category.GetPlanItemMonthValues().GetFieldValue(month);
                                 var sumVal = 0.0m;
                                 foreach (global::PlanValueSmos.PlanValueSmo item in category.GetPlanValueSmos())
                                 {
-                                    sumVal += (decimal)((PlanEntity)item.GetPlanItemMonthValuesSmo()).GetFieldValue((ExpressionType)month);
+                                    sumVal += (decimal)item.GetPlanItemMonthValuesSmo().GetFieldValue(month);
                                 }
                                 // Exact decimal equality is required; any difference, even a
                                 // rounding one, shows the warning and stops the process.
@@ -222,7 +222,7 @@ namespace App.PlanValueSmo
             var periodAgesHS = new HashSet<RowKey>();
             var priceUnit = new ExpressionList(global::Fies.Planning.PeriodCache.GetParameterPaths("FIES.PLAN_ITEM", false, global::Fies.Planning.PeriodCache.ItemFlags.None).ToArray());
 
-            foreach (FiesPlanItems.PathSegments planValue in ((PlanItem)thisObject).GetPlanItems())
+            foreach (FiesPlanItems.PathSegments planValue in thisObject.GetPlanItems())
             {
                 var factPriceUnitIds = ((IEnumerable)priceUnit.Evaluate(planValue, null)).OfType<object>().Select(e => IdOf(e));
                 var factPriceUnitSectionValues = ((IEnumerable)sections.Evaluate(planValue, null)).OfType<object>().Select(e => IdOf(e));
@@ -234,24 +234,24 @@ namespace App.PlanValueSmo
                         {
                             // The period value goes through IdOf, so a reference or entity value
                             // is reduced to its primary key before the decimal cast.
-                            var v = (decimal)IdOf(((PlanEntity)period2.GetPlanItemMonthValuesSmo()).GetFieldValue((ExpressionType)period));
+                            var v = (decimal)IdOf(period2.GetPlanItemMonthValuesSmo().GetFieldValue(period));
                             RowKey k1 = new RowKey();
-                            ((RowKey)k1).SetKeys(new List<object>(((ExpressionList)priceUnit).Count + 2)
+                            k1.SetKeys(new List<object>(priceUnit.Count + 2)
                 {
-                  ((PlanEntity)period2.GetSmo()).PrimaryKey, ((PlanEntity)pat.GetPlanParameter()).PrimaryKey
+                  period2.GetSmo().PrimaryKey, pat.GetPlanParameter().PrimaryKey
                 });
-                            ((List<object>)((RowKey)k1).GetKeys()).AddRange(factPriceUnitIds);
+                            k1.GetKeys().AddRange(factPriceUnitIds);
                             // The first sighting of a key records the section key it rolls up to;
                             // later lines with the same key only add to the amount.
                             if (!periodAges.ContainsKey(k1))
                             {
                                 RowKey k2 = new RowKey();
-                                ((RowKey)k2).SetKeys(new List<object>(sections.Count + 2)
+                                k2.SetKeys(new List<object>(sections.Count + 2)
                   {
-                    ((PlanEntity)period2.GetSmo()).PrimaryKey,
-                    ((PlanEntity)pat.GetPlanParameter()).PrimaryKey
+                    period2.GetSmo().PrimaryKey,
+                    pat.GetPlanParameter().PrimaryKey
                   });
-                                ((List<object>)((RowKey)k2).GetKeys()).AddRange(factPriceUnitSectionValues);
+                                k2.GetKeys().AddRange(factPriceUnitSectionValues);
                                 periodAges[k1] = new SmoValueEntry()
                                 {
                                     Amount = v,
@@ -270,38 +270,38 @@ namespace App.PlanValueSmo
                 }
             }
 
-            var pv = ((PlanItem)thisObject).GetPlanPeriod();
-            var hb = ((PlanItem)thisObject).GetMo();
+            var pv = thisObject.GetPlanPeriod();
+            var hb = thisObject.GetMo();
             {
                 var now = DateTime.Now;
                 var q = global::Fies.Planning.PeriodCache.CreatePlanItemCommand(
                                        pv,
                                        hb,
                                        new DateTime?(now.Date),
-                                       (Guid[])null);
+                                       null);
                 q.Fields = new ExpressionList(new ConfigOption[] { ExpressionType.IdField });
                 var v = new ConditionGroup();
-                v.Add((PathSegment)new BinaryExpression((PathSegment)new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanItemColumn }), (PathSegment)q, OperatorKind.In));
+                v.Add(new BinaryExpression(new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanItemColumn }), q, OperatorKind.In));
                 if (filter != null)
                     v.Add(filter);
                 var persValueFactOp = new SelectQuery();
                 persValueFactOp.SetEntityName("FIES.PLAN_VALUE_SMO");
                 persValueFactOp.Condition = v;
                 var selectArgs = new ExpressionList();
-                selectArgs.Add((PathSegment)new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn, period }));
-                selectArgs.Add((PathSegment)global::PlanValueSmos.PlanValueSmo.SmoColumn);
-                selectArgs.Add((PathSegment)new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanParameterColumn }));
-                foreach (Path path in (ExpressionList)priceUnit)
-                    selectArgs.Add((PathSegment)new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanItemColumn, path }));
+                selectArgs.Add(new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanItemMonthValuesSmoColumn, period }));
+                selectArgs.Add(PlanValueSmos.PlanValueSmo.SmoColumn);
+                selectArgs.Add(new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanParameterColumn }));
+                foreach (Path path in priceUnit)
+                    selectArgs.Add(new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanItemColumn, path }));
                 // Insurer and patient group are selected a second time so the trailing part of
                 // each row forms the section key on its own, independent of the price-unit columns
                 // before it.
-                selectArgs.Add((PathSegment)global::PlanValueSmos.PlanValueSmo.SmoColumn);
-                selectArgs.Add((PathSegment)new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanParameterColumn }));
+                selectArgs.Add(PlanValueSmos.PlanValueSmo.SmoColumn);
+                selectArgs.Add(new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanParameterColumn }));
                 foreach (PathSegment section in sections)
-                    selectArgs.Add((PathSegment)new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanItemColumn, section }));
+                    selectArgs.Add(new Path(new PathSegment[] { global::PlanValueSmos.PlanValueSmo.PlanValueColumn, global::PlanValues.PlanValue.PlanItemColumn, section }));
                 persValueFactOp.Fields = selectArgs;
-                using (var planValueFactOpQuery = new QueryExecutor(persValueFactOp, (string)null))
+                using (var planValueFactOpQuery = new QueryExecutor(persValueFactOp, null))
                 {
                     IDataReader row = planValueFactOpQuery.ExecuteReader(new CancellationToken?());
                     try
@@ -314,7 +314,7 @@ namespace App.PlanValueSmo
                             // period value, then contract insurer, patient group and one value per
                             // price-unit path, so skipping 1 and taking Count + 2 gives the same
                             // shape as the k1 keys built above.
-                            var v2 = new RowKey(values.Skip(1).Take(((ExpressionList)priceUnit).Count + 2));
+                            var v2 = new RowKey(values.Skip(1).Take(priceUnit.Count + 2));
                             decimal sourceValue = 0.0m;
                             SmoValueEntry sourceStat;
                             // When this request already holds an entry for the same key, its
@@ -333,7 +333,7 @@ namespace App.PlanValueSmo
                             // The remaining columns repeat insurer and patient group followed by
                             // the section values, so skipping 3 + Count yields a key shaped like
                             // k2 and like the FACT_ITEM grouping keys.
-                            var vv = new RowKey(values.Skip(3 + ((ExpressionList)priceUnit).Count));
+                            var vv = new RowKey(values.Skip(3 + priceUnit.Count));
 
                             if (all || periodAgesHS.Contains(vv))
                             {
@@ -366,25 +366,25 @@ namespace App.PlanValueSmo
                     // names, and the list is copied before the sum is inserted at position 0, so
                     // GroupBy holds only the key and name columns.
                     var columns = new ExpressionList(sections.ToArray());
-                    columns.Insert(0, (PathSegment)global::Fies.FactItems.FactItemEntity.PlanParameterField);
-                    columns.Insert(0, (PathSegment)global::Fies.FactItems.FactItemEntity.SmoField);
+                    columns.Insert(0, global::Fies.FactItems.FactItemEntity.PlanParameterField);
+                    columns.Insert(0, global::Fies.FactItems.FactItemEntity.SmoField);
                     foreach (PathSegment section in sections)
-                        columns.Add((PathSegment)new Path(new PathSegment[] { section, new AttributeName("Name") }));
-                    columns.Add((PathSegment)new Path(new PathSegment[] { global::Fies.FactItems.FactItemEntity.PlanParameterField, PlanParameters.ParameterDefinition.NameKey }));
+                        columns.Add(new Path(new PathSegment[] { section, new AttributeName("Name") }));
+                    columns.Add(new Path(new PathSegment[] { global::Fies.FactItems.FactItemEntity.PlanParameterField, PlanParameters.ParameterDefinition.NameKey }));
                     var list = new ExpressionList(columns.ToArray());
-                    columns.Insert(0, (PathSegment)new SumExpression((PathSegment)global::Fies.FactItems.FactItemEntity.ValueField));
+                    columns.Insert(0, new SumExpression(global::Fies.FactItems.FactItemEntity.ValueField));
                     var q2 = new SelectQuery();
                     q2.SetEntityName("FIES.FACT_ITEM");
                     q2.Fields = columns;
                     q2.GroupBy = list;
                     var q3 = new ConditionGroup();
-                    q3.Add((PathSegment)new BinaryExpression((PathSegment)global::Fies.FactItems.FactItemEntity.FactYearField, (PathSegment)new ArrayValue((object)((PlanItem)thisObject).GetPlanPeriod().Year.Value)));
-                    q3.Add((PathSegment)new BinaryExpression((PathSegment)global::Fies.FactItems.FactItemEntity.MoField, (PathSegment)new ItemReference((PlanEntity)((PlanItem)thisObject).GetMo(), (string)null)));
-                    q3.Add((PathSegment)new BinaryExpression((PathSegment)global::Fies.FactItems.FactItemEntity.PeriodSectionField, (PathSegment)new ItemReference((PlanEntity)ages, (string)null)));
+                    q3.Add(new BinaryExpression(global::Fies.FactItems.FactItemEntity.FactYearField, new ArrayValue(thisObject.GetPlanPeriod().Year.Value)));
+                    q3.Add(new BinaryExpression(global::Fies.FactItems.FactItemEntity.MoField, new ItemReference(thisObject.GetMo(), null)));
+                    q3.Add(new BinaryExpression(global::Fies.FactItems.FactItemEntity.PeriodSectionField, new ItemReference(ages, null)));
                     q2.Condition = q3;
 
                     var errors = new List<string>();
-                    using (QueryExecutor query = new QueryExecutor(q2, (string)null))
+                    using (QueryExecutor query = new QueryExecutor(q2, null))
                     {
                         using (IDataReader row = query.ExecuteReader(new CancellationToken?()))
                         {
