@@ -86,28 +86,28 @@ namespace CorrectionRequests
                 {
                     case "CreateCorrectRequestsFromServer":
                         MeetingProtocol protocol = (MeetingProtocol)process.Object;
-                        ((PlanEntity)protocol).SetLoadTree(new EntityChange((ColumnRef)ColumnRef.All));
-                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { MeetingProtocol.ProtocolRequestResultsField, ProtocolRequest.PlanRequestField }));
-                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField, MoProtocolItem.MeetingResolvesKey, ColumnRef.All }));
-                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField, MoProtocolItem.MeetingResolvesKey, LookupKey.PeriodSectionKey, MonthClassifier.PeriodAliasKey }));
-                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField, MoProtocolItem.MeetingResolvesKey, LookupKey.SubprogramKey, ColumnRef.IdField }));
-                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField, MoProtocolItem.MoKey, ColumnRef.All }));
-                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField, MoProtocolItem.MeetingResolvesKey, ColumnRef.All }));
-                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField, MoProtocolItem.MeetingResolvesKey, LookupKey.PeriodSectionKey, MonthClassifier.PeriodAliasKey }));
-                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField, MoProtocolItem.MeetingResolvesKey, LookupKey.SubprogramKey, ColumnRef.IdField }));
-                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField, RequestProtocolItem.PlanRequestField, PlanRequestBase.MoColumn, ColumnRef.All }));
-                        ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { MeetingProtocol.MeetingExcludeRulesField, MeetingResolve.RuleColumn, ColumnRef.All }));
+                        protocol.SetLoadTree(new EntityChange(ColumnRef.All));
+                        protocol.LoadTree().AddPath(new Path(new PathSegment[] { MeetingProtocol.ProtocolRequestResultsField, ProtocolRequest.PlanRequestField }));
+                        protocol.LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField, MoProtocolItem.MeetingResolvesKey, ColumnRef.All }));
+                        protocol.LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField, MoProtocolItem.MeetingResolvesKey, LookupKey.PeriodSectionKey, MonthClassifier.PeriodAliasKey }));
+                        protocol.LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField, MoProtocolItem.MeetingResolvesKey, LookupKey.SubprogramKey, ColumnRef.IdField }));
+                        protocol.LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField, MoProtocolItem.MoKey, ColumnRef.All }));
+                        protocol.LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField, MoProtocolItem.MeetingResolvesKey, ColumnRef.All }));
+                        protocol.LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField, MoProtocolItem.MeetingResolvesKey, LookupKey.PeriodSectionKey, MonthClassifier.PeriodAliasKey }));
+                        protocol.LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField, MoProtocolItem.MeetingResolvesKey, LookupKey.SubprogramKey, ColumnRef.IdField }));
+                        protocol.LoadTree().AddPath(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField, RequestProtocolItem.PlanRequestField, PlanRequestBase.MoColumn, ColumnRef.All }));
+                        protocol.LoadTree().AddPath(new Path(new PathSegment[] { MeetingProtocol.MeetingExcludeRulesField, MeetingResolve.RuleColumn, ColumnRef.All }));
                         // The decision key paths are loaded onto the protocol's resolve items so
                         // they can later be evaluated against each protocol value.
                         PathCollection resolveKeys = new PathCollection(ExpressionFactory.GetParameterPaths("FIES.MEETING_RESOLVE", false, ExpressionFactory.ItemFlags.None).ToArray());
                         EntityChange resolveChange, requestChange;
                         Path rowsPath;
-                        foreach (PathSegment keyPath in (ExpressionList)resolveKeys)
+                        foreach (PathSegment keyPath in resolveKeys)
                         {
                             token.ThrowIfCancellationRequested();
-                            ((PlanEntity)protocol).LoadTree().AddPath(new Path(new PathSegment[] { MeetingProtocol.MeetingResolvesField, keyPath }));
+                            protocol.LoadTree().AddPath(new Path(new PathSegment[] { MeetingProtocol.MeetingResolvesField, keyPath }));
                         }
-                        ((PlanEntity)protocol).Load(false);
+                        protocol.Load(false);
                         resolveChange = new EntityChange();
                         requestChange = new EntityChange();
                         foreach (PlanEntity resolveItem in protocol.MeetingExcludeRules)
@@ -117,9 +117,9 @@ namespace CorrectionRequests
                             // Every path used by any decision condition is collected, so plan item
                             // rows can be loaded with those fields and the conditions can be
                             // evaluated on them.
-                            ExpressionCollector.Collect((PathSegment)resolve.Rule.ParsedCondition(), resolveChange);
+                            ExpressionCollector.Collect(resolve.Rule.ParsedCondition(), resolveChange);
                         }
-                        rowsPath = new Path((ColumnRef)EntityKey.PlanValuesColumn);
+                        rowsPath = new Path(EntityKey.PlanValuesColumn);
                         // The condition paths are rooted under the rows field, because the
                         // conditions are evaluated on each candidate row.
                         foreach (Path conditionPath in resolveChange.Paths)
@@ -140,39 +140,39 @@ namespace CorrectionRequests
                             {
                                 token.ThrowIfCancellationRequested();
                                 Process delProc = new Process("BLANK_PROCESS");
-                                delProc.Add(new Process("Delete", (PlanEntity)serv));
-                                delProc.Add(new Process("Delete", (PlanEntity)serv.PlanRequest));
+                                delProc.Add(new Process("Delete", serv));
+                                delProc.Add(new Process("Delete", serv.PlanRequest));
                                 delProc.Run();
                                 i++;
                                 process.SetProcesStatus(0, $"Удаление ранее сформированных заявок по данному протоколу ({i} / {count})...");
                             }
                             protocol.ProtocolRequestResults.Clear();
-                            new Process("Save", (PlanEntity)protocol).Run();
+                            new Process("Save", protocol).Run();
                         }
 
                         // Requests are built only when the split flag is set and true. Without it
                         // the earlier requests are still deleted and the status still reports
                         // success.
-                        if (!((EntityField)protocol.IsApply).IsEmpty() && protocol.IsApply.IsTrue())
+                        if (!protocol.IsApply.IsEmpty() && protocol.IsApply.IsTrue())
                         {
                             int count = 0;
                             // The items come from whichever protocol kind is loaded, the one per
                             // organisation first. If neither path gives a collection, Count below
                             // throws.
-                            EntityCollection protocolItems = (EntityCollection)(((PlanEntity)protocol).GetFieldValue(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField }))
-                                ?? ((PlanEntity)protocol).GetFieldValue(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField })));
+                            EntityCollection protocolItems = (EntityCollection)(protocol.GetFieldValue(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_MO"), MeetingProtocolOnMo.MoInProtocolsField }))
+                                ?? protocol.GetFieldValue(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField })));
                             int totalcount = protocolItems.Count;
                             PathCollection planItemKeys = new PathCollection(ExpressionFactory.GetParameterPaths("FIES.PLAN_ITEM", false, ExpressionFactory.ItemFlags.None).ToArray());
-                            List<EntityRecord> insurers = ((IEnumerable<EntityRecord>)ExpressionFactory.SmoEntries()).OrderBy(p => ((PlanEntity)p).GetDisplayText()).ToList();
-                            EntityCollection requestItems = (EntityCollection)((PlanEntity)protocol).GetFieldValue(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField }));
+                            List<EntityRecord> insurers = ((IEnumerable<EntityRecord>)ExpressionFactory.SmoEntries()).OrderBy(p => p.GetDisplayText()).ToList();
+                            EntityCollection requestItems = (EntityCollection)protocol.GetFieldValue(new Path(new PathSegment[] { new EntitySegment("FIES.MEETING_PROTOCOL_ON_REQUEST"), MeetingProtocolOnRequest.RequestsInProtocolField }));
                             Guid[] moGuids = null;
                             // Only protocols built on requests narrow the candidate search to the
                             // organisations of their requests. For the other kind moGuids stays
                             // null.
                             if (requestItems != null)
                             {
-                                moGuids = ((IEnumerable)requestItems).Cast<RequestProtocolItem>()
-                                    .GroupBy(p => (Guid)((PlanRequestBase)p.PlanRequest).GetMo().PrimaryKey, p => (Guid)((PlanRequestBase)p.PlanRequest).GetMo().PrimaryKey)
+                                moGuids = requestItems.Cast<RequestProtocolItem>()
+                                    .GroupBy(p => (Guid)p.PlanRequest.GetMo().PrimaryKey, p => (Guid)p.PlanRequest.GetMo().PrimaryKey)
                                     .Select(g => g.Key)
                                     .ToArray();
                             }
@@ -191,7 +191,7 @@ namespace CorrectionRequests
                                 else
                                 {
                                     RequestProtocolItem requestItem = (RequestProtocolItem)protocolItem;
-                                    columns = ((PlanRequestBase)requestItem.PlanRequest).GetMo();
+                                    columns = requestItem.PlanRequest.GetMo();
                                     values = requestItem.MeetingResolves.GetSmoList();
                                 }
                                 process.SetProcesStatus(GetCurrentPercent(count, totalcount), "Формирование заявки по МО (" + columns.MoCode.GetText() + " - " + columns.ShortName.GetText() + ")...");
@@ -208,7 +208,7 @@ namespace CorrectionRequests
                                     // are fixed codes.
                                     requestService = (ProtocolRequest)PlanEntity.Create("FIES.PROTOCOL_REQUEST_RESULT", true);
                                     requestService.MeetingProtocol = (MeetingProtocol)((PlanEntity)protocol);
-                                    requestService.PlanRequest = (PlanRequestCorrect)((PlanEntity)requestService).GetContext().Create("FIES.PLAN_REQUEST_CORRECT", true);
+                                    requestService.PlanRequest = (PlanRequestCorrect)requestService.GetContext().Create("FIES.PLAN_REQUEST_CORRECT", true);
                                     ((PlanRequestCorrect)requestService.PlanRequest).CorrectionType().SetValue(1);
                                     requestService.PlanRequest.Comment().SetValue(
                                         string.Format("Корректирующая заявка по результатам протокола №{0} от {1:dd.MM.yyyy}",
@@ -220,8 +220,8 @@ namespace CorrectionRequests
                                     requestService.PlanRequest.GetCreateDate().SetValue(dtRequestedDate);
                                     requestService.PlanRequest.YearStatus().SetValue(5);
                                     requestService.PlanRequest.PeriodStatus().SetValue(5);
-                                    ((PlanRequestBase)requestService.PlanRequest).SetPlanPeriod(((PlanEntity)protocol.PlanPeriod) as DataSession);
-                                    ((PlanRequestBase)requestService.PlanRequest).SetMo((PlanColumns)((PlanEntity)columns));
+                                    requestService.PlanRequest.SetPlanPeriod(((PlanEntity)protocol.PlanPeriod) as DataSession);
+                                    requestService.PlanRequest.SetMo((PlanColumns)((PlanEntity)columns));
 
                                     int totalcount1 = values.Count;
                                     int i1 = 0;
@@ -236,7 +236,7 @@ namespace CorrectionRequests
                                         // Protocol values are grouped by the normalised values of
                                         // the decision key paths. Values with equal keys share one
                                         // list of candidates.
-                                        GroupKey groupKey = new GroupKey((IEnumerable<object>)ExpressionFactory.ResolveValues((object[])resolveKeys.Evaluate(key, null), ExpressionFactory.ObjectArrayConverter.Default));
+                                        GroupKey groupKey = new GroupKey(ExpressionFactory.ResolveValues((object[])resolveKeys.Evaluate(key, null), ExpressionFactory.ObjectArrayConverter.Default));
                                         Tuple<List<Tuple<LookupKey, int>>, List<EntityKey>> listGroupData;
                                         if (!dicGroupData.TryGetValue(groupKey, out listGroupData))
                                         {
@@ -275,7 +275,7 @@ namespace CorrectionRequests
                                             // position. Non-null values must equal the candidate's
                                             // normalised key value at the same index, so both key
                                             // lists must share one order.
-                                            foreach (object keyValue in (List<object>)groupData.Key.GetKeys())
+                                            foreach (object keyValue in groupData.Key.GetKeys())
                                             {
                                                 token.ThrowIfCancellationRequested();
                                                 if (keyValue == null)
@@ -308,7 +308,7 @@ namespace CorrectionRequests
                                         List<EntityKey> groupCandidates = nrData.Value.Item2;
                                         // The comparer orders each group's protocol values by
                                         // their key type before they are shared out.
-                                        nrData.Value.Item1.Sort((IComparer<Tuple<LookupKey, int>>)DescendingTupleComparer<LookupKey>.GetInstance());
+                                        nrData.Value.Item1.Sort(DescendingTupleComparer<LookupKey>.GetInstance());
                                         foreach (Tuple<LookupKey, int> group in nrData.Value.Item1)
                                         {
                                             token.ThrowIfCancellationRequested();
@@ -323,13 +323,13 @@ namespace CorrectionRequests
                                                 // plan item.
                                                 if ((group.Item2 & 8) == 8)
                                                 {
-                                                    rows = ((IEnumerable)candidate.PlanValues).OfType<CandidateRecord>()
-                                                        .Where(p => PlanEntity.AreEqual((PlanEntity)p.GetPlanParameter(), (PlanEntity)group.Item1.PlanParameter()));
+                                                    rows = candidate.PlanValues.OfType<CandidateRecord>()
+                                                        .Where(p => PlanEntity.AreEqual(p.GetPlanParameter(), group.Item1.PlanParameter()));
                                                 }
                                                 else
                                                 {
-                                                    rows = ((IEnumerable)candidate.PlanValues).OfType<CandidateRecord>()
-                                                        .Where(p => PlanEntity.AreEqual((PlanEntity)p.GetPlanParameter().GetParameterGroup(), (PlanEntity)group.Item1.ParameterGroup()));
+                                                    rows = candidate.PlanValues.OfType<CandidateRecord>()
+                                                        .Where(p => PlanEntity.AreEqual(p.GetPlanParameter().GetParameterGroup(), group.Item1.ParameterGroup()));
                                                 }
                                                 foreach (CandidateRecord record in rows)
                                                 {
@@ -365,7 +365,7 @@ namespace CorrectionRequests
                                                     {
                                                         rows = rows.Where(p =>
                                                         {
-                                                            object unitId = ((PlanEntity)p).GetFieldValue(new Path(new PathSegment[] { CandidateRecord.SubprogrammColumn, ColumnRef.IdField }));
+                                                            object unitId = p.GetFieldValue(new Path(new PathSegment[] { CandidateRecord.SubprogrammColumn, ColumnRef.IdField }));
                                                             return unitId != null && unitId.Equals(group.Item1.Subprogramm().PrimaryKey);
                                                         });
                                                     }
@@ -389,7 +389,7 @@ namespace CorrectionRequests
                                                     valuePath = new Path(new PathSegment[] { CandidateRecord.PlanItemMonthValuesColumn, new AttributeName(group.Item1.PeriodSection().PeriodAlias.GetText()) });
                                                     current = freeRecords.Sum(p =>
                                                         p.GetPlanItemMonthValues() == null || !p.GetPlanItemMonthValues().MonthFlags.ContainsKey(group.Item1.PeriodSection().PeriodAlias.GetText())
-                                                            ? (((PlanEntity)p).GetFieldValue(valuePath) as decimal?).GetValueOrDefault()
+                                                            ? (p.GetFieldValue(valuePath) as decimal?).GetValueOrDefault()
                                                             : decimal.Zero);
                                                     // Free records with no volume in this month take
                                                     // their whole-year total into the month, so the
@@ -400,14 +400,14 @@ namespace CorrectionRequests
                                                         {
                                                             token.ThrowIfCancellationRequested();
                                                             current += record.GetValue().Value.GetValueOrDefault();
-                                                            ((PlanEntity)record.GetPlanItemMonthValues())?.SetFieldValue((ColumnRef)new AttributeName(group.Item1.PeriodSection().PeriodAlias.GetText()), record.GetValue().Value.GetValueOrDefault());
+                                                            ((PlanEntity)record.GetPlanItemMonthValues())?.SetFieldValue(new AttributeName(group.Item1.PeriodSection().PeriodAlias.GetText()), record.GetValue().Value.GetValueOrDefault());
                                                         }
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    valuePath = new Path((ColumnRef)CandidateRecord.ValueColumn);
-                                                    current = freeRecords.Sum(p => (decimal)((PlanEntity)p).GetFieldValue(valuePath));
+                                                    valuePath = new Path(CandidateRecord.ValueColumn);
+                                                    current = freeRecords.Sum(p => (decimal)p.GetFieldValue(valuePath));
                                                     // With no volume at all, each free record is seeded
                                                     // with one, so the later ratio becomes available
                                                     // divided by the number of records.
@@ -417,7 +417,7 @@ namespace CorrectionRequests
                                                         {
                                                             token.ThrowIfCancellationRequested();
                                                             current++;
-                                                            ((PlanEntity)record).SetFieldValue(valuePath, 1);
+                                                            record.SetFieldValue(valuePath, 1);
                                                         }
                                                     }
                                                 }
@@ -426,7 +426,7 @@ namespace CorrectionRequests
                                                 // touch. Available is what the decision's target
                                                 // leaves for the free records. For example, a target
                                                 // of 100 with 30 fixed leaves 70.
-                                                decimal fixedPart = allRecords.Sum(p => (((PlanEntity)p).GetFieldValue(valuePath) as decimal?).GetValueOrDefault()) - current;
+                                                decimal fixedPart = allRecords.Sum(p => (p.GetFieldValue(valuePath) as decimal?).GetValueOrDefault()) - current;
                                                 decimal available = target - fixedPart;
                                                 // When the free records already sum to the available
                                                 // volume, nothing is rescaled and OriginalValue
@@ -450,7 +450,7 @@ namespace CorrectionRequests
                                                         token.ThrowIfCancellationRequested();
                                                         if (!byMonth || record.GetPlanItemMonthValues() == null || !record.GetPlanItemMonthValues().MonthFlags.ContainsKey(group.Item1.PeriodSection().PeriodAlias.GetText()))
                                                         {
-                                                            decimal? stored = ((PlanEntity)record).GetFieldValue(valuePath) as decimal?;
+                                                            decimal? stored = record.GetFieldValue(valuePath) as decimal?;
                                                             decimal amount = stored.GetValueOrDefault();
                                                             if (fromZero || amount > decimal.Zero)
                                                             {
@@ -481,7 +481,7 @@ namespace CorrectionRequests
                                                                 }
                                                                 if (!byMonth || record.GetPlanItemMonthValues() != null)
                                                                 {
-                                                                    ((PlanEntity)record).SetFieldValue(valuePath, amount);
+                                                                    record.SetFieldValue(valuePath, amount);
                                                                 }
                                                                 if (record.GetPlanParameter().GetRoundSettingsLexem() != null)
                                                                 {
@@ -499,7 +499,7 @@ namespace CorrectionRequests
                                                                         amount = rounded;
                                                                         if (!byMonth || record.GetPlanItemMonthValues() != null)
                                                                         {
-                                                                            ((PlanEntity)record).SetFieldValue(valuePath, rounded);
+                                                                            record.SetFieldValue(valuePath, rounded);
                                                                         }
                                                                         decimal carry = Math.Round(remainder, (int)precision, MidpointRounding.AwayFromZero);
                                                                         if (carry != decimal.Zero)
@@ -514,7 +514,7 @@ namespace CorrectionRequests
                                                                                 amount += carry;
                                                                                 if (!byMonth || record.GetPlanItemMonthValues() != null)
                                                                                 {
-                                                                                    ((PlanEntity)record).SetFieldValue(valuePath, amount);
+                                                                                    record.SetFieldValue(valuePath, amount);
                                                                                 }
                                                                             }
                                                                         }
@@ -535,13 +535,13 @@ namespace CorrectionRequests
                                                                     token.ThrowIfCancellationRequested();
                                                                     if (record.GetPlanItemMonthValues() != null)
                                                                     {
-                                                                        record.GetPlanItemMonthValues().MonthlyAmounts[(ColumnRef)column] = (decimal)((PlanEntity)record.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)column);
-                                                                        ((PlanEntity)record.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)column, decimal.Zero);
+                                                                        record.GetPlanItemMonthValues().MonthlyAmounts[column] = (decimal)record.GetPlanItemMonthValues().GetFieldValue(column);
+                                                                        record.GetPlanItemMonthValues().SetFieldValue(column, decimal.Zero);
                                                                     }
                                                                     foreach (EntityRecord insurer in insurers)
                                                                     {
                                                                         token.ThrowIfCancellationRequested();
-                                                                        EstimateSet estimate = ((IEnumerable)record.GetPlanValueSmos()).OfType<EstimateSet>()
+                                                                        EstimateSet estimate = record.GetPlanValueSmos().OfType<EstimateSet>()
                                                                             .FirstOrDefault(p => string.Compare(p.GetSmo().SmoCode().GetText(), ((InsurerRegistry.InsuranceOrgRef)insurer).SmoCode().GetText(), true) == 0);
                                                                         if (estimate == null)
                                                                         {
@@ -551,15 +551,15 @@ namespace CorrectionRequests
                                                                             // lists and then clears AddedEstimates.
                                                                             estimate = (EstimateSet)PlanEntity.Create("FIES.PLAN_VALUE_SMO", true);
                                                                             estimate.SetPlanValue((CandidateRecord)((PlanEntity)record));
-                                                                            estimate.SetPlanItemMonthValuesSmo((MonthValuesSmo)((PlanEntity)estimate).GetContext().Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true));
-                                                                            estimate.SetSmo(((PlanEntity)insurer) as InsurerRegistry.InsuranceOrgRef);
+                                                                            estimate.SetPlanItemMonthValuesSmo((MonthValuesSmo)estimate.GetContext().Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true));
+                                                                            estimate.SetSmo(insurer as InsurerRegistry.InsuranceOrgRef);
                                                                             record.PlanValueSmos.Add(estimate);
                                                                         }
                                                                         else
                                                                         {
-                                                                            estimate.GetPlanItemMonthValuesSmo().AmountsByMonth[(ColumnRef)column] = (decimal)((PlanEntity)estimate.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)column);
+                                                                            estimate.GetPlanItemMonthValuesSmo().AmountsByMonth[column] = (decimal)estimate.GetPlanItemMonthValuesSmo().GetFieldValue(column);
                                                                         }
-                                                                        ((PlanEntity)estimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)column, decimal.Zero);
+                                                                        estimate.GetPlanItemMonthValuesSmo().SetFieldValue(column, decimal.Zero);
                                                                     }
                                                                 }
                                                             }
@@ -616,7 +616,7 @@ namespace CorrectionRequests
                                                 SplitByPeriodsAndInsurers(record, insurers);
                                             }
                                             {
-                                                requestItem = ((PlanRequestBase)requestService.PlanRequest).GetPlanItems().AddNew() as EntityKey;
+                                                requestItem = requestService.PlanRequest.GetPlanItems().AddNew() as EntityKey;
                                                 requestItem.Status.SetValue(2);
                                                 requestItem.Approved.SetValue(true);
                                                 requestItem.Mo.SetValue(columns.MoCode.GetText());
@@ -634,53 +634,53 @@ namespace CorrectionRequests
                                                     if (source.PlanAmount > decimal.MinusOne)
                                                     {
                                                         source.GetValue().SetValue(source.PlanAmount);
-                                                        ((EntityField)source.GetValue()).SetChanged(false);
+                                                        source.GetValue().SetChanged(false);
                                                     }
                                                     // Month and insurer breakdowns are copied only for
                                                     // plan items with the distribute flag set. Other
                                                     // rows carry only their total.
-                                                    if (!((EntityField)source.GetPlanParameter().GetIsMonthSplit()).IsEmpty() && source.GetPlanParameter().GetIsMonthSplit().IsTrue())
+                                                    if (!source.GetPlanParameter().GetIsMonthSplit().IsEmpty() && source.GetPlanParameter().GetIsMonthSplit().IsTrue())
                                                     {
                                                         copy.SetPlanItemMonthValues((MonthValues)PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES", true));
                                                         foreach (AttributeName column in ExpressionFactory.GetMonthKeys())
                                                         {
                                                             token.ThrowIfCancellationRequested();
-                                                            ((PlanEntity)copy.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)column, source.GetPlanItemMonthValues() == null ? (object)0 : ((PlanEntity)source.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)column));
+                                                            copy.GetPlanItemMonthValues().SetFieldValue(column, source.GetPlanItemMonthValues() == null ? 0 : source.GetPlanItemMonthValues().GetFieldValue(column));
                                                             decimal savedValue;
                                                             // After copying, the source months and estimates get
                                                             // their saved values back and lose the modified
                                                             // flag. Only the request copy keeps the new
                                                             // distribution.
-                                                            if (source.GetPlanItemMonthValues() != null && source.GetPlanItemMonthValues().MonthlyAmounts.TryGetValue((ColumnRef)column, out savedValue))
+                                                            if (source.GetPlanItemMonthValues() != null && source.GetPlanItemMonthValues().MonthlyAmounts.TryGetValue(column, out savedValue))
                                                             {
-                                                                ((PlanEntity)source.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)column, savedValue);
-                                                                (((PlanEntity)source.GetPlanItemMonthValues()).GetFields()[column] as FieldValue).SetChanged(false);
+                                                                source.GetPlanItemMonthValues().SetFieldValue(column, savedValue);
+                                                                source.GetPlanItemMonthValues().GetFields()[column].SetChanged(false);
                                                             }
                                                             foreach (EntityRecord insurer in insurers)
                                                             {
                                                                 token.ThrowIfCancellationRequested();
-                                                                EstimateSet sourceEstimate = ((IEnumerable)source.GetPlanValueSmos()).OfType<EstimateSet>()
-                                                                    .Union((IEnumerable<EstimateSet>)source.PlanValueSmos)
+                                                                EstimateSet sourceEstimate = source.GetPlanValueSmos().OfType<EstimateSet>()
+                                                                    .Union(source.PlanValueSmos)
                                                                     .FirstOrDefault(p => string.Compare(p.GetSmo().SmoCode().GetText(), ((InsurerRegistry.InsuranceOrgRef)insurer).SmoCode().GetText(), true) == 0);
-                                                                EstimateSet copyEstimate = ((IEnumerable)copy.GetPlanValueSmos()).OfType<EstimateSet>()
+                                                                EstimateSet copyEstimate = copy.GetPlanValueSmos().OfType<EstimateSet>()
                                                                     .FirstOrDefault(p => string.Compare(p.GetSmo().SmoCode().GetText(), ((InsurerRegistry.InsuranceOrgRef)insurer).SmoCode().GetText(), true) == 0);
                                                                 if (copyEstimate == null)
                                                                 {
                                                                     copyEstimate = copy.GetPlanValueSmos().AddNew() as EstimateSet;
                                                                     copyEstimate.SetPlanItemMonthValuesSmo(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as MonthValuesSmo);
-                                                                    copyEstimate.SetSmo(((PlanEntity)insurer) as InsurerRegistry.InsuranceOrgRef);
+                                                                    copyEstimate.SetSmo(insurer as InsurerRegistry.InsuranceOrgRef);
                                                                     copyEstimate.SetPlanItemSmo(null);
-                                                                    copyEstimate.GetValue().SetValue(sourceEstimate == null || ((EntityField)sourceEstimate.GetValue()).IsEmpty() ? decimal.Zero : sourceEstimate.GetValue().Value.GetValueOrDefault());
+                                                                    copyEstimate.GetValue().SetValue(sourceEstimate == null || sourceEstimate.GetValue().IsEmpty() ? decimal.Zero : sourceEstimate.GetValue().Value.GetValueOrDefault());
                                                                 }
-                                                                ((PlanEntity)copyEstimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)column, sourceEstimate == null || ((EntityField)sourceEstimate.GetValue()).IsEmpty() ? (object)0 : ((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)column));
+                                                                copyEstimate.GetPlanItemMonthValuesSmo().SetFieldValue(column, sourceEstimate == null || sourceEstimate.GetValue().IsEmpty() ? 0 : sourceEstimate.GetPlanItemMonthValuesSmo().GetFieldValue(column));
                                                                 decimal savedEstimate;
-                                                                if (sourceEstimate != null && sourceEstimate.GetPlanItemMonthValuesSmo().AmountsByMonth.TryGetValue((ColumnRef)column, out savedEstimate))
+                                                                if (sourceEstimate != null && sourceEstimate.GetPlanItemMonthValuesSmo().AmountsByMonth.TryGetValue(column, out savedEstimate))
                                                                 {
-                                                                    ((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)column, savedEstimate);
+                                                                    sourceEstimate.GetPlanItemMonthValuesSmo().SetFieldValue(column, savedEstimate);
                                                                 }
                                                                 if (sourceEstimate != null)
                                                                 {
-                                                                    (((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).GetFields()[column] as FieldValue).SetChanged(false);
+                                                                    sourceEstimate.GetPlanItemMonthValuesSmo().GetFields()[column].SetChanged(false);
                                                                 }
                                                             }
                                                         }
@@ -700,12 +700,12 @@ namespace CorrectionRequests
                                                         source.GetPlanItemMonthValues().IsActive = false;
                                                     }
                                                 }
-                                                foreach (Path keyPath in (ExpressionList)planItemKeys)
+                                                foreach (Path keyPath in planItemKeys)
                                                 {
                                                     token.ThrowIfCancellationRequested();
-                                                    ((PlanEntity)requestItem).SetFieldValue(keyPath, ((PlanEntity)candidate).GetFieldValue(keyPath));
+                                                    requestItem.SetFieldValue(keyPath, candidate.GetFieldValue(keyPath));
                                                 }
-                                                ((PlanRequestBase)requestService.PlanRequest).GetPlanItems().Add((PlanEntity)requestItem);
+                                                requestService.PlanRequest.GetPlanItems().Add(requestItem);
                                             }
                                         }
                                     }
@@ -715,7 +715,7 @@ namespace CorrectionRequests
                                         foreach (EntityKey sent in groups.Where(p => p.Item2).Select(p => p.Item1))
                                         {
                                             token.ThrowIfCancellationRequested();
-                                            EntityKey requestItem = ((PlanRequestBase)requestService.PlanRequest).GetPlanItems().AddNew() as EntityKey;
+                                            EntityKey requestItem = requestService.PlanRequest.GetPlanItems().AddNew() as EntityKey;
                                             requestItem.Status.SetValue(sent.Status.AsInt());
                                             foreach (CandidateRecord source in sent.PlanValues)
                                             {
@@ -724,43 +724,43 @@ namespace CorrectionRequests
                                                 copy.SetPlanParameter(((PlanEntity)source.GetPlanParameter()) as EstimateStatus);
                                                 copy.GetTfomsStatus().SetValue(source.GetTfomsStatus().AsInt());
                                                 copy.GetValue().SetValue(source.GetValue().Value.GetValueOrDefault());
-                                                if (!((EntityField)source.GetPlanParameter().GetIsMonthSplit()).IsEmpty() && source.GetPlanParameter().GetIsMonthSplit().IsTrue())
+                                                if (!source.GetPlanParameter().GetIsMonthSplit().IsEmpty() && source.GetPlanParameter().GetIsMonthSplit().IsTrue())
                                                 {
                                                     copy.SetPlanItemMonthValues((MonthValues)PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES", true));
                                                     foreach (AttributeName column in ExpressionFactory.GetMonthKeys())
                                                     {
                                                         token.ThrowIfCancellationRequested();
-                                                        ((PlanEntity)copy.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)column, ((PlanEntity)source.GetPlanItemMonthValues())?.GetFieldValue((ColumnRef)column));
+                                                        copy.GetPlanItemMonthValues().SetFieldValue(column, ((PlanEntity)source.GetPlanItemMonthValues())?.GetFieldValue(column));
                                                         foreach (EntityRecord insurer in insurers)
                                                         {
                                                             token.ThrowIfCancellationRequested();
-                                                            EstimateSet sourceEstimate = ((IEnumerable)source.GetPlanValueSmos()).OfType<EstimateSet>()
-                                                                .Union((IEnumerable<EstimateSet>)source.PlanValueSmos)
+                                                            EstimateSet sourceEstimate = source.GetPlanValueSmos().OfType<EstimateSet>()
+                                                                .Union(source.PlanValueSmos)
                                                                 .FirstOrDefault(p => string.Compare(p.GetSmo().SmoCode().GetText(), ((InsurerRegistry.InsuranceOrgRef)insurer).SmoCode().GetText(), true) == 0);
                                                             if (sourceEstimate != null)
                                                             {
-                                                                EstimateSet copyEstimate = ((IEnumerable)copy.GetPlanValueSmos()).OfType<EstimateSet>()
+                                                                EstimateSet copyEstimate = copy.GetPlanValueSmos().OfType<EstimateSet>()
                                                                     .FirstOrDefault(p => string.Compare(p.GetSmo().SmoCode().GetText(), ((InsurerRegistry.InsuranceOrgRef)insurer).SmoCode().GetText(), true) == 0);
                                                                 if (copyEstimate == null)
                                                                 {
                                                                     copyEstimate = copy.GetPlanValueSmos().AddNew() as EstimateSet;
                                                                     copyEstimate.SetPlanItemMonthValuesSmo(PlanEntity.Create("FIES.PLAN_ITEM_MONTH_VALUES_SMO", true) as MonthValuesSmo);
-                                                                    copyEstimate.SetSmo(((PlanEntity)insurer) as InsurerRegistry.InsuranceOrgRef);
+                                                                    copyEstimate.SetSmo(insurer as InsurerRegistry.InsuranceOrgRef);
                                                                     copyEstimate.SetPlanItemSmo(null);
                                                                     copyEstimate.GetValue().SetValue(sourceEstimate.GetValue().Value.GetValueOrDefault());
                                                                 }
-                                                                ((PlanEntity)copyEstimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)column, ((PlanEntity)sourceEstimate.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)column));
+                                                                copyEstimate.GetPlanItemMonthValuesSmo().SetFieldValue(column, sourceEstimate.GetPlanItemMonthValuesSmo().GetFieldValue(column));
                                                             }
                                                         }
                                                     }
                                                 }
                                             }
-                                            foreach (Path keyPath in (ExpressionList)planItemKeys)
+                                            foreach (Path keyPath in planItemKeys)
                                             {
                                                 token.ThrowIfCancellationRequested();
-                                                ((PlanEntity)requestItem).SetFieldValue(keyPath, ((PlanEntity)sent).GetFieldValue(keyPath));
+                                                requestItem.SetFieldValue(keyPath, sent.GetFieldValue(keyPath));
                                             }
-                                            ((PlanRequestBase)requestService.PlanRequest).GetPlanItems().Add((PlanEntity)requestItem);
+                                            requestService.PlanRequest.GetPlanItems().Add(requestItem);
                                         }
                                     }
 
@@ -769,7 +769,7 @@ namespace CorrectionRequests
                                         string.Format("Сохранение заявки по МО ({0} - {1}) ({2} / {3})...", columns.MoCode.GetText(), columns.ShortName.GetText(), count, totalcount));
                                     // Saves one request per protocol item. A failure here leaves
                                     // the earlier requests saved and the old ones already deleted.
-                                    new Process("Save", (PlanEntity)requestService).Run();
+                                    new Process("Save", requestService).Run();
                                 }
                             }
                         }
@@ -813,7 +813,7 @@ namespace CorrectionRequests
                 decimal fixedPart, available;
                 foreach (AttributeName column in ExpressionFactory.GetMonthKeys())
                 {
-                    decimal value = (decimal)((PlanEntity)record.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)column);
+                    decimal value = (decimal)record.GetPlanItemMonthValues().GetFieldValue(column);
                     total += value;
                     if (!record.GetPlanItemMonthValues().MonthFlags.ContainsKey(column.Name))
                     {
@@ -829,17 +829,17 @@ namespace CorrectionRequests
                     {
                         foreach (AttributeName column in ExpressionFactory.GetMonthKeys())
                         {
-                            ((PlanEntity)record.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)column, decimal.Zero);
+                            record.GetPlanItemMonthValues().SetFieldValue(column, decimal.Zero);
                         }
                     }
                     else
                     {
                         foreach (AttributeName column in ExpressionFactory.GetMonthKeys())
                         {
-                            ((PlanEntity)record.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)column, decimal.One);
+                            record.GetPlanItemMonthValues().SetFieldValue(column, decimal.One);
                         }
                         record.GetPlanItemMonthValues().IsActive = true;
-                        total = (decimal)ExpressionFactory.GetMonthKeys().Count;
+                        total = ExpressionFactory.GetMonthKeys().Count;
                     }
                 }
                 fixedPart = total - free;
@@ -855,12 +855,12 @@ namespace CorrectionRequests
                     {
                         if (!record.GetPlanItemMonthValues().MonthFlags.ContainsKey(column.Name))
                         {
-                            decimal value = (decimal)((PlanEntity)record.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)column);
+                            decimal value = (decimal)record.GetPlanItemMonthValues().GetFieldValue(column);
                             if (value > decimal.Zero)
                             {
                                 // Months filled by default save zero as their old value, so
                                 // restoring the source afterwards does not leave the made-up ones.
-                                record.GetPlanItemMonthValues().MonthlyAmounts[(ColumnRef)column] = record.GetPlanItemMonthValues().IsActive ? decimal.Zero : value;
+                                record.GetPlanItemMonthValues().MonthlyAmounts[column] = record.GetPlanItemMonthValues().IsActive ? decimal.Zero : value;
                                 value *= ratio;
                                 if (hasPrecision)
                                 {
@@ -877,7 +877,7 @@ namespace CorrectionRequests
                                         }
                                     }
                                 }
-                                ((PlanEntity)record.GetPlanItemMonthValues()).SetFieldValue((ColumnRef)column, value);
+                                record.GetPlanItemMonthValues().SetFieldValue(column, value);
                             }
                         }
                     }
@@ -889,16 +889,16 @@ namespace CorrectionRequests
                 {
                     if (record.GetPlanItemMonthValues() != null)
                     {
-                        decimal monthValue = (decimal)((PlanEntity)record.GetPlanItemMonthValues()).GetFieldValue((ColumnRef)column);
-                        decimal estimatesSum = ((IEnumerable)record.GetPlanValueSmos()).OfType<EstimateSet>()
-                            .Sum(p => (decimal)((PlanEntity)p.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)column));
+                        decimal monthValue = (decimal)record.GetPlanItemMonthValues().GetFieldValue(column);
+                        decimal estimatesSum = record.GetPlanValueSmos().OfType<EstimateSet>()
+                            .Sum(p => (decimal)p.GetPlanItemMonthValuesSmo().GetFieldValue(column));
                         if (estimatesSum > decimal.Zero && estimatesSum != monthValue)
                         {
                             decimal ratio = monthValue / estimatesSum;
                             decimal remainder = decimal.Zero;
-                            foreach (EstimateSet estimate in ((IEnumerable)record.GetPlanValueSmos()).OfType<EstimateSet>())
+                            foreach (EstimateSet estimate in record.GetPlanValueSmos().OfType<EstimateSet>())
                             {
-                                decimal value = (decimal)((PlanEntity)estimate.GetPlanItemMonthValuesSmo()).GetFieldValue((ColumnRef)column);
+                                decimal value = (decimal)estimate.GetPlanItemMonthValuesSmo().GetFieldValue(column);
                                 if (value > decimal.Zero)
                                 {
                                     value *= ratio;
@@ -917,14 +917,14 @@ namespace CorrectionRequests
                                             }
                                         }
                                     }
-                                    ((PlanEntity)estimate.GetPlanItemMonthValuesSmo()).SetFieldValue((ColumnRef)column, value);
+                                    estimate.GetPlanItemMonthValuesSmo().SetFieldValue(column, value);
                                 }
                             }
                         }
                     }
                 }
                 // Insurer totals are always rebuilt from their months after rescaling.
-                foreach (EstimateSet estimate in ((IEnumerable)record.GetPlanValueSmos()).OfType<EstimateSet>())
+                foreach (EstimateSet estimate in record.GetPlanValueSmos().OfType<EstimateSet>())
                 {
                     estimate.GetValue().SetValue(estimate.GetPlanItemMonthValuesSmo().TotalAmount);
                 }
@@ -960,7 +960,7 @@ namespace CorrectionRequests
             }
             foreach (EntityKey item in request.Execute())
             {
-                GroupKey key = new GroupKey((IEnumerable<object>)ExpressionFactory.ResolveValues((object[])planItemKeys.Evaluate(item, null), ExpressionFactory.ObjectArrayConverter.Extended));
+                GroupKey key = new GroupKey(ExpressionFactory.ResolveValues((object[])planItemKeys.Evaluate(item, null), ExpressionFactory.ObjectArrayConverter.Extended));
                 if (!result.ContainsKey(key))
                 {
                     result.Add(key, new Tuple<EntityKey, bool>(item, false));
@@ -976,7 +976,7 @@ namespace CorrectionRequests
         private static EntityChange BuildPlanItemChange()
         {
             EntityChange change = new EntityChange();
-            change.AddPath(new Path((ColumnRef)ColumnRef.All));
+            change.AddPath(new Path(ColumnRef.All));
             change.AddPath(new Path(new PathSegment[] { EntityKey.PlanColumn, ColumnRef.All }));
             change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, ColumnRef.All }));
             change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValueSmosColumn, ColumnRef.All }));
@@ -1000,8 +1000,8 @@ namespace CorrectionRequests
             EntityChange estimateMonthChange = change.GetSubset(new Path(new PathSegment[] { EntityKey.PlanValueSmosColumn, EstimateSet.PlanItemMonthValuesSmoColumn }));
             foreach (AttributeName column in ExpressionFactory.MonthKeysByCode().Values)
             {
-                monthChange.Add((ColumnRef)column);
-                estimateMonthChange.Add((ColumnRef)column);
+                monthChange.Add(column);
+                estimateMonthChange.Add(column);
             }
             change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.PlanItemMonthValuesColumn, ColumnRef.All }));
             change.AddPath(new Path(new PathSegment[] { EntityKey.PlanValuesColumn, CandidateRecord.TfomsStatusColumn, ColumnRef.All }));
