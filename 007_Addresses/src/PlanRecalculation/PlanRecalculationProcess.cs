@@ -16,8 +16,8 @@ namespace PlanRecalculation
     public override System.Collections.Generic.List<ProcessDescriptor> GetProcesses()
     {
       System.Collections.Generic.List<ProcessDescriptor> processes = base.GetProcesses();
-      processes.Add(new ProcessDescriptor("RecalculatePlanItemValuesProcess", (string) null));
-      processes.Add(new ProcessDescriptor("RecalculateCurrentPlanSmoValuesProcess", (string) null));
+      processes.Add(new ProcessDescriptor("RecalculatePlanItemValuesProcess", null));
+      processes.Add(new ProcessDescriptor("RecalculateCurrentPlanSmoValuesProcess", null));
       return processes;
     }
 
@@ -37,12 +37,12 @@ namespace PlanRecalculation
         // Without an active list filter there is nothing to select, so the process ends without
         // doing anything.
         PathSegment filter = context.Process.GetParameterValue("UIListActiveFilter") as PathSegment;
-        if ((object) filter == null)
+        if (filter == null)
           return;
         DataQuery planRequest = new DataQuery("FIES.PLAN_REQUEST");
-        ((ExpressionLink) planRequest).Condition = (PriteTra.Expression.Lexem) filter;
+                planRequest.Condition = (PriteTra.Expression.Lexem) filter;
         System.Collections.Generic.List<EntityFactories.EntityRecord> requests = planRequest.Execute();
-        EntityChange columns = new EntityChange((ColumnRef) ColumnRef.All);
+        EntityChange columns = new EntityChange(ColumnRef.All);
         PriteTra.Expression.Path path = new PriteTra.Expression.Path(new PathSegment[2]
         {
           PlanRequestBase.PlanPeriodColumn,
@@ -116,7 +116,7 @@ namespace PlanRecalculation
         });
         columns.AddPath(path4);
         // Only child items matching the item type's default condition are loaded and recalculated.
-        columns.GetSubset(new PriteTra.Expression.Path((ColumnRef) PlanRequestBase.PlanItemsColumn)).SetFilter(Fies.Planning.PeriodCache.BuildItemFilter(null, null));
+        columns.GetSubset(new PriteTra.Expression.Path(PlanRequestBase.PlanItemsColumn)).SetFilter(Fies.Planning.PeriodCache.BuildItemFilter(null, null));
         int index = 0;
         foreach (PlanRequests.PlanRequestEntity planItem in requests)
         {
@@ -124,26 +124,26 @@ namespace PlanRecalculation
           {
             // The index is read before it is incremented, so progress runs from 0 up to just under
             // 100; with 4 requests it reports 0, 25, 50 and 75.
-            int percent = (int) System.Math.Round((decimal) index++ / (decimal) requests.Count * 100M, 0);
-            context.Process.SetProcesStatus(percent, string.Format("Обновление структуры заявок {0}/{1}", (object) index, (object) requests.Count));
+            int percent = (int) System.Math.Round(index++ / (decimal) requests.Count * 100M, 0);
+            context.Process.SetProcesStatus(percent, string.Format("Обновление структуры заявок {0}/{1}", index, requests.Count));
             // The reload fetches the request again, and the full column set defined above is then
             // loaded onto it before editing.
-            PlanRequests.PlanRequestEntity loadedItem = EntityLoader.Load<PlanRequests.PlanRequestEntity>(planItem, null, (DataAccess.DataContext) null);
-            ((EntityFactories.EntityRecord) loadedItem).SetAttributes(columns);
-            ((EntityFactories.EntityRecord) loadedItem).BeginEdit(true, true, System.Data.IsolationLevel.Snapshot);
-            System.Collections.Generic.Dictionary<CompositeKeys.CompositeKey, decimal[]> dictionary = Fies.Planning.PeriodCache.GetSmoothingCoefficients(((PlanRequestBase) loadedItem).GetMo(), ((PlanRequestBase) loadedItem).GetPlanPeriod(), Fies.Planning.PeriodCache.GetEffectiveStartDate((PlanRequestBase) loadedItem));
-            foreach (EntityFactories.EntityRecord child in ((PlanRequestBase) loadedItem).GetPlanItems())
+            PlanRequests.PlanRequestEntity loadedItem = EntityLoader.Load<PlanRequests.PlanRequestEntity>(planItem, null, null);
+                        loadedItem.SetAttributes(columns);
+                        loadedItem.BeginEdit(true, true, System.Data.IsolationLevel.Snapshot);
+            System.Collections.Generic.Dictionary<CompositeKeys.CompositeKey, decimal[]> dictionary = Fies.Planning.PeriodCache.GetSmoothingCoefficients(loadedItem.GetMo(), loadedItem.GetPlanPeriod(), Fies.Planning.PeriodCache.GetEffectiveStartDate(loadedItem));
+            foreach (EntityFactories.EntityRecord child in loadedItem.GetPlanItems())
             {
-              Fies.Planning.PeriodCache.SyncPlanItems((EntityKey) (object) child, dictionary, (System.Func<object, InsurerRegistry.InsuranceOrgRef>) null);
+              Fies.Planning.PeriodCache.SyncPlanItems((EntityKey) (object) child, dictionary, null);
             }
-            new VCLib.Common.Process("Save", (EntityFactories.EntityRecord) loadedItem).Run();
+            new VCLib.Common.Process("Save", loadedItem).Run();
           }
           catch (System.Exception ex)
           {
             // Any failure stops the whole process; requests saved before this one stay saved. The
             // index has already been incremented, so it is the 1-based position of the failing
             // request.
-            throw new VCLib.Common.ProcessException(string.Format("Ошибка при обработке заявки с идентификатором \"{0}\" ({1}/{2})", (object) ((PlanRequestBase) planItem).PrimaryKey, (object) index, (object) requests.Count), ex);
+            throw new VCLib.Common.ProcessException(string.Format("Ошибка при обработке заявки с идентификатором \"{0}\" ({1}/{2})", planItem.PrimaryKey, index, requests.Count), ex);
           }
         }
       }
@@ -151,14 +151,14 @@ namespace PlanRecalculation
       {
         // Restricts items to plans valid on the current date; Process.Object must hold the request
         // ids as a string array.
-        DependencyBuilder condition = Fies.Planning.PeriodCache.BuildItemFilter((Fies.PlanPeriods.PlanContext) null, (Fies.Organizations.AccountInfo) null, new System.DateTime?(System.DateTime.Today), (System.Guid[]) null);
-        condition.Add((PathSegment) new BinaryExpression((PathSegment) new PriteTra.Expression.Path(new PathSegment[2]
+        DependencyBuilder condition = Fies.Planning.PeriodCache.BuildItemFilter(null, null, new System.DateTime?(System.DateTime.Today), null);
+        condition.Add(new BinaryExpression(new PriteTra.Expression.Path(new PathSegment[2]
         {
           EntityKey.PlanColumn,
           PlanRequestBase.PlanIdColumn
-        }), (PathSegment) new ArrayValue((object) (string[]) context.Process.Object), OperatorKind.In));
-        DataQuery request = new DataQuery("FIES.PLAN_ITEM", (PriteTra.Expression.Lexem) condition);
-        ((ExpressionLink) request).IsolationLevel = System.Data.IsolationLevel.Snapshot;
+        }), new ArrayValue((string[])context.Process.Object), OperatorKind.In));
+        DataQuery request = new DataQuery("FIES.PLAN_ITEM", condition);
+                request.IsolationLevel = System.Data.IsolationLevel.Snapshot;
         EntityChange requestColumns = new EntityChange(new PriteTra.Expression.Path(new PathSegment[2]
         {
           EntityKey.PlanColumn,
@@ -244,7 +244,7 @@ namespace PlanRecalculation
         context.ItemsQuery.SetFilter(Fies.Planning.PeriodCache.BuildItemFilter(null, null));
         // Items are grouped by their owning request so coefficients are loaded once per request,
         // and each parallel task handles one request's items only.
-        System.Collections.Generic.IEnumerable<System.Linq.IGrouping<PlanRequestBase, EntityKey>> groups = System.Linq.Enumerable.GroupBy<EntityKey, PlanRequestBase>(System.Linq.Enumerable.Cast<EntityKey>((System.Collections.IEnumerable) context.PlanItems), PlanRecalculationProcess.SelectorCache.GroupKeySelector ?? (PlanRecalculationProcess.SelectorCache.GroupKeySelector = new System.Func<EntityKey, PlanRequestBase>(PlanRecalculationProcess.SelectorCache.Instance.SelectGroupKey)));
+        System.Collections.Generic.IEnumerable<System.Linq.IGrouping<PlanRequestBase, EntityKey>> groups = System.Linq.Enumerable.GroupBy<EntityKey, PlanRequestBase>(System.Linq.Enumerable.Cast<EntityKey>(context.PlanItems), PlanRecalculationProcess.SelectorCache.GroupKeySelector ?? (PlanRecalculationProcess.SelectorCache.GroupKeySelector = new System.Func<EntityKey, PlanRequestBase>(PlanRecalculationProcess.SelectorCache.Instance.SelectGroupKey)));
         context.ProcessedCount = 0;
         // Groups run in parallel, so ProcessedCount is shared across threads and is only changed
         // through Interlocked; the PlanItems count read in each group is fixed before this call.
@@ -267,13 +267,13 @@ namespace PlanRecalculation
       internal void AppendItemValue(
         FieldDescription field)
       {
-        this.ItemValues.Add((ColumnRef) new Schema.FieldDescriptor(((Contracts.IMonthValue) field).GetColumnName()));
+        this.ItemValues.Add(new Schema.FieldDescriptor(((Contracts.IMonthValue)field).GetColumnName()));
       }
 
       internal void AppendSmoValue(
         FieldDescription field)
       {
-        this.ItemValues.Add((ColumnRef) new Schema.FieldDescriptor(((Contracts.IMonthValue) field).GetColumnName()));
+        this.ItemValues.Add(new Schema.FieldDescriptor(((Contracts.IMonthValue)field).GetColumnName()));
       }
 
       internal void RecalculateGroup(
@@ -281,7 +281,7 @@ namespace PlanRecalculation
       {
         // Only the items of this group are reloaded, by id, with the full column set from
         // ItemsQuery.
-        DataQuery request = new DataQuery("FIES.PLAN_ITEM", (PriteTra.Expression.Lexem) new BinaryExpression((PathSegment) EntityKey.PlanItemIDColumn, (PathSegment) new ArrayValue((object) System.Linq.Enumerable.ToArray<System.Guid>(System.Linq.Enumerable.Select<EntityKey, System.Guid>((System.Collections.Generic.IEnumerable<EntityKey>) group, PlanRecalculationProcess.SelectorCache.ItemIdSelector ?? (PlanRecalculationProcess.SelectorCache.ItemIdSelector = new System.Func<EntityKey, System.Guid>(PlanRecalculationProcess.SelectorCache.Instance.SelectItemId))))), OperatorKind.In));
+        DataQuery request = new DataQuery("FIES.PLAN_ITEM", new BinaryExpression(EntityKey.PlanItemIDColumn, new ArrayValue(System.Linq.Enumerable.ToArray<System.Guid>(System.Linq.Enumerable.Select<EntityKey, System.Guid>(group, PlanRecalculationProcess.SelectorCache.ItemIdSelector ?? (PlanRecalculationProcess.SelectorCache.ItemIdSelector = new System.Func<EntityKey, System.Guid>(PlanRecalculationProcess.SelectorCache.Instance.SelectItemId))))), OperatorKind.In));
         // A fresh copy of the shared query per group, so parallel tasks do not build on the same
         // column set.
         EntityChange columns = new EntityChange(this.ItemsQuery);
@@ -289,7 +289,7 @@ namespace PlanRecalculation
         // The load is read-only; changes reach storage only through the save processes collected
         // below.
         request.ReadOnly = true;
-        ((ExpressionLink) request).IsolationLevel = System.Data.IsolationLevel.Snapshot;
+                request.IsolationLevel = System.Data.IsolationLevel.Snapshot;
         System.Collections.Generic.List<EntityFactories.EntityRecord> items = request.Execute();
         System.Collections.Generic.List<VCLib.Common.Process> list = new System.Collections.Generic.List<VCLib.Common.Process>();
         // Coefficients depend on the request's period and region, so every item in the group
@@ -298,20 +298,20 @@ namespace PlanRecalculation
         foreach (EntityKey item in items)
         {
           // RECALC_ALL is optional; when it is missing or not a bool it counts as false.
-          Fies.Planning.PeriodCache.AllocatePlanItemValues(item, dictionary, true, this.Process.GetParameterValue("RECALC_ALL") as bool? ?? false, (System.Func<object, InsurerRegistry.InsuranceOrgRef>) null);
-          list.Add(new VCLib.Common.Process("Save", (EntityFactories.EntityRecord) item));
+          Fies.Planning.PeriodCache.AllocatePlanItemValues(item, dictionary, true, this.Process.GetParameterValue("RECALC_ALL") as bool? ?? false, null);
+          list.Add(new VCLib.Common.Process("Save", item));
           // Interlocked.Increment gives each item a unique count even when groups finish together,
           // so the reported totals never skip or repeat a value.
           int processed = System.Threading.Interlocked.Increment(ref this.ProcessedCount);
           // Using processed - 1 makes the first item report 0 percent and the last one below 100;
           // with 200 items, item 200 reports round(199/200*100) = 100 only after rounding, and
           // item 1 reports 0.
-          int percent = (int) System.Math.Round((decimal) (processed - 1) / (decimal) this.PlanItems.Count * 100M, 0);
-          this.Process.SetProcesStatus(percent, string.Format("Перерасчет разбивки по СМО: обработано записей {0}/{1}", (object) processed, (object) this.PlanItems.Count));
+          int percent = (int) System.Math.Round((processed - 1) / (decimal) this.PlanItems.Count * 100M, 0);
+          this.Process.SetProcesStatus(percent, string.Format("Перерасчет разбивки по СМО: обработано записей {0}/{1}", processed, PlanItems.Count));
         }
         // Saves are collected and run together after all items in the group are recalculated, so
         // the group's changes are written in one batch.
-        VCLib.Common.EntityStore.ExecuteAll((System.Collections.IEnumerable) list, false);
+        VCLib.Common.EntityStore.ExecuteAll(list, false);
       }
     }
 
@@ -322,13 +322,13 @@ namespace PlanRecalculation
       internal void AddValueItem(
         FieldDescription field)
       {
-        this.SmoValues.Add((ColumnRef) new Schema.FieldDescriptor(((Contracts.IMonthValue) field).GetColumnName()));
+        this.SmoValues.Add(new Schema.FieldDescriptor(((Contracts.IMonthValue)field).GetColumnName()));
       }
 
       internal void AddSmoItem(
         FieldDescription field)
       {
-        this.SmoValues.Add((ColumnRef) new Schema.FieldDescriptor(((Contracts.IMonthValue) field).GetColumnName()));
+        this.SmoValues.Add(new Schema.FieldDescriptor(((Contracts.IMonthValue)field).GetColumnName()));
       }
     }
 
