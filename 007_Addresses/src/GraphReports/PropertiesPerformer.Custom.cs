@@ -74,8 +74,14 @@ namespace GraphReports
       reportQuery.From().Include(new Path(new PathSegment[] { DashboardGraphReport.REPORT_USERS, ReportAccess.ACCESS_LEVEL }));
       var result = reportQuery.Execute();
 
-      o[p] = result.OfType<DashboardGraphReport>().Where(e => e.UsersGroupLinks().OfType<ReportAccess>().Any(rr => accessLevel.Contains((Guid)rr.UsersGroup.PrimaryKey))).ToList();
-      o["reportsToExlude"] = result.OfType<DashboardGraphReport>().Where(e => !e.UsersGroupLinks().OfType<ReportAccess>().Any(rr => accessLevel.Contains((Guid)rr.UsersGroup.PrimaryKey))).Select(e => e.DashboardGraphReportId().GuidValue()).ToList();
+      o[p] = result.OfType<DashboardGraphReport>().Where(e => IsVisibleTo(e, accessLevel)).ToList();
+      o["reportsToExlude"] = result.OfType<DashboardGraphReport>().Where(e => !IsVisibleTo(e, accessLevel)).Select(e => e.DashboardGraphReportId().GuidValue()).ToList();
+    }
+
+    /// <summary>A report is shown to the users of the groups linked to it.</summary>
+    private static bool IsVisibleTo(DashboardGraphReport report, List<Guid> accessLevel)
+    {
+      return report.UsersGroupLinks().OfType<ReportAccess>().Any(rr => accessLevel.Contains((Guid)rr.UsersGroup.PrimaryKey));
     }
 
     private void GetGraphReportData(Process p, ProcessOutput o)
@@ -96,7 +102,7 @@ namespace GraphReports
         throw new ArgumentException("Graph report not found: " + id);
 
       var accessLevel = _objectModel.GetHolder<ReportUser>().GetAccessLevelIds((IUserContext)SessionContext.GetCurrent(), false);
-      if (!result.UsersGroupLinks().OfType<ReportAccess>().Any(rr => accessLevel.Contains((Guid)rr.UsersGroup.PrimaryKey)))
+      if (!IsVisibleTo(result, accessLevel))
         throw new UnauthorizedAccessException("Access to this graph report is not allowed");
 
       string expression = result.ValueLexem().GetText();
