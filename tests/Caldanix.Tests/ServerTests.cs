@@ -58,6 +58,8 @@ namespace Caldanix.Tests
         {
             Assert.Equal("False", ServerConfigurationProvider.GetServerConfiguration("Territorial"));
             Assert.Null(ServerConfigurationProvider.GetServerConfiguration("NoSuchSetting"));
+            // A setting that is no client switch is not handed out.
+            Assert.Null(ServerConfigurationProvider.GetServerConfiguration("UpdateFolder"));
             var time = (DateTime)ServerConfigurationProvider.GetServerConfiguration("GetDateTime");
             Assert.InRange(time, DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
         }

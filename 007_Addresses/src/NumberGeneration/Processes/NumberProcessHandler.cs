@@ -8,6 +8,8 @@ namespace NumberGeneration.Processes
 {
 	internal class NumberProcessHandler : ProcessBase
 	{
+		private static readonly string[] ClientSettings = { "Territorial", "BirthplaceRequired", "CustomTerr" };
+
 		public override List<ProcessDescriptor> GetProcesses()
 		{
 			var newAdditionalProcessesInit = base.GetProcesses();
@@ -33,7 +35,8 @@ namespace NumberGeneration.Processes
 			else if (processName == "ServerConfigurationProcess")
 			{
 				var key = process.Object as string;
-				object value = System.Configuration.ConfigurationManager.AppSettings[key];
+				// Only the switches the clients read go out; any other setting stays on the server.
+				object value = System.Array.IndexOf(ClientSettings, key) >= 0 ? System.Configuration.ConfigurationManager.AppSettings[key] : null;
 				if (key == "GetDateTime")
 					processOutput[process] = System.DateTime.Now;
 				else
