@@ -71,6 +71,8 @@ namespace Caldanix.Tests
 
                 Chat(anna, "SendMessageProcess", new ChatMessage { MessageID = Guid.NewGuid(), Text = "Hello", UserFrom = annaUser, UserTo = borisUser });
                 Chat(anna, "SendMessageProcess", new ChatMessage { MessageID = Guid.NewGuid(), File = new ChatFile { Name = "plan.txt", Content = new byte[] { 1, 2, 3 } }, UserFrom = annaUser, UserTo = borisUser });
+                // Boris may not send in Anna's name.
+                Assert.ThrowsAny<Exception>(() => Chat(boris, "SendMessageProcess", new ChatMessage { MessageID = Guid.NewGuid(), Text = "Forged", UserFrom = annaUser, UserTo = borisUser }));
 
                 ChatStatus news = ((List<ChatStatus>)Chat(boris, "GetNewMessagesInfoProcess", null)).Single();
                 Assert.Equal(annaUser.UserID, news.UserID);

@@ -344,6 +344,8 @@ namespace IxbeVel.ChatProcessing
         void SendMessageProcess(Process process, ProcessOutput processOutput)
         {
             ChatMessage message = (ChatMessage)process.Object;
+            if (message.UserFrom.UserID != ((User)SessionProvider.Instance.CurrentUser).UserId.GuidValue())
+                throw new UnauthorizedAccessException("Сообщение можно отправить только от своего имени.");
             ChatMessageEntity chatMessageSelf;
             if (message.File != null)
             {
