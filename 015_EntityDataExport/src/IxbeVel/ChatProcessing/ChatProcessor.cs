@@ -181,7 +181,8 @@ namespace IxbeVel.ChatProcessing
                     DateTime lm;
                     if (lastMessages.TryGetValue(new ChatKey(currentUser, userID), out lm))
                     {
-                        lastMessTime = lm;
+                        // The cache is filled once, so the time read above may be the newer one.
+                        if (!lastMessTime.HasValue || lastMessTime.Value < lm) lastMessTime = lm;
                     }
                     if (lastMessages.TryGetValue(new ChatKey(userID, currentUser), out lm))
                     {
