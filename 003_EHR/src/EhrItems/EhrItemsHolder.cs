@@ -273,7 +273,11 @@ namespace EhrItems
                 VersionOfDictionary = GetLatestVersion(Oid_DictionaryAttribure);
             }
 
-            // Lookup without the storage lock; a miss falls through to the database.
+            // Lookup under the storage's read lock, as AddToCache writes under its write lock; a
+            // miss falls through to the database.
+            this.DoReaderLock();
+            try
+            {
             if (innerHashtable.TryGetValue(Oid_DictionaryAttribure, out SortedList<Version, Dictionary<string, Dictionary<string, AttributeValue>>> sortedDictionaryVersion))
             {
                 if (innerHashtable[Oid_DictionaryAttribure].TryGetValue(VersionOfDictionary, out Dictionary<string, Dictionary<string, AttributeValue>> indexNameDictionary))
@@ -286,6 +290,11 @@ namespace EhrItems
                         }
                     }
                 }
+            }
+            }
+            finally
+            {
+                this.ReleaseReaderLock();
             }
 
             //если не нашли в кэше то привязываемся к заливке в базу и достаем
