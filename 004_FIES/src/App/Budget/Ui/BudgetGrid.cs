@@ -352,12 +352,11 @@ namespace App.Budget.Ui
             }
             else
             {
-                // The table is cleared before RebuildRows runs, so the dictionary is empty and no
+                // The table is cleared before RefreshState runs, so the dictionary is empty and no
                 // totals are recomputed until the rows are added again.
                 this.tbl.SuspendLayout();
                 this.LimpiarDatosTbl();
                 ((DocGenerator)this).RefreshState();
-                this.AgregarFilasNodo(this.RootNode, 0, String.Empty);
                 this.lcontrolpadre.ResetRowHeight(this);
                 this.tbl.ResumeLayout(true);
                 this.crecer = true;
