@@ -90,7 +90,8 @@ namespace CostAllocation
         }
 
         /// <summary>
-        /// Each account picked in the multi-select dialog becomes a new node. The list is rebuilt
+        /// Each account picked in the multi-select dialog becomes a new node, a child of the selected
+        /// node when one is selected and a top node otherwise. The list is rebuilt
         /// and marked modified only when at least one was picked. Errors are logged, not shown.
         /// </summary>
         private void itemList_AddRequested(object sender, AddRequestedEventArgs e)
@@ -108,8 +109,9 @@ namespace CostAllocation
                     {
                         BudgetNode node = (BudgetNode)Model.Nodes.AddNew();
                         node.Account = (ColumnKeys)account.GetReference();
-                        node.AttachTo(node);
-                        node.Owner.Children.Add(node);
+                        node.AttachTo(itemList.SelectedEntity as BudgetNode);
+                        if (node.Owner != null)
+                            node.Owner.Children.Add(node);
                     }
                     itemList.RebuildItems();
                     itemList.RefreshView();
