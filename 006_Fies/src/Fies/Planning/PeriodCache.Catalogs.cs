@@ -179,9 +179,8 @@ public static void SyncPlanItems(PathSegments segments, Dictionary<CompositeKey,
 
 public static List<EntityFactories.EntityRecord> GetSectionSettings(PlanContext context)
 {
-    var sectionId = context.Description.GetId();
-    // Settings are cached per section id. The filter built from the first context for a section is
-    // reused for every later call with that section.
+    var sectionId = Tuple.Create(context.Description.GetId(), context.PlanPeriodId.Value);
+    // Settings are cached per section id and plan period, the period the filter below is built from.
     if (!ItemsByNumber.ContainsKey(sectionId))
     {
         AttributeSet attributes = GetPlanById(EntityFactories.EntityRecord.GetSectionByName("FIES.SECTION_DEPEND_SETTINGS").GetId());

@@ -43,7 +43,7 @@ namespace Fies.Planning
         private static readonly System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ParameterValue>> ItemsByKey = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ParameterValue>>();
         private static readonly System.Collections.Generic.Dictionary<string, AttributeSet> ResultByKey = new System.Collections.Generic.Dictionary<string, AttributeSet>();
         private static System.Collections.Generic.Dictionary<string, FieldDescriptor> LookupByName = null;
-        private static readonly System.Collections.Generic.Dictionary<int, List<EntityRecord>> ItemsByNumber = new System.Collections.Generic.Dictionary<int, List<EntityRecord>>();
+        private static readonly System.Collections.Generic.Dictionary<System.Tuple<int, object>, List<EntityRecord>> ItemsByNumber = new System.Collections.Generic.Dictionary<System.Tuple<int, object>, List<EntityRecord>>();
         private static System.Collections.Generic.Dictionary<string, ConfigEntry> ConfigByName = null;
         private static System.Collections.Generic.Dictionary<System.Guid, ConfigRow> ObjectsByGuid = null;
         private static DataRequest PlanItemSubquery = null;
