@@ -157,8 +157,8 @@ namespace Caldanix.Tests
             Assert.All(Rows("FIES.SMO_PLAN_REQUEST_STATUS", "PlanRequest", request, "Status"), r => Assert.Equal(1, Convert.ToInt32(r[0])));
         }
 
-        /// <summary>A saved meeting protocol on the request's organisation (number 7, today) deciding the year's value of the plan value's parameter.</summary>
-        EntityRecord SavedProtocol(PlanRequestEntity request, PlanValue value, decimal decided)
+        /// <summary>A saved meeting protocol on the request's organisation (number 7, today) deciding the value of the plan value's parameter for the year, or for the month named.</summary>
+        EntityRecord SavedProtocol(PlanRequestEntity request, PlanValue value, decimal decided, string month = null)
         {
             // Without the defaults hook (it reads the client's program settings holder).
             EntityRecord protocol = context.Create("FIES.MEETING_PROTOCOL_ON_MO", false);
@@ -171,6 +171,9 @@ namespace Caldanix.Tests
             EntityRecord resolve = ((PlanValueSmoSet)mo.GetFields()["MeetingResolves"]).AddNew();
             resolve.SetFieldValue(new Schema.FieldDescriptor("PlanParameter"), value.GetPlanParameter());
             resolve.SetFieldValue(new Schema.FieldDescriptor("Value"), decided);
+            if (month != null)
+                resolve.SetFieldValue(new Schema.FieldDescriptor("PeriodSection"), context.Find("FIES.PERIOD_SECTION",
+                    server.Rows("select \"PeriodSectionID\" from \"FIES\".\"PERIOD_SECTION\" where \"PeriodAlias\" = @p0", month).First()[0]));
             context.Save(protocol);
             return protocol;
         }
@@ -194,6 +197,14 @@ namespace Caldanix.Tests
             Assert.Equal(2, Convert.ToInt32(item.GetFieldValue(new Schema.FieldDescriptor("Status"))));
             Assert.Equal(150m, ((PlanValueSmoSet)item.GetFields()["PlanValues"]).Single().GetFieldValue(new Schema.FieldDescriptor("Value")));
             Assert.Equal(100m, context.Find("FIES.PLAN_VALUE", value.PrimaryKey).GetFieldValue(new Schema.FieldDescriptor("Value")));
+
+            // A decision for this month (the whole of the value lies in it) gives the year's value the month's new sum.
+            request = SavedRequest(60m, out first, out second, out value);
+            protocol = SavedProtocol(request, value, 150m, ThisMonth);
+            new Process("CreateCorrectRequestsFromServer", context.Find("FIES.MEETING_PROTOCOL_ON_MO", protocol.PrimaryKey)).Run();
+            correction = Rows("FIES.PROTOCOL_REQUEST_RESULT", "MeetingProtocol", protocol, "PlanRequest").Single()[0];
+            item = ((PlanValueSmoSet)context.Find("FIES.PLAN_REQUEST_CORRECT", correction).GetFields()["PlanItems"]).Single();
+            Assert.Equal(150m, ((PlanValueSmoSet)item.GetFields()["PlanValues"]).Single().GetFieldValue(new Schema.FieldDescriptor("Value")));
         }
 
         [Fact]

@@ -518,14 +518,14 @@ namespace CorrectionRequests
                                                                                 }
                                                                             }
                                                                         }
-                                                                        // Visited records are excluded from this update. For
-                                                                        // the rest, the record's total is recomputed from
-                                                                        // its months after a per-month change.
-                                                                        if (byMonth && !record.IsFinal && record.GetPlanItemMonthValues() != null)
-                                                                        {
-                                                                            record.GetValue().SetValue(record.GetPlanItemMonthValues().GetTotalValue());
-                                                                        }
                                                                     }
+                                                                }
+                                                                // Visited records are excluded from this update. For
+                                                                // the rest, the record's total is recomputed from
+                                                                // its months after a per-month change, rounded or not.
+                                                                if (byMonth && !record.IsFinal && record.GetPlanItemMonthValues() != null)
+                                                                {
+                                                                    record.GetValue().SetValue(record.GetPlanItemMonthValues().GetTotalValue());
                                                                 }
                                                             }
                                                             else if (!byMonth)
