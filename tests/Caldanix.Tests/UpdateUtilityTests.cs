@@ -25,16 +25,20 @@ namespace Caldanix.Tests
         {
             var section = new XmlDocument();
             section.LoadXml(string.Format(
-                "<client><param name='installation_dir' value='{0}'/><param name='connection_string' value='{1}'/>" +
-                "<param name='buffer_size' value='3'/><param name='client_ui_assembly' value='caldanix-test'/>" +
-                "<param name='ptt_connection_string' value='{2}'/></client>", installDirectory, dataDirectory, serviceUrl));
+                "<client><param name='installation_dir' value='{0}'/><param name='data_dir' value='{1}'/>" +
+                "<param name='buffer_size' value='3'/><param name='mutex_name' value='caldanix-test'/><param name='connection_string' value='Database=caldanix'/>" +
+                "<param name='server_url' value='{2}'/></client>", installDirectory, dataDirectory, serviceUrl));
             new Configuration().Create(null, null, section.DocumentElement);
         }
 
         [Fact]
         public void UnzipsThePackageButNoEntryOutsideTheTarget()
         {
-            Configure(TestSettings.NewTempDirectory(), TestSettings.NewTempDirectory());
+            string data = TestSettings.NewTempDirectory();
+            Configure(TestSettings.NewTempDirectory(), data);
+            // Each setting is read under its own name.
+            Assert.Equal(new[] { data, "caldanix-test", "Database=caldanix", "tcp://127.0.0.1:1/RemoteUpdateService.rem" },
+                new[] { Configuration.DataDirectory(), Configuration.MutexName(), Configuration.ConnectionString(), Configuration.ServerUrl() });
             string target = TestSettings.NewTempDirectory();
             var updater = new ProbeUpdater(new Version(1, 0));
 

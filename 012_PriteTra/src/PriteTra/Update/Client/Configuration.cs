@@ -72,7 +72,7 @@ namespace PriteTra.Update.Client
 			
 			// The directory is created when it does not exist. Like installation_dir, a rooted
 			// value replaces baseDir.
-			m_DataDir = Path.Combine(baseDir, (string)config["connection_string"]);
+			m_DataDir = Path.Combine(baseDir, (string)config["data_dir"]);
 			if ((m_DataDir == null) || (m_DataDir == string.Empty))
 				throw new ConfigurationErrorsException(LocalizedStrings.LocalizedText03());
 			
@@ -86,9 +86,9 @@ namespace PriteTra.Update.Client
 			if ((bufferSize != null) && (bufferSize != string.Empty))
 				m_BufferSize = int.Parse(bufferSize);
 			
-			m_ConnectionString = (string)config["injection_namespace"];
-			m_MutexName = (string)config["client_ui_assembly"];
-			m_ServerUrl = (string)config["ptt_connection_string"];
+			m_ConnectionString = (string)config["connection_string"];
+			m_MutexName = (string)config["mutex_name"];
+			m_ServerUrl = (string)config["server_url"];
 			
 			// configuring action pool
 			ActionPool = new Dictionary<string, IXmlPatcher>();
