@@ -250,6 +250,21 @@ namespace Caldanix.Tests
             EhrRefBooks changed = (EhrRefBooks)Ask("GetRefBooksProcess", "CodeEHR", "F012");
             Assert.Equal(new[] { "Тарифы ОМС", "2.2" }, new[] { changed.CodeSystemName, changed.CurrVersion });
             Assert.Equal("2.2", Ask("GetRefBookLatestVersionProcess", "CodeEHR", "F012"));
+
+            // A row for a document type comes with the book's parameter, and a later version of the
+            // book without that parameter takes it away again.
+            EntityRecord consultation = ehr.Context.Find("EHR.EHR_RUS", ehr.Rows("select \"EhrRusID\" from \"EHR\".\"EHR_RUS\" where \"IdEHR\" = 75").First()[0]);
+            EntityRecord parameter = ehr.Save("EHR.ADDITIONAL_EHR_REF_BOOKS_PARAMS", "EhrRef", added, "DocumentType", consultation);
+            ehr.Save("EHR.ADDITIONAL_EHR_REF_BOOKS_FIELDS", "AdditionalParams", parameter, "FieldNumber", 4, "FieldValue", "Тариф приёма");
+            added = ehr.Context.Find("EHR.EHR_RUS_REF_BOOKS", added.PrimaryKey);
+            added.SetFieldValue(EhrColumns.Name, "Тарифы ОМС 2022");
+            ehr.Context.Save(added);
+            Assert.Equal("Тариф приёма", ((EhrRefBooks)Ask("GetRefBooksProcess", "CodeEHR", "F012", "CDADocumentType", "75")).DisplayName);
+            EntityRecord next = ehr.Save("EHR.EHR_RUS_REF_BOOKS", "Code", "F012", "Name", "Тарифы", "CurrVersion", "2.3", "OID", "1.2.643.5.1.13.13.99.2.12");
+            next.SetFieldValue(EhrColumns.Name, "Тарифы ОМС");
+            ehr.Context.Save(next);
+            Assert.Null(Ask("GetRefBooksProcess", "CodeEHR", "F012", "CDADocumentType", "75"));
+            Assert.Equal("2.3", Ask("GetRefBookLatestVersionProcess", "CodeEHR", "F012"));
         }
 
         [Fact]

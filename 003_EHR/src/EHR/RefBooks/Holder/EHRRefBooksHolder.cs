@@ -333,15 +333,16 @@ namespace Ehr.RefBooks.Holder
                         try
                         {
                             HashSet<EhrRefBooksWithGuid> refBooks;
-                            // The loop keeps the version of the last row enumerated; HashSet order
-                            // is not defined, so with rows of different versions the result
-                            // depends on set order. A code absent from the cache gives null, and a
-                            // null code makes TryGetValue throw, which is logged and rethrown.
+                            // The book's version is that of its summary row (no document type); the
+                            // rows of document types may carry versions of their own. A code absent
+                            // from the cache gives null, and a null code makes TryGetValue throw,
+                            // which is logged and rethrown.
                             if (refBooksByCode.TryGetValue(codeEHR, out refBooks))
                             {
                                 foreach (EhrRefBooksWithGuid refBook in refBooks)
                                 {
-                                    currVersion = refBook.CurrVersion;
+                                    if (string.IsNullOrEmpty(refBook.CDADocumentType))
+                                        currVersion = refBook.CurrVersion;
                                 }
                             }
                         }
@@ -525,7 +526,9 @@ namespace Ehr.RefBooks.Holder
                                     {
                                         // Rows without a document type are the book-level summary
                                         // rows; their fields are rewritten from the updated entity
-                                        // so the summary follows the new version.
+                                        // so the summary follows the new version. Old rows of
+                                        // document types that the new data no longer has are left
+                                        // out.
                                         if (string.IsNullOrEmpty(refBooks_row.CDADocumentType))
                                         {
                                             if (refBooks_row.CodeSystem != fut.Getoid().Value)
@@ -545,10 +548,6 @@ namespace Ehr.RefBooks.Holder
                                                 refBooks_row.CurrVersion = fut.Getversion().Value;
                                             }
 
-                                            n_refBooks.Add(refBooks_row);
-                                        }
-                                        else
-                                        {
                                             n_refBooks.Add(refBooks_row);
                                         }
                                     }
