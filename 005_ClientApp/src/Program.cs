@@ -170,7 +170,7 @@ namespace ClientApp
                         L.Init("PriteTra.Client");
                         // The configuration file is set after L.Init, and appSettings is reloaded
                         // so that later reads come from the executable's own .config.
-                        AppDomain.CurrentDomain.SetupInformation.ConfigurationFile = Application.ExecutablePath + ".config";
+                        AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", Application.ExecutablePath + ".config");
                         System.Configuration.ConfigurationManager.RefreshSection("appSettings");
                         f = AppLauncher.Start();
                         var vs = System.Configuration.ConfigurationManager.AppSettings["EnableVisualStyles"];
