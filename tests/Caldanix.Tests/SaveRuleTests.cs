@@ -168,8 +168,27 @@ namespace Caldanix.Tests
         public void AnAppliedProtocolScalesAnAgreedRequestIntoACorrectionRequest()
         {
             CorrectionCreationType(1);
+            EntityRecord value = ScaledByProtocol(100m, 80m);
+
+            Assert.Equal("1,5,5", Scalar("select concat_ws(',', \"CorrectionType\", \"YearStatus\", \"PeriodStatus\") from \"FIES\".\"PLAN_REQUEST_CORRECT\""));
+            Assert.Equal("2:80.0000000000:2", Scalar("select concat_ws(':', i.\"Status\", v.\"Value\", v.\"TfomsStatus\") from \"FIES\".\"PLAN_VALUE\" v join \"FIES\".\"PLAN_ITEM\" i on i.\"PlanItemID\" = v.\"PlanItem\" join \"FIES\".\"PLAN_REQUEST_CORRECT\" c on c.\"PlanID\" = i.\"Plan\""));
+            Assert.Equal(100m, Scalar("select \"Value\" from \"FIES\".\"PLAN_VALUE\" where \"PlanValueID\" = @p0", value.PrimaryKey));
+            Assert.Equal(80m, Scalar("select m.\"January\" from \"FIES\".\"PLAN_VALUE_SMO\" s join \"FIES\".\"PLAN_ITEM_MONTH_VALUES_SMO\" m on m.\"MonthValuesID\" = s.\"PlanItemMonthValuesSmo\" join \"FIES\".\"PLAN_VALUE\" v on v.\"PlanValueID\" = s.\"PlanValue\" where v.\"PlanValueID\" <> @p0", value.PrimaryKey));
+
+            // A request whose value is zero has nothing to scale: its protocol is saved all the same.
+            ScaledByProtocol(0m, 80m);
+            Assert.Equal(2L, Scalar("select count(*) from \"FIES\".\"PLAN_REQUEST_CORRECT\""));
+        }
+
+        /// <summary>
+        /// An agreed request (status 5) with a value split by months, one insurer taking the whole
+        /// of every month of its organization, and an applied protocol that decides the value
+        /// anew; gives the request's value.
+        /// </summary>
+        EntityRecord ScaledByProtocol(decimal stored, decimal decided)
+        {
             EntityRecord request = StoredRequest(0);
-            EntityRecord value = StoredValue(request, 100m);
+            EntityRecord value = StoredValue(request, stored);
             EntityRecord agreed = context.Find("FIES.PLAN_REQUEST", request.PrimaryKey);
             agreed.SetFieldValue(new Schema.FieldDescriptor("PeriodStatus"), 5);
             context.Save(agreed);
@@ -186,15 +205,11 @@ namespace Caldanix.Tests
             EntityRecord department = ((PlanValueSmoSet)protocol.GetFields()["RequestsInProtocol"]).AddNew();
             department.SetFieldValue(new Schema.FieldDescriptor("PlanRequest"), agreed);
             context.Save(protocol);
-            EntityRecord resolution = New("FIES.MEETING_RESOLVE", "RequestInProtocol", department, "PlanParameter", value.GetFieldValue(new Schema.FieldDescriptor("PlanParameter")), "OldValue", 100m, "Value", 80m);
+            EntityRecord resolution = New("FIES.MEETING_RESOLVE", "RequestInProtocol", department, "PlanParameter", value.GetFieldValue(new Schema.FieldDescriptor("PlanParameter")), "OldValue", stored, "Value", decided);
             context.Save(resolution);
 
             context.Save(context.Find("FIES.MEETING_PROTOCOL_ON_REQUEST", protocol.PrimaryKey));
-
-            Assert.Equal("1,5,5", Scalar("select concat_ws(',', \"CorrectionType\", \"YearStatus\", \"PeriodStatus\") from \"FIES\".\"PLAN_REQUEST_CORRECT\""));
-            Assert.Equal("2:80.0000000000:2", Scalar("select concat_ws(':', i.\"Status\", v.\"Value\", v.\"TfomsStatus\") from \"FIES\".\"PLAN_VALUE\" v join \"FIES\".\"PLAN_ITEM\" i on i.\"PlanItemID\" = v.\"PlanItem\" join \"FIES\".\"PLAN_REQUEST_CORRECT\" c on c.\"PlanID\" = i.\"Plan\""));
-            Assert.Equal(100m, Scalar("select \"Value\" from \"FIES\".\"PLAN_VALUE\" where \"PlanValueID\" = @p0", value.PrimaryKey));
-            Assert.Equal(80m, Scalar("select m.\"January\" from \"FIES\".\"PLAN_VALUE_SMO\" s join \"FIES\".\"PLAN_ITEM_MONTH_VALUES_SMO\" m on m.\"MonthValuesID\" = s.\"PlanItemMonthValuesSmo\" join \"FIES\".\"PLAN_VALUE\" v on v.\"PlanValueID\" = s.\"PlanValue\" where v.\"PlanValueID\" <> @p0", value.PrimaryKey));
+            return value;
         }
     }
 }

@@ -323,7 +323,8 @@ namespace Addresses {
                                 // and no month or insurer values are touched; the records are
                                 // still marked as processed below.
                                 if (recordsSum != targetSum) {
-                                    decimal ratio = targetSum / recordsSum;
+                                    // Records that all hold zero are not scaled (only positive amounts are).
+                                    decimal ratio = recordsSum == 0 ? 0 : targetSum / recordsSum;
                                     decimal floor = 0;
                                     foreach (CandidateRecord current in records) {
                                         ZipMismatchContext recordContext = new ZipMismatchContext();
